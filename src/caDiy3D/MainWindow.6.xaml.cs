@@ -1,0 +1,930 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.IO;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Media3D;
+using System.Windows.Media.Imaging;
+using Fluent;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using OpenTK;
+using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
+using System.Globalization;
+using caDiy3D.Properties;
+using App.Strings;
+//--------------------------------------------------
+
+using System.Windows.Media.Animation;
+using Forms = System.Windows.Forms;                                 //System.Windows.Formsがfluentのcontrolと競合
+
+using caDiy3D_ErrorLog;      //エラーログ
+
+
+namespace caDiy3D
+{
+    public partial class MainWindow : RibbonWindow
+    {
+        #region "エクスポート用テキスト作成"
+
+        /// <summary>
+        /// The index is advanced before it is read, so from 0 the first brush returned is at 1.
+        /// With 3 brushes the index runs 1, 2, 0, 1.
+        /// </summary>
+        private System.Windows.Media.Brush NextBrush()
+        {
+            this.aac++;
+            if (this.aac >= this.aav.Count())
+                this.aac = 0;
+            return this.aav[this.aac];
+        }
+
+
+        private string BuildExportContent()
+        {
+            List<MeshBatch> objects = new List<MeshBatch>();
+            List<Vector3> vertices = new List<Vector3>();
+            List<int> polygons = new List<int>();
+            List<int> lines = new List<int>();
+            float minX = float.MaxValue;
+            float minZ = float.MaxValue;
+            float maxX = float.MinValue;
+            float maxZ = float.MinValue;
+
+            string backgroundImage64Text = "";                                                  //背景画像
+            // The Tag holds the Bitmap stored by CaptureThumbnail, so the background is the last
+            // 256x256 thumbnail.
+            Bitmap bf = this.acj.Tag as System.Drawing.Bitmap;
+            if (bf != null)                                                                     //最後にレンダリングされたBitmapが有れば背景画像をbase64テキストに添付
+            {
+                // The bitmap goes through a file in the temp folder so the encoded bytes can be
+                // read back. The same file name is overwritten on every export.
+                string bfpath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), (string)StringTable.czj());
+                bf.Save(bfpath);
+                FileStream bfi = new FileStream(bfpath, FileMode.Open, FileAccess.Read);
+                byte[] bfb = new byte[bfi.Length];
+                bfi.Read(bfb, 0, (int)bfi.Length);
+                bfi.Close();  
+                backgroundImage64Text = Convert.ToBase64String(bfb);  //base64テキストへ格納
+            }
+
+
+            foreach (SceneObject m in yc)
+                { 
+                // Every branch below replaces this instance, so it only serves as a placeholder.
+                SceneObject MeshObject = new SceneObject();
+
+                // The type filter relies on the order of ModelType values, so reordering that enum
+                // changes which objects are exported. Hidden, dummy and non-selectable-layer
+                // objects are never exported.
+                if (m.ModelType <= ModelType.eModelTypeDiyMaterial && CanSelectLayer(m.Layer) && !m.Hide && !m.Dummy)
+                {
+                    // New lists for every object, so each batch gets its own vertices, triangles
+                    // and edges, and indices never cross objects.
+                    vertices = new List<Vector3>();
+                    polygons = new List<int>();
+                    lines = new List<int>();
+                    if (m.ModelType == ModelType.eModelTypePolygon)
+                    {
+                        PolygonModel CurrentObject = (m as PolygonModel);
+                        CurrentObject.ListPolygon = xg.GenerateModel(CurrentObject.ModelName);
+                        // A negative handle means the model could not be generated. The object is
+                        // skipped entirely and adds nothing to the bounds.
+                        if (CurrentObject.ListPolygon < 0) continue;
+                        MeshInfoItem item = xg.GetItem(CurrentObject.ListPolygon);
+                        MeshObject = new SceneObject(m);
+                        MeshObject.SetPolygonFaceInfo(item.MeshVertex, item.MeshFaceInfo);
+                    }
+                    else if (m.ModelType == ModelType.eModelTypeBoolean)
+                    {
+                        ModelSource bl = (ModelSource)m;
+                        List<Vector3> pv = new List<Vector3>();
+                        // The vertices are copied into a new list, so the new object never shares
+                        // the list instance of the source.
+                        foreach (var tv in bl.MeshVertex) 
+                        {
+                            pv.Add(tv);
+                        }
+                        MeshObject = new SceneObject(m);
+                        MeshObject.SetPolygonFaceInfo(pv, bl.MeshFaceInfo);
+                    }                    
+                    else
+                    {
+                        if (m as _2xWireMesh != null)
+                        {
+                            List<Vector3> pv = new List<Vector3>();
+                            _2xWireMesh wf = m as _2xWireMesh;
+                            foreach (var ov in wf.MeshVertex)
+                            {
+                                pv.Add(ov);
+                            }
+                            MeshObject = new SceneObject(m);
+                            MeshObject.SetPolygonFaceInfo(pv, wf.MeshFaceInfo);
+                        }
+                        else
+                        {
+                            MeshObject = new SceneObject(m);
+                            if(MeshObject.ModelType != ModelType.eModelTypeDiyMaterial)    //ユーザー素材は”枠線表示”禁止
+                                MeshObject.SetOutlineFaceInfo();
+                        }
+                    }
+
+                    // Vertices are appended in index order, so the face indices below stay valid
+                    // against this object's own vertex list, starting at 0.
+                    for (int j = 0; j < MeshObject.VertexCount; j++)
+                    {
+                        Vector3 p = MeshObject.WorldVertex(j);
+                        vertices.Add(p);
+                    }
+
+                    for (int j = 0; j < MeshObject.FaceCount; j++)
+                    {
+                        FaceInfo info = MeshObject.GetFace(j);
+
+                        //面ごとに3角形に分割する
+                        for (int t = 0; t < info.indices.Count() - 2; t++)
+                        {
+                            // Each face is split as a fan around its first index, so a face with n
+                            // indices gives n-2 triangles. A quad [a,b,c,d] gives (a,b,c) and
+                            // (a,c,d). A face with fewer than three indices adds no triangle.
+                            polygons.Add(info.indices[0]);
+                            polygons.Add(info.indices[t + 1]);
+                            polygons.Add(info.indices[t + 2]);
+                        }
+
+                        //線分
+                        for (int v = 0; v < info.nVertex; v++)
+                        {
+                            if (info.lines[v] == 1)
+                            {
+                                int p0 = info.indices[v];
+                                int p1 = 0;
+
+                                // A flag on the last vertex closes the outline back to the first
+                                // vertex. With 4 vertices, flag 3 adds the edge (indices[3],
+                                // indices[0]).
+                                if (v == info.nVertex - 1)
+                                {
+                                    p1 = info.indices[0];
+                                }
+                                else
+                                {
+                                    p1 = info.indices[v + 1];
+                                }
+
+                                lines.Add(p0);
+                                lines.Add(p1);
+                            }
+                        }
+                    }
+
+                    float curMinX = MeshObject.GetWorldVertexMin(AxisType.eAxisX).X;
+                    if (curMinX < minX) minX = curMinX;
+                    float curMinZ = MeshObject.GetWorldVertexMin(AxisType.eAxisZ).Z;
+                    if (curMinZ < minZ) minZ = curMinZ;
+                    float curMaxX = MeshObject.GetWorldVertexMax(AxisType.eAxisX).X;
+                    if (curMaxX > maxX) maxX = curMaxX;
+                    float curMaxZ = MeshObject.GetWorldVertexMax(AxisType.eAxisZ).Z;
+                    if (curMaxZ > maxZ) maxZ = curMaxZ;
+
+                    if (polygons.Count > 0)           //ポリゴンが0のものは出力しない
+                    {                        
+                        objects.Add(new MeshBatch(vertices, polygons, lines, m.Diffuse));
+                    }
+                }
+            }
+
+            
+            // This returns before the wait cursor is set. Callers get an empty string when nothing
+            // is exportable, and no background image is written in that case.
+            if (objects.Count == 0) return "";
+
+            // The wait cursor covers only building the text.
+            Mouse.OverrideCursor = Cursors.Wait;
+
+            // X and Z are shifted so the exported scene is centred on its footprint, while Y is
+            // kept so floor heights stay as they are. With minX -2 and maxX 6, cx is 2 and a
+            // vertex at X 6 is written as 4. The bounds also include objects later dropped for
+            // having no polygons.
+            float cx = (maxX + minX) / 2;
+            float cz = (maxZ + minZ) / 2;
+
+            StringBuilder sb = new StringBuilder();
+            sb.Append((string)StringTable.czk());
+            sb.Append((string)StringTable.czl());
+            sb.Append((string)StringTable.czm());
+            sb.Append((string)StringTable.czn());
+            sb.Append((string)StringTable.czo());
+            sb.Append((string)StringTable.czp() + backgroundImage64Text);
+            sb.Append((string)StringTable.czn());
+
+            foreach (MeshBatch o in objects)
+            {
+                sb.Append((string)StringTable.czq());
+                sb.Append((string)StringTable.czr());
+                //colordef
+                sb.Append((string)StringTable.czs() + o.Color.R.ToString() + (string)StringTable.czt() + o.Color.G.ToString() + (string)StringTable.czt() + o.Color.B.ToString() + (string)StringTable.czt() + o.Color.A.ToString());
+                sb.Append((string)StringTable.czu());
+                sb.Append((string)StringTable.czv());
+                foreach (Vector3 p in o.Vertices)
+                {
+                    // Multiplying by 1d widens the value to double, so the format string applies
+                    // to a double.
+                    sb.Append((string)StringTable.czs() + ((p.X - cx) * 1d).ToString((string)StringTable.czw()) + (string)StringTable.czt() + (p.Y * 1d).ToString((string)StringTable.czw()) + (string)StringTable.czt() + ((p.Z - cz) * 1d).ToString((string)StringTable.czw()));
+                }
+                sb.Append((string)StringTable.czu());
+                sb.Append((string)StringTable.czx());
+                // Polygons is a flat list of index triples, and each pass writes one complete
+                // triple. A count of 6 gives i = 2 and 5, and any incomplete tail is never
+                // written.
+                for (int i = 2; i < o.Polygons.Count; i += 3)
+                {
+                    sb.Append((string)StringTable.czs() + o.Polygons[i - 2].ToString() + (string)StringTable.czt() + o.Polygons[i - 1].ToString() + (string)StringTable.czt() + o.Polygons[i].ToString());
+                }
+
+                sb.Append((string)StringTable.czu());
+                sb.Append((string)StringTable.czy());
+                // Lines holds index pairs. A count of 4 gives i = 1 and 3.
+                for (int i = 1; i < o.Lines.Count; i += 2)
+                {
+                    sb.Append((string)StringTable.czs() + o.Lines[i - 1].ToString() + (string)StringTable.czt() + o.Lines[i].ToString());
+                }
+
+                sb.Append((string)StringTable.czu());
+                sb.Append((string)StringTable.czn());
+            }
+
+
+            Mouse.OverrideCursor = null;
+
+            return sb.ToString();
+        }
+
+        #endregion
+
+
+        #region "ビットマップ取得"
+        private void CaptureThumbnail()
+        {
+            yn.Width = ((System.Windows.Forms.Control)wt).Width;
+            yn.Height = ((System.Windows.Forms.Control)wt).Height;
+            // The capture size becomes a square of the shorter side. 800x600 becomes 600x600.
+            // ReadPixels starts at the GL origin, so that square is taken from the lower left.
+            if (yn.Width > yn.Height)
+            {
+                yn.Width = yn.Height;
+            }
+            else
+            {
+                yn.Height = yn.Width;
+            }
+            //
+            Bitmap bitmap;
+            // A 32bpp ARGB bitmap is laid out in memory as B,G,R,A bytes, which matches the
+            // Bgra/UnsignedByte readback.
+            bitmap = new Bitmap((int)yn.Width, (int)yn.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            // This renders in capture mode first, so the frame buffer holds that image when the
+            // pixels are read.
+            this.baq(MainWindow.RenderMode.RENDER_CAPTURE, yc, ww, false);
+            System.Drawing.Rectangle bitmapArea;
+            bitmapArea = new System.Drawing.Rectangle(0, 0, (int)yn.Width, (int)yn.Height);
+            System.Drawing.Imaging.BitmapData bitmapData;
+            bitmapData = bitmap.LockBits(bitmapArea, System.Drawing.Imaging.ImageLockMode.ReadWrite, bitmap.PixelFormat);
+            GL.ReadPixels(0, 0, (int)yn.Width, (int)yn.Height, OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, bitmapData.Scan0);
+            bitmap.UnlockBits(bitmapData);
+            // GL returns rows bottom-up. Rotating 180 degrees and flipping X amounts to a vertical
+            // flip.
+            bitmap.RotateFlip(RotateFlipType.Rotate180FlipX);
+            System.Drawing.Rectangle destRect;
+            destRect = new System.Drawing.Rectangle(0, 0, 256, 256);
+            Bitmap destBitmap;
+            destBitmap = new Bitmap(destRect.Width, destRect.Height);
+            System.Drawing.Graphics graphics;
+            graphics = System.Drawing.Graphics.FromImage(destBitmap);
+            graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+            graphics.DrawImage(bitmap, 0, 0, destRect.Width, destRect.Height);
+            graphics.Dispose();
+            bitmap = destBitmap;
+            bitmapData = bitmap.LockBits(destRect, System.Drawing.Imaging.ImageLockMode.ReadWrite, bitmap.PixelFormat);
+            try
+            {
+                acj.Source = null;
+                int arrayLength;
+                // Four bytes per pixel: 256 * 256 * 4 = 262144 bytes for the thumbnail.
+                arrayLength = bitmap.Width * bitmap.Height * 4;
+                BitmapSource bmp;
+                bmp = BitmapSource.Create(bitmap.Width, bitmap.Height, bitmap.HorizontalResolution, bitmap.VerticalResolution, System.Windows.Media.PixelFormats.Bgra32, null, bitmapData.Scan0, arrayLength, bitmapData.Stride);
+                RenderOptions.SetBitmapScalingMode(bmp, BitmapScalingMode.Unspecified);
+                acj.Source = bmp;
+                // The GDI bitmap is kept in Tag because the export reads it from there.
+                acj.Tag = bitmap;
+               }
+            catch
+            {
+            }
+            finally
+            {
+                // The bits are unlocked even when creating the BitmapSource fails. In that case
+                // the catch leaves the Source null.
+                bitmap.UnlockBits(bitmapData);
+                base.Cursor = null;
+            }
+        }
+        #endregion
+
+        private void SetTextSizeLarge(object a, System.Windows.RoutedEventArgs b)
+        {
+            wy.ObjectTextSize = TextSize.e_TextSizeLarge;
+            // Redraws so the new text size shows at once.
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+        }
+
+        private void SetTextSizeMedium(object a, System.Windows.RoutedEventArgs b)
+        {
+            wy.ObjectTextSize = TextSize.e_TextSizeMedium;
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+        }
+
+
+        private void SetTextSizeSmall(object a, System.Windows.RoutedEventArgs b)
+        {
+            wy.ObjectTextSize = TextSize.e_TextSizeSmall;
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+        }
+        private void ToggleLayerColorMode(object a, System.Windows.RoutedEventArgs b)
+        {
+            string str = (string)StringTable.czh();
+            string str2 = (string)StringTable.czi();
+
+            string strTitleColorOnObject = Properties.Resources.mainsPnlFldrTtipTtlColorOnObject;
+            string strDescriptionColorOnObject = Properties.Resources.mainsPnlFldrTtipTxtColorOnObject;
+            string strTitleColorOffObject = Properties.Resources.mainsPnlFldrTtipTtlColorOffObject;
+            string strDescriptionColorOffObject = Properties.Resources.mainsPnlFldrTtipTxtColorOffObject;
+            
+            var features = (Fluent.ScreenTip)azn.ToolTip;
+            // The tooltip describes the next action. When colour mode is switched off, it shows
+            // the "color on" texts.
+            if (ww.LayerColorMode)
+            {
+                azn.Icon = str2;
+                features.Title = strTitleColorOnObject;
+                features.Text = strDescriptionColorOnObject;
+                ww.LayerColorMode = false;
+            }
+            else
+            {
+                azn.Icon = str;
+                features.Title = strTitleColorOffObject;
+                features.Text = strDescriptionColorOffObject;
+                ww.LayerColorMode = true;
+            }
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+        }
+
+        private void SetLayerColorMode(bool a)
+        {
+            if (ww.LayerColorMode != a)
+            {
+                // Toggles only when the state differs, so calling it twice with the same value
+                // does nothing. The handler ignores its arguments.
+                ToggleLayerColorMode(new object(), new System.Windows.RoutedEventArgs());
+            }
+        }
+      
+        private void OnLanguageChanged(object a, System.Windows.Controls.SelectionChangedEventArgs b)
+        {
+            System.Windows.Controls.ComboBox comboBox = a as System.Windows.Controls.ComboBox;
+            if (comboBox.SelectedItem == null)
+            {
+                return;
+            }
+            App app = Application.Current as App;
+            CultureInfo cultureInfo = comboBox.SelectedItem as CultureInfo;
+            // Resetting SelectedItem to the current culture raises SelectionChanged again, and
+            // that call ends here.
+            if (app.curCulture.Equals(cultureInfo))
+            {
+                return;
+            }
+            // The default button is No, so pressing Enter keeps the current language.
+            if (System.Windows.MessageBox.Show(caDiy3D.Properties.Resources.mainmsgLanguageChange, caDiy3D.Properties.Resources.mainmsgTtlConf, MessageBoxButton.YesNo, MessageBoxImage.Exclamation, MessageBoxResult.No) == MessageBoxResult.No)
+            {
+                comboBox.SelectedItem = app.curCulture;
+                return;
+            }
+            if (!cox())
+            {
+                comboBox.SelectedItem = app.curCulture;
+                return;
+            }
+            if (!this.ConfirmDiscardChanges())
+            {
+                comboBox.SelectedItem = app.curCulture;
+                return;
+            }
+            try
+            {
+                base.Cursor = Cursors.Wait;
+                // Lets the wait cursor appear before the long reload.
+                ModelUtility.DoEvents();
+                app.curCulture = new CultureInfo(cultureInfo.Name);
+                Fluent.Ribbon.Localization.Culture = new CultureInfo(app.curCulture.Name);
+                CultureResources.ChangeCulture(app.curCulture);
+                wy.Culture = app.curCulture.Name;
+                wy.SaveToXmlFile();
+                ShowSystemInfo();
+                ShowUserInfo();
+                bdp();
+                LoadPrinterList();
+                xn = new _2xStandardManager();
+                xn.LoadFile();
+                InitializeControls();
+                // The current model, selection and history are cleared, which is why unsaved
+                // changes are confirmed first.
+                yi = "";
+                yc.Clear();
+                yd.Clear();
+                yq = "";
+                if (((System.Windows.Controls.Primitives.ToggleButton)this.aev).IsChecked == true)
+                {
+                    ((System.Windows.Controls.Primitives.ToggleButton)this.aev).IsChecked = new bool?(false);
+                }
+                if (((System.Windows.Controls.Primitives.ToggleButton)this.aew).IsChecked == true)
+                {
+                    ((System.Windows.Controls.Primitives.ToggleButton)this.aew).IsChecked = new bool?(false);
+                }
+                InitializeLayerList();
+                UpdateDisableReasons();
+                ((DropDownButton)this.afm).Header = caDiy3D.Properties.Resources.mainmenuspBtnObjPut;
+                // The click handler is switched from bdp to bdo.
+                this.afm.Click -= new RoutedEventHandler(bdp);
+                this.afm.Click += new RoutedEventHandler(bdo);
+                ((DropDownButton)this.afm).LargeIcon = StringTable.czf();
+                ((DropDownButton)this.afm).Icon = StringTable.czf();
+                this.afq.Title = caDiy3D.Properties.Resources.mainmenuTtipTtlPutFloor;
+                this.afq.Text = caDiy3D.Properties.Resources.mainmenuTtipTxtPutFloor;
+                BitmapImage bitmapImage = new BitmapImage();
+                bitmapImage.BeginInit();
+                bitmapImage.UriSource = new Uri((string)StringTable.czg(), UriKind.Relative);
+                bitmapImage.EndInit();
+                this.afq.Image = bitmapImage;
+                // A new camera resets the view to its defaults.
+                this.ww = null;
+                this.ww = new ViewCamera();
+                this.xx = new DrawFader();
+                this.xx.SetDpiScale(this.ys);
+                this.xx.LoadTexture();
+                this.baf.SelectedIndex = 0;
+                this.bae.SelectedIndex = 0;
+                this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+                this.UpdateWindowTitle(this.yi);
+                this.xh.Clear();
+                this.CommitModelState(true);
+                this.ResetViewControls(true);
+                if (xr != null) 
+                {
+                    xr.Close();
+                }
+                xr = new TutorialWindow();
+                if (aao != null)
+                {
+                    aao.closeWindow();
+                }
+                bdr();
+            }
+            finally
+            {
+                // The cursor is restored even if the reload throws.
+                base.Cursor = null;
+                ModelUtility.DoEvents();
+            }
+        }
+
+
+        private void UpdateDisableReasons()
+        {
+            var featuresOne = (Fluent.ScreenTip)aev.ToolTip;
+            var featuresTwo = (Fluent.ScreenTip)aew.ToolTip;
+            var featuresThree = (Fluent.ScreenTip)aex.ToolTip;
+            var featuresFour = (Fluent.ScreenTip)aey.ToolTip;
+            var featuresFive = (Fluent.ScreenTip)aez.ToolTip;
+            var featuresSix = (Fluent.ScreenTip)agi.ToolTip;
+            var featuresSeven = (Fluent.ScreenTip)agj.ToolTip;
+            var featuresEight = (Fluent.ScreenTip)agk.ToolTip;
+            // When zm is false, the reasons describe adding objects or needing two or more.
+            // Otherwise all eight show the license reason.
+            if (zm == false) 
+            {
+                featuresOne.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
+                featuresTwo.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
+                featuresThree.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
+                featuresFour.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
+                featuresFive.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
+                featuresSix.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableTwoOrMore;
+                featuresSeven.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableTwoOrMore;
+                featuresEight.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableTwoOrMore;
+            }
+            else
+            {
+                featuresOne.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableLicense;
+                featuresTwo.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableLicense;
+                featuresThree.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableLicense;
+                featuresFour.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableLicense;
+                featuresFive.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableLicense;
+                featuresSix.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableLicense;
+                featuresSeven.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableLicense;
+                featuresEight.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableLicense;
+
+            }
+        }
+
+
+
+
+        /// <summary>
+        /// This shorter path asks only about unsaved changes. It reloads neither printers nor
+        /// standards, and it does not reset the put button.
+        /// </summary>
+        private void OnCultureSelectionChanged(object a, System.Windows.RoutedEventArgs b)
+        {
+            if (!this.ConfirmDiscardChanges())
+            {
+                return;
+            }
+            App app = Application.Current as App;            
+            CultureInfo cultureInfo = this.adk.SelectedItem as CultureInfo;
+            app.curCulture = new CultureInfo(cultureInfo.Name);
+            Fluent.Ribbon.Localization.Culture = new CultureInfo(app.curCulture.Name);
+            CultureResources.ChangeCulture(app.curCulture);
+            wy.Culture = app.curCulture.Name;
+            wy.SaveToXmlFile();
+            ShowSystemInfo();
+            ShowUserInfo();
+            yi = "";
+            yc.Clear();
+            yd.Clear();
+            yq = "";
+            if (((System.Windows.Controls.Primitives.ToggleButton)this.aev).IsChecked == true)
+            {
+                ((System.Windows.Controls.Primitives.ToggleButton)this.aev).IsChecked = new bool?(false);
+            }
+            if (((System.Windows.Controls.Primitives.ToggleButton)this.aew).IsChecked == true)
+            {
+                ((System.Windows.Controls.Primitives.ToggleButton)this.aew).IsChecked = new bool?(false);
+            }
+            InitializeLayerList();
+            this.ww = null;
+            this.ww = new ViewCamera();
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            this.UpdateWindowTitle(this.yi);
+            this.xh.Clear();
+            this.CommitModelState(true);
+            this.ResetViewControls(true);
+        }
+
+        private void PlayBalloonAnimation(BalloonType a, Vector3 b, string c = "")
+        {
+            System.Drawing.Point point;
+            point = default(System.Drawing.Point);
+            this.xo.DrawType = a;
+            this.wz.Infomation = c;
+            // These three balloons are placed at the selection centre. The other types use b or
+            // the window centre.
+            if (a == BalloonType.typeCopy || a == BalloonType.typeGrouping || a == BalloonType.typeGoodby)
+            {
+                Vector3 vector;
+                vector = this.GetSelectionCenter(false);
+                point = this.ProjectToScreen(vector);
+            }
+            if (a != BalloonType.typeBump)
+            {
+                switch (a)
+                {
+                    case BalloonType.typeSnap:
+                        this.xp.Play(SoundType.SoundTypeSnap);
+                        point = this.ProjectToScreen(b);
+                        // Projected Y counts up from the bottom of the GL viewport, while the
+                        // drawing point counts down from the top of wt. With height 600, a
+                        // projected Y of 100 becomes 500.
+                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
+                        break;
+                    case BalloonType.typeCopy:
+                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
+                        this.xp.Play(SoundType.SoundTypeCopy);
+                        break;
+                    case BalloonType.typeDelete:
+                        point = this.ProjectToScreen(b);
+                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
+                        this.xp.Play(SoundType.SoundTypeDelete);
+                        break;
+                    case BalloonType.typeSave:
+                        // Save and Hi balloons are drawn at the centre of wt.
+                        this.xo.DrawPoint = new System.Drawing.Point(((System.Windows.Forms.Control)this.wt).Width / 2, ((System.Windows.Forms.Control)this.wt).Height / 2);
+                        this.xp.Play(SoundType.SoundTypeSave);
+                        break;
+                    case BalloonType.typeGrouping:
+                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
+                        this.xp.Play(SoundType.SoundTypeGrouping);
+                        break;
+                    case BalloonType.typeGoodby:
+                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
+                        this.xp.Play(SoundType.SoundTypeGoodby);
+                        break;
+                    case BalloonType.typeHide:
+                        point = this.ProjectToScreen(b);
+                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
+                        this.xp.Play(SoundType.SoundTypeGoodby);
+                        break;
+                    case BalloonType.typeHi:
+                        this.xo.DrawPoint = new System.Drawing.Point(((System.Windows.Forms.Control)this.wt).Width / 2, ((System.Windows.Forms.Control)this.wt).Height / 2);
+                        this.xp.Play(SoundType.SoundTypeGrouping);
+                        break;
+                }
+                // The fade-in draws at rates 34, 67 and 100. The fade-out below draws at 100, 67,
+                // 34 and 1, so the last animated frame is not at 0.
+                for (int i = 34; i <= 100; i += 33)
+                {
+                    this.xo.DrawRate = i;
+                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                }
+                this.bbz(500);
+                for (int j = 100; j >= 0; j -= 33)
+                {
+                    this.xo.DrawRate = j;
+                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                }
+            }
+            else
+            {
+                point = this.ProjectToScreen(b);
+                point.X += 50;
+                // Offsets the bump balloon 50 to the right and 50 down in top-down coordinates.
+                // With height 600 and projected Y 200, Y becomes 450.
+                point.Y = ((System.Windows.Forms.Control)this.wt).Height - (point.Y - 50);
+                this.xo.DrawPoint = point;
+                for (int k = 34; k <= 100; k += 33)
+                {
+                    this.xo.DrawRate = k;
+                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                }
+                this.xp.Play(SoundType.SoundTypeDrop);
+                // This shakes the view: +0.3, -0.3, +0.1, -0.1. The net change to both angles is
+                // zero, up to floating-point rounding, so the camera ends where it started.
+                for (int l = 0; l < 4; l++)
+                {
+                    switch (l)
+                    {
+                        case 0:
+                            this.ww.phai += 0.3;
+                            this.ww.theta += 0.3;
+                            break;
+                        case 1:
+                            this.ww.phai -= 0.3;
+                            this.ww.theta -= 0.3;
+                            break;
+                        case 2:
+                            this.ww.phai += 0.1;
+                            this.ww.theta += 0.1;
+                            break;
+                        case 3:
+                            this.ww.phai -= 0.1;
+                            this.ww.theta -= 0.1;
+                            break;
+                    }
+                    this.bbz(50);
+                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                }
+                this.bbz(300);
+                for (int m = 100; m >= 0; m -= 33)
+                {
+                    this.xo.DrawRate = m;
+                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                }
+            }
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            // Cleared so later renders draw no balloon. The render above uses false, so it is
+            // drawn without the balloon flag.
+            this.xo.DrawType = BalloonType.typeNone;
+            this.wz.Infomation = "";
+        }
+
+        private System.Drawing.Point ProjectToScreen(OpenTK.Vector3 a)
+        {
+            System.Drawing.Point point;
+            point = default(System.Drawing.Point);
+            // Rendering first sets the matrices and viewport that are read below.
+            baq(RenderMode.RENDER_SCREEN, ((System.Windows.Forms.Control)this.wt).Width, ((System.Windows.Forms.Control)this.wt).Height, this.ww);
+            GL.PushMatrix();
+            float[] array;
+            array = new float[16];
+            float[] array2;
+            array2 = new float[16];
+            int[] array3;
+            array3 = new int[4];
+            GL.GetFloat(GetPName.ModelviewMatrix, array);
+            GL.GetFloat(GetPName.ProjectionMatrix, array2);
+            GL.GetInteger(GetPName.Viewport, array3);
+            Vector3 vector;
+            // When projection fails the point stays (0,0). The Y value is bottom-up, so callers
+            // flip it.
+            if (UnitConverter.Project(ref a, ref array, ref array2, ref array3, out vector))
+            {
+                point.X = (int)vector.X;
+                point.Y = (int)vector.Y;
+            }
+            GL.PopMatrix();
+            return point;
+        }
+            
+        private void StartAutoPlay(object a, System.Windows.RoutedEventArgs b)
+        {
+            // Returns early when auto play is already running, so a second click changes nothing.
+            if (this.ze.Enabled)
+            {
+                return;
+            }
+            this.ahe.IsEnabled = false;
+            this.abp.IsEnabled = false;
+            this.asi.IsEnabled = false;
+            int timeSpan;
+            // The default interval is 10. When both toggles are checked, ahh wins and the interval
+            // is 2.
+            timeSpan = 10;
+            if (((System.Windows.Controls.Primitives.ToggleButton)this.ahg).IsChecked.Value)
+            {
+                timeSpan = 5;
+            }
+            if (((System.Windows.Controls.Primitives.ToggleButton)this.ahh).IsChecked.Value)
+            {
+                timeSpan = 2;
+            }
+            this.ze.Enabled = true;
+            this.xt.SetAutoPlay(timeSpan);
+            LayerListItem layerListItem;
+            layerListItem = (LayerListItem)this.azo.SelectedItem;
+            ViewCamera sourceCamera;
+            // The saved view is applied only when the selected layer item has a camera. Otherwise
+            // auto play starts from the current view.
+            if (layerListItem != null && layerListItem.Camera != null)
+            {
+                layerListItem.ResetVisibleLayer(this.azo);
+                this.SetLayerColorMode(layerListItem.LayerColorMode);
+                this.xp.Play(SoundType.SoundTypeJump);
+                sourceCamera = new ViewCamera(layerListItem.Camera);
+                SyncDrawModeSelector(ref sourceCamera, false);
+                this.bbh(sourceCamera);
+                // Outside figure mode, the selection is cleared on the objects and in yd.
+                if (sourceCamera.ViewingMode == ViewingMode.eViewingEye || this.zm)
+                {
+                    this.xd.IsFigureMode = true;
+                }
+                else
+                {
+                    this.xd.IsFigureMode = false;
+                    foreach (SceneObject obj3 in this.yc)
+                    {
+                        obj3.Selected = false;
+                    }
+                    this.yd.Clear();
+                }
+            }
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+        }
+
+        private void StartFullRotation(object a, System.Windows.RoutedEventArgs b)
+        {
+            // The starting angle is saved before the rotation timer starts.
+            this.zl = this.ww.theta;
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            float timeSpan;
+            // The step is set from wu's elapsed milliseconds, read right after a fresh render, so
+            // one turn takes about 2000 of those units whatever the render speed. At 40 it gives
+            // 2000/40 = 50 steps, and 360/50 = 7.2 is truncated to 7.
+            timeSpan = 2000f / this.wu.ElapsedMilliseconds;
+            this.zj = (int)(360.0 / timeSpan);
+            // When rendering is fast the division truncates to 0. At 4, 360/500 = 0.72 becomes 0,
+            // so it is held at 1 to keep the rotation moving.
+            if (this.zj == 0)
+            {
+                this.zj = 1;
+            }
+            this.zk = 0;
+            this.zf.Enabled = true;
+            // The whole window is disabled while the rotation runs.
+            base.IsEnabled = false;
+        }
+
+        private void OnExpanderExpanded(object a, System.Windows.RoutedEventArgs b)
+        {
+            System.Windows.Controls.Expander expander;
+            expander = (b.Source as System.Windows.Controls.Expander);
+            if (expander != null && expander.Name == (string)StringTable.cth())
+            {
+                // The width is saved before the column shrinks to 23, so collapsing can restore
+                // it. The saved value is also what gets persisted.
+                this.aad = this.ako.ColumnDefinitions[6].Width.Value;
+                this.ako.ColumnDefinitions[6].Width = new GridLength(23.0);
+                this.ako.ColumnDefinitions[6].MinWidth = 23.0;
+                if (this.asg != null)
+                {
+                    this.asg.Width = 0.0;
+                }
+                this.wy.SidePanelWidth = this.aad;
+            }
+        }
+
+        private void OnExpanderCollapsed(object a, System.Windows.RoutedEventArgs b)
+        {
+            System.Windows.Controls.Expander expander;
+            expander = (b.Source as System.Windows.Controls.Expander);
+            if (expander != null && expander.Name == (string)StringTable.cth())
+            {
+                // MinWidth goes back to 250. A stored width below that is raised by the layout to
+                // 250.
+                this.ako.ColumnDefinitions[6].Width = new GridLength(this.aad);
+                this.ako.ColumnDefinitions[6].MinWidth = 250.0;
+                if (this.asg != null)
+                {
+                    this.asg.Width = 5.0;
+                }
+            }
+        }
+
+        private void SelectAllObjects(object a, System.Windows.RoutedEventArgs b)
+        {
+            foreach (SceneObject obj2 in this.yc)
+            {
+                // Objects that are already selected are skipped, so yd gets no duplicates.
+                if (!this.bbj(obj2.Layer) && this.CanSelectLayer(obj2.Layer) && !obj2.Hide && !obj2.Selected)
+                {
+                    obj2.Selected = true;
+                    this.yd.Add(obj2);
+                }
+            }
+            // The count includes objects selected earlier, so the message appears only when
+            // nothing at all is selected.
+            if (this.yd.Count > 0)
+            {
+                this.bcj(true);
+                this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+                this.CommitModelState(false);
+                return;
+            }
+            System.Windows.MessageBox.Show(caDiy3D.Properties.Resources.mainmsgEditAllSelectObjectEmpty, caDiy3D.Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+        }
+
+
+
+
+
+
+
+
+        #region "照明スライド"      
+      
+        private void OnFloorMainBrightnessChanged(object a, System.Windows.RoutedPropertyChangedEventArgs<double> b)
+        {
+            System.Windows.Controls.Slider slider = a as System.Windows.Controls.Slider;
+            if (slider != null)
+                
+            {
+                // Snaps the value to the SmallChange grid measured from Minimum. With Minimum 0,
+                // step 10 and value 37, round(3.7) = 4 gives 40.
+                double num = Math.Round((slider.Value - slider.Minimum) / slider.SmallChange) * slider.SmallChange;
+                if ((slider.Value - slider.Minimum) * slider.SmallChange != num)
+                {
+                    // Setting Value raises this handler again with the snapped value.
+                    slider.Value = num;
+                }
+            }
+            // The slider value is truncated to int for the setting.
+            this.wy.FloorMainGridBrightness = (int)this.ahv.Value;
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+        }
+
+        private void OnFloorSubBrightnessChanged(object a, System.Windows.RoutedPropertyChangedEventArgs<double> b)
+        {
+            System.Windows.Controls.Slider slider = a as System.Windows.Controls.Slider;
+            if (slider != null)
+            {
+                double num = Math.Round((slider.Value - slider.Minimum) / slider.SmallChange) * slider.SmallChange;
+                if ((slider.Value - slider.Minimum) * slider.SmallChange != num)
+                {
+                    slider.Value = num;
+                }
+            }
+            this.wy.FloorSubGridBrightness = (int)this.ahw.Value;
+            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+        }
+
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,1214 @@
+using App.Strings;
+using caDiy3D.Properties;
+using OpenTK;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using FontStyle = System.Drawing.FontStyle;
+using Path = System.IO.Path;
+
+namespace caDiy3D
+{
+	public partial class MainWindow
+	{
+		private void OnFloorGridPitchChanged(object a, SelectionChangedEventArgs b)
+		{
+			ComboBoxItem comboBoxItem = (ComboBoxItem)this.floorPitch.SelectedItem;
+			// Presets sit below index 5; the free-entry item at index 5 takes its value from the
+			// text box instead.
+			if (comboBoxItem != null && this.floorPitch.SelectedIndex < 5)
+			{
+				this.m_sSetting.FloorGridPitch = float.Parse(comboBoxItem.Tag.ToString());
+				// The pitch is shown in thousandths and truncated by the int cast.
+				this.floorPitchUserValue.Text = string.Format((string)StringTable.csu(), (int)(this.m_sSetting.FloorGridPitch * 1000f));
+				this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+			}
+		}
+
+		private void OnFloorGridPitchTextChanged(object a, TextChangedEventArgs b)
+		{
+			float newValue;
+			float.TryParse(this.floorPitchUserValue.Text, out newValue);
+			// Values under 250 are ignored, and that includes unparsable text, which TryParse
+			// leaves as 0. Typing 450 stores a pitch of 0.45.
+			if (newValue < 250f)
+			{
+				return;
+			}
+			this.m_sSetting.FloorGridPitch = newValue / 1000f;
+			// Index 5 is the free-entry item. The loop then picks a preset if one has exactly the
+			// same value.
+			this.floorPitch.SelectedIndex = 5;
+			foreach (object obj in this.floorPitch.Items)
+			{
+				ComboBoxItem comboBoxItem = (ComboBoxItem)obj;
+				if (float.Parse(comboBoxItem.Tag.ToString()) == this.m_sSetting.FloorGridPitch)
+				{
+					this.floorPitch.SelectedItem = comboBoxItem;
+					break;
+				}
+			}
+			this.floorPitchUserValue.Text = string.Format((string)StringTable.csu(), (int)(this.m_sSetting.FloorGridPitch * 1000f));
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnFloorGridDivChanged(object a, SelectionChangedEventArgs b)
+		{
+			ComboBoxItem comboBoxItem = (ComboBoxItem)this.floorDiv.SelectedItem;
+			this.m_sSetting.FloorGridDiv = int.Parse(comboBoxItem.Tag.ToString());
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnResetFloorGridClick(object a, RoutedEventArgs b)
+		{
+			this.m_sSetting.ResetFloorGrid();
+			this.floorBright.Value = (double)this.m_sSetting.FloorMainGridBrightness;
+			this.floorTreshold.Value = (double)this.m_sSetting.FloorSubGridBrightness;
+			// Each SelectedItem change raises the pitch and division handlers. Because the
+			// matching Tag holds the value just reset, they write back the same setting.
+			foreach (object obj in this.floorPitch.Items)
+			{
+				ComboBoxItem comboBoxItem = (ComboBoxItem)obj;
+				if (float.Parse(comboBoxItem.Tag.ToString()) == this.m_sSetting.FloorGridPitch)
+				{
+					this.floorPitch.SelectedItem = comboBoxItem;
+					break;
+				}
+			}
+			foreach (object obj2 in this.floorDiv.Items)
+			{
+				ComboBoxItem comboBoxItem2 = (ComboBoxItem)obj2;
+				// The float Tag is compared with the integer setting after conversion, so only
+				// whole-number tags can match.
+				if (float.Parse(comboBoxItem2.Tag.ToString()) == this.m_sSetting.FloorGridDiv)
+				{
+					this.floorDiv.SelectedItem = comboBoxItem2;
+					break;
+				}
+			}
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnAddPictureClick(object a, RoutedEventArgs b)
+		{
+			this.cog2d.IsChecked = new bool?(false);
+			this.cog3d.IsChecked = new bool?(false);
+			if (!this.CanPnlPictureChanged())
+			{
+				return;
+			}
+			Vector3 vect = default(Vector3);
+			// The new picture is placed on the floor plane (Y = 0) below the camera's centre
+			// point.
+			vect = new Vector3((float)this.m_Camera.vCenter.X, 0f, (float)this.m_Camera.vCenter.Z);
+			PictureModel picture = new PictureModel();
+			picture.SetHDC(this.m_hDC);
+			picture.ResetText();
+			picture.Location = vect;
+			picture.Layer = this.GetMaxLayer();
+			picture.UniqueID = this.NextSequenceNumber();
+			Vector3 axis = new Vector3(0f, -1f, 0f);
+			// Rotates it a quarter turn (π/2) about the downward Y axis.
+			picture.Quaternion = Quaternion.FromAxisAngle(axis, 1.5707964f);
+			bool? isChecked = this.pnlPicture_cb_Frame.IsChecked;
+			// Checkbox states can be null. They are forced to false here because reading Value on
+			// a null bool? throws.
+			if (isChecked == null)
+			{
+				this.pnlPicture_cb_Frame.IsChecked = new bool?(false);
+			}
+			PictureModel frameVisibled = picture;
+			isChecked = this.pnlPicture_cb_Frame.IsChecked;
+			frameVisibled.FrameVisibled = isChecked.Value;
+			bool? isChecked2 = this.pnlPicture_cb_AspectRatioFixed.IsChecked;
+			if (isChecked2 == null)
+			{
+				this.pnlPicture_cb_AspectRatioFixed.IsChecked = new bool?(false);
+			}
+			PictureModel picture2 = picture;
+			isChecked2 = this.pnlPicture_cb_AspectRatioFixed.IsChecked;
+			picture2.AspectRatioFixed = isChecked2.Value;
+			if (this.pnlPicture_cmbType.SelectedIndex <= 0)
+			{
+				picture.ImageMode = true;
+			}
+			else
+			{
+				picture.ImageMode = false;
+				SolidColorBrush solidColorBrush = this.pnlPicture_rectColor.Fill as SolidColorBrush;
+				if (solidColorBrush != null)
+				{
+					picture.ForeColor = System.Drawing.Color.FromArgb((int)solidColorBrush.Color.A, (int)solidColorBrush.Color.R, (int)solidColorBrush.Color.G, (int)solidColorBrush.Color.B);
+				}
+				FontStyle fontStyle = FontStyle.Regular;
+				isChecked = this.pnlPicture_cb_Bold.IsChecked;
+				bool value = true;
+				if (isChecked.GetValueOrDefault() == value && isChecked != null)
+				{
+					fontStyle |= FontStyle.Bold;
+				}
+				isChecked = this.pnlPicture_cb_Italic.IsChecked;
+				value = true;
+				if (isChecked.GetValueOrDefault() == value && isChecked != null)
+				{
+					fontStyle |= FontStyle.Italic;
+				}
+				picture.FontStyle = fontStyle;
+				PictureModel picture3 = picture;
+				isChecked = this.pnlPicture_cb_BackColorMode.IsChecked;
+				value = true;
+				picture3.BackColorMode = (isChecked.GetValueOrDefault() == value && isChecked != null);
+				if (this.pnlPicture_graphFont.SelectedIndex >= 0)
+				{
+					ComboBoxItem comboBoxItem = this.pnlPicture_graphFont.SelectedItem as ComboBoxItem;
+					if (comboBoxItem != null)
+					{
+						picture.FontFamily = comboBoxItem.Content.ToString();
+						// The text is rebuilt after the font changes so the texture matches the
+						// new family.
+						picture.ResetText();
+					}
+				}
+			}
+			// The new picture becomes the only selection, both in the scene flags and in
+			// m_PictureObjs.
+			foreach (SceneObject sceneObject in this.objects)
+			{
+				sceneObject.Selected = false;
+			}
+			this.objects.Add(picture);
+			picture.Selected = true;
+			this.m_PictureObjs.Clear();
+			this.m_PictureObjs.Add(picture);
+			this.SetSelectedObjectUniqIDsWPFControl(true);
+			this.m_3DCommon.Mode = ModelingMode.eModelingMove;
+			this.cog3dMov.IsChecked = new bool?(true);
+			this.m_Sound.Play(SoundType.SoundTypeDim);
+			this.SetPnlPictureFontSizeView(false);
+			// The state is committed after the object is added and selected, so the commit
+			// includes the new picture.
+			this.CommitModelState(false);
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnPictureFontFamilyChanged(object a, SelectionChangedEventArgs b)
+		{
+			bool flag = false;
+			if (this.m_PictureObjs == null)
+			{
+				return;
+			}
+			if (this.pnlPicture_graphFont.SelectedIndex < 0)
+			{
+				return;
+			}
+			ComboBoxItem comboBoxItem = (ComboBoxItem)this.pnlPicture_graphFont.SelectedItem;
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					if (picture.FontFamily != comboBoxItem.Content.ToString())
+					{
+						picture.FontFamily = comboBoxItem.Content.ToString();
+						picture.ResetText();
+						flag = true;
+					}
+				}
+			}
+			if (flag)
+			{
+				this.CommitModelState(false);
+			}
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnOpenImageClick(object a, RoutedEventArgs b)
+		{
+			if (this.m_PictureObjs == null)
+			{
+				return;
+			}
+			System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+			openFileDialog.Filter = Resources.maindlgFilterOpenImage;
+			openFileDialog.ShowDialog();
+			// FileName stays empty when the dialog is cancelled.
+			if (openFileDialog.FileName == "")
+			{
+				return;
+			}
+			this.btnPnlPicture_ChangeImage.Text = Path.GetFileName(openFileDialog.FileName);
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					picture.ImagePath = openFileDialog.FileName;
+					picture.CreateTextTexture();
+					if (picture.ImageMode)
+					{
+						bool aspectRatioFixed = picture.AspectRatioFixed;
+						// Aspect lock is forced on for the SetLength call, and the user's own
+						// setting is restored straight after.
+						picture.AspectRatioFixed = true;
+						picture.SetLength(picture.Size.X, 0);
+						picture.AspectRatioFixed = aspectRatioFixed;
+						this.pnlPicture_xSize.Text = UnitConverter.f2mmStrFullmm(picture.Size.Z);
+						this.pnlPicture_zSize.Text = UnitConverter.f2mmStrFullmm(picture.Size.Z);
+					}
+				}
+			}
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+			this.CommitModelState(false);
+		}
+
+		private void OnImageModeChanged(object a, RoutedEventArgs b)
+		{
+			bool flag = false;
+			if (this.m_PictureObjs == null)
+			{
+				return;
+			}
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					// Index 0 is image mode and index 1 is text mode. Only objects whose mode
+					// actually changes are touched, so the commit happens only on a real change.
+					if (this.pnlPicture_cmbType.SelectedIndex == 0 && !picture.ImageMode)
+					{
+						picture.ImageMode = true;
+						picture.TextureChange = true;
+						if (picture.AspectRatioFixed)
+						{
+							// The ratio is taken as Z/X with float division, so a zero width gives
+							// Infinity or NaN rather than an exception.
+							picture.AspectRatio = picture.Size.Z / picture.Size.X;
+						}
+						flag = true;
+					}
+					else if (this.pnlPicture_cmbType.SelectedIndex == 1 && picture.ImageMode)
+					{
+						picture.ImageMode = false;
+						picture.TextureChange = true;
+						flag = true;
+					}
+				}
+			}
+			this.RefreshSelectionControls();
+			if (flag)
+			{
+				this.CommitModelState(false);
+			}
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnLockedButtonsStateChanged(object a, DependencyPropertyChangedEventArgs b)
+		{
+			// While reDrawRestriction is set, any change of enabled state is pushed back to
+			// disabled. The type check is exact, so derived button types are not caught.
+			if (this.reDrawRestriction)
+			{
+				Type type = a.GetType();
+				if (type == typeof(Fluent.Button))
+				{
+					((Fluent.Button)a).IsEnabled = false;
+					return;
+				}
+				if (type == typeof(Fluent.ToggleButton))
+				{
+					((Fluent.ToggleButton)a).IsEnabled = false;
+				}
+			}
+		}
+
+		private void OnButtonEnabledStateChanged(object a, DependencyPropertyChangedEventArgs b)
+		{
+			if (this.isSelectedBalloonsSetRestriction && a.GetType() == typeof(Fluent.Button))
+			{
+				((Fluent.Button)a).IsEnabled = false;
+			}
+		}
+
+		private void OnBoldCheckBoxClick(object a, RoutedEventArgs b)
+		{
+			bool flag = false;
+			CheckBox checkBox = (CheckBox)a;
+			bool? isChecked = checkBox.IsChecked;
+			if (isChecked == null)
+			{
+				checkBox.IsChecked = new bool?(false);
+			}
+			if (this.m_PictureObjs.Count == 0)
+			{
+				return;
+			}
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					// The style is rebuilt from the picture's current italic bit plus the bold
+					// checkbox, so the other flag is kept. ResetText and the commit run only when
+					// the style changes.
+					FontStyle fontStyle = FontStyle.Regular;
+					if ((picture.FontStyle & FontStyle.Italic) != FontStyle.Regular)
+					{
+						fontStyle |= FontStyle.Italic;
+					}
+					isChecked = this.pnlPicture_cb_Bold.IsChecked;
+					bool value = true;
+					if (isChecked.GetValueOrDefault() == value && isChecked != null)
+					{
+						fontStyle |= FontStyle.Bold;
+					}
+					if (picture.FontStyle != fontStyle)
+					{
+						picture.FontStyle = fontStyle;
+						picture.ResetText();
+						flag = true;
+					}
+				}
+			}
+			if (flag)
+			{
+				this.CommitModelState(false);
+			}
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnItalicCheckBoxClick(object a, RoutedEventArgs b)
+		{
+			bool flag = false;
+			CheckBox checkBox = (CheckBox)a;
+			bool? isChecked = checkBox.IsChecked;
+			if (isChecked == null)
+			{
+				checkBox.IsChecked = new bool?(false);
+			}
+			if (this.m_PictureObjs.Count == 0)
+			{
+				return;
+			}
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					// Same as the bold handler with the roles swapped: the picture's bold bit is
+					// kept and only italic follows the checkbox.
+					FontStyle fontStyle = FontStyle.Regular;
+					if ((picture.FontStyle & FontStyle.Bold) != FontStyle.Regular)
+					{
+						fontStyle |= FontStyle.Bold;
+					}
+					isChecked = this.pnlPicture_cb_Italic.IsChecked;
+					bool value = true;
+					if (isChecked.GetValueOrDefault() == value && isChecked != null)
+					{
+						fontStyle |= FontStyle.Italic;
+					}
+					if (picture.FontStyle != fontStyle)
+					{
+						picture.FontStyle = fontStyle;
+						picture.ResetText();
+						flag = true;
+					}
+				}
+			}
+			if (flag)
+			{
+				this.CommitModelState(false);
+			}
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnFontSizeEnterKeyDown(object a, KeyEventArgs b)
+		{
+			if (b.Key != Key.Return)
+			{
+				return;
+			}
+			if (this.m_PictureObjs.Count == 0)
+			{
+				return;
+			}
+			TextBox textBox = a as TextBox;
+			if (textBox == null)
+			{
+				return;
+			}
+			int num = 0;
+			if (!int.TryParse(textBox.Text, out num))
+			{
+				return;
+			}
+			// The entry is clamped to −10..100. FontSize = 60 + 5·entry, which gives 10 at −10, 60
+			// at 0 and 560 at 100.
+			if (num < -10)
+			{
+				num = -10;
+			}
+			if (num > 100)
+			{
+				num = 100;
+			}
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					picture.FontSize = 60 + 5 * num;
+					picture.ResetText();
+				}
+			}
+			textBox.Text = num.ToString((string)StringTable.cyp());
+			this.CommitModelState(false);
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnFontSizeArrowKeyDown(object a, KeyEventArgs b)
+		{
+			if (b.Key != Key.Up && b.Key != Key.Down)
+			{
+				return;
+			}
+			if (this.m_PictureObjs.Count == 0)
+			{
+				return;
+			}
+			TextBox textBox = a as TextBox;
+			if (textBox == null)
+			{
+				return;
+			}
+			int num = 0;
+			if (!int.TryParse(textBox.Text, out num))
+			{
+				return;
+			}
+			// Each arrow press moves the entry by one within −10..100; at either bound the value
+			// stays put.
+			if (b.Key == Key.Up)
+			{
+				if (num < 100)
+				{
+					num++;
+				}
+			}
+			else if (b.Key == Key.Down && num > -10)
+			{
+				num--;
+			}
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					picture.FontSize = 60 + 5 * num;
+					picture.ResetText();
+				}
+			}
+			textBox.Text = num.ToString((string)StringTable.cyp());
+			this.CommitModelState(false);
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnFrameVisibleClick(object a, RoutedEventArgs b)
+		{
+			bool flag = false;
+			// An indeterminate checkbox is set to false first so that Value can be read safely in
+			// the loop.
+			if (!this.pnlPicture_cb_Frame.IsChecked.HasValue)
+			{
+				this.pnlPicture_cb_Frame.IsChecked = new bool?(false);
+			}
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					if (picture.FrameVisibled != this.pnlPicture_cb_Frame.IsChecked.Value)
+					{
+						picture.FrameVisibled = this.pnlPicture_cb_Frame.IsChecked.Value;
+						flag = true;
+					}
+				}
+			}
+			if (flag)
+			{
+				this.CommitModelState(false);
+			}
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnAspectRatioFixedClick(object a, RoutedEventArgs b)
+		{
+			bool flag = false;
+			if (!this.pnlPicture_cb_AspectRatioFixed.IsChecked.HasValue)
+			{
+				this.pnlPicture_cb_AspectRatioFixed.IsChecked = new bool?(false);
+			}
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					if (picture.AspectRatioFixed != this.pnlPicture_cb_AspectRatioFixed.IsChecked.Value)
+					{
+						picture.AspectRatioFixed = this.pnlPicture_cb_AspectRatioFixed.IsChecked.Value;
+						if (picture.AspectRatioFixed)
+						{
+							picture.AspectRatio = picture.Size.Z / picture.Size.X;
+						}
+						flag = true;
+					}
+				}
+			}
+			// The aspect lock changes nothing visible, so only a commit follows and there is no
+			// render.
+			if (flag)
+			{
+				this.CommitModelState(false);
+			}
+		}
+
+		private void OnBackColorModeClick(object a, RoutedEventArgs b)
+		{
+			bool flag = false;
+			if (!this.pnlPicture_cb_BackColorMode.IsChecked.HasValue)
+			{
+				this.pnlPicture_cb_BackColorMode.IsChecked = new bool?(false);
+			}
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				if (sceneObject.ModelType == ModelType.eModelTypePicture)
+				{
+					PictureModel picture = (PictureModel)sceneObject;
+					if (picture.BackColorMode != this.pnlPicture_cb_BackColorMode.IsChecked.Value)
+					{
+						picture.BackColorMode = this.pnlPicture_cb_BackColorMode.IsChecked.Value;
+						flag = true;
+					}
+				}
+			}
+			if (flag)
+			{
+				this.CommitModelState(false);
+			}
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnHideSelectedClick(object a, RoutedEventArgs b)
+		{
+			Vector3 p = default(Vector3);
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				// Hides every selected object, whatever its type, then clears the selection and
+				// disables the tools that need one.
+				sceneObject.Hide = true;
+				p += sceneObject.Location;
+			}
+			p = this.GetSelectionCenter(false);
+			foreach (SceneObject sceneObject2 in this.objects)
+			{
+				sceneObject2.Selected = false;
+			}
+			// Enables Show All only after something has been hidden.
+			this.toolHiItemAll.IsEnabled = true;
+			this.m_PictureObjs.Clear();
+			this.toolHiddenItem.IsEnabled = false;
+			this.toolCutOut.IsEnabled = false;
+			this.CommitModelState(false);
+			this.SetSelectedObjectUniqIDsWPFControl(true);
+			this.PlayBalloonAnimation(BalloonType.typeHide, p, "");
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnShowAllClick(object a, RoutedEventArgs b)
+		{
+			foreach (SceneObject sceneObject in this.objects)
+			{
+				sceneObject.Hide = false;
+			}
+			this.toolHiItemAll.IsEnabled = false;
+			this.CommitModelState(false);
+			this.PlayBalloonAnimation(BalloonType.typeHi, default(Vector3), "");
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnSetLengthClick(object a, RoutedEventArgs b)
+		{
+			LengthWindow lengthWindow = new LengthWindow();
+			lengthWindow.Owner = this;
+			float num = 0f;
+			// 999999 is a sentinel for the minimum. If no selected object qualifies, the dialog
+			// shows 0 as the maximum, 999999 as the minimum and their midpoint as the default.
+			float num2 = 999999f;
+			foreach (SceneObject sceneObject in this.m_PictureObjs)
+			{
+				// Only ungrouped plain parts are measured. Comments, dimensions, protractors,
+				// screws, pictures, polygons and boolean objects keep their length.
+				if (sceneObject.GroupID <= 0 && sceneObject.ModelType != ModelType.eModelTypeComment && sceneObject.ModelType != ModelType.eModelTypeDimension && sceneObject.ModelType != ModelType.eModelTypeProtractor && sceneObject.ModelType != ModelType.eModelTypeScrew && sceneObject.ModelType != ModelType.eModelTypePicture && sceneObject.ModelType != ModelType.eModelTypePolygon && sceneObject.ModelType != ModelType.eModelTypeBoolean && sceneObject.GroupID <= 0)
+				{
+					if (num < sceneObject.Size.Z)
+					{
+						num = sceneObject.Size.Z;
+					}
+					if (num2 > sceneObject.Size.Z)
+					{
+						num2 = sceneObject.Size.Z;
+					}
+				}
+			}
+			lengthWindow.maxZ.Content = UnitConverter.f2mmStrFullmm(num);
+			lengthWindow.minZ.Content = UnitConverter.f2mmStrFullmm(num2);
+			lengthWindow.zLength.Text = UnitConverter.f2mmStrFullmm((num + num2) / 2f);
+			if (lengthWindow.ShowDialog() == true)
+			{
+				float num3 = 0f;
+				if (UnitConverter.GetText2Float(lengthWindow.zLength.Text, ref num3))
+				{
+					// The dialog works in thousandths of the model unit, the same ×1000 scale the
+					// floor pitch uses.
+					num3 /= 1000f;
+					List<float> list = new List<float>();
+					float num4 = 0f;
+					this.m_Sound.Play(SoundType.SoundTypeWind);
+					foreach (SceneObject sceneObject2 in this.m_PictureObjs)
+					{
+						if (sceneObject2.GroupID > 0 || sceneObject2.ModelType == ModelType.eModelTypeComment || sceneObject2.ModelType == ModelType.eModelTypeDimension || sceneObject2.ModelType == ModelType.eModelTypeProtractor || sceneObject2.ModelType == ModelType.eModelTypeScrew || sceneObject2.ModelType == ModelType.eModelTypePicture || sceneObject2.ModelType == ModelType.eModelTypePolygon || sceneObject2.ModelType == ModelType.eModelTypeBoolean)
+						{
+							num4 = 0f;
+						}
+						else
+						{
+							num4 = sceneObject2.Size.Z - num3;
+						}
+						// The list is indexed in parallel with m_PictureObjs, so every object gets
+						// an entry. Excluded objects get 0 and do not move during the animation.
+						list.Add(num4);
+					}
+					// Animates in three steps. Each step takes off a quarter of the original
+					// difference, so a part going from 0.6 to 0.4 shows 0.55, 0.5 and 0.45. The
+					// loop below then snaps it to exactly 0.4.
+					for (int i = 0; i < 3; i++)
+					{
+						for (int j = 0; j < this.m_PictureObjs.Count; j++)
+						{
+							SceneObject sceneObject3 = this.m_PictureObjs[j];
+							num4 = list[j];
+							sceneObject3.SetLength(sceneObject3.Size.Z - num4 * 0.25f, 2);
+						}
+						this.Wait(30);
+						this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+					}
+					foreach (SceneObject sceneObject4 in this.m_PictureObjs)
+					{
+						if (sceneObject4.GroupID <= 0 && sceneObject4.ModelType != ModelType.eModelTypeComment && sceneObject4.ModelType != ModelType.eModelTypeDimension && sceneObject4.ModelType != ModelType.eModelTypeProtractor && sceneObject4.ModelType != ModelType.eModelTypeScrew && sceneObject4.ModelType != ModelType.eModelTypePicture && sceneObject4.ModelType != ModelType.eModelTypePolygon && sceneObject4.ModelType != ModelType.eModelTypeBoolean)
+						{
+							sceneObject4.SetLength(num3, 2);
+							sceneObject4.AutoCalculation = true;
+							sceneObject4.SetSurfaceArea_AABB(false, true);
+						}
+					}
+				}
+				this.CommitModelState(false);
+				this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+			}
+		}
+
+		private void OnLengthTextKeyDown(object a, KeyEventArgs b)
+		{
+			TextBox textBox = a as TextBox;
+			if (textBox != null)
+			{
+				float num = 0f;
+				if (!UnitConverter.GetText2Float(textBox.Text, ref num))
+				{
+					return;
+				}
+				num /= 1000f;
+				if (b.Key == Key.Up)
+				{
+					num += 0.01f;
+				}
+				// Down stops applying once the value is zero or less. Each step is 0.01, which is
+				// 10 in box units.
+				if (b.Key == Key.Down && num > 0f)
+				{
+					num -= 0.01f;
+				}
+				if (b.Key == Key.Up || b.Key == Key.Down)
+				{
+					textBox.Text = UnitConverter.f2mmStrFullmm(num);
+				}
+			}
+		}
+
+		private void OnMouseWheelAdjust(object a, MouseEventArgs b)
+		{
+			TextBox textBox = a as TextBox;
+			if (textBox != null)
+			{
+				// 999999 marks the accumulated values as idle. The first interaction after a mouse
+				// leave starts them again from 0.
+				if (this.keyValue == 999999f)
+				{
+					this.keyValue = 0f;
+				}
+				if (this.addLength == 999999f)
+				{
+					this.addLength = 0f;
+				}
+				textBox.SelectAll();
+				textBox.Focus();
+				TextBox[] array = new TextBox[]
+				{
+					this.set_x1,
+					this.set_y1,
+					this.set_z1,
+					this.set_x2,
+					this.set_y2,
+					this.set_z2,
+					this.set_x1_ex,
+					this.set_y1_ex,
+					this.pnlPicture_xSize,
+					this.pnlPicture_zSize,
+					this.set_y2_ex,
+					this.set_z2_ex,
+					this.set_x1_Operation,
+					this.set_y1_Operation,
+					this.set_z1_Operation,
+					this.set_x2_Operation,
+					this.set_y2_Operation,
+					this.set_z2_Operation
+				};
+				// Parallel to the box array above: box i sets Operation to the code at index i.
+				// Both arrays must keep the same length and order.
+				int[] array2 = new int[]
+				{
+					3,
+					2,
+					1,
+					3,
+					2,
+					1,
+					1,
+					2,
+					3,
+					4,
+					1,
+					2,
+					3,
+					4,
+					1,
+					2,
+					3,
+					4
+				};
+				// Focusing a box from the wheel selects its operation. Boxes not in the list leave
+				// Operation unchanged.
+				for (int i = 0; i < array.Count<TextBox>(); i++)
+				{
+					if (textBox == array[i])
+					{
+						this.m_3DCommon.Operation = array2[i];
+						this.HighlightOperationButton();
+						return;
+					}
+				}
+			}
+		}
+
+		private void OnValueBoxMouseLeave(object a, MouseEventArgs b)
+		{
+			// Returns both accumulators to the idle sentinel so the next wheel or focus starts
+			// fresh, and clears the on-screen info balloon.
+			this.addLength = 999999f;
+			this.keyValue = 999999f;
+			this.m_3DCommon.Infomation = "";
+			this.m_Balloon.DrawType = BalloonType.typeNone;
+			this.m_Balloon.DrawRate = 0;
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnOperationButtonMouseDown(object a, MouseEventArgs b)
+		{
+			Button button = a as Button;
+			if (button != null)
+			{
+				if (this.keyValue == 999999f)
+				{
+					this.keyValue = 0f;
+				}
+				if (this.addLength == 999999f)
+				{
+					this.addLength = 0f;
+				}
+				Button[] array = new Button[]
+				{
+					this.set_x1_Up,
+					this.set_y1_Up,
+					this.set_z1_Up,
+					this.set_x2_Up,
+					this.set_y2_Up,
+					this.set_z2_Up,
+					this.set_x1_DnEx,
+					this.set_y1_DnEx,
+					this.set_z1_DnEx,
+					this.set_x2_DnEx,
+					this.set_y2_DnEx,
+					this.set_z2_DnEx,
+					this.set_x1_Dn,
+					this.set_y1_Dn,
+					this.set_z1_Dn,
+					this.set_x2_Dn,
+					this.set_y2_Dn,
+					this.set_z2_Dn
+				};
+				// The three arrays are parallel. Button i focuses box i and sets the code at index
+				// i, so an entry added to one must be added to all three at the same position.
+				TextBox[] array2 = new TextBox[]
+				{
+					this.set_x1,
+					this.set_y1,
+					this.set_z1,
+					this.set_x2,
+					this.set_y2,
+					this.set_z2,
+					this.set_x1_ex,
+					this.set_y1_ex,
+					this.pnlPicture_xSize,
+					this.pnlPicture_zSize,
+					this.set_y2_ex,
+					this.set_z2_ex,
+					this.set_x1_Operation,
+					this.set_y1_Operation,
+					this.set_z1_Operation,
+					this.set_x2_Operation,
+					this.set_y2_Operation,
+					this.set_z2_Operation
+				};
+				int[] array3 = new int[]
+				{
+					3,
+					2,
+					1,
+					3,
+					2,
+					1,
+					1,
+					2,
+					3,
+					4,
+					1,
+					2,
+					3,
+					4,
+					1,
+					2,
+					3,
+					4
+				};
+				for (int i = 0; i < array.Count<Button>(); i++)
+				{
+					if (button == array[i])
+					{
+						this.m_3DCommon.Operation = array3[i];
+						array2[i].Focus();
+						this.HighlightOperationButton();
+						return;
+					}
+				}
+			}
+		}
+
+		private void OnBalloonReset(object a, MouseEventArgs b)
+		{
+			this.addLength = 999999f;
+			this.keyValue = 999999f;
+			this.m_3DCommon.Infomation = "";
+			this.m_Balloon.DrawType = BalloonType.typeNone;
+			this.m_Balloon.DrawRate = 0;
+			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+		}
+
+		private void OnValueBoxGotFocus(object a, RoutedEventArgs b)
+		{
+			TextBox textBox = a as TextBox;
+			if (textBox != null)
+			{
+				if (this.keyValue == 999999f)
+				{
+					this.keyValue = 0f;
+				}
+				if (this.addLength == 999999f)
+				{
+					this.addLength = 0f;
+				}
+				textBox.SelectAll();
+				TextBox[] array = new TextBox[]
+				{
+					this.set_x1,
+					this.set_y1,
+					this.set_z1,
+					this.set_x2,
+					this.set_y2,
+					this.set_z2,
+					this.set_x1_ex,
+					this.set_y1_ex,
+					this.pnlPicture_xSize,
+					this.pnlPicture_zSize,
+					this.set_y2_ex,
+					this.set_z2_ex,
+					this.set_x1_Operation,
+					this.set_y1_Operation
+				};
+				int[] array2 = new int[]
+				{
+					3,
+					2,
+					1,
+					3,
+					2,
+					1,
+					1,
+					2,
+					3,
+					4,
+					1,
+					2,
+					3,
+					4
+				};
+				for (int i = 0; i < array.Count<TextBox>(); i++)
+				{
+					if (textBox == array[i])
+					{
+						this.m_3DCommon.Operation = array2[i];
+						return;
+					}
+				}
+			}
+		}
+
+		private void OnSampleTextChanged(object a, SelectionChangedEventArgs b)
+		{
+			// Selection events can fire while the window is still loading, before the modulus box
+			// exists.
+			if (this.textElasticModulus == null)
+			{
+				return;
+			}
+			// Each material index fills in its stored modulus. An index outside 0..12 leaves the
+			// text as it is.
+			switch (this.cmbElasticMaterial.SelectedIndex)
+			{
+			case 0:
+				this.textElasticModulus.Text = (string)StringTable.cys();
+				return;
+			case 1:
+				this.textElasticModulus.Text = (string)StringTable.cyt();
+				return;
+			case 2:
+				this.textElasticModulus.Text = (string)StringTable.cyu();
+				return;
+			case 3:
+				this.textElasticModulus.Text = (string)StringTable.cyv();
+				return;
+			case 4:
+				this.textElasticModulus.Text = (string)StringTable.cyw();
+				return;
+			case 5:
+				this.textElasticModulus.Text = (string)StringTable.cyx();
+				return;
+			case 6:
+				this.textElasticModulus.Text = (string)StringTable.cyy();
+				return;
+			case 7:
+				this.textElasticModulus.Text = (string)StringTable.cyz();
+				return;
+			case 8:
+				this.textElasticModulus.Text = (string)StringTable.cza();
+				return;
+			case 9:
+				this.textElasticModulus.Text = (string)StringTable.czb();
+				return;
+			case 10:
+				this.textElasticModulus.Text = (string)StringTable.czc();
+				return;
+			case 11:
+				this.textElasticModulus.Text = (string)StringTable.czd();
+				return;
+			case 12:
+				this.textElasticModulus.Text = (string)StringTable.cze();
+				return;
+			default:
+				return;
+			}
+		}
+
+		private void OnCalculateDeflection(object a, RoutedEventArgs b)
+		{
+			float num = 0f;
+			float num2 = 0f;
+			float num3 = 0f;
+			float num4 = 0f;
+			float num5 = 0f;
+			float num6 = 0f;
+			float num7 = 0f;
+			float d = 0f;
+			UnitConverter.GetText2Float(this.textHeight.Text, ref num);
+			UnitConverter.GetText2Float(this.textWidth.Text, ref num2);
+			UnitConverter.GetText2Float(this.textLength.Text, ref num3);
+			UnitConverter.GetText2Float(this.textTonnage.Text, ref num4);
+			UnitConverter.GetText2Float(this.textElasticModulus.Text, ref d);
+			// GetText2Float leaves 0 when a field is empty or unparsable, so these checks also
+			// catch bad text. The modulus is not checked, and 0 there gives an infinite float
+			// result rather than an exception.
+			if (num3 == 0f)
+			{
+				MessageBox.Show(Resources.mainmsgDeflactionLengthEmpty, Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				this.textLength.Focus();
+				return;
+			}
+			if (num4 == 0f)
+			{
+				MessageBox.Show(Resources.mainmsgDeflactionWeightEmpty, Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				this.textTonnage.Focus();
+				return;
+			}
+			if (num == 0f)
+			{
+				MessageBox.Show(Resources.mainmsgDeflactionWidthEmpty, Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				this.textHeight.Focus();
+				return;
+			}
+			if (num2 == 0f)
+			{
+				MessageBox.Show(Resources.mainmsgDeflactionHeightEmpty, Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				this.textWidth.Focus();
+				return;
+			}
+			// Length, height and width are each divided by 10 before use. The load and the modulus
+			// are used as read.
+			num3 /= 10f;
+			num /= 10f;
+			num2 /= 10f;
+			num7 = num * num2 * num2 * num2 / 12f;
+			// Midspan deflection of a simply supported beam under a centre load, P·L³/(48·E·I).
+			// For example, height 30, width 40, length 900, load 10 and modulus 100 become 3, 4
+			// and 90 after the division by 10. Then I = 16, and the result is
+			// 10·729000/(48·16·100·1000)·10 ≈ 0.95.
+			num5 = num4 * num3 * num3 * num3 / (48f * num7 * d * 1000f) * 10f;
+			// Tip deflection of a cantilever with an end load, P·L³/(3·E·I). It is always 16 times
+			// the value above; with the same inputs it gives ≈ 15.19.
+			num6 = num4 * num3 * num3 * num3 / (3f * num7 * d * 1000f) * 10f;
+			this.infoTisou.Content = string.Format((string)StringTable.cst(), num5);
+			this.infoTousou.Content = string.Format((string)StringTable.cst(), num6);
+		}
+
+		private void OnExpanderExpanded2(object a, RoutedEventArgs b)
+		{
+			Expander expander = b.Source as Expander;
+			if (expander != null && expander.Name == (string)StringTable.cyr())
+			{
+				// The expanded event saves the current height of row 4, shrinks the row to a
+				// 24-pixel strip and keeps the saved height in the settings. MinHeight is cleared
+				// first so the small height is allowed.
+				this.m_fPropertyExpanderH = this.m_grid.RowDefinitions[4].Height.Value;
+				this.m_grid.RowDefinitions[4].Height = new GridLength(24.0);
+				this.m_grid.RowDefinitions[4].MinHeight = 0.0;
+				if (this.grid_Separator != null)
+				{
+					this.grid_Separator.Height = 0.0;
+				}
+				this.m_sSetting.ExpanderFolderHeight = this.m_fPropertyExpanderH;
+			}
+		}
+
+		private void OnExpanderCollapsed2(object a, RoutedEventArgs b)
+		{
+			Expander expander = b.Source as Expander;
+			if (expander != null && expander.Name == (string)StringTable.cyr())
+			{
+				// Restores the saved height and sets the 150-pixel minimum again.
+				this.m_grid.RowDefinitions[4].Height = new GridLength(this.m_fPropertyExpanderH);
+				this.m_grid.RowDefinitions[4].MinHeight = 150.0;
+				if (this.grid_Separator != null)
+				{
+					this.grid_Separator.Height = 5.0;
+				}
+			}
+		}
+
+		private void OnValueBoxMouseWheel(object a, MouseWheelEventArgs b)
+		{
+			TextBox textBox = a as TextBox;
+			if (this.m_PictureObjs.Count == 0)
+			{
+				return;
+			}
+			if (b.Delta == 0)
+			{
+				return;
+			}
+			if (textBox != null)
+			{
+				float num = 0f;
+				if (!UnitConverter.GetText2Float(textBox.Text, ref num))
+				{
+					return;
+				}
+				num /= 1000f;
+				// One notch always moves by 0.0005 (0.5 in box units), whatever the size of Delta.
+				if (0 < b.Delta)
+				{
+					num += 0.0005f;
+				}
+				else
+				{
+					num -= 0.0005f;
+				}
+				if (b.Delta != 0)
+				{
+					this.addLength += num;
+					this.m_3DCommon.Infomation = UnitConverter.f2mmStrFull(this.addLength);
+					this.m_Balloon.DrawType = BalloonType.typeEmpty;
+					this.m_Balloon.DrawRate = 100;
+					textBox.Text = UnitConverter.f2mmStrFullmm(num);
+					// Marks the wheel event handled so the scroll is not also passed on to the
+					// containing panel.
+					b.Handled = true;
+					float num2 = 0f;
+					float num3 = 0f;
+					float num4 = 0f;
+					// The box text is already updated at this point. An unparsable x1, y1 or z1
+					// stops only the move.
+					if (!UnitConverter.GetText2Float(this.set_x1.Text, ref num2))
+					{
+						return;
+					}
+					if (!UnitConverter.GetText2Float(this.set_y1.Text, ref num3))
+					{
+						return;
+					}
+					if (!UnitConverter.GetText2Float(this.set_z1.Text, ref num4))
+					{
+						return;
+					}
+					num2 /= 1000f;
+					num3 /= 1000f;
+					num4 /= 1000f;
+					this.MoveSelectedObjects(false, num2, num3, num4);
+				}
+			}
+		}
+	}
+}

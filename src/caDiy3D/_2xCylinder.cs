@@ -1,0 +1,461 @@
+namespace caDiy3D
+{
+	/// <summary>
+	/// Round bar part: Size.X is the diameter and is kept equal to Size.Y, Size.Z is the bar length
+	/// along local Z, and corner rounding applies to the two end faces.
+	/// </summary>
+	public class _2xCylinder : SceneObject
+	{
+		// プロパティー宣言
+		[System.Xml.Serialization.XmlIgnore]
+		public override OpenTK.Vector3 Size
+		{
+			get
+			{
+				return base.cdg;
+			}
+			set
+			{
+				base.cdg = value;
+				this.RebuildShape();
+			}
+		}
+
+		// プロパティー宣言(XmlElement用)
+		[System.Xml.Serialization.XmlElement("Size")]
+		public override string SizeStr
+		{
+			get
+			{
+				return base.cdg.X.ToString() + App.Strings.StringTable.я() + base.cdg.Y.ToString() + App.Strings.StringTable.я() + base.cdg.Z.ToString();
+			}
+			set
+			{
+				// Splitting uses a comma, so reading back depends on the separator from
+				// StringTable being a comma and on float formatting under the current culture.
+				var sel = value.Split(',');
+				base.cdg.X = float.Parse(sel[0]);
+				base.cdg.Y = float.Parse(sel[1]);
+				base.cdg.Z = float.Parse(sel[2]);
+				this.RebuildShape();
+			}
+		}
+
+		// プロパティー宣言(XmlElement用)
+		[System.Xml.Serialization.XmlElement("CutValue")]
+		public override string CutValueStr
+		{
+			get
+			{
+				return App.Strings.StringTable.cql();
+			}
+			set
+			{
+			}
+		}
+
+		// プロパティー宣言(XmlElement用)
+		[System.Xml.Serialization.XmlElement("RoundValue")]
+		public override string RoundValueStr
+		{
+			get
+			{
+				string buff = "";
+				for (int i = 0; i < base.ccy.Length; i++)
+				{
+					buff += base.ccy[i].ToString();
+					if (i < base.ccy.Length - 1)
+					{
+						buff += App.Strings.StringTable.я();
+					}
+				}
+				return buff;
+			}
+			set
+			{
+				var sel = value.Split(',');
+				for (int i = 0; i < sel.Length; i++)
+				{
+					// Extra values beyond the array length throw; fewer values leave the remaining
+					// entries unchanged.
+					base.ccy[i] = float.Parse(sel[i]);
+				}
+				this.RebuildShape();
+			}
+		}
+
+		// プロパティー宣言(XmlElement用)
+		[System.Xml.Serialization.XmlElement("RoundModes")]
+		public override string RoundModeStr
+		{
+			get
+			{
+				return base.ccz[0].ToString() + App.Strings.StringTable.я()
+					+ base.ccz[1].ToString() + App.Strings.StringTable.я()
+					+ base.ccz[2].ToString() + App.Strings.StringTable.я()
+					+ base.ccz[3].ToString();
+			}
+			set
+			{
+				var sel = value.Split(',');
+				for (int i = 0; i < sel.Length; i++)
+				{
+					base.ccz[i] = int.Parse(sel[i]);
+				}
+				this.RebuildShape();
+			}
+		}
+
+		public _2xCylinder()
+		{
+			base.cdd = caDiy3D.ModelType.eModelTypeCylinder;
+			this.RebuildShape();
+		}
+
+		/// <summary>
+		/// Copies all four rounding sizes and modes from the source model before building the mesh,
+		/// which needs them.
+		/// </summary>
+		public _2xCylinder(caDiy3D.SceneObject model) : base(model)
+		{
+			for (int i = 0; i < 4; i++)
+			{
+				base.ccy[i] = model.RoundSizes[i];
+				base.ccz[i] = model.RoundModes[i];
+			}
+			this.SetRound(base.cdg);
+		}
+
+		// カット角度を設定(プロパティ)
+		public override void SetCutAngle(int side, CutType type, float angle)
+		{
+		}
+
+		public override void SetRoundSize(int position, float size)
+		{
+			// Rounding larger than the radius is ignored silently.
+			if (base.cdg.X / 2f < size)
+			{
+				return;
+			}
+
+			// Positions 0 and 1 set one end and the others set the other end; both entries of a
+			// pair always stay equal.
+			if (position < 2)
+			{
+				base.ccy[0] = size;
+				base.ccy[1] = size;
+			}
+			else
+			{
+				base.ccy[2] = size;
+				base.ccy[3] = size;
+			}
+			this.SetRound(base.cdg);
+		}
+
+		public override void SetRoundMode(int position, int type)
+		{
+			base.ccz[position] = type;
+			this.SetRound(base.cdg);
+		}
+
+		public override void SetRound(OpenTK.Vector3 Size)
+		{
+			SetSquareVertex(Size, ref this.cbz);
+			this.CreateMesh(Size, true);
+		}
+
+		private void CreateMesh(OpenTK.Vector3 size, bool rebuildLists)
+		{
+			var vertexList = new System.Collections.Generic.List<OpenTK.Vector3>();
+			var faceList = new System.Collections.Generic.List<FaceInfo>();
+			this.cdx(size, ref vertexList, ref faceList);
+			OpenTK.Vector3[] vertices = new OpenTK.Vector3[vertexList.Count];
+			for (int i = 0; i < vertexList.Count; i++)
+			{
+				vertices[i] = vertexList[i];
+			}
+			// Old display lists are freed before they are rebuilt, so that each rebuild does not
+			// leak a GL list.
+			if (rebuildLists)
+			{
+				if (ccw > 0)
+				{
+					OpenTK.Graphics.OpenGL.GL.DeleteLists(ccw, 1);
+					ccw = -1;
+				}
+				if (ccu > 0)
+				{
+					OpenTK.Graphics.OpenGL.GL.DeleteLists(ccu, 1);
+					ccu = -1;
+				}
+				if (ccv > 0)
+				{
+					OpenTK.Graphics.OpenGL.GL.DeleteLists(ccv, 1);
+					ccv = -1;
+				}
+				this.cdx(caDiy3D.ModelDrawMode.eDrawFaceOnly, ref vertices, faceList);
+				this.cdx(true, ref vertices, faceList);
+				this.cdx(false, ref vertices, faceList);
+			}
+		}
+
+		public override void SetLengthExec(float length, int mode)
+		{
+			float selected_value = 0;
+			OpenTK.Vector3 v;
+			if (length < 0)
+			{
+				length = 0.001f;
+			}
+			float dx = 0.001f;
+			switch (mode)
+			{
+				case 0:
+				case 1:
+					selected_value = this.cdg.X;
+					// Length along the diameter may not drop below twice either end's rounding
+					// plus dx, so the rounded corners keep a gap of at least dx.
+					if (length < ccy[0] * 2 + dx)
+					{
+						length = ccy[0] * 2 + dx;
+					}
+					if (length < ccy[2] * 2 + dx)
+					{
+						length = ccy[2] * 2 + dx;
+					}
+					cdg.X = length;
+					// Diameter change keeps the section round by copying X into Y.
+					cdg.Y = cdg.X;
+					break;
+				case 2:
+				case 3:
+					selected_value = this.cdg.Z;
+					// Length along Z must exceed the sum of both ends' rounding plus dx, so the
+					// rounding at the two ends never meets or overlaps.
+					if (length < ccy[0] + ccy[2] + dx)
+					{
+						length = ccy[0] + ccy[2] + dx;
+					}
+					cdg.Z = length;
+					break;
+				case 4:
+				case 5:
+					selected_value = this.cdg.Y;
+					this.cdg.Y = length;
+					break;
+			}
+			switch (mode)
+			{
+				case 0:
+					v = new OpenTK.Vector3(0, 0, 0);
+					break;
+				case 1:
+					v = new OpenTK.Vector3(0, 0, 0);
+					break;
+				case 2:
+					// Modes 2 and 3 grow the bar from one end only: the centre shifts by half the
+					// change, toward +Z for mode 2 and toward -Z for mode 3, so the opposite end
+					// stays put.
+					v = new OpenTK.Vector3(0, 0, (length - selected_value) / 2);
+					break;
+				case 3:
+					v = new OpenTK.Vector3(0, 0, (selected_value - length) / 2);
+					break;
+				case 4:
+					v = new OpenTK.Vector3(0, (length - selected_value) / 2, 0);
+					break;
+				case 5:
+					v = new OpenTK.Vector3(0, (selected_value - length) / 2, 0);
+					break;
+				default:
+					v = new OpenTK.Vector3(0, 0, 0);
+					break;
+			}
+			// The shift is worked out in local axes and rotated into world space before it moves
+			// the location.
+			var rotM = OpenTK.Matrix4.CreateFromQuaternion(this.cdq);
+			var v2 = OpenTK.Vector3.Transform(v, rotM);
+			this.cds += v2;
+			this.UpdateShape(this.cdg, ref this.cbz, ref this.ccm, true);
+			this.SetWeightPrice();
+			ccx.Set(base.cds, base.cdq, base.cdg, true);
+		}
+
+		public override void SetVirtualLengthExec(float length, int mode)
+		{
+			float selected_value = 0;
+			OpenTK.Vector3 v = new OpenTK.Vector3(0, 0, 0);
+			// Preview works on the copy in cdw and stores its shift in cdv, leaving the real size
+			// and location unchanged.
+			this.cdw = this.cdg;
+			if (length < 0)
+			{
+				length = 0.001f;
+			}
+			switch (mode)
+			{
+				case 0:
+				case 1:
+					selected_value = this.cdg.X;
+					this.cdw.X = length;
+					this.cdw.Y = length;
+					break;
+				case 2:
+				case 3:
+					selected_value = this.cdg.Z;
+					this.cdw.Z = length;
+					break;
+				case 4:
+				case 5:
+					selected_value = this.cdg.Y;
+					this.cdw.Y = length;
+					break;
+			}
+			switch (mode)
+			{
+				case 2:
+					v = new OpenTK.Vector3(0, 0, (length - selected_value) / 2);
+					break;
+				case 3:
+					v = new OpenTK.Vector3(0, 0, (selected_value - length) / 2);
+					break;
+				case 4:
+					v = new OpenTK.Vector3(0, (length - selected_value) / 2, 0);
+					break;
+				case 5:
+					v = new OpenTK.Vector3(0, (selected_value - length) / 2, 0);
+					break;
+			}
+			var rotM = OpenTK.Matrix4.CreateFromQuaternion(this.cdq);
+			this.cdv = OpenTK.Vector3.Transform(v, rotM);
+			OpenTK.Vector3[] vertices = null;
+			var faces = new System.Collections.Generic.List<FaceInfo>();
+			this.UpdateShape(this.cdw, ref vertices, ref faces, true);
+			this.SetWeightPrice();
+			ccx.Set(base.Location, base.cdq, this.cdw, true);
+		}
+
+		private void UpdateShape(OpenTK.Vector3 size, ref OpenTK.Vector3[] vertices, ref System.Collections.Generic.List<FaceInfo> faces, bool rebuildLists)
+		{
+			SetSquareVertex(size, ref vertices);
+			this.CreateMesh(size, rebuildLists);
+			this.SetSurfaceArea_AABB(true, true);
+		}
+
+		private void RebuildShape()
+		{
+			this.UpdateShape(cdg, ref this.cbz, ref this.ccm, true);
+			this.cdx(ModelDrawMode.eDrawFaceOnly, ref this.cbz, this.ccm);
+			this.cdx(true, ref this.cbz, this.ccm);
+			this.cdx(false, ref this.cbz, this.ccm);
+		}
+
+		// 全体形状をリセット
+		public override void ResetShapeExec()
+		{
+			this.RebuildShape();
+			ccx.Set(cds, cdq, base.cdg, true);
+		}
+
+		// 重量・金額の設定
+		public override void SetWeightPrice()
+		{
+			// Radius taken from the diameter and multiplied by 100 before squaring; Z is also
+			// multiplied by 100, so a diameter of 2 and length 3 give 100 * 100 * pi * 300.
+			float v = base.cdg.X / 2f * 100f;
+			float v2 = v * v;
+			float charcoalVol = v2 * 3.1415927f * base.cdg.Z * 100f;	// 体積
+
+			var volume = charcoalVol * base.cdi;		// 重量を計算
+			base.ccs = volume;
+			// Price scales the unit price by length over the reference length in cdh.Z; a bar
+			// twice the reference length costs twice UnitPrice.
+			base.cct = UnitPrice * (float)(cdg.Z / cdh.Z);
+			// Truncates toward zero to a multiple of 10, so 1234.7 becomes 1230.
+			base.cct = (int)(cct / 10) * 10;	// 端数切捨て
+		}
+
+		public override OpenTK.Vector3 GetWorldSizeChangeVertex(int mode, int no, int roop, out bool result)
+		{
+			result = true;
+			// 指定寸法移動時の移動ベクトル
+			OpenTK.Vector3 sp = new OpenTK.Vector3();
+			OpenTK.Matrix4 rotM = OpenTK.Matrix4.CreateFromQuaternion(this.cdq);
+			float x = this.cdg.X / 2f;
+			// Modes 0 to 2 take eight handles, 0 to 3 on the -Z end and 4 to 7 on the +Z end,
+			// placed at +X, +Y, -X, -Y on the rim; modes 3 and 4 take four rim handles on a single
+			// end.
+			if (mode <= 2)
+			{
+				if (no < 4)
+				{
+					sp.Z = -(float)this.cdg.Z / 2f;
+				}
+				else
+				{
+					sp.Z = (float)this.cdg.Z / 2f;
+				}
+				switch (no)
+				{
+					case 0:
+						sp.X = (float)x;
+						break;
+					case 1:
+						sp.Y = (float)x;
+						break;
+					case 2:
+						sp.X = -(float)x;
+						break;
+					case 3:
+						sp.Y = -(float)x;
+						break;
+					case 4:
+						sp.X = (float)x;
+						break;
+					case 5:
+						sp.Y = (float)x;
+						break;
+					case 6:
+						sp.X = -(float)x;
+						break;
+					case 7:
+						sp.Y = -(float)x;
+						break;
+				}
+			}
+			else if (mode <= 4)
+			{
+				if (mode == 3)
+				{
+					sp.Z = (float)this.cdg.Z / 2f;
+				}
+				else
+				{
+					sp.Z = -(float)this.cdg.Z / 2f;
+				}
+				switch (no)
+				{
+					case 0:
+						sp.X = (float)x;
+						break;
+					case 1:
+						sp.Y = (float)x;
+						break;
+					case 2:
+						sp.X = -(float)x;
+						break;
+					case 3:
+						sp.Y = -(float)x;
+						break;
+				}
+			}
+			sp = OpenTK.Vector3.Transform(sp, rotM);
+			// The handle is rotated into world space, then offset by the location.
+			sp = sp + this.cds;
+			return sp;
+		}
+	}
+
+}

@@ -1,0 +1,397 @@
+#region using ...
+using System;
+using System.Collections.Generic;
+using System.Windows;
+
+using System.Windows.Media.Media3D;
+using System.Xml.Serialization;
+
+using OpenTK;
+using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
+
+using caDiy3D;
+using App.Strings;
+#endregion
+
+namespace caDiy3D
+{
+    public partial class _2xRoundBoard : SceneObject
+    {
+        /// <summary>
+        /// Writes X, Y and Z with the table separator between them; SetSizeText splits on a comma,
+        /// so the two only round-trip while that separator is a comma.
+        /// </summary>
+        string GetSizeText()
+        {
+            return cdg.X.ToString() + StringTable.я() + cdg.Y.ToString() + StringTable.я() + cdg.Z.ToString();
+        }
+
+        /// <summary>
+        /// Needs at least three comma-separated floats, otherwise indexing throws. float.Parse
+        /// follows the current culture, so a decimal comma would shift the fields.
+        /// </summary>
+        void SetSizeText(string la_str)
+        {
+            string[] strs = la_str.Split(new char[] { ',' });
+            cdg.X = float.Parse(strs[0]);
+            cdg.Y = float.Parse(strs[1]);
+            cdg.Z = float.Parse(strs[2]);
+            SetSize();
+        }
+
+        string GetRoundModeText()
+        {
+            return ccz[0].ToString() + StringTable.я() + ccz[1].ToString() + StringTable.я() + ccz[2].ToString() + StringTable.я() + ccz[3].ToString();
+        }
+
+        /// <summary>
+        /// Joins every round size with the separator, with none after the last entry.
+        /// </summary>
+        string GetRoundValueText()
+        {
+            string val = "";
+
+            for (int i = 0; i < ccy.Length; i++)
+            {
+                val = val + ccy[i].ToString();
+                if (i != ccy.Length - 1)
+                {
+                    val = val + StringTable.я();
+                }
+            }
+
+            return val;
+        }
+
+        /// <summary>
+        /// Returns a resize handle in world space. For modes 0 to 2, vertices 0 to 3 sit on the
+        /// bottom face and 4 to 7 on the top, at the radius on +X, +Y, -X and -Y. Mode 3 uses the
+        /// top face and mode 4 the bottom. Any other mode gives the centre.
+        /// </summary>
+        OpenTK.Vector3 GetSizeChangeVertex(int mode, int vertex, int roop, out bool result)
+        {
+            OpenTK.Vector3 pos = new OpenTK.Vector3();
+            OpenTK.Matrix4 mtx  = OpenTK.Matrix4.CreateFromQuaternion(cdq);
+            result = true;
+            float fWidth = cdg.X / 2;
+            if (mode <= 2)
+            {
+                if (vertex < 4)
+                {
+                    pos.Z = -cdg.Z / 2;
+                }
+                else
+                {
+                    pos.Z = cdg.Z / 2;
+                }
+                switch (vertex)
+                {
+                    case 0: pos.X = fWidth; break;
+                    case 1: pos.Y = fWidth; break;
+                    case 2: pos.X = -fWidth; break;
+                    case 3: pos.Y = -fWidth; break;
+
+                    case 4: pos.X = fWidth; break;
+                    case 5: pos.Y = fWidth; break;
+                    case 6: pos.X = -fWidth; break;
+                    case 7: pos.Y = -fWidth; break;
+                }
+            }
+            else if (mode <= 4)
+            {
+                if (mode == 3)
+                {
+                    pos.Z = cdg.Z / 2;
+                }
+                else
+                {
+                    pos.Z = -cdg.Z / 2;
+                }
+
+                switch (vertex)
+                {
+                    case 0: pos.X = fWidth; break;
+                    case 1: pos.Y = fWidth; break;
+                    case 2: pos.X = -fWidth; break;
+                    case 3: pos.Y = -fWidth; break;
+                }
+            }
+            // The local point is rotated by the orientation and then moved to the position.
+            pos = OpenTK.Vector3.Transform(pos, mtx);
+            pos = pos + cds;
+            return pos;
+        }
+
+        void SetCutValueText(string la_str)
+        {
+
+        }
+
+        /// <summary>
+        /// Previews a resize in a separate size and offset without changing the stored size or
+        /// position. Its steps match ApplyLength, but it applies none of ApplyLength's minimums
+        /// against the round sizes.
+        /// </summary>
+        void ApplyVirtualLength(float length,int mode)
+        {
+            float current = 0.0f;
+            OpenTK.Vector3 move = new OpenTK.Vector3();
+
+            cdw = cdg;
+            if (length < 0)
+            {
+                length = 0.001f;
+            }
+            switch (mode)
+            {
+                // Modes 0 and 1 change the diameter, so X and Y stay equal and the round shape is
+                // kept.
+                case 0:
+                case 1:
+                    current = cdg.X;
+                    cdw.X = length;
+                    cdw.Y = length;
+                break;
+                case 2:
+                case 3:
+                    current = cdg.Z;
+                    cdw.Z = length;
+                break;
+                case 4:
+                case 5:
+                    current = cdg.Y;
+                    cdw.Y = length;
+                break;
+            }
+            switch (mode)
+            {
+                case 0:
+                    move = new OpenTK.Vector3(0, 0, 0);
+                    break;
+                case 1:
+                    move = new OpenTK.Vector3(0, 0, 0);
+                    break;
+                case 2:
+                    // The centre moves half of the change so the opposite face stays put. For
+                    // example, a length of 10 to 14 moves it by 2.
+                    move = new OpenTK.Vector3(0, 0, ((length - current) / 2));
+                    break;
+                case 3:
+                    move = new OpenTK.Vector3(0, 0, -((length - current) / 2));
+                    break;
+                case 4:
+                    move = new OpenTK.Vector3(0, ((length - current) / 2), 0);
+                    break;
+                case 5:
+                    move = new OpenTK.Vector3(0, -((length - current) / 2), 0);
+                    break;
+            }
+            OpenTK.Matrix4 mtx = OpenTK.Matrix4.CreateFromQuaternion(cdq);
+            OpenTK.Vector3 answer = OpenTK.Vector3.Transform(move, mtx);
+
+            cdv = answer;
+            OpenTK.Vector3[] buffer = null;
+            List<FaceInfo> fi = new List<FaceInfo>();
+            SetRoundBoard(cdw, ref buffer, ref fi, true);
+            SetWeightPrice();
+            ccx.Set(Location, cdq, cdw, true);
+        }
+
+        /// <summary>
+        /// Rebuilds from the stored size and puts the helper back to the stored position, rotation
+        /// and size, dropping any preview.
+        /// </summary>
+        void ResetShape()
+        {
+            SetSize();
+            ccx.Set(cds, cdq, cdg, true);
+
+        }
+
+        /// <summary>
+        /// Each field sets the matching slot in order; more than four fields would index past the
+        /// array.
+        /// </summary>
+        void SetRoundModesText(string la_str)
+        {
+            string[] strs = la_str.Split(new char[] { ',' });
+            for(int i = 0; i < strs.Length; i++)
+            {
+                ccz[i] = int.Parse(strs[i]);
+            }
+            SetSize();
+        }
+
+        void ApplyRound(Vector3 la_desSize)
+        {
+            SetSquareVertex(la_desSize, ref this.cbz);
+            SetRoundDrawMode(la_desSize, true);
+        }
+
+        /// <summary>
+        /// Commits a resize along one axis. Negative lengths become 0.001, and the centre shifts so
+        /// the face opposite the dragged one stays fixed.
+        /// </summary>
+        void ApplyLength(float length,int mode)
+        {
+            float current = 0.0f;
+            OpenTK.Vector3 vec = new OpenTK.Vector3(0, 0, 0);
+            if (length < 0)
+            {
+                length = 0.001f;
+            }
+            float min = 0.001f;
+            switch(mode)
+            {
+                case 0:
+                case 1:
+                    current = cdg.X;
+                    // The diameter must be bigger than twice each edge radius. For example, with
+                    // radii of 5 and 3 the minimum is 10.001.
+                    if(length < ccy[0]*2f + min)
+                    {
+                        length = ccy[0] * 2f + min;
+                    }
+                    if (length < ccy[2] * 2f + min)
+                    {
+                        length = ccy[2] * 2f + min;
+                    }
+                    cdg.X = length;
+                    cdg.Y = cdg.X;
+                break;
+                case 2:
+                case 3:
+                    current = cdg.Z;
+                    // The thickness must be bigger than the two edge radii together, so the top
+                    // and bottom rounds never overlap.
+                    if (length < ccy[0]  + ccy[2] + min)
+                    {
+                        length = ccy[0] + ccy[2] + min;
+                    }
+                    cdg.Z = length;
+                break;
+                case 4:
+                case 5:
+                    // Unlike modes 0 and 1, this path sets Y alone, so the cross-section can stop
+                    // being round.
+                    current = cdg.Y;cdg.Y = length;   
+                break;
+            }
+            switch (mode)
+            {
+                case 0:
+                    vec = new OpenTK.Vector3(0, 0, 0);
+                    break;
+                case 1:
+                    vec = new OpenTK.Vector3(0, 0, 0);
+                    break;
+                case 2:
+                    vec = new OpenTK.Vector3(0, 0, ((length - current)/2));
+                    break;
+                case 3:
+                    vec = new OpenTK.Vector3(0, 0, -((length - current)/2));
+                    break;
+                case 4:
+                    vec = new OpenTK.Vector3(0, ((length - current) / 2), 0);
+                    break;
+                case 5:
+                    vec = new OpenTK.Vector3(0, -((length - current) / 2), 0);
+                    break;
+            }
+            OpenTK.Matrix4 mtx = OpenTK.Matrix4.CreateFromQuaternion(cdq);
+            OpenTK.Vector3 answer = OpenTK.Vector3.Transform(vec, mtx);
+            cds = cds + answer;
+
+            SetRoundBoard(cdg, ref cbz, ref ccm, true);
+            SetWeightPrice();
+            ccx.Set(cds, cdq, cdg, true);
+        }
+
+        void ApplyRoundMode(int position, int type)
+        {
+            ccz[position] = type;
+            SetRound(cdg);
+        }
+
+        /// <summary>
+        /// A radius larger than half the diameter is ignored. Positions 0 and 1 share one value, as
+        /// do 2 and 3.
+        /// </summary>
+        void ApplyRoundSize(int position, float size)
+        {
+            if (cdg.X/2 < size)
+            {
+                return;
+            }
+            if(position < 2)
+            {
+                ccy[0] = size;
+                ccy[1] = size;
+            }
+            else
+            {
+                ccy[2] = size;
+                ccy[3] = size;
+            }
+            ccy[position] = size;
+
+            SetRound(cdg);
+
+        }
+
+        #region WeightPrice
+
+        void UpdateWeightPrice()
+        {
+            //断面積×長さ×比重
+            float radius = cdg.X / 2f;
+            // Every dimension is multiplied by 100 before the volume is taken. For example, a
+            // radius of 0.1 and a length of 1 give 10 × 10 × π × 100, about 31416.
+            float volume = radius * 100f * radius * 100f * 3.1415927f * cdg.Z * 100f;
+            ccs = volume * cdi;
+
+            // The price scales with length against the reference length, then is cut down to a
+            // whole multiple of 10. For example, 1234.5 becomes 1230.
+            cct = UnitPrice * (cdg.Z / cdh.Z);
+            cct = (int)(cct / 10f)*10;
+
+        }
+        #endregion
+
+        void SetSizeAndRebuild(OpenTK.Vector3 la_desSize)
+        {
+            cdg = la_desSize;
+            SetSize();
+        }
+
+        OpenTK.Vector3 GetSize()
+        {
+            return cdg;
+        }
+
+        /// <summary>
+        /// Parses each comma-separated float into its slot and rebuilds. More than four values
+        /// would index past the array.
+        /// </summary>
+        void SetRoundValueText(string la_str)
+        {
+            string[] strs = la_str.Split(new char[] { ',' });
+            for(int i = 0;i < strs.Length;i++)
+            {
+                ccy[i] = float.Parse(strs[i]);
+            }
+            SetSize();
+        }
+
+        void ApplyCutAngle(int side, CutType type, float angle)
+        {
+
+        }
+
+        string GetCutValueText()
+        {
+            return (string)StringTable.cql();
+        }
+    }
+}
