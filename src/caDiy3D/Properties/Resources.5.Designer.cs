@@ -1,5 +1,5 @@
 namespace caDiy3D.Properties {
-    using App.Strings;
+    using global::App.Strings;
     
     
     /// <summary>
