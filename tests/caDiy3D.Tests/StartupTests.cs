@@ -1,0 +1,104 @@
+using System;
+using System.Globalization;
+using System.IO;
+using caDiy3D;
+using Xunit;
+
+namespace caDiy3D.Tests
+{
+    public class StartupTests : IDisposable
+    {
+        readonly string m_Dir = Path.Combine(Path.GetTempPath(), "caDiy3D.Tests." + Guid.NewGuid().ToString("N"));
+
+        public StartupTests()
+        {
+            Directory.CreateDirectory(m_Dir);
+            _2xSettings.FilePath = Path.Combine(m_Dir, "settings.xml");
+            LicenseStore.DataFolders = new[] { Path.Combine(m_Dir, "common"), Path.Combine(m_Dir, "user") };
+            LicenseStore.RegistryKeyPath = @"Software\caDiy3D.Tests\" + Guid.NewGuid().ToString("N");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_Dir, true);
+        }
+
+        [Fact]
+        public void TrialRecordIsWrittenThenReadFromTheRegistry()
+        {
+            LicenseStore store = new LicenseStore();
+            Assert.False(store.LoadFromRegistry());
+
+            DateTime start = new DateTime(2026, 11, 30, 10, 0, 0);
+            store.StartDate = start;
+            store.MajerVersion = 2;
+            store.SaveToRegistry();
+
+            LicenseStore read = new LicenseStore();
+            Assert.True(read.LoadFromRegistry());
+            Assert.Same(read, LicenseStore.Instance);
+            Assert.Equal(start, read.StartDate);
+            Assert.Equal(2, read.MajerVersion);
+        }
+
+        [Fact]
+        public void LicenceFileIsReadBackAndAMissingOrBrokenOneFails()
+        {
+            LicenseStore store = new LicenseStore { UserName = "user", MailAddress = "id-1", ClinkEyes = "key-1" };
+            Assert.False(store.LoadFromXmlFile(LicenseStore.eAppDataMode.CommonData));
+
+            store.SaveToXmlFile(LicenseStore.eAppDataMode.CommonData);
+            Assert.True(new LicenseStore().LoadFromXmlFile(LicenseStore.eAppDataMode.CommonData));
+            Assert.Equal("id-1", LicenseStore.Instance.MailAddress);
+            Assert.Equal("key-1", LicenseStore.Instance.ClinkEyes);
+            Assert.False(new LicenseStore().LoadFromXmlFile(LicenseStore.eAppDataMode.UserData));
+
+            File.WriteAllText(Path.Combine(LicenseStore.DataFolders[0], "License.xml"), "<LicenseStore><Mail");
+            Assert.False(new LicenseStore().LoadFromXmlFile(LicenseStore.eAppDataMode.CommonData));
+        }
+
+        [Fact]
+        public void EveryLicenceKeyIsRefused()
+        {
+            for (int version = 1; version <= 3; version++)
+            {
+                Assert.NotEqual(string.Empty, ModelUtility.LicenseCheckError("id-1", "key-1", version));
+            }
+        }
+
+        [Fact]
+        public void SettingsKeepTheCultureAcrossSaveAndLoad()
+        {
+            _2xSettings settings = new _2xSettings { Culture = "ja-JP" };
+            settings.SaveToXmlFile();
+
+            new _2xSettings().LoadFromXmlFile();
+            Assert.Equal("ja-JP", _2xSettings.Instance.Culture);
+            Assert.Equal(CultureResources.JapanCulture, CultureResources.getCultureInfo());
+        }
+
+        [Fact]
+        public void ABrokenSettingsFileFallsBackToTheSystemCulture()
+        {
+            File.WriteAllText(_2xSettings.FilePath, "<_2xSettings><Culture>");
+            Assert.Equal(CultureInfo.CurrentUICulture, CultureResources.getCultureInfo());
+            Assert.Equal("", _2xSettings.Instance.Culture);
+        }
+
+        [Fact]
+        public void ChangingTheCultureSwitchesTheResources()
+        {
+            CultureInfo before = CultureInfo.CurrentUICulture;
+            try
+            {
+                CultureResources.ChangeCulture(CultureResources.JapanCulture);
+                Assert.Equal(CultureResources.JapanCulture, CultureInfo.CurrentUICulture);
+                Assert.Equal(CultureResources.JapanCulture, caDiy3D.Properties.Resources.Culture);
+            }
+            finally
+            {
+                CultureResources.ChangeCulture(before);
+            }
+        }
+    }
+}
