@@ -1,0 +1,44 @@
+using System;
+using System.Windows;
+
+namespace caDiy3D
+{
+    /// <summary>
+    /// チュートリアルの説明ウィンドウ
+    /// </summary>
+    public partial class TutorialWindow : Window
+    {
+        public TutorialWindow()
+        {
+            InitializeComponent();
+        }
+    }
+
+    /// <summary>
+    /// チュートリアルの自動再生（オートプレイ）：次のビューまでの残りを持ち、変わったらビューポートに知らせる
+    /// </summary>
+    public class TutorialPlayer
+    {
+        /// <summary>
+        /// 表示する情報が変わった（ビューポートを描き直す）
+        /// </summary>
+        public event EventHandler MessageRenderingInfoUpdated;
+
+        /// <summary>
+        /// 次のビューまでの残り。自動再生していない時は -1。
+        /// </summary>
+        public int AutoPlayCount { get; private set; } = -1;
+
+        public void SetAutoPlay(int count)
+        {
+            AutoPlayCount = count;
+            MessageRenderingInfoUpdated?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void ClearAutoPlay()
+        {
+            AutoPlayCount = -1;
+            MessageRenderingInfoUpdated?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
