@@ -24,7 +24,7 @@ using App.Strings;
 using System.Windows.Media.Animation;
 using Forms = System.Windows.Forms;                                 //System.Windows.Formsがfluentのcontrolと競合
 
-using caDiy3D_ErrorLog;      //エラーログ
+using caDIY3D_ErrorLog;      //エラーログ
 
 
 namespace caDiy3D

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using caDiy3D;
+using caDIY3D_ErrorLog;
+using Xunit;
+
+namespace caDiy3D.Tests
+{
+    public class SmallWindowsTests
+    {
+        [Fact]
+        public void CalculatorEvaluatesWithPrecedenceBracketsAndSigns()
+        {
+            Assert.Equal(14m, CalculatorExpression.Evaluate("2 + 3×4"));
+            Assert.Equal(1.25m, CalculatorExpression.Evaluate("(2+3)÷4"));
+            Assert.Equal(-3m, CalculatorExpression.Evaluate("1.5*-2"));
+            Assert.Equal("0.3333333333", CalculatorExpression.Evaluate("1/3")?.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal("3", CalculatorExpression.Evaluate("1,50*2")?.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void CalculatorGivesNoValueForABrokenExpressionOrDivisionByZero()
+        {
+            Assert.Null(CalculatorExpression.Evaluate("2+"));
+            Assert.Null(CalculatorExpression.Evaluate("(1+2"));
+            Assert.Null(CalculatorExpression.Evaluate("1.2.3"));
+            Assert.Null(CalculatorExpression.Evaluate("5/(2-2)"));
+            Assert.Null(CalculatorExpression.Evaluate(""));
+        }
+
+        [Fact]
+        public void AggregateTotalCountsOnlyTheTickedRows()
+        {
+            AggregateItem[] items =
+            {
+                new AggregateItem { Aggregated = true, Price = 1230 },
+                new AggregateItem { Aggregated = false, Price = 500 },
+                new AggregateItem { Aggregated = true, Price = 90 },
+            };
+            Assert.Equal(1320, AggregateItem.TotalPrice(items));
+        }
+
+        [Fact]
+        public void ErrorLogKeepsEveryWrittenExceptionForTheViewer()
+        {
+            ErrorLog.Folder = Path.Combine(Path.GetTempPath(), "caDiy3D.Tests." + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Assert.Equal("", ErrorLog.Read("app"));
+                ErrorLog.Write("app", new InvalidOperationException("first"));
+                ErrorLog.Write("app", new ArgumentException("second"));
+                string log = ErrorLog.Read("app");
+                Assert.Contains("InvalidOperationException: first", log);
+                Assert.Contains("ArgumentException: second", log);
+            }
+            finally
+            {
+                Directory.Delete(ErrorLog.Folder, true);
+            }
+        }
+    }
+}
