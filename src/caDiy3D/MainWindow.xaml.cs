@@ -467,7 +467,7 @@ namespace caDiy3D
             {
                 ShowDiyMaterialModel(null);
             }
-            else if (_tmpModelType == ModelType.ePolygon)
+            else if (_tmpModelType == ModelType.eModelTypePolygon)
             {
                 ShowPolygonModel(false, true, null);
             }

@@ -43,7 +43,7 @@ namespace caDiy3D
         /// Dimensions, protractors, comments, screws and pictures are not material. Every other
         /// type, including types added later, counts as material unless it is listed here.
         /// </summary>
-        public static bool IsMaterialModel(ModelObject model)
+        public static bool IsMaterialModel(SceneObject model)
         {
             if (model.ModelType == ModelType.eModelTypeDimension || model.ModelType == ModelType.eModelTypeProtractor
                 || model.ModelType == ModelType.eModelTypeComment || model.ModelType == ModelType.eModelTypeScrew || model.ModelType == ModelType.eModelTypePicture)
@@ -52,7 +52,7 @@ namespace caDiy3D
         }
 
         //カットリスト集計対象判定　ブーリアン結果モデルは集計対象外
-        public static bool IsCutListBoolean(ModelObject model)
+        public static bool IsCutListBoolean(SceneObject model)
         {
             BooleanModel tBoolean = model as BooleanModel;
 

@@ -95,9 +95,9 @@ namespace caDiy3D
             Matrix4 Rot = new Matrix4();
             Rot = OpenTK.Matrix4.CreateFromQuaternion( q );
             // The rotated unit axes stay unit length, because a rotation matrix preserves length.
-            X_len = Vector3.Transform( new Vector3( 1, 0, 0 ), Rot );
-            Y_len = Vector3.Transform( new Vector3( 0, 1, 0 ), Rot );
-            Z_len = Vector3.Transform( new Vector3( 0, 0, 1 ), Rot );
+            X_len = Vector3.TransformPosition( new Vector3( 1, 0, 0 ), Rot );
+            Y_len = Vector3.TransformPosition( new Vector3( 0, 1, 0 ), Rot );
+            Z_len = Vector3.TransformPosition( new Vector3( 0, 0, 1 ), Rot );
         }
     }
 }

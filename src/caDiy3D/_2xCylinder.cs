@@ -4,7 +4,7 @@ namespace caDiy3D
 	/// Round bar part: Size.X is the diameter and is kept equal to Size.Y, Size.Z is the bar length
 	/// along local Z, and corner rounding applies to the two end faces.
 	/// </summary>
-	public class _2xCylinder : SceneObject
+	public class _2xCylinder : ModelObject
 	{
 		// プロパティー宣言
 		[System.Xml.Serialization.XmlIgnore]
@@ -27,7 +27,7 @@ namespace caDiy3D
 		{
 			get
 			{
-				return base.cdg.X.ToString() + App.Strings.StringTable.я() + base.cdg.Y.ToString() + App.Strings.StringTable.я() + base.cdg.Z.ToString();
+				return base.cdg.X.ToString() + global::App.Strings.StringTable.я() + base.cdg.Y.ToString() + global::App.Strings.StringTable.я() + base.cdg.Z.ToString();
 			}
 			set
 			{
@@ -47,7 +47,7 @@ namespace caDiy3D
 		{
 			get
 			{
-				return App.Strings.StringTable.cql();
+				return global::App.Strings.StringTable.cql();
 			}
 			set
 			{
@@ -66,7 +66,7 @@ namespace caDiy3D
 					buff += base.ccy[i].ToString();
 					if (i < base.ccy.Length - 1)
 					{
-						buff += App.Strings.StringTable.я();
+						buff += global::App.Strings.StringTable.я();
 					}
 				}
 				return buff;
@@ -90,9 +90,9 @@ namespace caDiy3D
 		{
 			get
 			{
-				return base.ccz[0].ToString() + App.Strings.StringTable.я()
-					+ base.ccz[1].ToString() + App.Strings.StringTable.я()
-					+ base.ccz[2].ToString() + App.Strings.StringTable.я()
+				return base.ccz[0].ToString() + global::App.Strings.StringTable.я()
+					+ base.ccz[1].ToString() + global::App.Strings.StringTable.я()
+					+ base.ccz[2].ToString() + global::App.Strings.StringTable.я()
 					+ base.ccz[3].ToString();
 			}
 			set
@@ -276,7 +276,7 @@ namespace caDiy3D
 			// The shift is worked out in local axes and rotated into world space before it moves
 			// the location.
 			var rotM = OpenTK.Matrix4.CreateFromQuaternion(this.cdq);
-			var v2 = OpenTK.Vector3.Transform(v, rotM);
+			var v2 = OpenTK.Vector3.TransformPosition(v, rotM);
 			this.cds += v2;
 			this.UpdateShape(this.cdg, ref this.cbz, ref this.ccm, true);
 			this.SetWeightPrice();
@@ -329,7 +329,7 @@ namespace caDiy3D
 					break;
 			}
 			var rotM = OpenTK.Matrix4.CreateFromQuaternion(this.cdq);
-			this.cdv = OpenTK.Vector3.Transform(v, rotM);
+			this.cdv = OpenTK.Vector3.TransformPosition(v, rotM);
 			OpenTK.Vector3[] vertices = null;
 			var faces = new System.Collections.Generic.List<FaceInfo>();
 			this.UpdateShape(this.cdw, ref vertices, ref faces, true);
@@ -451,7 +451,7 @@ namespace caDiy3D
 						break;
 				}
 			}
-			sp = OpenTK.Vector3.Transform(sp, rotM);
+			sp = OpenTK.Vector3.TransformPosition(sp, rotM);
 			// The handle is rotated into world space, then offset by the location.
 			sp = sp + this.cds;
 			return sp;

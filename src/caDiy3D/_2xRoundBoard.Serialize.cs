@@ -16,7 +16,7 @@ using App.Strings;
 
 namespace caDiy3D
 {
-    public partial class _2xRoundBoard : SceneObject
+    public partial class _2xRoundBoard : ModelObject
     {
         /// <summary>
         /// Writes X, Y and Z with the table separator between them; SetSizeText splits on a comma,
@@ -118,7 +118,7 @@ namespace caDiy3D
                 }
             }
             // The local point is rotated by the orientation and then moved to the position.
-            pos = OpenTK.Vector3.Transform(pos, mtx);
+            pos = OpenTK.Vector3.TransformPosition(pos, mtx);
             pos = pos + cds;
             return pos;
         }
@@ -188,7 +188,7 @@ namespace caDiy3D
                     break;
             }
             OpenTK.Matrix4 mtx = OpenTK.Matrix4.CreateFromQuaternion(cdq);
-            OpenTK.Vector3 answer = OpenTK.Vector3.Transform(move, mtx);
+            OpenTK.Vector3 answer = OpenTK.Vector3.TransformPosition(move, mtx);
 
             cdv = answer;
             OpenTK.Vector3[] buffer = null;
@@ -300,7 +300,7 @@ namespace caDiy3D
                     break;
             }
             OpenTK.Matrix4 mtx = OpenTK.Matrix4.CreateFromQuaternion(cdq);
-            OpenTK.Vector3 answer = OpenTK.Vector3.Transform(vec, mtx);
+            OpenTK.Vector3 answer = OpenTK.Vector3.TransformPosition(vec, mtx);
             cds = cds + answer;
 
             SetRoundBoard(cdg, ref cbz, ref ccm, true);

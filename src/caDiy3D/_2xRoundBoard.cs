@@ -17,7 +17,7 @@ using caDiy3D;
 
 namespace caDiy3D
 {
-    public partial class _2xRoundBoard : SceneObject
+    public partial class _2xRoundBoard : ModelObject
     {
 
         /// <summary>

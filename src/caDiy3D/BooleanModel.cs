@@ -1,0 +1,54 @@
+#region using ...
+using OpenTK;
+#endregion
+
+namespace caDiy3D
+{
+    /// <summary>
+    /// ブーリアン結果を規格材として登録した部材。メッシュは元の部材のもの。
+    /// </summary>
+    public class BooleanModel : ModelObject
+    {
+        public BooleanModel()
+        {
+            cdd = ModelType.eModelTypeBoolean;
+        }
+
+        public BooleanModel(SceneObject model) : base(model)
+        {
+            cdd = ModelType.eModelTypeBoolean;
+            SetWeightPrice();
+        }
+
+        /// <summary>
+        /// ブーリアン結果の重量・価格: 体積 x 比重、価格は単価そのもの (大きさの規格が無い)。
+        /// </summary>
+        public override void SetWeightPrice()
+        {
+            ccs = GetVolume() * 1000000f * cdi;
+            cct = (int)(UnitPrice / 10) * 10;
+        }
+
+        /// <summary>
+        /// 軸 axis (0:X 1:Y 2:Z) の長さが length になるようにメッシュを拡大縮小する
+        /// </summary>
+        public void ModelScaleAxisChange(float length, int axis)
+        {
+            float old = cdg[axis];
+            if (old <= 0 || length <= 0)
+            {
+                return;
+            }
+            Vector3 scale = Vector3.One;
+            scale[axis] = length / old;
+            for (int i = 0; i < cbz.Length; i++)
+            {
+                cbz[i] *= scale;
+            }
+            cdg[axis] = length;
+            CreateBooleanDisplayList();
+            SetWeightPrice();
+            SetSurfaceArea_AABB(true, true);
+        }
+    }
+}

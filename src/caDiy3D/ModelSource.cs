@@ -1,0 +1,76 @@
+#region using ...
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Serialization;
+
+using OpenTK;
+#endregion
+
+namespace caDiy3D
+{
+    /// <summary>
+    /// メッシュ (頂点と面) を外から受け取る部材: インポートしたモデルとブーリアン結果。メッシュは SceneObject の形状そのもの。
+    /// </summary>
+    public partial class ModelSource : SceneObject
+    {
+        /// <summary>元の部材の種類 (ブーリアン結果・インポートモデルの集計用)</summary>
+        public ModelType OriginalModelType { get; set; }
+        /// <summary>図面ファイルでメッシュを別に保存するときの番号</summary>
+        public int MeshInfoID { get; set; }
+        /// <summary>スナップ点 (ローカル)</summary>
+        [XmlIgnore] public Vector3[] SnapVertex { get; set; }
+
+        [XmlIgnore]
+        public Vector3[] MeshVertex { get { return cbz; } set { cbz = value ?? new Vector3[0]; } }
+        [XmlIgnore]
+        public List<FaceInfo> MeshFaceInfo { get { return ccm; } set { ccm = value ?? new List<FaceInfo>(); } }
+
+        /// <summary>
+        /// 頂点の文字列形式 "x,y,z/x,y,z/..."
+        /// </summary>
+        [XmlIgnore]
+        public string MeshVertexStr
+        {
+            get { return string.Join("/", cbz.Select(VecToStr)); }
+            set { cbz = string.IsNullOrEmpty(value) ? new Vector3[0] : value.Split('/').Select(StrToVec).ToArray(); }
+        }
+
+        public ModelSource()
+        {
+            cdd = ModelType.eModelTypePolygon;
+            OriginalModelType = ModelType.eModelTypePolygon;
+        }
+
+        /// <summary>
+        /// 属性とメッシュを引き継ぐ
+        /// </summary>
+        public ModelSource(SceneObject model) : base(model)
+        {
+            ModelSource source = model as ModelSource;
+            OriginalModelType = source != null ? source.OriginalModelType : model.ModelType;
+            if (source != null)
+            {
+                MeshInfoID = source.MeshInfoID;
+                SnapVertex = source.SnapVertex == null ? null : (Vector3[])source.SnapVertex.Clone();
+            }
+        }
+
+        protected override void CopyOwnData(SceneObject source)
+        {
+            if (SnapVertex != null)
+            {
+                SnapVertex = (Vector3[])SnapVertex.Clone();
+            }
+        }
+
+        /// <summary>
+        /// メッシュから表示リストを作る (読み込み・ブーリアンの後)
+        /// </summary>
+        public void CreateBooleanDisplayList()
+        {
+            cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
+            cdx(true, ref cbz, ccm);
+            cdx(false, ref cbz, ccm);
+        }
+    }
+}

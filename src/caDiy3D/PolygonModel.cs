@@ -1,0 +1,105 @@
+#region using ...
+using System.Collections.Generic;
+using System.Linq;
+
+using OpenTK;
+#endregion
+
+namespace caDiy3D
+{
+    /// <summary>
+    /// ポリゴンライブラリ (MeshStore) のモデルを置いた部材。メッシュと表示リストは MeshStore が持ち、
+    /// この部材は名前・メッシュ番号・スナップ点と、大きさ (境界箱) を持つ。
+    /// </summary>
+    public class PolygonModel : ModelObject
+    {
+        /// <summary>モデルのファイル名 (MeshStore の鍵)</summary>
+        public string ModelName { get; set; } = "";
+        /// <summary>MeshStore のメッシュ番号 (負なら未生成)</summary>
+        public int ListPolygon { get; set; } = -1;
+        /// <summary>稜線の表示リスト (MeshStore が作る)</summary>
+        public int ListLine { get; set; } = -1;
+        /// <summary>スナップ点が無いモデルの辺の分割数</summary>
+        public Vector3 DivEdge { get; set; } = Vector3.One;
+        /// <summary>インポートしたモデルの実体 (規格登録用)</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public ModelSource InportPartObject { get; set; }
+
+        public PolygonModel()
+        {
+            cdd = ModelType.eModelTypePolygon;
+        }
+
+        public PolygonModel(SceneObject model) : base(model)
+        {
+            cdd = ModelType.eModelTypePolygon;
+            PolygonModel p = model as PolygonModel;
+            if (p != null)
+            {
+                ModelName = p.ModelName;
+                ListPolygon = p.ListPolygon;
+                ListLine = p.ListLine;
+                DivEdge = p.DivEdge;
+                InportPartObject = p.InportPartObject;
+            }
+            makeShape();
+        }
+
+        public PolygonModel(string name, int meshId, Vector3 div) : this()
+        {
+            ModelName = name;
+            ListPolygon = meshId;
+            DivEdge = div;
+        }
+
+        /// <summary>
+        /// snap: スナップ点 (ローカル)、aabb: 境界箱の頂点
+        /// </summary>
+        public PolygonModel(string name, int meshId, List<Vector3> snap, List<Vector3> aabb) : this()
+        {
+            ModelName = name;
+            ListPolygon = meshId;
+            AddSnapVertex(snap);
+            if (aabb != null && aabb.Count > 0)
+            {
+                Vector3 min = aabb.Aggregate(Vector3.ComponentMin), max = aabb.Aggregate(Vector3.ComponentMax);
+                cdg = cdh = max - min;
+            }
+            makeShape();
+        }
+
+        public void AddSnapVertex(List<Vector3> snap)
+        {
+            if (snap != null)
+            {
+                SnapVertex = (SnapVertex ?? new Vector3[0]).Concat(snap).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// 形状は境界箱 (直方体) として持つ: 面積・境界箱・OBB・体積の計算に使う
+        /// </summary>
+        public override void makeShape()
+        {
+            ModelType type = cdd;
+            cdd = ModelType.eModelTypeBox;
+            List<Vector3> vertex = new List<Vector3>();
+            List<FaceInfo> faces = new List<FaceInfo>();
+            cdx(cdg, ref vertex, ref faces);
+            cdd = type;
+            SetWeightPrice();
+            SetSurfaceArea_AABB(true, true);
+        }
+
+        /// <summary>
+        /// 比重欄はモデルの規格サイズでの重量 (g)。重量・価格は規格サイズとの体積比で按分する。
+        /// </summary>
+        public override void SetWeightPrice()
+        {
+            float std = cdh.X * cdh.Y * cdh.Z;
+            float ratio = std > 0 ? cdg.X * cdg.Y * cdg.Z / std : 1f;
+            ccs = cdi * ratio;
+            cct = (int)(UnitPrice * ratio / 10) * 10;
+        }
+    }
+}

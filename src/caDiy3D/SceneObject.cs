@@ -1,0 +1,474 @@
+#region using ...
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Serialization;
+
+using OpenTK;
+using OpenTK.Graphics;
+#endregion
+
+namespace caDiy3D
+{
+    /// <summary>
+    /// 図面上のオブジェクトの基底。位置・回転・サイズ・色・レイヤー・グループ・切断角・角丸・選択状態・固有IDを持ち、
+    /// 形状 (ローカル頂点と面) を作り、GL の表示リストで描画する。既定の形状は角材・板の直方体。
+    /// Sizes are in metres; weights in grams (cm^3 x specific gravity); prices in the unit price's currency.
+    /// </summary>
+    [XmlInclude(typeof(ModelSource)), XmlInclude(typeof(ModelObject)), XmlInclude(typeof(LumberModel)), XmlInclude(typeof(BoardModel))]
+    [XmlInclude(typeof(PolygonModel)), XmlInclude(typeof(BooleanModel))]
+    public partial class SceneObject
+    {
+        #region フィールド
+        protected ModelType cdd = ModelType.eModelTypeLumber;        // 種類
+        protected Vector3 cdg = new Vector3(0.03f, 0.04f, 0.9f);      // サイズ
+        protected Vector3 cdh = new Vector3(0.03f, 0.04f, 0.9f);      // 規格サイズ (価格の基準)
+        protected float cdi = 0.5f;                                   // 比重
+        protected float ccs;                                          // 重量
+        protected float cct;                                          // 価格
+        protected Vector3 cds;                                        // 位置 (中心)
+        protected Quaternion cdq = Quaternion.Identity;               // 回転
+        protected float[] ccy = new float[4];                         // 角丸サイズ
+        protected int[] ccz = new int[4];                             // 角丸モード (0:丸 1:面取り)
+        protected float[] cda = new float[4];                         // 切断角 (度) [端0 Y, 端0 XZ, 端1 Y, 端1 XZ]
+        protected Vector3[] cbz = new Vector3[0];                     // ローカル頂点
+        protected List<FaceInfo> ccm = new List<FaceInfo>();          // 面
+        protected int ccw = -1;                                       // 面の表示リスト
+        protected int ccu = -1;                                       // 稜線の表示リスト
+        protected int ccv = -1;                                       // 影の表示リスト
+        protected OBB ccx = new OBB();                                // スナップ判定用の有向境界箱
+        protected Vector3 cdw;                                        // 仮サイズ (寸法変更のプレビュー)
+        protected Vector3 cdv;                                        // 仮サイズによる位置のずれ
+        protected Vector3[] cdk = new Vector3[0];                     // ワールド頂点
+        private static int s_NextUniqueID = 1;
+        #endregion
+
+        #region プロパティー
+        public ModelType ModelType { get { return cdd; } set { cdd = value; } }
+        [XmlIgnore]
+        public virtual Vector3 Size { get { return cdg; } set { cdg = value; makeShape(); } }
+        [XmlElement("Size")]
+        public virtual string SizeStr { get { return VecToStr(cdg); } set { cdg = StrToVec(value); makeShape(); } }
+        [XmlElement("CutValue")]
+        public virtual string CutValueStr { get { return string.Join(",", cda); } set { ParseInto(value, cda); makeShape(); } }
+        [XmlElement("RoundValue")]
+        public virtual string RoundValueStr { get { return string.Join(",", ccy); } set { ParseInto(value, ccy); makeShape(); } }
+        [XmlElement("RoundModes")]
+        public virtual string RoundModeStr { get { return string.Join(",", ccz); } set { var v = value.Split(','); for (int i = 0; i < v.Length && i < ccz.Length; i++) ccz[i] = int.Parse(v[i]); makeShape(); } }
+        [XmlIgnore]
+        public Vector3 StandardSize { get { return cdh; } set { cdh = value; } }
+        [XmlElement("StandardSize")]
+        public string StandardSizeStr { get { return VecToStr(cdh); } set { cdh = StrToVec(value); } }
+        [XmlIgnore]
+        public Vector3 Location { get { return cds; } set { cds = value; SetOBB(); } }
+        [XmlElement("Location")]
+        public string LocationStr { get { return VecToStr(cds); } set { cds = StrToVec(value); } }
+        [XmlIgnore]
+        public Quaternion Quaternion { get { return cdq; } set { cdq = value; SetOBB(); } }
+        [XmlElement("Quaternion")]
+        public string QuaternionStr { get { return cdq.X + "," + cdq.Y + "," + cdq.Z + "," + cdq.W; } set { var v = value.Split(',').Select(float.Parse).ToArray(); cdq = new Quaternion(v[0], v[1], v[2], v[3]); } }
+        [XmlIgnore]
+        public Color4 Diffuse { get; set; } = new Color4(1f, 1f, 0.8f, 1f);
+        [XmlElement("Diffuse")]
+        public string DiffuseStr { get { var c = Diffuse; return c.R + "," + c.G + "," + c.B + "," + c.A; } set { var v = value.Split(',').Select(float.Parse).ToArray(); Diffuse = new Color4(v[0], v[1], v[2], v[3]); } }
+        public float Specular { get; set; }
+        public int TextureID { get; set; }
+        public string CommentText { get; set; } = "";
+        public float SpecificGravity { get { return cdi; } set { cdi = value; } }
+        public float UnitPrice { get; set; }
+        /// <summary>価格 (SetWeightPrice で更新)</summary>
+        public float Price { get { return cct; } set { cct = value; } }
+        /// <summary>重量 g (SetWeightPrice で更新)</summary>
+        public float Weight { get { return ccs; } set { ccs = value; } }
+        public int Layer { get; set; }
+        public int GroupID { get; set; }
+        public bool GroupCriteria { get; set; }
+        public bool Criteria { get; set; }
+        public int Style { get; set; }
+        public int UniqueID { get; set; }
+        [XmlIgnore] public bool Selected { get; set; }
+        [XmlIgnore] public bool Hot { get; set; }
+        public bool Hide { get; set; }
+        public bool Dummy { get; set; }
+        public bool NoAggregated { get; set; }
+        public bool AutoCalculation { get; set; } = true;
+        [XmlIgnore] public Vector3 SnapSize { get; set; }
+        [XmlIgnore] public float[] RoundSizes { get { return ccy; } }
+        [XmlIgnore] public int[] RoundModes { get { return ccz; } }
+        [XmlIgnore] public float[] CutAngles { get { return cda; } }
+        /// <summary>表面積 m^2 (SetSurfaceArea_AABB で更新)</summary>
+        [XmlIgnore] public float SurfaceArea { get; protected set; }
+        /// <summary>回転後の境界箱 (位置を含まない)</summary>
+        [XmlIgnore] public Vector3 AABB_Min { get; protected set; }
+        [XmlIgnore] public Vector3 AABB_Max { get; protected set; }
+        [XmlIgnore] public Vector3 SurfaceArea_AABB { get { return AABB_Max - AABB_Min; } }
+        [XmlIgnore] public OBB SelectHelper { get { return ccx; } }
+        [XmlIgnore] public Vector3 VirtualLocation { get { return cds + cdv; } }
+        [XmlIgnore] public int FaceCount { get { return ccm.Count; } }
+        [XmlIgnore] public int VertexCount { get { return cbz.Length; } }
+        #endregion
+
+        public SceneObject()
+        {
+            UniqueID = s_NextUniqueID++;
+        }
+
+        /// <summary>
+        /// 別のオブジェクトの属性 (形状以外) を引き継ぐ。固有IDは新しく振る。
+        /// </summary>
+        public SceneObject(SceneObject model) : this()
+        {
+            if (model == null)
+            {
+                makeShape();
+                return;
+            }
+            cdd = model.cdd;
+            cdg = model.cdg;
+            cdh = model.cdh;
+            cdi = model.cdi;
+            cds = model.cds;
+            cdq = model.cdq;
+            model.cda.CopyTo(cda, 0);
+            Diffuse = model.Diffuse;
+            Specular = model.Specular;
+            TextureID = model.TextureID;
+            CommentText = model.CommentText;
+            UnitPrice = model.UnitPrice;
+            Layer = model.Layer;
+            GroupID = model.GroupID;
+            Style = model.Style;
+            Hide = model.Hide;
+            Dummy = model.Dummy;
+            NoAggregated = model.NoAggregated;
+            AutoCalculation = model.AutoCalculation;
+            makeShape();
+        }
+
+        #region 複製
+        /// <summary>
+        /// 同じ型の独立した複製を obj に返す。配列・面・境界箱は新しく作り、表示リストは持たない (描画時に作り直す)。
+        /// </summary>
+        public virtual void Clone(ref SceneObject obj)
+        {
+            SceneObject c = (SceneObject)MemberwiseClone();
+            c.ccy = (float[])ccy.Clone();
+            c.ccz = (int[])ccz.Clone();
+            c.cda = (float[])cda.Clone();
+            c.cbz = (Vector3[])cbz.Clone();
+            c.cdk = (Vector3[])cdk.Clone();
+            c.ccm = ccm.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
+            c.ccx = new OBB(ccx);
+            c.ccw = c.ccu = c.ccv = -1;
+            c.CopyOwnData(this);
+            c.UniqueID = s_NextUniqueID++;
+            obj = c;
+        }
+
+        /// <summary>
+        /// 派生クラスが持つ参照型のデータを複製する (Clone から呼ばれる)。
+        /// </summary>
+        protected virtual void CopyOwnData(SceneObject source)
+        {
+        }
+        #endregion
+
+        #region 切断・角丸・寸法
+        static int CutIndex(int side, CutType type)
+        {
+            return side * 2 + ((type == CutType.eCutPlusXZ || type == CutType.eCutMinusXZ) ? 1 : 0);
+        }
+
+        /// <summary>
+        /// 切断角を取得する。反対側 (Minus) から見た左右方向の角は符号が逆になる。
+        /// </summary>
+        public float GetCutAngle(int side, CutType type)
+        {
+            float a = cda[CutIndex(side, type)];
+            return type == CutType.eCutMinusXZ ? -a : a;
+        }
+
+        /// <summary>
+        /// 端 side (0:+Z 側, 1:-Z 側) の切断角を度で設定し形状を作り直す。±89度まで。
+        /// </summary>
+        public virtual void SetCutAngle(int side, CutType type, float angle)
+        {
+            angle = Math.Max(-89f, Math.Min(89f, angle));
+            cda[CutIndex(side, type)] = type == CutType.eCutMinusXZ ? -angle : angle;
+            makeShape();
+        }
+
+        public float GetRoundSize(int position)
+        {
+            return ccy[position];
+        }
+
+        /// <summary>
+        /// 角丸サイズを設定する。同じ端の2つの角の合計が幅を、片側が長さの半分を超える値は無視する。
+        /// </summary>
+        public virtual void SetRoundSize(int position, float size)
+        {
+            int pair = position ^ 1;
+            if (size < 0 || size + ccy[pair] > cdg.X || size > cdg.Z / 2f)
+            {
+                return;
+            }
+            ccy[position] = size;
+            SetRound(cdg);
+        }
+
+        public virtual void SetRoundMode(int position, int type)
+        {
+            ccz[position] = type;
+            SetRound(cdg);
+        }
+
+        public virtual void SetRound(Vector3 Size)
+        {
+            SetSquareVertex(Size, ref cbz);
+            makeShape();
+        }
+
+        /// <summary>
+        /// 長さを変更する。mode 0,1:X 2,3:Z 4,5:Y。偶数は両側へ、2～5 は反対側の端を固定して伸ばす。
+        /// </summary>
+        public void SetLength(float length, int mode)
+        {
+            SetLengthExec(length, mode);
+        }
+
+        public virtual void SetLengthExec(float length, int mode)
+        {
+            Vector3 shift = LengthChange(ref cdg, length, mode);
+            cds += Vector3.Transform(shift, cdq);
+            makeShape();
+        }
+
+        /// <summary>
+        /// 寸法変更のプレビュー: 仮サイズ cdw と位置のずれ cdv だけを変え、実サイズと位置は変えない。
+        /// </summary>
+        public virtual void SetVirtualLengthExec(float length, int mode)
+        {
+            cdw = cdg;
+            cdv = Vector3.Transform(LengthChange(ref cdw, length, mode), cdq);
+            ccx.Set(cds + cdv, cdq, cdw, true);
+        }
+
+        Vector3 LengthChange(ref Vector3 size, float length, int mode)
+        {
+            if (length < 0.001f)
+            {
+                length = 0.001f;
+            }
+            float old;
+            switch (mode)
+            {
+                case 0:
+                case 1:
+                    old = size.X; size.X = length;
+                    return new Vector3(mode == 0 ? 0 : 0, 0, 0);
+                case 2:
+                    old = size.Z; size.Z = length;
+                    return new Vector3(0, 0, (length - old) / 2);
+                case 3:
+                    old = size.Z; size.Z = length;
+                    return new Vector3(0, 0, (old - length) / 2);
+                case 4:
+                    old = size.Y; size.Y = length;
+                    return new Vector3(0, (length - old) / 2, 0);
+                default:
+                    old = size.Y; size.Y = length;
+                    return new Vector3(0, (old - length) / 2, 0);
+            }
+        }
+
+        /// <summary>
+        /// 全体形状をリセット (仮サイズを捨てて実サイズで作り直す)
+        /// </summary>
+        public virtual void ResetShapeExec()
+        {
+            cdv = Vector3.Zero;
+            makeShape();
+        }
+
+        /// <summary>
+        /// 位置を相対移動する
+        /// </summary>
+        public void LocationMove(Vector3 move)
+        {
+            Location = cds + move;
+        }
+        #endregion
+
+        #region 重量・価格・面積
+        /// <summary>
+        /// 重量 (体積 cm^3 x 比重) と価格を計算する。価格は角材は長さ、板は面積の規格比で単価を按分し、10 未満を切り捨てる。
+        /// </summary>
+        public virtual void SetWeightPrice()
+        {
+            ccs = GetVolume() * 1000000f * cdi;
+            float ratio;
+            if (cdd == ModelType.eModelTypePineBoard || cdd == ModelType.eModelTypePlyWood)
+            {
+                ratio = cdh.X * cdh.Z > 0 ? cdg.X * cdg.Z / (cdh.X * cdh.Z) : 1f;
+            }
+            else
+            {
+                ratio = cdh.Z > 0 ? cdg.Z / cdh.Z : 1f;
+            }
+            cct = (int)(UnitPrice * ratio / 10) * 10;
+        }
+
+        /// <summary>
+        /// 閉じたメッシュの体積 (m^3)
+        /// </summary>
+        public float GetVolume()
+        {
+            double v = 0;
+            foreach (FaceInfo f in ccm)
+            {
+                for (int i = 1; i + 1 < f.nVertex; i++)
+                {
+                    Vector3 a = cbz[f.indices[0]], b = cbz[f.indices[i]], c = cbz[f.indices[i + 1]];
+                    v += Vector3.Dot(a, Vector3.Cross(b, c));
+                }
+            }
+            return (float)Math.Abs(v / 6.0);
+        }
+
+        /// <summary>
+        /// 表面積と境界箱を計算する。isUpdateNeed が false なら何もしない。isInputMain のときスナップ用の OBB も更新する。
+        /// </summary>
+        public void SetSurfaceArea_AABB(bool isUpdateNeed, bool isInputMain)
+        {
+            if (!isUpdateNeed)
+            {
+                return;
+            }
+            float area = 0;
+            foreach (FaceInfo f in ccm)
+            {
+                for (int i = 1; i + 1 < f.nVertex; i++)
+                {
+                    area += Vector3.Cross(cbz[f.indices[i]] - cbz[f.indices[0]], cbz[f.indices[i + 1]] - cbz[f.indices[0]]).Length / 2f;
+                }
+            }
+            SurfaceArea = area;
+            Matrix4 rot = Matrix4.CreateFromQuaternion(cdq);
+            Vector3 min = new Vector3(float.MaxValue), max = new Vector3(float.MinValue);
+            foreach (Vector3 v in cbz)
+            {
+                Vector3 w = Vector3.TransformPosition(v, rot);
+                min = Vector3.ComponentMin(min, w);
+                max = Vector3.ComponentMax(max, w);
+            }
+            if (cbz.Length == 0)
+            {
+                min = max = Vector3.Zero;
+            }
+            AABB_Min = min;
+            AABB_Max = max;
+            if (isInputMain)
+            {
+                SetOBB();
+            }
+        }
+
+        /// <summary>
+        /// スナップ用の有向境界箱を現在の位置・回転・サイズに合わせる
+        /// </summary>
+        public void SetOBB()
+        {
+            ccx.Set(cds, cdq, cdg, true);
+        }
+        #endregion
+
+        #region ワールド座標
+        public Vector3 WorldVertex(int index)
+        {
+            return Vector3.Transform(cbz[index], cdq) + cds;
+        }
+
+        /// <summary>
+        /// ワールド頂点を cdk に作る
+        /// </summary>
+        public void SetWorldVertex()
+        {
+            cdk = new Vector3[cbz.Length];
+            for (int i = 0; i < cbz.Length; i++)
+            {
+                cdk[i] = WorldVertex(i);
+            }
+        }
+
+        public Vector3 GetWorldVertexMin(object unused = null)
+        {
+            return cds + AABB_Min;
+        }
+
+        public Vector3 GetWorldVertexMax(object unused = null)
+        {
+            return cds + AABB_Max;
+        }
+
+        public FaceInfo GetFace(int index)
+        {
+            return ccm[index];
+        }
+
+        /// <summary>
+        /// 面 face を扇形に三角形分割したときの no 番目の三角形 (ワールド座標)
+        /// </summary>
+        public Polygon3 GetWorldFacePolygon(int face, int no)
+        {
+            FaceInfo f = ccm[face];
+            Polygon3 p = new Polygon3();
+            p.vertex[0] = WorldVertex(f.indices[0]);
+            p.vertex[1] = WorldVertex(f.indices[no + 1]);
+            p.vertex[2] = WorldVertex(f.indices[no + 2]);
+            return p;
+        }
+
+        /// <summary>
+        /// 寸法変更ハンドルの位置 (ワールド)。mode 0～2 は両端の4隅ずつ 8 点、3,4 は片端の 4 点。
+        /// </summary>
+        public virtual Vector3 GetWorldSizeChangeVertex(int mode, int no, int roop, out bool result)
+        {
+            result = true;
+            Vector3 h = cdg / 2f;
+            Vector3 sp = new Vector3((no % 4 == 0 || no % 4 == 3) ? -h.X : h.X, (no % 4) < 2 ? -h.Y : h.Y, 0);
+            if (mode <= 2)
+            {
+                sp.Z = no < 4 ? -h.Z : h.Z;
+            }
+            else
+            {
+                sp.Z = mode == 3 ? h.Z : -h.Z;
+            }
+            return Vector3.Transform(sp, cdq) + cds;
+        }
+        #endregion
+
+        #region 文字列変換
+        protected static string VecToStr(Vector3 v)
+        {
+            return v.X + "," + v.Y + "," + v.Z;
+        }
+
+        protected static Vector3 StrToVec(string s)
+        {
+            var v = s.Split(',');
+            return new Vector3(float.Parse(v[0]), float.Parse(v[1]), float.Parse(v[2]));
+        }
+
+        static void ParseInto(string s, float[] dest)
+        {
+            var v = s.Split(',');
+            for (int i = 0; i < v.Length && i < dest.Length; i++)
+            {
+                dest[i] = float.Parse(v[i]);
+            }
+        }
+        #endregion
+    }
+}
