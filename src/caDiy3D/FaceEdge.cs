@@ -51,7 +51,7 @@ namespace caDiy3D
             {
                 // Expects at least seven fields. Fewer throws IndexOutOfRangeException before
                 // anything after the missing field is assigned.
-                string[] items = value.Split( '#' );
+                string[] items = value.Split( ';' );
                 // TryParse writes 0 or false on a bad token instead of throwing, so a corrupt
                 // header silently gives an empty face.
                 int.TryParse( items[0], out nVertex );

@@ -5,28 +5,28 @@ namespace App.Strings
     #region 유지 보수 관련 클래스
     internal class SceneSnapshot
     {
-        private List<telvoVia.SceneObject> Scene;
-        private List<telvoVia.SceneObject> Select;
+        private List<caDiy3D.SceneObject> Scene;
+        private List<caDiy3D.SceneObject> Select;
         /// <summary>
         /// Holds its own clones of the scene and its selection, so later edits to the live objects
         /// do not change it.
         /// </summary>
         public SceneSnapshot()
         {
-            Scene = new List<telvoVia.SceneObject>();
-            Select = new List<telvoVia.SceneObject>();
+            Scene = new List<caDiy3D.SceneObject>();
+            Select = new List<caDiy3D.SceneObject>();
         }
         public SceneSnapshot(SceneSnapshot item)
         {
-            Scene = new List<telvoVia.SceneObject>();
-            Select = new List<telvoVia.SceneObject>();
+            Scene = new List<caDiy3D.SceneObject>();
+            Select = new List<caDiy3D.SceneObject>();
             Push(item.Scene, item.Select);
         }
         public void Clear()
         {
-            foreach (telvoVia.SceneObject obj in Scene)
+            foreach (caDiy3D.SceneObject obj in Scene)
                 obj.FinalizeGL();
-            foreach (telvoVia.SceneObject obj in Select)
+            foreach (caDiy3D.SceneObject obj in Select)
                 obj.FinalizeGL();
 
             Scene.Clear();
@@ -36,15 +36,15 @@ namespace App.Strings
         /// Clear runs first and releases the GL resources of the clones held before. Selection is
         /// matched by reference, so every selected clone is also in Scene.
         /// </summary>
-        public void Push(List<telvoVia.SceneObject> scene, List<telvoVia.SceneObject> select)
+        public void Push(List<caDiy3D.SceneObject> scene, List<caDiy3D.SceneObject> select)
         {
             Clear();
-            telvoVia.SceneObject obj = null;
-            foreach (telvoVia.SceneObject sceneObject in scene)
+            caDiy3D.SceneObject obj = null;
+            foreach (caDiy3D.SceneObject sceneObject in scene)
             {
                 sceneObject.Clone(ref obj);
                 obj.UniqueID = sceneObject.UniqueID;
-                foreach (telvoVia.SceneObject s in select)
+                foreach (caDiy3D.SceneObject s in select)
                 {
                     if (sceneObject == s)
                         Select.Add(obj);
@@ -57,22 +57,22 @@ namespace App.Strings
         /// Releases and empties the caller's lists, then refills them with fresh clones. The
         /// snapshot keeps its own copies and can be restored again.
         /// </summary>
-        public void Pop(List<telvoVia.SceneObject> scene, List<telvoVia.SceneObject> select)
+        public void Pop(List<caDiy3D.SceneObject> scene, List<caDiy3D.SceneObject> select)
         {
-            foreach (telvoVia.SceneObject obj in scene)
+            foreach (caDiy3D.SceneObject obj in scene)
                 obj.FinalizeGL();
-            foreach (telvoVia.SceneObject obj in select)
+            foreach (caDiy3D.SceneObject obj in select)
                 obj.FinalizeGL();
 
             scene.Clear();
             select.Clear();
 
-            telvoVia.SceneObject new_obj = null;
-            foreach (telvoVia.SceneObject sceneObject in this.Scene)
+            caDiy3D.SceneObject new_obj = null;
+            foreach (caDiy3D.SceneObject sceneObject in this.Scene)
             {
                 sceneObject.Clone(ref new_obj);
                 new_obj.UniqueID = sceneObject.UniqueID;
-                foreach (telvoVia.SceneObject s in this.Select)
+                foreach (caDiy3D.SceneObject s in this.Select)
                 {
                     if (sceneObject == s)
                     {
@@ -102,7 +102,7 @@ namespace App.Strings
             this.isRedoing = false;
             this.Edit = false;
         }
-        public void Push(List<telvoVia.SceneObject> Scene, List<telvoVia.SceneObject> Select)
+        public void Push(List<caDiy3D.SceneObject> Scene, List<caDiy3D.SceneObject> Select)
         {
             // Once more than twenty snapshots are held, the oldest is released and dropped before
             // the new one is added.
@@ -127,14 +127,14 @@ namespace App.Strings
             this.isRedoing = false;
             this.Edit = true;
         }
-        public void Pop(List<telvoVia.SceneObject> Scene, List<telvoVia.SceneObject> Select)
+        public void Pop(List<caDiy3D.SceneObject> Scene, List<caDiy3D.SceneObject> Select)
         {
             if (undoStack.Count <= 1)
                 return;
 
-            foreach (telvoVia.SceneObject obj in Scene)
+            foreach (caDiy3D.SceneObject obj in Scene)
                 obj.FinalizeGL();
-            foreach (telvoVia.SceneObject obj in Select)
+            foreach (caDiy3D.SceneObject obj in Select)
                 obj.FinalizeGL();
 
             Scene.Clear();
@@ -152,11 +152,11 @@ namespace App.Strings
             item.Pop(Scene, Select);
             this.Edit = true;
         }
-        public void Redo(List<telvoVia.SceneObject> Scene, List<telvoVia.SceneObject> Select)
+        public void Redo(List<caDiy3D.SceneObject> Scene, List<caDiy3D.SceneObject> Select)
         {
-            foreach (telvoVia.SceneObject obj in Scene)
+            foreach (caDiy3D.SceneObject obj in Scene)
                 obj.FinalizeGL();
-            foreach (telvoVia.SceneObject obj in Select)
+            foreach (caDiy3D.SceneObject obj in Select)
                 obj.FinalizeGL();
 
             Scene.Clear();
