@@ -7,6 +7,10 @@ namespace caDiy3D
     public class RenderState
     {
         /// <summary>
+        /// Faces, edges or both.
+        /// </summary>
+        public ModelDrawMode SceneDrawMode = ModelDrawMode.eDrawFaceAndEdge;
+        /// <summary>
         /// Objects take the colour of their layer instead of their own.
         /// </summary>
         public bool LayerColorMode;
@@ -17,6 +21,7 @@ namespace caDiy3D
 
         protected void CopyRenderState(RenderState src)
         {
+            SceneDrawMode = src.SceneDrawMode;
             LayerColorMode = src.LayerColorMode;
             RealPrintFrameMode = src.RealPrintFrameMode;
         }

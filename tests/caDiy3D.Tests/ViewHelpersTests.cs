@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using App.Strings;
@@ -122,6 +123,87 @@ namespace caDiy3D.Tests
                 using (Bitmap bmp = new Bitmap(Path.Combine(dir, name)))
                     Assert.True(bmp.Width > 0);
             }
+        }
+        [Fact]
+        public void EachHandleIsHitAndAnewSelectionPassStartsOver()
+        {
+            ManipulatorShape mani = new ManipulatorShape { Location = new Vector3(1, 2, 3) };
+            // Arrows 1-3, planes 4-9, end-point cubes 10-12, floor buttons 13-14: with no cubes
+            // drawn, the latest hit of a pass wins.
+            for (int handle = 1; handle <= 14; handle++)
+                Assert.Equal(handle, mani.JudgeHit(handle));
+            mani.ResetHit();
+            Assert.Equal(2, mani.JudgeHit(2));
+
+            // Dragging an arrow anchors at its tip (not drawn yet: the origin); other handles at
+            // the object.
+            mani.DragIndex = 2;
+            Assert.Equal(Vector3.Zero, mani.DrawLocation);
+            mani.DragIndex = 13;
+            Assert.Equal(new Vector3(1, 2, 3), mani.DrawLocation);
+        }
+
+        static FaceInfo Face(params int[] idx)
+        {
+            return new FaceInfo { nVertex = idx.Length, indices = idx };
+        }
+
+        [Fact]
+        public void MeshNormalsSmoothFlatFacesAndKeepSharpEdgesAsOutlines()
+        {
+            MeshStore store = new MeshStore();
+            // A cube: every edge is sharp, so each face keeps its own normal and all its outline.
+            List<Vector3> v = new List<Vector3>();
+            for (int i = 0; i < 8; i++)
+                v.Add(new Vector3(i & 1, (i >> 1) & 1, (i >> 2) & 1));
+            List<FaceInfo> cube = new List<FaceInfo> { Face(0, 2, 3, 1), Face(4, 5, 7, 6), Face(0, 1, 5, 4), Face(2, 6, 7, 3), Face(0, 4, 6, 2), Face(1, 3, 7, 5) };
+            store.GenNormals(v, cube);
+            foreach (FaceInfo f in cube)
+            {
+                Assert.Equal(new[] { 1, 1, 1, 1 }, f.lines);
+                foreach (Vector3 n in f.VertexNormalize)
+                    Assert.True((n - f.FaceNormalize).Length < 1e-5f);
+            }
+            Assert.Equal(new Vector3(0, 0, -1), cube[0].FaceNormalize);
+            Assert.Equal(new Vector3(0.01f, 0.01f, 0.01f), store.MeasureAABB(v));
+
+            // Two triangles of one square: the diagonal is no outline.
+            List<FaceInfo> square = new List<FaceInfo> { Face(0, 1, 3), Face(0, 3, 2) };
+            store.GenNormals(v.GetRange(0, 4), square);
+            Assert.All(square, f => Assert.Equal(new[] { 0, 0, 0, 0 }, f.lines));
+
+            // A name without the mesh extension, or a mesh that is not there, loads nothing.
+            Assert.Equal(-1, store.GenerateModel(""));
+            Assert.Equal(-1, store.GenerateModel("triangle.obj"));
+            Assert.Equal(-1, store.GenerateModel("Polygon\\missing." + StringTable.dhi()));
+        }
+
+        [Fact]
+        public void RealSizePrintFrameFollowsPaperOrientationAndLayout()
+        {
+            // Margin bounds of an A4 page in hundredths of an inch.
+            RectangleF a4 = new RectangleF(25, 25, 777, 1119);
+            ViewCamera camera = new ViewCamera();
+            camera.SetRealSize(a4, 1, 0);
+            Assert.Equal(0.197358, camera.RealWidth, 5);
+            Assert.Equal(0.284226, camera.RealHeight, 5);
+            camera.SetRealSize(a4, 0, 1);
+            Assert.Equal(0.284226 / 2, camera.RealWidth, 5);
+            Assert.Equal(0.197358 / 2, camera.RealHeight, 5);
+            Assert.Equal(0.284226 / 2, new ViewCamera(camera).RealWidth, 5);
+            using (Bitmap picture = ResourceImage.real_print)
+                Assert.Equal(96, picture.Width);
+        }
+
+        [Fact]
+        public void FigureModeChangeIsAnnouncedOnce()
+        {
+            FigureState state = new FigureState();
+            int changes = 0;
+            state.FigureModeChanged += (s, e) => changes++;
+            state.IsFigureMode = true;
+            state.IsFigureMode = true;
+            Assert.Equal(1, changes);
         }
     }
 }

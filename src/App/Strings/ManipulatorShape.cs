@@ -222,7 +222,7 @@ namespace App.Strings
 
                 wMatrixTmp = Matrix4.CreateFromQuaternion(bxy);
                 
-                points[i] = Vector3.Transform(distance, wMatrixTmp);
+                points[i] = Vector3.TransformPosition(distance, wMatrixTmp);
 
                 points[i] += bxt;
             }
@@ -405,7 +405,7 @@ namespace App.Strings
 
 
                 wMatrixTmp = Matrix4.CreateFromQuaternion(byb);
-                distance = Vector3.Transform(distance, wMatrixTmp);
+                distance = Vector3.TransformPosition(distance, wMatrixTmp);
 
                 distance += pos;
 

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace caDiy3D
+{
+    /// <summary>
+    /// モデルシーン: the objects of a drawing, the same list the window keeps as its scene.
+    /// </summary>
+    public class ModelScene : List<SceneObject>
+    {
+    }
+}
