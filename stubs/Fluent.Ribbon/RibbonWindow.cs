@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Markup;
 
 namespace Fluent
 {
@@ -39,8 +40,18 @@ namespace Fluent
         public object Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
     }
 
+    /// <summary>A ribbon tab: its groups stand in a row as the tab's content.</summary>
+    [ContentProperty(nameof(Groups))]
     public class RibbonTabItem : TabItem
     {
+        private readonly StackPanel m_Groups = new StackPanel { Orientation = Orientation.Horizontal };
+
+        public RibbonTabItem()
+        {
+            Content = m_Groups;
+        }
+
+        public UIElementCollection Groups => m_Groups.Children;
     }
 
     /// <summary>A group of ribbon controls laid out in a row under its header.</summary>
