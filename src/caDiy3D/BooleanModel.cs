@@ -21,15 +21,6 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// ブーリアン結果の重量・価格: 体積 x 比重、価格は単価そのもの (大きさの規格が無い)。
-        /// </summary>
-        public override void SetWeightPrice()
-        {
-            ccs = GetVolume() * 1000000f * cdi;
-            cct = (int)(UnitPrice / 10) * 10;
-        }
-
-        /// <summary>
         /// 軸 axis (0:X 1:Y 2:Z) の長さが length になるようにメッシュを拡大縮小する
         /// </summary>
         public void ModelScaleAxisChange(float length, int axis)

@@ -235,7 +235,7 @@ namespace caDiy3D
         /// <summary>
         /// 頂点番号の並びから面を作る。edges が false の面は稜線を描かない (円柱の側面)。
         /// </summary>
-        static FaceInfo MakeFace(List<Vector3> vertex, int[] index, bool edges)
+        protected static FaceInfo MakeFace(List<Vector3> vertex, int[] index, bool edges)
         {
             FaceInfo f = new FaceInfo(index.Length, index, false, 0, Enumerable.Repeat(edges ? 1 : 0, index.Length).ToArray());
             Vector3 normal = Vector3.Zero;

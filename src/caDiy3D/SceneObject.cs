@@ -114,7 +114,7 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 別のオブジェクトの属性 (形状以外) を引き継ぐ。固有IDは新しく振る。
+        /// 別のオブジェクトの属性と形状を引き継ぐ (種類とサイズで形が決まる部材は作り直す)。固有IDは新しく振る。
         /// </summary>
         public SceneObject(SceneObject model) : this()
         {
@@ -130,6 +130,10 @@ namespace caDiy3D
             cds = model.cds;
             cdq = model.cdq;
             model.cda.CopyTo(cda, 0);
+            model.ccy.CopyTo(ccy, 0);
+            model.ccz.CopyTo(ccz, 0);
+            cbz = (Vector3[])model.cbz.Clone();
+            ccm = model.ccm.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
             Diffuse = model.Diffuse;
             Specular = model.Specular;
             TextureID = model.TextureID;
