@@ -13,8 +13,9 @@ namespace caDiy3D
     /// </summary>
     public partial class ModelSource : SceneObject
     {
-        /// <summary>元の部材の種類 (ブーリアン結果・インポートモデルの集計用)</summary>
-        public ModelType OriginalModelType { get; set; }
+        private ModelType m_OriginalModelType = ModelType.eModelTypePolygon;
+        /// <summary>元の部材の種類 (ブーリアン結果・インポートモデルの集計用)。形が種類で決まる部材では自分の種類。</summary>
+        public ModelType OriginalModelType { get { return HasOwnShape ? cdd : m_OriginalModelType; } set { m_OriginalModelType = value; } }
         /// <summary>図面ファイルでメッシュを別に保存するときの番号</summary>
         public int MeshInfoID { get; set; }
         /// <summary>スナップ点 (ローカル)</summary>
@@ -38,7 +39,6 @@ namespace caDiy3D
         public ModelSource()
         {
             cdd = ModelType.eModelTypePolygon;
-            OriginalModelType = ModelType.eModelTypePolygon;
         }
 
         /// <summary>

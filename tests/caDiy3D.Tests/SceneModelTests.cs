@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using caDiy3D;
+using Net3dBool;
+using OpenTK;
+using Xunit;
+
+namespace caDiy3D.Tests
+{
+    public class SceneModelTests
+    {
+        static LumberModel Box(float x, float y, float z)
+        {
+            LumberModel box = new LumberModel();
+            box.Size = new Vector3(x, y, z);
+            return box;
+        }
+
+        [Fact]
+        public void SizeLocationAndRotationPlaceTheMesh()
+        {
+            LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
+            lumber.Location = new Vector3(1f, 0f, 0f);
+            lumber.Quaternion = Quaternion.FromAxisAngle(Vector3.UnitY, MathHelper.PiOver2);
+            lumber.SetSurfaceArea_AABB(true, true);
+
+            Assert.Equal(0.03f * 0.04f * 0.9f, lumber.GetVolume(), 6);
+            // Turned a quarter about Y, the 0.9 length lies along X around the location.
+            Assert.Equal(1f - 0.45f, lumber.GetWorldVertexMin().X, 4);
+            Assert.Equal(1f + 0.45f, lumber.GetWorldVertexMax().X, 4);
+        }
+
+        [Fact]
+        public void LengthChangeFromOneEndKeepsTheOtherEnd()
+        {
+            LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
+            lumber.SetLength(1.2f, 2);
+            Assert.Equal(1.2f, lumber.Size.Z, 5);
+            Assert.Equal(-0.45f, lumber.GetWorldVertexMin().Z, 4);
+        }
+
+        [Fact]
+        public void CutAngleTiltsTheEndAndIsReadBackFromEitherSide()
+        {
+            LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
+            lumber.SetCutAngle(0, CutType.eCutPlusXZ, 45f);
+            Assert.Equal(45f, lumber.GetCutAngle(0, CutType.eCutPlusXZ));
+            Assert.Equal(-45f, lumber.GetCutAngle(0, CutType.eCutMinusXZ));
+            // A 45 degree cut across the 0.03 width removes a triangle of 0.03 x 0.03 / 2 from one end
+            // and adds the same at the other corner, so the end moves by ±0.015 at the edges.
+            Assert.Equal(0.45f + 0.015f, lumber.GetWorldVertexMax().Z, 4);
+
+            lumber.SetCutAngle(1, CutType.eCutPlusY, 120f);
+            Assert.Equal(89f, lumber.GetCutAngle(1, CutType.eCutPlusY));
+        }
+
+        [Fact]
+        public void RoundingRemovesTheCornerAndOversizeRoundingIsIgnored()
+        {
+            LumberModel lumber = Box(0.1f, 0.02f, 0.5f);
+            float before = lumber.GetVolume();
+            lumber.SetRoundSize(0, 0.02f);
+            Assert.Equal(0.02f, lumber.GetRoundSize(0));
+            // The quarter circle is drawn as six chords, so a little more than the exact corner goes.
+            double corner = 0.02 * 0.02 * (1 - Math.PI / 4) * 0.02;
+            Assert.InRange(before - lumber.GetVolume(), corner, corner * 1.1);
+
+            lumber.SetRoundSize(1, 0.09f);   // 0.02 + 0.09 is wider than the 0.1 board
+            Assert.Equal(0f, lumber.GetRoundSize(1));
+        }
+
+        [Fact]
+        public void RoundBarWeightAndPriceFollowItsLength()
+        {
+            _2xCylinder bar = new _2xCylinder();
+            bar.Size = new Vector3(0.02f, 0.02f, 0.9f);
+            bar.StandardSize = new Vector3(0.02f, 0.02f, 0.9f);
+            bar.SpecificGravity = 0.5f;
+            bar.UnitPrice = 300f;
+            bar.SetLength(1.8f, 2);
+            Assert.Equal(600f, bar.Price);
+            Assert.Equal(1f * 1f * (float)Math.PI * 180f * 0.5f, bar.Weight, 0);
+            // The mesh is a 32-sided prism, a little smaller than the true cylinder.
+            Assert.InRange((double)bar.GetVolume(), 0.99 * Math.PI * 0.0001 * 1.8, Math.PI * 0.0001 * 1.8);
+        }
+
+        [Fact]
+        public void BooleanDifferenceOfTwoBoxesKeepsTheRemainingVolume()
+        {
+            LumberModel a = Box(0.1f, 0.1f, 0.1f);
+            LumberModel b = Box(0.1f, 0.1f, 0.1f);
+            b.Location = new Vector3(0.05f, 0f, 0f);
+
+            Solid left = a.ConvertCadiyToNet3dBoolSolid(null);
+            Solid right = b.ConvertCadiyToNet3dBoolSolid(a);
+            ModelSource result = new ModelSource(a);
+            result.ConvertNet3dBoolSolidToCadiy(new BooleanModeller(left, right).getDifference());
+
+            Assert.Equal(ModelType.eModelTypeBoolean, result.ModelType);
+            Assert.Equal(ModelType.eModelTypeLumber, result.OriginalModelType);
+            Assert.Equal(0.0005f, result.GetVolume(), 6);
+            Assert.Equal(0.05f, result.Size.X, 4);
+        }
+
+        [Fact]
+        public void CloneIsIndependentOfItsSource()
+        {
+            LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
+            SceneObject copy = null;
+            lumber.Clone(ref copy);
+
+            Assert.IsType<LumberModel>(copy);
+            Assert.NotEqual(lumber.UniqueID, copy.UniqueID);
+            copy.SetRoundSize(0, 0.01f);
+            copy.Size = new Vector3(0.05f, 0.04f, 0.5f);
+            Assert.Equal(0f, lumber.GetRoundSize(0));
+            Assert.Equal(0.9f, lumber.Size.Z);
+            Assert.Equal(0.03f * 0.04f * 0.9f, lumber.GetVolume(), 6);
+        }
+
+        [Fact]
+        public void UndoAndRedoRestoreTheSceneAndItsSelection()
+        {
+            Type managerType = typeof(SceneObject).Assembly.GetType("App.Strings.UndoManager");
+            object manager = Activator.CreateInstance(managerType, true);
+            Action<string, List<SceneObject>, List<SceneObject>> call = (name, s, sel) =>
+                managerType.GetMethod(name).Invoke(manager, new object[] { s, sel });
+
+            LumberModel first = Box(0.03f, 0.04f, 0.9f);
+            List<SceneObject> scene = new List<SceneObject> { first };
+            List<SceneObject> select = new List<SceneObject>();
+            call("Push", scene, select);
+
+            LumberModel second = Box(0.03f, 0.04f, 0.3f);
+            second.Selected = true;
+            scene.Add(second);
+            select.Add(second);
+            call("Push", scene, select);
+
+            call("Pop", scene, select);
+            Assert.Single(scene);
+            Assert.Equal(first.UniqueID, scene[0].UniqueID);
+            Assert.Empty(select);
+
+            call("Redo", scene, select);
+            Assert.Equal(2, scene.Count);
+            Assert.Equal(second.UniqueID, Assert.Single(select).UniqueID);
+            Assert.Same(scene[1], select[0]);
+            Assert.Equal(0.3f, scene[1].Size.Z);
+        }
+
+        [Fact]
+        public void TypedLengthIsCalculatedAndShownInMillimetres()
+        {
+            float value = 0;
+            Assert.True(UnitConverter.GetText2CalcResult(0, "(300+150)*2", ref value));
+            Assert.Equal(900f, value);
+            Assert.True(UnitConverter.GetText2CalcResult(1, "１２．５", ref value));
+            Assert.Equal(125f, value);
+            Assert.Equal("900", UnitConverter.f2mmStrFull(0.9f));
+            Assert.Equal("12.5mm", UnitConverter.f2mmStrFullmm(0.0125f));
+        }
+
+        [Theory]
+        [InlineData("12+")]
+        [InlineData("4/0")]
+        [InlineData("(1+2")]
+        [InlineData("")]
+        public void InvalidExpressionLeavesTheValue(string text)
+        {
+            float value = 7f;
+            Assert.False(UnitConverter.GetText2CalcResult(0, text, ref value));
+            Assert.Equal(7f, value);
+        }
+
+        [Fact]
+        public void FaceRecordReadsBackWhatItWrites()
+        {
+            FaceInfo face = new FaceInfo(3, new[] { 0, 1, 2 }, true, 1, new[] { 1, 0, 1 });
+            face.FaceNormalize = new Vector3(0, 1, 0);
+            FaceInfo read = new FaceInfo { FacesStr = face.FacesStr };
+            Assert.Equal(face.indices, read.indices);
+            Assert.Equal(face.lines, read.lines);
+            Assert.True(read.texture);
+            Assert.Equal(new Vector3(0, 1, 0), read.FaceNormalize);
+        }
+    }
+}
