@@ -339,6 +339,53 @@ namespace caDiy3D
         }
 
         /// <summary>
+        /// 位置・回転を掛けて描画する。選択判定では固有IDを名前にして面を描く。表示リストが無ければここで作る。
+        /// LayerColor が既定値でなければ自分の色の代わりに使う。OmitMode では稜線を省く。
+        /// </summary>
+        public virtual void Draw(ModelDrawMode DrawMode, ModelDrawOperation eDrawOperation, ViewCamera camera, bool OmitMode, Color4 LayerColor = new Color4())
+        {
+            if (ccw <= 0)
+            {
+                cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
+                cdx(true, ref cbz, ccm);
+                cdx(false, ref cbz, ccm);
+            }
+            GL.PushMatrix();
+            GL.Translate(VirtualLocation);
+            Matrix4 m = Matrix4.CreateFromQuaternion(cdq);
+            GL.MultMatrix(ref m);
+            if (eDrawOperation == ModelDrawOperation.eOperationSelect)
+            {
+                GL.PushName(UniqueID);
+                GL.CallList(ccw);
+                GL.PopName();
+            }
+            else if (DrawMode == ModelDrawMode.eDrawShadow)
+            {
+                GL.CallList(ccv);
+            }
+            else
+            {
+                if (DrawMode != ModelDrawMode.eDrawEdgeOnly)
+                {
+                    Color4 c = LayerColor == default(Color4) ? Diffuse : LayerColor;
+                    GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Diffuse, c);
+                    GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Specular, new Color4(Specular, Specular, Specular, 1f));
+                    GL.CallList(ccw);
+                }
+                if (DrawMode != ModelDrawMode.eDrawFaceOnly && !(OmitMode && DrawMode != ModelDrawMode.eDrawFaceAndEdgeAll))
+                {
+                    GL.Disable(EnableCap.Lighting);
+                    GL.LineWidth(Selected ? 2f : 1f);
+                    GL.Color4(Selected ? new Color4(0.1f, 0.1f, 1f, 1f) : Hot ? new Color4(1f, 0.5f, 0f, 1f) : new Color4(0f, 0f, 0f, 1f));
+                    GL.CallList(ccu);
+                    GL.Enable(EnableCap.Lighting);
+                }
+            }
+            GL.PopMatrix();
+        }
+
+        /// <summary>
         /// 表示リストを解放する
         /// </summary>
         public virtual void FinalizeGL()
