@@ -349,7 +349,7 @@ namespace caDiy3D
             {
                 return keys;
             }
-            else if (item.Type == StandardTreeViewItemType.GroupItem)
+            else if (item.Type == StandardCategoryType.eTypeMaterial)
             {
                 // For a group, each direct child is looked up. Children without an entry are
                 // skipped, so the result may be empty or shorter than the group.

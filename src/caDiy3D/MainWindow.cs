@@ -1129,7 +1129,7 @@ namespace caDiy3D
                 _2xStandard object2xStandard = null;
                 // For a pinboard node, the first child's property is used, and an empty node adds
                 // nothing.
-                if (stackpanel.Type == StandardType.eStandardTypePinboard)
+                if (stackpanel.Type == StandardCategoryType.eTypeMaterial)
                 {
                     if (stackpanel.Items.Count > 0)
                     {
