@@ -287,7 +287,7 @@ namespace caDiy3D
 
 			if (bChangeName || updatatoExistFlg)
 			{
-				(Application.Current as App).Splash.labelMsg.Content = caDiy3D.Properties.Resources._2xobjectsplashlabelMsgCtn;
+				SetSplashMessage(caDiy3D.Properties.Resources._2xobjectsplashlabelMsgCtn);
 
 				if (bChangeName)
 				{
@@ -345,8 +345,7 @@ namespace caDiy3D
 				// 読み込みに失敗
 				// 規格は必須のためメッセージを表示して終了
 				//==============================================================
-				System.Windows.MessageBox.Show(caDiy3D.Properties.Resources._2xStandardManagerExmsgLoadFileRead, caDiy3D.Properties.Resources.mainmsgTtlConf,
-								  MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				ShowLoadFileReadError();
 			}
 		}
 
@@ -599,6 +598,27 @@ namespace caDiy3D
 				System.Windows.MessageBox.Show(caDiy3D.Properties.Resources._2xStandardManagerExmsgLoadFileRead, caDiy3D.Properties.Resources.mainmsgTtlConf,
 								  MessageBoxButton.OK, MessageBoxImage.Exclamation);
 			}
+		}
+
+
+		// The window's calls are kept in these helpers, so LoadFile itself names no window type
+		// and runs where no WPF is loaded as long as neither is reached.
+
+		/// <summary>
+		/// スプラッシュ画面のメッセージを更新する
+		/// </summary>
+		private static void SetSplashMessage(string message)
+		{
+			(Application.Current as App).Splash.labelMsg.Content = message;
+		}
+
+		/// <summary>
+		/// 規格ファイルの読み込み失敗を表示する
+		/// </summary>
+		private static void ShowLoadFileReadError()
+		{
+			System.Windows.MessageBox.Show(caDiy3D.Properties.Resources._2xStandardManagerExmsgLoadFileRead, caDiy3D.Properties.Resources.mainmsgTtlConf,
+								  MessageBoxButton.OK, MessageBoxImage.Exclamation);
 		}
 	}
 }
