@@ -205,6 +205,7 @@ namespace App.Strings
 							{
 								cutPartsControl.ArrangeTB = cutParts.ArrangeTB;
 								cutPartsControl.ArrangeLR = cutParts.ArrangeLR;
+								cutPartsControl.Rotated = cutParts.Rotated;
 								cutPartsControl.PartsText = cutParts.PartsText;
 								cutPartsControl.LayerColor = GetLayerModelColor(cutPartsControl.Object.Layer);
 								cutBaseControl.Add(cutPartsControl, false);
@@ -233,6 +234,7 @@ namespace App.Strings
 							{
 								cutPartsControl2.ArrangeTB = cutParts2.ArrangeTB;
 								cutPartsControl2.ArrangeLR = cutParts2.ArrangeLR;
+								cutPartsControl2.Rotated = cutParts2.Rotated;
 								cutPartsControl2.PartsText = cutParts2.PartsText;
 								cutPartsControl2.LayerColor = GetLayerModelColor(cutPartsControl2.Object.Layer);
 								cutBaseControl.Add(cutPartsControl2, false);
