@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using OpenTK;
+using Xunit;
+
+namespace caDiy3D.Tests
+{
+    /// <summary>
+    /// The cut list's layout rules (CutLayout, used by CutBaseControl). The boards, parts and
+    /// CutListManager themselves are WPF elements and do not load under Mono.
+    /// </summary>
+    public class CutListTests
+    {
+        const float Kerf = 0.003f;
+        readonly List<Vector2> m_Locations = new List<Vector2>();
+        readonly List<Vector2> m_Sizes = new List<Vector2>();
+
+        bool Place(Vector2 board, Vector3 partSize, out Vector2 location)
+        {
+            Vector2 part = CutLayout.PartExtent(partSize, false, false);
+            bool found = CutLayout.FindPlace(board, m_Locations, m_Sizes, part, Kerf, out location);
+            if (found)
+            {
+                m_Locations.Add(location);
+                m_Sizes.Add(part);
+            }
+            return found;
+        }
+
+        [Fact]
+        public void PartsThatFitShareOneBoardAndTheNextNeedsANewOne()
+        {
+            // 2x4 lumber, 1820 long: two 900 pieces and a kerf fit, a third does not.
+            Vector2 board = CutLayout.BoardExtent(new Vector3(0.089f, 0.038f, 1.82f), false);
+            Vector3 piece = new Vector3(0.089f, 0.038f, 0.9f);
+            Assert.True(Place(board, piece, out Vector2 first));
+            Assert.True(Place(board, piece, out Vector2 second));
+            Assert.Equal(0.903f, second.X, 4);
+            Assert.False(Place(board, piece, out _));
+        }
+
+        [Fact]
+        public void APartLongerThanTheStockFitsNoBoard()
+        {
+            Vector2 board = CutLayout.BoardExtent(new Vector3(0.089f, 0.038f, 1.82f), false);
+            Assert.False(Place(board, new Vector3(0.089f, 0.038f, 2.0f), out _));
+            Assert.False(Place(board, new Vector3(0.12f, 0.038f, 1.0f), out _));
+        }
+
+        [Fact]
+        public void PartsFillTheTopRowFirstThenTheNextRowFromTheLeft()
+        {
+            // Plywood 910 x 1820: pieces 1200 long and 400 wide.
+            Vector2 board = CutLayout.BoardExtent(new Vector3(0.91f, 0.012f, 1.82f), false);
+            Assert.True(Place(board, new Vector3(0.4f, 0.012f, 1.2f), out Vector2 a));
+            Assert.True(Place(board, new Vector3(0.4f, 0.012f, 1.2f), out Vector2 b));
+            Assert.True(Place(board, new Vector3(0.4f, 0.012f, 0.5f), out Vector2 c));
+            Assert.Equal(Vector2.Zero, a);
+            Assert.Equal(0f, b.X, 4);
+            Assert.Equal(0.403f, b.Y, 4);
+            Assert.Equal(1.203f, c.X, 4);
+            Assert.Equal(0f, c.Y, 4);
+        }
+
+        [Fact]
+        public void ADroppedPartSnapsBesideAnotherButNotOntoIt()
+        {
+            Vector2 board = CutLayout.BoardExtent(new Vector3(0.089f, 0.038f, 1.82f), false);
+            Vector2 part = new Vector2(0.5f, 0.089f);
+            m_Locations.Add(Vector2.Zero);
+            m_Sizes.Add(part);
+            Assert.True(CutLayout.Snap(board, m_Locations, m_Sizes, part, new Vector2(0.51f, 0.005f), Kerf, out Vector2 snapped));
+            Assert.Equal(new Vector2(0.503f, 0f), snapped);
+            Assert.False(CutLayout.Snap(board, m_Locations, m_Sizes, part, new Vector2(0.3f, 0f), Kerf, out _));
+        }
+    }
+}
