@@ -33,6 +33,7 @@ namespace caDiy3D
 		private Shape m_Stock;
 		private readonly TextBlock m_Title = new TextBlock();
 		private readonly Canvas m_CopyCanvas = new Canvas();
+		private Point m_Origin;
 		#endregion
 
 		#region プロパティ
@@ -96,6 +97,20 @@ namespace caDiy3D
 			m_Grid.Children.Add(m_CopyCanvas);
 			Child = m_Grid;
 			IsSelected = false;
+			// Parts lie on the canvas, not in the board: they follow it when the sheet above it
+			// grows or shrinks.
+			LayoutUpdated += (s, e) =>
+			{
+				Point origin = GetLocation();
+				if (origin != m_Origin)
+				{
+					m_Origin = origin;
+					foreach (CutPartsControl parts in m_PartsList)
+					{
+						PlacePart(parts);
+					}
+				}
+			};
 		}
 
 		/// <summary>
@@ -304,10 +319,15 @@ namespace caDiy3D
 
 		/// <summary>
 		/// A part dropped on the board (mouse and location in canvas pixels) snaps to the edges
-		/// near it; false, and the part goes back to its place, when that place is taken.
+		/// near it; false, and the part goes back to its place, when that place is taken or the
+		/// part is of another material.
 		/// </summary>
 		public bool SnapSearch(CutPartsControl parts, Point mouse, Point location)
 		{
+			if (!IsChild(parts) && (IsRound || !IsSameGroup(parts.Object, PartsName, ModelType, m_Size)))
+			{
+				return false;
+			}
 			Point origin = GetLocation();
 			Vector2 drop = new Vector2((float)((location.X - origin.X - MARGIN) / Scale), (float)((location.Y - origin.Y - MARGIN_TOP) / Scale));
 			List<Vector2> locations = new List<Vector2>();

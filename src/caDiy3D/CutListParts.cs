@@ -1,6 +1,7 @@
 using App.Strings;
 using OpenTK;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace caDiy3D
@@ -15,6 +16,19 @@ namespace caDiy3D
 	[XmlInclude(typeof(CutListPartsNewPage))]
 	public class CutListParts
 	{
+		/// <summary>
+		/// Vectors are written as "x;y;z" in the invariant culture (OpenTK's vectors do not
+		/// serialize themselves).
+		/// </summary>
+		internal static string VecToStr(params float[] v)
+		{
+			return string.Join(";", System.Array.ConvertAll(v, f => f.ToString("R", CultureInfo.InvariantCulture)));
+		}
+
+		internal static float[] StrToVec(string s)
+		{
+			return System.Array.ConvertAll(s.Split(';'), f => float.Parse(f, CultureInfo.InvariantCulture));
+		}
 	}
 
 	/// <summary>
@@ -24,7 +38,10 @@ namespace caDiy3D
 	{
 		public ModelType ModelType;
 		public string PartsName;
+		[XmlIgnore]
 		public Vector3 Size;
+		[XmlElement("Size")]
+		public string SizeStr { get { return VecToStr(Size.X, Size.Y, Size.Z); } set { float[] v = StrToVec(value); Size = new Vector3(v[0], v[1], v[2]); } }
 		public float UnitPrice;
 		public List<CutParts> m_PartsList = new List<CutParts>();
 
@@ -32,15 +49,20 @@ namespace caDiy3D
 		{
 		}
 
-		public CutListPartsBase(CutBaseControl cutBase)
+		/// <summary>
+		/// The sheet elements come in as object so that no record names a WPF type: the file's
+		/// serializer then reflects them without WPF.
+		/// </summary>
+		public CutListPartsBase(object element)
 		{
+			CutBaseControl cutBase = (CutBaseControl)element;
 			ModelType = cutBase.ModelType;
 			PartsName = cutBase.PartsName;
 			Size = cutBase.Size;
 			UnitPrice = cutBase.UnitPrice;
 			foreach (CutPartsControl parts in cutBase.PartsList)
 			{
-				m_PartsList.Add(new CutParts(parts));
+				m_PartsList.Add(new CutParts { CutID = parts.CutID, Location = parts.Location, Rotated = parts.Rotated, ArrangeTB = parts.ArrangeTB, ArrangeLR = parts.ArrangeLR, PartsText = parts.PartsText });
 			}
 		}
 	}
@@ -51,25 +73,14 @@ namespace caDiy3D
 	public class CutParts
 	{
 		public int CutID;
+		[XmlIgnore]
 		public Vector2 Location;
+		[XmlElement("Location")]
+		public string LocationStr { get { return CutListParts.VecToStr(Location.X, Location.Y); } set { float[] v = CutListParts.StrToVec(value); Location = new Vector2(v[0], v[1]); } }
 		public bool Rotated;
 		public bool ArrangeTB;
 		public bool ArrangeLR;
 		public string PartsText = "";
-
-		public CutParts()
-		{
-		}
-
-		public CutParts(CutPartsControl parts)
-		{
-			CutID = parts.CutID;
-			Location = parts.Location;
-			Rotated = parts.Rotated;
-			ArrangeTB = parts.ArrangeTB;
-			ArrangeLR = parts.ArrangeLR;
-			PartsText = parts.PartsText;
-		}
 	}
 
 	/// <summary>
@@ -77,7 +88,10 @@ namespace caDiy3D
 	/// </summary>
 	public class CutListPartsSeparator : CutListParts
 	{
+		[XmlIgnore]
 		public Vector3 Size;
+		[XmlElement("Size")]
+		public string SizeStr { get { return VecToStr(Size.X, Size.Y, Size.Z); } set { float[] v = StrToVec(value); Size = new Vector3(v[0], v[1], v[2]); } }
 		public ModelType ModleType;
 		public string Title;
 		public string Info;
@@ -86,8 +100,9 @@ namespace caDiy3D
 		{
 		}
 
-		public CutListPartsSeparator(CutBaseSeparator separator)
+		public CutListPartsSeparator(object element)
 		{
+			CutBaseSeparator separator = (CutBaseSeparator)element;
 			Size = separator.Size;
 			ModleType = separator.ModelType;
 			Title = separator.td.Text;
@@ -106,9 +121,9 @@ namespace caDiy3D
 		{
 		}
 
-		public CutListPartsComment(CutBaseComment comment)
+		public CutListPartsComment(object element)
 		{
-			Comment = comment.CommentText;
+			Comment = ((CutBaseComment)element).CommentText;
 		}
 	}
 

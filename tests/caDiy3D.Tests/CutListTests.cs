@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+using App.Strings;
 using OpenTK;
 using Xunit;
 
@@ -71,6 +74,34 @@ namespace caDiy3D.Tests
             Assert.True(CutLayout.Snap(board, m_Locations, m_Sizes, part, new Vector2(0.51f, 0.005f), Kerf, out Vector2 snapped));
             Assert.Equal(new Vector2(0.503f, 0f), snapped);
             Assert.False(CutLayout.Snap(board, m_Locations, m_Sizes, part, new Vector2(0.3f, 0f), Kerf, out _));
+        }
+
+        [Fact]
+        public void TheCutListSavedWithADrawingReadsBackInItsOrder()
+        {
+            _2xFile file = new _2xFile();
+            CutListPartsBase board = new CutListPartsBase { ModelType = ModelType.eModelTypePlyWood, PartsName = "ply", Size = new Vector3(0.91f, 0.012f, 1.82f), UnitPrice = 1980f };
+            board.m_PartsList.Add(new CutParts { CutID = 7, Location = new Vector2(0.503f, 0.1f), Rotated = true, ArrangeTB = true, PartsText = "top" });
+            file.listCutListParts.Add(new CutListPartsSeparator { Title = "ply", Info = "910×1820", Size = board.Size });
+            file.listCutListParts.Add(board);
+            file.listCutListParts.Add(new CutListPartsComment { Comment = "grain along" });
+            file.listCutListParts.Add(new CutListPartsNewPage());
+
+            XmlSerializer serializer = new XmlSerializer(typeof(_2xFile));
+            StringWriter writer = new StringWriter();
+            serializer.Serialize(writer, file);
+            _2xFile read = (_2xFile)serializer.Deserialize(new StringReader(writer.ToString()));
+
+            Assert.Equal(4, read.listCutListParts.Count);
+            Assert.Equal("910×1820", Assert.IsType<CutListPartsSeparator>(read.listCutListParts[0]).Info);
+            CutListPartsBase readBoard = Assert.IsType<CutListPartsBase>(read.listCutListParts[1]);
+            Assert.Equal(board.Size, readBoard.Size);
+            CutParts parts = Assert.Single(readBoard.m_PartsList);
+            Assert.Equal(new Vector2(0.503f, 0.1f), parts.Location);
+            Assert.True(parts.Rotated && parts.ArrangeTB && !parts.ArrangeLR);
+            Assert.Equal(7, parts.CutID);
+            Assert.Equal("grain along", Assert.IsType<CutListPartsComment>(read.listCutListParts[2]).Comment);
+            Assert.IsType<CutListPartsNewPage>(read.listCutListParts[3]);
         }
     }
 }
