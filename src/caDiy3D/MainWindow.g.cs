@@ -13,11 +13,11 @@ namespace caDiy3D {
                 switch (connectionId)
                 {
                 case 1:
-                    ((MainWindow)target).Closed += window.RibbonWindow_Closed;
-                    ((MainWindow)target).Loaded += window.MainWindow_OnLoaded;
-                    ((MainWindow)target).Closing += window.RibbonWindow_Closing;
-                    ((MainWindow)target).DragOver += window.MainWindow_DragOver;
-                    ((MainWindow)target).Drop += window.MainWindow_OnDrop;
+                    ((MainWindow)target).Closed += window.SaveSettingsOnClose;
+                    ((MainWindow)target).Loaded += window.OnWindowLoaded;
+                    ((MainWindow)target).Closing += window.OnWindowClosing;
+                    ((MainWindow)target).DragOver += window.OnFileDragOver;
+                    ((MainWindow)target).Drop += window.OnFileDrop;
                     return;
                 case 2:
                     ((Button)target).Click += window.Button_Click;
@@ -60,7 +60,7 @@ namespace caDiy3D {
                 case 13:
                     window.RecentFilesListBox = (ListBox)target;
                     window.RecentFilesListBox.SelectionChanged += window.RecentFilesListBox_SelectionChanged;
-                    window.RecentFilesListBox.MouseDoubleClick += window.RecentFilesListBox_MouseDoubleClick;
+                    window.RecentFilesListBox.MouseDoubleClick += window.OpenHistoryItem;
                     return;
                 case 14:
                     window.RecentFilePreviewImage = (Image)target;
@@ -74,7 +74,7 @@ namespace caDiy3D {
                     return;
                 case 17:
                     window.SaveFileButton = (Fluent.Button)target;
-                    window.SaveFileButton.Click += window.OnSaveFileClick;
+                    window.SaveFileButton.Click += window.OnSaveClick;
                     return;
                 case 18:
                     window.BackstageTabPrint = (Fluent.BackstageTabItem)target;
@@ -91,7 +91,7 @@ namespace caDiy3D {
                     return;
                 case 22:
                     window.PrintSetupButton = (Fluent.Button)target;
-                    window.PrintSetupButton.Click += window.OnPrintSetupClick;
+                    window.PrintSetupButton.Click += window.OnPrinterSetupClick;
                     return;
                 case 23:
                     window.PrintScaleComboBox = (ComboBox)target;
@@ -117,7 +117,7 @@ namespace caDiy3D {
                     return;
                 case 29:
                     window.PrintPageListBox = (ListBox)target;
-                    window.PrintPageListBox.SelectionChanged += window.PrintPageListBox_SelectionChanged;
+                    window.PrintPageListBox.SelectionChanged += window.OnPrintSettingsChanged;
                     return;
                 case 30:
                     window.PrintPageBorder = (Border)target;
@@ -127,15 +127,15 @@ namespace caDiy3D {
                     return;
                 case 32:
                     window.ExportPdfButton = (Fluent.Button)target;
-                    window.ExportPdfButton.Click += window.OnExportPdfClick;
+                    window.ExportPdfButton.Click += window.ExportPdf;
                     return;
                 case 33:
                     window.PrintOrientationComboBox = (ComboBox)target;
-                    window.PrintOrientationComboBox.SelectionChanged += window.PrintOptionComboBox_SelectionChanged;
+                    window.PrintOrientationComboBox.SelectionChanged += window.OnPaperOrientationChanged;
                     return;
                 case 34:
                     window.PrintQualityComboBox = (ComboBox)target;
-                    window.PrintQualityComboBox.SelectionChanged += window.PrintOptionComboBox_SelectionChanged;
+                    window.PrintQualityComboBox.SelectionChanged += window.OnPaperOrientationChanged;
                     return;
                 case 35:
                     window.PrintLogoImage = (Image)target;
@@ -153,7 +153,7 @@ namespace caDiy3D {
                     return;
                 case 39:
                     window.LanguageComboBox = (ComboBox)target;
-                    window.LanguageComboBox.SelectionChanged += window.LanguageComboBox_SelectionChanged;
+                    window.LanguageComboBox.SelectionChanged += window.OnLanguageChanged;
                     return;
                 case 40:
                     window.VersionTextBlock = (TextBlock)target;
@@ -197,7 +197,7 @@ namespace caDiy3D {
                     return;
                 case 52:
                     window.ExportButton = (Fluent.Button)target;
-                    window.ExportButton.Click += window.OnExportClick;
+                    window.ExportButton.Click += window.OnExportImageClick;
                     return;
                 case 53:
                     window.BackstageTabAbout = (Fluent.BackstageTabItem)target;
@@ -279,7 +279,7 @@ namespace caDiy3D {
                     return;
                 case 75:
                     window.HideButton = (Fluent.Button)target;
-                    window.HideButton.Click += window.OnHideClick;
+                    window.HideButton.Click += window.OnHideSelectedClick;
                     return;
                 case 76:
                     window.ShowAllButton = (Fluent.Button)target;
@@ -297,7 +297,7 @@ namespace caDiy3D {
                     return;
                 case 80:
                     window.SelectAllButton = (Fluent.Button)target;
-                    window.SelectAllButton.Click += window.OnSelectAllClick;
+                    window.SelectAllButton.Click += window.SelectAllObjects;
                     return;
                 case 81:
                     window.EditModeGroup = (Fluent.RibbonGroupBox)target;
@@ -327,30 +327,30 @@ namespace caDiy3D {
                     return;
                 case 88:
                     window.ShowDimensionsToggle = (Fluent.ToggleButton)target;
-                    window.ShowDimensionsToggle.Checked += window.OnShowDimensionsChecked;
-                    window.ShowDimensionsToggle.Unchecked += window.OnShowDimensionsUnchecked;
-                    window.ShowDimensionsToggle.IsEnabledChanged += window.OnControlEnabledChanged;
+                    window.ShowDimensionsToggle.Checked += window.ToggleDimensionText;
+                    window.ShowDimensionsToggle.Unchecked += window.ToggleDimensionText;
+                    window.ShowDimensionsToggle.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 89:
                     window.ShowGridToggle = (Fluent.ToggleButton)target;
                     window.ShowGridToggle.Checked += window.OnShowGridChecked;
                     window.ShowGridToggle.Unchecked += window.OnShowGridUnchecked;
-                    window.ShowGridToggle.IsEnabledChanged += window.OnControlEnabledChanged;
+                    window.ShowGridToggle.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 90:
                     window.ZoomFitButton = (Fluent.Button)target;
                     window.ZoomFitButton.Click += window.OnZoomFitClick;
-                    window.ZoomFitButton.IsEnabledChanged += window.OnControlEnabledChanged;
+                    window.ZoomFitButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 91:
                     window.ZoomInButton = (Fluent.Button)target;
                     window.ZoomInButton.Click += window.OnZoomInClick;
-                    window.ZoomInButton.IsEnabledChanged += window.OnControlEnabledChanged;
+                    window.ZoomInButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 92:
                     window.ZoomOutButton = (Fluent.Button)target;
                     window.ZoomOutButton.Click += window.OnZoomOutClick;
-                    window.ZoomOutButton.IsEnabledChanged += window.OnControlEnabledChanged;
+                    window.ZoomOutButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 93:
                     window.ObjectGroup = (Fluent.RibbonGroupBox)target;
@@ -378,23 +378,23 @@ namespace caDiy3D {
                     return;
                 case 100:
                     window.StandardColorGallery = (Fluent.Gallery)target;
-                    window.StandardColorGallery.SelectionChanged += window.ColorGallery_SelectionChanged;
+                    window.StandardColorGallery.SelectionChanged += window.OnObjectColorGallerySelectionChanged;
                     return;
                 case 101:
                     window.ThemeColorGallery = (Fluent.Gallery)target;
-                    window.ThemeColorGallery.SelectionChanged += window.ColorGallery_SelectionChanged;
+                    window.ThemeColorGallery.SelectionChanged += window.OnObjectColorGallerySelectionChanged;
                     return;
                 case 102:
                     window.RecentColorGallery = (Fluent.Gallery)target;
-                    window.RecentColorGallery.SelectionChanged += window.ColorGallery_SelectionChanged;
+                    window.RecentColorGallery.SelectionChanged += window.OnObjectColorGallerySelectionChanged;
                     return;
                 case 103:
                     window.MoreColorsMenuItem = (Fluent.MenuItem)target;
-                    window.MoreColorsMenuItem.Click += window.OnMoreColorsClick;
+                    window.MoreColorsMenuItem.Click += window.OnObjectColorDialogClick;
                     return;
                 case 104:
                     window.PartsListButton = (Fluent.Button)target;
-                    window.PartsListButton.Click += window.OnPartsListClick;
+                    window.PartsListButton.Click += window.OnAggregateObjectsClick;
                     return;
                 case 105:
                     window.CutListSplitButton = (Fluent.SplitButton)target;
@@ -483,17 +483,17 @@ namespace caDiy3D {
                 case 127:
                     window.MeasureDistanceButton = (Fluent.Button)target;
                     window.MeasureDistanceButton.Click += window.OnMeasureClick;
-                    window.MeasureDistanceButton.IsEnabledChanged += window.OnControlEnabledChanged;
+                    window.MeasureDistanceButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 128:
                     window.MeasureAngleButton = (Fluent.Button)target;
                     window.MeasureAngleButton.Click += window.OnMeasureClick;
-                    window.MeasureAngleButton.IsEnabledChanged += window.OnControlEnabledChanged;
+                    window.MeasureAngleButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 129:
                     window.MeasureClearButton = (Fluent.Button)target;
                     window.MeasureClearButton.Click += window.OnMeasureClick;
-                    window.MeasureClearButton.IsEnabledChanged += window.OnControlEnabledChanged;
+                    window.MeasureClearButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 130:
                     window.DisplayTab = (Fluent.RibbonTabItem)target;
@@ -507,11 +507,11 @@ namespace caDiy3D {
                     return;
                 case 133:
                     window.ShowFloorToggle = (Fluent.ToggleButton)target;
-                    window.ShowFloorToggle.Checked += window.OnShowFloorChecked;
+                    window.ShowFloorToggle.Checked += window.OnFloorToggled;
                     return;
                 case 134:
                     window.ShowShadowToggle = (Fluent.ToggleButton)target;
-                    window.ShowShadowToggle.Checked += window.OnShowShadowChecked;
+                    window.ShowShadowToggle.Checked += window.OnShadowToggled;
                     return;
                 case 135:
                     window.ShowLabelsToggle = (Fluent.ToggleButton)target;
@@ -530,7 +530,7 @@ namespace caDiy3D {
                     return;
                 case 139:
                     window.EdgesCheckBox = (Fluent.CheckBox)target;
-                    window.EdgesCheckBox.Click += window.OnEdgesClick;
+                    window.EdgesCheckBox.Click += window.OnOutlineToggled;
                     return;
                 case 140:
                     window.QualityGroup = (Fluent.RibbonGroupBox)target;
@@ -655,7 +655,7 @@ namespace caDiy3D {
                     return;
                 case 175:
                     window.GridSizeTextBox = (TextBox)target;
-                    window.GridSizeTextBox.TextChanged += window.GridSizeTextBox_TextChanged;
+                    window.GridSizeTextBox.TextChanged += window.OnFloorGridPitchTextChanged;
                     return;
                 case 176:
                     window.AntiAliasComboBox = (ComboBox)target;
@@ -701,8 +701,8 @@ namespace caDiy3D {
                     return;
                 case 187:
                     window.ShowTipsCheckBox = (Fluent.CheckBox)target;
-                    window.ShowTipsCheckBox.Checked += window.OnShowTipsChanged;
-                    window.ShowTipsCheckBox.Unchecked += window.OnShowTipsChanged;
+                    window.ShowTipsCheckBox.Checked += window.OnHideToggled;
+                    window.ShowTipsCheckBox.Unchecked += window.OnHideToggled;
                     return;
                 case 188:
                     window.LoadLastFileCheckBox = (Fluent.CheckBox)target;
@@ -717,11 +717,11 @@ namespace caDiy3D {
                     return;
                 case 191:
                     window.ManualButton = (Fluent.Button)target;
-                    window.ManualButton.Click += window.OnManualClick;
+                    window.ManualButton.Click += window.OnOpenManualClick;
                     return;
                 case 192:
                     window.TutorialButton = (Fluent.Button)target;
-                    window.TutorialButton.Click += window.OnTutorialClick;
+                    window.TutorialButton.Click += window.StartAutoPlay;
                     return;
                 case 193:
                     window.FaqButton = (Fluent.Button)target;
@@ -741,22 +741,22 @@ namespace caDiy3D {
                 case 197:
                     window.PositionXTextBox = (TextBox)target;
                     window.PositionXTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.PositionXTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.PositionXTextBox.GotFocus += window.OnTextBoxSelectAll;
                     return;
                 case 198:
                     window.PositionYTextBox = (TextBox)target;
                     window.PositionYTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.PositionYTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.PositionYTextBox.GotFocus += window.OnTextBoxSelectAll;
                     return;
                 case 199:
                     window.PositionZTextBox = (TextBox)target;
                     window.PositionZTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.PositionZTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.PositionZTextBox.GotFocus += window.OnTextBoxSelectAll;
                     return;
                 case 200:
                     window.RotationTextBox = (TextBox)target;
                     window.RotationTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.RotationTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.RotationTextBox.GotFocus += window.OnTextBoxSelectAll;
                     return;
                 case 201:
                     window.ScaleTextBox = (TextBox)target;
@@ -805,11 +805,11 @@ namespace caDiy3D {
                     return;
                 case 213:
                     window.RotateLeftButton = (Fluent.Button)target;
-                    window.RotateLeftButton.Click += window.OnRotateLeftClick;
+                    window.RotateLeftButton.Click += window.OnRotateCcwClick;
                     return;
                 case 214:
                     window.RotateRightButton = (Fluent.Button)target;
-                    window.RotateRightButton.Click += window.OnRotateRightClick;
+                    window.RotateRightButton.Click += window.OnRotateCwClick;
                     return;
                 case 215:
                     window.FlipHorizontalButton = (Fluent.Button)target;
@@ -963,11 +963,11 @@ namespace caDiy3D {
                     return;
                 case 258:
                     window.ViewportCanvas = (Canvas)target;
-                    window.ViewportCanvas.PreviewMouseLeftButtonDown += window.ViewportCanvas_PreviewMouseLeftButtonDown;
+                    window.ViewportCanvas.PreviewMouseLeftButtonDown += window.OnCutCanvasMouseDown;
                     window.ViewportCanvas.PreviewMouseMove += window.ViewportCanvas_PreviewMouseMove;
                     window.ViewportCanvas.PreviewMouseLeftButtonUp += window.ViewportCanvas_PreviewMouseLeftButtonUp;
                     window.ViewportCanvas.PreviewMouseRightButtonDown += window.ViewportCanvas_PreviewMouseRightButtonDown;
-                    window.ViewportCanvas.ContextMenuOpening += window.ViewportCanvas_ContextMenuOpening;
+                    window.ViewportCanvas.ContextMenuOpening += window.UpdateCutContextMenu;
                     return;
                 case 259:
                     window.ViewportContextMenu = (Fluent.ContextMenu)target;
@@ -977,19 +977,19 @@ namespace caDiy3D {
                     return;
                 case 261:
                     window.ContextDeleteMenuItem = (MenuItem)target;
-                    window.ContextDeleteMenuItem.Click += window.OnContextMenuDeleteClick;
+                    window.ContextDeleteMenuItem.Click += window.OnDeletePartsClick;
                     return;
                 case 262:
                     window.ContextRotateLeftMenuItem = (MenuItem)target;
-                    window.ContextRotateLeftMenuItem.Click += window.OnRotateLeftClick;
+                    window.ContextRotateLeftMenuItem.Click += window.OnRotateCcwClick;
                     return;
                 case 263:
                     window.ContextRotateRightMenuItem = (MenuItem)target;
-                    window.ContextRotateRightMenuItem.Click += window.OnRotateRightClick;
+                    window.ContextRotateRightMenuItem.Click += window.OnRotateCwClick;
                     return;
                 case 264:
                     window.ContextHideMenuItem = (MenuItem)target;
-                    window.ContextHideMenuItem.Click += window.OnContextMenuHideClick;
+                    window.ContextHideMenuItem.Click += window.OnHideSelectedClick;
                     return;
                 case 265:
                     window.ContextPropertiesMenuItem = (MenuItem)target;
@@ -997,11 +997,11 @@ namespace caDiy3D {
                     return;
                 case 266:
                     window.ContextMoveUpMenuItem = (MenuItem)target;
-                    window.ContextMoveUpMenuItem.Click += window.OnContextMenuMoveUpClick;
+                    window.ContextMoveUpMenuItem.Click += window.OnExchangeUpperClick;
                     return;
                 case 267:
                     window.ContextMoveDownMenuItem = (MenuItem)target;
-                    window.ContextMoveDownMenuItem.Click += window.OnContextMenuMoveDownClick;
+                    window.ContextMoveDownMenuItem.Click += window.OnExchangeLowerClick;
                     return;
                 case 268:
                     window.PartsListGrid = (Grid)target;
@@ -1024,23 +1024,23 @@ namespace caDiy3D {
                     return;
                 case 275:
                     window.BoardTreeView = (TreeView)target;
-                    window.BoardTreeView.SelectedItemChanged += window.StandardTreeView_SelectedItemChanged;
+                    window.BoardTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 276:
                     window.LumberTreeView = (TreeView)target;
-                    window.LumberTreeView.SelectedItemChanged += window.StandardTreeView_SelectedItemChanged;
+                    window.LumberTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 277:
                     window.PanelTreeView = (TreeView)target;
-                    window.PanelTreeView.SelectedItemChanged += window.StandardTreeView_SelectedItemChanged;
+                    window.PanelTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 278:
                     window.HardwareTreeView = (TreeView)target;
-                    window.HardwareTreeView.SelectedItemChanged += window.StandardTreeView_SelectedItemChanged;
+                    window.HardwareTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 279:
                     window.UserTreeView = (TreeView)target;
-                    window.UserTreeView.SelectedItemChanged += window.StandardTreeView_SelectedItemChanged;
+                    window.UserTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 280:
                     window.StandardButtonsPanel = (StackPanel)target;
@@ -1116,7 +1116,7 @@ namespace caDiy3D {
                     return;
                 case 300:
                     window.ModelDuplicateButton = (Button)target;
-                    window.ModelDuplicateButton.Click += window.OnModelDuplicateClick;
+                    window.ModelDuplicateButton.Click += window.OnCopyItemClick;
                     return;
                 case 301:
                     window.Import3dModelButton = (Button)target;
@@ -1211,7 +1211,7 @@ namespace caDiy3D {
                     return;
                 case 328:
                     window.AddStandardMaterialButton = (Button)target;
-                    window.AddStandardMaterialButton.Click += window.OnAddStandardMaterialClick;
+                    window.AddStandardMaterialButton.Click += window.OnAddModelClick;
                     return;
                 case 329:
                     window.DiyMaterialPanel = (StackPanel)target;
@@ -1228,7 +1228,7 @@ namespace caDiy3D {
                 case 333:
                     window.WireMeshWidthTextBox = (TextBox)target;
                     window.WireMeshWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshWidthTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.WireMeshWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 334:
@@ -1237,7 +1237,7 @@ namespace caDiy3D {
                 case 335:
                     window.WireMeshHeightTextBox = (TextBox)target;
                     window.WireMeshHeightTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshHeightTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.WireMeshHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
@@ -1250,7 +1250,7 @@ namespace caDiy3D {
                 case 338:
                     window.WireMeshSpacingTextBox = (TextBox)target;
                     window.WireMeshSpacingTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshSpacingTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.WireMeshSpacingTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshSpacingTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshSpacingTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
@@ -1282,7 +1282,7 @@ namespace caDiy3D {
                 case 346:
                     window.WireMeshThicknessTextBox = (TextBox)target;
                     window.WireMeshThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshThicknessTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.WireMeshThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
@@ -1292,7 +1292,7 @@ namespace caDiy3D {
                 case 348:
                     window.WireMeshDiameterTextBox = (TextBox)target;
                     window.WireMeshDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshDiameterTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.WireMeshDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 349:
@@ -1304,7 +1304,7 @@ namespace caDiy3D {
                 case 351:
                     window.DiyNameTextBox = (TextBox)target;
                     window.DiyNameTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyNameTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.DiyNameTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 352:
@@ -1349,7 +1349,7 @@ namespace caDiy3D {
                 case 363:
                     window.DiyThicknessTextBox = (TextBox)target;
                     window.DiyThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyThicknessTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.DiyThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.DiyThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
@@ -1359,7 +1359,7 @@ namespace caDiy3D {
                 case 365:
                     window.DiyDensityTextBox = (TextBox)target;
                     window.DiyDensityTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyDensityTextBox.GotFocus += window.OnTextBoxGotFocus;
+                    window.DiyDensityTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyDensityTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 366:
@@ -1368,21 +1368,21 @@ namespace caDiy3D {
                 case 367:
                     window.DiyBoardWidthTextBox = (TextBox)target;
                     window.DiyBoardWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyBoardWidthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyBoardWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 368:
                     window.DiyBoardHeightTextBox = (TextBox)target;
                     window.DiyBoardHeightTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyBoardHeightTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyBoardHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 369:
                     window.DiyBoardDepthTextBox = (TextBox)target;
                     window.DiyBoardDepthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyBoardDepthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyBoardDepthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardDepthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardDepthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
@@ -1401,14 +1401,14 @@ namespace caDiy3D {
                 case 374:
                     window.DiySquareWidthTextBox = (TextBox)target;
                     window.DiySquareWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiySquareWidthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiySquareWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiySquareWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiySquareWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 375:
                     window.DiySquareLengthTextBox = (TextBox)target;
                     window.DiySquareLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiySquareLengthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiySquareLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiySquareLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiySquareLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
@@ -1424,21 +1424,21 @@ namespace caDiy3D {
                 case 379:
                     window.DiyRoundDiameterTextBox = (TextBox)target;
                     window.DiyRoundDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyRoundDiameterTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyRoundDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundDiameterTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 380:
                     window.DiyRoundInnerTextBox = (TextBox)target;
                     window.DiyRoundInnerTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyRoundInnerTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyRoundInnerTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundInnerTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundInnerTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 381:
                     window.DiyRoundLengthTextBox = (TextBox)target;
                     window.DiyRoundLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyRoundLengthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyRoundLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
@@ -1457,21 +1457,21 @@ namespace caDiy3D {
                 case 386:
                     window.DiyPipeDiameterTextBox = (TextBox)target;
                     window.DiyPipeDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyPipeDiameterTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyPipeDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeDiameterTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 387:
                     window.DiyPipeWallTextBox = (TextBox)target;
                     window.DiyPipeWallTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyPipeWallTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyPipeWallTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeWallTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeWallTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 388:
                     window.DiyPipeLengthTextBox = (TextBox)target;
                     window.DiyPipeLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyPipeLengthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyPipeLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
@@ -1490,21 +1490,21 @@ namespace caDiy3D {
                 case 393:
                     window.DiyAngleWidthTextBox = (TextBox)target;
                     window.DiyAngleWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyAngleWidthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyAngleWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 394:
                     window.DiyAngleThicknessTextBox = (TextBox)target;
                     window.DiyAngleThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyAngleThicknessTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyAngleThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 395:
                     window.DiyAngleLengthTextBox = (TextBox)target;
                     window.DiyAngleLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyAngleLengthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyAngleLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
@@ -1523,21 +1523,21 @@ namespace caDiy3D {
                 case 400:
                     window.DiyChannelWidthTextBox = (TextBox)target;
                     window.DiyChannelWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyChannelWidthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyChannelWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 401:
                     window.DiyChannelHeightTextBox = (TextBox)target;
                     window.DiyChannelHeightTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyChannelHeightTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyChannelHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 402:
                     window.DiyChannelLengthTextBox = (TextBox)target;
                     window.DiyChannelLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyChannelLengthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyChannelLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
@@ -1556,21 +1556,21 @@ namespace caDiy3D {
                 case 407:
                     window.DiyCustomWidthTextBox = (TextBox)target;
                     window.DiyCustomWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyCustomWidthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyCustomWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 408:
                     window.DiyCustomHeightTextBox = (TextBox)target;
                     window.DiyCustomHeightTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyCustomHeightTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyCustomHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 409:
                     window.DiyCustomLengthTextBox = (TextBox)target;
                     window.DiyCustomLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyCustomLengthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyCustomLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
@@ -1590,7 +1590,7 @@ namespace caDiy3D {
                     window.DiyPriceTextBox = (TextBox)target;
                     window.DiyPriceTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.DiyPriceTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyPriceTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyPriceTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPriceTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 415:
@@ -1600,7 +1600,7 @@ namespace caDiy3D {
                     window.DiyMaterialNameTextBox = (TextBox)target;
                     window.DiyMaterialNameTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     window.DiyMaterialNameTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyMaterialNameTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.DiyMaterialNameTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyMaterialNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 417:
@@ -1621,7 +1621,7 @@ namespace caDiy3D {
                     return;
                 case 422:
                     window.ImageNameTextBox = (TextBox)target;
-                    window.ImageNameTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.ImageNameTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageNameTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
@@ -1637,7 +1637,7 @@ namespace caDiy3D {
                 case 426:
                     window.ImageWidthTextBox = (TextBox)target;
                     window.ImageWidthTextBox.TextChanged += window.MaterialTextBox_TextChanged;
-                    window.ImageWidthTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.ImageWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
@@ -1647,7 +1647,7 @@ namespace caDiy3D {
                 case 428:
                     window.ImageHeightTextBox = (TextBox)target;
                     window.ImageHeightTextBox.TextChanged += window.MaterialTextBox_TextChanged;
-                    window.ImageHeightTextBox.GotFocus += window.OnDiyTextBoxGotFocus;
+                    window.ImageHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
@@ -1678,14 +1678,14 @@ namespace caDiy3D {
                     return;
                 case 436:
                     window.ImageTransparencySlider = (Slider)target;
-                    window.ImageTransparencySlider.ValueChanged += window.ImageTransparencySlider_ValueChanged;
+                    window.ImageTransparencySlider.ValueChanged += window.OnTransparencySliderChanged;
                     return;
                 case 437:
                     window.ImageSpecularLabel = (Label)target;
                     return;
                 case 438:
                     window.ImageSpecularSlider = (Slider)target;
-                    window.ImageSpecularSlider.ValueChanged += window.ImageSpecularSlider_ValueChanged;
+                    window.ImageSpecularSlider.ValueChanged += window.OnSpecularSliderChanged;
                     return;
                 case 439:
                     window.ImageRepeatPanel = (StackPanel)target;
@@ -1753,8 +1753,8 @@ namespace caDiy3D {
                     return;
                 case 457:
                     window.PropertiesExpander = (Expander)target;
-                    window.PropertiesExpander.Collapsed += window.OnPropertiesCollapsed;
-                    window.PropertiesExpander.Expanded += window.OnPropertiesExpanded;
+                    window.PropertiesExpander.Collapsed += window.OnExpanderCollapsed2;
+                    window.PropertiesExpander.Expanded += window.OnExpanderExpanded2;
                     return;
                 case 458:
                     window.PropertiesGrid = (Grid)target;
@@ -1812,17 +1812,17 @@ namespace caDiy3D {
                     return;
                 case 473:
                     window.BoardItemATextBox = (TextBox)target;
-                    window.BoardItemATextBox.KeyDown += window.LengthTextBox_KeyDown;
+                    window.BoardItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.BoardItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.BoardItemATextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.BoardItemATextBox.MouseWheel += window.LengthTextBox_MouseWheel;
+                    window.BoardItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.BoardItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 474:
                     window.BoardItemAButton = (Fluent.Button)target;
                     window.BoardItemAButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.BoardItemAButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.BoardItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 475:
                     window.BoardItemBBorder = (Border)target;
@@ -1835,17 +1835,17 @@ namespace caDiy3D {
                     return;
                 case 478:
                     window.BoardItemBTextBox = (TextBox)target;
-                    window.BoardItemBTextBox.KeyDown += window.LengthTextBox_KeyDown;
+                    window.BoardItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.BoardItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.BoardItemBTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.BoardItemBTextBox.MouseWheel += window.LengthTextBox_MouseWheel;
+                    window.BoardItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.BoardItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 479:
                     window.BoardItemBButton = (Fluent.Button)target;
                     window.BoardItemBButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.BoardItemBButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.BoardItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 480:
                     window.BoardItemCBorder = (Border)target;
@@ -1858,17 +1858,17 @@ namespace caDiy3D {
                     return;
                 case 483:
                     window.BoardItemCTextBox = (TextBox)target;
-                    window.BoardItemCTextBox.KeyDown += window.LengthTextBox_KeyDown;
+                    window.BoardItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.BoardItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.BoardItemCTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.BoardItemCTextBox.MouseWheel += window.LengthTextBox_MouseWheel;
+                    window.BoardItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.BoardItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 484:
                     window.BoardItemCButton = (Fluent.Button)target;
                     window.BoardItemCButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.BoardItemCButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.BoardItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 485:
                     window.LumberTab = (TabItem)target;
@@ -1884,17 +1884,17 @@ namespace caDiy3D {
                     return;
                 case 489:
                     window.LumberItemATextBox = (TextBox)target;
-                    window.LumberItemATextBox.KeyDown += window.WidthTextBox_KeyDown;
+                    window.LumberItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemATextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.LumberItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.LumberItemATextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.LumberItemATextBox.MouseWheel += window.WidthTextBox_MouseWheel;
+                    window.LumberItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.LumberItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 490:
                     window.LumberItemAButton = (Fluent.Button)target;
                     window.LumberItemAButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.LumberItemAButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.LumberItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 491:
                     window.LumberItemBBorder = (Border)target;
@@ -1907,17 +1907,17 @@ namespace caDiy3D {
                     return;
                 case 494:
                     window.LumberItemBTextBox = (TextBox)target;
-                    window.LumberItemBTextBox.KeyDown += window.WidthTextBox_KeyDown;
+                    window.LumberItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemBTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.LumberItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.LumberItemBTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.LumberItemBTextBox.MouseWheel += window.WidthTextBox_MouseWheel;
+                    window.LumberItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.LumberItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 495:
                     window.LumberItemBButton = (Fluent.Button)target;
                     window.LumberItemBButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.LumberItemBButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.LumberItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 496:
                     window.LumberItemCBorder = (Border)target;
@@ -1930,21 +1930,21 @@ namespace caDiy3D {
                     return;
                 case 499:
                     window.LumberItemCTextBox = (TextBox)target;
-                    window.LumberItemCTextBox.KeyDown += window.WidthTextBox_KeyDown;
+                    window.LumberItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemCTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.LumberItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.LumberItemCTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.LumberItemCTextBox.MouseWheel += window.WidthTextBox_MouseWheel;
+                    window.LumberItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.LumberItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 500:
                     window.LumberItemCButton = (Fluent.Button)target;
                     window.LumberItemCButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.LumberItemCButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.LumberItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 501:
                     window.ModelListAddButton = (Button)target;
-                    window.ModelListAddButton.Click += window.OnModelListAddClick;
+                    window.ModelListAddButton.Click += window.OnAddSizeClick;
                     return;
                 case 502:
                     window.PanelTab = (TabItem)target;
@@ -1960,17 +1960,17 @@ namespace caDiy3D {
                     return;
                 case 506:
                     window.PanelItemATextBox = (TextBox)target;
-                    window.PanelItemATextBox.KeyDown += window.HeightTextBox_KeyDown;
+                    window.PanelItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.PanelItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.PanelItemATextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.PanelItemATextBox.MouseWheel += window.HeightTextBox_MouseWheel;
+                    window.PanelItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.PanelItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 507:
                     window.PanelItemAButton = (Fluent.Button)target;
                     window.PanelItemAButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.PanelItemAButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.PanelItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 508:
                     window.PanelItemBBorder = (Border)target;
@@ -1983,17 +1983,17 @@ namespace caDiy3D {
                     return;
                 case 511:
                     window.PanelItemBTextBox = (TextBox)target;
-                    window.PanelItemBTextBox.KeyDown += window.HeightTextBox_KeyDown;
+                    window.PanelItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.PanelItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.PanelItemBTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.PanelItemBTextBox.MouseWheel += window.HeightTextBox_MouseWheel;
+                    window.PanelItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.PanelItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 512:
                     window.PanelItemBButton = (Fluent.Button)target;
                     window.PanelItemBButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.PanelItemBButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.PanelItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 513:
                     window.PanelItemCBorder = (Border)target;
@@ -2006,17 +2006,17 @@ namespace caDiy3D {
                     return;
                 case 516:
                     window.PanelItemCTextBox = (TextBox)target;
-                    window.PanelItemCTextBox.KeyDown += window.HeightTextBox_KeyDown;
+                    window.PanelItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.PanelItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.PanelItemCTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.PanelItemCTextBox.MouseWheel += window.HeightTextBox_MouseWheel;
+                    window.PanelItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.PanelItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 517:
                     window.PanelItemCButton = (Fluent.Button)target;
                     window.PanelItemCButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.PanelItemCButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.PanelItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 518:
                     window.PanelItemDBorder = (Border)target;
@@ -2029,17 +2029,17 @@ namespace caDiy3D {
                     return;
                 case 521:
                     window.PanelItemDTextBox = (TextBox)target;
-                    window.PanelItemDTextBox.KeyDown += window.HeightTextBox_KeyDown;
+                    window.PanelItemDTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemDTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.PanelItemDTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.PanelItemDTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.PanelItemDTextBox.MouseWheel += window.HeightTextBox_MouseWheel;
+                    window.PanelItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.PanelItemDTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 522:
                     window.PanelItemDButton = (Fluent.Button)target;
                     window.PanelItemDButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.PanelItemDButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.PanelItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 523:
                     window.RoundBarTab = (TabItem)target;
@@ -2055,17 +2055,17 @@ namespace caDiy3D {
                     return;
                 case 527:
                     window.RoundBarItemATextBox = (TextBox)target;
-                    window.RoundBarItemATextBox.KeyDown += window.AngleTextBox_KeyDown;
+                    window.RoundBarItemATextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemATextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.RoundBarItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.RoundBarItemATextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.RoundBarItemATextBox.MouseWheel += window.AngleTextBox_MouseWheel;
+                    window.RoundBarItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.RoundBarItemATextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
                 case 528:
                     window.RoundBarItemAButton = (Fluent.Button)target;
                     window.RoundBarItemAButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.RoundBarItemAButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.RoundBarItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 529:
                     window.RoundBarItemBBorder = (Border)target;
@@ -2078,17 +2078,17 @@ namespace caDiy3D {
                     return;
                 case 532:
                     window.RoundBarItemBTextBox = (TextBox)target;
-                    window.RoundBarItemBTextBox.KeyDown += window.AngleTextBox_KeyDown;
+                    window.RoundBarItemBTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemBTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.RoundBarItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.RoundBarItemBTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.RoundBarItemBTextBox.MouseWheel += window.AngleTextBox_MouseWheel;
+                    window.RoundBarItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.RoundBarItemBTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
                 case 533:
                     window.RoundBarItemBButton = (Fluent.Button)target;
                     window.RoundBarItemBButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.RoundBarItemBButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.RoundBarItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 534:
                     window.RoundBarItemCBorder = (Border)target;
@@ -2101,17 +2101,17 @@ namespace caDiy3D {
                     return;
                 case 537:
                     window.RoundBarItemCTextBox = (TextBox)target;
-                    window.RoundBarItemCTextBox.KeyDown += window.AngleTextBox_KeyDown;
+                    window.RoundBarItemCTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemCTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.RoundBarItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.RoundBarItemCTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.RoundBarItemCTextBox.MouseWheel += window.AngleTextBox_MouseWheel;
+                    window.RoundBarItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.RoundBarItemCTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
                 case 538:
                     window.RoundBarItemCButton = (Fluent.Button)target;
                     window.RoundBarItemCButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.RoundBarItemCButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.RoundBarItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 539:
                     window.RoundBarItemDBorder = (Border)target;
@@ -2124,17 +2124,17 @@ namespace caDiy3D {
                     return;
                 case 542:
                     window.RoundBarItemDTextBox = (TextBox)target;
-                    window.RoundBarItemDTextBox.KeyDown += window.AngleTextBox_KeyDown;
+                    window.RoundBarItemDTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemDTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.RoundBarItemDTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.RoundBarItemDTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.RoundBarItemDTextBox.MouseWheel += window.AngleTextBox_MouseWheel;
+                    window.RoundBarItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.RoundBarItemDTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
                 case 543:
                     window.RoundBarItemDButton = (Fluent.Button)target;
                     window.RoundBarItemDButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.RoundBarItemDButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.RoundBarItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 544:
                     window.AngleTab = (TabItem)target;
@@ -2160,17 +2160,17 @@ namespace caDiy3D {
                     return;
                 case 550:
                     window.AngleItemATextBox = (TextBox)target;
-                    window.AngleItemATextBox.KeyDown += window.CountTextBox_KeyDown;
+                    window.AngleItemATextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.AngleItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.AngleItemATextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.AngleItemATextBox.MouseWheel += window.CountTextBox_MouseWheel;
+                    window.AngleItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.AngleItemATextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
                 case 551:
                     window.AngleItemAButton = (Fluent.Button)target;
                     window.AngleItemAButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.AngleItemAButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.AngleItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 552:
                     window.AngleItemBBorder = (Border)target;
@@ -2193,17 +2193,17 @@ namespace caDiy3D {
                     return;
                 case 557:
                     window.AngleItemBTextBox = (TextBox)target;
-                    window.AngleItemBTextBox.KeyDown += window.CountTextBox_KeyDown;
+                    window.AngleItemBTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.AngleItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.AngleItemBTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.AngleItemBTextBox.MouseWheel += window.CountTextBox_MouseWheel;
+                    window.AngleItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.AngleItemBTextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
                 case 558:
                     window.AngleItemBButton = (Fluent.Button)target;
                     window.AngleItemBButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.AngleItemBButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.AngleItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 559:
                     window.AngleItemCBorder = (Border)target;
@@ -2226,17 +2226,17 @@ namespace caDiy3D {
                     return;
                 case 564:
                     window.AngleItemCTextBox = (TextBox)target;
-                    window.AngleItemCTextBox.KeyDown += window.CountTextBox_KeyDown;
+                    window.AngleItemCTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.AngleItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.AngleItemCTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.AngleItemCTextBox.MouseWheel += window.CountTextBox_MouseWheel;
+                    window.AngleItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.AngleItemCTextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
                 case 565:
                     window.AngleItemCButton = (Fluent.Button)target;
                     window.AngleItemCButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.AngleItemCButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.AngleItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 566:
                     window.AngleItemDBorder = (Border)target;
@@ -2259,17 +2259,17 @@ namespace caDiy3D {
                     return;
                 case 571:
                     window.AngleItemDTextBox = (TextBox)target;
-                    window.AngleItemDTextBox.KeyDown += window.CountTextBox_KeyDown;
+                    window.AngleItemDTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemDTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.AngleItemDTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.AngleItemDTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.AngleItemDTextBox.MouseWheel += window.LengthTextBox_MouseWheel;
+                    window.AngleItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.AngleItemDTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 572:
                     window.AngleItemDButton = (Fluent.Button)target;
                     window.AngleItemDButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
-                    window.AngleItemDButton.MouseLeave += window.OnItemButtonMouseLeave;
+                    window.AngleItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
                 case 573:
                     window.CutOptionsExpander = (Expander)target;
@@ -2289,7 +2289,7 @@ namespace caDiy3D {
                     return;
                 case 578:
                     window.CutDefaultColorMenuItem = (Fluent.MenuItem)target;
-                    window.CutDefaultColorMenuItem.Click += window.OnDefaultColorClick;
+                    window.CutDefaultColorMenuItem.Click += window.OnSetDefaultObjectColorClick;
                     return;
                 case 579:
                     window.CutNoColorMenuItem = (Fluent.MenuItem)target;
@@ -2300,19 +2300,19 @@ namespace caDiy3D {
                     return;
                 case 581:
                     window.CutStandardColorGallery = (Fluent.Gallery)target;
-                    window.CutStandardColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.CutStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 582:
                     window.CutThemeColorGallery = (Fluent.Gallery)target;
-                    window.CutThemeColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.CutThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 583:
                     window.CutRecentColorGallery = (Fluent.Gallery)target;
-                    window.CutRecentColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.CutRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 584:
                     window.CutCustomColorMenuItem = (Fluent.MenuItem)target;
-                    window.CutCustomColorMenuItem.Click += window.OnCustomColorClick;
+                    window.CutCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
                 case 585:
                     window.ShowCutEdgesCheckBox = (CheckBox)target;
@@ -2368,7 +2368,7 @@ namespace caDiy3D {
                     return;
                 case 600:
                     window.RoundDefaultColorMenuItem = (Fluent.MenuItem)target;
-                    window.RoundDefaultColorMenuItem.Click += window.OnDefaultColorClick;
+                    window.RoundDefaultColorMenuItem.Click += window.OnSetDefaultObjectColorClick;
                     return;
                 case 601:
                     window.RoundNoColorMenuItem = (Fluent.MenuItem)target;
@@ -2379,19 +2379,19 @@ namespace caDiy3D {
                     return;
                 case 603:
                     window.RoundStandardColorGallery = (Fluent.Gallery)target;
-                    window.RoundStandardColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.RoundStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 604:
                     window.RoundThemeColorGallery = (Fluent.Gallery)target;
-                    window.RoundThemeColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.RoundThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 605:
                     window.RoundRecentColorGallery = (Fluent.Gallery)target;
-                    window.RoundRecentColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.RoundRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 606:
                     window.RoundCustomColorMenuItem = (Fluent.MenuItem)target;
-                    window.RoundCustomColorMenuItem.Click += window.OnCustomColorClick;
+                    window.RoundCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
                 case 607:
                     window.RoundRadiusComboBox = (ComboBox)target;
@@ -2466,12 +2466,12 @@ namespace caDiy3D {
                     return;
                 case 627:
                     window.PolygonThicknessTextBox = (TextBox)target;
-                    window.PolygonThicknessTextBox.KeyDown += window.ThicknessTextBox_KeyDown;
+                    window.PolygonThicknessTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PolygonThicknessTextBox.PreviewKeyDown += window.ThicknessTextBox_PreviewKeyDown;
                     window.PolygonThicknessTextBox.MouseEnter += window.OnTextBoxMouseEnter;
-                    window.PolygonThicknessTextBox.MouseLeave += window.OnTextBoxMouseLeave;
-                    window.PolygonThicknessTextBox.GotFocus += window.OnTextBoxGotFocus;
-                    window.PolygonThicknessTextBox.MouseWheel += window.ThicknessTextBox_MouseWheel;
+                    window.PolygonThicknessTextBox.MouseLeave += window.OnValueBoxMouseLeave;
+                    window.PolygonThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
+                    window.PolygonThicknessTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
                 case 628:
                     window.PolygonColorDropDown = (Fluent.DropDownButton)target;
@@ -2481,19 +2481,19 @@ namespace caDiy3D {
                     return;
                 case 630:
                     window.PolygonStandardColorGallery = (Fluent.Gallery)target;
-                    window.PolygonStandardColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.PolygonStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 631:
                     window.PolygonThemeColorGallery = (Fluent.Gallery)target;
-                    window.PolygonThemeColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.PolygonThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 632:
                     window.PolygonRecentColorGallery = (Fluent.Gallery)target;
-                    window.PolygonRecentColorGallery.SelectionChanged += window.PartColorGallery_SelectionChanged;
+                    window.PolygonRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
                 case 633:
                     window.PolygonCustomColorMenuItem = (Fluent.MenuItem)target;
-                    window.PolygonCustomColorMenuItem.Click += window.OnCustomColorClick;
+                    window.PolygonCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
                 case 634:
                     window.PolygonShowPointsCheckBox = (CheckBox)target;
@@ -2513,8 +2513,8 @@ namespace caDiy3D {
                     return;
                 case 638:
                     window.ObjectListExpander = (Expander)target;
-                    window.ObjectListExpander.Collapsed += window.OnObjectListCollapsed;
-                    window.ObjectListExpander.Expanded += window.OnObjectListExpanded;
+                    window.ObjectListExpander.Collapsed += window.OnExpanderCollapsed;
+                    window.ObjectListExpander.Expanded += window.OnExpanderExpanded;
                     return;
                 case 639:
                     window.ObjectListClearButton = (Fluent.Button)target;
@@ -2526,11 +2526,11 @@ namespace caDiy3D {
                     return;
                 case 641:
                     window.ObjectMoveUpButton = (Fluent.Button)target;
-                    window.ObjectMoveUpButton.Click += window.OnObjectMoveUpClick;
+                    window.ObjectMoveUpButton.Click += window.MoveLayerUp;
                     return;
                 case 642:
                     window.ObjectMoveDownButton = (Fluent.Button)target;
-                    window.ObjectMoveDownButton.Click += window.OnObjectMoveDownClick;
+                    window.ObjectMoveDownButton.Click += window.MoveLayerDown;
                     return;
                 case 643:
                     window.ObjectMoveBottomButton = (Fluent.Button)target;
@@ -2543,9 +2543,9 @@ namespace caDiy3D {
                 case 645:
                     window.ObjectListBox = (ListBox)target;
                     window.ObjectListBox.MouseDoubleClick += window.ObjectListBox_MouseDoubleClick;
-                    window.ObjectListBox.PreviewDrop += window.ObjectListBox_PreviewDrop;
-                    window.ObjectListBox.PreviewDragOver += window.ObjectListBox_PreviewDragOver;
-                    window.ObjectListBox.ContextMenuOpening += window.ObjectListBox_ContextMenuOpening;
+                    window.ObjectListBox.PreviewDrop += window.DropLayerItem;
+                    window.ObjectListBox.PreviewDragOver += window.DragOverLayerList;
+                    window.ObjectListBox.ContextMenuOpening += window.UpdateLayerContextMenu;
                     return;
                 case 646:
                     window.ObjectRenameMenuItem = (MenuItem)target;
@@ -2553,7 +2553,7 @@ namespace caDiy3D {
                     return;
                 case 647:
                     window.ObjectCopyMenuItem = (MenuItem)target;
-                    window.ObjectCopyMenuItem.Click += window.OnObjectCopyClick;
+                    window.ObjectCopyMenuItem.Click += window.DuplicateLayer;
                     return;
                 case 648:
                     window.ObjectDeleteMenuItem = (MenuItem)target;
@@ -2561,11 +2561,11 @@ namespace caDiy3D {
                     return;
                 case 649:
                     window.ObjectHideMenuItem = (MenuItem)target;
-                    window.ObjectHideMenuItem.Click += window.OnObjectHideClick;
+                    window.ObjectHideMenuItem.Click += window.HideAllLayers;
                     return;
                 case 650:
                     window.ObjectShowMenuItem = (MenuItem)target;
-                    window.ObjectShowMenuItem.Click += window.OnObjectShowClick;
+                    window.ObjectShowMenuItem.Click += window.ShowAllLayers;
                     return;
                 case 651:
                     window.ObjectLockMenuItem = (MenuItem)target;
