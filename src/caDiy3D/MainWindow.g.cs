@@ -20,7 +20,7 @@ namespace caDiy3D {
                     ((MainWindow)target).Drop += window.OnFileDrop;
                     return;
                 case 2:
-                    ((Button)target).Click += window.Button_Click;
+                    ((Button)target).Click += window.OnOpenHelpPdfClick;
                     return;
                 case 3:
                     window.UebersetzunLabel = (Label)target;
@@ -263,7 +263,7 @@ namespace caDiy3D {
                     return;
                 case 71:
                     window.GroupButton = (Fluent.Button)target;
-                    window.GroupButton.Click += window.OnGroupClick;
+                    window.GroupButton.Click += window.ModelGrouping;
                     return;
                 case 72:
                     window.UngroupButton = (Fluent.Button)target;
@@ -410,7 +410,7 @@ namespace caDiy3D {
                     return;
                 case 108:
                     window.CutListPrintButton = (Fluent.Button)target;
-                    window.CutListPrintButton.Click += window.OnCutListPrintClick;
+                    window.CutListPrintButton.Click += window.OnPrintClick;
                     return;
                 case 109:
                     window.CutListScreenTip = (Fluent.ScreenTip)target;
@@ -425,7 +425,7 @@ namespace caDiy3D {
                     return;
                 case 112:
                     window.ArrayCopyButton = (Fluent.Button)target;
-                    window.ArrayCopyButton.Click += window.OnArrayCopyClick;
+                    window.ArrayCopyButton.Click += window.OnCopyObjectsClick;
                     return;
                 case 113:
                     window.ProjectionGroup = (Fluent.RibbonGroupBox)target;
@@ -1089,11 +1089,11 @@ namespace caDiy3D {
                     return;
                 case 293:
                     window.ModelShowButton = (Button)target;
-                    window.ModelShowButton.Click += window.OnModelShowClick;
+                    window.ModelShowButton.Click += window.OnShowAllClick;
                     return;
                 case 294:
                     window.ModelHideButton = (Button)target;
-                    window.ModelHideButton.Click += window.OnModelHideClick;
+                    window.ModelHideButton.Click += window.OnHideSelectedClick;
                     return;
                 case 295:
                     window.ModelLockButton = (Button)target;
@@ -1108,11 +1108,11 @@ namespace caDiy3D {
                     return;
                 case 298:
                     window.ModelSelectAllButton = (Button)target;
-                    window.ModelSelectAllButton.Click += window.OnModelSelectAllClick;
+                    window.ModelSelectAllButton.Click += window.SelectAllObjects;
                     return;
                 case 299:
                     window.ModelDeleteButton = (Button)target;
-                    window.ModelDeleteButton.Click += window.OnModelDeleteClick;
+                    window.ModelDeleteButton.Click += window.OnDeleteClicked;
                     return;
                 case 300:
                     window.ModelDuplicateButton = (Button)target;
@@ -2577,7 +2577,7 @@ namespace caDiy3D {
                     return;
                 case 653:
                     window.ObjectGroupMenuItem = (MenuItem)target;
-                    window.ObjectGroupMenuItem.Click += window.OnObjectGroupClick;
+                    window.ObjectGroupMenuItem.Click += window.ModelGrouping;
                     return;
                 case 654:
                     window.ObjectUngroupMenuItem = (MenuItem)target;
