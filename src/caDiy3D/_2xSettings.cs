@@ -29,6 +29,12 @@ namespace caDiy3D
         public static string FilePath = ModelUtility.GetSettingPath();
 
         /// <summary>
+        /// 材料履歴のキーの区切り (ObjectID)。保存する文字列はタブ区切りで、ピン留めは空の4番目の欄。
+        /// </summary>
+        public const string STRING_COMMA = ",";
+        public const string STRING_EMPTY = "";
+
+        /// <summary>
         /// 表示言語（カルチャ名）
         /// </summary>
         public string Culture { get; set; } = "";
