@@ -1127,9 +1127,9 @@ namespace caDiy3D
                 }
 
                 _2xStandard object2xStandard = null;
-                // For a pinboard node, the first child's property is used, and an empty node adds
+                // For a material node, the first child's property is used, and an empty node adds
                 // nothing.
-                if (stackpanel.Type == StandardType.eStandardTypePineBoard)
+                if (stackpanel.Type == StandardCategoryType.eTypeMaterial)
                 {
                     if (stackpanel.Items.Count > 0)
                     {
