@@ -113,9 +113,10 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// レイヤー一覧の項目から作る
+        /// レイヤー一覧の項目の内容を写し取る (保存の前に)。
+        /// A method, not a constructor: XmlSerializer looks at every constructor's parameters, and LayerListItem is WPF.
         /// </summary>
-        public _2xLayerInfoItem(LayerListItem item)
+        public void SetInfo(LayerListItem item)
         {
             LayerID = item.LayerID;
             LayerText = item.LayerText;
