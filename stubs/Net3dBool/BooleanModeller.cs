@@ -1,5 +1,5 @@
 // Stands in for the Net3dBool library (CSG on triangle meshes), written from the program's callers.
-// Each face of one solid is split by the planes of the other solid's faces that touch it; each piece
+// Each face of one solid is split by the planes of the other solid's faces where those faces cross it;
 // is then classified against the other solid: lying on one of its faces (same or opposite facing), or
 // inside / outside by ray casting. Each operation keeps the pieces it needs (the second solid's pieces
 // turned over for a difference) and welds them into one closed mesh (MeshBuilder).
@@ -55,7 +55,7 @@ namespace Net3dBool
                         var next = new List<Vec[]>();
                         foreach (Vec[] p in pieces)
                         {
-                            if (Box.Of(p).Overlaps(g.B, m_Tol)) Cut(p, g, next);
+                            if (Box.Of(p).Overlaps(g.B, m_Tol)) Cut(p, f, g, next);
                             else next.Add(p);
                         }
                         pieces = next;
@@ -73,31 +73,61 @@ namespace Net3dBool
             return lo <= m_Tol && hi >= -m_Tol;
         }
 
-        /// <summary>Splits a convex polygon by the plane of g; corners on the plane go to both halves.</summary>
-        private void Cut(Vec[] poly, Face g, List<Vec[]> output)
+        /// <summary>
+        /// Splits a convex piece of f by the plane of g. A corner counts as lying on the plane when it
+        /// is within the tolerance of the cut line measured in f's own plane; it then goes to both halves.
+        /// </summary>
+        private void Cut(Vec[] poly, Face f, Face g, List<Vec[]> output)
         {
             double[] d = poly.Select(g.Dist).ToArray();
-            if (d.All(x => x >= -m_Tol) || d.All(x => x <= m_Tol))
+            double on = m_Tol * Vec.Cross(f.N, g.N).Length;
+            if (d.All(x => Math.Abs(x) <= m_Tol) || d.All(x => x >= -on) || d.All(x => x <= on))
             {
                 output.Add(poly);
                 return;
             }
             var front = new List<Vec>();
             var back = new List<Vec>();
+            var line = new List<Vec>();
             for (int i = 0; i < poly.Length; i++)
             {
                 int j = (i + 1) % poly.Length;
-                if (d[i] >= -m_Tol) front.Add(poly[i]);
-                if (d[i] <= m_Tol) back.Add(poly[i]);
-                if ((d[i] > m_Tol && d[j] < -m_Tol) || (d[i] < -m_Tol && d[j] > m_Tol))
+                if (d[i] >= -on) front.Add(poly[i]);
+                if (d[i] <= on) back.Add(poly[i]);
+                if (Math.Abs(d[i]) <= on) line.Add(poly[i]);
+                if ((d[i] > on && d[j] < -on) || (d[i] < -on && d[j] > on))
                 {
                     Vec v = poly[i] + (poly[j] - poly[i]) * (d[i] / (d[i] - d[j]));
                     front.Add(v);
                     back.Add(v);
+                    line.Add(v);
                 }
             }
-            output.Add(front.ToArray());
-            output.Add(back.ToArray());
+            if (Meets(line, f, g))
+            {
+                output.Add(front.ToArray());
+                output.Add(back.ToArray());
+            }
+            else
+            {
+                output.Add(poly);
+            }
+        }
+
+        /// <summary>
+        /// Whether the cut line of a piece (its points on g's plane) reaches triangle g itself; a piece
+        /// that only meets g's plane beyond g's edges is left whole.
+        /// </summary>
+        private bool Meets(List<Vec> line, Face f, Face g)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                Vec a = g.P[i], n = Vec.Cross(g.P[(i + 1) % 3] - a, g.N).Unit;
+                if (line.All(p => Vec.Dot(n, p - a) > m_Tol)) return false;
+            }
+            Vec dir = Vec.Cross(f.N, g.N).Unit;
+            double lo = line.Min(p => Vec.Dot(dir, p)), hi = line.Max(p => Vec.Dot(dir, p));
+            return hi >= g.P.Min(p => Vec.Dot(dir, p)) - m_Tol && lo <= g.P.Max(p => Vec.Dot(dir, p)) + m_Tol;
         }
 
         private Status Classify(Vec[] poly, Vec normal, Face[] others, Box box)
@@ -106,7 +136,7 @@ namespace Net3dBool
             if (!box.Contains(p, m_Tol)) return Status.Outside;
             foreach (Face g in others)
             {
-                if (g.B.Contains(p, m_Tol) && Math.Abs(g.Dist(p)) <= m_Tol && InTriangle(g, p))
+                if (g.B.Contains(p, m_Tol) && Math.Abs(Vec.Dot(normal, g.N)) > 1 - 1e-6 && Math.Abs(g.Dist(p)) <= m_Tol && InTriangle(g, p))
                 {
                     return Vec.Dot(normal, g.N) > 0 ? Status.Same : Status.Opposite;
                 }

@@ -35,14 +35,16 @@ namespace Net3dBool
                     ring.Add(loop[i]);
                     ring.AddRange(OnEdge(loop[i], loop[(i + 1) % loop.Count]));
                 }
-                return (ring, loop.Count != ring.Count);
+                return (ring: Loop(ring), inserted: loop.Count != ring.Count);
             }).ToList();
             var tris = new List<(Face F, int A, int B, int C)>();
             for (int n = 0; n < polys.Count; n++)
             {
+                // 潰れた断片 (辺が行って戻るだけ) は面積を持たないので捨てる
                 List<int> ring = full[n].ring;
-                if (ring.Count < 3) continue;
-                if (!full[n].Item2 && !HasStraightCorner(ring))
+                var edges = ring.Select((k, i) => (k, ring[(i + 1) % ring.Count])).ToList();
+                if (ring.Count < 3 || edges.All(e => edges.Count(o => o == e) == edges.Count(o => o.Item1 == e.Item2 && o.Item2 == e.Item1))) continue;
+                if (!full[n].inserted && !HasStraightCorner(ring))
                 {
                     for (int i = 1; i + 1 < ring.Count; i++) tris.Add((polys[n].F, ring[0], ring[i], ring[i + 1]));
                 }
@@ -59,9 +61,7 @@ namespace Net3dBool
             var map = new Dictionary<(int, float, float, float), int>();
             foreach (var t in tris)
             {
-                Vec a = m_Points[t.A], b = m_Points[t.B], c = m_Points[t.C];
-                double longest = Math.Max((b - a).Length, Math.Max((c - b).Length, (a - c).Length));
-                if (t.A == t.C || t.B == t.C || Vec.Cross(b - a, c - a).Length <= m_Tol * longest) continue;
+                if (t.A == t.B || t.A == t.C || t.B == t.C) continue;
                 foreach (int k in new[] { t.A, t.B, t.C })
                 {
                     Color3f col = t.F.ColorAt(m_Points[k]);
@@ -78,12 +78,21 @@ namespace Net3dBool
             return new Solid(vertices.ToArray(), indices.ToArray(), colors.ToArray());
         }
 
-        /// <summary>The corner indices without repeats next to each other.</summary>
+        /// <summary>The corner indices without repeats next to each other and without spikes (a, x, a).</summary>
         private static List<int> Loop(IEnumerable<int> corners)
         {
             var loop = new List<int>();
-            foreach (int k in corners) if (loop.Count == 0 || loop[loop.Count - 1] != k) loop.Add(k);
-            while (loop.Count > 1 && loop[0] == loop[loop.Count - 1]) loop.RemoveAt(loop.Count - 1);
+            foreach (int k in corners)
+            {
+                if (loop.Count > 1 && loop[loop.Count - 2] == k) loop.RemoveAt(loop.Count - 1);
+                else if (loop.Count == 0 || loop[loop.Count - 1] != k) loop.Add(k);
+            }
+            while (loop.Count > 2 && (loop[0] == loop[loop.Count - 1] || loop[1] == loop[loop.Count - 1] || loop[0] == loop[loop.Count - 2]))
+            {
+                if (loop[0] == loop[loop.Count - 1]) loop.RemoveAt(loop.Count - 1);
+                else if (loop[1] == loop[loop.Count - 1]) { loop.RemoveAt(loop.Count - 1); loop.RemoveAt(0); }
+                else loop.RemoveRange(loop.Count - 2, 2);
+            }
             return loop;
         }
 
@@ -110,9 +119,15 @@ namespace Net3dBool
             return m_Points.Count - 1;
         }
 
-        /// <summary>Vertices lying inside the edge a-b, ordered from a to b.</summary>
+        /// <summary>Vertices lying inside the edge a-b, ordered from a to b (found the same way for b-a).</summary>
         private List<int> OnEdge(int a, int b)
         {
+            if (a > b)
+            {
+                List<int> back = OnEdge(b, a);
+                back.Reverse();
+                return back;
+            }
             Vec pa = m_Points[a], e = m_Points[b] - pa;
             double len = e.Length;
             int steps = Math.Max(1, (int)Math.Ceiling(len / m_Cell));
@@ -131,7 +146,7 @@ namespace Net3dBool
                     }
                 }
             }
-            return found.OrderBy(f => f.t).Select(f => f.k).ToList();
+            return found.OrderBy(f => f.t).ThenBy(f => f.k).Select(f => f.k).ToList();
         }
 
         /// <summary>True when some corner lies on the line of its two neighbours.</summary>
