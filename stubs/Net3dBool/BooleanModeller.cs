@@ -1,6 +1,6 @@
 // Stands in for the Net3dBool library (CSG on triangle meshes), written from the program's callers.
 // Each face of one solid is split by the planes of the other solid's faces where those faces cross it;
-// is then classified against the other solid: lying on one of its faces (same or opposite facing), or
+// each piece is then classified against the other solid: lying on one of its faces (same or opposite facing), or
 // inside / outside by ray casting. Each operation keeps the pieces it needs (the second solid's pieces
 // turned over for a difference) and welds them into one closed mesh (MeshBuilder).
 using System;
