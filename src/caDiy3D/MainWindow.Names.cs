@@ -1,0 +1,161 @@
+﻿#region using ...
+using App.Strings;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using Fluent;
+using GLControl = OpenTK.GLControl;
+#endregion
+
+namespace caDiy3D
+{
+    /// <summary>
+    /// 別名: the pieces of the window call one thing by several names. Each thing is declared once
+    /// (MainWindow.State.cs, under the name the constructor sets); every other name reaches it here.
+    /// </summary>
+    public partial class MainWindow : RibbonWindow
+    {
+        #region シーンのオブジェクト (m_Objects)
+        internal List<SceneObject> _modelLst { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> axDrawObjectList { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> d3oList { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> iMain3DObjCollection { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> m_listOperationObject { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> m_oObjects { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> m_xScreen { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> MacWorkspace { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> myObjects { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> objects { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> sceneObjects { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> Structure3d { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> viewTdScene { get { return m_Objects; } set { m_Objects = value; } }
+        internal List<SceneObject> yc { get { return m_Objects; } set { m_Objects = value; } }
+        #endregion
+
+        #region カメラ (m_Camera)
+        internal ViewCamera axRender { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera camera { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera cdy3dview { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera curCamera { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera DSP3DCAMERA { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera glControlPanel { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera lib3xCamera { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera m_pPerspectiveWindow { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera m_Sketch { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera m_xViewport { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera pds_Model { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera Scene { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera viewCamera { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera ViewTr { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera ww { get { return m_Camera; } set { m_Camera = value; } }
+        #endregion
+
+        #region 元に戻す (m_UndoManager)
+        internal UndoManager _2xUndo { get { return m_UndoManager; } set { m_UndoManager = value; } }
+        internal UndoManager m_UndoRedo { get { return m_UndoManager; } set { m_UndoManager = value; } }
+        internal UndoManager undoBuffer { get { return m_UndoManager; } set { m_UndoManager = value; } }
+        internal UndoManager undoHistory { get { return m_UndoManager; } set { m_UndoManager = value; } }
+        #endregion
+
+        #region バルーン (m_Balloon)
+        internal BalloonHelper axInputModeLock { get { return m_Balloon; } set { m_Balloon = value; } }
+        internal BalloonHelper balloon { get { return m_Balloon; } set { m_Balloon = value; } }
+        internal BalloonHelper balloonInfo { get { return m_Balloon; } set { m_Balloon = value; } }
+        internal BalloonHelper m_ArrBalloon { get { return m_Balloon; } set { m_Balloon = value; } }
+        internal BalloonHelper vm { get { return m_Balloon; } set { m_Balloon = value; } }
+        internal BalloonHelper xo { get { return m_Balloon; } set { m_Balloon = value; } }
+        #endregion
+
+        #region 効果音 (m_Sound)
+        internal SoundPlayer aplayer { get { return m_Sound; } set { m_Sound = value; } }
+        internal SoundPlayer axEffect { get { return m_Sound; } set { m_Sound = value; } }
+        internal SoundPlayer m_bgmPlayer { get { return m_Sound; } set { m_Sound = value; } }
+        internal SoundPlayer m_SoundPlayer { get { return m_Sound; } set { m_Sound = value; } }
+        internal SoundPlayer mySound { get { return m_Sound; } set { m_Sound = value; } }
+        internal SoundPlayer soundPlayer { get { return m_Sound; } set { m_Sound = value; } }
+        internal SoundPlayer xp { get { return m_Sound; } set { m_Sound = value; } }
+        #endregion
+
+        #region メッシュ (m_MeshStore)
+        internal MeshStore m_meshdb { get { return m_MeshStore; } set { m_MeshStore = value; } }
+        internal MeshStore m_meshManager { get { return m_MeshStore; } set { m_MeshStore = value; } }
+        internal MeshStore m_oGlobalMesh { get { return m_MeshStore; } set { m_MeshStore = value; } }
+        internal MeshStore m_xMeshEF { get { return m_MeshStore; } set { m_MeshStore = value; } }
+        internal MeshStore polygonLibrary { get { return m_MeshStore; } set { m_MeshStore = value; } }
+        internal MeshStore Polyhedron_Collection { get { return m_MeshStore; } set { m_MeshStore = value; } }
+        internal MeshStore xg { get { return m_MeshStore; } set { m_MeshStore = value; } }
+        #endregion
+
+        #region マニピュレーターの操作状態 (m_HotButton)
+        internal HotButtonState axPickMove { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState m_3DCommon { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState m_Modeling { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState m_modelingState { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState modelingState { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState operationInfo { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState wz { get { return m_HotButton; } set { m_HotButton = value; } }
+        #endregion
+
+        #region マニピュレーター (m_Manipulator)
+        internal ManipulatorShape myMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
+        internal ManipulatorShape objManipulator { get { return m_Manipulator; } set { m_Manipulator = value; } }
+        internal ManipulatorShape tMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
+        #endregion
+
+        #region システム設定 (m_Settings)
+        internal _2xSettings m_sSetting { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings myOption { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings sceneSettings { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings settings { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings wy { get { return m_Settings; } set { m_Settings = value; } }
+        #endregion
+
+        #region フィギュアモード (m_FigureState)
+        internal FigureState d3oPropertiesPallet { get { return m_FigureState; } set { m_FigureState = value; } }
+        internal FigureState List3D { get { return m_FigureState; } set { m_FigureState = value; } }
+        internal FigureState sceneRenderer { get { return m_FigureState; } set { m_FigureState = value; } }
+        internal FigureState viewState { get { return m_FigureState; } set { m_FigureState = value; } }
+        internal FigureState xd { get { return m_FigureState; } set { m_FigureState = value; } }
+        #endregion
+
+        #region GL ビュー (glControl)
+        internal GLControl OpenGLControl_Graphic { get { return glControl; } set { glControl = value; } }
+        internal GLControl vp3dRender { get { return glControl; } set { glControl = value; } }
+        internal GLControl wf2dControl { get { return glControl; } set { glControl = value; } }
+        internal GLControl wglMain { get { return glControl; } set { glControl = value; } }
+        internal GLControl wt { get { return glControl; } set { glControl = value; } }
+        #endregion
+
+        #region 選択 (m_SelectedObjects)
+        internal List<SceneObject> m_ArrSelectObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        #endregion
+
+        #region 印刷リスト (m_PrintList)
+        internal List<PrintListItem> m_ArrPrint { get { return m_PrintList; } set { m_PrintList = value; } }
+        internal List<PrintListItem> printList { get { return m_PrintList; } set { m_PrintList = value; } }
+        #endregion
+
+        #region 文字 (m_TextRenderer)
+        internal GlTextRenderer fontRenderer { get { return m_TextRenderer; } set { m_TextRenderer = value; } }
+        #endregion
+
+        #region 木取り図 (m_CutList)
+        internal CutListManager cutSheetCad { get { return m_CutList; } set { m_CutList = value; } }
+        internal CutListManager cutSheetList { get { return m_CutList; } set { m_CutList = value; } }
+        internal CutListManager m_cl { get { return m_CutList; } set { m_CutList = value; } }
+        #endregion
+
+        #region プリントドキュメント (m_PrintDocument)
+        internal PrintDocument printDocument1 { get { return m_PrintDocument; } set { m_PrintDocument = value; } }
+        #endregion
+
+        #region スタンプメニュー (m_DrawFader)
+        internal DrawFader egMain { get { return m_DrawFader; } set { m_DrawFader = value; } }
+        #endregion
+
+        #region 自動再生 (m_AutoPlay)
+        internal AutoPlayState axAutoPlay { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        internal AutoPlayState xt { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        #endregion
+
+    }
+}
