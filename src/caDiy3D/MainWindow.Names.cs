@@ -15,6 +15,7 @@ namespace caDiy3D
     public partial class MainWindow : RibbonWindow
     {
         #region シーンのオブジェクト (m_Objects)
+        internal List<SceneObject> _leftRotate { get { return m_Objects; } set { m_Objects = value; } }
         internal List<SceneObject> _modelLst { get { return m_Objects; } set { m_Objects = value; } }
         internal List<SceneObject> axDrawObjectList { get { return m_Objects; } set { m_Objects = value; } }
         internal List<SceneObject> d3oList { get { return m_Objects; } set { m_Objects = value; } }
@@ -32,6 +33,7 @@ namespace caDiy3D
         #endregion
 
         #region カメラ (m_Camera)
+        internal ViewCamera _rightRotate { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera axRender { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera camera { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera cdy3dview { get { return m_Camera; } set { m_Camera = value; } }
@@ -155,6 +157,23 @@ namespace caDiy3D
         #region 自動再生 (m_AutoPlay)
         internal AutoPlayState axAutoPlay { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
         internal AutoPlayState xt { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        #endregion
+
+        #region 再描画 (Render)
+        internal void RenderScene(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void DrawScene(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void Redraw(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void baq(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void ViewRender(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void DrawView(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void ReloadProject(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void RenderModel(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void UpdateGLView(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void RenderModelView(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void ActivateGLControl(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
+        internal void baq(RenderMode mode, int width, int height, ViewCamera camera) { Render(mode, width, height, camera); }
+        internal void RenderModelView(RenderMode mode, int width, int height, ViewCamera camera) { Render(mode, width, height, camera); }
+        internal void ReloadProject() { Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false); }
         #endregion
 
     }
