@@ -2,6 +2,7 @@
 using App.Strings;
 using System.Collections.Generic;
 using System.Drawing.Printing;
+using System.Windows.Controls;
 using Fluent;
 using GLControl = OpenTK.GLControl;
 #endregion
@@ -128,7 +129,21 @@ namespace caDiy3D
         #endregion
 
         #region 選択 (m_SelectedObjects)
+        internal List<SceneObject> _2xObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> axDrawObjectSelection { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> d3oTmpUi { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> lm3d { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_ArrSelectObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> m_listSelectedObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> m_PictureObjs { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> Mani3DObjct { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> selectedObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> targetObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> yd { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        #endregion
+
+        #region レイヤーリスト (LayerList_List)
+        internal ListBox layerListBox { get { return LayerList_List; } set { LayerList_List = value; } }
         #endregion
 
         #region 印刷リスト (m_PrintList)

@@ -138,7 +138,6 @@ namespace caDiy3D
         }
 
         #region 状態
-        internal IEnumerable<SceneObject> _2xObjects;
         internal _2xStandard _currentStandard;
         internal System.Windows.Forms.Timer _diyMaterialTimer;
         internal bool _isEdited;
@@ -151,7 +150,6 @@ namespace caDiy3D
         internal float addLength;
         internal int aExportFileID;
         internal float attentionOffset;
-        internal IEnumerable<SceneObject> axDrawObjectSelection;
         internal Point axMouseStart;
         internal System.Drawing.Rectangle axSelection;
         internal int backupCounter;
@@ -169,7 +167,6 @@ namespace caDiy3D
         internal string currentFilePath;
         internal IInputElement cutSheetCanvas;
         internal CutAggregateList cutSheetScrollViewer;
-        internal IEnumerable<SceneObject> d3oTmpUi;
         internal List<DiyMaterialInfo> diyMaterialList;
         internal Point dpiScale;
         internal LayerDragAdorner dragAdorner;
@@ -193,7 +190,6 @@ namespace caDiy3D
         internal bool hotKeysRegistered;
         internal SceneObject hotObject;
         internal System.Drawing.Point hsXY;
-        internal DependencyObject imgBitMap;
         internal bool isGlInitialized;
         internal bool isLicenseMode;
         internal bool isModified;
@@ -204,9 +200,6 @@ namespace caDiy3D
         internal double KeyZoomDistance;
         internal int layerColorIndex;
         internal Brush[] layerColors;
-        internal DependencyObject LayerList_List;
-        internal Visual layerListBox;
-        internal IEnumerable<SceneObject> lm3d;
         internal System.Windows.Forms.Timer m_ActionTimer;
         internal bool m_AllLimitMode;
         internal IEnumerable<HistoryMatListItems> m_aryDeleteObj;
@@ -255,11 +248,9 @@ namespace caDiy3D
         internal bool m_LimitMode;
         internal _2xColorGallary m_LineColorGallary;
         internal List<SceneObject> m_listRedo;
-        internal IEnumerable<SceneObject> m_listSelectedObject;
         internal caDiy3D.ViewModels.MainViewModel m_MainViewModel;
         internal ManipulatorShape m_Manipulator;
         internal SceneObject m_Material;
-        internal Visual m_MaterialListGrid;
         internal int m_MeasureTargetIndex;
         internal int[] m_MeasureTargets;
         internal string m_memo;
@@ -286,7 +277,6 @@ namespace caDiy3D
         internal bool m_PictureCanSet;
         internal _2xColorGallary m_PictureForeColorGallary;
         internal System.Drawing.Font m_PictureObjectFont;
-        internal IEnumerable<SceneObject> m_PictureObjs;
         internal Stopwatch m_PlayStopwatch;
         internal float m_PrevAdjustValueX;
         internal float m_PrevAdjustValueY;
@@ -341,7 +331,6 @@ namespace caDiy3D
         internal Window m_WaitWindow;
         internal SceneObject m_WorkObject;
         internal SceneObject machiModel;
-        internal IEnumerable<SceneObject> Mani3DObjct;
         internal double ManiStartAngle;
         internal float measureSubValue;
         internal float measureValue;
@@ -374,7 +363,6 @@ namespace caDiy3D
         internal float rot_Angle;
         internal bool saveRestricted;
         internal System.Windows.Forms.Timer scaleChangeTimer;
-        internal IEnumerable<SceneObject> selectedObjects;
         internal ModelObject[] selectObjectList;
         internal Rectangle selectRect;
         internal string sFileName;
@@ -386,7 +374,6 @@ namespace caDiy3D
         internal Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
         internal Window subWindow;
-        internal IEnumerable<SceneObject> targetObjects;
         internal string TEMPFILE;
         internal SceneObject testTrans_AABB;
         internal int[] textureID;
@@ -407,7 +394,6 @@ namespace caDiy3D
         internal _2xStandardManager xn;
         internal TutorialWindow xr;
         internal DrawFader xx;
-        internal List<SceneObject> yd;
         internal string yi;
         internal System.Drawing.Size yn;
         internal string yq;
@@ -759,6 +745,7 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton groupCriteriaCheckBox;
         internal Control grpCutFigure;
         internal System.Windows.Controls.Primitives.ToggleButton guideCheckBox;
+        internal Image imgBitMap;
         internal Control imgCopy;
         internal System.Windows.Shapes.Rectangle imgDimLineColor;
         internal ListBox imgKamonRightSlider;
@@ -810,6 +797,7 @@ namespace caDiy3D
         internal WrapPanel LabelDim1Sz_W;
         internal Label labelName;
         internal Label labelSize2;
+        internal ListBox LayerList_List;
         internal ListBox LayerList_PrintSel;
         internal System.Windows.Controls.Primitives.ToggleButton LayerListContextMenu_ColorLayerMode;
         internal Control LayerListContextMenu_CopyViewPort;
@@ -842,6 +830,7 @@ namespace caDiy3D
         internal TreeView lvProductsRoundBoard;
         internal Grid m_grid;
         internal StackPanel m_MaterialExpanderWrap;
+        internal Grid m_MaterialListGrid;
         internal UIElement m_pressedCutPart;
         internal UIElement m_selectedCutPart;
         internal System.Windows.Controls.Primitives.ToggleButton ManiAxisAbout;
