@@ -10,8 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Documents;
 using caDiy3D.Properties;
-using eNum;
-using _2xDrawing;
 using System.Drawing.Text;
 using System.Drawing.Printing;
 using Microsoft.Win32;

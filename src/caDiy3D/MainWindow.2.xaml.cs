@@ -1,4 +1,5 @@
 using App.Strings;
+using telvoVia;
 using Fluent;
 using OpenTK;
 using OpenTK.Graphics;

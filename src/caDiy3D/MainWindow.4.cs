@@ -15,7 +15,6 @@ namespace caDiy3D
     using System.Windows.Media;
     using System.Windows.Xps.Packaging;
     using System.Windows.Xps.Serialization;
-    using DD;
     using Fluent;
     using Microsoft.Win32;
     using Net3dBool;
@@ -23,7 +22,6 @@ namespace caDiy3D
     using OpenTK.Audio;
     using OpenTK.Graphics;
     using OpenTK.Graphics.OpenGL;
-    using _3DTools;
     using WinForms = System.Windows.Forms;
 
     /// <summary>

@@ -18,10 +18,6 @@ using OpenTK.Graphics;
 using Net3dBool;
 
 //自作ライブラリ関係
-using caDiy3D.Controller;
-using caDiy3D.Mate;
-using caDiy3D.Model;
-using _2xShareParts;
 using System.Windows.Markup;
 
 namespace caDiy3D

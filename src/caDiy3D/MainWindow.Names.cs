@@ -1,5 +1,6 @@
 ﻿#region using ...
 using App.Strings;
+using telvoVia;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Windows.Controls;

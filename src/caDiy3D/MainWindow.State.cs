@@ -1,5 +1,6 @@
 ﻿#region using ...
 using App.Strings;
+using telvoVia;
 using OpenTK;
 using OpenTK.Graphics;
 using System;

@@ -8,4 +8,11 @@ namespace caDiy3D
     public class ModelScene : List<SceneObject>
     {
     }
+
+    /// <summary>
+    /// モデルのレイヤー: the layers of a drawing.
+    /// </summary>
+    public class ModelLayers : List<LayerListItem>
+    {
+    }
 }
