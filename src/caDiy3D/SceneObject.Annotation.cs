@@ -11,7 +11,7 @@ namespace caDiy3D
     /// <summary>
     /// 注記 (寸法・分度器・コメント・ネジ・写真) が使う線と文字の属性。材料の部材では使わない。
     /// </summary>
-    [XmlInclude(typeof(_2xDimension)), XmlInclude(typeof(_2xProtractor)), XmlInclude(typeof(ArrowComment)), XmlInclude(typeof(PictureModel))]
+    [XmlInclude(typeof(_2xDimension)), XmlInclude(typeof(_2xProtractor)), XmlInclude(typeof(ArrowComment)), XmlInclude(typeof(PictureModel)), XmlInclude(typeof(ScrewObject))]
     public partial class SceneObject
     {
         /// <summary>スナップで決まった移動量 (確定時に LocationMove する)</summary>

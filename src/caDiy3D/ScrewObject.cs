@@ -119,12 +119,12 @@ namespace caDiy3D
 					case 0:
 					case 1:
 						oldWidth = screw.Size.X;
-						screw.Size.X = widthBox;
+						screw.cdg.X = widthBox;
 						break;
 					case 2:
 					case 3:
 						oldWidth = screw.Size.Z;
-						screw.Size.Z = widthBox;
+						screw.cdg.Z = widthBox;
 						break;
 				}
 
@@ -151,7 +151,7 @@ namespace caDiy3D
 				// it is added to the location.
 				Matrix4 rotation = Matrix4.CreateFromQuaternion(screw.rotationXYZ);
 
-				Vector3 rotationFaceCenter = Vector3.Transform(faceCenter, rotation);
+				Vector3 rotationFaceCenter = Vector3.TransformVector(faceCenter, rotation);
 
 				screw.kptLocation = screw.kptLocation + rotationFaceCenter;
 
@@ -458,7 +458,7 @@ namespace caDiy3D
 				}
 
 				Matrix4 rotation = Matrix4.CreateFromQuaternion(screw.rotationXYZ);
-				Vector3 rotationFaceCenter = Vector3.Transform(faceCenter, rotation);
+				Vector3 rotationFaceCenter = Vector3.TransformVector(faceCenter, rotation);
 				screw.DragOffset = rotationFaceCenter;
 
 				// Vertex arrays

@@ -186,5 +186,28 @@ namespace caDiy3D.Tests
             Assert.True(read.texture);
             Assert.Equal(new Vector3(0, 1, 0), read.FaceNormalize);
         }
+
+        [Fact]
+        public void ScrewLayoutLabelsMeasureTheHolesFromTheEdges()
+        {
+            ScrewObject screw = new ScrewObject();
+            screw.Size = new Vector3(0.03f, 0.001f, 0.09f);
+            screw.ScrewLayout = ScrewLayout.eScrewLayout3B;
+            // A sixth of 0.03 is raised to the 0.01 floor; the middle row sits at thirds of the depth.
+            Assert.Equal("10 15 20 30 60", screw.DisplayText);
+        }
+
+        [Fact]
+        public void ScrewResizedFromOneFaceMovesItsCentreHalfTheChange()
+        {
+            ScrewObject screw = new ScrewObject();
+            screw.Size = new Vector3(0.6f, 0.001f, 0.2f);
+            screw.Quaternion = Quaternion.FromAxisAngle(Vector3.UnitY, MathHelper.PiOver2);
+            screw.SetLength(0.8f, 0);
+            Assert.Equal(0.8f, screw.Size.X, 5);
+            // Local +X turned a quarter about Y points to world -Z.
+            Assert.Equal(-0.1f, screw.Location.Z, 5);
+            Assert.Equal("400 100", screw.DisplayText);
+        }
     }
 }
