@@ -7,7 +7,7 @@ namespace caDiy3D
     /// <summary>
     /// 材料となる部材 (角材・板・丸棒・丸板・DIY材料・ポリゴン・ブーリアン) の基底
     /// </summary>
-    [XmlInclude(typeof(_2xCylinder)), XmlInclude(typeof(_2xRoundBoard))]
+    [XmlInclude(typeof(_2xCylinder)), XmlInclude(typeof(_2xRoundBoard)), XmlInclude(typeof(_2xDiyMaterial))]
     public class ModelObject : ModelSource
     {
         public ModelObject()

@@ -22,9 +22,9 @@ namespace caDiy3D
         [XmlIgnore] public Vector3[] SnapVertex { get; set; }
 
         [XmlIgnore]
-        public Vector3[] MeshVertex { get { return cbz; } set { cbz = value ?? new Vector3[0]; } }
+        public virtual Vector3[] MeshVertex { get { return cbz; } set { cbz = value ?? new Vector3[0]; } }
         [XmlIgnore]
-        public List<FaceInfo> MeshFaceInfo { get { return ccm; } set { ccm = value ?? new List<FaceInfo>(); } }
+        public virtual List<FaceInfo> MeshFaceInfo { get { return ccm; } set { ccm = value ?? new List<FaceInfo>(); } }
 
         /// <summary>
         /// 頂点の文字列形式 "x,y,z/x,y,z/..."
@@ -47,7 +47,7 @@ namespace caDiy3D
         public ModelSource(SceneObject model) : base(model)
         {
             ModelSource source = model as ModelSource;
-            OriginalModelType = source != null ? source.OriginalModelType : model.ModelType;
+            OriginalModelType = source != null ? source.OriginalModelType : model == null ? cdd : model.ModelType;
             if (source != null)
             {
                 MeshInfoID = source.MeshInfoID;

@@ -101,7 +101,8 @@ namespace caDiy3D
         /// <summary>回転後の境界箱 (位置を含まない)</summary>
         [XmlIgnore] public Vector3 AABB_Min { get; protected set; }
         [XmlIgnore] public Vector3 AABB_Max { get; protected set; }
-        [XmlIgnore] public Vector3 SurfaceArea_AABB { get { return AABB_Max - AABB_Min; } }
+        /// <summary>形状のローカルの大きさ (回転前の境界箱、形状が無ければ 0)</summary>
+        [XmlIgnore] public Vector3 SurfaceArea_AABB { get { return cbz.Length == 0 ? Vector3.Zero : cbz.Aggregate(Vector3.ComponentMax) - cbz.Aggregate(Vector3.ComponentMin); } }
         [XmlIgnore] public OBB SelectHelper { get { return ccx; } }
         [XmlIgnore] public Vector3 VirtualLocation { get { return cds + cdv; } }
         [XmlIgnore] public int FaceCount { get { return ccm.Count; } }

@@ -13,12 +13,12 @@ namespace caDiy3D
         private Vector3[] meshVertex;
 
         [XmlIgnore()]
-        public Vector3[] MeshVertex { get { return meshVertex; } set { meshVertex = value; } }
+        public override Vector3[] MeshVertex { get { return meshVertex; } set { meshVertex = value; } }
 
         private List<FaceInfo> meshFaceInfo;
 
         [XmlIgnore()]
-        public List<FaceInfo> MeshFaceInfo { get { return meshFaceInfo; } set { meshFaceInfo = value; } }
+        public override List<FaceInfo> MeshFaceInfo { get { return meshFaceInfo; } set { meshFaceInfo = value; } }
 
         /// <summary>
         /// 網目的間距
@@ -32,6 +32,7 @@ namespace caDiy3D
             // The pitch must be set before the vertices are built, because every builder reads it.
             // The same order is kept in every constructor.
             meshPitch = 0.01f;
+            MaterialType = DiyMaterialType.diyMatTypeWireMesh1;
             SetDiyMaterialVertex();
             SetFace();
             SetSurfaceArea_AABB(true, true);
@@ -71,12 +72,21 @@ namespace caDiy3D
         }
 
         /// <summary>
+        /// 網と枠を作り直し、枠の面を付け直す (サイズ変更のたび)
+        /// </summary>
+        public override void makeShape()
+        {
+            base.makeShape();
+            SetFace();
+        }
+
+        /// <summary>
         /// Both the position and the rotation are applied before every branch, so selection, shadow
         /// and surface all use the same placement.
         /// </summary>
         public override void Draw(ModelDrawMode DrawMode, ModelDrawOperation eDrawOperation, ViewCamera camera, bool OmitMode, Color4 LayerColor = new Color4())
         {
-
+            if (displayListId <= 0) SetDiyMaterialVertex();
             GL.PushMatrix();
             GL.Translate(VirtualLocation);
 
@@ -743,7 +753,7 @@ namespace caDiy3D
 
             if (displayListId > 0)
             {
-                GL.DeleteTexture(displayListId);
+                GL.DeleteLists(displayListId, 1);
                 displayListId = 0;
             }
 
@@ -752,9 +762,9 @@ namespace caDiy3D
             meshVertex = new Vector3[(FaceMesh.Length - 1) * 8 * 2];
             meshFaceInfo = new List<FaceInfo>();
             int b = 0;
-            displayListId = GL.GenLists(1);
+            displayListId = HasGLContext ? GL.GenLists(1) : 0;
 
-            GL.NewList(displayListId, ListMode.Compile);
+            if (displayListId > 0) GL.NewList(displayListId, ListMode.Compile);
 
             //法線ベクトル（上面表）
             Vector3 ab = new Vector3(0.0f, 1.0f, 0.0f);
@@ -777,13 +787,13 @@ namespace caDiy3D
                     float cm = (float)(MinimumThickness * 0.5f * Math.Sqrt(2) * flag[i]);
                     Vector3 bcplus = bc.Normalized() * cm;
                     Matrix4 n = Matrix4.CreateFromQuaternion(Quaternion.FromAxisAngle(new Vector3(0.0f, 1.0f, 0.0f), MathHelper.PiOver4 * 3));
-                    Vector3 bca = Vector3.Transform(bcplus, n);
+                    Vector3 bca = Vector3.TransformVector(bcplus, n);
                     n = Matrix4.CreateFromQuaternion(Quaternion.FromAxisAngle(new Vector3(0.0f, 1.0f, 0.0f), -MathHelper.PiOver4 * 3));
-                    Vector3 bcb = Vector3.Transform(bcplus, n);
+                    Vector3 bcb = Vector3.TransformVector(bcplus, n);
                     n = Matrix4.CreateFromQuaternion(Quaternion.FromAxisAngle(new Vector3(0.0f, 1.0f, 0.0f), -MathHelper.PiOver4));
-                    Vector3 bcc = Vector3.Transform(bcplus, n);
+                    Vector3 bcc = Vector3.TransformVector(bcplus, n);
                     n = Matrix4.CreateFromQuaternion(Quaternion.FromAxisAngle(new Vector3(0.0f, 1.0f, 0.0f), MathHelper.PiOver4));
-                    Vector3 bcd = Vector3.Transform(bcplus, n);
+                    Vector3 bcd = Vector3.TransformVector(bcplus, n);
 
                     //表面
                     meshVertex[b] = FaceMesh[i] + bca;
@@ -796,6 +806,8 @@ namespace caDiy3D
                         m2[j] = b + j;
                     }
                     meshFaceInfo.Add(new FaceInfo(sizeFaceInfo, m2, false, -1, m));
+                    if (displayListId > 0)
+                    {
                     GL.Begin(PrimitiveType.TriangleFan);
                     GL.Normal3(ab);
                     for (int j = 0; j < sizeFaceInfo; j++)
@@ -803,6 +815,7 @@ namespace caDiy3D
                         GL.Vertex3(meshVertex[b + j]);
                     }
                     GL.End();
+                    }
 
                     b = b + sizeFaceInfo;
 
@@ -817,6 +830,8 @@ namespace caDiy3D
                         m1[j] = b + j;
                     }
                     meshFaceInfo.Add(new FaceInfo(sizeFaceInfo, m1, false, -1, m));
+                    if (displayListId > 0)
+                    {
                     GL.Begin(PrimitiveType.TriangleFan);
                     GL.Normal3(ac);
                     for (int j = 0; j < sizeFaceInfo; j++)
@@ -824,11 +839,12 @@ namespace caDiy3D
                         GL.Vertex3(meshVertex[b + j]);
                     }
                     GL.End();
+                    }
 
                     b = b + sizeFaceInfo;
                 }
             }
-            GL.EndList();
+            if (displayListId > 0) GL.EndList();
         }
 
         /// <summary>

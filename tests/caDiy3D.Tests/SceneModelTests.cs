@@ -209,5 +209,31 @@ namespace caDiy3D.Tests
             Assert.Equal(-0.1f, screw.Location.Z, 5);
             Assert.Equal("400 100", screw.DisplayText);
         }
+
+        [Fact]
+        public void WireMeshGridFollowsItsSize()
+        {
+            DiyMaterialInfo info = new DiyMaterialInfo { Type = DiyMaterialType.diyMatTypeWireMesh2, Size = new Vector3(0.105f, 0.002f, 0.205f), Pitch = 0.009f, Thickness = 0.001f };
+            _2xWireMesh mesh = new _2xWireMesh(info);
+            // 11 wires along Z and 21 along X, each a strip with a top and a bottom face.
+            Assert.Equal(64, mesh.MeshFaceInfo.Count);
+            Assert.Equal(0.205f, mesh.SurfaceArea_AABB.Z, 5);
+
+            mesh.Size = new Vector3(0.205f, 0.002f, 0.205f);
+            Assert.Equal(84, mesh.MeshFaceInfo.Count);
+            Assert.Equal(0.205f, mesh.SurfaceArea_AABB.X, 5);
+        }
+
+        [Fact]
+        public void AngleProfileIsItsSectionAlongTheLengthAndPricedByLength()
+        {
+            DiyMaterialInfo info = new DiyMaterialInfo { Type = DiyMaterialType.diyMatTypeSteelMaterial1, Size = new Vector3(0.03f, 0.03f, 0.9f), Thickness = 0.003f, Weight = 1000f, Price = 800f };
+            _2xDiyMaterial angle = new _2xDiyMaterial(info);
+            Assert.Equal((0.03f * 0.003f + 0.027f * 0.003f) * 0.9f, angle.GetVolume(), 7);
+
+            angle.Size = new Vector3(0.03f, 0.03f, 0.45f);
+            Assert.Equal(500f, angle.Weight, 2);
+            Assert.Equal(400f, angle.Price);
+        }
     }
 }
