@@ -235,5 +235,45 @@ namespace caDiy3D.Tests
             Assert.Equal(500f, angle.Weight, 2);
             Assert.Equal(400f, angle.Price);
         }
+
+        // A tetrahedron in millimetres as a binary STL; cut short it is a broken file.
+        static string WriteTetrahedronStl(int cut)
+        {
+            Vector3[] p = { new Vector3(0, 0, 0), new Vector3(100, 0, 0), new Vector3(0, 50, 0), new Vector3(0, 0, 20) };
+            int[][] tris = { new[] { 0, 2, 1 }, new[] { 0, 1, 3 }, new[] { 0, 3, 2 }, new[] { 1, 2, 3 } };
+            var data = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(data);
+            w.Write(new byte[80]);
+            w.Write((uint)tris.Length);
+            foreach (int[] t in tris)
+            {
+                w.Write(new byte[12]);
+                foreach (int i in t) { w.Write(p[i].X); w.Write(p[i].Y); w.Write(p[i].Z); }
+                w.Write((ushort)0);
+            }
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(path, data.ToArray().Take((int)data.Length - cut).ToArray());
+            return path;
+        }
+
+        [Fact]
+        public void ImportedBinaryStlSharesVerticesAndIsSizedInMetres()
+        {
+            ModelSource model = new ModelSource();
+            model.CreateModel_Inport_STL(WriteTetrahedronStl(0));
+            Assert.Equal(4, model.MeshFaceInfo.Count);
+            Assert.Equal(4, model.MeshVertex.Length);
+            Assert.Equal(0.1f, model.Size.X, 5);
+            Assert.Equal(0.1f * 0.05f * 0.02f / 6f, model.GetVolume(), 8);
+        }
+
+        [Fact]
+        public void BrokenStlLeavesAnEmptyMeshForTheWarning()
+        {
+            ModelSource model = new ModelSource();
+            model.CreateModel_Inport_STL(WriteTetrahedronStl(30));
+            Assert.Empty(model.MeshVertex);
+            Assert.Empty(model.MeshFaceInfo);
+        }
     }
 }
