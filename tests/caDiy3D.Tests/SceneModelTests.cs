@@ -186,5 +186,94 @@ namespace caDiy3D.Tests
             Assert.True(read.texture);
             Assert.Equal(new Vector3(0, 1, 0), read.FaceNormalize);
         }
+
+        [Fact]
+        public void ScrewLayoutLabelsMeasureTheHolesFromTheEdges()
+        {
+            ScrewObject screw = new ScrewObject();
+            screw.Size = new Vector3(0.03f, 0.001f, 0.09f);
+            screw.ScrewLayout = ScrewLayout.eScrewLayout3B;
+            // A sixth of 0.03 is raised to the 0.01 floor; the middle row sits at thirds of the depth.
+            Assert.Equal("10 15 20 30 60", screw.DisplayText);
+        }
+
+        [Fact]
+        public void ScrewResizedFromOneFaceMovesItsCentreHalfTheChange()
+        {
+            ScrewObject screw = new ScrewObject();
+            screw.Size = new Vector3(0.6f, 0.001f, 0.2f);
+            screw.Quaternion = Quaternion.FromAxisAngle(Vector3.UnitY, MathHelper.PiOver2);
+            screw.SetLength(0.8f, 0);
+            Assert.Equal(0.8f, screw.Size.X, 5);
+            // Local +X turned a quarter about Y points to world -Z.
+            Assert.Equal(-0.1f, screw.Location.Z, 5);
+            Assert.Equal("400 100", screw.DisplayText);
+        }
+
+        [Fact]
+        public void WireMeshGridFollowsItsSize()
+        {
+            DiyMaterialInfo info = new DiyMaterialInfo { Type = DiyMaterialType.diyMatTypeWireMesh2, Size = new Vector3(0.105f, 0.002f, 0.205f), Pitch = 0.009f, Thickness = 0.001f };
+            _2xWireMesh mesh = new _2xWireMesh(info);
+            // 11 wires along Z and 21 along X, each a strip with a top and a bottom face.
+            Assert.Equal(64, mesh.MeshFaceInfo.Count);
+            Assert.Equal(0.205f, mesh.SurfaceArea_AABB.Z, 5);
+
+            mesh.Size = new Vector3(0.205f, 0.002f, 0.205f);
+            Assert.Equal(84, mesh.MeshFaceInfo.Count);
+            Assert.Equal(0.205f, mesh.SurfaceArea_AABB.X, 5);
+        }
+
+        [Fact]
+        public void AngleProfileIsItsSectionAlongTheLengthAndPricedByLength()
+        {
+            DiyMaterialInfo info = new DiyMaterialInfo { Type = DiyMaterialType.diyMatTypeSteelMaterial1, Size = new Vector3(0.03f, 0.03f, 0.9f), Thickness = 0.003f, Weight = 1000f, Price = 800f };
+            _2xDiyMaterial angle = new _2xDiyMaterial(info);
+            Assert.Equal((0.03f * 0.003f + 0.027f * 0.003f) * 0.9f, angle.GetVolume(), 7);
+
+            angle.Size = new Vector3(0.03f, 0.03f, 0.45f);
+            Assert.Equal(500f, angle.Weight, 2);
+            Assert.Equal(400f, angle.Price);
+        }
+
+        // A tetrahedron in millimetres as a binary STL; cut short it is a broken file.
+        static string WriteTetrahedronStl(int cut)
+        {
+            Vector3[] p = { new Vector3(0, 0, 0), new Vector3(100, 0, 0), new Vector3(0, 50, 0), new Vector3(0, 0, 20) };
+            int[][] tris = { new[] { 0, 2, 1 }, new[] { 0, 1, 3 }, new[] { 0, 3, 2 }, new[] { 1, 2, 3 } };
+            var data = new System.IO.MemoryStream();
+            var w = new System.IO.BinaryWriter(data);
+            w.Write(new byte[80]);
+            w.Write((uint)tris.Length);
+            foreach (int[] t in tris)
+            {
+                w.Write(new byte[12]);
+                foreach (int i in t) { w.Write(p[i].X); w.Write(p[i].Y); w.Write(p[i].Z); }
+                w.Write((ushort)0);
+            }
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(path, data.ToArray().Take((int)data.Length - cut).ToArray());
+            return path;
+        }
+
+        [Fact]
+        public void ImportedBinaryStlSharesVerticesAndIsSizedInMetres()
+        {
+            ModelSource model = new ModelSource();
+            model.CreateModel_Inport_STL(WriteTetrahedronStl(0));
+            Assert.Equal(4, model.MeshFaceInfo.Count);
+            Assert.Equal(4, model.MeshVertex.Length);
+            Assert.Equal(0.1f, model.Size.X, 5);
+            Assert.Equal(0.1f * 0.05f * 0.02f / 6f, model.GetVolume(), 8);
+        }
+
+        [Fact]
+        public void BrokenStlLeavesAnEmptyMeshForTheWarning()
+        {
+            ModelSource model = new ModelSource();
+            model.CreateModel_Inport_STL(WriteTetrahedronStl(30));
+            Assert.Empty(model.MeshVertex);
+            Assert.Empty(model.MeshFaceInfo);
+        }
     }
 }
