@@ -35,6 +35,36 @@ namespace caDiy3D
         public static string PreviousImgExt => ".png";
 
         /// <summary>
+        /// 規格の名称を表示名にする。名称がリソースのキーならその言語の文字列、そうでなければ名称のまま。
+        /// 取込モデルの名称はユーザーが付けたものなので置き換えない
+        /// </summary>
+        public static string getResoucesModelName(string name, StandardType type)
+        {
+            if (type == StandardType.eStandardTypePolygon)
+            {
+                return name;
+            }
+            return getResourceText(name);
+        }
+
+        /// <summary>
+        /// 取込モデルの分類名を表示名にする（リソースのキーならその言語の文字列）
+        /// </summary>
+        public static string getGenre(string genre)
+        {
+            return getResourceText(genre);
+        }
+
+        private static string getResourceText(string key)
+        {
+            if (String.IsNullOrEmpty(key))
+            {
+                return key;
+            }
+            return caDiy3D.Properties.Resources.ResourceManager.GetString(key, caDiy3D.Properties.Resources.Culture) ?? key;
+        }
+
+        /// <summary>
         /// 旧バージョンのプレビュー画像パスを、ソフトのフォルダ下の同じジャンル・同じ名前の画像へ置き換える
         /// </summary>
         public static string setPreviousVersionImagePath(string oldPath)
