@@ -19,7 +19,7 @@ namespace caDiy3D.Tests
         {
             // The user data folder (UserAppDataPath) follows XDG_CONFIG_HOME under Mono.
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_Dir);
-            m_UserDir = Path.GetDirectoryName(System.Windows.Forms.Application.UserAppDataPath);
+            m_UserDir = Path.GetDirectoryName(_2xStandardManager.GetSavePath());
         }
 
         public void Dispose()
