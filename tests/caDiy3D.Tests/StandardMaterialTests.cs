@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -99,6 +100,20 @@ namespace caDiy3D.Tests
             Assert.NotEqual(diyCopy.Name, diySource.Name);
             Assert.Equal(0.03f, diySource.Size.X);
             Assert.Equal(diySource.Color, diyCopy.Color);
+        }
+
+        [Fact]
+        public void StandardDiyTableKeepsGroupsTogetherAndNamesTheirMetal()
+        {
+            List<DiyMaterialInfo> list = new List<DiyMaterialInfo>();
+            DiyMaterialTable.SetMaterialTable(ref list);
+
+            // The DIY list starts a new group heading wherever the group changes.
+            List<string> runs = list.Where((d, i) => i == 0 || d.Group != list[i - 1].Group).Select(d => d.Group).ToList();
+            Assert.Equal(runs.Distinct().Count(), runs.Count);
+            // A user material copied from an entry takes its density from the group's first word.
+            Assert.All(list.Where(d => d.Type <= DiyMaterialType.diyMatTypeSteelMaterial7), d => Assert.Equal(Resources.MainWindowStandarddiyConstMatCustomSteel, d.Group.Split(' ')[0]));
+            Assert.All(list.Where(d => d.Type >= DiyMaterialType.diyMatTypeAlumiMaterial1 && d.Type <= DiyMaterialType.diyMatTypeAlumiMaterial4), d => Assert.Equal(Resources.MainWindowStandarddiyMatConstCustomAluminium, d.Group.Split(' ')[0]));
         }
 
         [Fact]
