@@ -192,5 +192,64 @@ namespace caDiy3D
         internal void ReloadProject() { Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false); }
         #endregion
 
+        #region 一周回転 (m_RotationTimer, m_RotatedAngle, m_RotationStep, m_RotationStartTheta)
+        internal System.Windows.Forms.Timer zf { get { return m_RotationTimer; } set { m_RotationTimer = value; } }
+        internal int zk { get { return m_RotatedAngle; } set { m_RotatedAngle = value; } }
+        internal int zj { get { return m_RotationStep; } set { m_RotationStep = value; } }
+        internal double zl { get { return m_RotationStartTheta; } set { m_RotationStartTheta = value; } }
+        #endregion
+
+        #region スタンプメニュー・通知 (m_DrawFader)
+        internal DrawFader infomation { get { return m_DrawFader; } set { m_DrawFader = value; } }
+        internal DrawFader noticeBox { get { return m_DrawFader; } set { m_DrawFader = value; } }
+        #endregion
+
+        #region レイヤーの色 (layerColors, layerColorIndex)
+        internal System.Windows.Media.Brush[] aav { get { return layerColors; } set { layerColors = value; } }
+        internal int aac { get { return layerColorIndex; } set { layerColorIndex = value; } }
+        #endregion
+
+        #region 画面の倍率 (dpiScale)
+        internal System.Windows.Point ys { get { return dpiScale; } set { dpiScale = value; } }
+        #endregion
+
+        #region レイヤーのドラッグ (dragAdorner)
+        internal LayerDragAdorner dragImage { get { return dragAdorner; } set { dragAdorner = value; } }
+        #endregion
+
+        #region 切断面 (m_CuttingMode)
+        internal CuttingMode myLeftButton { get { return m_CuttingMode; } set { m_CuttingMode = value; } }
+        #endregion
+
+        #region 最近のファイル (m_Settings)
+        internal _2xSettings fileHistory { get { return m_Settings; } set { m_Settings = value; } }
+        #endregion
+
+        #region 木取り図 (m_CutList)
+        internal CutListManager aggregateView { get { return m_CutList; } set { m_CutList = value; } }
+        internal CutListManager Structure3dManager { get { return m_CutList; } set { m_CutList = value; } }
+        internal CutListManager m_ObjectManager { get { return m_CutList; } set { m_CutList = value; } }
+        #endregion
+
+        #region 画面のメッセージ (cmn_Operation_Err)
+        internal string screenMessage { get { return cmn_Operation_Err; } set { cmn_Operation_Err = value; } }
+        #endregion
+
+        #region 開いているファイル (sFileName)
+        internal string m_fileLastOpenInfo { get { return sFileName; } set { sFileName = value; } }
+        #endregion
+
+        #region 印刷画像 (printBmp)
+        internal System.Drawing.Bitmap m_ImgPrintOutAll { get { return printBmp; } set { printBmp = value; } }
+        #endregion
+
+        #region 選択 (m_SelectedObjects)
+        internal List<SceneObject> m_CopyList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        #endregion
+
+        #region 操作の状態 (m_HotButton)
+        internal HotButtonState _obj3DModel { get { return m_HotButton; } set { m_HotButton = value; } }
+        #endregion
+
     }
 }

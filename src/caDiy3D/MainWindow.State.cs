@@ -145,7 +145,6 @@ namespace caDiy3D
         internal bool _isPageShow;
         internal ModelType _tmpModelType;
         internal SceneObject _tmpStandard;
-        internal int aac;
         internal double aad;
         internal string addDialogMsgString;
         internal float addLength;
@@ -169,7 +168,7 @@ namespace caDiy3D
         internal IInputElement cutSheetCanvas;
         internal CutAggregateList cutSheetScrollViewer;
         internal List<DiyMaterialInfo> diyMaterialList;
-        internal Point dpiScale;
+        internal System.Windows.Point dpiScale;
         internal LayerDragAdorner dragAdorner;
         internal LayerDragAdorner draggingAdornment;
         internal double dragImagePointY;
@@ -214,7 +213,6 @@ namespace caDiy3D
         internal bool m_bSuppressDiyMatInput;
         internal ViewCamera m_Camera;
         internal CommentInputWindow m_CommentWindow;
-        internal object[] m_CopyList;
         internal CutListManager m_CutList;
         internal List<Canvas> m_cutSheetCanvas;
         internal CuttingMode m_CuttingMode;
@@ -241,7 +239,6 @@ namespace caDiy3D
         internal HotButtonState m_HotButton;
         internal System.Windows.Forms.Timer m_HotButtonTimer;
         internal SceneObject m_HoverObject;
-        internal System.Drawing.Bitmap m_ImgPrintOutAll;
         internal int m_iParameterChanged;
         internal bool m_IsTrialMode;
         internal string m_lastOperationFile;
@@ -295,7 +292,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_RecordTimer;
         internal System.Windows.Forms.Timer m_RemoteMessageTimer;
         internal RenderState m_RenderState;
-        internal event EventHandler m_RotatedAngle;
         internal double m_RotationStartTheta;
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
@@ -404,9 +400,6 @@ namespace caDiy3D
         internal int ysManipulateMove_Operation;
         internal float ysManipulateRot_Move;
         internal System.Windows.Forms.Timer ze;
-        internal System.Windows.Forms.Timer zf;
-        internal int zj;
-        internal int zk;
         internal bool zm;
         #endregion
 
@@ -1351,6 +1344,14 @@ namespace caDiy3D
         internal TextBox WireMeshS;
         internal TextBox XSize;
         internal TextBox ZSize;
+        #endregion
+
+        #region mwmethB
+        /// <summary>一周回転: 回した角度と一回の角度 (StartFullRotation が描画の速さから決める)</summary>
+        internal int m_RotatedAngle;
+        internal int m_RotationStep;
+        /// <summary>レイヤーのドラッグ中に挿入位置を示す線 (レイヤーリストの中でただ一つの Rectangle)</summary>
+        internal System.Windows.Shapes.Rectangle dragInsertMarker = new System.Windows.Shapes.Rectangle { Height = 2, Fill = System.Windows.Media.Brushes.DodgerBlue, IsHitTestVisible = false };
         #endregion
     }
 }
