@@ -1,4 +1,4 @@
-using Fluent;
+﻿using Fluent;
 using OpenTK;
 using System;
 using System.Collections.Generic;
@@ -898,16 +898,16 @@ namespace caDiy3D
             {
                 LayerListItem item = new LayerListItem();
                 li.GetInfo(item);
-                item.CheckedChanged += new System.EventHandler<System.EventArgs>(this.Check_Changed);
-                item.LockedChanged += new System.EventHandler<System.EventArgs>(this.Locked_Changed);
-                item.ViewClick += new System.EventHandler<System.EventArgs>(this.Camera_Click);
-                item.NameChanging += new System.EventHandler<EventLayerTextArgs>(LayerButtonTextChanging);
-                item.NameChanged += new System.EventHandler<System.EventArgs>(LayerParameterChanged);
-                item.LayerClick += new System.EventHandler<System.Windows.Input.MouseButtonEventArgs>(layerButton_Click);
+                item.CheckedChanged += new System.EventHandler<System.EventArgs>(this.OnLayerCheckedChanged);
+                item.LockedChanged += new System.EventHandler<System.EventArgs>(this.OnLayerLockedChanged);
+                item.ViewClick += new System.EventHandler<System.EventArgs>(this.OnLayerViewClick);
+                item.NameChanging += new System.EventHandler<EventLayerTextArgs>(ValidateLayerName);
+                item.NameChanged += new System.EventHandler<System.EventArgs>(OnLayerNameChanged);
+                item.LayerClick += new System.EventHandler<System.Windows.Input.MouseButtonEventArgs>(OnLayerClick);
                 item.LayerID += nowLayerOffset;
-                item.ColorSelectionChanged += new System.EventHandler<System.Windows.Controls.SelectionChangedEventArgs>(this.Check_Changed);
-                item.ColorGallaryClick += new System.EventHandler<System.Windows.RoutedEventArgs>(this.ColorSelectButton_Click);
-                item.DropDownOpened += new System.EventHandler<System.EventArgs>(this.LayerDropDown_Opened);
+                item.ColorSelectionChanged += new System.EventHandler<System.Windows.Controls.SelectionChangedEventArgs>(this.OnLineColorGallerySelectionChanged);
+                item.ColorGallaryClick += new System.EventHandler<System.Windows.RoutedEventArgs>(this.OnLayerFolderColorClick);
+                item.DropDownOpened += new System.EventHandler<System.EventArgs>(this.OnLayerItemChanged);
                 if (item.Camera != null)
                 {
                     if (item.Camera.RealPrintFrameMode)

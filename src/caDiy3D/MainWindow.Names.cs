@@ -51,6 +51,7 @@ namespace caDiy3D
         internal ViewCamera viewCamera { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera ViewTr { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera ww { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera ClsMatHit2 { get { return m_Camera; } set { m_Camera = value; } }
         #endregion
 
         #region 元に戻す (m_UndoManager)
@@ -97,12 +98,15 @@ namespace caDiy3D
         internal HotButtonState modelingState { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState operationInfo { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState wz { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState m_rm { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState modeler { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
 
         #region マニピュレーター (m_Manipulator)
         internal ManipulatorShape myMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
         internal ManipulatorShape objManipulator { get { return m_Manipulator; } set { m_Manipulator = value; } }
         internal ManipulatorShape tMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
+        internal ManipulatorShape m_ButtonDowned { get { return m_Manipulator; } set { m_Manipulator = value; } }
         #endregion
 
         #region システム設定 (m_Settings)
@@ -111,6 +115,11 @@ namespace caDiy3D
         internal _2xSettings sceneSettings { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings settings { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings wy { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings ProductSetting { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings Option { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings SceneSetting { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings axSceneRenderer { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings m_rencentManager { get { return m_Settings; } set { m_Settings = value; } }
         #endregion
 
         #region フィギュアモード (m_FigureState)
@@ -145,6 +154,12 @@ namespace caDiy3D
 
         #region レイヤーリスト (LayerList_List)
         internal ListBox layerListBox { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox LayersCollection { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox cbLayerList { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lbLayer { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lbxLayer { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lstFolder { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lstLayers { get { return LayerList_List; } set { LayerList_List = value; } }
         #endregion
 
         #region 印刷リスト (m_PrintList)
@@ -160,14 +175,17 @@ namespace caDiy3D
         internal CutListManager cutSheetCad { get { return m_CutList; } set { m_CutList = value; } }
         internal CutListManager cutSheetList { get { return m_CutList; } set { m_CutList = value; } }
         internal CutListManager m_cl { get { return m_CutList; } set { m_CutList = value; } }
+        internal CutListManager SceneEditor { get { return m_CutList; } set { m_CutList = value; } }
         #endregion
 
         #region プリントドキュメント (m_PrintDocument)
         internal PrintDocument printDocument1 { get { return m_PrintDocument; } set { m_PrintDocument = value; } }
+        internal PrintDocument printDocument { get { return m_PrintDocument; } set { m_PrintDocument = value; } }
         #endregion
 
         #region スタンプメニュー (m_DrawFader)
         internal DrawFader egMain { get { return m_DrawFader; } set { m_DrawFader = value; } }
+        internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
         #region 自動再生 (m_AutoPlay)
@@ -190,6 +208,60 @@ namespace caDiy3D
         internal void baq(RenderMode mode, int width, int height, ViewCamera camera) { Render(mode, width, height, camera); }
         internal void RenderModelView(RenderMode mode, int width, int height, ViewCamera camera) { Render(mode, width, height, camera); }
         internal void ReloadProject() { Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false); }
+        #endregion
+
+        #region 切断面 (m_CuttingMode)
+        internal CuttingMode axCutting { get { return m_CuttingMode; } set { m_CuttingMode = value; } }
+        internal CuttingMode iScrollChkMode { get { return m_CuttingMode; } set { m_CuttingMode = value; } }
+        internal CuttingMode m_lnType { get { return m_CuttingMode; } set { m_CuttingMode = value; } }
+        #endregion
+
+        #region 規格材 (_currentStandard)
+        internal _2xStandard stackPanelStandard { get { return _currentStandard; } set { _currentStandard = value; } }
+        #endregion
+
+        #region DIY 材料の一覧 (diyMaterialList)
+        internal List<DiyMaterialInfo> m_mergeList { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        internal List<DiyMaterialInfo> m_aryDiyMaterialInfoList { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        #endregion
+
+        #region テクスチャ (m_textureIds)
+        internal int[] m_ntbTextureIds { get { return m_textureIds; } set { m_textureIds = value; } }
+        internal int[] textureID { get { return m_textureIds; } set { m_textureIds = value; } }
+        internal int[] textures { get { return m_textureIds; } set { m_textureIds = value; } }
+        #endregion
+
+        #region 印刷範囲 (m_PrintableArea)
+        internal System.Drawing.RectangleF printableArea { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        internal System.Drawing.RectangleF printSettings { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        #endregion
+
+        #region リモートメッセージ (remoteReceiver, m_RemoteMessageTimer)
+        internal RemoteMessageWindow Mediater { get { return remoteReceiver; } set { remoteReceiver = value; } }
+        internal System.Windows.Forms.Timer remoteMessageTimer { get { return m_RemoteMessageTimer; } set { m_RemoteMessageTimer = value; } }
+        #endregion
+
+        #region デバイスコンテキスト (deviceContext)
+        internal System.IntPtr m_hdcWp { get { return deviceContext; } set { deviceContext = value; } }
+        #endregion
+
+        #region GL ビューの描画 (CanvasPaint)
+        internal void OnGlControlPaint(object sender, System.Windows.Forms.PaintEventArgs e) { CanvasPaint(sender, e); }
+        #endregion
+
+        #region 図面ファイル (sFileName) とバックアップ (backupFilePath)
+        internal string currentFilePath { get { return sFileName; } set { sFileName = value; } }
+        internal string m_lastOperationFile { get { return sFileName; } set { sFileName = value; } }
+        internal string m_FileName { get { return sFileName; } set { sFileName = value; } }
+        internal string TEMPFILE { get { return backupFilePath; } set { backupFilePath = value; } }
+        internal string m_strrdm_Model { get { return backupFilePath; } set { backupFilePath = value; } }
+        internal bool AskAndSave() { return ConfirmDiscardChanges(); }
+        internal void ChangeWindowTitle(string title) { UpdateWindowTitle(title); }
+        internal void AddRecentFile(string fileName, List<SceneObject> loaded) { ApplyLoadedObjects(fileName, loaded); }
+        #endregion
+
+        #region レイヤー
+        internal int GenerateNewLayerID() { return CreateLayerCopy((LayerList_List.SelectedItem ?? LayerList_List.Items[0]) as LayerListItem); }
         #endregion
 
     }

@@ -154,7 +154,7 @@ namespace caDiy3D
         internal Point axMouseStart;
         internal System.Drawing.Rectangle axSelection;
         internal int backupCounter;
-        internal string backupFilePath;
+        internal string backupFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(_2xSettings.FilePath), System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath) + ".backup");
         internal bool bError;
         internal bool bInitialized;
         internal bool blEditFile;
@@ -165,7 +165,6 @@ namespace caDiy3D
         internal System.Drawing.Point clkPoint;
         internal string cmn_Operation_Err;
         internal string commandText;
-        internal string currentFilePath;
         internal IInputElement cutSheetCanvas;
         internal CutAggregateList cutSheetScrollViewer;
         internal List<DiyMaterialInfo> diyMaterialList;
@@ -230,7 +229,6 @@ namespace caDiy3D
         internal Point m_drugStart;
         internal string m_ExtendedExeName;
         internal FigureState m_FigureState;
-        internal string m_FileName;
         internal double m_FolderExpanderHeight;
         internal double m_fPropertyExpanderH;
         internal float m_fRuiseki_Wheel;
@@ -244,7 +242,6 @@ namespace caDiy3D
         internal System.Drawing.Bitmap m_ImgPrintOutAll;
         internal int m_iParameterChanged;
         internal bool m_IsTrialMode;
-        internal string m_lastOperationFile;
         internal double m_LayoutPanelWidth;
         internal bool m_LimitMode;
         internal _2xColorGallary m_LineColorGallary;
@@ -267,7 +264,6 @@ namespace caDiy3D
         internal System.Drawing.Point m_moveCenter;
         internal System.Windows.Forms.Timer m_NavigationTimer;
         internal int m_NextUniqueId;
-        internal int[] m_ntbTextureIds;
         internal _2xColorGallary m_ObjectColorGallary;
         internal List<SceneObject> m_Objects;
         internal SceneObject m_oProductObject;
@@ -317,7 +313,6 @@ namespace caDiy3D
         internal Storyboard m_Storyboard;
         internal string m_strCheckLicensing;
         internal ModelType m_strFileType;
-        internal string m_strrdm_Model;
         internal ViewCamera m_SubCamera;
         internal List<SceneObject> m_SubObjects;
         internal Window m_SubWindow;
@@ -325,7 +320,7 @@ namespace caDiy3D
         internal System.Windows.Point m_tDpi;
         internal string m_TempFolderPath;
         internal GlTextRenderer m_TextRenderer;
-        internal int[] m_textureIds;
+        internal int[] m_textureIds = new int[5];
         internal TutorialPlayer m_TutorialPlayer;
         internal TutorialWindow m_TutorialWindow;
         internal UndoManager m_UndoManager;
@@ -352,21 +347,18 @@ namespace caDiy3D
         internal System.Drawing.Rectangle paperBounds;
         internal bool pendingCommit;
         internal System.Drawing.SizeF pictSizeMm;
-        internal RectangleF printableArea;
         internal System.Drawing.Bitmap printBmp;
-        internal PrintDocument printDocument;
         internal System.Drawing.Rectangle printPageBoundsRect;
         internal System.Drawing.RectangleF printPrintBoundsRect;
         internal Vector3 pv3;
         internal bool reDrawRestriction;
-        internal System.Windows.Forms.Timer remoteMessageTimer;
         internal bool remoteOpenRequested;
         internal float rot_Angle;
         internal bool saveRestricted;
         internal System.Windows.Forms.Timer scaleChangeTimer;
         internal ModelObject[] selectObjectList;
         internal Rectangle selectRect;
-        internal string sFileName;
+        internal string sFileName = "";
         internal float sld_ResultVAsize;
         internal float snapValue;
         internal ModelListItem sourceModelItem;
@@ -375,9 +367,7 @@ namespace caDiy3D
         internal Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
         internal Window subWindow;
-        internal string TEMPFILE;
         internal SceneObject testTrans_AABB;
-        internal int[] textureID;
         internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
         internal System.Windows.Forms.Timer tmrAutoPlayA;
@@ -628,7 +618,6 @@ namespace caDiy3D
         internal ComboBox cbGridSpace;
         internal ComboBox cbGridSpaceDetail;
         internal ComboBox cbLanguage;
-        internal ListBox cbLayerList;
         internal ComboBox cbTextMode;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalAlign;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalSide;
@@ -806,21 +795,16 @@ namespace caDiy3D
         internal Control LayerListContextMenu_PasteViewPort;
         internal Control layerMoveButton;
         internal Control layerOrderButton;
-        internal ListBox LayersCollection;
         internal Control layerSelectButton;
         internal ComboBox lb_layers;
         internal TextBox Lb_ScrewPosition;
-        internal ComboBox lbLayer;
         internal Label lblSpecificGravity;
         internal Label lblStandardName;
         internal Label lblUnitPrice;
         internal TextBlock LbTipsNavi;
         internal ComboBox lbxFormComent;
         internal ComboBox lbxHistory;
-        internal ComboBox lbxLayer;
         internal Control lsd_gn_size;
-        internal ListBox lstFolder;
-        internal ComboBox lstLayers;
         internal ListBox lstPrinterList;
         internal ListBox lstPrintList;
         internal ListView lvHistoryMat;
@@ -1351,6 +1335,19 @@ namespace caDiy3D
         internal TextBox WireMeshS;
         internal TextBox XSize;
         internal TextBox ZSize;
+        #endregion
+
+        #region mwmethA
+        /// <summary>起動引数・二重起動で渡されるファイル名 (App が作った RemoteMessageWindow を受け取る)</summary>
+        internal RemoteMessageWindow remoteReceiver = FindRemoteReceiver();
+        /// <summary>GL ビューのデバイスコンテキスト (InitializeRendering で取得、閉じる時に解放)</summary>
+        internal IntPtr deviceContext;
+        /// <summary>写真オブジェクトのテクスチャ</summary>
+        internal int pictureTexture;
+        /// <summary>マニピュレーターを押した時の位置 (数値入力はここからの距離)</summary>
+        internal OpenTK.Vector3 ysManipLocation;
+        /// <summary>ルール名 (図面ファイルの user)</summary>
+        internal string m_RuleName = "";
         #endregion
     }
 }
