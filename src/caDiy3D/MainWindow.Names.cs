@@ -264,5 +264,15 @@ namespace caDiy3D
         internal int GenerateNewLayerID() { return CreateLayerCopy((LayerList_List.SelectedItem ?? LayerList_List.Items[0]) as LayerListItem); }
         #endregion
 
+        #region パネルの幅 (m_LayoutPanelWidth, m_StandardPanelWidth)
+        internal double layoutPanelWidth { get { return m_LayoutPanelWidth; } set { m_LayoutPanelWidth = value; } }
+        internal double standardPanelWidth { get { return m_StandardPanelWidth; } set { m_StandardPanelWidth = value; } }
+        #endregion
+
+        #region バルーン (PlayBalloonAnimation)
+        internal void ShowBalloon(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
+        internal void BybBalloonClose(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
+        #endregion
+
     }
 }

@@ -264,5 +264,13 @@ namespace caDiy3D
         [DllImport("user32.dll")]
         internal static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
         #endregion
+
+        #region 待ち
+        /// <summary>アニメーションの一こまの間 (ミリ秒) 待つ</summary>
+        internal void Wait(int milliseconds)
+        {
+            System.Threading.Thread.Sleep(milliseconds);
+        }
+        #endregion
     }
 }
