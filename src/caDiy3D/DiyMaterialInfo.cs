@@ -40,8 +40,8 @@ namespace caDiy3D
         public Vector3 Size { get; set; }           //幅, 高さ, 長さ（金網は Z がピッチ）
         public float Thickness { get; set; }        //板厚
         public float Pitch { get; set; }            //網目・穴のピッチ
-        public float Weight { get; set; }           //比重（入力後は重量）
-        public float Price { get; set; }
+        public float Weight { get; set; }           //1本・1枚の重量 g
+        public float Price { get; set; }            //1本・1枚の価格
         public Color4 Color { get; set; }
         public float Speculer { get; set; }         //鏡面反射 0～1
 

@@ -20,23 +20,23 @@ namespace caDiy3D
         /// </summary>
         public static void SetMaterialTable(ref List<DiyMaterialInfo> list)
         {
-            //スチール（比重 7.8）
-            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial1, Resources.grpdiyMatSteelAngle, "diyMatSteelAngle", 0.03f, 0.03f, 0.003f, 7.8f, SteelColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial1, Resources.grpdiyMatSteelAngle, "diyMatSteelAngle", 0.04f, 0.04f, 0.004f, 7.8f, SteelColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial2, Resources.grpdiyMatSteelFlatbar, "diyMatSteelFlatbar", 0.025f, 0.003f, 0.003f, 7.8f, SteelColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial3, Resources.grpdiyMatSteelPipe, "diyMatSteelPipe", 0.0254f, 0.0254f, 0.0016f, 7.8f, SteelColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial5, Resources.grpdiyMatSteel_h, "diyMatSteelH", 0.1f, 0.1f, 0.006f, 7.8f, SteelColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial6, Resources.grpdiyMatSteel_c, "diyMatSteelC", 0.075f, 0.04f, 0.005f, 7.8f, SteelColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial7, Resources.grpdiyMatSteel_t, "diyMatSteelT", 0.05f, 0.05f, 0.006f, 7.8f, SteelColor));
+            //スチール（重量 g = 比重 7.8 × 1820mm の体積 cm3）
+            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial1, Resources.grpdiyMatSteelAngle, "diyMatSteelAngle", 0.03f, 0.03f, 0.003f, 2427.5f, 1200f, SteelColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial1, Resources.grpdiyMatSteelAngle, "diyMatSteelAngle", 0.04f, 0.04f, 0.004f, 4315.6f, 1800f, SteelColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial2, Resources.grpdiyMatSteelFlatbar, "diyMatSteelFlatbar", 0.025f, 0.003f, 0.003f, 1064.7f, 700f, SteelColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial3, Resources.grpdiyMatSteelPipe, "diyMatSteelPipe", 0.0254f, 0.0254f, 0.0016f, 2162.3f, 1500f, SteelColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial5, Resources.grpdiyMatSteel_h, "diyMatSteelH", 0.1f, 0.1f, 0.006f, 24530.7f, 9800f, SteelColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial6, Resources.grpdiyMatSteel_c, "diyMatSteelC", 0.075f, 0.04f, 0.005f, 10292.1f, 5200f, SteelColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeSteelMaterial7, Resources.grpdiyMatSteel_t, "diyMatSteelT", 0.05f, 0.05f, 0.006f, 11754.3f, 5800f, SteelColor));
 
-            //アルミ（比重 2.7）
-            list.Add(Make(DiyMaterialType.diyMatTypeAlumiMaterial1, Resources.grpdiyMatAlumiAngle, "diyMatAlumiAngle", 0.02f, 0.02f, 0.002f, 2.7f, AlumiColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeAlumiMaterial2, Resources.grpdiyMatAlumiFlatbar, "diyMatAlumiFlatbar", 0.02f, 0.002f, 0.002f, 2.7f, AlumiColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeAlumiMaterial3, Resources.grpdiyMatAlumiPipe, "diyMatAlumiPipe", 0.02f, 0.02f, 0.0015f, 2.7f, AlumiColor));
-            list.Add(Make(DiyMaterialType.diyMatTypeAlumiMaterial4, Resources.grpdiyMatAlumiChannel, "diyMatAlumiChannel", 0.02f, 0.02f, 0.002f, 2.7f, AlumiColor));
+            //アルミ（重量 g = 比重 2.7 × 体積 cm3）
+            list.Add(Make(DiyMaterialType.diyMatTypeAlumiMaterial1, Resources.grpdiyMatAlumiAngle, "diyMatAlumiAngle", 0.02f, 0.02f, 0.002f, 373.5f, 900f, AlumiColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeAlumiMaterial2, Resources.grpdiyMatAlumiFlatbar, "diyMatAlumiFlatbar", 0.02f, 0.002f, 0.002f, 196.6f, 600f, AlumiColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeAlumiMaterial3, Resources.grpdiyMatAlumiPipe, "diyMatAlumiPipe", 0.02f, 0.02f, 0.0015f, 545.5f, 1100f, AlumiColor));
+            list.Add(Make(DiyMaterialType.diyMatTypeAlumiMaterial4, Resources.grpdiyMatAlumiChannel, "diyMatAlumiChannel", 0.02f, 0.02f, 0.002f, 550.4f, 1200f, AlumiColor));
 
             //波板（半透明、幅 655 × 山の高さ 18、ピッチ 32）
-            DiyMaterialInfo wave = Make(DiyMaterialType.diyMatTypeWaveBoard1, Resources.grpdiyMatWaveBoard, Resources.nameProLoam, 0.655f, 0.018f, 0.0008f, 1.0f, new Color4(0.75f, 0.85f, 0.9f, 0.6f));
+            DiyMaterialInfo wave = Make(DiyMaterialType.diyMatTypeWaveBoard1, Resources.grpdiyMatWaveBoard, Resources.nameProLoam, 0.655f, 0.018f, 0.0008f, 1500f, 1000f, new Color4(0.75f, 0.85f, 0.9f, 0.6f));
             wave.Pitch = 0.032f;
             wave.Speculer = 0.3f;
             list.Add(wave);
@@ -44,7 +44,7 @@ namespace caDiy3D
             list.Add(wave);
 
             //金網（線径 2mm、目 25mm）
-            DiyMaterialInfo mesh = Make(DiyMaterialType.diyMatTypeWireMesh1, Resources.grpDiyMatMetalNet, "diyMatWireMesh", 0.91f, 0.002f, 0.002f, 1.0f, SteelColor);
+            DiyMaterialInfo mesh = Make(DiyMaterialType.diyMatTypeWireMesh1, Resources.grpDiyMatMetalNet, "diyMatWireMesh", 0.91f, 0.002f, 0.002f, 2000f, 1600f, SteelColor);
             mesh.Pitch = 0.025f;
             list.Add(mesh);
             list.Add(new DiyMaterialInfo(mesh) { Type = DiyMaterialType.diyMatTypeWireMesh2, ImageName = "diyMatWireMesh2", Pitch = 0.02f });
@@ -52,9 +52,9 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 長さ 1820mm の材料を作る。名称は「グループ名\n幅 × 高さ × 厚み mm」
+        /// 長さ 1820mm の材料を作る（重量 g、価格は1本・1枚）。名称は「グループ名\n幅 × 高さ × 厚み mm」
         /// </summary>
-        private static DiyMaterialInfo Make(DiyMaterialType type, string group, string imageName, float w, float h, float t, float weight, Color4 color)
+        private static DiyMaterialInfo Make(DiyMaterialType type, string group, string imageName, float w, float h, float t, float weight, float price, Color4 color)
         {
             DiyMaterialInfo info = new DiyMaterialInfo();
             info.Type = type;
@@ -65,6 +65,7 @@ namespace caDiy3D
             info.Size = new Vector3(w, h, 1.82f);
             info.Thickness = t;
             info.Weight = weight;
+            info.Price = price;
             info.Color = color;
             info.Speculer = 0.5f;
             return info;

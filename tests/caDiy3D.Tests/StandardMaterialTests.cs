@@ -103,6 +103,19 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void AddedDiyObjectTakesItsCatalogueEntry()
+        {
+            DiyMaterialInfo info = LoadShipped().ListDiyMaterial.First(d => d.Type == DiyMaterialType.diyMatTypeSteelMaterial1);
+            _2xDiyMaterial added = new _2xDiyMaterial(info);
+
+            Assert.Equal(info.Size, added.Size);
+            Assert.Equal(info.Color, added.Diffuse);
+            Assert.Equal(info.Name, added.CommentText);
+            Assert.Equal(1333.8f, added.Weight, 1);
+            Assert.Equal(900, added.Price);
+        }
+
+        [Fact]
         public void StandardDiyTableKeepsGroupsTogetherAndNamesTheirMetal()
         {
             List<DiyMaterialInfo> list = new List<DiyMaterialInfo>();
