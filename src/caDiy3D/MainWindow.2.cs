@@ -679,7 +679,7 @@ namespace caDiy3D
                     int meshId = m_meshManager.GenerateModel(modelPath);
                     if (meshId < 0)
                     {
-                        MessageBox.Show(string.Format(Resources.mainmsggallerybadmodel, historyItem.ModelName), Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                        MessageBox.Show(string.Format(Properties.Resources.mainmsggallerybadmodel, historyItem.ModelName), Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                         return;
                     }
                     MeshInfoItem meshInfo = m_meshManager.GetItem(meshId);
@@ -1148,7 +1148,7 @@ namespace caDiy3D
                 System.Windows.Controls.MenuItem menu = new System.Windows.Controls.MenuItem();
                 // Thickness is rounded to one decimal, so 3.81 shows as 3.8. ToString() follows
                 // the current culture, so the decimal mark may differ.
-                menu.Header = Math.Round(length, 1).ToString() + Resources.PropertySide_cmLengthValue;
+                menu.Header = Math.Round(length, 1).ToString() + Properties.Resources.PropertySide_cmLengthValue;
                 menu.Click += OnSizePresetClick;
                 menuCuttingList.Items.Add(menu);
             }

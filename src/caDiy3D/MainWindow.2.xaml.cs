@@ -364,7 +364,7 @@ namespace caDiy3D
 
 
                 // フォームの最大化状態を反映
-                this.WindowState = WindowState.Normal;
+                this.WindowState = System.Windows.WindowState.Normal;
 
                 // サイドパネルの横幅を反映
                 m_SidePanelWidth = m_Settings.SidePanelWidth;

@@ -144,18 +144,18 @@ namespace caDiy3D
 				{
 					picture.ForeColor = System.Drawing.Color.FromArgb((int)solidColorBrush.Color.A, (int)solidColorBrush.Color.R, (int)solidColorBrush.Color.G, (int)solidColorBrush.Color.B);
 				}
-				FontStyle fontStyle = FontStyle.Regular;
+				FontStyle fontStyle = System.Drawing.FontStyle.Regular;
 				isChecked = this.pnlPicture_cb_Bold.IsChecked;
 				bool value = true;
 				if (isChecked.GetValueOrDefault() == value && isChecked != null)
 				{
-					fontStyle |= FontStyle.Bold;
+					fontStyle |= System.Drawing.FontStyle.Bold;
 				}
 				isChecked = this.pnlPicture_cb_Italic.IsChecked;
 				value = true;
 				if (isChecked.GetValueOrDefault() == value && isChecked != null)
 				{
-					fontStyle |= FontStyle.Italic;
+					fontStyle |= System.Drawing.FontStyle.Italic;
 				}
 				picture.FontStyle = fontStyle;
 				PictureModel picture3 = picture;
@@ -234,7 +234,7 @@ namespace caDiy3D
 				return;
 			}
 			System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
-			openFileDialog.Filter = Resources.maindlgFilterOpenImage;
+			openFileDialog.Filter = Properties.Resources.maindlgFilterOpenImage;
 			openFileDialog.ShowDialog();
 			// FileName stays empty when the dialog is cancelled.
 			if (openFileDialog.FileName == "")
@@ -356,16 +356,16 @@ namespace caDiy3D
 					// The style is rebuilt from the picture's current italic bit plus the bold
 					// checkbox, so the other flag is kept. ResetText and the commit run only when
 					// the style changes.
-					FontStyle fontStyle = FontStyle.Regular;
-					if ((picture.FontStyle & FontStyle.Italic) != FontStyle.Regular)
+					FontStyle fontStyle = System.Drawing.FontStyle.Regular;
+					if ((picture.FontStyle & System.Drawing.FontStyle.Italic) != System.Drawing.FontStyle.Regular)
 					{
-						fontStyle |= FontStyle.Italic;
+						fontStyle |= System.Drawing.FontStyle.Italic;
 					}
 					isChecked = this.pnlPicture_cb_Bold.IsChecked;
 					bool value = true;
 					if (isChecked.GetValueOrDefault() == value && isChecked != null)
 					{
-						fontStyle |= FontStyle.Bold;
+						fontStyle |= System.Drawing.FontStyle.Bold;
 					}
 					if (picture.FontStyle != fontStyle)
 					{
@@ -402,16 +402,16 @@ namespace caDiy3D
 					PictureModel picture = (PictureModel)sceneObject;
 					// Same as the bold handler with the roles swapped: the picture's bold bit is
 					// kept and only italic follows the checkbox.
-					FontStyle fontStyle = FontStyle.Regular;
-					if ((picture.FontStyle & FontStyle.Bold) != FontStyle.Regular)
+					FontStyle fontStyle = System.Drawing.FontStyle.Regular;
+					if ((picture.FontStyle & System.Drawing.FontStyle.Bold) != System.Drawing.FontStyle.Regular)
 					{
-						fontStyle |= FontStyle.Bold;
+						fontStyle |= System.Drawing.FontStyle.Bold;
 					}
 					isChecked = this.pnlPicture_cb_Italic.IsChecked;
 					bool value = true;
 					if (isChecked.GetValueOrDefault() == value && isChecked != null)
 					{
-						fontStyle |= FontStyle.Italic;
+						fontStyle |= System.Drawing.FontStyle.Italic;
 					}
 					if (picture.FontStyle != fontStyle)
 					{
@@ -1074,25 +1074,25 @@ namespace caDiy3D
 			// result rather than an exception.
 			if (num3 == 0f)
 			{
-				MessageBox.Show(Resources.mainmsgDeflactionLengthEmpty, Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				MessageBox.Show(Properties.Resources.mainmsgDeflactionLengthEmpty, Properties.Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.textLength.Focus();
 				return;
 			}
 			if (num4 == 0f)
 			{
-				MessageBox.Show(Resources.mainmsgDeflactionWeightEmpty, Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				MessageBox.Show(Properties.Resources.mainmsgDeflactionWeightEmpty, Properties.Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.textTonnage.Focus();
 				return;
 			}
 			if (num == 0f)
 			{
-				MessageBox.Show(Resources.mainmsgDeflactionWidthEmpty, Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				MessageBox.Show(Properties.Resources.mainmsgDeflactionWidthEmpty, Properties.Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.textHeight.Focus();
 				return;
 			}
 			if (num2 == 0f)
 			{
-				MessageBox.Show(Resources.mainmsgDeflactionHeightEmpty, Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				MessageBox.Show(Properties.Resources.mainmsgDeflactionHeightEmpty, Properties.Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.textWidth.Focus();
 				return;
 			}

@@ -685,9 +685,9 @@ namespace caDiy3D
 		{
 			this.subWindow.Owner = this;
 			// A minimized window is restored instead of shown again.
-			if (this.subWindow.WindowState == WindowState.Minimized)
+			if (this.subWindow.WindowState == System.Windows.WindowState.Minimized)
 			{
-				this.subWindow.WindowState = WindowState.Normal;
+				this.subWindow.WindowState = System.Windows.WindowState.Normal;
 				return;
 			}
 			this.subWindow.Show();
@@ -779,7 +779,7 @@ namespace caDiy3D
 			Fluent.Button button = (Fluent.Button)sender;
 			if (this.selectedObjects == null || this.selectedObjects.Count<SceneObject>() < 2)
 			{
-				this.screenMessage = Resources.MainWindowscreenMsgProc2;
+				this.screenMessage = Properties.Resources.MainWindowscreenMsgProc2;
 				this.RenderScene(RenderMode.RENDER_SCREEN, this.sceneObjects, this.camera, false);
 				return;
 			}
@@ -949,7 +949,7 @@ namespace caDiy3D
 				}
 				this.selectedObjects.Clear();
 				this.UpdateSelectionState(true);
-				this.screenMessage = Resources.MainWindowscreenMsgProc2;
+				this.screenMessage = Properties.Resources.MainWindowscreenMsgProc2;
 			}
 			else
 			{
@@ -968,7 +968,7 @@ namespace caDiy3D
 					}
 					this.selectedObjects.Clear();
 					this.UpdateSelectionState(true);
-					System.Windows.MessageBox.Show(Resources.MainWindowscreenMsgProc1, Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+					System.Windows.MessageBox.Show(Properties.Resources.MainWindowscreenMsgProc1, Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				}
 				else
 				{

@@ -2,6 +2,7 @@
 using App.Strings;
 using telvoVia;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing.Printing;
 using System.Windows.Controls;
 using Fluent;
@@ -137,6 +138,7 @@ namespace caDiy3D
         internal List<SceneObject> m_ArrSelectObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_listSelectedObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_PictureObjs { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> m_selectedObjectList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> Mani3DObjct { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> selectedObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> targetObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
@@ -145,6 +147,8 @@ namespace caDiy3D
 
         #region レイヤーリスト (LayerList_List)
         internal ListBox layerListBox { get { return LayerList_List; } set { LayerList_List = value; } }
+        /// <summary>レイヤー番号で: the layer item of the list with that ID.</summary>
+        internal bool CanSelectLayer(int layerId) { return CanSelectLayer(LayerList_List.Items.OfType<LayerListItem>().FirstOrDefault(l => l.LayerID == layerId)); }
         #endregion
 
         #region 印刷リスト (m_PrintList)

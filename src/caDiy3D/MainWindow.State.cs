@@ -84,16 +84,6 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// オブジェクトの描き方
-    /// </summary>
-    public enum ModelDrawStyle
-    {
-        eStyleNormal,
-        eStyleEdge,
-        eStyleNone,
-    }
-
-    /// <summary>
     /// 背景の種類
     /// </summary>
     public enum BackgroundMode
@@ -166,7 +156,7 @@ namespace caDiy3D
         internal string cmn_Operation_Err;
         internal string commandText;
         internal string currentFilePath;
-        internal IInputElement cutSheetCanvas;
+        internal Canvas cutSheetCanvas;
         internal CutAggregateList cutSheetScrollViewer;
         internal List<DiyMaterialInfo> diyMaterialList;
         internal Point dpiScale;
@@ -227,7 +217,7 @@ namespace caDiy3D
         internal OpenTK.Vector3 m_DragVector;
         internal DrawFader m_DrawFader;
         internal System.Windows.Forms.Timer m_DrawOpacityTimer;
-        internal Point m_drugStart;
+        internal System.Windows.Point m_drugStart;
         internal string m_ExtendedExeName;
         internal FigureState m_FigureState;
         internal string m_FileName;
@@ -300,7 +290,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
         internal _2xColorGallary m_ScrewColorGallary;
-        internal IEnumerable<ModelObject> m_selectedObjectList;
         internal List<SceneObject> m_SelectedObjects;
         internal Rectangle m_SelectionRect;
         internal Stopwatch m_SerialStopwatch;
@@ -808,7 +797,7 @@ namespace caDiy3D
         internal Control layerOrderButton;
         internal ListBox LayersCollection;
         internal Control layerSelectButton;
-        internal ComboBox lb_layers;
+        internal ListBox lb_layers;
         internal TextBox Lb_ScrewPosition;
         internal ComboBox lbLayer;
         internal Label lblSpecificGravity;
@@ -1061,11 +1050,11 @@ namespace caDiy3D
         internal Control Ribbon_CopyToLayerALL;
         internal Control Ribbon_Delete;
         internal Control Ribbon_HideSelected;
-        internal Fluent.Button Ribbon_LayerColorMode;
+        internal Fluent.ToggleButton Ribbon_LayerColorMode;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_LayerView;
         internal Fluent.Button Ribbon_LeftAfterButton;
         internal Fluent.Button Ribbon_LeftBeforButton;
-        internal Fluent.Button Ribbon_License;
+        internal Fluent.ToggleButton Ribbon_License;
         internal Fluent.Button Ribbon_Menu_HelpMovie;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveObject;
         internal Control Ribbon_MoveObjectAlign;
@@ -1076,8 +1065,8 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveToLayerViewY;
         internal TabItem Ribbon_Tab_Optimize;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_Tgl_Capture;
-        internal Control Ribbon_Tgl_Debug;
-        internal Control Ribbon_Tgl_Projectionmode;
+        internal Fluent.ToggleButton Ribbon_Tgl_Debug;
+        internal Fluent.ToggleButton Ribbon_Tgl_Projectionmode;
         internal Control Ribbon_ViewPort1;
         internal Control Ribbon_ViewPort2;
         internal Control Ribbon_ViewPort3;
@@ -1169,8 +1158,8 @@ namespace caDiy3D
         internal TextBox standardTextName;
         internal ComboBox standardTextureComboBox;
         internal TabItem tab_pos;
-        internal TabItem Tab_Print;
-        internal TabItem Tab_Regist;
+        internal Fluent.RibbonTabItem Tab_Print;
+        internal Fluent.RibbonTabItem Tab_Regist;
         internal TabItem tabCutFigure;
         internal TabItem TabGroup;
         internal TabItem tabHome;

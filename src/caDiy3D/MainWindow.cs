@@ -703,7 +703,7 @@ namespace caDiy3D
 
             // A normal window adds its Left and Top to turn window coordinates into screen units.
             // A maximized window instead adds the screen bounds scaled by m_tDpi.
-            if (this.WindowState != WindowState.Maximized)
+            if (this.WindowState != System.Windows.WindowState.Maximized)
             {
                 adddonWindow.X += this.Left;
                 adddonWindow.Y += this.Top;

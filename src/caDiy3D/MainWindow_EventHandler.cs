@@ -14,6 +14,7 @@ using System.Windows.Media.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using App.Strings;
+using ToggleButton = Fluent.ToggleButton;
 
 
 namespace caDiy3D
@@ -50,7 +51,7 @@ namespace caDiy3D
             System.Windows.Point graphicTopLeft = PointFromScreen(LayerList_List.PointToScreen(new System.Windows.Point(0, 0)));
             // PointFromScreen gives a window-relative point. The window origin is added to turn it
             // into a screen position in the same units as pos.
-            if (WindowState != WindowState.Maximized)
+            if (WindowState != System.Windows.WindowState.Maximized)
             {
                 graphicTopLeft.X += this.Left;
                 graphicTopLeft.Y += this.Top;

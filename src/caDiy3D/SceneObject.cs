@@ -11,6 +11,16 @@ using OpenTK.Graphics;
 namespace caDiy3D
 {
     /// <summary>
+    /// オブジェクトの描き方
+    /// </summary>
+    public enum ModelDrawStyle
+    {
+        eStyleNormal,
+        eStyleEdge,
+        eStyleNone,
+    }
+
+    /// <summary>
     /// 図面上のオブジェクトの基底。位置・回転・サイズ・色・レイヤー・グループ・切断角・角丸・選択状態・固有IDを持ち、
     /// 形状 (ローカル頂点と面) を作り、GL の表示リストで描画する。既定の形状は角材・板の直方体。
     /// Sizes are in metres; weights in grams (cm^3 x specific gravity); prices in the unit price's currency.
@@ -84,7 +94,7 @@ namespace caDiy3D
         public int GroupID { get; set; }
         public bool GroupCriteria { get; set; }
         public bool Criteria { get; set; }
-        public int Style { get; set; }
+        public ModelDrawStyle Style { get; set; }
         public int UniqueID { get; set; }
         [XmlIgnore] public bool Selected { get; set; }
         [XmlIgnore] public bool Hot { get; set; }

@@ -58,6 +58,9 @@ namespace Fluent
         public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
         public string DisableReason { get => (string)GetValue(DisableReasonProperty); set => SetValue(DisableReasonProperty, value); }
 
+        /// <summary>The control's screen tip; a plain tool tip text becomes the text of a new one.</summary>
+        internal static ScreenTip Of(FrameworkElement c) => c.ToolTip as ScreenTip ?? (ScreenTip)(c.ToolTip = new ScreenTip { Text = c.ToolTip as string });
+
         private static DependencyProperty Register(string name) =>
             DependencyProperty.Register(name, typeof(string), typeof(ScreenTip), new PropertyMetadata(null, (d, e) => ((ScreenTip)d).ShowTexts()));
 

@@ -32,6 +32,8 @@ namespace Fluent
         public object Icon { get => GetValue(IconProperty); set => SetValue(IconProperty, value); }
         public object LargeIcon { get => GetValue(LargeIconProperty); set => SetValue(LargeIconProperty, value); }
         public string SizeDefinition { get; set; }
+        /// <summary>The reason shown in the button's screen tip while it is disabled.</summary>
+        public string DisableReason { get => ScreenTip.Of(this).DisableReason; set => ScreenTip.Of(this).DisableReason = value; }
     }
 
     public class ToggleButton : System.Windows.Controls.Primitives.ToggleButton

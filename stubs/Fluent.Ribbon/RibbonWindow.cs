@@ -52,6 +52,8 @@ namespace Fluent
         }
 
         public UIElementCollection Groups => m_Groups.Children;
+        /// <summary>The reason shown in the tab's screen tip while it is disabled.</summary>
+        public string DisableReason { get => ScreenTip.Of(this).DisableReason; set => ScreenTip.Of(this).DisableReason = value; }
     }
 
     /// <summary>A group of ribbon controls laid out in a row under its header.</summary>
