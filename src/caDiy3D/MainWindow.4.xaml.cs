@@ -430,7 +430,7 @@ namespace caDiy3D
                     // The old auto-save is removed before the new document is loaded.
                     File.Delete(TEMPFILE);                      // 旧AutoSave削除
 
-                    if (LoadFile(thisItem.FileName, ref d3oList, ref cdy3dview, false, false, false))
+                    if (LoadFile(thisItem.FileName, ref m_Objects, ref m_Camera, false, false, false))
                     {
                         ProcessLoadedObjects(thisItem.FileName, d3oList);
                         sFileName = thisItem.FileName;
@@ -461,13 +461,13 @@ namespace caDiy3D
                     // held before. A failed load leaves this list empty, so every object ends up
                     // selected.
                     List< SceneObject > d3oOlds = new List< SceneObject >();
-                    if (LoadFile(TEMPFILE, ref d3oList, ref cdy3dview, false, false, false))
+                    if (LoadFile(TEMPFILE, ref m_Objects, ref m_Camera, false, false, false))
                         d3oOlds = new List< SceneObject >(d3oList);
 
                     // Everything in d3oList is selected and then the recorded objects are
                     // deselected. This leaves only the objects added by this load selected, ready
                     // to be moved.
-                    if (LoadFile(thisItem.FileName, ref d3oList, ref cdy3dview, true, false, false))
+                    if (LoadFile(thisItem.FileName, ref m_Objects, ref m_Camera, true, false, false))
                     {
                         foreach (SceneObject obj in d3oList)
                         {

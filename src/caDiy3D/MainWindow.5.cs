@@ -731,7 +731,7 @@ namespace caDiy3D
                     m_iParameterChanged = -1;
                     File.Delete(m_strrdm_Model);
 
-                    if (LoadFile(dlgOpen.FileName, ref m_listOperationObject, ref pds_Model, false, false, false))
+                    if (LoadFile(dlgOpen.FileName, ref m_Objects, ref m_Camera, false, false, false))
                     {
                         AddRecentFile(dlgOpen.FileName, m_listOperationObject);
 
@@ -754,12 +754,12 @@ namespace caDiy3D
                     // Aggregate set.
                     List<SceneObject> our_list = new List<SceneObject>();
 
-                    if (LoadFile(m_strrdm_Model, ref m_listOperationObject, ref pds_Model, false, false, false) == true)
+                    if (LoadFile(m_strrdm_Model, ref m_Objects, ref m_Camera, false, false, false) == true)
                     {
                         our_list = new List<SceneObject>(m_listOperationObject);
                     }
 
-                    if (LoadFile(dlgOpen.FileName, ref m_listOperationObject, ref pds_Model, true, false, false))
+                    if (LoadFile(dlgOpen.FileName, ref m_Objects, ref m_Camera, true, false, false))
                     {
                         // Everything is selected, then the objects that existed before the merge
                         // are deselected, which leaves only the merged pieces selected. If

@@ -425,7 +425,7 @@ namespace caDiy3D
             rotateMatrix = Matrix4.CreateFromQuaternion(myMani.ManipulatorQuate);
             // Offsets are given along the manipulator's axes. Rotating by its quaternion turns
             // them into scene directions before the objects are moved.
-            ChangeSize = Vector3.Transform(ChangeSize, rotateMatrix);
+            ChangeSize = Vector3.TransformVector(ChangeSize, rotateMatrix);
             // A zero offset returns here without redrawing or clearing snapValue and the input
             // boxes.
             if (ChangeSize.Length == 0) return;

@@ -460,12 +460,12 @@ namespace caDiy3D
 			int selectedIndex = this.drawModeComboBox.SelectedIndex;
 			if (selectedIndex == 0)
 			{
-				this.ApplyDrawingMode(DrawingOperationMode.DrawMode, ref this.camera);
+				this.ApplyDrawingMode(DrawingOperationMode.DrawMode, ref this.m_Camera);
 				return;
 			}
 			if (selectedIndex == 1)
 			{
-				this.ApplyDrawingMode(DrawingOperationMode.WalkthroughMode, ref this.camera);
+				this.ApplyDrawingMode(DrawingOperationMode.WalkthroughMode, ref this.m_Camera);
 				return;
 			}
 			// Indexes other than 0..2, such as -1 while the list is reset, leave the mode
@@ -474,7 +474,7 @@ namespace caDiy3D
 			{
 				return;
 			}
-			this.ApplyDrawingMode(DrawingOperationMode.RealPrintMode, ref this.camera);
+			this.ApplyDrawingMode(DrawingOperationMode.RealPrintMode, ref this.m_Camera);
 		}
 
 		private void UpdateLayerButtons(DrawingOperationMode mode)

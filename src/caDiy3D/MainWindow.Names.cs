@@ -126,7 +126,6 @@ namespace caDiy3D
         internal GLControl OpenGLControl_Graphic { get { return glControl; } set { glControl = value; } }
         internal GLControl vp3dRender { get { return glControl; } set { glControl = value; } }
         internal GLControl wf2dControl { get { return glControl; } set { glControl = value; } }
-        internal GLControl wglMain { get { return glControl; } set { glControl = value; } }
         internal GLControl wt { get { return glControl; } set { glControl = value; } }
         #endregion
 
@@ -139,6 +138,7 @@ namespace caDiy3D
         internal List<SceneObject> m_listSelectedObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_PictureObjs { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_selectedObjectList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> selectObjectList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> Mani3DObjct { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> selectedObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> targetObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
@@ -177,6 +177,33 @@ namespace caDiy3D
         #region 自動再生 (m_AutoPlay)
         internal AutoPlayState axAutoPlay { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
         internal AutoPlayState xt { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        #endregion
+
+        #region ホットキー (hotKeyMonitoring)
+        /// <summary>ホットキーを登録したか: the monitors exist (made only while they are needed).</summary>
+        internal bool hotKeysRegistered { get { return hotKeyMonitoring != null; } }
+        #endregion
+
+        #region DPI の倍率 (dpiScale)
+        internal System.Windows.Point hsXY { get { return dpiScale; } set { dpiScale = value; } }
+        internal System.Windows.Point m_tDpi { get { return dpiScale; } set { dpiScale = value; } }
+        internal System.Windows.Point ys { get { return dpiScale; } set { dpiScale = value; } }
+        #endregion
+
+        #region 用紙の印刷可能範囲 (printPrintBoundsRect)
+        internal System.Drawing.RectangleF m_pvDPI { get { return printPrintBoundsRect; } set { printPrintBoundsRect = value; } }
+        internal System.Drawing.RectangleF pictSizeMm { get { return printPrintBoundsRect; } set { printPrintBoundsRect = value; } }
+        internal System.Drawing.RectangleF printableArea { get { return printPrintBoundsRect; } set { printPrintBoundsRect = value; } }
+        internal System.Drawing.RectangleF printSettings { get { return printPrintBoundsRect; } set { printPrintBoundsRect = value; } }
+        #endregion
+
+        #region GL ビューのデバイスコンテキスト (deviceContext)
+        internal System.IntPtr wglMain { get { return deviceContext; } set { deviceContext = value; } }
+        #endregion
+
+        #region 標準材料 (m_StandardManager)
+        internal _2xStandardManager _2xStandard { get { return m_StandardManager; } set { m_StandardManager = value; } }
+        internal _2xStandardManager xn { get { return m_StandardManager; } set { m_StandardManager = value; } }
         #endregion
 
         #region 再描画 (Render)

@@ -159,11 +159,11 @@ namespace caDiy3D
         internal Canvas cutSheetCanvas;
         internal CutAggregateList cutSheetScrollViewer;
         internal List<DiyMaterialInfo> diyMaterialList;
-        internal Point dpiScale;
+        internal System.Windows.Point dpiScale;
         internal LayerDragAdorner dragAdorner;
         internal LayerDragAdorner draggingAdornment;
         internal double dragImagePointY;
-        internal Point dragStartPoint;
+        internal System.Windows.Point dragStartPoint;
         internal bool drawModeLocked;
         internal int drawPlane;
         internal ModelListItem dummyMatItem;
@@ -173,14 +173,11 @@ namespace caDiy3D
         internal bool fileOpenRequested;
         internal System.Windows.Forms.Timer g_cursor;
         internal GLControl glControl;
-        internal System.Drawing.Size glPrint;
+        internal System.Windows.Size glPrint;
         internal System.Windows.Forms.Integration.WindowsFormsHost host;
         internal int hotIndex;
-        internal HotKeyMonitoring hotKeyMonitoring;
-        internal IEnumerable<HotKeyMonitoring> hotKeyMonitors;
-        internal bool hotKeysRegistered;
+        internal HotKeyMonitoring[] hotKeyMonitoring;
         internal SceneObject hotObject;
-        internal System.Drawing.Point hsXY;
         internal bool isGlInitialized;
         internal bool isLicenseMode;
         internal bool isModified;
@@ -188,7 +185,7 @@ namespace caDiy3D
         internal bool isWindowLoaded;
         internal int KeyRotaion;
         internal float keyValue;
-        internal double KeyZoomDistance;
+        internal float KeyZoomDistance;
         internal int layerColorIndex;
         internal Brush[] layerColors;
         internal System.Windows.Forms.Timer m_ActionTimer;
@@ -279,7 +276,6 @@ namespace caDiy3D
         internal PrintPreviewRenderer m_PrintPreview;
         internal bool m_PrintPreviewing;
         internal bool m_PrintRequested;
-        internal System.Windows.Point m_pvDPI;
         internal int m_RecordFrameCount;
         internal List<System.Drawing.Bitmap> m_RecordFrames;
         internal System.Windows.Forms.Timer m_RecordTimer;
@@ -311,7 +307,6 @@ namespace caDiy3D
         internal List<SceneObject> m_SubObjects;
         internal Window m_SubWindow;
         internal System.Windows.Point m_sys;
-        internal System.Windows.Point m_tDpi;
         internal string m_TempFolderPath;
         internal GlTextRenderer m_TextRenderer;
         internal int[] m_textureIds;
@@ -340,8 +335,6 @@ namespace caDiy3D
         internal System.Drawing.Size OutputSize;
         internal System.Drawing.Rectangle paperBounds;
         internal bool pendingCommit;
-        internal System.Drawing.SizeF pictSizeMm;
-        internal RectangleF printableArea;
         internal System.Drawing.Bitmap printBmp;
         internal PrintDocument printDocument;
         internal System.Drawing.Rectangle printPageBoundsRect;
@@ -353,7 +346,6 @@ namespace caDiy3D
         internal float rot_Angle;
         internal bool saveRestricted;
         internal System.Windows.Forms.Timer scaleChangeTimer;
-        internal ModelObject[] selectObjectList;
         internal Rectangle selectRect;
         internal string sFileName;
         internal float sld_ResultVAsize;
@@ -361,7 +353,7 @@ namespace caDiy3D
         internal ModelListItem sourceModelItem;
         internal bool stageChange;
         internal System.Drawing.Point start;
-        internal Point startPoint;
+        internal System.Windows.Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
         internal Window subWindow;
         internal string TEMPFILE;
@@ -381,7 +373,6 @@ namespace caDiy3D
         internal Window videoPlayer;
         internal Stopwatch wu;
         internal List<SceneObject> xh;
-        internal _2xStandardManager xn;
         internal TutorialWindow xr;
         internal DrawFader xx;
         internal string yi;

@@ -522,7 +522,7 @@ namespace caDiy3D
                         addObject = new BooleanModel(newObject);
                         break;
                 }
-                ModelObject orgObject = selectObjectList[n];
+                SceneObject orgObject = selectObjectList[n];
 
                 // 寸法を合わせる
                 if (orgObject.Selected == true && orgObject.ModelType <= ModelType.eModelTypeBoolean)

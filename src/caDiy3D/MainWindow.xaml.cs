@@ -628,7 +628,8 @@ namespace caDiy3D
                 standardTextureComboBox.SelectedIndex = standard_item.Property.TextureNo;
                 SetImage(standard_item.Property.ImagePath, standardImage, standard_item.Property.StandardType);
 
-                ApplyDiyColor(standard_item.Property.Diffuse);
+                var diffuse = standard_item.Property.Diffuse;
+                ApplyDiyColor(System.Windows.Media.Color.FromRgb((byte)(diffuse.R * 255), (byte)(diffuse.G * 255), (byte)(diffuse.B * 255)));
 
                 if (standard_item.Type == StandardCategoryType.eTypeMaterial)
                 {

@@ -783,7 +783,7 @@ namespace caDiy3D
             rectDC = new RECT();
             OpenGL_GetClientRect(onContext, ref rectDC);
 
-            System.Windows.Point pointClient = PointFromScreen(OpenGLControl_Graphic.PointToScreen(new System.Windows.Point(0, 0)));
+            System.Windows.Point pointClient = PointFromScreen(host.PointToScreen(new System.Windows.Point(0, 0)));
             // The control's offset in WPF units is scaled by hsXY to device pixels, then shifted
             // by the GL client-rectangle origin. Example: (100,50) with a scale of 1.5 gives
             // (150,75).

@@ -94,7 +94,7 @@ namespace caDiy3D
 							// adds to objects, selecting everything and then deselecting these
 							// leaves only the newly merged objects selected.
 							List<SceneObject> olddatas = new List<SceneObject>(objects);
-							if (LoadFile(message, ref objects, ref viewCamera, true, false, false))
+							if (LoadFile(message, ref m_Objects, ref m_Camera, true, false, false))
 							{
 								foreach (SceneObject obj in objects)
 								{
@@ -122,7 +122,7 @@ namespace caDiy3D
 							layerColorIndex = -1;
 							// A replacing open removes the backup written above before loading.
 							System.IO.File.Delete(backupFilePath);
-							if (LoadFile(message, ref objects, ref viewCamera, false, false, false))
+							if (LoadFile(message, ref m_Objects, ref m_Camera, false, false, false))
 							{
 								ApplyLoadedObjects(message, objects);
 								currentFilePath = message;
@@ -855,7 +855,7 @@ namespace caDiy3D
 			graphicsResources.Dispose();
 			if (hotKeysRegistered)
 			{
-				foreach (HotKeyMonitoring item in hotKeyMonitors)
+				foreach (HotKeyMonitoring item in hotKeyMonitoring)
 				{
 					item.Dispose();
 				}
