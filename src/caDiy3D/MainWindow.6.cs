@@ -801,7 +801,7 @@ namespace caDiy3D
         /// <param name="e">イベントのデータ</param>
         private void OnAggregateObjectsClick(object sender, RoutedEventArgs e)
         {
-            ObjectAggregateWindow = new ObjectAggregateWindow();
+            var ObjectAggregateWindow = new ObjectAggregateWindow();
             List<SceneObject> m_CopiedObjects = new List<SceneObject>();
             List<SceneObject> m_CopiedObjects2 = new List<SceneObject>();
             ObservableCollection<AggregateItem> acs = new ObservableCollection<AggregateItem>();

@@ -206,6 +206,12 @@ namespace caDiy3D
         internal _2xStandardManager xn { get { return m_StandardManager; } set { m_StandardManager = value; } }
         #endregion
 
+        #region DIY 材料の一覧 (diyMaterialList)
+        internal List<DiyMaterialInfo> m_DiyMaterialInfo { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        internal List<DiyMaterialInfo> m_mergeList { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        internal List<DiyMaterialInfo> m_aryDiyMaterialInfoList { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        #endregion
+
         #region 再描画 (Render)
         internal void RenderScene(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
         internal void DrawScene(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }

@@ -201,12 +201,11 @@ namespace caDiy3D
         internal bool m_bSuppressDiyMatInput;
         internal ViewCamera m_Camera;
         internal CommentInputWindow m_CommentWindow;
-        internal object[] m_CopyList;
+        internal List<SceneObject> m_CopyList;
         internal CutListManager m_CutList;
         internal List<Canvas> m_cutSheetCanvas;
         internal CuttingMode m_CuttingMode;
         internal System.Windows.Forms.Timer m_DelayTimer;
-        internal object[] m_DiyMaterialInfo;
         internal bool m_drag;
         internal double m_DragDeltaX;
         internal double m_DragDeltaY;
@@ -330,7 +329,7 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer noticeTimer;
         internal int nPutBit;
         internal bool openedFromCommandLine;
-        internal PolygonModel Opengl1;
+        internal SceneObject Opengl1;
         internal OpenListWindow openListWindow;
         internal System.Drawing.Size OutputSize;
         internal System.Drawing.Rectangle paperBounds;
@@ -411,7 +410,7 @@ namespace caDiy3D
         internal Slider ahw;
         internal Grid ako;
         internal System.Windows.Controls.Primitives.ToggleButton AreaSelect;
-        internal ColumnDefinition asg;
+        internal GridSplitter asg;
         internal Control asi;
         internal Slider AxAnt_slider;
         internal Slider AxMeshColorSlider;
@@ -717,7 +716,7 @@ namespace caDiy3D
         internal Grid grdMAIN;
         internal Grid grdPolygonAspectAxisSetting;
         internal Grid grdPolygonAspectRatioSetting;
-        internal RowDefinition grid_Separator;
+        internal GridSplitter grid_Separator;
         internal Grid gridMain;
         internal FrameworkElement gridSize0_1;
         internal FrameworkElement gridSize0_3;

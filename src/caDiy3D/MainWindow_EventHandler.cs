@@ -957,7 +957,12 @@ namespace caDiy3D
                         total,
                         bitmapData.Stride);
 
-                    PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromBitmapSource(bitmapSource);
+                    // PDFsharp's core build reads images from a stream: the bitmap goes in as PNG.
+                    PngBitmapEncoder png = new PngBitmapEncoder();
+                    png.Frames.Add(BitmapFrame.Create(bitmapSource));
+                    MemoryStream pngStream = new MemoryStream();
+                    png.Save(pngStream);
+                    PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromStream(new MemoryStream(pngStream.ToArray()));
 
                     double left = 20;
                     double top = 20;
