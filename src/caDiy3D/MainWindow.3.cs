@@ -939,10 +939,10 @@ namespace caDiy3D
                     //------------------------------------
                     // 絶対座標
                     //------------------------------------
-                    this.axSelection.Location = new System.Drawing.Point(Math.Min(start.X, pt.X), Math.Min(start.Y, pt.Y));
+                    this.axSelection.Location = new System.Drawing.Point(System.Math.Min(start.X, pt.X), System.Math.Min(start.Y, pt.Y));
                     // The rectangle is normalised so it works for a drag in any direction. A start
                     // of (200,300) with pt at (150,350) gives location (150,300) and size (50,50).
-                    this.axSelection.Size = new System.Drawing.Size(Math.Abs(start.X - pt.X), Math.Abs(start.Y - pt.Y));
+                    this.axSelection.Size = new System.Drawing.Size(System.Math.Abs(start.X - pt.X), System.Math.Abs(start.Y - pt.Y));
                     this.ysInputKeyMessage = caDiy3D.Properties.Resources.glCtrlMouseMoveCapture;
                     ret = true;
                 }
