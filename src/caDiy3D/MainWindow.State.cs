@@ -135,7 +135,6 @@ namespace caDiy3D
         internal bool _isPageShow;
         internal ModelType _tmpModelType;
         internal SceneObject _tmpStandard;
-        internal int aac;
         internal double aad;
         internal string addDialogMsgString;
         internal float addLength;
@@ -201,7 +200,6 @@ namespace caDiy3D
         internal bool m_bSuppressDiyMatInput;
         internal ViewCamera m_Camera;
         internal CommentInputWindow m_CommentWindow;
-        internal List<SceneObject> m_CopyList;
         internal CutListManager m_CutList;
         internal List<Canvas> m_cutSheetCanvas;
         internal CuttingMode m_CuttingMode;
@@ -227,7 +225,6 @@ namespace caDiy3D
         internal HotButtonState m_HotButton;
         internal System.Windows.Forms.Timer m_HotButtonTimer;
         internal SceneObject m_HoverObject;
-        internal System.Drawing.Bitmap m_ImgPrintOutAll;
         internal int m_iParameterChanged;
         internal bool m_IsTrialMode;
         internal string m_lastOperationFile;
@@ -280,7 +277,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_RecordTimer;
         internal System.Windows.Forms.Timer m_RemoteMessageTimer;
         internal RenderState m_RenderState;
-        internal event EventHandler m_RotatedAngle;
         internal double m_RotationStartTheta;
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
@@ -383,9 +379,6 @@ namespace caDiy3D
         internal int ysManipulateMove_Operation;
         internal float ysManipulateRot_Move;
         internal System.Windows.Forms.Timer ze;
-        internal System.Windows.Forms.Timer zf;
-        internal int zj;
-        internal int zk;
         internal bool zm;
         #endregion
 
@@ -1330,6 +1323,14 @@ namespace caDiy3D
         internal TextBox WireMeshS;
         internal TextBox XSize;
         internal TextBox ZSize;
+        #endregion
+
+        #region mwmethB
+        /// <summary>一周回転: 回した角度と一回の角度 (StartFullRotation が描画の速さから決める)</summary>
+        internal int m_RotatedAngle;
+        internal int m_RotationStep;
+        /// <summary>レイヤーのドラッグ中に挿入位置を示す線 (レイヤーリストの中でただ一つの Rectangle)</summary>
+        internal System.Windows.Shapes.Rectangle dragInsertMarker = new System.Windows.Shapes.Rectangle { Height = 2, Fill = System.Windows.Media.Brushes.DodgerBlue, IsHitTestVisible = false };
         #endregion
     }
 }
