@@ -203,10 +203,6 @@ namespace caDiy3D
         internal bool hotKeysRegistered { get { return hotKeyMonitoring != null; } }
         #endregion
 
-        #region GL ビューのデバイスコンテキスト (deviceContext)
-        internal System.IntPtr wglMain { get { return deviceContext; } set { deviceContext = value; } }
-        #endregion
-
         #region 標準材料 (m_StandardManager)
         internal _2xStandardManager _2xStandard { get { return m_StandardManager; } set { m_StandardManager = value; } }
         internal _2xStandardManager xn { get { return m_StandardManager; } set { m_StandardManager = value; } }
@@ -324,6 +320,7 @@ namespace caDiy3D
 
         #region デバイスコンテキスト (deviceContext)
         internal System.IntPtr m_hdcWp { get { return deviceContext; } set { deviceContext = value; } }
+        internal System.IntPtr wglMain { get { return deviceContext; } set { deviceContext = value; } }
         #endregion
 
         #region GL ビューの描画 (CanvasPaint)
