@@ -2,6 +2,7 @@
 using App.Strings;
 using telvoVia;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing.Printing;
 using System.Windows.Controls;
 using Fluent;
@@ -134,7 +135,6 @@ namespace caDiy3D
         internal GLControl OpenGLControl_Graphic { get { return glControl; } set { glControl = value; } }
         internal GLControl vp3dRender { get { return glControl; } set { glControl = value; } }
         internal GLControl wf2dControl { get { return glControl; } set { glControl = value; } }
-        internal GLControl wglMain { get { return glControl; } set { glControl = value; } }
         internal GLControl wt { get { return glControl; } set { glControl = value; } }
         #endregion
 
@@ -146,6 +146,8 @@ namespace caDiy3D
         internal List<SceneObject> m_ArrSelectObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_listSelectedObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_PictureObjs { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> m_selectedObjectList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> selectObjectList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> Mani3DObjct { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> selectedObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> targetObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
@@ -160,6 +162,9 @@ namespace caDiy3D
         internal ListBox lbxLayer { get { return LayerList_List; } set { LayerList_List = value; } }
         internal ListBox lstFolder { get { return LayerList_List; } set { LayerList_List = value; } }
         internal ListBox lstLayers { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lb_layers { get { return LayerList_List; } set { LayerList_List = value; } }
+        /// <summary>レイヤー番号で: the layer item of the list with that ID.</summary>
+        internal bool CanSelectLayer(int layerId) { return CanSelectLayer(LayerList_List.Items.OfType<LayerListItem>().FirstOrDefault(l => l.LayerID == layerId)); }
         #endregion
 
         #region 印刷リスト (m_PrintList)
@@ -191,6 +196,16 @@ namespace caDiy3D
         #region 自動再生 (m_AutoPlay)
         internal AutoPlayState axAutoPlay { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
         internal AutoPlayState xt { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        #endregion
+
+        #region ホットキー (hotKeyMonitoring)
+        /// <summary>ホットキーを登録したか: the monitors exist (made only while they are needed).</summary>
+        internal bool hotKeysRegistered { get { return hotKeyMonitoring != null; } }
+        #endregion
+
+        #region 標準材料 (m_StandardManager)
+        internal _2xStandardManager _2xStandard { get { return m_StandardManager; } set { m_StandardManager = value; } }
+        internal _2xStandardManager xn { get { return m_StandardManager; } set { m_StandardManager = value; } }
         #endregion
 
         #region 再描画 (Render)
@@ -229,6 +244,8 @@ namespace caDiy3D
 
         #region 画面の倍率 (dpiScale)
         internal System.Windows.Point ys { get { return dpiScale; } set { dpiScale = value; } }
+        internal System.Windows.Point hsXY { get { return dpiScale; } set { dpiScale = value; } }
+        internal System.Windows.Point m_tDpi { get { return dpiScale; } set { dpiScale = value; } }
         #endregion
 
         #region レイヤーのドラッグ (dragAdorner)
@@ -279,6 +296,7 @@ namespace caDiy3D
         #region DIY 材料の一覧 (diyMaterialList)
         internal List<DiyMaterialInfo> m_mergeList { get { return diyMaterialList; } set { diyMaterialList = value; } }
         internal List<DiyMaterialInfo> m_aryDiyMaterialInfoList { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        internal List<DiyMaterialInfo> m_DiyMaterialInfo { get { return diyMaterialList; } set { diyMaterialList = value; } }
         #endregion
 
         #region テクスチャ (m_textureIds)
@@ -290,6 +308,9 @@ namespace caDiy3D
         #region 印刷範囲 (m_PrintableArea)
         internal System.Drawing.RectangleF printableArea { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
         internal System.Drawing.RectangleF printSettings { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        internal System.Drawing.RectangleF printPrintBoundsRect { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        internal System.Drawing.RectangleF m_pvDPI { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        internal System.Drawing.RectangleF pictSizeMm { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
         #endregion
 
         #region リモートメッセージ (remoteReceiver, m_RemoteMessageTimer)
@@ -299,6 +320,7 @@ namespace caDiy3D
 
         #region デバイスコンテキスト (deviceContext)
         internal System.IntPtr m_hdcWp { get { return deviceContext; } set { deviceContext = value; } }
+        internal System.IntPtr wglMain { get { return deviceContext; } set { deviceContext = value; } }
         #endregion
 
         #region GL ビューの描画 (CanvasPaint)

@@ -84,16 +84,6 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// オブジェクトの描き方
-    /// </summary>
-    public enum ModelDrawStyle
-    {
-        eStyleNormal,
-        eStyleEdge,
-        eStyleNone,
-    }
-
-    /// <summary>
     /// 背景の種類
     /// </summary>
     public enum BackgroundMode
@@ -164,14 +154,14 @@ namespace caDiy3D
         internal System.Drawing.Point clkPoint;
         internal string cmn_Operation_Err;
         internal string commandText;
-        internal IInputElement cutSheetCanvas;
+        internal Canvas cutSheetCanvas;
         internal CutAggregateList cutSheetScrollViewer;
         internal List<DiyMaterialInfo> diyMaterialList;
         internal System.Windows.Point dpiScale;
         internal LayerDragAdorner dragAdorner;
         internal LayerDragAdorner draggingAdornment;
         internal double dragImagePointY;
-        internal Point dragStartPoint;
+        internal System.Windows.Point dragStartPoint;
         internal bool drawModeLocked;
         internal int drawPlane;
         internal ModelListItem dummyMatItem;
@@ -181,14 +171,11 @@ namespace caDiy3D
         internal bool fileOpenRequested;
         internal System.Windows.Forms.Timer g_cursor;
         internal GLControl glControl;
-        internal System.Drawing.Size glPrint;
+        internal System.Windows.Size glPrint;
         internal System.Windows.Forms.Integration.WindowsFormsHost host;
         internal int hotIndex;
-        internal HotKeyMonitoring hotKeyMonitoring;
-        internal IEnumerable<HotKeyMonitoring> hotKeyMonitors;
-        internal bool hotKeysRegistered;
+        internal HotKeyMonitoring[] hotKeyMonitoring;
         internal SceneObject hotObject;
-        internal System.Drawing.Point hsXY;
         internal bool isGlInitialized;
         internal bool isLicenseMode;
         internal bool isModified;
@@ -196,7 +183,7 @@ namespace caDiy3D
         internal bool isWindowLoaded;
         internal int KeyRotaion;
         internal float keyValue;
-        internal double KeyZoomDistance;
+        internal float KeyZoomDistance;
         internal int layerColorIndex;
         internal Brush[] layerColors;
         internal System.Windows.Forms.Timer m_ActionTimer;
@@ -216,7 +203,6 @@ namespace caDiy3D
         internal List<Canvas> m_cutSheetCanvas;
         internal CuttingMode m_CuttingMode;
         internal System.Windows.Forms.Timer m_DelayTimer;
-        internal object[] m_DiyMaterialInfo;
         internal bool m_drag;
         internal double m_DragDeltaX;
         internal double m_DragDeltaY;
@@ -224,7 +210,7 @@ namespace caDiy3D
         internal OpenTK.Vector3 m_DragVector;
         internal DrawFader m_DrawFader;
         internal System.Windows.Forms.Timer m_DrawOpacityTimer;
-        internal Point m_drugStart;
+        internal System.Windows.Point m_drugStart;
         internal string m_ExtendedExeName;
         internal FigureState m_FigureState;
         internal double m_FolderExpanderHeight;
@@ -282,7 +268,6 @@ namespace caDiy3D
         internal PrintPreviewRenderer m_PrintPreview;
         internal bool m_PrintPreviewing;
         internal bool m_PrintRequested;
-        internal System.Windows.Point m_pvDPI;
         internal int m_RecordFrameCount;
         internal List<System.Drawing.Bitmap> m_RecordFrames;
         internal System.Windows.Forms.Timer m_RecordTimer;
@@ -292,7 +277,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
         internal _2xColorGallary m_ScrewColorGallary;
-        internal IEnumerable<ModelObject> m_selectedObjectList;
         internal List<SceneObject> m_SelectedObjects;
         internal Rectangle m_SelectionRect;
         internal Stopwatch m_SerialStopwatch;
@@ -313,7 +297,6 @@ namespace caDiy3D
         internal List<SceneObject> m_SubObjects;
         internal Window m_SubWindow;
         internal System.Windows.Point m_sys;
-        internal System.Windows.Point m_tDpi;
         internal string m_TempFolderPath;
         internal GlTextRenderer m_TextRenderer;
         internal int[] m_textureIds = new int[5];
@@ -337,22 +320,19 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer noticeTimer;
         internal int nPutBit;
         internal bool openedFromCommandLine;
-        internal PolygonModel Opengl1;
+        internal SceneObject Opengl1;
         internal OpenListWindow openListWindow;
         internal System.Drawing.Size OutputSize;
         internal System.Drawing.Rectangle paperBounds;
         internal bool pendingCommit;
-        internal System.Drawing.SizeF pictSizeMm;
         internal System.Drawing.Bitmap printBmp;
         internal System.Drawing.Rectangle printPageBoundsRect;
-        internal System.Drawing.RectangleF printPrintBoundsRect;
         internal Vector3 pv3;
         internal bool reDrawRestriction;
         internal bool remoteOpenRequested;
         internal float rot_Angle;
         internal bool saveRestricted;
         internal System.Windows.Forms.Timer scaleChangeTimer;
-        internal ModelObject[] selectObjectList;
         internal Rectangle selectRect;
         internal string sFileName = "";
         internal float sld_ResultVAsize;
@@ -360,7 +340,7 @@ namespace caDiy3D
         internal ModelListItem sourceModelItem;
         internal bool stageChange;
         internal System.Drawing.Point start;
-        internal Point startPoint;
+        internal System.Windows.Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
         internal Window subWindow;
         internal SceneObject testTrans_AABB;
@@ -378,7 +358,6 @@ namespace caDiy3D
         internal Window videoPlayer;
         internal Stopwatch wu;
         internal List<SceneObject> xh;
-        internal _2xStandardManager xn;
         internal TutorialWindow xr;
         internal DrawFader xx;
         internal string yi;
@@ -414,7 +393,7 @@ namespace caDiy3D
         internal Slider ahw;
         internal Grid ako;
         internal System.Windows.Controls.Primitives.ToggleButton AreaSelect;
-        internal ColumnDefinition asg;
+        internal GridSplitter asg;
         internal Control asi;
         internal Slider AxAnt_slider;
         internal Slider AxMeshColorSlider;
@@ -719,7 +698,7 @@ namespace caDiy3D
         internal Grid grdMAIN;
         internal Grid grdPolygonAspectAxisSetting;
         internal Grid grdPolygonAspectRatioSetting;
-        internal RowDefinition grid_Separator;
+        internal GridSplitter grid_Separator;
         internal Grid gridMain;
         internal FrameworkElement gridSize0_1;
         internal FrameworkElement gridSize0_3;
@@ -789,7 +768,6 @@ namespace caDiy3D
         internal Control layerMoveButton;
         internal Control layerOrderButton;
         internal Control layerSelectButton;
-        internal ComboBox lb_layers;
         internal TextBox Lb_ScrewPosition;
         internal Label lblSpecificGravity;
         internal Label lblStandardName;
@@ -1038,11 +1016,11 @@ namespace caDiy3D
         internal Control Ribbon_CopyToLayerALL;
         internal Control Ribbon_Delete;
         internal Control Ribbon_HideSelected;
-        internal Fluent.Button Ribbon_LayerColorMode;
+        internal Fluent.ToggleButton Ribbon_LayerColorMode;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_LayerView;
         internal Fluent.Button Ribbon_LeftAfterButton;
         internal Fluent.Button Ribbon_LeftBeforButton;
-        internal Fluent.Button Ribbon_License;
+        internal Fluent.ToggleButton Ribbon_License;
         internal Fluent.Button Ribbon_Menu_HelpMovie;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveObject;
         internal Control Ribbon_MoveObjectAlign;
@@ -1053,8 +1031,8 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveToLayerViewY;
         internal TabItem Ribbon_Tab_Optimize;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_Tgl_Capture;
-        internal Control Ribbon_Tgl_Debug;
-        internal Control Ribbon_Tgl_Projectionmode;
+        internal Fluent.ToggleButton Ribbon_Tgl_Debug;
+        internal Fluent.ToggleButton Ribbon_Tgl_Projectionmode;
         internal Control Ribbon_ViewPort1;
         internal Control Ribbon_ViewPort2;
         internal Control Ribbon_ViewPort3;
@@ -1146,8 +1124,8 @@ namespace caDiy3D
         internal TextBox standardTextName;
         internal ComboBox standardTextureComboBox;
         internal TabItem tab_pos;
-        internal TabItem Tab_Print;
-        internal TabItem Tab_Regist;
+        internal Fluent.RibbonTabItem Tab_Print;
+        internal Fluent.RibbonTabItem Tab_Regist;
         internal TabItem tabCutFigure;
         internal TabItem TabGroup;
         internal TabItem tabHome;

@@ -522,7 +522,7 @@ namespace caDiy3D
                         addObject = new BooleanModel(newObject);
                         break;
                 }
-                ModelObject orgObject = selectObjectList[n];
+                SceneObject orgObject = selectObjectList[n];
 
                 // 寸法を合わせる
                 if (orgObject.Selected == true && orgObject.ModelType <= ModelType.eModelTypeBoolean)
@@ -703,7 +703,7 @@ namespace caDiy3D
 
             // A normal window adds its Left and Top to turn window coordinates into screen units.
             // A maximized window instead adds the screen bounds scaled by m_tDpi.
-            if (this.WindowState != WindowState.Maximized)
+            if (this.WindowState != System.Windows.WindowState.Maximized)
             {
                 adddonWindow.X += this.Left;
                 adddonWindow.Y += this.Top;
