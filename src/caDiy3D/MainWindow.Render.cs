@@ -6,16 +6,21 @@ using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 #endregion
 
 namespace caDiy3D
 {
     /// <summary>
     /// 描画: the one render routine. glControl.Paint (CanvasPaint) and every redraw name of the pieces
-    /// (MainWindow.Names.cs) come here.
+    /// (MainWindow.Names.cs and the region below) come here.
     /// </summary>
     public partial class MainWindow : RibbonWindow
     {
+        #region 再描画の別名
+        internal void RenderScreen(bool dragging) { Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, dragging); }
+        #endregion
+
         #region 描画
         /// <summary>
         /// GL ビューの再描画 (Paint)
@@ -64,55 +69,476 @@ namespace caDiy3D
             GL.Viewport(0, 0, width, height);
             GL.ClearColor(glControl.BackColor);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit | ClearBufferMask.StencilBufferBit);
-            Matrix4 projection = camera.ProjectionMatrix((float)width / height);
-            GL.MatrixMode(MatrixMode.Projection);
-            GL.LoadMatrix(ref projection);
-            Matrix4 view = camera.ViewMatrix();
-            GL.MatrixMode(MatrixMode.Modelview);
-            GL.LoadMatrix(ref view);
+            LoadCameraMatrices(camera, width, height);
 
             // 光源 (follows the eye)
             GL.Enable(EnableCap.DepthTest);
+            GL.DepthFunc(DepthFunction.Lequal);
+            GL.Enable(EnableCap.Normalize);
             GL.Enable(EnableCap.Lighting);
             GL.Enable(EnableCap.Light0);
-            GL.Enable(EnableCap.ColorMaterial);
+            GL.LightModel(LightModelParameter.LightModelTwoSide, 1);
             Vector3 eye = camera.LookVect();
             GL.Light(LightName.Light0, LightParameter.Position, new Vector4(-eye.X, -eye.Y, -eye.Z, 0f));
+            GL.Light(LightName.Light0, LightParameter.Ambient, new Color4(0.35f, 0.35f, 0.35f, 1f));
             GL.Enable(EnableCap.Blend);
             GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
-            // オブジェクト: opaque first, the selection drawn with its edges
+            // 床・影
+            bool floor = m_Settings != null && m_Settings.SceneFloorEnabled;
+            if (floor)
+            {
+                DrawFloorGrid(camera, m_Settings.FloorGridPitch);
+            }
+            Dictionary<int, LayerListItem> layers = LayerStates();
+            List<SceneObject> shown = new List<SceneObject>();
             if (objects != null)
             {
                 foreach (SceneObject obj in objects)
                 {
-                    if (obj == null || obj.Hide)
+                    if (obj != null && IsObjectShown(obj, layers))
+                    {
+                        shown.Add(obj);
+                    }
+                }
+            }
+            if (m_Settings != null && m_Settings.SceneShadowEnabled)
+            {
+                DrawShadows(shown, camera);
+            }
+
+            // オブジェクト: opaque first, then the transparent ones without writing depth
+            bool outline = m_Settings == null || m_Settings.SceneOutlineEnabled;
+            for (int pass = 0; pass < 2; pass++)
+            {
+                GL.DepthMask(pass == 0);
+                foreach (SceneObject obj in shown)
+                {
+                    if ((obj.Diffuse.A < 1f) != (pass == 1))
                     {
                         continue;
                     }
-                    ModelDrawMode drawMode = obj.Selected ? ModelDrawMode.eDrawFaceAndEdgeAll : camera.SceneDrawMode;
-                    obj.Draw(drawMode, ModelDrawOperation.eOperationDraw, camera, dragging);
+                    ModelDrawMode drawMode = obj.Style == (int)ModelDrawStyle.eStyleEdge ? ModelDrawMode.eDrawEdgeOnly : camera.SceneDrawMode;
+                    if (obj.Selected || obj.Hot)
+                    {
+                        drawMode = drawMode == ModelDrawMode.eDrawEdgeOnly ? drawMode : ModelDrawMode.eDrawFaceAndEdgeAll;
+                    }
+                    else if (!outline && drawMode == ModelDrawMode.eDrawFaceAndEdge)
+                    {
+                        drawMode = ModelDrawMode.eDrawFaceOnly;
+                    }
+                    obj.Draw(drawMode, ModelDrawOperation.eOperationDraw, camera, dragging, LayerColor4(obj, layers, camera));
+                }
+            }
+            GL.DepthMask(true);
+
+            // 注記 (寸法・分度器・コメント) の線と文字
+            GL.Disable(EnableCap.Lighting);
+            foreach (SceneObject obj in shown)
+            {
+                DrawAnnotation(obj);
+            }
+
+            // 選択の枠
+            if (m_SelectedObjects != null && (m_HotButton == null || m_HotButton.IsVisible_AABB))
+            {
+                foreach (SceneObject obj in m_SelectedObjects)
+                {
+                    if (obj != null && IsObjectShown(obj, layers))
+                    {
+                        DrawBox(obj.GetWorldVertexMin(), obj.GetWorldVertexMax(), new Color4(0.1f, 0.4f, 1f, 1f));
+                    }
                 }
             }
 
-            // マニピュレーター (only on the screen)
-            if (mode == RenderMode.RENDER_SCREEN && m_Manipulator != null && m_SelectedObjects != null && m_SelectedObjects.Count > 0)
+            // マニピュレーター (only on the screen, over the scene)
+            if (mode == RenderMode.RENDER_SCREEN && m_HotButton != null && m_SelectedObjects != null && m_SelectedObjects.Count > 0)
             {
+                PlaceManipulator();
                 GL.Clear(ClearBufferMask.DepthBufferBit);
-                m_Manipulator.Draw(ModelDrawOperation.eOperationDraw, m_HotButton != null ? m_HotButton.Operation : 0, m_SelectedObjects.Count > 1, camera, false);
+                GL.Enable(EnableCap.Lighting);
+                m_HotButton.Draw(ModelDrawOperation.eOperationDraw, m_HotButton.ManiLocate, m_SelectedObjects.Count > 1, camera,
+                    (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) != 0);
+                GL.Disable(EnableCap.Lighting);
             }
-            GL.Disable(EnableCap.Lighting);
 
-            // バルーン
-            if (mode == RenderMode.RENDER_SCREEN && m_Balloon != null && !m_Balloon.IsHide)
+            // 画面に重ねるもの: the area selection, the balloon and the stamp menu
+            if (mode == RenderMode.RENDER_SCREEN)
             {
-                m_Balloon.Draw(width, height);
+                DrawOverlay(width, height);
+                if (m_Balloon != null)
+                {
+                    m_Balloon.Draw(width, height);
+                }
+                if (m_DrawFader != null)
+                {
+                    System.Drawing.Point mouse = glControl.PointToClient(System.Windows.Forms.Control.MousePosition);
+                    m_DrawFader.Draw(width, height, mouse);
+                }
             }
             GL.Flush();
             if (mode == RenderMode.RENDER_SCREEN)
             {
                 glControl.SwapBuffers();
             }
+        }
+
+        /// <summary>
+        /// カメラの投影と視点を GL に載せる
+        /// </summary>
+        private static void LoadCameraMatrices(ViewCamera camera, int width, int height)
+        {
+            Matrix4 projection = camera.ProjectionMatrix((float)width / height);
+            GL.MatrixMode(MatrixMode.Projection);
+            GL.LoadMatrix(ref projection);
+            Matrix4 view = camera.ViewMatrix();
+            GL.MatrixMode(MatrixMode.Modelview);
+            GL.LoadMatrix(ref view);
+        }
+
+        /// <summary>
+        /// レイヤーリストの項目を LayerID で引けるようにする
+        /// </summary>
+        private Dictionary<int, LayerListItem> LayerStates()
+        {
+            Dictionary<int, LayerListItem> layers = new Dictionary<int, LayerListItem>();
+            if (LayerList_List != null)
+            {
+                foreach (object item in LayerList_List.Items)
+                {
+                    LayerListItem layer = item as LayerListItem;
+                    if (layer != null)
+                    {
+                        layers[layer.LayerID] = layer;
+                    }
+                }
+            }
+            return layers;
+        }
+
+        /// <summary>
+        /// 表示するか: not hidden, and its layer (if listed) is visible
+        /// </summary>
+        private static bool IsObjectShown(SceneObject obj, Dictionary<int, LayerListItem> layers)
+        {
+            LayerListItem layer;
+            return !obj.Hide && (!layers.TryGetValue(obj.Layer, out layer) || layer.IsLayerVisible);
+        }
+
+        /// <summary>
+        /// レイヤー色モードではレイヤーの色、それ以外は既定値 (オブジェクト自身の色)
+        /// </summary>
+        private static Color4 LayerColor4(SceneObject obj, Dictionary<int, LayerListItem> layers, ViewCamera camera)
+        {
+            LayerListItem layer;
+            System.Windows.Media.SolidColorBrush brush;
+            if (!camera.LayerColorMode || !layers.TryGetValue(obj.Layer, out layer) || (brush = layer.LayerColor as System.Windows.Media.SolidColorBrush) == null)
+            {
+                return new Color4();
+            }
+            return new Color4(brush.Color.R / 255f, brush.Color.G / 255f, brush.Color.B / 255f, obj.Diffuse.A);
+        }
+
+        /// <summary>
+        /// 床の格子 (pitch m), centred under the camera's target
+        /// </summary>
+        private static void DrawFloorGrid(ViewCamera camera, float pitch)
+        {
+            if (pitch <= 0f)
+            {
+                pitch = 0.1f;
+            }
+            int count = (int)Math.Min(200, Math.Max(10, camera.dist * 2.0 / pitch));
+            float cx = (float)Math.Round(camera.vCenter.X / pitch) * pitch, cz = (float)Math.Round(camera.vCenter.Z / pitch) * pitch;
+            float half = count * pitch;
+            GL.Disable(EnableCap.Lighting);
+            GL.LineWidth(1f);
+            GL.Begin(PrimitiveType.Lines);
+            for (int i = -count; i <= count; i++)
+            {
+                float a = i == 0 ? 0.45f : 0.2f;
+                GL.Color4(0.3f, 0.3f, 0.3f, a);
+                GL.Vertex3(cx + i * pitch, 0f, cz - half);
+                GL.Vertex3(cx + i * pitch, 0f, cz + half);
+                GL.Vertex3(cx - half, 0f, cz + i * pitch);
+                GL.Vertex3(cx + half, 0f, cz + i * pitch);
+            }
+            GL.End();
+            GL.Enable(EnableCap.Lighting);
+        }
+
+        /// <summary>
+        /// 影: each object flattened onto the floor (y = 0) along the light, drawn in a soft grey
+        /// </summary>
+        private static void DrawShadows(List<SceneObject> shown, ViewCamera camera)
+        {
+            Vector3 l = -Vector3.Normalize(new Vector3(camera.LookVect().X, -1.5f, camera.LookVect().Z));
+            // 光の向き l (上向き) で y = 0 へ投影する行列
+            Matrix4 shadow = new Matrix4(
+                1f, 0f, 0f, 0f,
+                -l.X / l.Y, 0f, -l.Z / l.Y, 0f,
+                0f, 0f, 1f, 0f,
+                0f, 0.0005f, 0f, 1f);
+            GL.Disable(EnableCap.Lighting);
+            GL.DepthMask(false);
+            GL.Color4(0f, 0f, 0f, 0.18f);
+            GL.PushMatrix();
+            GL.MultMatrix(ref shadow);
+            foreach (SceneObject obj in shown)
+            {
+                if (obj.ModelType != ModelType.eModelTypeDimension && obj.ModelType != ModelType.eModelTypeProtractor && obj.ModelType != ModelType.eModelTypeComment)
+                {
+                    obj.Draw(ModelDrawMode.eDrawShadow, ModelDrawOperation.eOperationDraw, camera, true);
+                }
+            }
+            GL.PopMatrix();
+            GL.DepthMask(true);
+            GL.Enable(EnableCap.Lighting);
+        }
+
+        /// <summary>
+        /// 注記の線と文字: a dimension's line over Size.X, a protractor's two legs, a comment's arrow
+        /// line to ArrowPoint; the text at the middle through the font lists of GlTextRenderer.
+        /// </summary>
+        private void DrawAnnotation(SceneObject obj)
+        {
+            Vector3 a, b, c;
+            Matrix4 rot = Matrix4.CreateFromQuaternion(obj.Quaternion);
+            Vector3 at = obj.VirtualLocation;
+            switch (obj.ModelType)
+            {
+                case ModelType.eModelTypeDimension:
+                    Vector3 half = Vector3.TransformVector(new Vector3(obj.Size.X / 2f, 0f, 0f), rot);
+                    a = at - half; b = at + half; c = at;
+                    break;
+                case ModelType.eModelTypeProtractor:
+                    _2xProtractor pro = (_2xProtractor)obj;
+                    float r = Math.Max(obj.Size.X, 0.05f), ang = MathHelper.DegreesToRadians(pro.Angle);
+                    a = at + Vector3.TransformVector(new Vector3(r, 0f, 0f), rot);
+                    b = at + Vector3.TransformVector(new Vector3(r * (float)Math.Cos(ang), r * (float)Math.Sin(ang), 0f), rot);
+                    c = (a + b) / 2f;
+                    GL.Begin(PrimitiveType.Lines);
+                    GL.Color4(obj.LineColor);
+                    GL.Vertex3(at); GL.Vertex3(a);
+                    GL.Vertex3(at); GL.Vertex3(b);
+                    GL.End();
+                    DrawText(c, obj.TextVisibled ? obj.DisplayText : null, obj.LineColor);
+                    return;
+                case ModelType.eModelTypeComment:
+                    ArrowComment comment = (ArrowComment)obj;
+                    a = at; b = at + comment.ArrowPoint; c = at;
+                    break;
+                default:
+                    return;
+            }
+            GL.LineWidth(Math.Max(1f, obj.LineWidth));
+            GL.Begin(PrimitiveType.Lines);
+            GL.Color4(obj.Selected ? new Color4(0.1f, 0.1f, 1f, 1f) : obj.LineColor);
+            GL.Vertex3(a); GL.Vertex3(b);
+            GL.End();
+            GL.PointSize(5f);
+            GL.Begin(PrimitiveType.Points);
+            GL.Vertex3(b);
+            GL.End();
+            GL.LineWidth(1f);
+            DrawText(c, obj.TextVisibled ? obj.DisplayText : null, obj.LineColor);
+        }
+
+        /// <summary>
+        /// 文字を world point p に描く (the bitmap font lists GlTextRenderer made at start-up)
+        /// </summary>
+        private void DrawText(Vector3 p, string text, Color4 color)
+        {
+            if (string.IsNullOrEmpty(text) || m_TextRenderer == null)
+            {
+                return;
+            }
+            GL.Color4(color);
+            GL.RasterPos3(p);
+            m_TextRenderer.TextOutAlphabet(text);
+        }
+
+        /// <summary>
+        /// 軸に沿った箱の稜線
+        /// </summary>
+        private static void DrawBox(Vector3 min, Vector3 max, Color4 color)
+        {
+            GL.LineWidth(1.5f);
+            GL.Color4(color);
+            GL.Begin(PrimitiveType.Lines);
+            for (int i = 0; i < 4; i++)
+            {
+                float x = (i & 1) == 0 ? min.X : max.X, z = (i & 2) == 0 ? min.Z : max.Z;
+                GL.Vertex3(x, min.Y, z); GL.Vertex3(x, max.Y, z);
+                float y = (i & 1) == 0 ? min.Y : max.Y;
+                GL.Vertex3(min.X, y, (i & 2) == 0 ? min.Z : max.Z); GL.Vertex3(max.X, y, (i & 2) == 0 ? min.Z : max.Z);
+                GL.Vertex3((i & 2) == 0 ? min.X : max.X, y, min.Z); GL.Vertex3((i & 2) == 0 ? min.X : max.X, y, max.Z);
+            }
+            GL.End();
+            GL.LineWidth(1f);
+        }
+
+        /// <summary>
+        /// マニピュレーターを選択に合わせる: one object gives its place, size, turn and type; several
+        /// give the centre and size of their box.
+        /// </summary>
+        private void PlaceManipulator()
+        {
+            if (m_SelectedObjects.Count == 1)
+            {
+                SceneObject obj = m_SelectedObjects[0];
+                m_HotButton.Location = obj.VirtualLocation;
+                m_HotButton.Size = obj.Size;
+                m_HotButton.Quaternion = obj.Quaternion;
+                m_HotButton.ModelType = obj.ModelType;
+                ArrowComment comment = obj as ArrowComment;
+                if (comment != null)
+                {
+                    m_HotButton.Location2nd = obj.VirtualLocation + comment.ArrowPoint;
+                }
+                return;
+            }
+            Vector3 min = new Vector3(float.MaxValue), max = new Vector3(float.MinValue);
+            foreach (SceneObject obj in m_SelectedObjects)
+            {
+                min = Vector3.ComponentMin(min, obj.GetWorldVertexMin());
+                max = Vector3.ComponentMax(max, obj.GetWorldVertexMax());
+            }
+            m_HotButton.Location = (min + max) / 2f;
+            m_HotButton.Size = new Vector3(max.X - min.X, max.Y - min.Y, max.Z - min.Z);
+            m_HotButton.Quaternion = Quaternion.Identity;
+            m_HotButton.ModelType = ModelType.eModelTypeBox;
+        }
+
+        /// <summary>
+        /// 範囲選択の四角 (axSelection, in GL window coordinates from the bottom left)
+        /// </summary>
+        private void DrawOverlay(int width, int height)
+        {
+            if (axSelection.Width <= 0 && axSelection.Height <= 0)
+            {
+                return;
+            }
+            GL.MatrixMode(MatrixMode.Projection);
+            GL.PushMatrix();
+            GL.LoadIdentity();
+            GL.Ortho(0, width, 0, height, -1, 1);
+            GL.MatrixMode(MatrixMode.Modelview);
+            GL.PushMatrix();
+            GL.LoadIdentity();
+            GL.Disable(EnableCap.DepthTest);
+            GL.Color4(0.2f, 0.5f, 1f, 0.15f);
+            GL.Rect(axSelection.Left, axSelection.Top, axSelection.Right, axSelection.Bottom);
+            GL.Color4(0.2f, 0.5f, 1f, 1f);
+            GL.Begin(PrimitiveType.LineLoop);
+            GL.Vertex2(axSelection.Left, axSelection.Top);
+            GL.Vertex2(axSelection.Right, axSelection.Top);
+            GL.Vertex2(axSelection.Right, axSelection.Bottom);
+            GL.Vertex2(axSelection.Left, axSelection.Bottom);
+            GL.End();
+            GL.Enable(EnableCap.DepthTest);
+            GL.PopMatrix();
+            GL.MatrixMode(MatrixMode.Projection);
+            GL.PopMatrix();
+            GL.MatrixMode(MatrixMode.Modelview);
+        }
+        #endregion
+
+        #region ピック
+        /// <summary>
+        /// 選択バッファでピックする: draw() is run in GL's selection mode in a pick box of size
+        /// pixels around pt (GL window coordinates, from the bottom left) with the camera's matrices
+        /// on the current viewport; the names hit come back nearest first.
+        /// </summary>
+        internal static List<int> PickNames(ViewCamera camera, System.Drawing.Point pt, uint[] buffer, Action draw, int size = 5)
+        {
+            List<int> names = new List<int>();
+            int[] viewport = new int[4];
+            GL.GetInteger(GetPName.Viewport, viewport);
+            if (camera == null || viewport[2] <= 0 || viewport[3] <= 0)
+            {
+                return names;
+            }
+            GCHandle pin = GCHandle.Alloc(buffer, GCHandleType.Pinned);
+            try
+            {
+                GL.SelectBuffer(buffer.Length, buffer);
+                GL.RenderMode(RenderingMode.Select);
+                GL.InitNames();
+                GL.MatrixMode(MatrixMode.Projection);
+                GL.LoadIdentity();
+                // gluPickMatrix
+                GL.Translate((viewport[2] - 2.0 * (pt.X - viewport[0])) / size, (viewport[3] - 2.0 * (pt.Y - viewport[1])) / size, 0.0);
+                GL.Scale(viewport[2] / (double)size, viewport[3] / (double)size, 1.0);
+                Matrix4 projection = camera.ProjectionMatrix((float)viewport[2] / viewport[3]);
+                GL.MultMatrix(ref projection);
+                GL.MatrixMode(MatrixMode.Modelview);
+                Matrix4 view = camera.ViewMatrix();
+                GL.LoadMatrix(ref view);
+                draw();
+                GL.Flush();
+                int hits = GL.RenderMode(RenderingMode.Render);
+                List<KeyValuePair<uint, int>> found = new List<KeyValuePair<uint, int>>();
+                // 記録: 名前の数, 最小深度, 最大深度, 名前...
+                for (int i = 0, p = 0; i < hits && p + 2 < buffer.Length; i++)
+                {
+                    int n = (int)buffer[p];
+                    if (n > 0 && p + 2 + n < buffer.Length)
+                    {
+                        found.Add(new KeyValuePair<uint, int>(buffer[p + 1], (int)buffer[p + 2 + n]));
+                    }
+                    p += 3 + n;
+                }
+                found.Sort((x, y) => x.Key.CompareTo(y.Key));
+                foreach (KeyValuePair<uint, int> hit in found)
+                {
+                    names.Add(hit.Value);
+                }
+            }
+            finally
+            {
+                pin.Free();
+            }
+            return names;
+        }
+
+        /// <summary>
+        /// pt (GL window coordinates) の下の一番手前のオブジェクト: shown and in an unlocked layer
+        /// </summary>
+        internal SceneObject PickObject(System.Drawing.Point pt, ViewCamera camera)
+        {
+            if (!isGlInitialized || glControl == null || m_Objects == null)
+            {
+                return null;
+            }
+            glControl.MakeCurrent();
+            GL.Viewport(0, 0, glControl.Width, glControl.Height);
+            Dictionary<int, LayerListItem> layers = LayerStates();
+            Dictionary<int, SceneObject> byId = new Dictionary<int, SceneObject>();
+            foreach (SceneObject obj in m_Objects)
+            {
+                LayerListItem layer;
+                if (obj != null && IsObjectShown(obj, layers) && !(layers.TryGetValue(obj.Layer, out layer) && layer.IsLocked))
+                {
+                    byId[obj.UniqueID] = obj;
+                }
+            }
+            List<int> names = PickNames(camera, pt, m_PickBuffer, () =>
+            {
+                foreach (SceneObject obj in byId.Values)
+                {
+                    obj.Draw(camera.SceneDrawMode, ModelDrawOperation.eOperationSelect, camera, true);
+                }
+            });
+            foreach (int name in names)
+            {
+                SceneObject obj;
+                if (byId.TryGetValue(name, out obj))
+                {
+                    return obj;
+                }
+            }
+            return null;
         }
         #endregion
     }
