@@ -20,6 +20,7 @@ namespace caDiy3D
     {
         #region 別名
         internal void MoveByDrag(float x, float y, bool snap) { Move(x, y, snap); }
+        internal void ViewScroll(ViewCamera camera) { InitCusorByMode(camera); }
         #endregion
 
         #region キー・フォーカス
@@ -307,6 +308,21 @@ namespace caDiy3D
             m_HotButton.Infomation = string.Format(Properties.Resources.DrawObj_Angle_f1, m_HotButton.Angle);
             pendingCommit = true;
             return true;
+        }
+
+        /// <summary>
+        /// カット角度のドラッグの始まり: the pointer's angle about the manipulator is kept
+        /// (ManiStartAngle, as ApplyCutAngleFromPointer measures it); the far edges (handles 2 and 4)
+        /// turn the other way (SubIndex 2).
+        /// </summary>
+        private void CutPlaneSearch(Point pt)
+        {
+            Vector2 centre;
+            if (m_Camera.WorldToScreen(m_HotButton.DrawLocation, glControl.Width, glControl.Height, out centre))
+            {
+                ManiStartAngle = Math.Atan2(pt.Y - (glControl.Height - centre.Y), pt.X - centre.X) * 180.0 / Math.PI;
+            }
+            m_HotButton.SubIndex = m_HotButton.Operation % 2 == 0 ? 2 : 1;
         }
 
         /// <summary>
