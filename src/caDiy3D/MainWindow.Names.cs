@@ -352,5 +352,52 @@ namespace caDiy3D
         internal void BybBalloonClose(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
         #endregion
 
+        #region 追加する部品 (m_oProductObject, _currentStandard, _tmpModelType)
+        internal SceneObject m_Material { get { return m_oProductObject; } set { m_oProductObject = value; } }
+        internal SceneObject Opengl1 { get { return m_oProductObject; } set { m_oProductObject = value; } }
+        internal SceneObject _tmpStandard { get { return m_oProductObject; } set { m_oProductObject = value; } }
+        internal ModelListItem_DiyMat AddMaterialModelList(DiyMaterialInfo info, int index, bool isCustom) { return CreateDiyMaterialItem(info, index, isCustom); }
+        internal _2xStandard standardInfo { get { return _currentStandard; } set { _currentStandard = value; } }
+        internal ModelType miType { get { return _tmpModelType; } set { _tmpModelType = value; } }
+        internal System.Windows.Controls.TreeView BuildingStdTreeView() { return GetActiveTreeView(); }
+        internal string setModelName(System.Windows.Controls.TreeView tv, string title) { return GetNewStandardName(tv, title); }
+        #endregion
+
+        #region 材料の履歴 (m_histroyMatItems)
+        internal void UpdateMatHistoryItemList(Dictionary<int, HistoryMatListItems> oldItems, Dictionary<int, HistoryMatListItems> newItems) { RefreshPolygonHistoryItems(oldItems, newItems); }
+        #endregion
+
+        #region チュートリアル (m_TutorialWindow)
+        internal TutorialWindow xr { get { return m_TutorialWindow; } set { m_TutorialWindow = value; } }
+        #endregion
+
+        #region カメラ・選択の反映 (ApplyCamera, UpdateSelectionState)
+        internal void bbh(ViewCamera camera) { ApplyCamera(camera); }
+        internal void bcj(bool update) { UpdateSelectionState(update); }
+        #endregion
+
+        #region デバイスコンテキスト・リモートメッセージ (deviceContext, remoteReceiver)
+        internal System.IntPtr m_hDC { get { return deviceContext; } set { deviceContext = value; } }
+        internal RemoteMessageWindow remoteControl { get { return remoteReceiver; } set { remoteReceiver = value; } }
+        #endregion
+
+        #region 数値入力の起点 (ysManipLocation)
+        internal OpenTK.Vector3 mov_LocationVector { get { return ysManipLocation; } set { ysManipLocation = value; } }
+        #endregion
+
+        #region 読み込んだオブジェクト (ApplyLoadedObjects)
+        internal void ProcessLoadedObjects(string fileName, List<SceneObject> loaded) { ApplyLoadedObjects(fileName, loaded); }
+        #endregion
+
+        #region 印刷ページ (DrawPrintPage, ShowPrintPage)
+        internal void DrawViewPort(List<PrintListItem> list, int start) { DrawPrintPage(list, start); }
+        internal void DrawPreview(int index) { ShowPrintPage(index); }
+        #endregion
+
+        #region レイヤー・バルーン
+        internal void LayerListItem_LayerClick(object sender, System.Windows.Input.MouseButtonEventArgs e) { OnLayerClick(sender, e); }
+        internal void NoticeBalloonTip(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
+        #endregion
+
     }
 }

@@ -1,4 +1,4 @@
-#region using ...
+﻿#region using ...
 using App.Strings;
 using Fluent;
 using OpenTK;
@@ -401,6 +401,192 @@ namespace caDiy3D
         private void print(string message)
         {
             screenMessage = message;
+        }
+        #endregion
+
+        #region 規格材のツリーと材料の履歴
+        /// <summary>
+        /// 重ならない名前: tv の材質に同じ名前があれば連番 (2, 3, ...) を付ける
+        /// </summary>
+        private string GetNewStandardName(TreeView tv, string title)
+        {
+            HashSet<string> names = new HashSet<string>(tv.Items.OfType<StandardTreeViewItem>().Select(i => i.Title));
+            string name = title;
+            for (int no = 2; names.Contains(name); no++)
+            {
+                name = title + no.ToString(CultureInfo.InvariantCulture);
+            }
+            return name;
+        }
+
+        /// <summary>
+        /// 材質の各サイズの履歴項目 (サイズの位置 → 履歴項目)。履歴に無いサイズは入らない
+        /// </summary>
+        private Dictionary<int, HistoryMatListItems> GetMaterialHistoryItemList(StandardTreeViewItem item)
+        {
+            Dictionary<int, HistoryMatListItems> items = new Dictionary<int, HistoryMatListItems>();
+            for (int i = 0; i < item.Items.Count; i++)
+            {
+                HistoryMatListItems history = FindHistoryItemForStandard((StandardTreeViewItem)item.Items[i]);
+                if (history != null)
+                {
+                    items.Add(i, history);
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// 書き換えた材質のサイズから作り直した履歴項目 (位置とピン留めは oldItems のまま)
+        /// </summary>
+        private Dictionary<int, HistoryMatListItems> GetMaterialHistoryItemList(StandardTreeViewItem item, Dictionary<int, HistoryMatListItems> oldItems)
+        {
+            Dictionary<int, HistoryMatListItems> items = new Dictionary<int, HistoryMatListItems>();
+            foreach (KeyValuePair<int, HistoryMatListItems> old in oldItems.Where(o => o.Key < item.Items.Count))
+            {
+                items.Add(old.Key, new HistoryMatListItem_STD(((StandardTreeViewItem)item.Items[old.Key]).Property, old.Value.IsPinned));
+            }
+            return items;
+        }
+        #endregion
+
+        #region 印刷ページ
+        /// <summary>
+        /// 印刷の一ページを printBmp に描く: list の start から、並べ方 0 は一つ、それ以外は 2×2 に四つまでのビュー。
+        /// 大きさは印刷範囲 (1/100 インチ、向き 0 は横長) の 1 ドット = 0.01 インチ
+        /// </summary>
+        private void DrawPrintPage(List<PrintListItem> list, int start)
+        {
+            bool landscape = comboStackMode.SelectedIndex == 0;
+            int width = Math.Max(2, (int)(landscape ? printPrintBoundsRect.Height : printPrintBoundsRect.Width));
+            int height = Math.Max(2, (int)(landscape ? printPrintBoundsRect.Width : printPrintBoundsRect.Height));
+            int columns = comboPrintArrangement.SelectedIndex == 0 ? 1 : 2;
+            if (printBmp != null)
+            {
+                printBmp.Dispose();
+            }
+            printBmp = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            using (System.Drawing.Graphics page = System.Drawing.Graphics.FromImage(printBmp))
+            {
+                page.Clear(System.Drawing.Color.White);
+                for (int i = 0; i < columns * columns && start + i < list.Count; i++)
+                {
+                    System.Drawing.Bitmap view = new System.Drawing.Bitmap(width / columns, height / columns, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                    CaptureSceneBitmap(ref view, m_Objects, list[start + i].Camera);
+                    page.DrawImage(view, (i % columns) * view.Width, (i / columns) * view.Height, view.Width, view.Height);
+                    view.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 印刷リストの index の項目からの一ページを描いてプレビューに出す (範囲外なら消す)
+        /// </summary>
+        private void ShowPrintPage(int index)
+        {
+            List<PrintListItem> items = lstPrintList.Items.OfType<PrintListItem>().ToList();
+            if (index < 0 || index >= items.Count)
+            {
+                PrintPreviewImage.Source = null;
+                return;
+            }
+            DrawPrintPage(items, index);
+            System.Drawing.Imaging.BitmapData data = printBmp.LockBits(new System.Drawing.Rectangle(0, 0, printBmp.Width, printBmp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, printBmp.PixelFormat);
+            try
+            {
+                PrintPreviewImage.Source = System.Windows.Media.Imaging.BitmapSource.Create(printBmp.Width, printBmp.Height, 100, 100, PixelFormats.Bgra32, null, data.Scan0, data.Stride * printBmp.Height, data.Stride);
+            }
+            finally
+            {
+                printBmp.UnlockBits(data);
+            }
+        }
+        #endregion
+
+        #region 取り込み
+        /// <summary>
+        /// 取り込むファイルの拡張子 (小文字) と、ポリゴン一覧のメッシュファイルの拡張子
+        /// </summary>
+        internal static class Const
+        {
+            internal const string CONST_STL_FILENAME_EX = ".stl";
+            internal const string CONST_OBJ_FILENAME_EX = ".obj";
+            internal const string CONST_MQO_FILENAME_EX = ".mqo";
+            internal static string D3ISO { get { return (string)StringTable.dhi(); } }
+        }
+        #endregion
+
+        #region 数値入力
+        /// <summary>
+        /// 角の丸めの数値入力: 入力欄 (InDim1Rd_X, _Y, _Z, _D が角 0..3) の mm を選択中の部品の丸め半径へ
+        /// </summary>
+        private void ApplyRoundInput(bool bUpdateInfoBalloon, TextBox aTextBox)
+        {
+            float value = 0f;
+            addDialogMsgString = "";
+            int corner = Array.IndexOf(new TextBox[] { InDim1Rd_X, InDim1Rd_Y, InDim1Rd_Z, InDim1Rd_D }, aTextBox);
+            if (!UnitConverter.GetText2CalcResult(GetUnitType(), aTextBox.Text, ref value) || value < 0f)
+            {
+                addDialogMsgString = Properties.Resources.mainInvalidInputMsg;
+                AddInformationDialog();
+            }
+            else if (targetObjects.Count > 0 && corner >= 0)
+            {
+                targetObjects[0].SetRoundSize(corner, value / 1000f);
+                myMani.Operation = corner + 1;
+                if (bUpdateInfoBalloon)
+                {
+                    PlayBalloonAnimation(BalloonType.typeEmpty, new Vector3(), string.Format(Properties.Resources.DrawObj_Length_f2, UnitConverter.f2mm(value / 1000f)));
+                }
+            }
+            DrawScene(RenderMode.RENDER_SCREEN, myObjects, curCamera, false);
+        }
+        #endregion
+
+        #region GL
+        /// <summary>
+        /// OpenGL のメジャーバージョン (3 未満なら印刷はフレームバッファを使わない)
+        /// </summary>
+        private int GetOpenGLVersion()
+        {
+            string version = OpenTK.Graphics.OpenGL.GL.GetString(OpenTK.Graphics.OpenGL.StringName.Version) ?? "";
+            int major;
+            return int.TryParse(version.Split('.')[0], out major) ? major : 0;
+        }
+        #endregion
+
+        #region レイヤーの追加・削除
+        /// <summary>
+        /// レイヤーの追加 (Button_LayerPlus) と削除 (それ以外: 選択中のレイヤーとそのオブジェクト。最後の一つとロック中は消さない)
+        /// </summary>
+        private void LayerCommandClick(object sender, RoutedEventArgs e)
+        {
+            LayerListItem current = LayerList_List.SelectedItem as LayerListItem;
+            if (current == null)
+            {
+                return;
+            }
+            if (sender == Button_LayerPlus)
+            {
+                CreateLayerCopy(current);
+                return;
+            }
+            if (current.IsLocked || LayerList_List.Items.OfType<LayerListItem>().Count() < 2)
+            {
+                return;
+            }
+            m_SelectedObjects.RemoveAll(o => o.Layer == current.LayerID);
+            foreach (SceneObject obj in m_Objects.Where(o => o.Layer == current.LayerID).ToList())
+            {
+                obj.FinalizeGL();
+                m_Objects.Remove(obj);
+            }
+            int index = LayerList_List.SelectedIndex;
+            LayerList_List.Items.Remove(current);
+            LayerList_List.SelectedIndex = Math.Min(index, LayerList_List.Items.Count - 1);
+            Remake_LayerLabel();
+            CommitModelState(false);
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
         #endregion
     }

@@ -134,7 +134,6 @@ namespace caDiy3D
         internal bool _isEdited;
         internal bool _isPageShow;
         internal ModelType _tmpModelType;
-        internal SceneObject _tmpStandard;
         internal double aad;
         internal string addDialogMsgString;
         internal float addLength;
@@ -231,7 +230,6 @@ namespace caDiy3D
         internal List<SceneObject> m_listRedo;
         internal caDiy3D.ViewModels.MainViewModel m_MainViewModel;
         internal ManipulatorShape m_Manipulator;
-        internal SceneObject m_Material;
         internal int m_MeasureTargetIndex;
         internal int[] m_MeasureTargets;
         internal string m_memo;
@@ -310,7 +308,6 @@ namespace caDiy3D
         internal float measureSubValue;
         internal float measureValue;
         internal bool mergeOnOpen;
-        internal ModelType miType;
         internal float ModifyMov_ClickRad;
         internal float ModifyRot_ClickAng;
         internal System.Windows.Forms.Timer mouseHoldTimer;
@@ -320,7 +317,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer noticeTimer;
         internal int nPutBit;
         internal bool openedFromCommandLine;
-        internal SceneObject Opengl1;
         internal OpenListWindow openListWindow;
         internal System.Drawing.Size OutputSize;
         internal System.Drawing.Rectangle paperBounds;
@@ -358,7 +354,6 @@ namespace caDiy3D
         internal Window videoPlayer;
         internal Stopwatch wu;
         internal List<SceneObject> xh;
-        internal TutorialWindow xr;
         internal DrawFader xx;
         internal string yi;
         internal System.Drawing.Size yn;
