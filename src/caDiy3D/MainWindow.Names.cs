@@ -399,5 +399,15 @@ namespace caDiy3D
         internal void NoticeBalloonTip(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
         #endregion
 
+        #region 規格材の保存が要る (stageChange)
+        internal bool msbSaveFlag { get { return stageChange; } set { stageChange = value; } }
+        #endregion
+
+        #region 置くボタン (afm) の説明, readme, チュートリアルの再生 (m_TutorialPlayer)
+        internal ScreenTip afq { get { return afm.ToolTip as ScreenTip ?? (ScreenTip)(afm.ToolTip = new ScreenTip()); } }
+        internal void bdp() { LoadReadmeText(); }
+        internal TutorialPlayer aao { get { return m_TutorialPlayer; } set { m_TutorialPlayer = value; } }
+        #endregion
+
     }
 }

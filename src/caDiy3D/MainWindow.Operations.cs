@@ -1,4 +1,4 @@
-﻿#region using ...
+#region using ...
 using App.Strings;
 using Fluent;
 using OpenTK;
@@ -586,6 +586,196 @@ namespace caDiy3D
             LayerList_List.SelectedIndex = Math.Min(index, LayerList_List.Items.Count - 1);
             Remake_LayerLabel();
             CommitModelState(false);
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+        #endregion
+
+        #region 置く (床・真下)
+        /// <summary>
+        /// 選択中のオブジェクトを床 (Y = 0) に置く
+        /// </summary>
+        private void bdo(object sender, RoutedEventArgs e)
+        {
+            if (!CanEdit())
+            {
+                return;
+            }
+            foreach (SceneObject obj in m_SelectedObjects)
+            {
+                Vector3 location = obj.Location;
+                location.Y -= obj.GetWorldVertexMin().Y;
+                obj.Location = location;
+            }
+            CommitModelState(false);
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+
+        /// <summary>
+        /// 選択中のオブジェクトを真下のオブジェクトの上 (無ければ床) へ落とす
+        /// </summary>
+        private void bdp(object sender, RoutedEventArgs e)
+        {
+            if (!CanEdit())
+            {
+                return;
+            }
+            foreach (SceneObject obj in m_SelectedObjects)
+            {
+                Vector3 min = obj.GetWorldVertexMin();
+                Vector3 max = obj.GetWorldVertexMax();
+                float ground = 0f;
+                foreach (SceneObject other in m_Objects.Where(o => !o.Selected && !o.Hide))
+                {
+                    Vector3 otherMin = other.GetWorldVertexMin();
+                    Vector3 otherMax = other.GetWorldVertexMax();
+                    if (otherMax.Y <= min.Y + 0.0001f && otherMax.Y > ground && otherMin.X < max.X && otherMax.X > min.X && otherMin.Z < max.Z && otherMax.Z > min.Z)
+                    {
+                        ground = otherMax.Y;
+                    }
+                }
+                Vector3 location = obj.Location;
+                location.Y -= min.Y - ground;
+                obj.Location = location;
+            }
+            CommitModelState(false);
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+        #endregion
+
+        #region 言語の切り替え
+        /// <summary>
+        /// 言語を切り替えてよいか: 処理中 (待ちウィンドウが出ている) は切り替えない
+        /// </summary>
+        private bool cox()
+        {
+            return m_WaitWindow == null;
+        }
+
+        /// <summary>
+        /// チュートリアルの再生を起動時と同じに作り直す
+        /// </summary>
+        private void bdr()
+        {
+            m_TutorialPlayer = new TutorialPlayer();
+            m_TutorialPlayer.MessageRenderingInfoUpdated += OnMessageRenderingInfoUpdated;
+        }
+
+        /// <summary>
+        /// レイヤーがロックされているか (一覧に無いレイヤーはロックなし)
+        /// </summary>
+        private bool bbj(int layerId)
+        {
+            LayerListItem layer = LayerList_List.Items.OfType<LayerListItem>().FirstOrDefault(l => l.LayerID == layerId);
+            return layer != null && layer.IsLocked;
+        }
+        #endregion
+
+        #region 名前の編集
+        /// <summary>
+        /// 規格材の材質名の編集が終わった: 新しい名前 (同じ名前の材質があれば連番付き) を材質とそのサイズへ
+        /// </summary>
+        private void standardMaterialName_EditClosing(object sender, EventArgs e)
+        {
+            EditableTitleGrid grid = (EditableTitleGrid)sender;
+            TreeView tv = GetActiveTreeView();
+            StandardTreeViewItem item = tv == null ? null : tv.Items.OfType<StandardTreeViewItem>().FirstOrDefault(i => i.Header is StackPanel && ((StackPanel)i.Header).Children.Contains(grid));
+            if (item == null || item.Property.Text == grid.Title)
+            {
+                return;
+            }
+            string title = GetNewStandardName(tv, grid.Title);
+            grid.Title = title;
+            item.Title = title;
+            item.Property.Text = title;
+            foreach (StandardTreeViewItem size in item.Items)
+            {
+                size.Property.Text = title;
+            }
+            stageChange = true;
+        }
+
+        /// <summary>
+        /// ポリゴン一覧のグループ名の編集が終わった: グループの部品のジャンル名を新しい名前に
+        /// </summary>
+        private void standardPolygonName_EditClosing(object sender, EventArgs e)
+        {
+            EditableTitleGrid grid = (EditableTitleGrid)sender;
+            Expander group = m_MaterialExpanderWrap.Children.OfType<Expander>().FirstOrDefault(x => x.Header == grid);
+            if (group == null)
+            {
+                return;
+            }
+            foreach (ModelListItem_Polygon item in ((WrapPanel)group.Content).Children.OfType<ModelListItem_Polygon>().Where(i => i.Property != null))
+            {
+                item.Property.GenreName = grid.Title;
+            }
+            stageChange = true;
+        }
+        #endregion
+
+        #region 部品の追加
+        /// <summary>
+        /// 部品を追加してよいか: 選択中のレイヤーがロックされておらず表示されている
+        /// </summary>
+        private bool CheckBeforeEditObject()
+        {
+            LayerListItem layer = LayerList_List.SelectedItem as LayerListItem;
+            return layer == null || (!layer.IsLocked && layer.IsLayerVisible);
+        }
+
+        /// <summary>
+        /// 部品を落として見せる前に、見下ろす角度を degree 以上にする (自由視点の時だけ)
+        /// </summary>
+        private void SetViewCameraUp(double degree)
+        {
+            if (m_Camera.viewMode == ViewMode.eViewPerspective && m_Camera.phai < degree)
+            {
+                m_Camera.phai = degree;
+                m_Camera.Position();
+            }
+        }
+
+        /// <summary>
+        /// 部品を加えた・入れ替えた: 図面が変わった印
+        /// </summary>
+        private void SetChangedJointFlag(bool changed)
+        {
+            m_bIsPartsListChanged = changed;
+            if (changed)
+            {
+                MarkFileModified();
+            }
+        }
+
+        /// <summary>
+        /// 選択に加えた部品の値をプロパティー欄に出す
+        /// </summary>
+        private void ChangedSelObjProperty(SceneObject obj)
+        {
+            RefreshSelectionControls();
+        }
+
+        /// <summary>
+        /// 部品を置いた後 (false) は追加メニューを使えなくし、やり直し (true) で戻す
+        /// </summary>
+        private void SetControlEnabled(bool enabled)
+        {
+            menuItem_AddObj.IsEnabled = enabled;
+        }
+
+        /// <summary>
+        /// モデリング状態を初期化する: 選択を外し、移動モードに戻して描き直す
+        /// </summary>
+        private void ClearModelingState()
+        {
+            foreach (SceneObject obj in m_SelectedObjects)
+            {
+                obj.Selected = false;
+            }
+            m_SelectedObjects.Clear();
+            _obj3DModel.Mode = ModelingMode.eModelingMove;
+            SetControlEnabled(true);
+            ResetViewControls(false);
             Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
         #endregion

@@ -312,7 +312,6 @@ namespace caDiy3D
         internal float ModifyRot_ClickAng;
         internal System.Windows.Forms.Timer mouseHoldTimer;
         internal int mov_Operation;
-        internal bool msbSaveFlag;
         internal int nLastHotIndex;
         internal System.Windows.Forms.Timer noticeTimer;
         internal int nPutBit;

@@ -40,5 +40,14 @@ namespace caDiy3D
             AutoPlayCount = -1;
             MessageRenderingInfoUpdated?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// 再生をやめて、もう知らせない (言語の切り替えで作り直す前)
+        /// </summary>
+        public void closeWindow()
+        {
+            ClearAutoPlay();
+            MessageRenderingInfoUpdated = null;
+        }
     }
 }

@@ -57,6 +57,7 @@ namespace Fluent
         public string Title { get => (string)GetValue(TitleProperty); set => SetValue(TitleProperty, value); }
         public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
         public string DisableReason { get => (string)GetValue(DisableReasonProperty); set => SetValue(DisableReasonProperty, value); }
+        public System.Windows.Media.ImageSource Image { get; set; }
 
         /// <summary>The control's screen tip; a plain tool tip text becomes the text of a new one.</summary>
         internal static ScreenTip Of(FrameworkElement c) => c.ToolTip as ScreenTip ?? (ScreenTip)(c.ToolTip = new ScreenTip { Text = c.ToolTip as string });
