@@ -352,5 +352,55 @@ namespace caDiy3D
         internal void BybBalloonClose(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
         #endregion
 
+
+        #region ビューに重ねるもの (graphicsResources)
+        internal ViewOverlays labelRenderer { get { return graphicsResources; } }
+        internal ViewOverlays dimensionRenderer { get { return graphicsResources; } }
+        internal ViewOverlays guideRenderer { get { return graphicsResources; } }
+        internal ViewOverlays backgroundRenderer { get { return graphicsResources; } }
+        internal ViewIconRenderer axControlIcon { get { return graphicsResources.Icons; } }
+        internal ViewIconRenderer iconRenderer { get { return graphicsResources.Icons; } }
+        internal ViewIconRenderer selectionTool { get { return graphicsResources.Icons; } }
+        internal AppLogoIcon axAppLogo { get { return graphicsResources.Logo; } }
+        internal MeasureLine axDimLine { get { return graphicsResources.DimLine; } }
+        internal MeasureLine axProtLine { get { return graphicsResources.ProtLine; } }
+        #endregion
+
+        #region ホットトラッキング (hotObject)
+        internal SceneObject m_LastHotIcon { get { return hotObject; } set { hotObject = value; } }
+        #endregion
+
+        #region 選択の反映 (UpdateSelectionState)
+        internal void RefreshSelection(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        internal void UpdateSelection(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        internal void SelectAll(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        internal void bcj(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        #endregion
+
+        #region カメラを載せる (InitCusorByMode)
+        internal void ApplyCamera(ViewCamera camera) { InitCusorByMode(camera); }
+        internal void SetCamera(ViewCamera camera) { InitCusorByMode(camera); }
+        internal void bbh(ViewCamera camera) { InitCusorByMode(camera); }
+        #endregion
+
+        #region 変更の記録 (CommitModelState)
+        internal void UpdateEditState(bool isEdited) { CommitModelState(isEdited); }
+        #endregion
+
+        #region 画面の倍率 (dpiScale)
+        internal System.Windows.Point m_sys { get { return dpiScale; } set { dpiScale = value; } }
+        #endregion
+
+        #region 通知のフェードのタイマー (m_DrawOpacityTimer)
+        internal System.Windows.Forms.Timer noticeTimer { get { return m_DrawOpacityTimer; } set { m_DrawOpacityTimer = value; } }
+        #endregion
+
+        #region 印刷リスト・用紙の向き・並べ方 (lstPrintList, comboStackMode, comboPrintArrangement)
+        internal ListBox printListBox { get { return lstPrintList; } set { lstPrintList = value; } }
+        internal System.Windows.Controls.ComboBox orientationComboBox { get { return comboStackMode; } set { comboStackMode = value; } }
+        internal System.Windows.Controls.ComboBox DrawPaperDirection { get { return comboStackMode; } set { comboStackMode = value; } }
+        internal System.Windows.Controls.ComboBox scaleComboBox { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
+        internal System.Windows.Controls.ComboBox DrawPaperRatio { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
+        #endregion
     }
 }

@@ -7,6 +7,8 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Input;
+using OpenTK;
+using OpenTK.Graphics.OpenGL;
 #endregion
 
 namespace caDiy3D
@@ -270,6 +272,280 @@ namespace caDiy3D
         internal void Wait(int milliseconds)
         {
             System.Threading.Thread.Sleep(milliseconds);
+        }
+        #endregion
+
+        #region 選択の反映
+        /// <summary>
+        /// 選択の状態を画面に映す: 選択リストはオブジェクトの Selected に従い (シーンから消えたものは外れ、
+        /// 印の付いたものは後ろに加わる: 並びは変えない)、ワールド頂点を作り直し、マニピュレーターの操作を解く。
+        /// refreshControls ならリボンとパネルも選択に合わせる。
+        /// </summary>
+        internal void UpdateSelectionState(bool refreshControls)
+        {
+            m_SelectedObjects.RemoveAll(o => !o.Selected || !m_Objects.Contains(o));
+            foreach (SceneObject obj in m_Objects)
+            {
+                if (obj.Selected && !m_SelectedObjects.Contains(obj))
+                {
+                    m_SelectedObjects.Add(obj);
+                }
+            }
+            foreach (SceneObject obj in m_SelectedObjects)
+            {
+                obj.SetWorldVertex();
+            }
+            m_HotButton.Operation = 0;
+            if (refreshControls)
+            {
+                RefreshSelectionControls();
+            }
+        }
+
+        /// <summary>新しく置いたオブジェクトのプロパティーを出す: それだけが選ばれた状態でパネルを合わせる</summary>
+        internal void ShowObjectProperty(SceneObject obj)
+        {
+            if (obj != null && obj.Selected)
+            {
+                RefreshSelectionControls();
+            }
+        }
+
+        /// <summary>モデルを作って置けるか: 制限モードでなく、カメラ (見るだけ) の視点でもない</summary>
+        internal bool CanEditModel()
+        {
+            return !m_LimitMode && m_Camera.ViewingMode != ViewingMode.eViewingCamera;
+        }
+        #endregion
+
+        #region カメラ
+        /// <summary>
+        /// 読み込んだカメラ: 位置を計算し直す。paramUpdate (一覧の縮小図を作る時) はそれだけ、
+        /// そうでなければビューのカメラにする。
+        /// </summary>
+        internal void SetCamera(ref ViewCamera camera, bool paramUpdate)
+        {
+            camera.Position();
+            if (!paramUpdate)
+            {
+                InitCusorByMode(camera);
+                camera = m_Camera;
+            }
+        }
+        #endregion
+
+        #region ワールド頂点
+        /// <summary>グループのオブジェクトの、グループ全体で axis の向きに一番小さい点 (床に置く時の基準)</summary>
+        internal Vector3 GetWorldVertex(SceneObject model, AxisType axis)
+        {
+            Vector3 min = GetWorldVertex(model);
+            foreach (SceneObject obj in m_Objects)
+            {
+                if (obj.GroupID == model.GroupID)
+                {
+                    Vector3 v = obj.GetWorldVertexMin();
+                    if (axis == AxisType.eAxisX) min.X = Math.Min(min.X, v.X);
+                    else if (axis == AxisType.eAxisY) min.Y = Math.Min(min.Y, v.Y);
+                    else min.Z = Math.Min(min.Z, v.Z);
+                }
+            }
+            return min;
+        }
+
+        /// <summary>オブジェクトの箱の一番小さい角 (ワールド座標)</summary>
+        internal Vector3 GetWorldVertex(SceneObject model) { return model.GetWorldVertexMin(); }
+        #endregion
+
+        #region 寸法・分度器の計測線
+        /// <summary>
+        /// 寸法線を置く: 計測線の始点から終点までの寸法オブジェクトを今のレイヤーに加え、元に戻すに記録する
+        /// </summary>
+        internal void CommitDimensionLine()
+        {
+            Vector3 d = axDimLine.End - axDimLine.Start;
+            if (d.Length < 0.0001f)
+            {
+                return;
+            }
+            _2xDimension dim = new _2xDimension();
+            dim.Size = new Vector3(d.Length, 0f, 0f);
+            dim.Quaternion = RotationFromX(d, Vector3.UnitY);
+            dim.Location = (axDimLine.Start + axDimLine.End) / 2f;
+            AddMeasureObject(dim);
+        }
+
+        /// <summary>
+        /// 分度器を置く: 頂点 (Start) から End と Third へ開いた角を測る分度器を加える
+        /// </summary>
+        internal void CommitProtractorLine()
+        {
+            Vector3 a = axProtLine.End - axProtLine.Start, b = axProtLine.Third - axProtLine.Start;
+            if (a.Length < 0.0001f || b.Length < 0.0001f)
+            {
+                return;
+            }
+            _2xProtractor pro = new _2xProtractor();
+            pro.Angle = axProtLine.Angle;
+            pro.Size = new Vector3(Math.Min(a.Length, b.Length), Math.Min(a.Length, b.Length), 0f);
+            pro.Quaternion = RotationFromX(a, b);
+            pro.Location = axProtLine.Start;
+            AddMeasureObject(pro);
+        }
+
+        /// <summary>x の向きを X 軸に、x と up の張る面を XY 面にする回転</summary>
+        private static Quaternion RotationFromX(Vector3 x, Vector3 up)
+        {
+            x.Normalize();
+            Vector3 z = Vector3.Cross(x, up);
+            if (z.Length < 0.0001f) z = Vector3.Cross(x, Math.Abs(x.Y) < 0.9f ? Vector3.UnitY : Vector3.UnitX);
+            z.Normalize();
+            Vector3 y = Vector3.Cross(z, x);
+            Matrix4 m = new Matrix4(new Vector4(x, 0f), new Vector4(y, 0f), new Vector4(z, 0f), Vector4.UnitW);
+            return Quaternion.FromMatrix(new Matrix3(m));
+        }
+
+        private void AddMeasureObject(SceneObject obj)
+        {
+            obj.UniqueID = GenerateUniqueID();
+            obj.Layer = GetCurrentLayer();
+            obj.SetHDC(deviceContext);
+            m_Objects.Add(obj);
+            CommitModelState(false);
+        }
+
+        /// <summary>
+        /// 計測のやり直し: 計測線を最初から; hide なら計測モードも抜けて移動モードへ
+        /// </summary>
+        internal void RefreshDimensionTool(bool hide)
+        {
+            axDimLine.Initial();
+            axProtLine.Initial();
+            if (hide)
+            {
+                m_HotButton.Mode = ModelingMode.eModelingMove;
+            }
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+
+        /// <summary>
+        /// 寸法の点のスナップ: pt (GL ウィンドウ座標) の近くのオブジェクトの頂点を、始点探しなら Start、
+        /// 終点探しなら End にする。見つかれば計測線を出して true。
+        /// </summary>
+        internal bool DimObjectTrack(System.Drawing.Point pt)
+        {
+            Vector3 p;
+            bool found = SnapVertex(pt, out p);
+            if (found)
+            {
+                if (axDimLine.Mode == DimSnapSearchMode.e_DimSearchStart) axDimLine.Start = p;
+                else axDimLine.End = p;
+            }
+            axDimLine.Visible = found;
+            return found;
+        }
+
+        /// <summary>
+        /// 分度器の点のスナップ: 頂点 (Start)、一本目 (End)、二本目 (Third) の順に埋める
+        /// </summary>
+        internal bool ProtractorTrack(System.Drawing.Point pt)
+        {
+            Vector3 p;
+            if (!SnapVertex(pt, out p))
+            {
+                return false;
+            }
+            if (!axProtLine.Visible)
+            {
+                axProtLine.Start = axProtLine.End = axProtLine.Third = p;
+                axProtLine.Visible = true;
+            }
+            else if (axProtLine.Mode == DimSnapSearchMode.e_DimSearchStart)
+            {
+                axProtLine.End = axProtLine.Third = p;
+            }
+            else
+            {
+                axProtLine.Third = p;
+            }
+            return true;
+        }
+
+        /// <summary>pt から 12 ピクセル以内で一番近い、表示中のオブジェクトの頂点</summary>
+        private bool SnapVertex(System.Drawing.Point pt, out Vector3 found)
+        {
+            found = Vector3.Zero;
+            bool hit = false;
+            float best = 12f * (float)Math.Max(1.0, dpiScale.X);
+            int w = glControl.Width, h = glControl.Height;
+            foreach (SceneObject obj in m_Objects)
+            {
+                if (obj.Hide)
+                {
+                    continue;
+                }
+                for (int i = 0; i < obj.VertexCount; i++)
+                {
+                    Vector3 v = obj.WorldVertex(i);
+                    Vector2 s;
+                    if (m_Camera.WorldToScreen(v, w, h, out s))
+                    {
+                        float d = (float)Math.Sqrt((s.X - pt.X) * (s.X - pt.X) + (h - s.Y - pt.Y) * (h - s.Y - pt.Y));
+                        if (d < best)
+                        {
+                            best = d;
+                            found = v;
+                            hit = true;
+                        }
+                    }
+                }
+            }
+            return hit;
+        }
+        #endregion
+
+        #region ビューに重ねるもの
+        /// <summary>
+        /// 背景を描く (シーンの前、RenderTo の Clear の後): 設定の背景の種類のグラデーション
+        /// </summary>
+        internal void DrawViewBackground(int width, int height)
+        {
+            graphicsResources.Background.Draw(width, height, m_Settings.SceneBackgroundMode);
+            GL.Clear(ClearBufferMask.DepthBufferBit);
+        }
+
+        /// <summary>
+        /// 計測線、操作アイコン、ロゴを重ねる (画面への描画の最後、SwapBuffers の前)
+        /// </summary>
+        internal void DrawViewOverlays(int width, int height, ViewCamera camera)
+        {
+            graphicsResources.Draw(width, height, camera.ProjectionMatrix((float)width / height), camera.ViewMatrix());
+        }
+
+        /// <summary>
+        /// 設定をシーンに映す (GL の準備の後): 効果音のアイコン、フィギュアモード、背景、吹き出し、スタンプメニュー
+        /// </summary>
+        internal void ApplySceneSettings()
+        {
+            axControlIcon.Figure = m_FigureState;
+            axControlIcon.IsSoundEnable = m_Settings.EffectSound;
+            graphicsResources.SetTexture(deviceContext, m_Settings.SceneBackgroundMode);
+            m_Sound.IsMute = !m_Settings.EffectSound;
+            m_Balloon.IsHide = !m_Settings.Balloon;
+            m_DrawFader.IsEnabled = m_Settings.StumpMenu;
+        }
+        #endregion
+
+        #region ファイル
+        /// <summary>
+        /// 写真を材料フォルダへ写す先: 同じ名前のファイルがあれば "名前 (2).拡張子" のように空いている名前にする
+        /// </summary>
+        internal static void CheckCopyFilePath(ref string path)
+        {
+            string dir = Path.GetDirectoryName(path), name = Path.GetFileNameWithoutExtension(path), ext = Path.GetExtension(path);
+            for (int n = 2; File.Exists(path); n++)
+            {
+                path = Path.Combine(dir, name + " (" + n + ")" + ext);
+            }
         }
         #endregion
     }

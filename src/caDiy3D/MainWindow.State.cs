@@ -98,6 +98,7 @@ namespace caDiy3D
     /// </summary>
     public enum ControlIconType
     {
+        ctrlTypeNon,
         ctrlTypeZoom,
         ctrlTypePan,
     }
@@ -107,6 +108,7 @@ namespace caDiy3D
     /// </summary>
     public enum SettingIconType
     {
+        settingTypeNon,
         settingTypeHome,
         settingTypeMode,
         settingTypeSound,
@@ -185,7 +187,7 @@ namespace caDiy3D
         internal float keyValue;
         internal float KeyZoomDistance;
         internal int layerColorIndex;
-        internal Brush[] layerColors;
+        internal Brush[] layerColors = { System.Windows.Media.Brushes.SteelBlue, System.Windows.Media.Brushes.IndianRed, System.Windows.Media.Brushes.SeaGreen, System.Windows.Media.Brushes.Goldenrod, System.Windows.Media.Brushes.MediumPurple, System.Windows.Media.Brushes.Chocolate, System.Windows.Media.Brushes.CadetBlue, System.Windows.Media.Brushes.OliveDrab };
         internal System.Windows.Forms.Timer m_ActionTimer;
         internal bool m_AllLimitMode;
         internal IEnumerable<HistoryMatListItems> m_aryDeleteObj;
@@ -296,7 +298,6 @@ namespace caDiy3D
         internal ViewCamera m_SubCamera;
         internal List<SceneObject> m_SubObjects;
         internal Window m_SubWindow;
-        internal System.Windows.Point m_sys;
         internal string m_TempFolderPath;
         internal GlTextRenderer m_TextRenderer;
         internal int[] m_textureIds = new int[5];
@@ -317,7 +318,6 @@ namespace caDiy3D
         internal int mov_Operation;
         internal bool msbSaveFlag;
         internal int nLastHotIndex;
-        internal System.Windows.Forms.Timer noticeTimer;
         internal int nPutBit;
         internal bool openedFromCommandLine;
         internal SceneObject Opengl1;
@@ -647,8 +647,6 @@ namespace caDiy3D
         internal TextBox DiyMatSetCount;
         internal ListBoxItem dragSourceItem;
         internal ComboBox drawModeComboBox;
-        internal ComboBox DrawPaperDirection;
-        internal ComboBox DrawPaperRatio;
         internal ComboBox drawStyleComboBox;
         internal TabItem drawTab;
         internal FrameworkElement drawToolsGroup;
@@ -939,7 +937,6 @@ namespace caDiy3D
         internal TextBox opTextBox3;
         internal TextBox opTextBox4;
         internal TabItem OptGroup;
-        internal ComboBox orientationComboBox;
         internal System.Windows.Controls.Primitives.ToggleButton outlineCheckBox;
         internal System.Windows.Controls.Primitives.ToggleButton outlineToggle;
         internal FrameworkElement panelFolder;
@@ -962,7 +959,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.Popup popType;
         internal Control Print_Preview;
         internal Control printGroup;
-        internal ListBox printListBox;
         internal Control propertyEditExpander;
         internal System.Windows.Controls.Primitives.ToggleButton rbtnAutoSnap;
         internal System.Windows.Controls.Primitives.ToggleButton rbtnAutoSpeed01;
@@ -1053,7 +1049,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton ROUND_L2_TRI;
         internal System.Windows.Controls.Primitives.Popup rpwAttention;
         internal Slider sa2dWalkingHeight;
-        internal ComboBox scaleComboBox;
         internal ComboBox ScrewAlign;
         internal ComboBox ScrewLinePattern;
         internal ComboBox ScrewLinePattern2;
@@ -1314,6 +1309,11 @@ namespace caDiy3D
         internal int m_RotationStep;
         /// <summary>レイヤーのドラッグ中に挿入位置を示す線 (レイヤーリストの中でただ一つの Rectangle)</summary>
         internal System.Windows.Shapes.Rectangle dragInsertMarker = new System.Windows.Shapes.Rectangle { Height = 2, Fill = System.Windows.Media.Brushes.DodgerBlue, IsHitTestVisible = false };
+        #endregion
+
+        #region mwmethC
+        /// <summary>GL ビューに重ねるもの (操作アイコン、ロゴ、計測線、背景) とそのテクスチャ</summary>
+        internal ViewOverlays graphicsResources = new ViewOverlays();
         #endregion
 
         #region mwmethA
