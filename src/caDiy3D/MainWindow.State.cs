@@ -94,16 +94,6 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// 背景の種類
-    /// </summary>
-    public enum BackgroundMode
-    {
-        e_Background1,
-        e_Background2,
-        e_Background3,
-    }
-
-    /// <summary>
     /// ビュー操作アイコン
     /// </summary>
     public enum ControlIconType

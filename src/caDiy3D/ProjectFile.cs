@@ -11,26 +11,6 @@ using App.Strings;
 namespace caDiy3D
 {
     /// <summary>
-    /// 文字の大きさ (寸法・コメント・ネジの文字)
-    /// </summary>
-    public enum TextSize
-    {
-        e_TextSizeSmall = 0,
-        e_TextSizeMedium,
-        e_TextSizeLarge,
-    }
-
-    /// <summary>
-    /// 遠近感の強さ
-    /// </summary>
-    public enum PersMode
-    {
-        e_PersWeak = 0,
-        e_PersMedium,
-        e_PersStrong,
-    }
-
-    /// <summary>
     /// 図面ファイル (XML, UTF-8)。オブジェクトと板取表 (_2xFile) に、レイヤー・カメラ・ブーリアンのメッシュ・写真の画像・
     /// 表示設定を加えて保存する。保存・上書き・自動保存 (TEMPFILE) は Save、読み込み・マージ・復元は MainWindow.LoadFile。
     /// A file written before a list or a setting existed reads back with the empty list or the default below.

@@ -69,12 +69,33 @@ namespace caDiy3D.Tests
         [Fact]
         public void SettingsKeepTheCultureAcrossSaveAndLoad()
         {
-            _2xSettings settings = new _2xSettings { Culture = "ja-JP" };
+            _2xSettings settings = new _2xSettings { Culture = "ja-JP", FloorGridPitch = 0.05f, SceneBackgroundMode = BackgroundMode.e_Background3 };
+            settings.AddMatHistory("1\tA\tB");
             settings.SaveToXmlFile();
 
             new _2xSettings().LoadFromXmlFile();
             Assert.Equal("ja-JP", _2xSettings.Instance.Culture);
+            Assert.Equal(0.05f, _2xSettings.Instance.FloorGridPitch);
+            Assert.Equal(BackgroundMode.e_Background3, _2xSettings.Instance.SceneBackgroundMode);
+            Assert.Equal(new[] { "1\tA\tB" }, _2xSettings.Instance.MatUsedHistory);
             Assert.Equal(CultureResources.JapanCulture, CultureResources.getCultureInfo());
+        }
+
+        [Fact]
+        public void HistoriesKeepTheNewestAndThePinnedMaterials()
+        {
+            _2xSettings settings = new _2xSettings();
+            settings.AddMatHistory("1\tpinned\tB\t");
+            for (int i = 0; i < _2xSettings.INT_MAT_HISTORY_MAX; i++)
+                settings.AddMatHistory("1\t" + i + "\tB");
+            Assert.Equal(_2xSettings.INT_MAT_HISTORY_MAX, settings.MatUsedHistory.Count);
+            Assert.Equal("1\tpinned\tB\t", settings.MatUsedHistory[settings.MatUsedHistory.Count - 1]);
+            Assert.DoesNotContain("1\t0\tB", settings.MatUsedHistory);
+
+            settings.AddHistory("a.xml");
+            settings.AddHistory("b.xml");
+            settings.AddHistory("A.xml");
+            Assert.Equal(new[] { "A.xml", "b.xml" }, settings.FileHistory);
         }
 
         [Fact]
