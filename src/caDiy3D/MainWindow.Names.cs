@@ -99,10 +99,13 @@ namespace caDiy3D
         internal HotButtonState wz { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
 
-        #region マニピュレーター (m_Manipulator)
-        internal ManipulatorShape myMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
-        internal ManipulatorShape objManipulator { get { return m_Manipulator; } set { m_Manipulator = value; } }
-        internal ManipulatorShape tMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
+        #region マニピュレーター: the same modelling state (Operation, ManiLocate, Infomation), its move handles as m_Manipulator
+        internal HotButtonState myMani { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState objManipulator { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState tMani { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState egMain { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal ManipulatorShape m_Manipulator { get { return m_HotButton?.Shape; } }
+        internal System.Windows.Forms.Timer tmrAutoPlayA { get { return m_HotButtonTimer; } set { m_HotButtonTimer = value; } }
         #endregion
 
         #region システム設定 (m_Settings)
@@ -164,10 +167,6 @@ namespace caDiy3D
 
         #region プリントドキュメント (m_PrintDocument)
         internal PrintDocument printDocument1 { get { return m_PrintDocument; } set { m_PrintDocument = value; } }
-        #endregion
-
-        #region スタンプメニュー (m_DrawFader)
-        internal DrawFader egMain { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
         #region 自動再生 (m_AutoPlay)

@@ -240,7 +240,6 @@ namespace caDiy3D
         internal _2xColorGallary m_LineColorGallary;
         internal List<SceneObject> m_listRedo;
         internal caDiy3D.ViewModels.MainViewModel m_MainViewModel;
-        internal ManipulatorShape m_Manipulator;
         internal SceneObject m_Material;
         internal int m_MeasureTargetIndex;
         internal int[] m_MeasureTargets;
@@ -370,7 +369,6 @@ namespace caDiy3D
         internal int[] textureID;
         internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
-        internal System.Windows.Forms.Timer tmrAutoPlayA;
         internal System.Windows.Forms.Timer tmrConvKeyView;
         internal System.Windows.Forms.Timer tmrGuideVideo;
         internal System.Windows.Forms.Timer tmrHideMousePointer;

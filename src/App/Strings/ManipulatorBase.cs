@@ -46,6 +46,13 @@ namespace App.Strings
         public ModelType ModelType { get { return bxw; } set { bxw = value; } }
         public int HotIndex { get { return bxv; } set { bxv = value; } }
         public int DragIndex { get { return bxu; } set { bxu = value; } }
+        /// <summary>物体の外形線を出すか</summary>
+        public bool IsVisible_AABB { get { return bxz; } set { bxz = value; } }
+        /// <summary>床ボタンのふくらみ (0～HotGrowthMax)</summary>
+        public int HotGrowth { get { return byd; } set { byd = value; } }
+        public int HotGrowthMax { get { return bye; } }
+        /// <summary>床ボタン 13・14 のテクスチャ</summary>
+        public int[] FloorButtonTextures { get { return bxq; } }
 
         /// <summary>
         /// Clears the hit before a selection pass, so JudgeHit takes its first hit.
