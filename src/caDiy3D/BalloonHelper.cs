@@ -60,6 +60,17 @@ namespace caDiy3D
 
         public event EventHandler EnterKeyDown;
 
+        /// <summary>
+        /// 吹き出しを消し、数値入力の欄をしまう
+        /// </summary>
+        public void Clear()
+        {
+            DrawType = BalloonType.typeNone;
+            DrawRate = 0;
+            InputModeLock = false;
+            InputMode = false;
+        }
+
         public BalloonHelper()
         {
             InputTextBox = new TextBox { MinWidth = 80, FontSize = 14 };

@@ -191,5 +191,10 @@ namespace caDiy3D
         internal void ReloadProject() { Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false); }
         #endregion
 
+        #region 規格材 (m_StandardManager)
+        internal _2xStandardManager _2xStandard { get { return m_StandardManager; } set { m_StandardManager = value; } }
+        internal _2xStandardManager xn { get { return m_StandardManager; } set { m_StandardManager = value; } }
+        #endregion
+
     }
 }

@@ -380,7 +380,6 @@ namespace caDiy3D
         internal Window videoPlayer;
         internal Stopwatch wu;
         internal List<SceneObject> xh;
-        internal _2xStandardManager xn;
         internal TutorialWindow xr;
         internal DrawFader xx;
         internal string yi;

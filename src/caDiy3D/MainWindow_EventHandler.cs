@@ -956,7 +956,8 @@ namespace caDiy3D
                         total,
                         bitmapData.Stride);
 
-                    PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromBitmapSource(bitmapSource);
+                    System.IO.MemoryStream png = new System.IO.MemoryStream(); m_ImgPrintOutAll.Save(png, System.Drawing.Imaging.ImageFormat.Png); png.Position = 0;
+                    PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromStream(png);
 
                     double left = 20;
                     double top = 20;

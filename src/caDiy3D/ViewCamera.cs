@@ -333,6 +333,14 @@ namespace caDiy3D
 
         public bool IsLimitMode { get; set; }
 
+        /// <summary>フィギュアの高さの文字を描く GL ビューのデバイスコンテキスト</summary>
+        public IntPtr DeviceContext { get; private set; }
+
+        public void SetHDC(IntPtr hdc)
+        {
+            DeviceContext = hdc;
+        }
+
         public bool IsFigureMode
         {
             get { return m_IsFigureMode; }

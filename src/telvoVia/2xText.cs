@@ -109,6 +109,7 @@ namespace telvoVia
         /// Must be set before any glyph lists are built. TextOutline does nothing while it is zero.
         /// </summary>
         public IntPtr DeviceContext { set { this.hdc = value; } }
+        public IntPtr hDC { set { DeviceContext = value; } }
 
         /// <summary>
         /// Builds one outline display list per character of text, with character i at listBase + i,

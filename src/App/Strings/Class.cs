@@ -188,6 +188,14 @@ namespace App.Strings
 
             this.Edit = false;
         }
+        /// <summary>
+        /// 物体を消した: the snapshots hold clones, so the deleted object itself needs no release here;
+        /// the scene now differs from the file until the next Push records it.
+        /// </summary>
+        public void Delete(caDiy3D.SceneObject obj)
+        {
+            if (obj != null) this.Edit = true;
+        }
         public bool IsUndoPossible()
         {
             return undoStack.Count > 1;
