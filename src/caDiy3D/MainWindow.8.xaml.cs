@@ -460,12 +460,12 @@ namespace caDiy3D
 			int selectedIndex = this.drawModeComboBox.SelectedIndex;
 			if (selectedIndex == 0)
 			{
-				this.ApplyDrawingMode(DrawingOperationMode.DrawMode, ref this.camera);
+				this.ApplyDrawingMode(DrawingOperationMode.DrawMode, ref this.m_Camera);
 				return;
 			}
 			if (selectedIndex == 1)
 			{
-				this.ApplyDrawingMode(DrawingOperationMode.WalkthroughMode, ref this.camera);
+				this.ApplyDrawingMode(DrawingOperationMode.WalkthroughMode, ref this.m_Camera);
 				return;
 			}
 			// Indexes other than 0..2, such as -1 while the list is reset, leave the mode
@@ -474,7 +474,7 @@ namespace caDiy3D
 			{
 				return;
 			}
-			this.ApplyDrawingMode(DrawingOperationMode.RealPrintMode, ref this.camera);
+			this.ApplyDrawingMode(DrawingOperationMode.RealPrintMode, ref this.m_Camera);
 		}
 
 		private void UpdateLayerButtons(DrawingOperationMode mode)
@@ -685,9 +685,9 @@ namespace caDiy3D
 		{
 			this.subWindow.Owner = this;
 			// A minimized window is restored instead of shown again.
-			if (this.subWindow.WindowState == WindowState.Minimized)
+			if (this.subWindow.WindowState == System.Windows.WindowState.Minimized)
 			{
-				this.subWindow.WindowState = WindowState.Normal;
+				this.subWindow.WindowState = System.Windows.WindowState.Normal;
 				return;
 			}
 			this.subWindow.Show();
@@ -779,7 +779,7 @@ namespace caDiy3D
 			Fluent.Button button = (Fluent.Button)sender;
 			if (this.selectedObjects == null || this.selectedObjects.Count<SceneObject>() < 2)
 			{
-				this.screenMessage = Resources.MainWindowscreenMsgProc2;
+				this.screenMessage = Properties.Resources.MainWindowscreenMsgProc2;
 				this.RenderScene(RenderMode.RENDER_SCREEN, this.sceneObjects, this.camera, false);
 				return;
 			}
@@ -949,7 +949,7 @@ namespace caDiy3D
 				}
 				this.selectedObjects.Clear();
 				this.UpdateSelectionState(true);
-				this.screenMessage = Resources.MainWindowscreenMsgProc2;
+				this.screenMessage = Properties.Resources.MainWindowscreenMsgProc2;
 			}
 			else
 			{
@@ -968,7 +968,7 @@ namespace caDiy3D
 					}
 					this.selectedObjects.Clear();
 					this.UpdateSelectionState(true);
-					System.Windows.MessageBox.Show(Resources.MainWindowscreenMsgProc1, Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+					System.Windows.MessageBox.Show(Properties.Resources.MainWindowscreenMsgProc1, Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				}
 				else
 				{

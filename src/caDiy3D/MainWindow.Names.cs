@@ -2,6 +2,7 @@
 using App.Strings;
 using telvoVia;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing.Printing;
 using System.Windows.Controls;
 using Fluent;
@@ -51,6 +52,7 @@ namespace caDiy3D
         internal ViewCamera viewCamera { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera ViewTr { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera ww { get { return m_Camera; } set { m_Camera = value; } }
+        internal ViewCamera ClsMatHit2 { get { return m_Camera; } set { m_Camera = value; } }
         #endregion
 
         #region 元に戻す (m_UndoManager)
@@ -97,6 +99,8 @@ namespace caDiy3D
         internal HotButtonState modelingState { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState operationInfo { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState wz { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState m_rm { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState modeler { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
 
         #region マニピュレーター: the same modelling state (Operation, ManiLocate, Infomation), its move handles as m_Manipulator
@@ -106,6 +110,8 @@ namespace caDiy3D
         internal HotButtonState egMain { get { return m_HotButton; } set { m_HotButton = value; } }
         internal ManipulatorShape m_Manipulator { get { return m_HotButton?.Shape; } }
         internal System.Windows.Forms.Timer tmrAutoPlayA { get { return m_HotButtonTimer; } set { m_HotButtonTimer = value; } }
+        internal HotButtonState m_ButtonDowned { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState Option { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
 
         #region システム設定 (m_Settings)
@@ -114,6 +120,10 @@ namespace caDiy3D
         internal _2xSettings sceneSettings { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings settings { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings wy { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings ProductSetting { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings SceneSetting { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings axSceneRenderer { get { return m_Settings; } set { m_Settings = value; } }
+        internal _2xSettings m_rencentManager { get { return m_Settings; } set { m_Settings = value; } }
         #endregion
 
         #region フィギュアモード (m_FigureState)
@@ -128,7 +138,6 @@ namespace caDiy3D
         internal GLControl OpenGLControl_Graphic { get { return glControl; } set { glControl = value; } }
         internal GLControl vp3dRender { get { return glControl; } set { glControl = value; } }
         internal GLControl wf2dControl { get { return glControl; } set { glControl = value; } }
-        internal GLControl wglMain { get { return glControl; } set { glControl = value; } }
         internal GLControl wt { get { return glControl; } set { glControl = value; } }
         #endregion
 
@@ -140,6 +149,8 @@ namespace caDiy3D
         internal List<SceneObject> m_ArrSelectObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_listSelectedObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_PictureObjs { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> m_selectedObjectList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        internal List<SceneObject> selectObjectList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> Mani3DObjct { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> selectedObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> targetObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
@@ -148,6 +159,15 @@ namespace caDiy3D
 
         #region レイヤーリスト (LayerList_List)
         internal ListBox layerListBox { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox LayersCollection { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox cbLayerList { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lbLayer { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lbxLayer { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lstFolder { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lstLayers { get { return LayerList_List; } set { LayerList_List = value; } }
+        internal ListBox lb_layers { get { return LayerList_List; } set { LayerList_List = value; } }
+        /// <summary>レイヤー番号で: the layer item of the list with that ID.</summary>
+        internal bool CanSelectLayer(int layerId) { return CanSelectLayer(LayerList_List.Items.OfType<LayerListItem>().FirstOrDefault(l => l.LayerID == layerId)); }
         #endregion
 
         #region 印刷リスト (m_PrintList)
@@ -163,15 +183,31 @@ namespace caDiy3D
         internal CutListManager cutSheetCad { get { return m_CutList; } set { m_CutList = value; } }
         internal CutListManager cutSheetList { get { return m_CutList; } set { m_CutList = value; } }
         internal CutListManager m_cl { get { return m_CutList; } set { m_CutList = value; } }
+        internal CutListManager SceneEditor { get { return m_CutList; } set { m_CutList = value; } }
         #endregion
 
         #region プリントドキュメント (m_PrintDocument)
         internal PrintDocument printDocument1 { get { return m_PrintDocument; } set { m_PrintDocument = value; } }
+        internal PrintDocument printDocument { get { return m_PrintDocument; } set { m_PrintDocument = value; } }
+        #endregion
+
+        #region スタンプメニュー (m_DrawFader)
+        internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
         #region 自動再生 (m_AutoPlay)
         internal AutoPlayState axAutoPlay { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
         internal AutoPlayState xt { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        #endregion
+
+        #region ホットキー (hotKeyMonitoring)
+        /// <summary>ホットキーを登録したか: the monitors exist (made only while they are needed).</summary>
+        internal bool hotKeysRegistered { get { return hotKeyMonitoring != null; } }
+        #endregion
+
+        #region 標準材料 (m_StandardManager)
+        internal _2xStandardManager _2xStandard { get { return m_StandardManager; } set { m_StandardManager = value; } }
+        internal _2xStandardManager xn { get { return m_StandardManager; } set { m_StandardManager = value; } }
         #endregion
 
         #region 再描画 (Render)
@@ -191,9 +227,131 @@ namespace caDiy3D
         internal void ReloadProject() { Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false); }
         #endregion
 
-        #region 規格材 (m_StandardManager)
-        internal _2xStandardManager _2xStandard { get { return m_StandardManager; } set { m_StandardManager = value; } }
-        internal _2xStandardManager xn { get { return m_StandardManager; } set { m_StandardManager = value; } }
+        #region 一周回転 (m_RotationTimer, m_RotatedAngle, m_RotationStep, m_RotationStartTheta)
+        internal System.Windows.Forms.Timer zf { get { return m_RotationTimer; } set { m_RotationTimer = value; } }
+        internal int zk { get { return m_RotatedAngle; } set { m_RotatedAngle = value; } }
+        internal int zj { get { return m_RotationStep; } set { m_RotationStep = value; } }
+        internal double zl { get { return m_RotationStartTheta; } set { m_RotationStartTheta = value; } }
+        #endregion
+
+        #region スタンプメニュー・通知 (m_DrawFader)
+        internal DrawFader infomation { get { return m_DrawFader; } set { m_DrawFader = value; } }
+        internal DrawFader noticeBox { get { return m_DrawFader; } set { m_DrawFader = value; } }
+        #endregion
+
+        #region レイヤーの色 (layerColors, layerColorIndex)
+        internal System.Windows.Media.Brush[] aav { get { return layerColors; } set { layerColors = value; } }
+        internal int aac { get { return layerColorIndex; } set { layerColorIndex = value; } }
+        #endregion
+
+        #region 画面の倍率 (dpiScale)
+        internal System.Windows.Point ys { get { return dpiScale; } set { dpiScale = value; } }
+        internal System.Windows.Point hsXY { get { return dpiScale; } set { dpiScale = value; } }
+        internal System.Windows.Point m_tDpi { get { return dpiScale; } set { dpiScale = value; } }
+        #endregion
+
+        #region レイヤーのドラッグ (dragAdorner)
+        internal LayerDragAdorner dragImage { get { return dragAdorner; } set { dragAdorner = value; } }
+        #endregion
+
+        #region 切断面 (m_CuttingMode)
+        internal CuttingMode myLeftButton { get { return m_CuttingMode; } set { m_CuttingMode = value; } }
+        internal CuttingMode axCutting { get { return m_CuttingMode; } set { m_CuttingMode = value; } }
+        internal CuttingMode iScrollChkMode { get { return m_CuttingMode; } set { m_CuttingMode = value; } }
+        internal CuttingMode m_lnType { get { return m_CuttingMode; } set { m_CuttingMode = value; } }
+        #endregion
+
+        #region 最近のファイル (m_Settings)
+        internal _2xSettings fileHistory { get { return m_Settings; } set { m_Settings = value; } }
+        #endregion
+
+        #region 木取り図 (m_CutList)
+        internal CutListManager aggregateView { get { return m_CutList; } set { m_CutList = value; } }
+        internal CutListManager Structure3dManager { get { return m_CutList; } set { m_CutList = value; } }
+        internal CutListManager m_ObjectManager { get { return m_CutList; } set { m_CutList = value; } }
+        #endregion
+
+        #region 画面のメッセージ (cmn_Operation_Err)
+        internal string screenMessage { get { return cmn_Operation_Err; } set { cmn_Operation_Err = value; } }
+        #endregion
+
+        #region 開いているファイル (sFileName)
+        internal string m_fileLastOpenInfo { get { return sFileName; } set { sFileName = value; } }
+        #endregion
+
+        #region 印刷画像 (printBmp)
+        internal System.Drawing.Bitmap m_ImgPrintOutAll { get { return printBmp; } set { printBmp = value; } }
+        #endregion
+
+        #region 選択 (m_SelectedObjects)
+        internal List<SceneObject> m_CopyList { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
+        #endregion
+
+        #region 操作の状態 (m_HotButton)
+        internal HotButtonState _obj3DModel { get { return m_HotButton; } set { m_HotButton = value; } }
+        #endregion
+
+        #region 規格材 (_currentStandard)
+        internal _2xStandard stackPanelStandard { get { return _currentStandard; } set { _currentStandard = value; } }
+        #endregion
+
+        #region DIY 材料の一覧 (diyMaterialList)
+        internal List<DiyMaterialInfo> m_mergeList { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        internal List<DiyMaterialInfo> m_aryDiyMaterialInfoList { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        internal List<DiyMaterialInfo> m_DiyMaterialInfo { get { return diyMaterialList; } set { diyMaterialList = value; } }
+        #endregion
+
+        #region テクスチャ (m_textureIds)
+        internal int[] m_ntbTextureIds { get { return m_textureIds; } set { m_textureIds = value; } }
+        internal int[] textureID { get { return m_textureIds; } set { m_textureIds = value; } }
+        internal int[] textures { get { return m_textureIds; } set { m_textureIds = value; } }
+        #endregion
+
+        #region 印刷範囲 (m_PrintableArea)
+        internal System.Drawing.RectangleF printableArea { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        internal System.Drawing.RectangleF printSettings { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        internal System.Drawing.RectangleF printPrintBoundsRect { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        internal System.Drawing.RectangleF m_pvDPI { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        internal System.Drawing.RectangleF pictSizeMm { get { return m_PrintableArea; } set { m_PrintableArea = value; } }
+        #endregion
+
+        #region リモートメッセージ (remoteReceiver, m_RemoteMessageTimer)
+        internal RemoteMessageWindow Mediater { get { return remoteReceiver; } set { remoteReceiver = value; } }
+        internal System.Windows.Forms.Timer remoteMessageTimer { get { return m_RemoteMessageTimer; } set { m_RemoteMessageTimer = value; } }
+        #endregion
+
+        #region デバイスコンテキスト (deviceContext)
+        internal System.IntPtr m_hdcWp { get { return deviceContext; } set { deviceContext = value; } }
+        internal System.IntPtr wglMain { get { return deviceContext; } set { deviceContext = value; } }
+        #endregion
+
+        #region GL ビューの描画 (CanvasPaint)
+        internal void OnGlControlPaint(object sender, System.Windows.Forms.PaintEventArgs e) { CanvasPaint(sender, e); }
+        #endregion
+
+        #region 図面ファイル (sFileName) とバックアップ (backupFilePath)
+        internal string currentFilePath { get { return sFileName; } set { sFileName = value; } }
+        internal string m_lastOperationFile { get { return sFileName; } set { sFileName = value; } }
+        internal string m_FileName { get { return sFileName; } set { sFileName = value; } }
+        internal string TEMPFILE { get { return backupFilePath; } set { backupFilePath = value; } }
+        internal string m_strrdm_Model { get { return backupFilePath; } set { backupFilePath = value; } }
+        internal bool AskAndSave() { return ConfirmDiscardChanges(); }
+        internal void ChangeWindowTitle(string title) { UpdateWindowTitle(title); }
+        internal void AddRecentFile(string fileName, List<SceneObject> loaded) { ApplyLoadedObjects(fileName, loaded); }
+        #endregion
+
+        #region レイヤー
+        internal int GenerateNewLayerID() { return CreateLayerCopy((LayerList_List.SelectedItem ?? LayerList_List.Items[0]) as LayerListItem); }
+        #endregion
+
+        #region パネルの幅 (m_LayoutPanelWidth, m_StandardPanelWidth)
+        internal double layoutPanelWidth { get { return m_LayoutPanelWidth; } set { m_LayoutPanelWidth = value; } }
+        internal double standardPanelWidth { get { return m_StandardPanelWidth; } set { m_StandardPanelWidth = value; } }
+        #endregion
+
+        #region バルーン (PlayBalloonAnimation)
+        internal void ShowBalloon(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
+        internal void BybBalloonClose(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
         #endregion
 
     }

@@ -84,16 +84,6 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// オブジェクトの描き方
-    /// </summary>
-    public enum ModelDrawStyle
-    {
-        eStyleNormal,
-        eStyleEdge,
-        eStyleNone,
-    }
-
-    /// <summary>
     /// ビュー操作アイコン
     /// </summary>
     public enum ControlIconType
@@ -135,7 +125,6 @@ namespace caDiy3D
         internal bool _isPageShow;
         internal ModelType _tmpModelType;
         internal SceneObject _tmpStandard;
-        internal int aac;
         internal double aad;
         internal string addDialogMsgString;
         internal float addLength;
@@ -144,7 +133,7 @@ namespace caDiy3D
         internal Point axMouseStart;
         internal System.Drawing.Rectangle axSelection;
         internal int backupCounter;
-        internal string backupFilePath;
+        internal string backupFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(_2xSettings.FilePath), System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath) + ".backup");
         internal bool bError;
         internal bool bInitialized;
         internal bool blEditFile;
@@ -155,15 +144,14 @@ namespace caDiy3D
         internal System.Drawing.Point clkPoint;
         internal string cmn_Operation_Err;
         internal string commandText;
-        internal string currentFilePath;
-        internal IInputElement cutSheetCanvas;
+        internal Canvas cutSheetCanvas;
         internal CutAggregateList cutSheetScrollViewer;
         internal List<DiyMaterialInfo> diyMaterialList;
-        internal Point dpiScale;
+        internal System.Windows.Point dpiScale;
         internal LayerDragAdorner dragAdorner;
         internal LayerDragAdorner draggingAdornment;
         internal double dragImagePointY;
-        internal Point dragStartPoint;
+        internal System.Windows.Point dragStartPoint;
         internal bool drawModeLocked;
         internal int drawPlane;
         internal ModelListItem dummyMatItem;
@@ -173,14 +161,11 @@ namespace caDiy3D
         internal bool fileOpenRequested;
         internal System.Windows.Forms.Timer g_cursor;
         internal GLControl glControl;
-        internal System.Drawing.Size glPrint;
+        internal System.Windows.Size glPrint;
         internal System.Windows.Forms.Integration.WindowsFormsHost host;
         internal int hotIndex;
-        internal HotKeyMonitoring hotKeyMonitoring;
-        internal IEnumerable<HotKeyMonitoring> hotKeyMonitors;
-        internal bool hotKeysRegistered;
+        internal HotKeyMonitoring[] hotKeyMonitoring;
         internal SceneObject hotObject;
-        internal System.Drawing.Point hsXY;
         internal bool isGlInitialized;
         internal bool isLicenseMode;
         internal bool isModified;
@@ -188,7 +173,7 @@ namespace caDiy3D
         internal bool isWindowLoaded;
         internal int KeyRotaion;
         internal float keyValue;
-        internal double KeyZoomDistance;
+        internal float KeyZoomDistance;
         internal int layerColorIndex;
         internal Brush[] layerColors;
         internal System.Windows.Forms.Timer m_ActionTimer;
@@ -204,12 +189,10 @@ namespace caDiy3D
         internal bool m_bSuppressDiyMatInput;
         internal ViewCamera m_Camera;
         internal CommentInputWindow m_CommentWindow;
-        internal object[] m_CopyList;
         internal CutListManager m_CutList;
         internal List<Canvas> m_cutSheetCanvas;
         internal CuttingMode m_CuttingMode;
         internal System.Windows.Forms.Timer m_DelayTimer;
-        internal object[] m_DiyMaterialInfo;
         internal bool m_drag;
         internal double m_DragDeltaX;
         internal double m_DragDeltaY;
@@ -217,10 +200,9 @@ namespace caDiy3D
         internal OpenTK.Vector3 m_DragVector;
         internal DrawFader m_DrawFader;
         internal System.Windows.Forms.Timer m_DrawOpacityTimer;
-        internal Point m_drugStart;
+        internal System.Windows.Point m_drugStart;
         internal string m_ExtendedExeName;
         internal FigureState m_FigureState;
-        internal string m_FileName;
         internal double m_FolderExpanderHeight;
         internal double m_fPropertyExpanderH;
         internal float m_fRuiseki_Wheel;
@@ -231,10 +213,8 @@ namespace caDiy3D
         internal HotButtonState m_HotButton;
         internal System.Windows.Forms.Timer m_HotButtonTimer;
         internal SceneObject m_HoverObject;
-        internal System.Drawing.Bitmap m_ImgPrintOutAll;
         internal int m_iParameterChanged;
         internal bool m_IsTrialMode;
-        internal string m_lastOperationFile;
         internal double m_LayoutPanelWidth;
         internal bool m_LimitMode;
         internal _2xColorGallary m_LineColorGallary;
@@ -256,7 +236,6 @@ namespace caDiy3D
         internal System.Drawing.Point m_moveCenter;
         internal System.Windows.Forms.Timer m_NavigationTimer;
         internal int m_NextUniqueId;
-        internal int[] m_ntbTextureIds;
         internal _2xColorGallary m_ObjectColorGallary;
         internal List<SceneObject> m_Objects;
         internal SceneObject m_oProductObject;
@@ -278,18 +257,15 @@ namespace caDiy3D
         internal PrintPreviewRenderer m_PrintPreview;
         internal bool m_PrintPreviewing;
         internal bool m_PrintRequested;
-        internal System.Windows.Point m_pvDPI;
         internal int m_RecordFrameCount;
         internal List<System.Drawing.Bitmap> m_RecordFrames;
         internal System.Windows.Forms.Timer m_RecordTimer;
         internal System.Windows.Forms.Timer m_RemoteMessageTimer;
         internal RenderState m_RenderState;
-        internal event EventHandler m_RotatedAngle;
         internal double m_RotationStartTheta;
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
         internal _2xColorGallary m_ScrewColorGallary;
-        internal IEnumerable<ModelObject> m_selectedObjectList;
         internal List<SceneObject> m_SelectedObjects;
         internal Rectangle m_SelectionRect;
         internal Stopwatch m_SerialStopwatch;
@@ -306,15 +282,13 @@ namespace caDiy3D
         internal Storyboard m_Storyboard;
         internal string m_strCheckLicensing;
         internal ModelType m_strFileType;
-        internal string m_strrdm_Model;
         internal ViewCamera m_SubCamera;
         internal List<SceneObject> m_SubObjects;
         internal Window m_SubWindow;
         internal System.Windows.Point m_sys;
-        internal System.Windows.Point m_tDpi;
         internal string m_TempFolderPath;
         internal GlTextRenderer m_TextRenderer;
-        internal int[] m_textureIds;
+        internal int[] m_textureIds = new int[5];
         internal TutorialPlayer m_TutorialPlayer;
         internal TutorialWindow m_TutorialWindow;
         internal UndoManager m_UndoManager;
@@ -335,38 +309,30 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer noticeTimer;
         internal int nPutBit;
         internal bool openedFromCommandLine;
-        internal PolygonModel Opengl1;
+        internal SceneObject Opengl1;
         internal OpenListWindow openListWindow;
         internal System.Drawing.Size OutputSize;
         internal System.Drawing.Rectangle paperBounds;
         internal bool pendingCommit;
-        internal System.Drawing.SizeF pictSizeMm;
-        internal RectangleF printableArea;
         internal System.Drawing.Bitmap printBmp;
-        internal PrintDocument printDocument;
         internal System.Drawing.Rectangle printPageBoundsRect;
-        internal System.Drawing.RectangleF printPrintBoundsRect;
         internal Vector3 pv3;
         internal bool reDrawRestriction;
-        internal System.Windows.Forms.Timer remoteMessageTimer;
         internal bool remoteOpenRequested;
         internal float rot_Angle;
         internal bool saveRestricted;
         internal System.Windows.Forms.Timer scaleChangeTimer;
-        internal ModelObject[] selectObjectList;
         internal Rectangle selectRect;
-        internal string sFileName;
+        internal string sFileName = "";
         internal float sld_ResultVAsize;
         internal float snapValue;
         internal ModelListItem sourceModelItem;
         internal bool stageChange;
         internal System.Drawing.Point start;
-        internal Point startPoint;
+        internal System.Windows.Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
         internal Window subWindow;
-        internal string TEMPFILE;
         internal SceneObject testTrans_AABB;
-        internal int[] textureID;
         internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
         internal System.Windows.Forms.Timer tmrConvKeyView;
@@ -391,9 +357,6 @@ namespace caDiy3D
         internal int ysManipulateMove_Operation;
         internal float ysManipulateRot_Move;
         internal System.Windows.Forms.Timer ze;
-        internal System.Windows.Forms.Timer zf;
-        internal int zj;
-        internal int zk;
         internal bool zm;
         #endregion
 
@@ -418,7 +381,7 @@ namespace caDiy3D
         internal Slider ahw;
         internal Grid ako;
         internal System.Windows.Controls.Primitives.ToggleButton AreaSelect;
-        internal ColumnDefinition asg;
+        internal GridSplitter asg;
         internal Control asi;
         internal Slider AxAnt_slider;
         internal Slider AxMeshColorSlider;
@@ -615,7 +578,6 @@ namespace caDiy3D
         internal ComboBox cbGridSpace;
         internal ComboBox cbGridSpaceDetail;
         internal ComboBox cbLanguage;
-        internal ListBox cbLayerList;
         internal ComboBox cbTextMode;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalAlign;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalSide;
@@ -724,7 +686,7 @@ namespace caDiy3D
         internal Grid grdMAIN;
         internal Grid grdPolygonAspectAxisSetting;
         internal Grid grdPolygonAspectRatioSetting;
-        internal RowDefinition grid_Separator;
+        internal GridSplitter grid_Separator;
         internal Grid gridMain;
         internal FrameworkElement gridSize0_1;
         internal FrameworkElement gridSize0_3;
@@ -793,21 +755,15 @@ namespace caDiy3D
         internal Control LayerListContextMenu_PasteViewPort;
         internal Control layerMoveButton;
         internal Control layerOrderButton;
-        internal ListBox LayersCollection;
         internal Control layerSelectButton;
-        internal ComboBox lb_layers;
         internal TextBox Lb_ScrewPosition;
-        internal ComboBox lbLayer;
         internal Label lblSpecificGravity;
         internal Label lblStandardName;
         internal Label lblUnitPrice;
         internal TextBlock LbTipsNavi;
         internal ComboBox lbxFormComent;
         internal ComboBox lbxHistory;
-        internal ComboBox lbxLayer;
         internal Control lsd_gn_size;
-        internal ListBox lstFolder;
-        internal ComboBox lstLayers;
         internal ListBox lstPrinterList;
         internal ListBox lstPrintList;
         internal ListView lvHistoryMat;
@@ -1048,11 +1004,11 @@ namespace caDiy3D
         internal Control Ribbon_CopyToLayerALL;
         internal Control Ribbon_Delete;
         internal Control Ribbon_HideSelected;
-        internal Fluent.Button Ribbon_LayerColorMode;
+        internal Fluent.ToggleButton Ribbon_LayerColorMode;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_LayerView;
         internal Fluent.Button Ribbon_LeftAfterButton;
         internal Fluent.Button Ribbon_LeftBeforButton;
-        internal Fluent.Button Ribbon_License;
+        internal Fluent.ToggleButton Ribbon_License;
         internal Fluent.Button Ribbon_Menu_HelpMovie;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveObject;
         internal Control Ribbon_MoveObjectAlign;
@@ -1063,8 +1019,8 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveToLayerViewY;
         internal TabItem Ribbon_Tab_Optimize;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_Tgl_Capture;
-        internal Control Ribbon_Tgl_Debug;
-        internal Control Ribbon_Tgl_Projectionmode;
+        internal Fluent.ToggleButton Ribbon_Tgl_Debug;
+        internal Fluent.ToggleButton Ribbon_Tgl_Projectionmode;
         internal Control Ribbon_ViewPort1;
         internal Control Ribbon_ViewPort2;
         internal Control Ribbon_ViewPort3;
@@ -1156,8 +1112,8 @@ namespace caDiy3D
         internal TextBox standardTextName;
         internal ComboBox standardTextureComboBox;
         internal TabItem tab_pos;
-        internal TabItem Tab_Print;
-        internal TabItem Tab_Regist;
+        internal Fluent.RibbonTabItem Tab_Print;
+        internal Fluent.RibbonTabItem Tab_Regist;
         internal TabItem tabCutFigure;
         internal TabItem TabGroup;
         internal TabItem tabHome;
@@ -1338,6 +1294,27 @@ namespace caDiy3D
         internal TextBox WireMeshS;
         internal TextBox XSize;
         internal TextBox ZSize;
+        #endregion
+
+        #region mwmethB
+        /// <summary>一周回転: 回した角度と一回の角度 (StartFullRotation が描画の速さから決める)</summary>
+        internal int m_RotatedAngle;
+        internal int m_RotationStep;
+        /// <summary>レイヤーのドラッグ中に挿入位置を示す線 (レイヤーリストの中でただ一つの Rectangle)</summary>
+        internal System.Windows.Shapes.Rectangle dragInsertMarker = new System.Windows.Shapes.Rectangle { Height = 2, Fill = System.Windows.Media.Brushes.DodgerBlue, IsHitTestVisible = false };
+        #endregion
+
+        #region mwmethA
+        /// <summary>起動引数・二重起動で渡されるファイル名 (App が作った RemoteMessageWindow を受け取る)</summary>
+        internal RemoteMessageWindow remoteReceiver = FindRemoteReceiver();
+        /// <summary>GL ビューのデバイスコンテキスト (InitializeRendering で取得、閉じる時に解放)</summary>
+        internal IntPtr deviceContext;
+        /// <summary>写真オブジェクトのテクスチャ</summary>
+        internal int pictureTexture;
+        /// <summary>マニピュレーターを押した時の位置 (数値入力はここからの距離)</summary>
+        internal OpenTK.Vector3 ysManipLocation;
+        /// <summary>ルール名 (図面ファイルの user)</summary>
+        internal string m_RuleName = "";
         #endregion
     }
 }

@@ -14,6 +14,7 @@ using System.Windows.Media.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using App.Strings;
+using ToggleButton = Fluent.ToggleButton;
 
 
 namespace caDiy3D
@@ -50,7 +51,7 @@ namespace caDiy3D
             System.Windows.Point graphicTopLeft = PointFromScreen(LayerList_List.PointToScreen(new System.Windows.Point(0, 0)));
             // PointFromScreen gives a window-relative point. The window origin is added to turn it
             // into a screen position in the same units as pos.
-            if (WindowState != WindowState.Maximized)
+            if (WindowState != System.Windows.WindowState.Maximized)
             {
                 graphicTopLeft.X += this.Left;
                 graphicTopLeft.Y += this.Top;
@@ -782,7 +783,7 @@ namespace caDiy3D
             rectDC = new RECT();
             OpenGL_GetClientRect(onContext, ref rectDC);
 
-            System.Windows.Point pointClient = PointFromScreen(OpenGLControl_Graphic.PointToScreen(new System.Windows.Point(0, 0)));
+            System.Windows.Point pointClient = PointFromScreen(host.PointToScreen(new System.Windows.Point(0, 0)));
             // The control's offset in WPF units is scaled by hsXY to device pixels, then shifted
             // by the GL client-rectangle origin. Example: (100,50) with a scale of 1.5 gives
             // (150,75).
@@ -956,8 +957,12 @@ namespace caDiy3D
                         total,
                         bitmapData.Stride);
 
-                    System.IO.MemoryStream png = new System.IO.MemoryStream(); m_ImgPrintOutAll.Save(png, System.Drawing.Imaging.ImageFormat.Png); png.Position = 0;
-                    PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromStream(png);
+                    // PDFsharp's core build reads images from a stream: the bitmap goes in as PNG.
+                    PngBitmapEncoder png = new PngBitmapEncoder();
+                    png.Frames.Add(BitmapFrame.Create(bitmapSource));
+                    MemoryStream pngStream = new MemoryStream();
+                    png.Save(pngStream);
+                    PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromStream(new MemoryStream(pngStream.ToArray()));
 
                     double left = 20;
                     double top = 20;
