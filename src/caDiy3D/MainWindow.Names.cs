@@ -103,11 +103,15 @@ namespace caDiy3D
         internal HotButtonState modeler { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
 
-        #region マニピュレーター (m_Manipulator)
-        internal ManipulatorShape myMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
-        internal ManipulatorShape objManipulator { get { return m_Manipulator; } set { m_Manipulator = value; } }
-        internal ManipulatorShape tMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
-        internal ManipulatorShape m_ButtonDowned { get { return m_Manipulator; } set { m_Manipulator = value; } }
+        #region マニピュレーター: the same modelling state (Operation, ManiLocate, Infomation), its move handles as m_Manipulator
+        internal HotButtonState myMani { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState objManipulator { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState tMani { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState egMain { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal ManipulatorShape m_Manipulator { get { return m_HotButton?.Shape; } }
+        internal System.Windows.Forms.Timer tmrAutoPlayA { get { return m_HotButtonTimer; } set { m_HotButtonTimer = value; } }
+        internal HotButtonState m_ButtonDowned { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState Option { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
 
         #region システム設定 (m_Settings)
@@ -117,7 +121,6 @@ namespace caDiy3D
         internal _2xSettings settings { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings wy { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings ProductSetting { get { return m_Settings; } set { m_Settings = value; } }
-        internal _2xSettings Option { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings SceneSetting { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings axSceneRenderer { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings m_rencentManager { get { return m_Settings; } set { m_Settings = value; } }
@@ -189,7 +192,6 @@ namespace caDiy3D
         #endregion
 
         #region スタンプメニュー (m_DrawFader)
-        internal DrawFader egMain { get { return m_DrawFader; } set { m_DrawFader = value; } }
         internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
