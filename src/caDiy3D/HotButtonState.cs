@@ -87,8 +87,8 @@ namespace caDiy3D
         /// <summary>ホットのハンドルの向き (画面、Y は下向き)</summary>
         public Vector2 ScreenVector { get { return Mode == ModelingMode.eModelingMove ? m_Shape.ScreenVector : m_ScreenVector; } }
         /// <summary>分度器の中心と基準の腕の先 (画面、左上原点)</summary>
-        public System.Drawing.Point CenterPoint { get; private set; }
-        public System.Drawing.Point BasePoint { get; private set; }
+        public System.Drawing.Point CenterPoint { get; set; }
+        public System.Drawing.Point BasePoint { get; set; }
 
         /// <summary>移動ハンドルの形 (MainWindow.m_Manipulator)</summary>
         internal ManipulatorShape Shape { get { return m_Shape; } }

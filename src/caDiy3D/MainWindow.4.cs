@@ -541,7 +541,7 @@ namespace caDiy3D
             float[] cutAngles = new float[4];
             if (this.Mani3DObjct.Count == 1)
             {
-                OpenTK.Vector3 location = this.tMani.DrawLocation;
+                OpenTK.Vector3 location = this.tMani.DrawLocation();
                 System.Drawing.Point point = this.ClsMatHit2.Map3DTo2D(location);
                 double dx = (double)(pointer.X - point.X);
                 double dy = (double)(pointer.Y - point.Y);

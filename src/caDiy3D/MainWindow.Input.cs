@@ -312,17 +312,15 @@ namespace caDiy3D
 
         /// <summary>
         /// カット角度のドラッグの始まり: the pointer's angle about the manipulator is kept
-        /// (ManiStartAngle, as ApplyCutAngleFromPointer measures it); the far edges (handles 2 and 4)
-        /// turn the other way (SubIndex 2).
+        /// (ManiStartAngle, as ApplyCutAngleFromPointer measures it).
         /// </summary>
         private void CutPlaneSearch(Point pt)
         {
             Vector2 centre;
-            if (m_Camera.WorldToScreen(m_HotButton.DrawLocation, glControl.Width, glControl.Height, out centre))
+            if (m_Camera.WorldToScreen(m_HotButton.DrawLocation(), glControl.Width, glControl.Height, out centre))
             {
                 ManiStartAngle = Math.Atan2(pt.Y - (glControl.Height - centre.Y), pt.X - centre.X) * 180.0 / Math.PI;
             }
-            m_HotButton.SubIndex = m_HotButton.Operation % 2 == 0 ? 2 : 1;
         }
 
         /// <summary>
@@ -334,7 +332,7 @@ namespace caDiy3D
             {
                 return false;
             }
-            pos = m_HotButton.DrawLocation;
+            pos = m_HotButton.DrawLocation();
             return true;
         }
 

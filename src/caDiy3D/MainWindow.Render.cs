@@ -118,7 +118,7 @@ namespace caDiy3D
                     {
                         continue;
                     }
-                    ModelDrawMode drawMode = obj.Style == (int)ModelDrawStyle.eStyleEdge ? ModelDrawMode.eDrawEdgeOnly : camera.SceneDrawMode;
+                    ModelDrawMode drawMode = obj.Style == ModelDrawStyle.eStyleEdge ? ModelDrawMode.eDrawEdgeOnly : camera.SceneDrawMode;
                     if (obj.Selected || obj.Hot)
                     {
                         drawMode = drawMode == ModelDrawMode.eDrawEdgeOnly ? drawMode : ModelDrawMode.eDrawFaceAndEdgeAll;
@@ -154,11 +154,9 @@ namespace caDiy3D
             // マニピュレーター (only on the screen, over the scene)
             if (mode == RenderMode.RENDER_SCREEN && m_HotButton != null && m_SelectedObjects != null && m_SelectedObjects.Count > 0)
             {
-                PlaceManipulator();
                 GL.Clear(ClearBufferMask.DepthBufferBit);
                 GL.Enable(EnableCap.Lighting);
-                m_HotButton.Draw(ModelDrawOperation.eOperationDraw, m_HotButton.ManiLocate, m_SelectedObjects.Count > 1, camera,
-                    (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) != 0);
+                m_HotButton.Draw(camera, m_SelectedObjects, (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) != 0);
                 GL.Disable(EnableCap.Lighting);
             }
 
@@ -376,38 +374,6 @@ namespace caDiy3D
             }
             GL.End();
             GL.LineWidth(1f);
-        }
-
-        /// <summary>
-        /// マニピュレーターを選択に合わせる: one object gives its place, size, turn and type; several
-        /// give the centre and size of their box.
-        /// </summary>
-        private void PlaceManipulator()
-        {
-            if (m_SelectedObjects.Count == 1)
-            {
-                SceneObject obj = m_SelectedObjects[0];
-                m_HotButton.Location = obj.VirtualLocation;
-                m_HotButton.Size = obj.Size;
-                m_HotButton.Quaternion = obj.Quaternion;
-                m_HotButton.ModelType = obj.ModelType;
-                ArrowComment comment = obj as ArrowComment;
-                if (comment != null)
-                {
-                    m_HotButton.Location2nd = obj.VirtualLocation + comment.ArrowPoint;
-                }
-                return;
-            }
-            Vector3 min = new Vector3(float.MaxValue), max = new Vector3(float.MinValue);
-            foreach (SceneObject obj in m_SelectedObjects)
-            {
-                min = Vector3.ComponentMin(min, obj.GetWorldVertexMin());
-                max = Vector3.ComponentMax(max, obj.GetWorldVertexMax());
-            }
-            m_HotButton.Location = (min + max) / 2f;
-            m_HotButton.Size = new Vector3(max.X - min.X, max.Y - min.Y, max.Z - min.Z);
-            m_HotButton.Quaternion = Quaternion.Identity;
-            m_HotButton.ModelType = ModelType.eModelTypeBox;
         }
 
         /// <summary>
