@@ -84,16 +84,6 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// 背景の種類
-    /// </summary>
-    public enum BackgroundMode
-    {
-        e_Background1,
-        e_Background2,
-        e_Background3,
-    }
-
-    /// <summary>
     /// ビュー操作アイコン
     /// </summary>
     public enum ControlIconType
@@ -232,7 +222,6 @@ namespace caDiy3D
         internal _2xColorGallary m_LineColorGallary;
         internal List<SceneObject> m_listRedo;
         internal caDiy3D.ViewModels.MainViewModel m_MainViewModel;
-        internal ManipulatorShape m_Manipulator;
         internal SceneObject m_Material;
         internal int m_MeasureTargetIndex;
         internal int[] m_MeasureTargets;
@@ -346,7 +335,6 @@ namespace caDiy3D
         internal SceneObject testTrans_AABB;
         internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
-        internal System.Windows.Forms.Timer tmrAutoPlayA;
         internal System.Windows.Forms.Timer tmrConvKeyView;
         internal System.Windows.Forms.Timer tmrGuideVideo;
         internal System.Windows.Forms.Timer tmrHideMousePointer;

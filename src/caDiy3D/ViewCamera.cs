@@ -270,6 +270,19 @@ namespace caDiy3D
         }
 
         /// <summary>
+        /// GL window point (x from the left, y from the bottom, as the view's mouse handlers use) of a
+        /// world point, in the current viewport.
+        /// </summary>
+        public System.Drawing.Point Map3DTo2D(Vector3 p)
+        {
+            int[] viewport = new int[4];
+            OpenTK.Graphics.OpenGL.GL.GetInteger(OpenTK.Graphics.OpenGL.GetPName.Viewport, viewport);
+            Vector2 screen;
+            WorldToScreen(p, Math.Max(1, viewport[2]), Math.Max(1, viewport[3]), out screen);
+            return new System.Drawing.Point(viewport[0] + (int)screen.X, viewport[1] + viewport[3] - (int)screen.Y);
+        }
+
+        /// <summary>
         /// Pick ray through a window point (x from the left, y from the top): it starts on the
         /// near plane and its direction has unit length.
         /// </summary>
@@ -332,6 +345,14 @@ namespace caDiy3D
         public event EventHandler FigureModeChanged;
 
         public bool IsLimitMode { get; set; }
+
+        /// <summary>フィギュアの高さの文字を描く GL ビューのデバイスコンテキスト</summary>
+        public IntPtr DeviceContext { get; private set; }
+
+        public void SetHDC(IntPtr hdc)
+        {
+            DeviceContext = hdc;
+        }
 
         public bool IsFigureMode
         {
