@@ -356,6 +356,16 @@ namespace caDiy3D
         internal Vector3 GetWorldVertex(SceneObject model) { return model.GetWorldVertexMin(); }
         #endregion
 
+        #region 型合わせ
+        /// <summary>
+        /// 型合わせが効いているか: 一つだけサイズを変えていて、スナップした大きさ (SnapSize) が元の大きさと違う
+        /// </summary>
+        internal bool CheckMoldAdapt()
+        {
+            return m_SelectedObjects.Count == 1 && m_SelectedObjects[0].SnapSize != Vector3.Zero && m_SelectedObjects[0].SnapSize != m_SelectedObjects[0].Size;
+        }
+        #endregion
+
         #region 寸法・分度器の計測線
         /// <summary>
         /// 寸法線を置く: 計測線の始点から終点までの寸法オブジェクトを今のレイヤーに加え、元に戻すに記録する
