@@ -69,6 +69,10 @@ namespace caDiy3D
             GL.Viewport(0, 0, width, height);
             GL.ClearColor(glControl.BackColor);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit | ClearBufferMask.StencilBufferBit);
+            if (m_Settings != null)
+            {
+                DrawViewBackground(width, height);
+            }
             LoadCameraMatrices(camera, width, height);
 
             // 光源 (follows the eye)
@@ -163,6 +167,7 @@ namespace caDiy3D
             // 画面に重ねるもの: the area selection, the balloon and the stamp menu
             if (mode == RenderMode.RENDER_SCREEN)
             {
+                DrawViewOverlays(width, height, camera);
                 DrawOverlay(width, height);
                 if (m_Balloon != null)
                 {
