@@ -84,20 +84,11 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// 背景の種類
-    /// </summary>
-    public enum BackgroundMode
-    {
-        e_Background1,
-        e_Background2,
-        e_Background3,
-    }
-
-    /// <summary>
     /// ビュー操作アイコン
     /// </summary>
     public enum ControlIconType
     {
+        ctrlTypeNon,
         ctrlTypeZoom,
         ctrlTypePan,
     }
@@ -107,6 +98,7 @@ namespace caDiy3D
     /// </summary>
     public enum SettingIconType
     {
+        settingTypeNon,
         settingTypeHome,
         settingTypeMode,
         settingTypeSound,
@@ -184,7 +176,7 @@ namespace caDiy3D
         internal float keyValue;
         internal float KeyZoomDistance;
         internal int layerColorIndex;
-        internal Brush[] layerColors;
+        internal Brush[] layerColors = { System.Windows.Media.Brushes.SteelBlue, System.Windows.Media.Brushes.IndianRed, System.Windows.Media.Brushes.SeaGreen, System.Windows.Media.Brushes.Goldenrod, System.Windows.Media.Brushes.MediumPurple, System.Windows.Media.Brushes.Chocolate, System.Windows.Media.Brushes.CadetBlue, System.Windows.Media.Brushes.OliveDrab };
         internal System.Windows.Forms.Timer m_ActionTimer;
         internal bool m_AllLimitMode;
         internal IEnumerable<HistoryMatListItems> m_aryDeleteObj;
@@ -229,7 +221,6 @@ namespace caDiy3D
         internal _2xColorGallary m_LineColorGallary;
         internal List<SceneObject> m_listRedo;
         internal caDiy3D.ViewModels.MainViewModel m_MainViewModel;
-        internal ManipulatorShape m_Manipulator;
         internal int m_MeasureTargetIndex;
         internal int[] m_MeasureTargets;
         internal string m_memo;
@@ -294,7 +285,6 @@ namespace caDiy3D
         internal ViewCamera m_SubCamera;
         internal List<SceneObject> m_SubObjects;
         internal Window m_SubWindow;
-        internal System.Windows.Point m_sys;
         internal string m_TempFolderPath;
         internal GlTextRenderer m_TextRenderer;
         internal int[] m_textureIds = new int[5];
@@ -313,7 +303,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer mouseHoldTimer;
         internal int mov_Operation;
         internal int nLastHotIndex;
-        internal System.Windows.Forms.Timer noticeTimer;
         internal int nPutBit;
         internal bool openedFromCommandLine;
         internal OpenListWindow openListWindow;
@@ -341,7 +330,6 @@ namespace caDiy3D
         internal SceneObject testTrans_AABB;
         internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
-        internal System.Windows.Forms.Timer tmrAutoPlayA;
         internal System.Windows.Forms.Timer tmrConvKeyView;
         internal System.Windows.Forms.Timer tmrGuideVideo;
         internal System.Windows.Forms.Timer tmrHideMousePointer;
@@ -641,8 +629,6 @@ namespace caDiy3D
         internal TextBox DiyMatSetCount;
         internal ListBoxItem dragSourceItem;
         internal ComboBox drawModeComboBox;
-        internal ComboBox DrawPaperDirection;
-        internal ComboBox DrawPaperRatio;
         internal ComboBox drawStyleComboBox;
         internal TabItem drawTab;
         internal FrameworkElement drawToolsGroup;
@@ -933,7 +919,6 @@ namespace caDiy3D
         internal TextBox opTextBox3;
         internal TextBox opTextBox4;
         internal TabItem OptGroup;
-        internal ComboBox orientationComboBox;
         internal System.Windows.Controls.Primitives.ToggleButton outlineCheckBox;
         internal System.Windows.Controls.Primitives.ToggleButton outlineToggle;
         internal FrameworkElement panelFolder;
@@ -956,7 +941,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.Popup popType;
         internal Control Print_Preview;
         internal Control printGroup;
-        internal ListBox printListBox;
         internal Control propertyEditExpander;
         internal System.Windows.Controls.Primitives.ToggleButton rbtnAutoSnap;
         internal System.Windows.Controls.Primitives.ToggleButton rbtnAutoSpeed01;
@@ -1047,7 +1031,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton ROUND_L2_TRI;
         internal System.Windows.Controls.Primitives.Popup rpwAttention;
         internal Slider sa2dWalkingHeight;
-        internal ComboBox scaleComboBox;
         internal ComboBox ScrewAlign;
         internal ComboBox ScrewLinePattern;
         internal ComboBox ScrewLinePattern2;
@@ -1308,6 +1291,11 @@ namespace caDiy3D
         internal int m_RotationStep;
         /// <summary>レイヤーのドラッグ中に挿入位置を示す線 (レイヤーリストの中でただ一つの Rectangle)</summary>
         internal System.Windows.Shapes.Rectangle dragInsertMarker = new System.Windows.Shapes.Rectangle { Height = 2, Fill = System.Windows.Media.Brushes.DodgerBlue, IsHitTestVisible = false };
+        #endregion
+
+        #region mwmethC
+        /// <summary>GL ビューに重ねるもの (操作アイコン、ロゴ、計測線、背景) とそのテクスチャ</summary>
+        internal ViewOverlays graphicsResources = new ViewOverlays();
         #endregion
 
         #region mwmethA
