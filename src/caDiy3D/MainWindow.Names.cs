@@ -456,5 +456,27 @@ namespace caDiy3D
         internal System.Windows.Controls.ComboBox scaleComboBox { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
         internal System.Windows.Controls.ComboBox DrawPaperRatio { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
         #endregion
+        #region 材料の一覧 (stackPanelDiyMaterial, m_MaterialExpanderWrap)
+        internal StackPanel DIYMatListsStackPanel { get { return stackPanelDiyMaterial; } set { stackPanelDiyMaterial = value; } }
+        internal StackPanel Model_PolygonListsStackPanel { get { return m_MaterialExpanderWrap; } set { m_MaterialExpanderWrap = value; } }
+        internal void OpenTextureFileWindow(string path, System.Windows.Controls.Image image, StandardType type) { SetImage(path, image, type); }
+        #endregion
+
+        #region 分度器の角度 (InDim1Sz_Angle)
+        internal AngleBox ProtractorAngle { get { return new AngleBox(InDim1Sz_Angle); } }
+
+        /// <summary>角度の入力欄を角度 (度) として読み書きする</summary>
+        internal sealed class AngleBox
+        {
+            private readonly System.Windows.Controls.TextBox m_Box;
+            internal AngleBox(System.Windows.Controls.TextBox box) { m_Box = box; }
+            internal float Angle
+            {
+                get { float angle = 0f; UnitConverter.GetText2CalcResult(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",", m_Box.Text, ref angle); return angle; }
+                set { m_Box.Text = value.ToString(StringTable.ratF); }
+            }
+        }
+        #endregion
+
     }
 }

@@ -779,5 +779,154 @@ namespace caDiy3D
             Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
         #endregion
+
+        #region 材料の一覧
+        /// <summary>
+        /// 材料の画像を出す: path のファイルがあればその画像、無い・空なら消す (Tag にパスを残す)
+        /// </summary>
+        private void SetImage(string path, Image image, StandardType type)
+        {
+            image.Source = null;
+            image.Tag = path ?? "";
+            if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path))
+            {
+                return;
+            }
+            System.Windows.Media.Imaging.BitmapImage bitmap = new System.Windows.Media.Imaging.BitmapImage();
+            bitmap.BeginInit();
+            bitmap.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
+            bitmap.UriSource = new Uri(System.IO.Path.GetFullPath(path));
+            bitmap.EndInit();
+            image.Source = bitmap;
+        }
+
+        /// <summary>
+        /// DIY 材料を追加する部品として見せる: item (無ければチェック中、それも無ければ最初の材料)。
+        /// 金網の三種は _2xWireMesh、他は _2xDiyMaterial。
+        /// </summary>
+        private void ShowDiyMaterialModel(ModelListItem_DiyMat item)
+        {
+            WrapPanel panel = null;
+            if (item == null)
+            {
+                item = (FindCheckedItem(stackPanelDiyMaterial, ref panel, ModelListItemType.eTypeDiyMat) ?? SelectItemByIndex(stackPanelDiyMaterial, 1)) as ModelListItem_DiyMat;
+            }
+            if (m_oProductObject != null)
+            {
+                m_oProductObject.FinalizeGL();
+            }
+            m_oProductObject = null;
+            if (item != null && diyMaterialList != null && item.DiyMatInfoIndex < diyMaterialList.Count)
+            {
+                item.IsChecked = true;
+                DiyMaterialInfo info = diyMaterialList[item.DiyMatInfoIndex];
+                bool wireMesh = info.Type == DiyMaterialType.diyMatTypeWireMesh1 || info.Type == DiyMaterialType.diyMatTypeWireMesh2 || info.Type == DiyMaterialType.diyMatTypeWireMesh3;
+                _2xDiyMaterial model = wireMesh ? new _2xWireMesh(info) : new _2xDiyMaterial(info);
+                model.CommentText = info.Name.Replace(_2xSettings.STRING_MULTIPLY, _2xSettings.STRING_CROSS);
+                model.Location = new Vector3((float)m_Camera.vCenter.X, model.Size.Y / 2f + 0.1f, (float)m_Camera.vCenter.Z);
+                model.StandardSize = model.Size;
+                m_oProductObject = model;
+            }
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+
+        /// <summary>
+        /// DIY 材料の項目を押した: その材料を見せる
+        /// </summary>
+        private void BaseParts_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            ShowDiyMaterialModel(sender as ModelListItem_DiyMat);
+        }
+
+        /// <summary>
+        /// ポリゴンの表示チェックを変えた: 一覧の表示は保存が要る
+        /// </summary>
+        private void VisibleBtn_CheckBoxClick(object sender, RoutedEventArgs e)
+        {
+            stageChange = true;
+        }
+        #endregion
+
+        #region 分度器の角度
+        /// <summary>
+        /// 選択中の分度器の角度を angle (0 から 180 度) にして、入力欄・バルーン・画面に出す
+        /// </summary>
+        private void ApplyProtractorAngle(float angle)
+        {
+            _2xProtractor protractor = targetObjects.Count > 0 ? targetObjects[0] as _2xProtractor : null;
+            if (protractor == null)
+            {
+                return;
+            }
+            protractor.Angle = Math.Max(0f, Math.Min(180f, angle));
+            protractor.ResetText();
+            ProtractorAngle.Angle = protractor.Angle;
+            m_HotButton.Infomation = string.Format(Properties.Resources.DrawObj_Angle_f1, protractor.Angle);
+            CommitModelState(false);
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+
+        /// <summary>
+        /// 角度の入力欄 (InDim1Sz_Angle) の値を分度器に
+        /// </summary>
+        private void GearSizeChangeForApplyButton()
+        {
+            float angle = 0f;
+            if (!UnitConverter.GetText2CalcResult(GetUnitType(), InDim1Sz_Angle.Text, ref angle))
+            {
+                addDialogMsgString = Properties.Resources.mainInvalidInputMsg;
+                AddInformationDialog();
+                return;
+            }
+            ApplyProtractorAngle(angle);
+        }
+
+        /// <summary>
+        /// ホイール一目盛りで分度器の角度を 1 度ずつ変える
+        /// </summary>
+        private void OnProtractorAngleWheel(System.Windows.Input.MouseWheelEventArgs e)
+        {
+            _2xProtractor protractor = targetObjects.Count > 0 ? targetObjects[0] as _2xProtractor : null;
+            if (protractor != null)
+            {
+                ApplyProtractorAngle(protractor.Angle + Math.Sign(e.Delta));
+            }
+        }
+        #endregion
+
+        #region 画面の取り込み (GL のコンテキスト)
+        [System.Runtime.InteropServices.DllImport("opengl32.dll", EntryPoint = "wglGetCurrentContext")]
+        private static extern IntPtr OpenGL_GetCurrentContext();
+
+        [System.Runtime.InteropServices.DllImport("opengl32.dll", EntryPoint = "wglGetCurrentDC")]
+        private static extern IntPtr wglGetCurrentDC();
+
+        [System.Runtime.InteropServices.DllImport("opengl32.dll", EntryPoint = "wglMakeCurrent")]
+        private static extern bool wglMakeCurrent(IntPtr hdc, IntPtr context);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern IntPtr WindowFromDC(IntPtr hdc);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool GetClientRect(IntPtr hwnd, ref RECT rect);
+
+        /// <summary>今のコンテキストが描いているデバイスコンテキスト</summary>
+        private static IntPtr OpenGL_CurrentCurrentDC(IntPtr context)
+        {
+            return context == IntPtr.Zero ? IntPtr.Zero : wglGetCurrentDC();
+        }
+
+        /// <summary>コンテキストが描いているウィンドウの描画領域</summary>
+        private static bool OpenGL_GetClientRect(IntPtr context, ref RECT rect)
+        {
+            return GetClientRect(WindowFromDC(OpenGL_CurrentCurrentDC(context)), ref rect);
+        }
+
+        /// <summary>取り込みの前のコンテキストに戻す</summary>
+        private static bool OpenGL_MakeCurrent(IntPtr context, IntPtr hdc)
+        {
+            return wglMakeCurrent(hdc, context);
+        }
+        #endregion
     }
 }

@@ -623,7 +623,6 @@ namespace caDiy3D
         internal FrameworkElement dgPrintCenterLine;
         internal FrameworkElement dgPrintCenterMark;
         internal System.Windows.Shapes.Rectangle DiyMatColor;
-        internal StackPanel DIYMatListsStackPanel;
         internal TextBox DIYMATNameText1;
         internal TextBox DIYMATPitchText1;
         internal TextBox DiyMatSetCount;
@@ -809,7 +808,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton mergeCheckBox;
         internal Slider MeshColorSpeculerSlider;
         internal System.Windows.Controls.Primitives.ToggleButton modeAggregate;
-        internal StackPanel Model_PolygonListsStackPanel;
         internal FrameworkElement ModelMaterialOfRegularPolygon;
         internal ComboBox modelTypePicker;
         internal System.Windows.Controls.Primitives.ToggleButton moveModeButton;
@@ -1268,7 +1266,7 @@ namespace caDiy3D
         internal Label txtVersion;
         internal TextBox txtVersionOpenGL;
         internal TextBox txtWidth;
-        internal FrameworkElement Userimage_Lists;
+        internal Image Userimage_Lists;
         internal FrameworkElement UVMap;
         internal Control viewMenuViewBottom;
         internal Control viewMenuViewingReverse;
@@ -1309,6 +1307,12 @@ namespace caDiy3D
         internal OpenTK.Vector3 ysManipLocation;
         /// <summary>ルール名 (図面ファイルの user)</summary>
         internal string m_RuleName = "";
+        #endregion
+
+        #region mwmethD
+        /// <summary>線の端の選択肢のうち注記・分度器だけのもの (矢印コメントの時は外す): 丸 (ArrowType.eEndCircle) と四角 (eEndQube)</summary>
+        internal ComboBoxItem CornerR = new ComboBoxItem { Content = new System.Windows.Shapes.Ellipse { Width = 8, Height = 8, Fill = System.Windows.Media.Brushes.Black } };
+        internal ComboBoxItem ExtendLine = new ComboBoxItem { Content = new System.Windows.Shapes.Rectangle { Width = 8, Height = 8, Fill = System.Windows.Media.Brushes.Black } };
         #endregion
     }
 }
