@@ -398,6 +398,7 @@ namespace caDiy3D
 
         #region 規格材の保存が要る (stageChange)
         internal bool msbSaveFlag { get { return stageChange; } set { stageChange = value; } }
+        internal bool _isEdited { get { return stageChange; } set { stageChange = value; } }
         #endregion
 
         #region 置くボタン (afm) の説明, readme, チュートリアルの再生 (m_TutorialPlayer)
@@ -476,6 +477,20 @@ namespace caDiy3D
                 set { m_Box.Text = value.ToString(StringTable.ratF); }
             }
         }
+        #endregion
+
+        #region 材料の一覧・カメラ・選択・注記 (一行の別名)
+        internal void AddMaterialGarally(ModelType type, EditableTitleGrid header, ModelListItem item) { AddModelList_UpdateGroupComboBox(type, header, item); }
+        internal void _2xCameraInitial() { m_Camera = new ViewCamera(); }
+        internal void _2xCameraChange(ViewCamera camera) { ApplyCamera(camera); }
+        internal void ResetWwComboZoom(ViewCamera camera) { ApplyCamera(camera); }
+        internal void SetSelectedObjectUniqIDsWPFControl(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        internal bool CanPnlPictureChanged() { return CheckBeforeEditObject(); }
+        internal void CreateDimension(SceneObject obj) { RegisterModel(obj); }
+        internal void SetModeButtonColors(bool highlight) { HighlightOperationButton(); }
+        internal void Ribbon_CommentAngle_Click(object sender, System.Windows.RoutedEventArgs e) { MakeProtractor(sender, e); }
+        internal void BackgroundColorChange() { backgroundRenderer.SetTexture(deviceContext, settings.SceneBackgroundMode); }
+        internal PolygonListBuilder polygonMakerActivation { get { return new PolygonListBuilder(); } }
         #endregion
 
     }

@@ -928,5 +928,180 @@ namespace caDiy3D
             return wglMakeCurrent(hdc, context);
         }
         #endregion
+
+        #region 材料のグループ
+        /// <summary>
+        /// 材料のグループの選択肢 (StandardGroupCombo) を type の一覧から作り直す: グループ名、区切り、新しいグループ。
+        /// header のグループか item のあるグループを選ぶ (無ければ最初)
+        /// </summary>
+        private void SetModelListPropertyEdit(ModelType type, EditableTitleGrid header, ModelListItem item)
+        {
+            StackPanel groups = type == ModelType.eModelTypeDiyMaterial ? stackPanelDiyMaterial : m_MaterialExpanderWrap;
+            StandardGroupCombo.Items.Clear();
+            int selected = 0;
+            foreach (Expander group in groups.Children.OfType<Expander>())
+            {
+                Panel content = group.Content as Panel;
+                if ((header != null && group.Header == header) || (item != null && content != null && content.Children.Contains(item)))
+                {
+                    selected = StandardGroupCombo.Items.Count;
+                }
+                EditableTitleGrid title = group.Header as EditableTitleGrid;
+                TextBlock text = group.Header as TextBlock;
+                StandardGroupCombo.Items.Add(title != null ? title.Title : text != null ? text.Text : Convert.ToString(group.Header));
+            }
+            StandardGroupCombo.Items.Add(new Separator());
+            StandardGroupCombo.Items.Add(SelectionGroup(Properties.Resources.mainPartsAddComboItemnewgenre));
+            StandardGroupCombo.SelectedIndex = selected;
+        }
+
+        /// <summary>
+        /// 材料やグループを一覧に加えた: グループの選択肢を作り直し、材料の一覧は保存が要る
+        /// </summary>
+        private void AddModelList_UpdateGroupComboBox(ModelType type, EditableTitleGrid header, ModelListItem item)
+        {
+            SetModelListPropertyEdit(type, header, item);
+            stageChange = true;
+        }
+
+        /// <summary>
+        /// グループの選択肢の特別な項目 (新しいグループ)
+        /// </summary>
+        private ComboBoxItem SelectionGroup(string title)
+        {
+            return new ComboBoxItem { Content = title, FontStyle = FontStyles.Italic };
+        }
+
+        /// <summary>
+        /// ポリゴン一覧で選ばれている項目 (selection に返す) とそのグループ。無ければ null
+        /// </summary>
+        private Expander CheckModelListItemPolygon(ref ModelListItem_Polygon selection)
+        {
+            foreach (Expander group in m_MaterialExpanderWrap.Children.OfType<Expander>())
+            {
+                ModelListItem_Polygon item = ((Panel)group.Content).Children.OfType<ModelListItem_Polygon>().FirstOrDefault(i => i.IsChecked);
+                if (item != null)
+                {
+                    selection = item;
+                    return group;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// ポリゴン一覧を作る: 規格材のファイルの取り込みモデルを、ジャンル名ごとのグループに並べる
+        /// </summary>
+        private void FillPolygonList()
+        {
+            m_MaterialExpanderWrap.Children.Clear();
+            foreach (IGrouping<string, _2xStandardInportModel> genre in m_StandardManager.ListOtherObject.GroupBy(m => m.GenreName ?? ""))
+            {
+                WrapPanel panel = new WrapPanel();
+                foreach (_2xStandardInportModel model in genre)
+                {
+                    panel.Children.Add(CreatePolygonItem(model));
+                }
+                m_MaterialExpanderWrap.Children.Add(CreateMaterialGroupExpander(genre.Key, ref panel));
+            }
+            SetModelListPropertyEdit(ModelType.eModelTypePolygon, null, null);
+        }
+
+        /// <summary>ポリゴン一覧を作る役 (InitializeStandardPolygonList が呼ぶ)</summary>
+        internal sealed class PolygonListBuilder
+        {
+            internal void TryActivate(MainWindow window) { window.FillPolygonList(); }
+        }
+
+        /// <summary>
+        /// 材料の一覧のタブ: 編集モードでは全部、そうでなければ見える材料のあるタブだけを出す
+        /// </summary>
+        private void controlModelListCategoryTabVisible()
+        {
+            foreach (TabItem tab in ModelListTabControl.Items.OfType<TabItem>())
+            {
+                ScrollViewer scroll = tab.Content as ScrollViewer;
+                StackPanel groups = (scroll != null ? scroll.Content : tab.Content) as StackPanel;
+                bool shown = toggleButtonEditMode.IsChecked == true || groups == null || groups.Children.OfType<Expander>().Any(x => x.Visibility == Visibility.Visible);
+                tab.Visibility = shown ? Visibility.Visible : Visibility.Collapsed;
+            }
+        }
+
+        /// <summary>
+        /// 置き換えタブ: 見せている部品を選択中のオブジェクトの位置と向きに重ねて描く
+        /// </summary>
+        private void AdjustRelativeInstallModel()
+        {
+            if (Opengl1 != null && m_SelectedObjects.Count > 0)
+            {
+                Opengl1.Location = m_SelectedObjects[0].Location;
+                Opengl1.Quaternion = m_SelectedObjects[0].Quaternion;
+            }
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+        #endregion
+
+        #region 注記の入力
+        /// <summary>
+        /// 新しいオブジェクトをこのビューに登録する: 文字はビューのデバイスコンテキストで作る
+        /// </summary>
+        private void RegisterModel(SceneObject obj)
+        {
+            obj.SetHDC(deviceContext);
+            obj.ResetText();
+        }
+
+        /// <summary>
+        /// コメントの入力欄の文字を選択中のオブジェクトのコメントにする
+        /// </summary>
+        private void ApplyCommentInput(bool bUpdateInfoBalloon, TextBox aTextBox)
+        {
+            foreach (SceneObject obj in targetObjects)
+            {
+                obj.CommentText = aTextBox.Text;
+                obj.ResetText();
+            }
+            if (bUpdateInfoBalloon)
+            {
+                PlayBalloonAnimation(BalloonType.typeEmpty, new Vector3(), aTextBox.Text);
+            }
+        }
+
+        /// <summary>
+        /// 指示棒の入力窓の文字を選択中の矢印コメントに写して描き直す (commit なら元に戻すへ記録)
+        /// </summary>
+        private void SyncPictureLayer(bool commit)
+        {
+            foreach (ArrowComment comment in m_SelectedObjects.OfType<ArrowComment>())
+            {
+                comment.CommentText = m_CommentWindow.CommentText;
+                comment.ResetText();
+            }
+            if (commit)
+            {
+                CommitModelState(false);
+            }
+            Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+
+        /// <summary>
+        /// 写真の文字の欄: 画像だけの写真 (imageOnly) では書体・太字・斜体を使えなくする
+        /// </summary>
+        private void SetPnlPictureFontSizeView(bool imageOnly)
+        {
+            pnlPicture_graphFont.IsEnabled = !imageOnly;
+            pnlPicture_cb_Bold.IsEnabled = !imageOnly;
+            pnlPicture_cb_Italic.IsEnabled = !imageOnly;
+        }
+
+        /// <summary>
+        /// 入力の誤り: 入力バルーンを閉じて (拡大を戻し) 誤りのメッセージだけを出す
+        /// </summary>
+        private void ResetZoom()
+        {
+            vm.InputMode = false;
+            vm.DrawRate = 0;
+        }
+        #endregion
     }
 }

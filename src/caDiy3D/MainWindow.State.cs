@@ -123,7 +123,6 @@ namespace caDiy3D
         #region 状態
         internal _2xStandard _currentStandard;
         internal System.Windows.Forms.Timer _diyMaterialTimer;
-        internal bool _isEdited;
         internal bool _isPageShow;
         internal ModelType _tmpModelType;
         internal double aad;
