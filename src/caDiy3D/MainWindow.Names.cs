@@ -491,6 +491,7 @@ namespace caDiy3D
         internal void Ribbon_CommentAngle_Click(object sender, System.Windows.RoutedEventArgs e) { MakeProtractor(sender, e); }
         internal void BackgroundColorChange() { backgroundRenderer.SetTexture(deviceContext, settings.SceneBackgroundMode); }
         internal PolygonListBuilder polygonMakerActivation { get { return new PolygonListBuilder(); } }
+        internal MeasureLine vertexGuide { get { return axDimLine; } }
         #endregion
 
     }

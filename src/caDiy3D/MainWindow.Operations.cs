@@ -1103,5 +1103,21 @@ namespace caDiy3D
             vm.DrawRate = 0;
         }
         #endregion
+
+        #region レイヤーの操作モード
+        /// <summary>
+        /// レイヤーの操作モードを名前 (DrawingOperationMode) で読み込み、レイヤーのボタンをそのモードに合わせる。
+        /// 空や知らない名前は今の色モードの選択のまま
+        /// </summary>
+        private void LoadLayerMode(string name)
+        {
+            DrawingOperationMode mode;
+            if (!Enum.TryParse(name, out mode))
+            {
+                mode = GetOperationMode();
+            }
+            UpdateLayerButtons(mode);
+        }
+        #endregion
     }
 }

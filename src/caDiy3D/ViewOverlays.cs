@@ -322,6 +322,12 @@ namespace caDiy3D
             Start = End = Third = Vector3.Zero;
         }
 
+        /// <summary>スナップした頂点の印を消す (点と探している段階はそのまま、次にたどった頂点でまた出る)</summary>
+        public void ClearVertex()
+        {
+            Visible = false;
+        }
+
         /// <summary>長さ (m)</summary>
         public float Length { get { return (End - Start).Length; } }
 
