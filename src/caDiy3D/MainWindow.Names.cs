@@ -494,5 +494,13 @@ namespace caDiy3D
         internal MeasureLine vertexGuide { get { return axDimLine; } }
         #endregion
 
+        #region 規格材のツリー (treeView*Material)
+        internal System.Windows.Controls.TreeView lvProductsLumber { get { return treeViewLumberMaterial; } set { treeViewLumberMaterial = value; } }
+        internal System.Windows.Controls.TreeView lvProductsBoard { get { return treeViewPineBoardMaterial; } set { treeViewPineBoardMaterial = value; } }
+        internal System.Windows.Controls.TreeView lvProductsPlyWood { get { return treeViewPlywoodMaterial; } set { treeViewPlywoodMaterial = value; } }
+        internal System.Windows.Controls.TreeView lvProductsCylinder { get { return treeViewCylinderMaterial; } set { treeViewCylinderMaterial = value; } }
+        internal System.Windows.Controls.TreeView lvProductsRoundBoard { get { return treeViewRoundBoardMaterial; } set { treeViewRoundBoardMaterial = value; } }
+        #endregion
+
     }
 }

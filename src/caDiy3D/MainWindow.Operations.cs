@@ -1119,5 +1119,55 @@ namespace caDiy3D
             UpdateLayerButtons(mode);
         }
         #endregion
+
+        #region 材料の履歴の読み込み
+        /// <summary>
+        /// 保存された材料の履歴のキーから、ポリゴン・DIY 材料の一覧の項目を探して履歴に加える (見つからなければ何も加えない)
+        /// </summary>
+        internal static class HistoryPanelLoader
+        {
+            internal static void LoadPolygonHistory(MainWindow window, string key, bool pinned)
+            {
+                foreach (ModelListItem_Polygon item in ListItems<ModelListItem_Polygon>(window.m_MaterialExpanderWrap))
+                {
+                    if (window.AddLoadedHistoryItem(new HistoryMatListItem_Polygon(item, pinned), key))
+                    {
+                        return;
+                    }
+                }
+            }
+
+            internal static void LoadDiyHistory(MainWindow window, string key, bool pinned)
+            {
+                foreach (ModelListItem_DiyMat item in ListItems<ModelListItem_DiyMat>(window.stackPanelDiyMaterial).Where(i => i.DiyMatInfoIndex < window.diyMaterialList.Count))
+                {
+                    if (window.AddLoadedHistoryItem(new HistoryMatListItem_DiyMat(item, window.diyMaterialList[item.DiyMatInfoIndex], pinned), key))
+                    {
+                        return;
+                    }
+                }
+            }
+
+            private static IEnumerable<T> ListItems<T>(StackPanel groups) where T : ModelListItem
+            {
+                return groups.Children.OfType<Expander>().Select(x => x.Content as Panel).Where(p => p != null).SelectMany(p => p.Children.OfType<T>());
+            }
+        }
+
+        /// <summary>
+        /// 読み込んだ履歴の項目がキーのものなら、操作をつないで履歴の最後に加える
+        /// </summary>
+        private bool AddLoadedHistoryItem(HistoryMatListItems item, string key)
+        {
+            if (item.ObjectID != key)
+            {
+                return false;
+            }
+            item.MouseDoubleClick += CreateModelFromHistoryItem;
+            item.contextMenuItemClicked += HistoryItemContextMenuClicked;
+            m_histroyMatItems.Add(item);
+            return true;
+        }
+        #endregion
     }
 }

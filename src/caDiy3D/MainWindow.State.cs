@@ -757,11 +757,6 @@ namespace caDiy3D
         internal ListBox lstPrinterList;
         internal ListBox lstPrintList;
         internal ListView lvHistoryMat;
-        internal TreeView lvProductsBoard;
-        internal TreeView lvProductsCylinder;
-        internal TreeView lvProductsLumber;
-        internal TreeView lvProductsPlyWood;
-        internal TreeView lvProductsRoundBoard;
         internal Grid m_grid;
         internal StackPanel m_MaterialExpanderWrap;
         internal Grid m_MaterialListGrid;
