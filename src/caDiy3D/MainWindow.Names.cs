@@ -482,6 +482,7 @@ namespace caDiy3D
         #region 材料の一覧・カメラ・選択・注記 (一行の別名)
         internal void AddMaterialGarally(ModelType type, EditableTitleGrid header, ModelListItem item) { AddModelList_UpdateGroupComboBox(type, header, item); }
         internal void _2xCameraInitial() { m_Camera = new ViewCamera(); }
+        internal void ResetRotationAngle(double degree) { SetViewCameraUp(degree); }
         internal void _2xCameraChange(ViewCamera camera) { ApplyCamera(camera); }
         internal void ResetWwComboZoom(ViewCamera camera) { ApplyCamera(camera); }
         internal void SetSelectedObjectUniqIDsWPFControl(bool refreshControls) { UpdateSelectionState(refreshControls); }
