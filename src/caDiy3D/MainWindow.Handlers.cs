@@ -475,6 +475,13 @@ namespace caDiy3D
 
         private void OnPrintClick(object sender, RoutedEventArgs e)
         {
+            // PrintPreviewPage takes the pages from printList: the checked views, in list order.
+            printList = lstPrintList.Items.OfType<PrintListItem>().Where(p => p.Checked).ToList();
+            if (printList.Count == 0)
+            {
+                MessageBox.Show(Properties.Resources.mainmsgPrintselObject, Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return;
+            }
             m_PrintDocument.Print();
         }
 

@@ -452,6 +452,7 @@ namespace caDiy3D
 
         #region 印刷リスト・用紙の向き・並べ方 (lstPrintList, comboStackMode, comboPrintArrangement)
         internal ListBox printListBox { get { return lstPrintList; } set { lstPrintList = value; } }
+        internal ListBox LayerList_PrintSel { get { return lstPrintList; } set { lstPrintList = value; } }
         internal System.Windows.Controls.ComboBox orientationComboBox { get { return comboStackMode; } set { comboStackMode = value; } }
         internal System.Windows.Controls.ComboBox DrawPaperDirection { get { return comboStackMode; } set { comboStackMode = value; } }
         internal System.Windows.Controls.ComboBox scaleComboBox { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }

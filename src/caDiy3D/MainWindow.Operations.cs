@@ -488,6 +488,7 @@ namespace caDiy3D
             if (index < 0 || index >= items.Count)
             {
                 PrintPreviewImage.Source = null;
+                PrintPageImage.Source = null;
                 return;
             }
             DrawPrintPage(items, index);
@@ -495,6 +496,7 @@ namespace caDiy3D
             try
             {
                 PrintPreviewImage.Source = System.Windows.Media.Imaging.BitmapSource.Create(printBmp.Width, printBmp.Height, 100, 100, PixelFormats.Bgra32, null, data.Scan0, data.Stride * printBmp.Height, data.Stride);
+                PrintPageImage.Source = PrintPreviewImage.Source;
             }
             finally
             {

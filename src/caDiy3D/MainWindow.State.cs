@@ -738,7 +738,6 @@ namespace caDiy3D
         internal Label labelName;
         internal Label labelSize2;
         internal ListBox LayerList_List;
-        internal ListBox LayerList_PrintSel;
         internal System.Windows.Controls.Primitives.ToggleButton LayerListContextMenu_ColorLayerMode;
         internal Control LayerListContextMenu_CopyViewPort;
         internal Control LayerListContextMenu_Lock;
