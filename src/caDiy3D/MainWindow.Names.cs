@@ -1,4 +1,4 @@
-﻿#region using ...
+#region using ...
 using App.Strings;
 using telvoVia;
 using System.Collections.Generic;
@@ -504,5 +504,12 @@ namespace caDiy3D
         internal System.Windows.Controls.TreeView lvProductsRoundBoard { get { return treeViewRoundBoardMaterial; } set { treeViewRoundBoardMaterial = value; } }
         #endregion
 
+        #region 木取り図を描き直す (OnCutListClick)
+        internal void btnCutOrderRedrawClick() { OnCutListClick(null, null); }
+        #endregion
+
+        #region 選択のパネル (UpdateSelectionState)
+        internal void SetParameterNames() { UpdateSelectionState(true); }
+        #endregion
     }
 }

@@ -23,7 +23,7 @@ namespace caDiy3D
         /// <summary>
         /// 規格材のツリー (角材・板材・合板・丸棒・丸板) とポリゴン一覧を作る
         /// </summary>
-        private void InitializeStandardViews()
+        internal void InitializeStandardViews()
         {
             PopulateStandardTreeView(StandardType.eStandardTypeLumber, m_StandardManager);
             PopulateStandardTreeView(StandardType.eStandardTypePineBoard, m_StandardManager);

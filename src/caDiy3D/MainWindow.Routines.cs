@@ -1,4 +1,4 @@
-﻿#region using ...
+#region using ...
 using App.Strings;
 using Fluent;
 using System;
@@ -558,5 +558,108 @@ namespace caDiy3D
             }
         }
         #endregion
+
+        #region 木取り図
+        /// <summary>
+        /// 寸法あわせのプリセット: 定尺 (FillSizePresetMenu の前半) は材料の長さ、区切りの後の厚み (mm) は材料の厚みにする
+        /// </summary>
+        private void OnSizePresetClick(object sender, RoutedEventArgs e)
+        {
+            CutBaseControl cutBase = m_pressedCutPart as CutBaseControl;
+            int index = menuCuttingList.Items.IndexOf(sender);
+            if (cutBase == null || index < 0)
+            {
+                return;
+            }
+            List<_2xStandard> presets = m_StandardManager.ListSizePreset;
+            Vector3 size = cutBase.Size;
+            if (index < presets.Count)
+            {
+                size.Z = presets[index].Size.Z;
+            }
+            else
+            {
+                size.Y = GetDistinctThicknesses()[index - presets.Count - 1] / 1000.0f;
+            }
+            cutBase.Size = size;
+            cutBase.LayoutRemake();
+            cutSheetCad.RefreshAggregateList(m_Objects);
+        }
+        #endregion
+
+        #region 元に戻す
+        /// <summary>
+        /// 開いた図面から履歴をやり直す: 読み込んだシーンだけを持ち、未編集にする
+        /// </summary>
+        internal void RefreshUndoList(List<SceneObject> loaded)
+        {
+            m_UndoManager.Clear();
+            m_UndoManager.Push(loaded, new List<SceneObject>());
+            SetUndoRedoButtons(false);
+        }
+        #endregion
+
+        #region 選択の寸法
+        /// <summary>
+        /// 動かした選択の最大・最小 (ワールド頂点) を計算し直す
+        /// </summary>
+        internal void SetMaxMinDim()
+        {
+            foreach (SceneObject obj in m_SelectedObjects)
+            {
+                obj.SetWorldVertex();
+            }
+        }
+        #endregion
+
+        #region ウィンドウ
+        /// <summary>
+        /// 画面の倍率に合わせた配置: 保存された位置と大きさを、倍率で割った画面 (仮想スクリーン) の中に収める
+        /// </summary>
+        internal void ApplyDpiLayout()
+        {
+            System.Drawing.Rectangle screen = System.Windows.Forms.SystemInformation.VirtualScreen;
+            double left = screen.Left / dpiScale.X, top = screen.Top / dpiScale.Y;
+            double width = screen.Width / dpiScale.X, height = screen.Height / dpiScale.Y;
+            Width = Math.Min(Width, width);
+            Height = Math.Min(Height, height);
+            Left = Math.Max(left, Math.Min(Left, left + width - Width));
+            Top = Math.Max(top, Math.Min(Top, top + height - Height));
+        }
+
+        /// <summary>
+        /// 閉じる前の二つ目の確認: 規格材を編集していれば保存するか聞く。キャンセルなら false
+        /// </summary>
+        internal bool ConfirmClose()
+        {
+            if (!stageChange)
+            {
+                return true;
+            }
+            MessageBoxResult result = MessageBox.Show(Properties.Resources.mainMenuWoodConvEditStdbuttonStandardSave, Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+            if (result == MessageBoxResult.Cancel)
+            {
+                return false;
+            }
+            if (result == MessageBoxResult.Yes)
+            {
+                m_StandardManager.SaveFile();
+                stageChange = false;
+            }
+            return true;
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// 規格材のギャラリー (ツリー) を渡されたマネージャーの規格材で作る
+    /// </summary>
+    internal static class ObjectGalleryBuilder
+    {
+        internal static void Build(MainWindow window, _2xStandardManager manager)
+        {
+            window.m_StandardManager = manager;
+            window.InitializeStandardViews();
+        }
     }
 }
