@@ -213,7 +213,7 @@ namespace caDiy3D
 
         private void OnContextMenuPropertiesClick(object sender, RoutedEventArgs e)
         {
-            PropertiesExpander.IsExpanded = true;
+            propertyEditExpander.IsExpanded = true;
             RefreshSelectionControls();
         }
 
@@ -659,13 +659,13 @@ namespace caDiy3D
 
         private void OnAddBoardClick(object sender, RoutedEventArgs e)
         {
-            BoardTreeView.Focus();
+            treeViewPineBoardMaterial.Focus();
             AddStandardObjectToScene(sender, e);
         }
 
         private void OnAddLumberClick(object sender, RoutedEventArgs e)
         {
-            LumberTreeView.Focus();
+            treeViewLumberMaterial.Focus();
             AddStandardObjectToScene(sender, e);
         }
 
@@ -685,7 +685,7 @@ namespace caDiy3D
         private void StandardSearchTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
             string key = StandardSearchTextBox.Text;
-            foreach (TreeView tree in new[] { BoardTreeView, LumberTreeView, PanelTreeView, HardwareTreeView, UserTreeView })
+            foreach (TreeView tree in new[] { treeViewPineBoardMaterial, treeViewLumberMaterial, treeViewPlywoodMaterial, HardwareTreeView, UserTreeView })
                 foreach (TreeViewItem item in tree.Items.OfType<TreeViewItem>())
                     item.Visibility = key.Length == 0 || (item.Header?.ToString() ?? "").IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0 ? Visibility.Visible : Visibility.Collapsed;
         }
@@ -793,7 +793,7 @@ namespace caDiy3D
 
         private void MaterialTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
-            AddStandardMaterialButton.IsEnabled = StandardNameTextBox.Text.Length > 0;
+            standardAddMaterialButton.IsEnabled = txtStandardName.Text.Length > 0;
         }
 
         private void ImageColorGallery_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -1182,8 +1182,8 @@ namespace caDiy3D
 
         private void OnObjectListPinClick(object sender, RoutedEventArgs e)
         {
-            ObjectListExpander.IsExpanded = true;
-            ObjectListExpander.IsEnabled = ((ToggleButton)sender).IsChecked != true;
+            sidePanel.IsExpanded = true;
+            sidePanel.IsEnabled = ((ToggleButton)sender).IsChecked != true;
         }
 
         #endregion

@@ -352,5 +352,12 @@ namespace caDiy3D
         internal void BybBalloonClose(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
         #endregion
 
+
+        #region コントロールの別名 (the same element under the names other pieces use)
+        internal Grid gridMain { get { return grdMAIN; } }
+        internal Grid ako { get { return grdMAIN; } }
+        internal ComboBox adk { get { return cbLanguage; } }
+        internal ComboBox cmbPageOrientation { get { return comboStackMode; } }
+        #endregion
     }
 }

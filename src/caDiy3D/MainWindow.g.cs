@@ -51,19 +51,19 @@ namespace caDiy3D {
                     window.OpenFileButton.Click += window.OnOpenFileClick;
                     return;
                 case 11:
-                    window.OpenOptionCheckBox = (CheckBox)target;
+                    window.mergeCheckBox = (CheckBox)target;
                     return;
                 case 12:
                     window.OpenRecentFileButton = (Fluent.Button)target;
                     window.OpenRecentFileButton.Click += window.OnOpenRecentFileClick;
                     return;
                 case 13:
-                    window.RecentFilesListBox = (ListBox)target;
-                    window.RecentFilesListBox.SelectionChanged += window.RecentFilesListBox_SelectionChanged;
-                    window.RecentFilesListBox.MouseDoubleClick += window.OpenHistoryItem;
+                    window.lbxHistory = (ListBox)target;
+                    window.lbxHistory.SelectionChanged += window.RecentFilesListBox_SelectionChanged;
+                    window.lbxHistory.MouseDoubleClick += window.OpenHistoryItem;
                     return;
                 case 14:
-                    window.RecentFilePreviewImage = (Image)target;
+                    window.imgBitMap = (Image)target;
                     return;
                 case 15:
                     window.ClearRecentFilesButton = (Fluent.Button)target;
@@ -80,18 +80,18 @@ namespace caDiy3D {
                     window.BackstageTabPrint = (Fluent.BackstageTabItem)target;
                     return;
                 case 19:
-                    window.PrintButton = (Fluent.Button)target;
-                    window.PrintButton.Click += window.OnPrintClick;
+                    window.Button_LayoutPrint = (Fluent.Button)target;
+                    window.Button_LayoutPrint.Click += window.OnPrintClick;
                     return;
                 case 20:
-                    window.PrinterComboBox = (ComboBox)target;
+                    window.cmbPrinter = (ComboBox)target;
                     return;
                 case 21:
-                    window.PaperSizeComboBox = (ComboBox)target;
+                    window.cmbPaperSize = (ComboBox)target;
                     return;
                 case 22:
-                    window.PrintSetupButton = (Fluent.Button)target;
-                    window.PrintSetupButton.Click += window.OnPrinterSetupClick;
+                    window.btnPrinterSetting = (Fluent.Button)target;
+                    window.btnPrinterSetting.Click += window.OnPrinterSetupClick;
                     return;
                 case 23:
                     window.PrintScaleComboBox = (ComboBox)target;
@@ -116,8 +116,8 @@ namespace caDiy3D {
                     window.PrintZoomOutButton.Click += window.OnPrintZoomOutClick;
                     return;
                 case 29:
-                    window.PrintPageListBox = (ListBox)target;
-                    window.PrintPageListBox.SelectionChanged += window.OnPrintSettingsChanged;
+                    window.lstPrintList = (ListBox)target;
+                    window.lstPrintList.SelectionChanged += window.OnPrintSettingsChanged;
                     return;
                 case 30:
                     window.PrintPageBorder = (Border)target;
@@ -130,12 +130,12 @@ namespace caDiy3D {
                     window.ExportPdfButton.Click += window.ExportPdf;
                     return;
                 case 33:
-                    window.PrintOrientationComboBox = (ComboBox)target;
-                    window.PrintOrientationComboBox.SelectionChanged += window.OnPaperOrientationChanged;
+                    window.comboStackMode = (ComboBox)target;
+                    window.comboStackMode.SelectionChanged += window.OnPaperOrientationChanged;
                     return;
                 case 34:
-                    window.PrintQualityComboBox = (ComboBox)target;
-                    window.PrintQualityComboBox.SelectionChanged += window.OnPaperOrientationChanged;
+                    window.comboPrintArrangement = (ComboBox)target;
+                    window.comboPrintArrangement.SelectionChanged += window.OnPaperOrientationChanged;
                     return;
                 case 35:
                     window.PrintLogoImage = (Image)target;
@@ -152,8 +152,8 @@ namespace caDiy3D {
                     window.ResetSettingsButton.Click += window.OnResetSettingsClick;
                     return;
                 case 39:
-                    window.LanguageComboBox = (ComboBox)target;
-                    window.LanguageComboBox.SelectionChanged += window.OnLanguageChanged;
+                    window.cbLanguage = (ComboBox)target;
+                    window.cbLanguage.SelectionChanged += window.OnLanguageChanged;
                     return;
                 case 40:
                     window.VersionTextBlock = (TextBlock)target;
@@ -230,21 +230,21 @@ namespace caDiy3D {
                     window.ActivateButton.Click += window.OnActivateClick;
                     return;
                 case 62:
-                    window.HomeTab = (Fluent.RibbonTabItem)target;
+                    window.tabHome = (Fluent.RibbonTabItem)target;
                     return;
                 case 63:
                     window.EditGroup = (Fluent.RibbonGroupBox)target;
                     return;
                 case 64:
-                    window.UndoButton = (Fluent.Button)target;
-                    window.UndoButton.Click += window.OnUndoClick;
+                    window.btgButtonUndo = (Fluent.Button)target;
+                    window.btgButtonUndo.Click += window.OnUndoClick;
                     return;
                 case 65:
                     window.UndoScreenTip = (Fluent.ScreenTip)target;
                     return;
                 case 66:
-                    window.RedoButton = (Fluent.Button)target;
-                    window.RedoButton.Click += window.OnRedoClick;
+                    window.btgButtonRedo = (Fluent.Button)target;
+                    window.btgButtonRedo.Click += window.OnRedoClick;
                     return;
                 case 67:
                     window.RedoScreenTip = (Fluent.ScreenTip)target;
@@ -278,16 +278,16 @@ namespace caDiy3D {
                     window.MirrorButton.Click += window.OnMirrorClick;
                     return;
                 case 75:
-                    window.HideButton = (Fluent.Button)target;
-                    window.HideButton.Click += window.OnHideSelectedClick;
+                    window.toolHiddenItem = (Fluent.Button)target;
+                    window.toolHiddenItem.Click += window.OnHideSelectedClick;
                     return;
                 case 76:
-                    window.ShowAllButton = (Fluent.Button)target;
-                    window.ShowAllButton.Click += window.OnShowAllClick;
+                    window.toolHiItemAll = (Fluent.Button)target;
+                    window.toolHiItemAll.Click += window.OnShowAllClick;
                     return;
                 case 77:
-                    window.SnapToggleButton = (Fluent.ToggleButton)target;
-                    window.SnapToggleButton.Click += window.OnSnapToggleClick;
+                    window.rbtnAutoSnap = (Fluent.ToggleButton)target;
+                    window.rbtnAutoSnap.Click += window.OnSnapToggleClick;
                     return;
                 case 78:
                     window.SnapScreenTip = (Fluent.ScreenTip)target;
@@ -303,8 +303,8 @@ namespace caDiy3D {
                     window.EditModeGroup = (Fluent.RibbonGroupBox)target;
                     return;
                 case 82:
-                    window.MoveModeToggle = (Fluent.ToggleButton)target;
-                    window.MoveModeToggle.Checked += window.OnSelectMoveModeClick;
+                    window.moveModeButton = (Fluent.ToggleButton)target;
+                    window.moveModeButton.Checked += window.OnSelectMoveModeClick;
                     return;
                 case 83:
                     window.RotateModeToggle = (Fluent.ToggleButton)target;
@@ -326,10 +326,10 @@ namespace caDiy3D {
                     window.DisplayGroup = (Fluent.RibbonGroupBox)target;
                     return;
                 case 88:
-                    window.ShowDimensionsToggle = (Fluent.ToggleButton)target;
-                    window.ShowDimensionsToggle.Checked += window.ToggleDimensionText;
-                    window.ShowDimensionsToggle.Unchecked += window.ToggleDimensionText;
-                    window.ShowDimensionsToggle.IsEnabledChanged += window.OnButtonEnabledStateChanged;
+                    window.ShowValue = (Fluent.ToggleButton)target;
+                    window.ShowValue.Checked += window.ToggleDimensionText;
+                    window.ShowValue.Unchecked += window.ToggleDimensionText;
+                    window.ShowValue.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 89:
                     window.ShowGridToggle = (Fluent.ToggleButton)target;
@@ -338,19 +338,19 @@ namespace caDiy3D {
                     window.ShowGridToggle.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 90:
-                    window.ZoomFitButton = (Fluent.Button)target;
-                    window.ZoomFitButton.Click += window.OnZoomFitClick;
-                    window.ZoomFitButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
+                    window.btnZoomFit = (Fluent.Button)target;
+                    window.btnZoomFit.Click += window.OnZoomFitClick;
+                    window.btnZoomFit.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 91:
-                    window.ZoomInButton = (Fluent.Button)target;
-                    window.ZoomInButton.Click += window.OnZoomInClick;
-                    window.ZoomInButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
+                    window.btnZoomIn = (Fluent.Button)target;
+                    window.btnZoomIn.Click += window.OnZoomInClick;
+                    window.btnZoomIn.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 92:
-                    window.ZoomOutButton = (Fluent.Button)target;
-                    window.ZoomOutButton.Click += window.OnZoomOutClick;
-                    window.ZoomOutButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
+                    window.btnZoomOut = (Fluent.Button)target;
+                    window.btnZoomOut.Click += window.OnZoomOutClick;
+                    window.btnZoomOut.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 93:
                     window.ObjectGroup = (Fluent.RibbonGroupBox)target;
@@ -466,8 +466,8 @@ namespace caDiy3D {
                     window.ViewBottomButton.Click += window.OnViewButtonClick;
                     return;
                 case 123:
-                    window.ZoomAllButton = (Fluent.Button)target;
-                    window.ZoomAllButton.Click += window.OnZoomAllClick;
+                    window.btnZoomHome = (Fluent.Button)target;
+                    window.btnZoomHome.Click += window.OnZoomAllClick;
                     return;
                 case 124:
                     window.ZoomSelectedButton = (Fluent.Button)target;
@@ -496,7 +496,7 @@ namespace caDiy3D {
                     window.MeasureClearButton.IsEnabledChanged += window.OnButtonEnabledStateChanged;
                     return;
                 case 130:
-                    window.DisplayTab = (Fluent.RibbonTabItem)target;
+                    window.viewTab = (Fluent.RibbonTabItem)target;
                     return;
                 case 131:
                     window.VisibilityGroup = (Fluent.RibbonGroupBox)target;
@@ -506,12 +506,12 @@ namespace caDiy3D {
                     window.ShowAxesToggle.Checked += window.OnShowAxesChecked;
                     return;
                 case 133:
-                    window.ShowFloorToggle = (Fluent.ToggleButton)target;
-                    window.ShowFloorToggle.Checked += window.OnFloorToggled;
+                    window.floorToggle = (Fluent.ToggleButton)target;
+                    window.floorToggle.Checked += window.OnFloorToggled;
                     return;
                 case 134:
-                    window.ShowShadowToggle = (Fluent.ToggleButton)target;
-                    window.ShowShadowToggle.Checked += window.OnShadowToggled;
+                    window.shadowToggle = (Fluent.ToggleButton)target;
+                    window.shadowToggle.Checked += window.OnShadowToggled;
                     return;
                 case 135:
                     window.ShowLabelsToggle = (Fluent.ToggleButton)target;
@@ -529,8 +529,8 @@ namespace caDiy3D {
                     window.TransparentCheckBox.Click += window.OnTransparentClick;
                     return;
                 case 139:
-                    window.EdgesCheckBox = (Fluent.CheckBox)target;
-                    window.EdgesCheckBox.Click += window.OnOutlineToggled;
+                    window.outlineCheckBox = (Fluent.CheckBox)target;
+                    window.outlineCheckBox.Click += window.OnOutlineToggled;
                     return;
                 case 140:
                     window.QualityGroup = (Fluent.RibbonGroupBox)target;
@@ -591,13 +591,13 @@ namespace caDiy3D {
                     window.BackgroundColorButton.Click += window.OnBackgroundColorClick;
                     return;
                 case 157:
-                    window.BackgroundPlainRadio = (Fluent.RadioButton)target;
+                    window.btgBackgroundColor1 = (Fluent.RadioButton)target;
                     return;
                 case 158:
-                    window.BackgroundGradientRadio = (Fluent.RadioButton)target;
+                    window.btgBackgroundColor2 = (Fluent.RadioButton)target;
                     return;
                 case 159:
-                    window.BackgroundImageRadio = (Fluent.RadioButton)target;
+                    window.btgBackgroundColor3 = (Fluent.RadioButton)target;
                     return;
                 case 160:
                     window.LightGroup = (Fluent.RibbonGroupBox)target;
@@ -654,8 +654,8 @@ namespace caDiy3D {
                     window.RotateSpeedSlider.ValueChanged += window.RotateSpeedSlider_ValueChanged;
                     return;
                 case 175:
-                    window.GridSizeTextBox = (TextBox)target;
-                    window.GridSizeTextBox.TextChanged += window.OnFloorGridPitchTextChanged;
+                    window.floorPitchUserValue = (TextBox)target;
+                    window.floorPitchUserValue.TextChanged += window.OnFloorGridPitchTextChanged;
                     return;
                 case 176:
                     window.AntiAliasComboBox = (ComboBox)target;
@@ -700,9 +700,9 @@ namespace caDiy3D {
                     window.StartupGroup = (Fluent.RibbonGroupBox)target;
                     return;
                 case 187:
-                    window.ShowTipsCheckBox = (Fluent.CheckBox)target;
-                    window.ShowTipsCheckBox.Checked += window.OnHideToggled;
-                    window.ShowTipsCheckBox.Unchecked += window.OnHideToggled;
+                    window.balloonCheckBox = (Fluent.CheckBox)target;
+                    window.balloonCheckBox.Checked += window.OnHideToggled;
+                    window.balloonCheckBox.Unchecked += window.OnHideToggled;
                     return;
                 case 188:
                     window.LoadLastFileCheckBox = (Fluent.CheckBox)target;
@@ -947,7 +947,7 @@ namespace caDiy3D {
                     window.ContextGroup = (Fluent.RibbonGroupBox)target;
                     return;
                 case 253:
-                    window.MainGrid = (Grid)target;
+                    window.grdMAIN = (Grid)target;
                     return;
                 case 254:
                     window.ViewportGrid = (Grid)target;
@@ -962,12 +962,13 @@ namespace caDiy3D {
                     window.ViewportOverlayPanel = (StackPanel)target;
                     return;
                 case 258:
-                    window.ViewportCanvas = (Canvas)target;
-                    window.ViewportCanvas.PreviewMouseLeftButtonDown += window.OnCutCanvasMouseDown;
-                    window.ViewportCanvas.PreviewMouseMove += window.ViewportCanvas_PreviewMouseMove;
-                    window.ViewportCanvas.PreviewMouseLeftButtonUp += window.ViewportCanvas_PreviewMouseLeftButtonUp;
-                    window.ViewportCanvas.PreviewMouseRightButtonDown += window.ViewportCanvas_PreviewMouseRightButtonDown;
-                    window.ViewportCanvas.ContextMenuOpening += window.UpdateCutContextMenu;
+                    window.cutSheetCanvas = (Canvas)target;
+                    window.cutSheetCanvas.PreviewMouseLeftButtonDown += window.OnCutCanvasMouseDown;
+                    window.cutSheetCanvas.PreviewMouseMove += window.ViewportCanvas_PreviewMouseMove;
+                    window.cutSheetCanvas.PreviewMouseLeftButtonUp += window.ViewportCanvas_PreviewMouseLeftButtonUp;
+                    window.cutSheetCanvas.PreviewMouseRightButtonDown += window.ViewportCanvas_PreviewMouseRightButtonDown;
+                    window.cutSheetCanvas.ContextMenuOpening += window.UpdateCutContextMenu;
+                    window.cutSheetCanvas.MouseLeftButtonDown += (s, e) => { if (e.ClickCount == 2) window.OnCanvasDoubleClick(s, e); };
                     return;
                 case 259:
                     window.ViewportContextMenu = (Fluent.ContextMenu)target;
@@ -1007,7 +1008,7 @@ namespace caDiy3D {
                     window.PartsListGrid = (Grid)target;
                     return;
                 case 269:
-                    window.PartsList = (CutAggregateList)target;
+                    window.cutSheetScrollViewer = (CutAggregateList)target;
                     return;
                 case 270:
                     window.PartsListSplitter = (GridSplitter)target;
@@ -1023,16 +1024,16 @@ namespace caDiy3D {
                     window.SideTabControl = (TabControl)target;
                     return;
                 case 275:
-                    window.BoardTreeView = (TreeView)target;
-                    window.BoardTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
+                    window.treeViewPineBoardMaterial = (TreeView)target;
+                    window.treeViewPineBoardMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 276:
-                    window.LumberTreeView = (TreeView)target;
-                    window.LumberTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
+                    window.treeViewLumberMaterial = (TreeView)target;
+                    window.treeViewLumberMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 277:
-                    window.PanelTreeView = (TreeView)target;
-                    window.PanelTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
+                    window.treeViewPlywoodMaterial = (TreeView)target;
+                    window.treeViewPlywoodMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 278:
                     window.HardwareTreeView = (TreeView)target;
@@ -1111,12 +1112,12 @@ namespace caDiy3D {
                     window.ModelSelectAllButton.Click += window.SelectAllObjects;
                     return;
                 case 299:
-                    window.ModelDeleteButton = (Button)target;
-                    window.ModelDeleteButton.Click += window.OnDeleteClicked;
+                    window.standardDeleteButton = (Button)target;
+                    window.standardDeleteButton.Click += window.OnDeleteClicked;
                     return;
                 case 300:
-                    window.ModelDuplicateButton = (Button)target;
-                    window.ModelDuplicateButton.Click += window.OnCopyItemClick;
+                    window.standardCopyButton = (Button)target;
+                    window.standardCopyButton.Click += window.OnCopyItemClick;
                     return;
                 case 301:
                     window.Import3dModelButton = (Button)target;
@@ -1168,11 +1169,11 @@ namespace caDiy3D {
                     window.StandardNamePanel = (StackPanel)target;
                     return;
                 case 315:
-                    window.StandardNameLabel = (Label)target;
+                    window.lblStandardName = (Label)target;
                     return;
                 case 316:
-                    window.StandardNameTextBox = (TextBox)target;
-                    window.StandardNameTextBox.TextChanged += window.MaterialTextBox_TextChanged;
+                    window.txtStandardName = (TextBox)target;
+                    window.txtStandardName.TextChanged += window.MaterialTextBox_TextChanged;
                     return;
                 case 317:
                     window.StandardWidthPanel = (StackPanel)target;
@@ -1204,14 +1205,14 @@ namespace caDiy3D {
                     window.StandardLengthTextBox = (TextBox)target;
                     return;
                 case 326:
-                    window.StandardPriceLabel = (Label)target;
+                    window.lblUnitPrice = (Label)target;
                     return;
                 case 327:
-                    window.StandardPriceTextBox = (TextBox)target;
+                    window.txtUnitPrice = (TextBox)target;
                     return;
                 case 328:
-                    window.AddStandardMaterialButton = (Button)target;
-                    window.AddStandardMaterialButton.Click += window.OnAddModelClick;
+                    window.standardAddMaterialButton = (Button)target;
+                    window.standardAddMaterialButton.Click += window.OnAddModelClick;
                     return;
                 case 329:
                     window.DiyMaterialPanel = (StackPanel)target;
@@ -1248,17 +1249,17 @@ namespace caDiy3D {
                     window.WireMeshUnitLabel = (Label)target;
                     return;
                 case 338:
-                    window.WireMeshSpacingTextBox = (TextBox)target;
-                    window.WireMeshSpacingTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshSpacingTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.WireMeshSpacingTextBox.TextChanged += window.DiyMaterialInputChanged;
-                    window.WireMeshSpacingTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.WireMeshPitch = (TextBox)target;
+                    window.WireMeshPitch.MouseEnter += window.OnInputMouseEnter;
+                    window.WireMeshPitch.GotFocus += window.OnTextBoxSelectAll;
+                    window.WireMeshPitch.TextChanged += window.DiyMaterialInputChanged;
+                    window.WireMeshPitch.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 339:
                     window.WireMeshColorDropDown = (Fluent.DropDownButton)target;
                     return;
                 case 340:
-                    window.WireMeshColorRectangle = (Rectangle)target;
+                    window.WireMeshColor = (Rectangle)target;
                     return;
                 case 341:
                     window.WireMeshStandardColorGallery = (Fluent.Gallery)target;
@@ -1302,16 +1303,16 @@ namespace caDiy3D {
                     window.DiyNameLabel = (Label)target;
                     return;
                 case 351:
-                    window.DiyNameTextBox = (TextBox)target;
-                    window.DiyNameTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyNameTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.DIYMATNameText1 = (TextBox)target;
+                    window.DIYMATNameText1.MouseEnter += window.OnInputMouseEnter;
+                    window.DIYMATNameText1.GotFocus += window.OnTextBoxSelectAll;
+                    window.DIYMATNameText1.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 352:
                     window.DiyColorDropDown = (Fluent.DropDownButton)target;
                     return;
                 case 353:
-                    window.DiyColorRectangle = (Rectangle)target;
+                    window.DiyMatColor = (Rectangle)target;
                     return;
                 case 354:
                     window.DiyStandardColorGallery = (Fluent.Gallery)target;
@@ -1333,15 +1334,15 @@ namespace caDiy3D {
                     window.DiyTransparencyLabel = (Label)target;
                     return;
                 case 359:
-                    window.DiyTransparencySlider = (Slider)target;
-                    window.DiyTransparencySlider.ValueChanged += window.DiyTransparencyChanged;
+                    window.AxMeshColorSlider = (Slider)target;
+                    window.AxMeshColorSlider.ValueChanged += window.DiyTransparencyChanged;
                     return;
                 case 360:
                     window.DiySpecularLabel = (Label)target;
                     return;
                 case 361:
-                    window.DiySpecularSlider = (Slider)target;
-                    window.DiySpecularSlider.ValueChanged += window.DiySpecularChanged;
+                    window.MeshColorSpeculerSlider = (Slider)target;
+                    window.MeshColorSpeculerSlider.ValueChanged += window.DiySpecularChanged;
                     return;
                 case 362:
                     window.DiyThicknessLabel = (Label)target;
@@ -1743,18 +1744,18 @@ namespace caDiy3D {
                     window.LeftSplitter = (GridSplitter)target;
                     return;
                 case 454:
-                    window.ViewportHost = (System.Windows.Forms.Integration.WindowsFormsHost)target;
+                    window.host = (System.Windows.Forms.Integration.WindowsFormsHost)target;
                     return;
                 case 455:
-                    window.RightSplitter = (GridSplitter)target;
+                    window.asg = (GridSplitter)target;
                     return;
                 case 456:
-                    window.RightPanelGrid = (Grid)target;
+                    window.m_grid = (Grid)target;
                     return;
                 case 457:
-                    window.PropertiesExpander = (Expander)target;
-                    window.PropertiesExpander.Collapsed += window.OnExpanderCollapsed2;
-                    window.PropertiesExpander.Expanded += window.OnExpanderExpanded2;
+                    window.propertyEditExpander = (Expander)target;
+                    window.propertyEditExpander.Collapsed += window.OnExpanderCollapsed2;
+                    window.propertyEditExpander.Expanded += window.OnExpanderExpanded2;
                     return;
                 case 458:
                     window.PropertiesGrid = (Grid)target;
@@ -2512,9 +2513,9 @@ namespace caDiy3D {
                     window.PolygonFillCheckBox.Click += window.OnPolygonFillClick;
                     return;
                 case 638:
-                    window.ObjectListExpander = (Expander)target;
-                    window.ObjectListExpander.Collapsed += window.OnExpanderCollapsed;
-                    window.ObjectListExpander.Expanded += window.OnExpanderExpanded;
+                    window.sidePanel = (Expander)target;
+                    window.sidePanel.Collapsed += window.OnExpanderCollapsed;
+                    window.sidePanel.Expanded += window.OnExpanderExpanded;
                     return;
                 case 639:
                     window.ObjectListClearButton = (Fluent.Button)target;
@@ -2541,11 +2542,13 @@ namespace caDiy3D {
                     window.ObjectListPinToggle.Click += window.OnObjectListPinClick;
                     return;
                 case 645:
-                    window.ObjectListBox = (ListBox)target;
-                    window.ObjectListBox.MouseDoubleClick += window.ObjectListBox_MouseDoubleClick;
-                    window.ObjectListBox.PreviewDrop += window.DropLayerItem;
-                    window.ObjectListBox.PreviewDragOver += window.DragOverLayerList;
-                    window.ObjectListBox.ContextMenuOpening += window.UpdateLayerContextMenu;
+                    window.LayerList_List = (ListBox)target;
+                    window.LayerList_List.MouseDoubleClick += window.ObjectListBox_MouseDoubleClick;
+                    window.LayerList_List.PreviewDrop += window.DropLayerItem;
+                    window.LayerList_List.PreviewDragOver += window.DragOverLayerList;
+                    window.LayerList_List.ContextMenuOpening += window.UpdateLayerContextMenu;
+                    window.LayerList_List.QueryContinueDrag += window.DragLayerContinue;
+                    window.LayerList_List.SelectionChanged += window.OnLayerSelectionChanged;
                     return;
                 case 646:
                     window.ObjectRenameMenuItem = (MenuItem)target;
@@ -2641,6 +2644,2811 @@ namespace caDiy3D {
                 case 671:
                     window.StatusWireframeToggle = (ToggleButton)target;
                     window.StatusWireframeToggle.Click += window.OnStatusWireframeClick;
+                    return;
+                case 672:
+                    ((Fluent.Button)target).Click += window.OnSaveAsClick;
+                    return;
+                case 673:
+                    ((Fluent.Button)target).Click += window.OnOpenFileClick2;
+                    return;
+                case 674:
+                    ((Fluent.Button)target).Click += window.OnShowWindowClick;
+                    return;
+                case 675:
+                    ((Fluent.Button)target).Click += window.OnRefreshClick;
+                    return;
+                case 676:
+                    ((Fluent.Button)target).Click += window.OnExitClick;
+                    return;
+                case 677:
+                    window.Tab_Print = (Fluent.RibbonTabItem)target;
+                    return;
+                case 678:
+                    window.btnFitPrintArea = (Fluent.Button)target;
+                    return;
+                case 679:
+                    window.btnPrintArea = (Fluent.Button)target;
+                    return;
+                case 680:
+                    window.cmbPrinterArea = (ComboBox)target;
+                    return;
+                case 681:
+                    window.cmbPrintPaper = (ComboBox)target;
+                    return;
+                case 682:
+                    window.cmbPrintPaperDirection = (ComboBox)target;
+                    return;
+                case 683:
+                    window.dgPrintCenterLine = (Border)target;
+                    return;
+                case 684:
+                    window.dgPrintCenterMark = (Border)target;
+                    return;
+                case 685:
+                    window.Expand_Print = (Expander)target;
+                    window.Expand_Print.Expanded += window.CollapseOtherExpanders;
+                    return;
+                case 686:
+                    window.LayerList_PrintSel = (ListBox)target;
+                    return;
+                case 687:
+                    window.lstPrinterList = (ListBox)target;
+                    window.lstPrinterList.SelectionChanged += window.OnPrinterSelectionChanged;
+                    return;
+                case 688:
+                    window.Print_Preview = (Fluent.Button)target;
+                    return;
+                case 689:
+                    window.printGroup = (GroupBox)target;
+                    return;
+                case 690:
+                    window.Ribbon_Btn_NetWorkPrinter = (Fluent.Button)target;
+                    return;
+                case 691:
+                    window.objPnlFldr = (TabItem)target;
+                    return;
+                case 692:
+                    window.btnDeleteLayer = (Fluent.Button)target;
+                    return;
+                case 693:
+                    window.btnDwonLayer = (Fluent.Button)target;
+                    return;
+                case 694:
+                    window.btnFolderCameraAdd = (Fluent.Button)target;
+                    window.btnFolderCameraAdd.Click += window.AddCameraToLayer;
+                    return;
+                case 695:
+                    window.btnFolderDelete = (Fluent.Button)target;
+                    return;
+                case 696:
+                    window.btnFolderDwn = (Fluent.Button)target;
+                    return;
+                case 697:
+                    window.btnFolderUp = (Fluent.Button)target;
+                    return;
+                case 698:
+                    window.btnLayerColor = (Fluent.Button)target;
+                    return;
+                case 699:
+                    window.btnUpLayer = (Fluent.Button)target;
+                    return;
+                case 700:
+                    window.Button_LayerMinus = (Fluent.Button)target;
+                    return;
+                case 701:
+                    window.Button_LayerPlus = (Fluent.Button)target;
+                    return;
+                case 702:
+                    window.cmbLayer = (ComboBox)target;
+                    return;
+                case 703:
+                    window.comboBox_Layer = (ComboBox)target;
+                    return;
+                case 704:
+                    window.expFolder = (Expander)target;
+                    return;
+                case 705:
+                    window.grdFolder = (Grid)target;
+                    return;
+                case 706:
+                    window.LayerListContextMenu_ColorLayerMode = (ToggleButton)target;
+                    window.LayerListContextMenu_ColorLayerMode.Click += window.ToggleButtonChecked;
+                    return;
+                case 707:
+                    window.LayerListContextMenu_CopyViewPort = (MenuItem)target;
+                    return;
+                case 708:
+                    window.LayerListContextMenu_Lock = (MenuItem)target;
+                    return;
+                case 709:
+                    window.LayerListContextMenu_PasteViewPort = (MenuItem)target;
+                    return;
+                case 710:
+                    window.layerMoveButton = (Fluent.Button)target;
+                    return;
+                case 711:
+                    window.layerOrderButton = (Fluent.Button)target;
+                    return;
+                case 712:
+                    window.layerSelectButton = (Fluent.Button)target;
+                    return;
+                case 713:
+                    window.panelFolder = (Border)target;
+                    return;
+                case 714:
+                    window.Ribbon_CopyToLayer = (ToggleButton)target;
+                    return;
+                case 715:
+                    window.Ribbon_CopyToLayerALL = (Fluent.Button)target;
+                    return;
+                case 716:
+                    window.Ribbon_LayerColorMode = (Fluent.ToggleButton)target;
+                    window.Ribbon_LayerColorMode.Click += window.ToggleLayerColorMode;
+                    return;
+                case 717:
+                    window.Ribbon_LayerView = (ToggleButton)target;
+                    return;
+                case 718:
+                    window.Ribbon_MoveToLayer = (ToggleButton)target;
+                    return;
+                case 719:
+                    window.Ribbon_MoveToLayerViewX = (ToggleButton)target;
+                    return;
+                case 720:
+                    window.Ribbon_MoveToLayerViewY = (ToggleButton)target;
+                    return;
+                case 721:
+                    window.Ribbon_ViewPort1 = (Fluent.Button)target;
+                    return;
+                case 722:
+                    window.Ribbon_ViewPort2 = (Fluent.Button)target;
+                    return;
+                case 723:
+                    window.Ribbon_ViewPort3 = (Fluent.Button)target;
+                    return;
+                case 724:
+                    window.Ribbon_ViewPort4 = (Fluent.Button)target;
+                    return;
+                case 725:
+                    window.tbtnTopLayer = (ToggleButton)target;
+                    return;
+                case 726:
+                    ((Fluent.Button)target).Click += window.OnResetLayerColorClick;
+                    return;
+                case 727:
+                    ((Fluent.Button)target).Click += window.RemoveCameraFromLayer;
+                    return;
+                case 728:
+                    ((Fluent.Button)target).Click += window.RelayLayerCommand;
+                    return;
+                case 729:
+                    window.objPnlCamera = (TabItem)target;
+                    return;
+                case 730:
+                    window.btnCamera1 = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnCameraButtonClick;
+                    return;
+                case 731:
+                    window.btnCamera2 = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnCameraButtonClick;
+                    return;
+                case 732:
+                    window.btnCamera3 = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnCameraButtonClick;
+                    return;
+                case 733:
+                    window.btnCamera4 = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnCameraButtonClick;
+                    return;
+                case 734:
+                    window.btnViewSwitch1 = (Fluent.Button)target;
+                    return;
+                case 735:
+                    window.btnViewSwitch2 = (Fluent.Button)target;
+                    return;
+                case 736:
+                    window.btnViewSwitch3 = (Fluent.Button)target;
+                    return;
+                case 737:
+                    window.btnViewSwitch4 = (Fluent.Button)target;
+                    return;
+                case 738:
+                    window.cbCameraFOV = (ComboBox)target;
+                    return;
+                case 739:
+                    window.cmbPerspective = (ComboBox)target;
+                    return;
+                case 740:
+                    window.cog2d = (CheckBox)target;
+                    return;
+                case 741:
+                    window.eyeHeightSlider = (Slider)target;
+                    return;
+                case 742:
+                    window.fovComboBox = (ComboBox)target;
+                    window.fovComboBox.SelectionChanged += window.OnFovPresetChanged;
+                    return;
+                case 743:
+                    window.fovMiddleButton = (ToggleButton)target;
+                    window.fovMiddleButton.Click += window.OnFovPresetChecked;
+                    return;
+                case 744:
+                    window.fovNarrowButton = (ToggleButton)target;
+                    window.fovNarrowButton.Click += window.OnFovPresetChecked;
+                    return;
+                case 745:
+                    window.fovWideButton = (ToggleButton)target;
+                    window.fovWideButton.Click += window.OnFovPresetChecked;
+                    return;
+                case 746:
+                    window.opRadio1 = (RadioButton)target;
+                    window.opRadio1.PreviewMouseDown += window.OnViewRadioMouseDown;
+                    return;
+                case 747:
+                    window.opRadio2 = (RadioButton)target;
+                    window.opRadio2.PreviewMouseDown += window.OnViewRadioMouseDown;
+                    return;
+                case 748:
+                    window.opRadio3 = (RadioButton)target;
+                    window.opRadio3.PreviewMouseDown += window.OnViewRadioMouseDown;
+                    return;
+                case 749:
+                    window.opRadio4 = (RadioButton)target;
+                    window.opRadio4.PreviewMouseDown += window.OnViewRadioMouseDown;
+                    return;
+                case 750:
+                    window.opRadio5 = (RadioButton)target;
+                    window.opRadio5.PreviewMouseDown += window.OnViewRadioMouseDown;
+                    return;
+                case 751:
+                    window.opRadio6 = (RadioButton)target;
+                    window.opRadio6.PreviewMouseDown += window.OnViewRadioMouseDown;
+                    return;
+                case 752:
+                    window.opRadio7 = (RadioButton)target;
+                    window.opRadio7.PreviewMouseDown += window.OnViewRadioMouseDown;
+                    return;
+                case 753:
+                    window.opRadio8 = (RadioButton)target;
+                    window.opRadio8.PreviewMouseDown += window.OnViewRadioMouseDown;
+                    return;
+                case 754:
+                    window.opTextBox1 = (TextBox)target;
+                    return;
+                case 755:
+                    window.opTextBox2 = (TextBox)target;
+                    return;
+                case 756:
+                    window.opTextBox3 = (TextBox)target;
+                    return;
+                case 757:
+                    window.opTextBox4 = (TextBox)target;
+                    return;
+                case 758:
+                    window.Ribbon_Btn_VwrBack = (Fluent.Button)target;
+                    return;
+                case 759:
+                    window.Ribbon_Btn_VwrBottom = (Fluent.Button)target;
+                    return;
+                case 760:
+                    window.Ribbon_Btn_VwrFlont = (Fluent.Button)target;
+                    return;
+                case 761:
+                    window.Ribbon_Btn_VwrLeft = (Fluent.Button)target;
+                    return;
+                case 762:
+                    window.Ribbon_Btn_VwrRight = (Fluent.Button)target;
+                    return;
+                case 763:
+                    window.Ribbon_Btn_VwrTop = (Fluent.Button)target;
+                    return;
+                case 764:
+                    window.Ribbon_Tgl_Projectionmode = (Fluent.ToggleButton)target;
+                    return;
+                case 765:
+                    window.sa2dWalkingHeight = (Slider)target;
+                    window.sa2dWalkingHeight.ValueChanged += window.OnZoomSliderChanged;
+                    return;
+                case 766:
+                    window.tbtn2dDesk = (ToggleButton)target;
+                    window.tbtn2dDesk.Click += window.OnZoomPresetChecked;
+                    return;
+                case 767:
+                    window.tbtn2dFly = (ToggleButton)target;
+                    window.tbtn2dFly.Click += window.OnZoomPresetChecked;
+                    return;
+                case 768:
+                    window.tbtn2dWalking = (ToggleButton)target;
+                    window.tbtn2dWalking.Click += window.OnZoomPresetChecked;
+                    return;
+                case 769:
+                    window.toolLabel2dWalkingHeight = (Label)target;
+                    return;
+                case 770:
+                    window.viewMenuViewBottom = (Fluent.Button)target;
+                    return;
+                case 771:
+                    window.viewMenuViewingReverse = (Fluent.Button)target;
+                    return;
+                case 772:
+                    window.viewMenuViewReverse = (Fluent.Button)target;
+                    return;
+                case 773:
+                    window.viewMenuViewTop = (Fluent.Button)target;
+                    return;
+                case 774:
+                    window.TabString = (TabItem)target;
+                    return;
+                case 775:
+                    window.btnPnlPicture_ChangeImage = (TextBox)target;
+                    return;
+                case 776:
+                    window.btnTextCol00 = (Fluent.Button)target;
+                    return;
+                case 777:
+                    window.btnTextCol01 = (Fluent.Button)target;
+                    return;
+                case 778:
+                    window.btnTextCol02 = (Fluent.Button)target;
+                    return;
+                case 779:
+                    window.btnTextCol03 = (Fluent.Button)target;
+                    return;
+                case 780:
+                    window.cbFontList = (ListBox)target;
+                    return;
+                case 781:
+                    window.cbTextMode = (ComboBox)target;
+                    return;
+                case 782:
+                    window.checkBox_Bold = (CheckBox)target;
+                    return;
+                case 783:
+                    window.checkBox_Italic = (CheckBox)target;
+                    return;
+                case 784:
+                    window.checkBox_PictureAsBack = (CheckBox)target;
+                    return;
+                case 785:
+                    window.cmbTextSize = (ComboBox)target;
+                    return;
+                case 786:
+                    window.fontSizeTextBox = (TextBox)target;
+                    window.fontSizeTextBox.KeyDown += window.OnFontSizeEnterKeyDown;
+                    window.fontSizeTextBox.PreviewKeyDown += window.OnFontSizeArrowKeyDown;
+                    window.fontSizeTextBox.MouseWheel += window.OnFontSizeWheel;
+                    return;
+                case 787:
+                    window.imgStandardPicture = (Image)target;
+                    return;
+                case 788:
+                    window.PicturePathLabel = (TextBox)target;
+                    return;
+                case 789:
+                    window.PictureRotationNumericUpDown = (TextBox)target;
+                    return;
+                case 790:
+                    window.pnlPicture_cb_AspectRatioFixed = (CheckBox)target;
+                    ((CheckBox)target).Click += window.OnAspectRatioFixedClick;
+                    return;
+                case 791:
+                    window.pnlPicture_cb_BackColorMode = (CheckBox)target;
+                    ((CheckBox)target).Click += window.OnBackColorModeClick;
+                    return;
+                case 792:
+                    window.pnlPicture_cb_Bold = (CheckBox)target;
+                    ((CheckBox)target).Click += window.OnBoldCheckBoxClick;
+                    return;
+                case 793:
+                    window.pnlPicture_cb_Frame = (CheckBox)target;
+                    ((CheckBox)target).Click += window.OnFrameVisibleClick;
+                    return;
+                case 794:
+                    window.pnlPicture_cb_Italic = (CheckBox)target;
+                    ((CheckBox)target).Click += window.OnItalicCheckBoxClick;
+                    return;
+                case 795:
+                    window.pnlPicture_cmbType = (ComboBox)target;
+                    window.pnlPicture_cmbType.SelectionChanged += window.OnImageModeChanged;
+                    return;
+                case 796:
+                    window.pnlPicture_graphFont = (ComboBox)target;
+                    window.pnlPicture_graphFont.SelectionChanged += window.OnPictureFontFamilyChanged;
+                    return;
+                case 797:
+                    window.pnlPicture_rectColor = (Rectangle)target;
+                    return;
+                case 798:
+                    window.pnlPicture_xSize = (TextBox)target;
+                    return;
+                case 799:
+                    window.pnlPicture_zSize = (TextBox)target;
+                    return;
+                case 800:
+                    window.rectForeColor = (Rectangle)target;
+                    return;
+                case 801:
+                    window.textBillboard = (ToggleButton)target;
+                    return;
+                case 802:
+                    window.TextDisplay = (ToggleButton)target;
+                    return;
+                case 803:
+                    window.TextLineEnd = (ComboBox)target;
+                    return;
+                case 804:
+                    window.TextLinePattern = (ComboBox)target;
+                    return;
+                case 805:
+                    window.TextLinePattern2 = (ComboBox)target;
+                    return;
+                case 806:
+                    window.TextLineWidth = (ComboBox)target;
+                    return;
+                case 807:
+                    window.textSizeLarge = (ToggleButton)target;
+                    window.textSizeLarge.Click += window.SetTextSizeLarge;
+                    return;
+                case 808:
+                    window.textSizeMedium = (ToggleButton)target;
+                    window.textSizeMedium.Click += window.SetTextSizeMedium;
+                    return;
+                case 809:
+                    window.textSizeSmall = (ToggleButton)target;
+                    window.textSizeSmall.Click += window.SetTextSizeSmall;
+                    return;
+                case 810:
+                    window.toggleTextBillBoard = (ToggleButton)target;
+                    return;
+                case 811:
+                    window.toggleTextSize01 = (ToggleButton)target;
+                    return;
+                case 812:
+                    window.toggleTextSize02 = (ToggleButton)target;
+                    return;
+                case 813:
+                    window.toggleTextSize03 = (ToggleButton)target;
+                    return;
+                case 814:
+                    window.txtMessage = (TextBox)target;
+                    return;
+                case 815:
+                    ((Fluent.Button)target).Click += window.OnAddPictureClick;
+                    return;
+                case 816:
+                    ((Fluent.Button)target).Click += window.OnOpenImageClick;
+                    return;
+                case 817:
+                    window.drawTab = (TabItem)target;
+                    return;
+                case 818:
+                    window.btnLineCol00 = (Fluent.Button)target;
+                    return;
+                case 819:
+                    window.btnLineCol01 = (Fluent.Button)target;
+                    return;
+                case 820:
+                    window.btnLineCol02 = (Fluent.Button)target;
+                    return;
+                case 821:
+                    window.btnLineCol03 = (Fluent.Button)target;
+                    return;
+                case 822:
+                    window.checkBox_ScrewDimension = (CheckBox)target;
+                    return;
+                case 823:
+                    window.cmbArrowType = (ComboBox)target;
+                    return;
+                case 824:
+                    window.cmbLnStyle = (ComboBox)target;
+                    return;
+                case 825:
+                    window.cmbLnStyle2 = (ComboBox)target;
+                    return;
+                case 826:
+                    window.cmbLnWeight = (ComboBox)target;
+                    return;
+                case 827:
+                    window.Expand_RulerObj = (Expander)target;
+                    window.Expand_RulerObj.Expanded += window.CollapseOtherExpanders;
+                    return;
+                case 828:
+                    window.expDim = (Expander)target;
+                    return;
+                case 829:
+                    window.grb_Dimension = (GroupBox)target;
+                    return;
+                case 830:
+                    window.grb_DimensionStyle = (GroupBox)target;
+                    return;
+                case 831:
+                    window.imgDimLineColor = (Rectangle)target;
+                    return;
+                case 832:
+                    window.lbxFormComent = (ComboBox)target;
+                    return;
+                case 833:
+                    window.menuChartComment = (MenuItem)target;
+                    return;
+                case 834:
+                    window.rectLineColor = (Rectangle)target;
+                    return;
+                case 835:
+                    window.rectLineColorOnMenu = (Rectangle)target;
+                    return;
+                case 836:
+                    window.Ribbon_CommentAngle = (Fluent.Button)target;
+                    return;
+                case 837:
+                    window.Ribbon_CommentStep = (ToggleButton)target;
+                    return;
+                case 838:
+                    window.tbDukeCommentEdit = (TextBox)target;
+                    return;
+                case 839:
+                    window.textBox_CommentText = (TextBox)target;
+                    window.textBox_CommentText.KeyDown += window.OnCommentKeyDown;
+                    return;
+                case 840:
+                    window.textDimension = (TextBox)target;
+                    return;
+                case 841:
+                    window.tglMeasure = (ToggleButton)target;
+                    return;
+                case 842:
+                    window.tglMeasurePt = (ToggleButton)target;
+                    return;
+                case 843:
+                    window.txtBoxFtDimD = (TextBox)target;
+                    return;
+                case 844:
+                    window.txtBoxFtDimH = (TextBox)target;
+                    return;
+                case 845:
+                    window.txtBoxFtDimW = (TextBox)target;
+                    return;
+                case 846:
+                    window.txtBoxSideDimDD = (TextBox)target;
+                    return;
+                case 847:
+                    window.txtBoxSideDimHD = (TextBox)target;
+                    return;
+                case 848:
+                    window.txtBoxSideDimW = (TextBox)target;
+                    return;
+                case 849:
+                    window.txtBoxTopDimD = (TextBox)target;
+                    return;
+                case 850:
+                    window.txtBoxTopDimH = (TextBox)target;
+                    return;
+                case 851:
+                    window.txtBoxTopDimW = (TextBox)target;
+                    return;
+                case 852:
+                    ((Fluent.Button)target).Click += window.OnAddCommentClick;
+                    return;
+                case 853:
+                    ((Fluent.MenuItem)target).Click += window.OnResetLineColorClick;
+                    return;
+                case 854:
+                    ((Fluent.MenuItem)target).Click += window.OnApplyLineColorClick;
+                    return;
+                case 855:
+                    ((Fluent.MenuItem)target).Click += window.OnLineColorMenuClick;
+                    return;
+                case 856:
+                    window.earOutliner = (TabItem)target;
+                    return;
+                case 857:
+                    window.btnScrewCol00 = (Fluent.Button)target;
+                    return;
+                case 858:
+                    window.btnScrewCol01 = (Fluent.Button)target;
+                    return;
+                case 859:
+                    window.btnScrewCol02 = (Fluent.Button)target;
+                    return;
+                case 860:
+                    window.btnScrewCol03 = (Fluent.Button)target;
+                    return;
+                case 861:
+                    window.comboBox_ScrewLength = (ComboBox)target;
+                    return;
+                case 862:
+                    window.expScrew = (Expander)target;
+                    return;
+                case 863:
+                    window.expScrewMode = (Expander)target;
+                    return;
+                case 864:
+                    window.gb_ScrewProperty = (GroupBox)target;
+                    return;
+                case 865:
+                    window.grb_Screw = (GroupBox)target;
+                    return;
+                case 866:
+                    window.Lb_ScrewPosition = (TextBox)target;
+                    return;
+                case 867:
+                    window.nud_ScrewPosition = (Slider)target;
+                    return;
+                case 868:
+                    window.rectScrewColor = (Rectangle)target;
+                    return;
+                case 869:
+                    window.rectScrewColorOnMenu = (Rectangle)target;
+                    return;
+                case 870:
+                    window.ScrewAlign = (ComboBox)target;
+                    return;
+                case 871:
+                    window.ScrewLinePattern = (ComboBox)target;
+                    return;
+                case 872:
+                    window.ScrewLinePattern2 = (ComboBox)target;
+                    return;
+                case 873:
+                    window.ScrewLineWidth = (ComboBox)target;
+                    return;
+                case 874:
+                    window.tb8_ScrewPosition = (TextBox)target;
+                    return;
+                case 875:
+                    window.Tab_Regist = (Fluent.RibbonTabItem)target;
+                    return;
+                case 876:
+                    window.mtsLblRegistName = (Label)target;
+                    return;
+                case 877:
+                    window.mtsTxtName = (TextBox)target;
+                    return;
+                case 878:
+                    ((Fluent.Button)target).Click += window.AddNewStandardMaterial;
+                    return;
+                case 879:
+                    window.materialTabItem = (TabItem)target;
+                    return;
+                case 880:
+                    window._dynMatObjectStackPanel = (StackPanel)target;
+                    return;
+                case 881:
+                    window.btnCurrentDiyMatColor00 = (Fluent.Button)target;
+                    return;
+                case 882:
+                    window.btnCurrentDiyMatColor01 = (Fluent.Button)target;
+                    return;
+                case 883:
+                    window.btnCurrentDiyMatColor02 = (Fluent.Button)target;
+                    return;
+                case 884:
+                    window.btnCurrentDiyMatColor03 = (Fluent.Button)target;
+                    return;
+                case 885:
+                    window.btnStandardWireMeshColor00 = (Fluent.Button)target;
+                    return;
+                case 886:
+                    window.btnStandardWireMeshColor01 = (Fluent.Button)target;
+                    return;
+                case 887:
+                    window.btnStandardWireMeshColor02 = (Fluent.Button)target;
+                    return;
+                case 888:
+                    window.btnStandardWireMeshColor03 = (Fluent.Button)target;
+                    return;
+                case 889:
+                    window.ClosedSetCount = (TextBox)target;
+                    return;
+                case 890:
+                    window.DIYMatListsStackPanel = (StackPanel)target;
+                    return;
+                case 891:
+                    window.DIYMATPitchText1 = (TextBox)target;
+                    return;
+                case 892:
+                    window.DiyMatSetCount = (TextBox)target;
+                    return;
+                case 893:
+                    window.mtsInpT3WaveDepth = (Label)target;
+                    return;
+                case 894:
+                    window.mtsInpT3WaveHeight = (Label)target;
+                    return;
+                case 895:
+                    window.stackPanelDiyMaterial = (StackPanel)target;
+                    return;
+                case 896:
+                    window.toggleWireMesh = (ToggleButton)target;
+                    return;
+                case 897:
+                    window.WaveH = (TextBox)target;
+                    return;
+                case 898:
+                    window.WireMeshLength = (TextBox)target;
+                    return;
+                case 899:
+                    window.WireMeshNameText = (TextBox)target;
+                    return;
+                case 900:
+                    window.WireMeshS = (TextBox)target;
+                    return;
+                case 901:
+                    window.standardTab = (TabItem)target;
+                    return;
+                case 902:
+                    window.BtnMaterialChange = (ToggleButton)target;
+                    return;
+                case 903:
+                    window.btnStandardOp01 = (Fluent.Button)target;
+                    return;
+                case 904:
+                    window.btnStandardOp02 = (Fluent.Button)target;
+                    return;
+                case 905:
+                    window.btnStandardOp03 = (Fluent.Button)target;
+                    return;
+                case 906:
+                    window.btnStandardOp04 = (Fluent.Button)target;
+                    return;
+                case 907:
+                    window.btnStandardOp05 = (Fluent.Button)target;
+                    return;
+                case 908:
+                    window.btnStandardOp06 = (Fluent.Button)target;
+                    return;
+                case 909:
+                    window.btnStandardOp07 = (Fluent.Button)target;
+                    return;
+                case 910:
+                    window.btnStandardOp08 = (Fluent.Button)target;
+                    return;
+                case 911:
+                    window.btnStandardOp09 = (Fluent.Button)target;
+                    return;
+                case 912:
+                    window.btnStandardOp10 = (Fluent.Button)target;
+                    return;
+                case 913:
+                    window.btnStandardOp11 = (Fluent.Button)target;
+                    return;
+                case 914:
+                    window.btnStandardOp12 = (Fluent.Button)target;
+                    return;
+                case 915:
+                    window.btnStandardOp13 = (Fluent.Button)target;
+                    return;
+                case 916:
+                    window.btnStandardOp14 = (Fluent.Button)target;
+                    return;
+                case 917:
+                    window.btnStandardPolygonColor00 = (Fluent.Button)target;
+                    return;
+                case 918:
+                    window.btnStandardPolygonColor01 = (Fluent.Button)target;
+                    return;
+                case 919:
+                    window.btnStandardPolygonColor02 = (Fluent.Button)target;
+                    return;
+                case 920:
+                    window.btnStandardPolygonColor03 = (Fluent.Button)target;
+                    return;
+                case 921:
+                    window.cmbElasticMaterial = (ComboBox)target;
+                    window.cmbElasticMaterial.SelectionChanged += window.OnSampleTextChanged;
+                    return;
+                case 922:
+                    window.expstandardobjectmgr = (Expander)target;
+                    return;
+                case 923:
+                    window.expTexture = (Expander)target;
+                    return;
+                case 924:
+                    window.gbHistoryMat = (StackPanel)target;
+                    return;
+                case 925:
+                    window.grdPolygonAspectAxisSetting = (Grid)target;
+                    return;
+                case 926:
+                    window.grdPolygonAspectRatioSetting = (Grid)target;
+                    return;
+                case 927:
+                    window.gridSize0_1 = (Grid)target;
+                    return;
+                case 928:
+                    window.gridSize0_3 = (Grid)target;
+                    return;
+                case 929:
+                    window.gridstandardmode = (Grid)target;
+                    return;
+                case 930:
+                    window.gridStandardSize = (Grid)target;
+                    return;
+                case 931:
+                    window.imgKamonRightSlider = (ListBox)target;
+                    return;
+                case 932:
+                    window.isStandardSliderSpecular = (Slider)target;
+                    return;
+                case 933:
+                    window.isStandardSliderTransparent = (Slider)target;
+                    return;
+                case 934:
+                    window.labelName = (Label)target;
+                    return;
+                case 935:
+                    window.labelSize2 = (Label)target;
+                    return;
+                case 936:
+                    window.lblSpecificGravity = (Label)target;
+                    return;
+                case 937:
+                    window.lvHistoryMat = (ListView)target;
+                    return;
+                case 938:
+                    window.lvProductsBoard = (TreeView)target;
+                    return;
+                case 939:
+                    window.lvProductsCylinder = (TreeView)target;
+                    return;
+                case 940:
+                    window.lvProductsLumber = (TreeView)target;
+                    return;
+                case 941:
+                    window.lvProductsPlyWood = (TreeView)target;
+                    return;
+                case 942:
+                    window.lvProductsRoundBoard = (TreeView)target;
+                    return;
+                case 943:
+                    window.m_MaterialExpanderWrap = (StackPanel)target;
+                    return;
+                case 944:
+                    window.m_MaterialListGrid = (Grid)target;
+                    return;
+                case 945:
+                    window.Material2_GS_D = (TextBox)target;
+                    return;
+                case 946:
+                    window.Material2_GS_H = (TextBox)target;
+                    return;
+                case 947:
+                    window.Material2_GS_V = (TextBox)target;
+                    return;
+                case 948:
+                    window.Material2_L_D = (TextBox)target;
+                    return;
+                case 949:
+                    window.Material2_L_H = (TextBox)target;
+                    return;
+                case 950:
+                    window.Material2_L_V = (TextBox)target;
+                    return;
+                case 951:
+                    window.Material2_MG_D = (TextBox)target;
+                    return;
+                case 952:
+                    window.Material2_MG_H = (TextBox)target;
+                    return;
+                case 953:
+                    window.Material2_MG_V = (TextBox)target;
+                    return;
+                case 954:
+                    window.Material_pipeD = (TextBox)target;
+                    return;
+                case 955:
+                    window.Material_pipeH = (TextBox)target;
+                    return;
+                case 956:
+                    window.materialName = (TextBox)target;
+                    return;
+                case 957:
+                    window.materialPicker = (Grid)target;
+                    return;
+                case 958:
+                    window.MaterialSpecularSlider = (Slider)target;
+                    return;
+                case 959:
+                    window.Matetial2_D = (TextBox)target;
+                    return;
+                case 960:
+                    window.Matetial2_H = (TextBox)target;
+                    return;
+                case 961:
+                    window.Matetial2_LC_D = (TextBox)target;
+                    return;
+                case 962:
+                    window.Matetial2_LC_H = (TextBox)target;
+                    return;
+                case 963:
+                    window.Matetial2_LC_V = (TextBox)target;
+                    return;
+                case 964:
+                    window.Matetial2_V = (TextBox)target;
+                    return;
+                case 965:
+                    window.Matetial_D = (TextBox)target;
+                    return;
+                case 966:
+                    window.Matetial_H = (TextBox)target;
+                    return;
+                case 967:
+                    window.Matetial_V = (TextBox)target;
+                    return;
+                case 968:
+                    window.Model_PolygonListsStackPanel = (StackPanel)target;
+                    return;
+                case 969:
+                    window.ModelMaterialOfRegularPolygon = (StackPanel)target;
+                    return;
+                case 970:
+                    window.modelTypePicker = (ComboBox)target;
+                    return;
+                case 971:
+                    window.mtsCmbMatColor = (ComboBox)target;
+                    return;
+                case 972:
+                    window.mtsCmbMatNumber = (ComboBox)target;
+                    return;
+                case 973:
+                    window.mtsImgDrawPathTB = (StackPanel)target;
+                    return;
+                case 974:
+                    window.mtsInpT1ChamferStd = (Label)target;
+                    return;
+                case 975:
+                    window.mtsInpT1GridStd = (Grid)target;
+                    return;
+                case 976:
+                    window.mtsInpT1MarginStd = (Label)target;
+                    return;
+                case 977:
+                    window.mtsInpT1MasuStd = (Label)target;
+                    return;
+                case 978:
+                    window.mtsInpT3AngleSteelA = (Label)target;
+                    return;
+                case 979:
+                    window.mtsInpT3AngleSteelT = (Label)target;
+                    return;
+                case 980:
+                    window.mtsInpT3BlockRadius = (Label)target;
+                    return;
+                case 981:
+                    window.mtsInpT3BlockThickness = (Label)target;
+                    return;
+                case 982:
+                    window.mtsInpT3ChannelSteelA = (Label)target;
+                    return;
+                case 983:
+                    window.mtsInpT3ChannelSteelB = (Label)target;
+                    return;
+                case 984:
+                    window.mtsInpT3ChannelSteelT = (Label)target;
+                    return;
+                case 985:
+                    window.mtsInpT3EqualSteelA = (Label)target;
+                    return;
+                case 986:
+                    window.mtsInpT3EqualSteelB = (Label)target;
+                    return;
+                case 987:
+                    window.mtsInpT3EqualSteelT = (Label)target;
+                    return;
+                case 988:
+                    window.mtsInpT3Gauge2 = (Label)target;
+                    return;
+                case 989:
+                    window.mtsInpT3Gauge3 = (Label)target;
+                    return;
+                case 990:
+                    window.mtsInpT3Grid = (Label)target;
+                    return;
+                case 991:
+                    window.mtsInpT3ISteelB = (Label)target;
+                    return;
+                case 992:
+                    window.mtsInpT3ISteelH = (Label)target;
+                    return;
+                case 993:
+                    window.mtsInpT3ISteelT = (Label)target;
+                    return;
+                case 994:
+                    window.mtsInpT3MeshHeight = (Label)target;
+                    return;
+                case 995:
+                    window.mtsInpT3MouldsSteelA = (Label)target;
+                    return;
+                case 996:
+                    window.mtsInpT3MouldsSteelB = (Label)target;
+                    return;
+                case 997:
+                    window.mtsInpT3MouldsSteelT = (Label)target;
+                    return;
+                case 998:
+                    window.mtsInpT3RodRadius = (Label)target;
+                    return;
+                case 999:
+                    window.mtsInpT3RodThickness = (Label)target;
+                    return;
+                case 1000:
+                    window.mtsInpT3SliderSpecular = (Slider)target;
+                    return;
+                case 1001:
+                    window.mtsInpT3SliderTransparency = (Slider)target;
+                    return;
+                case 1002:
+                    window.mtsInpT3TextBoxAAngleA = (TextBox)target;
+                    return;
+                case 1003:
+                    window.mtsInpT3TextBoxAAngleB = (TextBox)target;
+                    return;
+                case 1004:
+                    window.mtsInpT3TextBoxAAngleT = (TextBox)target;
+                    return;
+                case 1005:
+                    window.mtsInpT3TextBoxAngleA = (TextBox)target;
+                    return;
+                case 1006:
+                    window.mtsInpT3TextBoxAngleT = (TextBox)target;
+                    return;
+                case 1007:
+                    window.mtsInpT3TextBoxBasis = (TextBox)target;
+                    return;
+                case 1008:
+                    window.mtsInpT3TextBoxChannelT = (TextBox)target;
+                    return;
+                case 1009:
+                    window.mtsInpT3TextBoxDipth = (TextBox)target;
+                    return;
+                case 1010:
+                    window.mtsInpT3TextBoxGauge = (TextBox)target;
+                    return;
+                case 1011:
+                    window.mtsInpT3TextBoxGrid = (TextBox)target;
+                    return;
+                case 1012:
+                    window.mtsInpT3TextBoxHeight = (TextBox)target;
+                    return;
+                case 1013:
+                    window.mtsInpT3TextBoxIBeamB = (TextBox)target;
+                    return;
+                case 1014:
+                    window.mtsInpT3TextBoxIBeamH = (TextBox)target;
+                    return;
+                case 1015:
+                    window.mtsInpT3TextBoxIBeamT = (TextBox)target;
+                    return;
+                case 1016:
+                    window.mtsInpT3TextBoxMeshHeight = (TextBox)target;
+                    return;
+                case 1017:
+                    window.mtsInpT3TextBoxMouldsA = (TextBox)target;
+                    return;
+                case 1018:
+                    window.mtsInpT3TextBoxMouldsB = (TextBox)target;
+                    return;
+                case 1019:
+                    window.mtsInpT3TextBoxMouldsT = (TextBox)target;
+                    return;
+                case 1020:
+                    window.mtsInpT3TextBoxOver = (TextBox)target;
+                    return;
+                case 1021:
+                    window.mtsInpT3TextBoxPitch = (TextBox)target;
+                    return;
+                case 1022:
+                    window.mtsInpT3TextBoxRadius = (TextBox)target;
+                    return;
+                case 1023:
+                    window.mtsInpT3TextBoxRodRadius = (TextBox)target;
+                    return;
+                case 1024:
+                    window.mtsInpT3TextBoxRodThickness = (TextBox)target;
+                    return;
+                case 1025:
+                    window.mtsInpT3TextBoxTBarB = (TextBox)target;
+                    return;
+                case 1026:
+                    window.mtsInpT3TextBoxTBarH = (TextBox)target;
+                    return;
+                case 1027:
+                    window.mtsInpT3TextBoxTBarT = (TextBox)target;
+                    return;
+                case 1028:
+                    window.mtsInpT3TextBoxThickness = (TextBox)target;
+                    return;
+                case 1029:
+                    window.mtsInpT3TextBoxUnequalAngleA = (TextBox)target;
+                    return;
+                case 1030:
+                    window.mtsInpT3TextBoxUnequalAngleB = (TextBox)target;
+                    return;
+                case 1031:
+                    window.mtsInpT3TextBoxUnequalT = (TextBox)target;
+                    return;
+                case 1032:
+                    window.mtsInpT3TSteelB = (Label)target;
+                    return;
+                case 1033:
+                    window.mtsInpT3TSteelH = (Label)target;
+                    return;
+                case 1034:
+                    window.mtsInpT3TSteelT = (Label)target;
+                    return;
+                case 1035:
+                    window.mtsInpT3UnequalSteelA = (Label)target;
+                    return;
+                case 1036:
+                    window.mtsInpT3UnequalSteelB = (Label)target;
+                    return;
+                case 1037:
+                    window.mtsInpT3UnequalSteelT = (Label)target;
+                    return;
+                case 1038:
+                    window.mtsLblStdH = (Label)target;
+                    return;
+                case 1039:
+                    window.mtsMatColorMesh = (Rectangle)target;
+                    return;
+                case 1040:
+                    window.mtsMatColorProLoam = (Rectangle)target;
+                    return;
+                case 1041:
+                    window.mtsnputT1ObjectStd = (Label)target;
+                    return;
+                case 1042:
+                    window.mtsnputT2Pitch = (Label)target;
+                    return;
+                case 1043:
+                    window.polygonSetBtn = (Fluent.Button)target;
+                    return;
+                case 1044:
+                    window.Ribbon_Btn_Texture = (Fluent.Button)target;
+                    return;
+                case 1045:
+                    window.stackPanelCustom = (StackPanel)target;
+                    return;
+                case 1046:
+                    window.stackPanelCut = (StackPanel)target;
+                    return;
+                case 1047:
+                    window.StandardGroupCombo = (ComboBox)target;
+                    return;
+                case 1048:
+                    window.standardImage = (Image)target;
+                    return;
+                case 1049:
+                    window.StandardMateName = (TextBox)target;
+                    return;
+                case 1050:
+                    window.StandardMatePrice = (TextBox)target;
+                    return;
+                case 1051:
+                    window.StandardMaterialCollor = (Rectangle)target;
+                    return;
+                case 1052:
+                    window.StandardNameText = (TextBox)target;
+                    return;
+                case 1053:
+                    window.standardPartsEntryPanel = (StackPanel)target;
+                    return;
+                case 1054:
+                    window.StandardPolygonColor = (Rectangle)target;
+                    return;
+                case 1055:
+                    window.standardPropertyGrid = (Grid)target;
+                    return;
+                case 1056:
+                    window.standardTextName = (TextBox)target;
+                    return;
+                case 1057:
+                    window.standardTextureComboBox = (ComboBox)target;
+                    return;
+                case 1058:
+                    window.tbtnHistoryScratch = (ToggleButton)target;
+                    return;
+                case 1059:
+                    window.Texture = (Image)target;
+                    return;
+                case 1060:
+                    window.textureComboBox = (ComboBox)target;
+                    return;
+                case 1061:
+                    window.toggleButtonMaterialList = (ToggleButton)target;
+                    return;
+                case 1062:
+                    window.treeViewCylinderMaterial = (TreeView)target;
+                    return;
+                case 1063:
+                    window.treeViewRoundBoardMaterial = (TreeView)target;
+                    return;
+                case 1064:
+                    window.txtSpecificGravity = (TextBox)target;
+                    return;
+                case 1065:
+                    window.Userimage_Lists = (Image)target;
+                    return;
+                case 1066:
+                    window.UVMap = (Image)target;
+                    return;
+                case 1067:
+                    ((Fluent.Button)target).Click += window.OnScaleSettingClick;
+                    return;
+                case 1068:
+                    ((Fluent.Button)target).Click += window.OnPlacementSettingClick;
+                    return;
+                case 1069:
+                    ((Fluent.Button)target).Click += window.OnModelTypeButtonClick;
+                    return;
+                case 1070:
+                    ((Fluent.Button)target).Click += window.OnSelectObjectTabClick;
+                    return;
+                case 1071:
+                    ((Fluent.Button)target).Click += window.OnAddMaterialClick;
+                    return;
+                case 1072:
+                    window.tab_pos = (TabItem)target;
+                    return;
+                case 1073:
+                    window.btnManipulationMove = (Fluent.Button)target;
+                    return;
+                case 1074:
+                    window.btnManipulationMoveX = (Fluent.Button)target;
+                    return;
+                case 1075:
+                    window.btnManipulationMoveY = (Fluent.Button)target;
+                    return;
+                case 1076:
+                    window.btnManipulationRotSpin = (Fluent.Button)target;
+                    return;
+                case 1077:
+                    window.btnManipulationRotX = (Fluent.Button)target;
+                    return;
+                case 1078:
+                    window.btnManipulationRotY = (Fluent.Button)target;
+                    return;
+                case 1079:
+                    window.ManiAxisAbout = (ToggleButton)target;
+                    return;
+                case 1080:
+                    window.MovePositionX_Numeric = (TextBox)target;
+                    return;
+                case 1081:
+                    window.MovePositionX_Slider = (Slider)target;
+                    return;
+                case 1082:
+                    window.MovePositionY_Numeric = (TextBox)target;
+                    return;
+                case 1083:
+                    window.MovePositionY_Slider = (Slider)target;
+                    return;
+                case 1084:
+                    window.MovePositionZ_Numeric = (TextBox)target;
+                    return;
+                case 1085:
+                    window.MovePositionZ_Slider = (Slider)target;
+                    return;
+                case 1086:
+                    window.RotateAngleZ_Slider = (Slider)target;
+                    return;
+                case 1087:
+                    window.tglTransformMove = (ToggleButton)target;
+                    return;
+                case 1088:
+                    window.objPnlShape = (TabItem)target;
+                    return;
+                case 1089:
+                    window.buttonditRound_LD = (Fluent.Button)target;
+                    return;
+                case 1090:
+                    window.buttonditRound_LU = (Fluent.Button)target;
+                    return;
+                case 1091:
+                    window.buttonditRound_RD = (Fluent.Button)target;
+                    return;
+                case 1092:
+                    window.buttonditRound_RU = (Fluent.Button)target;
+                    return;
+                case 1093:
+                    window.buttonEditManiBack = (Fluent.Button)target;
+                    return;
+                case 1094:
+                    window.buttonEditManiFront = (Fluent.Button)target;
+                    return;
+                case 1095:
+                    window.buttonEditManiLeft = (Fluent.Button)target;
+                    return;
+                case 1096:
+                    window.buttonEditManiRight = (Fluent.Button)target;
+                    return;
+                case 1097:
+                    window.buttonEditSetLength_X = (Fluent.Button)target;
+                    return;
+                case 1098:
+                    window.buttonEditSetLength_Z = (Fluent.Button)target;
+                    return;
+                case 1099:
+                    window.buttonSetLengthX = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnSetLengthClick;
+                    return;
+                case 1100:
+                    window.buttonSetLengthZ = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnSetLengthClick;
+                    return;
+                case 1101:
+                    window.CalcHwd = (Label)target;
+                    return;
+                case 1102:
+                    window.CalcHwp = (Label)target;
+                    return;
+                case 1103:
+                    window.CalcHwpm = (Label)target;
+                    return;
+                case 1104:
+                    window.CalcHwpo = (Label)target;
+                    return;
+                case 1105:
+                    window.CalcHwt = (Label)target;
+                    return;
+                case 1106:
+                    window.CalcHwtp = (Label)target;
+                    return;
+                case 1107:
+                    window.CalcLwd = (Label)target;
+                    return;
+                case 1108:
+                    window.CalcLwp = (Label)target;
+                    return;
+                case 1109:
+                    window.CalcLwpm = (Label)target;
+                    return;
+                case 1110:
+                    window.CalcLwpo = (Label)target;
+                    return;
+                case 1111:
+                    window.CalcLwt = (Label)target;
+                    return;
+                case 1112:
+                    window.CalcLwtp = (Label)target;
+                    return;
+                case 1113:
+                    window.CalcWdd = (Label)target;
+                    return;
+                case 1114:
+                    window.CalcWdp = (Label)target;
+                    return;
+                case 1115:
+                    window.CalcWdpm = (Label)target;
+                    return;
+                case 1116:
+                    window.CalcWdpo = (Label)target;
+                    return;
+                case 1117:
+                    window.CalcWdt = (Label)target;
+                    return;
+                case 1118:
+                    window.CalcWdtp = (Label)target;
+                    return;
+                case 1119:
+                    window.gb_AdditionalProperty = (GroupBox)target;
+                    return;
+                case 1120:
+                    window.gb_GroupCopy = (GroupBox)target;
+                    return;
+                case 1121:
+                    window.gb_GroupEdit = (GroupBox)target;
+                    return;
+                case 1122:
+                    window.gb_ObjectColorInfo = (GroupBox)target;
+                    return;
+                case 1123:
+                    window.gn_count = (GroupBox)target;
+                    return;
+                case 1124:
+                    window.InDim1Sz_Angle = (TextBox)target;
+                    return;
+                case 1125:
+                    window.infoTisou = (Label)target;
+                    return;
+                case 1126:
+                    window.infoTousou = (Label)target;
+                    return;
+                case 1127:
+                    window.LabelDim1Ct_D = (WrapPanel)target;
+                    return;
+                case 1128:
+                    window.BorderDim1Ct_D = (Border)target;
+                    return;
+                case 1129:
+                    window.InDim1Ct_D = (TextBox)target;
+                    return;
+                case 1130:
+                    window.LabelDim1Ct_X = (WrapPanel)target;
+                    return;
+                case 1131:
+                    window.BorderDim1Ct_X = (Border)target;
+                    return;
+                case 1132:
+                    window.InDim1Ct_X = (TextBox)target;
+                    return;
+                case 1133:
+                    window.LabelDim1Ct_Y = (WrapPanel)target;
+                    return;
+                case 1134:
+                    window.BorderDim1Ct_Y = (Border)target;
+                    return;
+                case 1135:
+                    window.InDim1Ct_Y = (TextBox)target;
+                    return;
+                case 1136:
+                    window.LabelDim1Ct_Z = (WrapPanel)target;
+                    return;
+                case 1137:
+                    window.BorderDim1Ct_Z = (Border)target;
+                    return;
+                case 1138:
+                    window.InDim1Ct_Z = (TextBox)target;
+                    return;
+                case 1139:
+                    window.LabelDim1Mv_X = (WrapPanel)target;
+                    return;
+                case 1140:
+                    window.BorderDim1Mv_X = (Border)target;
+                    return;
+                case 1141:
+                    window.InDim1Mv_X = (TextBox)target;
+                    return;
+                case 1142:
+                    window.LabelDim1Mv_Y = (WrapPanel)target;
+                    return;
+                case 1143:
+                    window.BorderDim1Mv_Y = (Border)target;
+                    return;
+                case 1144:
+                    window.InDim1Mv_Y = (TextBox)target;
+                    return;
+                case 1145:
+                    window.LabelDim1Mv_Z = (WrapPanel)target;
+                    return;
+                case 1146:
+                    window.BorderDim1Mv_Z = (Border)target;
+                    return;
+                case 1147:
+                    window.InDim1Mv_Z = (TextBox)target;
+                    return;
+                case 1148:
+                    window.LabelDim1Rd_D = (WrapPanel)target;
+                    return;
+                case 1149:
+                    window.BorderDim1Rd_D = (Border)target;
+                    return;
+                case 1150:
+                    window.InDim1Rd_D = (TextBox)target;
+                    return;
+                case 1151:
+                    window.LabelDim1Rd_X = (WrapPanel)target;
+                    return;
+                case 1152:
+                    window.BorderDim1Rd_X = (Border)target;
+                    return;
+                case 1153:
+                    window.InDim1Rd_X = (TextBox)target;
+                    return;
+                case 1154:
+                    window.LabelDim1Rd_Y = (WrapPanel)target;
+                    return;
+                case 1155:
+                    window.BorderDim1Rd_Y = (Border)target;
+                    return;
+                case 1156:
+                    window.InDim1Rd_Y = (TextBox)target;
+                    return;
+                case 1157:
+                    window.LabelDim1Rd_Z = (WrapPanel)target;
+                    return;
+                case 1158:
+                    window.BorderDim1Rd_Z = (Border)target;
+                    return;
+                case 1159:
+                    window.InDim1Rd_Z = (TextBox)target;
+                    return;
+                case 1160:
+                    window.LabelDim1Rf_X = (WrapPanel)target;
+                    return;
+                case 1161:
+                    window.BorderDim1Rf_X = (Border)target;
+                    return;
+                case 1162:
+                    window.InDim1Rf_X = (TextBox)target;
+                    return;
+                case 1163:
+                    window.LabelDim1Rf_Y = (WrapPanel)target;
+                    return;
+                case 1164:
+                    window.BorderDim1Rf_Y = (Border)target;
+                    return;
+                case 1165:
+                    window.InDim1Rf_Y = (TextBox)target;
+                    return;
+                case 1166:
+                    window.LabelDim1Rf_Z = (WrapPanel)target;
+                    return;
+                case 1167:
+                    window.BorderDim1Rf_Z = (Border)target;
+                    return;
+                case 1168:
+                    window.InDim1Rf_Z = (TextBox)target;
+                    return;
+                case 1169:
+                    window.LabelDim1Sz_H = (WrapPanel)target;
+                    return;
+                case 1170:
+                    window.BorderDim1Sz_H = (Border)target;
+                    return;
+                case 1171:
+                    window.InDim1Sz_H = (TextBox)target;
+                    return;
+                case 1172:
+                    window.LabelDim1Sz_L = (WrapPanel)target;
+                    return;
+                case 1173:
+                    window.BorderDim1Sz_L = (Border)target;
+                    return;
+                case 1174:
+                    window.InDim1Sz_L = (TextBox)target;
+                    return;
+                case 1175:
+                    window.LabelDim1Sz_Rkt = (WrapPanel)target;
+                    return;
+                case 1176:
+                    window.BorderDim1Sz_Rkt = (Border)target;
+                    return;
+                case 1177:
+                    window.InDim1Sz_Rkt = (TextBox)target;
+                    return;
+                case 1178:
+                    window.LabelDim1Sz_W = (WrapPanel)target;
+                    return;
+                case 1179:
+                    window.BorderDim1Sz_W = (Border)target;
+                    return;
+                case 1180:
+                    window.InDim1Sz_W = (TextBox)target;
+                    return;
+                case 1181:
+                    window.lsd_gn_size = (GroupBox)target;
+                    return;
+                case 1182:
+                    window.ntbManipulationMove = (TextBox)target;
+                    window.ntbManipulationMove.KeyDown += window.OnNudgeBoxKeyDown;
+                    return;
+                case 1183:
+                    window.ntbManipulationMoveX = (TextBox)target;
+                    window.ntbManipulationMoveX.KeyDown += window.OnNudgeBoxKeyDown;
+                    return;
+                case 1184:
+                    window.ntbManipulationMoveY = (TextBox)target;
+                    window.ntbManipulationMoveY.KeyDown += window.OnNudgeBoxKeyDown;
+                    return;
+                case 1185:
+                    window.ntbManipulationRotSpin = (TextBox)target;
+                    window.ntbManipulationRotSpin.KeyDown += window.OnNudgeBoxKeyDown;
+                    return;
+                case 1186:
+                    window.ntbManipulationRotX = (TextBox)target;
+                    window.ntbManipulationRotX.KeyDown += window.OnNudgeBoxKeyDown;
+                    return;
+                case 1187:
+                    window.ntbManipulationRotY = (TextBox)target;
+                    window.ntbManipulationRotY.KeyDown += window.OnNudgeBoxKeyDown;
+                    return;
+                case 1188:
+                    window.ROUND_H1_CIR = (ToggleButton)target;
+                    return;
+                case 1189:
+                    window.ROUND_H1_SIZE = (TextBox)target;
+                    return;
+                case 1190:
+                    window.ROUND_H1_TRI = (ToggleButton)target;
+                    return;
+                case 1191:
+                    window.ROUND_H2_CIR = (ToggleButton)target;
+                    return;
+                case 1192:
+                    window.ROUND_H2_SIZE = (TextBox)target;
+                    return;
+                case 1193:
+                    window.ROUND_H2_TRI = (ToggleButton)target;
+                    return;
+                case 1194:
+                    window.ROUND_L1_CIR = (ToggleButton)target;
+                    return;
+                case 1195:
+                    window.ROUND_L1_SIZE = (TextBox)target;
+                    return;
+                case 1196:
+                    window.ROUND_L1_TRI = (ToggleButton)target;
+                    return;
+                case 1197:
+                    window.ROUND_L2_CIR = (ToggleButton)target;
+                    return;
+                case 1198:
+                    window.ROUND_L2_SIZE = (TextBox)target;
+                    return;
+                case 1199:
+                    window.ROUND_L2_TRI = (ToggleButton)target;
+                    return;
+                case 1200:
+                    window.set_x1 = (TextBox)target;
+                    window.set_x1.GotFocus += window.OnValueBoxGotFocus;
+                    window.set_x1.MouseWheel += window.OnValueBoxMouseWheel;
+                    return;
+                case 1201:
+                    window.set_x1_Dn = (Fluent.Button)target;
+                    window.set_x1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1202:
+                    window.set_x1_DnEx = (Fluent.Button)target;
+                    window.set_x1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1203:
+                    window.set_x1_ex = (TextBox)target;
+                    return;
+                case 1204:
+                    window.set_x1_Operation = (TextBox)target;
+                    return;
+                case 1205:
+                    window.set_x1_Up = (Fluent.Button)target;
+                    window.set_x1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1206:
+                    window.set_x2 = (TextBox)target;
+                    window.set_x2.GotFocus += window.OnValueBoxGotFocus;
+                    window.set_x2.MouseWheel += window.OnValueBoxMouseWheel;
+                    return;
+                case 1207:
+                    window.set_x2_Dn = (Fluent.Button)target;
+                    window.set_x2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1208:
+                    window.set_x2_DnEx = (Fluent.Button)target;
+                    window.set_x2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1209:
+                    window.set_x2_Operation = (TextBox)target;
+                    return;
+                case 1210:
+                    window.set_x2_Up = (Fluent.Button)target;
+                    window.set_x2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1211:
+                    window.set_y1 = (TextBox)target;
+                    window.set_y1.GotFocus += window.OnValueBoxGotFocus;
+                    window.set_y1.MouseWheel += window.OnValueBoxMouseWheel;
+                    return;
+                case 1212:
+                    window.set_y1_Dn = (Fluent.Button)target;
+                    window.set_y1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1213:
+                    window.set_y1_DnEx = (Fluent.Button)target;
+                    window.set_y1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1214:
+                    window.set_y1_ex = (TextBox)target;
+                    return;
+                case 1215:
+                    window.set_y1_Operation = (TextBox)target;
+                    return;
+                case 1216:
+                    window.set_y1_Up = (Fluent.Button)target;
+                    window.set_y1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1217:
+                    window.set_y2 = (TextBox)target;
+                    window.set_y2.GotFocus += window.OnValueBoxGotFocus;
+                    window.set_y2.MouseWheel += window.OnValueBoxMouseWheel;
+                    return;
+                case 1218:
+                    window.set_y2_Dn = (Fluent.Button)target;
+                    window.set_y2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1219:
+                    window.set_y2_DnEx = (Fluent.Button)target;
+                    window.set_y2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1220:
+                    window.set_y2_ex = (TextBox)target;
+                    return;
+                case 1221:
+                    window.set_y2_Operation = (TextBox)target;
+                    return;
+                case 1222:
+                    window.set_y2_Up = (Fluent.Button)target;
+                    window.set_y2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1223:
+                    window.set_z1 = (TextBox)target;
+                    window.set_z1.GotFocus += window.OnValueBoxGotFocus;
+                    window.set_z1.MouseWheel += window.OnValueBoxMouseWheel;
+                    return;
+                case 1224:
+                    window.set_z1_Dn = (Fluent.Button)target;
+                    window.set_z1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1225:
+                    window.set_z1_DnEx = (Fluent.Button)target;
+                    window.set_z1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1226:
+                    window.set_z1_Operation = (TextBox)target;
+                    return;
+                case 1227:
+                    window.set_z1_Up = (Fluent.Button)target;
+                    window.set_z1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1228:
+                    window.set_z2 = (TextBox)target;
+                    window.set_z2.GotFocus += window.OnValueBoxGotFocus;
+                    window.set_z2.MouseWheel += window.OnValueBoxMouseWheel;
+                    return;
+                case 1229:
+                    window.set_z2_Dn = (Fluent.Button)target;
+                    window.set_z2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1230:
+                    window.set_z2_DnEx = (Fluent.Button)target;
+                    window.set_z2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1231:
+                    window.set_z2_ex = (TextBox)target;
+                    return;
+                case 1232:
+                    window.set_z2_Operation = (TextBox)target;
+                    return;
+                case 1233:
+                    window.set_z2_Up = (Fluent.Button)target;
+                    window.set_z2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
+                    return;
+                case 1234:
+                    window.SetLengthX = (TextBox)target;
+                    window.SetLengthX.KeyDown += window.OnLengthBoxKeyDown;
+                    return;
+                case 1235:
+                    window.SetLengthZ = (TextBox)target;
+                    window.SetLengthZ.KeyDown += window.OnLengthBoxKeyDown;
+                    return;
+                case 1236:
+                    window.sl1 = (Slider)target;
+                    return;
+                case 1237:
+                    window.sl2 = (Slider)target;
+                    return;
+                case 1238:
+                    window.textAABB_Dx = (TextBox)target;
+                    return;
+                case 1239:
+                    window.textAABB_Longest = (TextBox)target;
+                    window.textAABB_Longest.KeyDown += window.OnPositionBoxKeyDown;
+                    return;
+                case 1240:
+                    window.textAABB_Longest_Spin = (TextBox)target;
+                    return;
+                case 1241:
+                    window.textAABB_Middle = (TextBox)target;
+                    window.textAABB_Middle.KeyDown += window.OnPositionBoxKeyDown;
+                    return;
+                case 1242:
+                    window.textAABB_Middle_Spin = (TextBox)target;
+                    return;
+                case 1243:
+                    window.textAABB_Shortest = (TextBox)target;
+                    window.textAABB_Shortest.KeyDown += window.OnPositionBoxKeyDown;
+                    return;
+                case 1244:
+                    window.textAABB_Shortest_Spin = (TextBox)target;
+                    return;
+                case 1245:
+                    window.textAABB_X0 = (TextBox)target;
+                    window.textAABB_X0.KeyDown += window.OnAabbInputKeyDown;
+                    return;
+                case 1246:
+                    window.textAABB_X0_Spin = (TextBox)target;
+                    return;
+                case 1247:
+                    window.textAABB_X1 = (TextBox)target;
+                    window.textAABB_X1.KeyDown += window.OnAabbInputKeyDown;
+                    return;
+                case 1248:
+                    window.textAABB_X1_Spin = (TextBox)target;
+                    return;
+                case 1249:
+                    window.textAABB_Y0 = (TextBox)target;
+                    window.textAABB_Y0.KeyDown += window.OnAabbInputKeyDown;
+                    return;
+                case 1250:
+                    window.textAABB_Y0_Spin = (TextBox)target;
+                    return;
+                case 1251:
+                    window.textAABB_Y1 = (TextBox)target;
+                    window.textAABB_Y1.KeyDown += window.OnAabbInputKeyDown;
+                    return;
+                case 1252:
+                    window.textAABB_Y1_Spin = (TextBox)target;
+                    return;
+                case 1253:
+                    window.TextBox1 = (TextBox)target;
+                    return;
+                case 1254:
+                    window.TextBox17 = (TextBox)target;
+                    return;
+                case 1255:
+                    window.TextBox19 = (TextBox)target;
+                    return;
+                case 1256:
+                    window.TextBox2 = (TextBox)target;
+                    return;
+                case 1257:
+                    window.TextBox21 = (TextBox)target;
+                    return;
+                case 1258:
+                    window.TextBox26 = (TextBox)target;
+                    return;
+                case 1259:
+                    window.TextBox3 = (TextBox)target;
+                    return;
+                case 1260:
+                    window.TextBox4 = (TextBox)target;
+                    return;
+                case 1261:
+                    window.TextBox5 = (TextBox)target;
+                    return;
+                case 1262:
+                    window.TextBox6 = (TextBox)target;
+                    return;
+                case 1263:
+                    window.textbox_ObjectDepth = (TextBox)target;
+                    return;
+                case 1264:
+                    window.textbox_ObjectHeight = (TextBox)target;
+                    return;
+                case 1265:
+                    window.textbox_ObjectLength = (TextBox)target;
+                    return;
+                case 1266:
+                    window.textBoxDepth = (TextBox)target;
+                    return;
+                case 1267:
+                    window.textBoxLength = (TextBox)target;
+                    return;
+                case 1268:
+                    window.textBoxPrice = (TextBox)target;
+                    return;
+                case 1269:
+                    window.textBoxThickness = (TextBox)target;
+                    return;
+                case 1270:
+                    window.textBoxWeight = (TextBox)target;
+                    return;
+                case 1271:
+                    window.textCutAngle_0_XZ = (TextBox)target;
+                    window.textCutAngle_0_XZ.KeyDown += window.OnCutAngleKeyDown;
+                    return;
+                case 1272:
+                    window.textCutAngle_0_XZ_Spin = (TextBox)target;
+                    return;
+                case 1273:
+                    window.textCutAngle_0_Y = (TextBox)target;
+                    window.textCutAngle_0_Y.KeyDown += window.OnCutAngleKeyDown;
+                    return;
+                case 1274:
+                    window.textCutAngle_0_Y_Spin = (TextBox)target;
+                    return;
+                case 1275:
+                    window.textCutAngle_0_Z = (TextBox)target;
+                    window.textCutAngle_0_Z.KeyDown += window.OnCutAngleKeyDown;
+                    return;
+                case 1276:
+                    window.textCutAngle_0_Z_Spin = (TextBox)target;
+                    return;
+                case 1277:
+                    window.TexteditProBack = (TextBox)target;
+                    return;
+                case 1278:
+                    window.TexteditProFace = (TextBox)target;
+                    return;
+                case 1279:
+                    window.TexteditProLeft = (TextBox)target;
+                    return;
+                case 1280:
+                    window.TexteditProRight = (TextBox)target;
+                    return;
+                case 1281:
+                    window.TextEditRound_LD = (TextBox)target;
+                    return;
+                case 1282:
+                    window.TextEditRound_LU = (TextBox)target;
+                    return;
+                case 1283:
+                    window.TextEditRound_RD = (TextBox)target;
+                    return;
+                case 1284:
+                    window.TextEditRound_RU = (TextBox)target;
+                    return;
+                case 1285:
+                    window.TextEditValueALL = (TextBox)target;
+                    return;
+                case 1286:
+                    window.textElasticModulus = (TextBox)target;
+                    return;
+                case 1287:
+                    window.textHeight = (TextBox)target;
+                    return;
+                case 1288:
+                    window.textLength = (TextBox)target;
+                    return;
+                case 1289:
+                    window.textRotate_A = (TextBox)target;
+                    return;
+                case 1290:
+                    window.textRotate_A_Spin = (TextBox)target;
+                    return;
+                case 1291:
+                    window.textRotate_X = (TextBox)target;
+                    return;
+                case 1292:
+                    window.textRotate_X_Spin = (TextBox)target;
+                    return;
+                case 1293:
+                    window.textRotate_Y = (TextBox)target;
+                    return;
+                case 1294:
+                    window.textRotate_Y_Spin = (TextBox)target;
+                    return;
+                case 1295:
+                    window.textRotate_Z = (TextBox)target;
+                    return;
+                case 1296:
+                    window.textRotate_Z_Spin = (TextBox)target;
+                    return;
+                case 1297:
+                    window.textTonnage = (TextBox)target;
+                    return;
+                case 1298:
+                    window.textWidth = (TextBox)target;
+                    return;
+                case 1299:
+                    window.tglRot0 = (ToggleButton)target;
+                    return;
+                case 1300:
+                    window.tglRot180 = (ToggleButton)target;
+                    return;
+                case 1301:
+                    window.tglRot270 = (ToggleButton)target;
+                    return;
+                case 1302:
+                    window.tglRot90 = (ToggleButton)target;
+                    return;
+                case 1303:
+                    window.tglWillChangeShape = (ToggleButton)target;
+                    return;
+                case 1304:
+                    window.tglWillChangeSize = (ToggleButton)target;
+                    return;
+                case 1305:
+                    window.txgPlateMagnificationTopSH = (TextBox)target;
+                    return;
+                case 1306:
+                    window.txtBasis = (TextBox)target;
+                    return;
+                case 1307:
+                    window.txtBevel = (TextBox)target;
+                    window.txtBevel.MouseWheel += window.OnMmTextWheelClamped;
+                    return;
+                case 1308:
+                    window.txtBoxFtPrtReferenceD = (TextBox)target;
+                    return;
+                case 1309:
+                    window.txtBoxFtPrtReferenceH = (TextBox)target;
+                    return;
+                case 1310:
+                    window.txtBoxFtPrtReferenceW = (TextBox)target;
+                    return;
+                case 1311:
+                    window.txtBoxSidePrtD = (TextBox)target;
+                    return;
+                case 1312:
+                    window.txtBoxSidePrtH = (TextBox)target;
+                    return;
+                case 1313:
+                    window.txtBoxSidePrtW = (TextBox)target;
+                    return;
+                case 1314:
+                    window.txtGridSpace = (TextBox)target;
+                    return;
+                case 1315:
+                    window.txtMousePositionCut = (TextBox)target;
+                    return;
+                case 1316:
+                    window.txtOffset = (TextBox)target;
+                    window.txtOffset.MouseWheel += window.OnOffsetTextWheel;
+                    return;
+                case 1317:
+                    window.txtOver = (TextBox)target;
+                    return;
+                case 1318:
+                    window.txtPlateMagnificationSideSH = (TextBox)target;
+                    return;
+                case 1319:
+                    window.txtPlateMagnificationTopSD = (TextBox)target;
+                    return;
+                case 1320:
+                    window.txtWidth = (TextBox)target;
+                    return;
+                case 1321:
+                    window.XSize = (TextBox)target;
+                    return;
+                case 1322:
+                    window.ZSize = (TextBox)target;
+                    return;
+                case 1323:
+                    ((Fluent.Button)target).Click += window.OnApplyPropertiesClick;
+                    return;
+                case 1324:
+                    ((Fluent.Button)target).Click += window.OnCalculatorButtonClick;
+                    return;
+                case 1325:
+                    ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
+                    return;
+                case 1326:
+                    ((Fluent.Button)target).Click += window.OnCalculateDeflection;
+                    return;
+                case 1327:
+                    window.TabGroup = (TabItem)target;
+                    return;
+                case 1328:
+                    window.checkBox_GroupCriteria = (CheckBox)target;
+                    return;
+                case 1329:
+                    window.drawToolsGroup = (StackPanel)target;
+                    return;
+                case 1330:
+                    window.editToolsGroup = (StackPanel)target;
+                    return;
+                case 1331:
+                    window.tabCutFigure = (TabItem)target;
+                    return;
+                case 1332:
+                    window.btnCutFigure = (Fluent.Button)target;
+                    return;
+                case 1333:
+                    window.chkCutFrontVisible = (CheckBox)target;
+                    return;
+                case 1334:
+                    window.figureModePanel = (StackPanel)target;
+                    return;
+                case 1335:
+                    window.grpCutFigure = (GroupBox)target;
+                    return;
+                case 1336:
+                    window.menuCuttingList = (ListBox)target;
+                    return;
+                case 1337:
+                    window.menuDeleteNewPage = (MenuItem)target;
+                    ((MenuItem)target).Click += window.OnDeleteElementClick;
+                    return;
+                case 1338:
+                    window.menuDownOrder = (MenuItem)target;
+                    return;
+                case 1339:
+                    window.menuListCopyboard = (MenuItem)target;
+                    return;
+                case 1340:
+                    window.menuNewTing = (MenuItem)target;
+                    return;
+                case 1341:
+                    window.menuResize = (MenuItem)target;
+                    ((MenuItem)target).Click += window.OnFitSizeClick;
+                    return;
+                case 1342:
+                    window.menuUpOrder = (MenuItem)target;
+                    return;
+                case 1343:
+                    window.pnlCutFigure = (StackPanel)target;
+                    return;
+                case 1344:
+                    window.pnlFigureInfo = (StackPanel)target;
+                    return;
+                case 1345:
+                    window.pnlFigureStatus = (StackPanel)target;
+                    return;
+                case 1346:
+                    window.Ribbon_Btn_Cut = (ToggleButton)target;
+                    return;
+                case 1347:
+                    window.toolCutOut = (Fluent.Button)target;
+                    return;
+                case 1348:
+                    ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
+                    return;
+                case 1349:
+                    ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
+                    return;
+                case 1350:
+                    window.ribbonTabAddObject = (TabItem)target;
+                    return;
+                case 1351:
+                    window.ControlPanel_HoleModels = (GroupBox)target;
+                    return;
+                case 1352:
+                    window.menuItem_AddObj = (MenuItem)target;
+                    return;
+                case 1353:
+                    window.Ribbon_Btn_MakeGear = (Fluent.Button)target;
+                    return;
+                case 1354:
+                    window.Ribbon_Btn_MakeProtractor = (Fluent.Button)target;
+                    return;
+                case 1355:
+                    window.Ribbon_Btn_MakeRack = (Fluent.Button)target;
+                    return;
+                case 1356:
+                    window.Ribbon_Btn_MakeReserve = (Fluent.Button)target;
+                    return;
+                case 1357:
+                    window.Ribbon_Btn_MakeTwisteNut = (Fluent.Button)target;
+                    return;
+                case 1358:
+                    window.shdShapeMenu = (GroupBox)target;
+                    return;
+                case 1359:
+                    window.shdShapeOperationMenu = (GroupBox)target;
+                    return;
+                case 1360:
+                    window.shdShapeSelectionMenu = (GroupBox)target;
+                    return;
+                case 1361:
+                    window.tbToggleAddObj = (ToggleButton)target;
+                    return;
+                case 1362:
+                    window.tbToggleMove = (ToggleButton)target;
+                    return;
+                case 1363:
+                    window.tabModeling = (TabItem)target;
+                    return;
+                case 1364:
+                    window.AreaSelect = (ToggleButton)target;
+                    window.AreaSelect.Click += window.OnSelectionCheck;
+                    return;
+                case 1365:
+                    window.break1 = (Fluent.Button)target;
+                    return;
+                case 1366:
+                    window.break2 = (Fluent.Button)target;
+                    return;
+                case 1367:
+                    window.breakAll = (Fluent.Button)target;
+                    return;
+                case 1368:
+                    window.btgButtonPriceExceptFromEstimation_Square = (ToggleButton)target;
+                    window.btgButtonPriceExceptFromEstimation_Square.Click += window.OnNoAggregateToggleClick;
+                    return;
+                case 1369:
+                    window.btnAppendLine = (Fluent.Button)target;
+                    return;
+                case 1370:
+                    window.btnEditShape = (ToggleButton)target;
+                    return;
+                case 1371:
+                    window.btnLimit01 = (Fluent.Button)target;
+                    return;
+                case 1372:
+                    window.btnLimit02 = (Fluent.Button)target;
+                    return;
+                case 1373:
+                    window.btnLimit03 = (Fluent.Button)target;
+                    return;
+                case 1374:
+                    window.btnLimit04 = (Fluent.Button)target;
+                    return;
+                case 1375:
+                    window.btnLimit05 = (Fluent.Button)target;
+                    return;
+                case 1376:
+                    window.btnLimit06 = (Fluent.Button)target;
+                    return;
+                case 1377:
+                    window.btnLimit07 = (Fluent.Button)target;
+                    return;
+                case 1378:
+                    window.btnLimit08 = (Fluent.Button)target;
+                    return;
+                case 1379:
+                    window.btnLimit09 = (Fluent.Button)target;
+                    return;
+                case 1380:
+                    window.btnLimit10 = (Fluent.Button)target;
+                    return;
+                case 1381:
+                    window.btnLimit11 = (Fluent.Button)target;
+                    return;
+                case 1382:
+                    window.btnLimit12 = (Fluent.Button)target;
+                    return;
+                case 1383:
+                    window.btnLimit13 = (Fluent.Button)target;
+                    return;
+                case 1384:
+                    window.btnLimit14 = (Fluent.Button)target;
+                    return;
+                case 1385:
+                    window.btnLimit15 = (Fluent.Button)target;
+                    return;
+                case 1386:
+                    window.btnLimit16 = (Fluent.Button)target;
+                    return;
+                case 1387:
+                    window.btnLimit17 = (Fluent.Button)target;
+                    return;
+                case 1388:
+                    window.btnLimit18 = (Fluent.Button)target;
+                    return;
+                case 1389:
+                    window.btnLimit19 = (Fluent.Button)target;
+                    return;
+                case 1390:
+                    window.btnLimit20 = (Fluent.Button)target;
+                    return;
+                case 1391:
+                    window.btnLockedOp01 = (Fluent.Button)target;
+                    ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
+                    return;
+                case 1392:
+                    window.btnLockedOp02 = (Fluent.Button)target;
+                    ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
+                    return;
+                case 1393:
+                    window.btnLockedOp03 = (Fluent.Button)target;
+                    ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
+                    return;
+                case 1394:
+                    window.btnLockedOp04 = (Fluent.Button)target;
+                    ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
+                    return;
+                case 1395:
+                    window.btnMove = (ToggleButton)target;
+                    return;
+                case 1396:
+                    window.btnObjectCol00 = (Fluent.Button)target;
+                    return;
+                case 1397:
+                    window.btnObjectCol01 = (Fluent.Button)target;
+                    return;
+                case 1398:
+                    window.btnObjectCol02 = (Fluent.Button)target;
+                    return;
+                case 1399:
+                    window.btnObjectCol03 = (Fluent.Button)target;
+                    return;
+                case 1400:
+                    window.btnSelectMode = (ToggleButton)target;
+                    return;
+                case 1401:
+                    window.btnShapeRotation = (Fluent.Button)target;
+                    return;
+                case 1402:
+                    window.btnUnion = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
+                    return;
+                case 1403:
+                    window.checkBox_AdditionalAlign = (CheckBox)target;
+                    return;
+                case 1404:
+                    window.checkBox_AdditionalSide = (CheckBox)target;
+                    return;
+                case 1405:
+                    window.checkBox_Dummy = (CheckBox)target;
+                    return;
+                case 1406:
+                    window.checkBox_NoAggregated = (CheckBox)target;
+                    return;
+                case 1407:
+                    window.cmbMode = (ComboBox)target;
+                    return;
+                case 1408:
+                    window.cog3d = (CheckBox)target;
+                    return;
+                case 1409:
+                    window.cog3dMov = (CheckBox)target;
+                    return;
+                case 1410:
+                    window.imgCopy = (Fluent.Button)target;
+                    return;
+                case 1411:
+                    window.imgLeft90 = (Fluent.Button)target;
+                    return;
+                case 1412:
+                    window.imgRight90 = (Fluent.Button)target;
+                    return;
+                case 1413:
+                    window.imgRotate180 = (Fluent.Button)target;
+                    return;
+                case 1414:
+                    window.imgRotate90 = (Fluent.Button)target;
+                    return;
+                case 1415:
+                    window.modeAggregate = (ToggleButton)target;
+                    return;
+                case 1416:
+                    window.rectObjectColor = (Rectangle)target;
+                    return;
+                case 1417:
+                    window.rectObjectColorOnMenu = (Rectangle)target;
+                    return;
+                case 1418:
+                    window.rectObjectColorOnPanel = (Rectangle)target;
+                    return;
+                case 1419:
+                    window.Ribbon_Btn_A = (Fluent.Button)target;
+                    return;
+                case 1420:
+                    window.Ribbon_Btn_BackImage = (Fluent.Button)target;
+                    return;
+                case 1421:
+                    window.Ribbon_Btn_Disp = (Fluent.Button)target;
+                    return;
+                case 1422:
+                    window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
+                    return;
+                case 1423:
+                    window.Ribbon_Btn_Move = (ToggleButton)target;
+                    return;
+                case 1424:
+                    window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
+                    return;
+                case 1425:
+                    window.Ribbon_Btn_RotFree = (ToggleButton)target;
+                    return;
+                case 1426:
+                    window.Ribbon_Btn_Round = (ToggleButton)target;
+                    return;
+                case 1427:
+                    window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
+                    return;
+                case 1428:
+                    window.Ribbon_Btn_Size = (ToggleButton)target;
+                    return;
+                case 1429:
+                    window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
+                    return;
+                case 1430:
+                    window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
+                    return;
+                case 1431:
+                    window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
+                    return;
+                case 1432:
+                    window.Ribbon_Delete = (Fluent.Button)target;
+                    return;
+                case 1433:
+                    window.Ribbon_HideSelected = (Fluent.Button)target;
+                    return;
+                case 1434:
+                    window.Ribbon_LeftAfterButton = (Fluent.Button)target;
+                    return;
+                case 1435:
+                    window.Ribbon_LeftBeforButton = (Fluent.Button)target;
+                    return;
+                case 1436:
+                    window.Ribbon_License = (Fluent.ToggleButton)target;
+                    return;
+                case 1437:
+                    window.Ribbon_Menu_HelpMovie = (Fluent.Button)target;
+                    return;
+                case 1438:
+                    window.Ribbon_MoveObject = (ToggleButton)target;
+                    return;
+                case 1439:
+                    window.Ribbon_MoveObjectAlign = (Fluent.Button)target;
+                    return;
+                case 1440:
+                    window.Ribbon_MoveObjectYRotMinus = (Fluent.Button)target;
+                    return;
+                case 1441:
+                    window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
+                    return;
+                case 1442:
+                    window.Ribbon_Tgl_Capture = (ToggleButton)target;
+                    window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
+                    return;
+                case 1443:
+                    window.Ribbon_Tgl_Debug = (Fluent.ToggleButton)target;
+                    return;
+                case 1444:
+                    window.tbtnSubPick = (ToggleButton)target;
+                    return;
+                case 1445:
+                    window.tbtnzoomOut = (ToggleButton)target;
+                    return;
+                case 1446:
+                    window.ToolBarTabModeling = (GroupBox)target;
+                    return;
+                case 1447:
+                    ((Fluent.ToggleButton)target).Click += window.OnSelectRotFixModeClick;
+                    return;
+                case 1448:
+                    ((Fluent.Button)target).Click += window.OnLayObjectsFlatClick;
+                    return;
+                case 1449:
+                    ((Fluent.Button)target).Click += window.OnApplyColorClick;
+                    return;
+                case 1450:
+                    ((Fluent.Button)target).Click += window.OnApplySelectedObjectColorClick;
+                    return;
+                case 1451:
+                    window.ahv = (Slider)target;
+                    window.ahv.ValueChanged += window.OnFloorMainBrightnessChanged;
+                    return;
+                case 1452:
+                    window.ahw = (Slider)target;
+                    window.ahw.ValueChanged += window.OnFloorSubBrightnessChanged;
+                    return;
+                case 1453:
+                    window.AxAnt_slider = (Slider)target;
+                    return;
+                case 1454:
+                    window.btnGuideLocked1 = (Fluent.Button)target;
+                    return;
+                case 1455:
+                    window.btnGuideLocked2 = (Fluent.Button)target;
+                    return;
+                case 1456:
+                    window.btnLight00 = (Fluent.Button)target;
+                    return;
+                case 1457:
+                    window.btnLight01 = (Fluent.Button)target;
+                    return;
+                case 1458:
+                    window.btnLight02 = (Fluent.Button)target;
+                    return;
+                case 1459:
+                    window.btnLight03 = (Fluent.Button)target;
+                    return;
+                case 1460:
+                    window.btnLightEnable = (Fluent.Button)target;
+                    return;
+                case 1461:
+                    window.btnShowLight = (Fluent.Button)target;
+                    return;
+                case 1462:
+                    window.btnViewEdge = (ToggleButton)target;
+                    return;
+                case 1463:
+                    window.btnViewFace = (ToggleButton)target;
+                    return;
+                case 1464:
+                    window.btnViewFaceEdge = (ToggleButton)target;
+                    return;
+                case 1465:
+                    window.btnViewFaceEdgeAll = (ToggleButton)target;
+                    return;
+                case 1466:
+                    window.btnViewOption1 = (Fluent.Button)target;
+                    return;
+                case 1467:
+                    window.btnViewOption2 = (Fluent.Button)target;
+                    return;
+                case 1468:
+                    window.cb3DView = (CheckBox)target;
+                    return;
+                case 1469:
+                    window.cbBandMode = (ComboBox)target;
+                    return;
+                case 1470:
+                    window.cbGridSpace = (ComboBox)target;
+                    return;
+                case 1471:
+                    window.cbGridSpaceDetail = (ComboBox)target;
+                    return;
+                case 1472:
+                    window.chkBaloon = (CheckBox)target;
+                    return;
+                case 1473:
+                    window.chkCutPlaneFront = (CheckBox)target;
+                    return;
+                case 1474:
+                    window.chkFloor = (CheckBox)target;
+                    return;
+                case 1475:
+                    window.chkLightEyes = (CheckBox)target;
+                    return;
+                case 1476:
+                    window.chkOutline = (CheckBox)target;
+                    return;
+                case 1477:
+                    window.chkShadow = (CheckBox)target;
+                    return;
+                case 1478:
+                    window.chkSnap = (CheckBox)target;
+                    return;
+                case 1479:
+                    window.chkSoundDlg = (CheckBox)target;
+                    return;
+                case 1480:
+                    window.chkSoundOn = (CheckBox)target;
+                    return;
+                case 1481:
+                    window.drawModeComboBox = (ComboBox)target;
+                    window.drawModeComboBox.SelectionChanged += window.OnDrawModeSelectionChanged;
+                    return;
+                case 1482:
+                    window.drawStyleComboBox = (ComboBox)target;
+                    window.drawStyleComboBox.SelectionChanged += window.OnDrawStyleChanged;
+                    return;
+                case 1483:
+                    window.floorBright = (Slider)target;
+                    return;
+                case 1484:
+                    window.floorCheckBox = (CheckBox)target;
+                    return;
+                case 1485:
+                    window.floorDiv = (ComboBox)target;
+                    window.floorDiv.SelectionChanged += window.OnFloorGridDivChanged;
+                    return;
+                case 1486:
+                    window.floorPitch = (ComboBox)target;
+                    window.floorPitch.SelectionChanged += window.OnFloorGridPitchChanged;
+                    return;
+                case 1487:
+                    window.floorTreshold = (Slider)target;
+                    return;
+                case 1488:
+                    window.grid_Separator = (GridSplitter)target;
+                    return;
+                case 1489:
+                    window.guideCheckBox = (CheckBox)target;
+                    ((CheckBox)target).Click += window.OnEnabledToggled;
+                    return;
+                case 1490:
+                    window.outlineToggle = (ToggleButton)target;
+                    return;
+                case 1491:
+                    window.rbtnAutoSpeed01 = (ToggleButton)target;
+                    return;
+                case 1492:
+                    window.rbtnAutoSpeed02 = (ToggleButton)target;
+                    return;
+                case 1493:
+                    window.rbtnBalloon = (ToggleButton)target;
+                    return;
+                case 1494:
+                    window.rbtnEffectSound = (ToggleButton)target;
+                    return;
+                case 1495:
+                    window.rbtnLightFollow = (ToggleButton)target;
+                    return;
+                case 1496:
+                    window.rbtnSceneFloorEnabled = (ToggleButton)target;
+                    return;
+                case 1497:
+                    window.rbtnSceneOutlineEnabled = (ToggleButton)target;
+                    return;
+                case 1498:
+                    window.rbtnSceneShadowEnabled = (ToggleButton)target;
+                    return;
+                case 1499:
+                    window.rbtnStumpMenu = (ToggleButton)target;
+                    return;
+                case 1500:
+                    window.shadowCheckBox = (CheckBox)target;
+                    return;
+                case 1501:
+                    window.snapGuide = (CheckBox)target;
+                    return;
+                case 1502:
+                    window.soundCheckBox = (CheckBox)target;
+                    ((CheckBox)target).Click += window.OnMuteToggled;
+                    return;
+                case 1503:
+                    window.toggleBackGroundType01 = (ToggleButton)target;
+                    window.toggleBackGroundType01.Click += window.OnBackgroundModeClick;
+                    return;
+                case 1504:
+                    window.toggleBackGroundType02 = (ToggleButton)target;
+                    window.toggleBackGroundType02.Click += window.OnBackgroundModeClick;
+                    return;
+                case 1505:
+                    window.toggleBackGroundType03 = (ToggleButton)target;
+                    window.toggleBackGroundType03.Click += window.OnBackgroundModeClick;
+                    return;
+                case 1506:
+                    window.toggleButtonEditMode = (ToggleButton)target;
+                    window.toggleButtonEditMode.Click += window.OnPanelToggleClick;
+                    return;
+                case 1507:
+                    window.toggleGrid = (ToggleButton)target;
+                    return;
+                case 1508:
+                    window.toggleOutline = (ToggleButton)target;
+                    return;
+                case 1509:
+                    window.toggleSceneBrightness = (ToggleButton)target;
+                    return;
+                case 1510:
+                    window.toggleShadow = (ToggleButton)target;
+                    return;
+                case 1511:
+                    window.toggleSolid = (ToggleButton)target;
+                    return;
+                case 1512:
+                    window.toggleWireSolid = (ToggleButton)target;
+                    return;
+                case 1513:
+                    window.toggleWireSolidHidden = (ToggleButton)target;
+                    return;
+                case 1514:
+                    ((Fluent.Button)target).Click += window.StartFullRotation;
+                    return;
+                case 1515:
+                    ((Fluent.Button)target).Click += window.OnResetFloorGridClick;
+                    return;
+                case 1516:
+                    ((Fluent.Button)target).Click += window.OnRenderRequested;
+                    return;
+                case 1517:
+                    window.OptGroup = (TabItem)target;
+                    return;
+                case 1518:
+                    window.abp = (Fluent.Button)target;
+                    return;
+                case 1519:
+                    window.acj = (Image)target;
+                    return;
+                case 1520:
+                    window.aev = (ToggleButton)target;
+                    return;
+                case 1521:
+                    window.aew = (ToggleButton)target;
+                    return;
+                case 1522:
+                    window.aex = (Fluent.Button)target;
+                    return;
+                case 1523:
+                    window.aey = (Fluent.Button)target;
+                    return;
+                case 1524:
+                    window.aez = (Fluent.Button)target;
+                    return;
+                case 1525:
+                    window.afm = (Fluent.DropDownButton)target;
+                    return;
+                case 1526:
+                    window.agi = (Fluent.Button)target;
+                    return;
+                case 1527:
+                    window.agj = (Fluent.Button)target;
+                    return;
+                case 1528:
+                    window.agk = (Fluent.Button)target;
+                    return;
+                case 1529:
+                    window.ahe = (Fluent.Button)target;
+                    return;
+                case 1530:
+                    window.ahg = (ToggleButton)target;
+                    return;
+                case 1531:
+                    window.ahh = (ToggleButton)target;
+                    return;
+                case 1532:
+                    window.asi = (Fluent.Button)target;
+                    return;
+                case 1533:
+                    window.azn = (Fluent.Button)target;
+                    return;
+                case 1534:
+                    window.azo = (ComboBox)target;
+                    return;
+                case 1535:
+                    window.btnEnvironmentInformation = (ToggleButton)target;
+                    return;
+                case 1536:
+                    window.cmbInformationSend = (ComboBox)target;
+                    return;
+                case 1537:
+                    window.grdInformationSend = (Grid)target;
+                    return;
+                case 1538:
+                    window.grdInformationSend2 = (GroupBox)target;
+                    return;
+                case 1539:
+                    window.LbTipsNavi = (TextBlock)target;
+                    return;
+                case 1540:
+                    window.menuItemManual = (MenuItem)target;
+                    return;
+                case 1541:
+                    window.popType = (Popup)target;
+                    return;
+                case 1542:
+                    window.rpwAttention = (Popup)target;
+                    return;
+                case 1543:
+                    window.toolTabInformationSend = (Fluent.Button)target;
+                    return;
+                case 1544:
+                    window.txtAutoPlay = (TextBox)target;
+                    return;
+                case 1545:
+                    window.txtOSVersion = (TextBox)target;
+                    return;
+                case 1546:
+                    window.txtUserInfo = (TextBox)target;
+                    return;
+                case 1547:
+                    window.txtVersion = (Label)target;
+                    return;
+                case 1548:
+                    window.txtVersionOpenGL = (TextBox)target;
+                    return;
+                case 1549:
+                    ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
+                    return;
+                case 1550:
+                    ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
+                    return;
+                case 1551:
+                    window.bae = (ComboBox)target;
+                    return;
+                case 1552:
+                    window.baf = (ComboBox)target;
+                    return;
+                case 1553:
+                    window.btnWorkPlane = (ToggleButton)target;
+                    return;
+                case 1554:
+                    window.Button_CopyToClipBoard = (Fluent.Button)target;
+                    return;
+                case 1555:
+                    window.comboBox_AdditionalMode = (ComboBox)target;
+                    return;
+                case 1556:
+                    window.comboBox_AdditionalType = (ComboBox)target;
+                    return;
+                case 1557:
+                    window.comboBox_Style = (ComboBox)target;
+                    return;
+                case 1558:
+                    window.Expand_GrpObj = (Expander)target;
+                    window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
+                    return;
+                case 1559:
+                    window.expDesignMode = (Expander)target;
+                    return;
+                case 1560:
+                    window.expImageEdit = (Expander)target;
+                    return;
+                case 1561:
+                    window.expLineMode = (Expander)target;
+                    return;
+                case 1562:
+                    window.expNumber = (Expander)target;
+                    return;
+                case 1563:
+                    window.groupCriteriaCheckBox = (CheckBox)target;
+                    ((CheckBox)target).Click += window.OnGroupCriteriaToggled;
+                    return;
+                case 1564:
+                    window.materialEditPanel = (StackPanel)target;
+                    return;
+                case 1565:
+                    window.materialListPanel = (StackPanel)target;
+                    return;
+                case 1566:
+                    window.rdoColorMode = (ComboBox)target;
+                    return;
+                case 1567:
+                    window.tabRightPalette = (StackPanel)target;
                     return;
                 }
                 window._contentLoaded = true;
