@@ -1017,9 +1017,11 @@ namespace caDiy3D {
                     window.SidePanelGrid = (Grid)target;
                     return;
                 case 272:
-                    break;
+                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(Control.MouseDoubleClickEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnAddObjectToggleClick)));
+                    return;
                 case 273:
-                    break;
+                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(Expander.ExpandedEvent, new System.Windows.RoutedEventHandler(window.OnExpanderExpanded)));
+                    return;
                 case 274:
                     window.SideTabControl = (TabControl)target;
                     return;
@@ -2587,7 +2589,10 @@ namespace caDiy3D {
                     window.ObjectUngroupMenuItem.Click += window.OnObjectUngroupClick;
                     return;
                 case 655:
-                    break;
+                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnLayerItemMouseDown)));
+                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseMoveEvent, new System.Windows.Input.MouseEventHandler(window.OnLayerItemMouseMove)));
+                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseLeftButtonUpEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnLayerItemMouseUp)));
+                    return;
                 case 656:
                     window.BottomSplitter = (GridSplitter)target;
                     return;
