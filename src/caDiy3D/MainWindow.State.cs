@@ -369,7 +369,7 @@ namespace caDiy3D
         internal bool zm;
         #endregion
 
-        #region コントロール (code-behind reads them; the connector does not set them)
+        #region コントロール (code-behind reads them; set by the connector's cases 672 and on: the Tools expander of MainWindow.xaml)
         internal StackPanel _dynMatObjectStackPanel;
         internal Control abp;
         internal Image acj;
