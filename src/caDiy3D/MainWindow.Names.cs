@@ -103,11 +103,15 @@ namespace caDiy3D
         internal HotButtonState modeler { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
 
-        #region マニピュレーター (m_Manipulator)
-        internal ManipulatorShape myMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
-        internal ManipulatorShape objManipulator { get { return m_Manipulator; } set { m_Manipulator = value; } }
-        internal ManipulatorShape tMani { get { return m_Manipulator; } set { m_Manipulator = value; } }
-        internal ManipulatorShape m_ButtonDowned { get { return m_Manipulator; } set { m_Manipulator = value; } }
+        #region マニピュレーター: the same modelling state (Operation, ManiLocate, Infomation), its move handles as m_Manipulator
+        internal HotButtonState myMani { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState objManipulator { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState tMani { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState egMain { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal ManipulatorShape m_Manipulator { get { return m_HotButton?.Shape; } }
+        internal System.Windows.Forms.Timer tmrAutoPlayA { get { return m_HotButtonTimer; } set { m_HotButtonTimer = value; } }
+        internal HotButtonState m_ButtonDowned { get { return m_HotButton; } set { m_HotButton = value; } }
+        internal HotButtonState Option { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
 
         #region システム設定 (m_Settings)
@@ -117,7 +121,6 @@ namespace caDiy3D
         internal _2xSettings settings { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings wy { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings ProductSetting { get { return m_Settings; } set { m_Settings = value; } }
-        internal _2xSettings Option { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings SceneSetting { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings axSceneRenderer { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings m_rencentManager { get { return m_Settings; } set { m_Settings = value; } }
@@ -189,7 +192,6 @@ namespace caDiy3D
         #endregion
 
         #region スタンプメニュー (m_DrawFader)
-        internal DrawFader egMain { get { return m_DrawFader; } set { m_DrawFader = value; } }
         internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
@@ -379,6 +381,56 @@ namespace caDiy3D
         internal Grid ako { get { return grdMAIN; } }
         internal ComboBox adk { get { return cbLanguage; } }
         internal ComboBox cmbPageOrientation { get { return comboStackMode; } }
+        #endregion
+
+        #region ビューに重ねるもの (graphicsResources)
+        internal ViewOverlays labelRenderer { get { return graphicsResources; } }
+        internal ViewOverlays dimensionRenderer { get { return graphicsResources; } }
+        internal ViewOverlays guideRenderer { get { return graphicsResources; } }
+        internal ViewOverlays backgroundRenderer { get { return graphicsResources; } }
+        internal ViewIconRenderer axControlIcon { get { return graphicsResources.Icons; } }
+        internal ViewIconRenderer iconRenderer { get { return graphicsResources.Icons; } }
+        internal ViewIconRenderer selectionTool { get { return graphicsResources.Icons; } }
+        internal AppLogoIcon axAppLogo { get { return graphicsResources.Logo; } }
+        internal MeasureLine axDimLine { get { return graphicsResources.DimLine; } }
+        internal MeasureLine axProtLine { get { return graphicsResources.ProtLine; } }
+        #endregion
+
+        #region ホットトラッキング (hotObject)
+        internal SceneObject m_LastHotIcon { get { return hotObject; } set { hotObject = value; } }
+        #endregion
+
+        #region 選択の反映 (UpdateSelectionState)
+        internal void RefreshSelection(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        internal void UpdateSelection(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        internal void SelectAll(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        internal void bcj(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        #endregion
+
+        #region カメラを載せる (InitCusorByMode)
+        internal void ApplyCamera(ViewCamera camera) { InitCusorByMode(camera); }
+        internal void SetCamera(ViewCamera camera) { InitCusorByMode(camera); }
+        internal void bbh(ViewCamera camera) { InitCusorByMode(camera); }
+        #endregion
+
+        #region 変更の記録 (CommitModelState)
+        internal void UpdateEditState(bool isEdited) { CommitModelState(isEdited); }
+        #endregion
+
+        #region 画面の倍率 (dpiScale)
+        internal System.Windows.Point m_sys { get { return dpiScale; } set { dpiScale = value; } }
+        #endregion
+
+        #region 通知のフェードのタイマー (m_DrawOpacityTimer)
+        internal System.Windows.Forms.Timer noticeTimer { get { return m_DrawOpacityTimer; } set { m_DrawOpacityTimer = value; } }
+        #endregion
+
+        #region 印刷リスト・用紙の向き・並べ方 (lstPrintList, comboStackMode, comboPrintArrangement)
+        internal ListBox printListBox { get { return lstPrintList; } set { lstPrintList = value; } }
+        internal System.Windows.Controls.ComboBox orientationComboBox { get { return comboStackMode; } set { comboStackMode = value; } }
+        internal System.Windows.Controls.ComboBox DrawPaperDirection { get { return comboStackMode; } set { comboStackMode = value; } }
+        internal System.Windows.Controls.ComboBox scaleComboBox { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
+        internal System.Windows.Controls.ComboBox DrawPaperRatio { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
         #endregion
     }
 }
