@@ -642,7 +642,7 @@ namespace caDiy3D
         internal MenuItem ObjectDeleteMenuItem;
         internal MenuItem ObjectHideMenuItem;
         internal MenuItem ObjectShowMenuItem;
-        internal MenuItem ObjectLockMenuItem;
+        internal MenuItem LayerListContextMenu_Lock;
         internal MenuItem ObjectUnlockMenuItem;
         internal MenuItem ObjectGroupMenuItem;
         internal MenuItem ObjectUngroupMenuItem;

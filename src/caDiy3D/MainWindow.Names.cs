@@ -355,34 +355,6 @@ namespace caDiy3D
         #endregion
 
 
-        #region コントロールの別名 (the same element under the names other pieces use)
-        internal System.Windows.Controls.Primitives.ToggleButton floorToggle { get { return floorCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkFloor { get { return floorCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton toggleGrid { get { return floorCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton rbtnSceneFloorEnabled { get { return floorCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton shadowToggle { get { return shadowCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkShadow { get { return shadowCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton toggleShadow { get { return shadowCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton rbtnSceneShadowEnabled { get { return shadowCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton outlineToggle { get { return outlineCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkOutline { get { return outlineCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton toggleOutline { get { return outlineCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton rbtnSceneOutlineEnabled { get { return outlineCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkBaloon { get { return balloonCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton rbtnBalloon { get { return balloonCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkSoundOn { get { return rbtnEffectSound; } }
-        internal System.Windows.Controls.Primitives.ToggleButton soundCheckBox { get { return rbtnEffectSound; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkSnap { get { return rbtnAutoSnap; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkLightEyes { get { return rbtnLightFollow; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkSoundDlg { get { return rbtnStumpMenu; } }
-        internal System.Windows.Controls.Primitives.ToggleButton moveModeButton { get { return Ribbon_Btn_Move; } }
-        internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
-        internal Grid gridMain { get { return grdMAIN; } }
-        internal Grid ako { get { return grdMAIN; } }
-        internal ComboBox adk { get { return cbLanguage; } }
-        internal ComboBox cmbPageOrientation { get { return comboStackMode; } }
-        #endregion
-
         #region ビューに重ねるもの (graphicsResources)
         internal ViewOverlays labelRenderer { get { return graphicsResources; } }
         internal ViewOverlays dimensionRenderer { get { return graphicsResources; } }
@@ -431,6 +403,34 @@ namespace caDiy3D
         internal System.Windows.Controls.ComboBox DrawPaperDirection { get { return comboStackMode; } set { comboStackMode = value; } }
         internal System.Windows.Controls.ComboBox scaleComboBox { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
         internal System.Windows.Controls.ComboBox DrawPaperRatio { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
+        #endregion
+
+        #region コントロールの別名 (the same element under the names other pieces use)
+        internal System.Windows.Controls.Primitives.ToggleButton floorToggle { get { return floorCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkFloor { get { return floorCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleGrid { get { return floorCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton rbtnSceneFloorEnabled { get { return floorCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton shadowToggle { get { return shadowCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkShadow { get { return shadowCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleShadow { get { return shadowCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton rbtnSceneShadowEnabled { get { return shadowCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton outlineToggle { get { return outlineCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkOutline { get { return outlineCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleOutline { get { return outlineCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton rbtnSceneOutlineEnabled { get { return outlineCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkBaloon { get { return balloonCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton rbtnBalloon { get { return balloonCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkSoundOn { get { return rbtnEffectSound; } }
+        internal System.Windows.Controls.Primitives.ToggleButton soundCheckBox { get { return rbtnEffectSound; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkSnap { get { return rbtnAutoSnap; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkLightEyes { get { return rbtnLightFollow; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkSoundDlg { get { return rbtnStumpMenu; } }
+        internal System.Windows.Controls.Primitives.ToggleButton moveModeButton { get { return Ribbon_Btn_Move; } }
+        internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
+        internal Grid gridMain { get { return grdMAIN; } }
+        internal Grid ako { get { return grdMAIN; } }
+        internal ComboBox adk { get { return cbLanguage; } }
+        internal ComboBox cmbPageOrientation { get { return comboStackMode; } }
         #endregion
     }
 }

@@ -705,7 +705,6 @@ namespace caDiy3D
         internal ListBox LayerList_PrintSel;
         internal System.Windows.Controls.Primitives.ToggleButton LayerListContextMenu_ColorLayerMode;
         internal Control LayerListContextMenu_CopyViewPort;
-        internal Control LayerListContextMenu_Lock;
         internal Control LayerListContextMenu_PasteViewPort;
         internal Control layerMoveButton;
         internal Control layerOrderButton;
