@@ -354,6 +354,59 @@ namespace caDiy3D
         internal void BybBalloonClose(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
         #endregion
 
+        #region 追加する部品 (m_oProductObject, _currentStandard, _tmpModelType)
+        internal SceneObject m_Material { get { return m_oProductObject; } set { m_oProductObject = value; } }
+        internal SceneObject Opengl1 { get { return m_oProductObject; } set { m_oProductObject = value; } }
+        internal SceneObject _tmpStandard { get { return m_oProductObject; } set { m_oProductObject = value; } }
+        internal ModelListItem_DiyMat AddMaterialModelList(DiyMaterialInfo info, int index, bool isCustom) { return CreateDiyMaterialItem(info, index, isCustom); }
+        internal _2xStandard standardInfo { get { return _currentStandard; } set { _currentStandard = value; } }
+        internal ModelType miType { get { return _tmpModelType; } set { _tmpModelType = value; } }
+        internal System.Windows.Controls.TreeView BuildingStdTreeView() { return GetActiveTreeView(); }
+        internal string setModelName(System.Windows.Controls.TreeView tv, string title) { return GetNewStandardName(tv, title); }
+        #endregion
+
+        #region 材料の履歴 (m_histroyMatItems)
+        internal void UpdateMatHistoryItemList(Dictionary<int, HistoryMatListItems> oldItems, Dictionary<int, HistoryMatListItems> newItems) { RefreshPolygonHistoryItems(oldItems, newItems); }
+        #endregion
+
+        #region チュートリアル (m_TutorialWindow)
+        internal TutorialWindow xr { get { return m_TutorialWindow; } set { m_TutorialWindow = value; } }
+        #endregion
+
+        #region デバイスコンテキスト・リモートメッセージ (deviceContext, remoteReceiver)
+        internal System.IntPtr m_hDC { get { return deviceContext; } set { deviceContext = value; } }
+        internal RemoteMessageWindow remoteControl { get { return remoteReceiver; } set { remoteReceiver = value; } }
+        #endregion
+
+        #region 数値入力の起点 (ysManipLocation)
+        internal OpenTK.Vector3 mov_LocationVector { get { return ysManipLocation; } set { ysManipLocation = value; } }
+        #endregion
+
+        #region 読み込んだオブジェクト (ApplyLoadedObjects)
+        internal void ProcessLoadedObjects(string fileName, List<SceneObject> loaded) { ApplyLoadedObjects(fileName, loaded); }
+        #endregion
+
+        #region 印刷ページ (DrawPrintPage, ShowPrintPage)
+        internal void DrawViewPort(List<PrintListItem> list, int start) { DrawPrintPage(list, start); }
+        internal void DrawPreview(int index) { ShowPrintPage(index); }
+        #endregion
+
+        #region レイヤー・バルーン
+        internal void LayerListItem_LayerClick(object sender, System.Windows.Input.MouseButtonEventArgs e) { OnLayerClick(sender, e); }
+        internal void NoticeBalloonTip(BalloonType type, OpenTK.Vector3 location, string text) { PlayBalloonAnimation(type, location, text); }
+        #endregion
+
+        #region 規格材の保存が要る (stageChange)
+        internal bool msbSaveFlag { get { return stageChange; } set { stageChange = value; } }
+        internal bool _isEdited { get { return stageChange; } set { stageChange = value; } }
+        #endregion
+
+        #region 置くボタン (afm) の説明, readme, チュートリアルの再生 (m_TutorialPlayer)
+        internal ScreenTip afq { get { return afm.ToolTip as ScreenTip ?? (ScreenTip)(afm.ToolTip = new ScreenTip()); } }
+        internal void bdp() { LoadReadmeText(); }
+        internal TutorialPlayer aao { get { return m_TutorialPlayer; } set { m_TutorialPlayer = value; } }
+        #endregion
+
 
         #region ビューに重ねるもの (graphicsResources)
         internal ViewOverlays labelRenderer { get { return graphicsResources; } }
@@ -399,11 +452,58 @@ namespace caDiy3D
 
         #region 印刷リスト・用紙の向き・並べ方 (lstPrintList, comboStackMode, comboPrintArrangement)
         internal ListBox printListBox { get { return lstPrintList; } set { lstPrintList = value; } }
+        internal ListBox LayerList_PrintSel { get { return lstPrintList; } set { lstPrintList = value; } }
         internal System.Windows.Controls.ComboBox orientationComboBox { get { return comboStackMode; } set { comboStackMode = value; } }
         internal System.Windows.Controls.ComboBox DrawPaperDirection { get { return comboStackMode; } set { comboStackMode = value; } }
         internal System.Windows.Controls.ComboBox scaleComboBox { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
         internal System.Windows.Controls.ComboBox DrawPaperRatio { get { return comboPrintArrangement; } set { comboPrintArrangement = value; } }
         #endregion
+        #region 材料の一覧 (stackPanelDiyMaterial, m_MaterialExpanderWrap)
+        internal StackPanel DIYMatListsStackPanel { get { return stackPanelDiyMaterial; } set { stackPanelDiyMaterial = value; } }
+        internal StackPanel Model_PolygonListsStackPanel { get { return m_MaterialExpanderWrap; } set { m_MaterialExpanderWrap = value; } }
+        internal void OpenTextureFileWindow(string path, System.Windows.Controls.Image image, StandardType type) { SetImage(path, image, type); }
+        #endregion
+
+        #region 分度器の角度 (InDim1Sz_Angle)
+        internal AngleBox ProtractorAngle { get { return new AngleBox(InDim1Sz_Angle); } }
+
+        /// <summary>角度の入力欄を角度 (度) として読み書きする</summary>
+        internal sealed class AngleBox
+        {
+            private readonly System.Windows.Controls.TextBox m_Box;
+            internal AngleBox(System.Windows.Controls.TextBox box) { m_Box = box; }
+            internal float Angle
+            {
+                get { float angle = 0f; UnitConverter.GetText2CalcResult(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",", m_Box.Text, ref angle); return angle; }
+                set { m_Box.Text = value.ToString(StringTable.ratF); }
+            }
+        }
+        #endregion
+
+        #region 材料の一覧・カメラ・選択・注記 (一行の別名)
+        internal void AddMaterialGarally(ModelType type, EditableTitleGrid header, ModelListItem item) { AddModelList_UpdateGroupComboBox(type, header, item); }
+        internal void _2xCameraInitial() { m_Camera = new ViewCamera(); }
+        internal void ResetRotationAngle(double degree) { SetViewCameraUp(degree); }
+        internal void _2xCameraChange(ViewCamera camera) { ApplyCamera(camera); }
+        internal void ResetWwComboZoom(ViewCamera camera) { ApplyCamera(camera); }
+        internal void SetSelectedObjectUniqIDsWPFControl(bool refreshControls) { UpdateSelectionState(refreshControls); }
+        internal bool CanPnlPictureChanged() { return CheckBeforeEditObject(); }
+        internal void CreateDimension(SceneObject obj) { RegisterModel(obj); }
+        internal void SetModeButtonColors(bool highlight) { HighlightOperationButton(); }
+        internal void Ribbon_CommentAngle_Click(object sender, System.Windows.RoutedEventArgs e) { MakeProtractor(sender, e); }
+        internal void BackgroundColorChange() { backgroundRenderer.SetTexture(deviceContext, settings.SceneBackgroundMode); }
+        internal PolygonListBuilder polygonMakerActivation { get { return new PolygonListBuilder(); } }
+        internal MeasureLine vertexGuide { get { return axDimLine; } }
+        #endregion
+
+        #region 規格材のツリー (treeView*Material)
+        internal System.Windows.Controls.TreeView lvProductsLumber { get { return treeViewLumberMaterial; } set { treeViewLumberMaterial = value; } }
+        internal System.Windows.Controls.TreeView lvProductsBoard { get { return treeViewPineBoardMaterial; } set { treeViewPineBoardMaterial = value; } }
+        internal System.Windows.Controls.TreeView lvProductsPlyWood { get { return treeViewPlywoodMaterial; } set { treeViewPlywoodMaterial = value; } }
+        internal System.Windows.Controls.TreeView lvProductsCylinder { get { return treeViewCylinderMaterial; } set { treeViewCylinderMaterial = value; } }
+        internal System.Windows.Controls.TreeView lvProductsRoundBoard { get { return treeViewRoundBoardMaterial; } set { treeViewRoundBoardMaterial = value; } }
+        #endregion
+
 
         #region コントロールの別名 (the same element under the names other pieces use)
         internal System.Windows.Controls.Primitives.ToggleButton floorToggle { get { return floorCheckBox; } }

@@ -123,10 +123,8 @@ namespace caDiy3D
         #region 状態
         internal _2xStandard _currentStandard;
         internal System.Windows.Forms.Timer _diyMaterialTimer;
-        internal bool _isEdited;
         internal bool _isPageShow;
         internal ModelType _tmpModelType;
-        internal SceneObject _tmpStandard;
         internal double aad;
         internal string addDialogMsgString;
         internal float addLength;
@@ -219,7 +217,6 @@ namespace caDiy3D
         internal _2xColorGallary m_LineColorGallary;
         internal List<SceneObject> m_listRedo;
         internal caDiy3D.ViewModels.MainViewModel m_MainViewModel;
-        internal SceneObject m_Material;
         internal int m_MeasureTargetIndex;
         internal int[] m_MeasureTargets;
         internal string m_memo;
@@ -297,16 +294,13 @@ namespace caDiy3D
         internal float measureSubValue;
         internal float measureValue;
         internal bool mergeOnOpen;
-        internal ModelType miType;
         internal float ModifyMov_ClickRad;
         internal float ModifyRot_ClickAng;
         internal System.Windows.Forms.Timer mouseHoldTimer;
         internal int mov_Operation;
-        internal bool msbSaveFlag;
         internal int nLastHotIndex;
         internal int nPutBit;
         internal bool openedFromCommandLine;
-        internal SceneObject Opengl1;
         internal OpenListWindow openListWindow;
         internal System.Drawing.Size OutputSize;
         internal System.Drawing.Rectangle paperBounds;
@@ -343,7 +337,6 @@ namespace caDiy3D
         internal Window videoPlayer;
         internal Stopwatch wu;
         internal List<SceneObject> xh;
-        internal TutorialWindow xr;
         internal DrawFader xx;
         internal string yi;
         internal System.Drawing.Size yn;
@@ -593,7 +586,6 @@ namespace caDiy3D
         internal Control ControlPanel_HoleModels;
         internal FrameworkElement dgPrintCenterLine;
         internal FrameworkElement dgPrintCenterMark;
-        internal StackPanel DIYMatListsStackPanel;
         internal TextBox DIYMATPitchText1;
         internal TextBox DiyMatSetCount;
         internal ListBoxItem dragSourceItem;
@@ -702,7 +694,6 @@ namespace caDiy3D
         internal WrapPanel LabelDim1Sz_W;
         internal Label labelName;
         internal Label labelSize2;
-        internal ListBox LayerList_PrintSel;
         internal System.Windows.Controls.Primitives.ToggleButton LayerListContextMenu_ColorLayerMode;
         internal Control LayerListContextMenu_CopyViewPort;
         internal Control LayerListContextMenu_PasteViewPort;
@@ -716,11 +707,6 @@ namespace caDiy3D
         internal Control lsd_gn_size;
         internal ListBox lstPrinterList;
         internal ListView lvHistoryMat;
-        internal TreeView lvProductsBoard;
-        internal TreeView lvProductsCylinder;
-        internal TreeView lvProductsLumber;
-        internal TreeView lvProductsPlyWood;
-        internal TreeView lvProductsRoundBoard;
         internal StackPanel m_MaterialExpanderWrap;
         internal Grid m_MaterialListGrid;
         internal UIElement m_pressedCutPart;
@@ -763,7 +749,6 @@ namespace caDiy3D
         internal Control menuResize;
         internal Control menuUpOrder;
         internal System.Windows.Controls.Primitives.ToggleButton modeAggregate;
-        internal StackPanel Model_PolygonListsStackPanel;
         internal FrameworkElement ModelMaterialOfRegularPolygon;
         internal ComboBox modelTypePicker;
         internal Control MovePositionX_Numeric;
@@ -1181,7 +1166,7 @@ namespace caDiy3D
         internal Label txtVersion;
         internal TextBox txtVersionOpenGL;
         internal TextBox txtWidth;
-        internal FrameworkElement Userimage_Lists;
+        internal Image Userimage_Lists;
         internal FrameworkElement UVMap;
         internal Control viewMenuViewBottom;
         internal Control viewMenuViewingReverse;
@@ -1219,6 +1204,12 @@ namespace caDiy3D
         internal OpenTK.Vector3 ysManipLocation;
         /// <summary>ルール名 (図面ファイルの user)</summary>
         internal string m_RuleName = "";
+        #endregion
+
+        #region mwmethD
+        /// <summary>線の端の選択肢のうち注記・分度器だけのもの (矢印コメントの時は外す): 丸 (ArrowType.eEndCircle) と四角 (eEndQube)</summary>
+        internal ComboBoxItem CornerR = new ComboBoxItem { Content = new System.Windows.Shapes.Ellipse { Width = 8, Height = 8, Fill = System.Windows.Media.Brushes.Black } };
+        internal ComboBoxItem ExtendLine = new ComboBoxItem { Content = new System.Windows.Shapes.Rectangle { Width = 8, Height = 8, Fill = System.Windows.Media.Brushes.Black } };
         #endregion
     }
 }
