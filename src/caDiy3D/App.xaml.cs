@@ -584,14 +584,6 @@ namespace caDiy3D
             }
         }
 
-        /// <summary>
-        /// 捕まえていない例外をエラーログに残す（ヘルプのエラーログで見られる）
-        /// </summary>
-        void Application_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
-        {
-            caDIY3D_ErrorLog.ErrorLog.Write(REG_KEY_NAME, e.Exception);
-        }
-
         //-------------------------------------------------------------
         public enum ExecuteMode
         {

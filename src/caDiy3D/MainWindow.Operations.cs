@@ -145,31 +145,36 @@ namespace caDiy3D
 
         #region ファイル
         /// <summary>
-        /// 図面を書く: オブジェクト・カメラ・レイヤー・写真の画像・木取り図
+        /// 図面を書く: オブジェクト・カメラ・レイヤー・写真の画像・木取り図、ルール名・文字の大きさ・遠近感
         /// </summary>
         private void WriteProjectFile(string path)
         {
             ProjectFile file = new ProjectFile(m_Objects, m_Camera);
             foreach (object o in LayerList_List.Items)
             {
-                LayerListItem item = o as LayerListItem;
-                if (item != null)
+                LayerListItem layer = o as LayerListItem;
+                if (layer != null)
                 {
                     _2xLayerInfoItem info = new _2xLayerInfoItem();
-                    info.SetInfo(item);
+                    info.SetInfo(layer);
                     file.listLayer.Add(info);
                 }
             }
             int imageID = 0;
-            foreach (PictureModel picture in m_Objects.OfType<PictureModel>())
+            foreach (SceneObject obj in m_Objects)
             {
-                picture.ImageBase64ID = ++imageID;
-                file.listPictureImageInfo.Add(new _2xPictureImageInfo { ImageBase64ID = imageID, ImageBase64 = picture.ImageBase64 });
+                PictureModel picture = obj as PictureModel;
+                if (picture != null && !string.IsNullOrEmpty(picture.ImageBase64))
+                {
+                    picture.ImageBase64ID = ++imageID;
+                    file.listPictureImageInfo.Add(new _2xPictureImageInfo { ImageBase64ID = imageID, ImageBase64 = picture.ImageBase64 });
+                }
             }
-            if (m_CutList != null)
-            {
-                m_CutList.Save(file);
-            }
+            m_cl.Save(file);
+            file.user = MmRu_GetRuleName();
+            file.ObjectTextSize = textSizeLarge.IsChecked == true ? TextSize.e_TextSizeLarge : textSizeSmall.IsChecked == true ? TextSize.e_TextSizeSmall : TextSize.e_TextSizeMedium;
+            file.ObjectTextBillboard = textBillboard.IsChecked == true;
+            file.Perspective = cmbPerspective.SelectedIndex == 2 ? PersMode.e_PersStrong : cmbPerspective.SelectedIndex == 1 ? PersMode.e_PersMedium : PersMode.e_PersWeak;
             file.Save(path);
         }
 

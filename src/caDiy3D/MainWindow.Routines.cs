@@ -81,40 +81,13 @@ namespace caDiy3D
 
         #region 図面ファイル
         /// <summary>
-        /// 図面をファイルへ書く (バックアップ・自動保存): オブジェクトとカメラ、レイヤー一覧、写真の画像、木取り図、
-        /// ルール名・文字の大きさ・遠近感。書けない時はログに残して作業を続ける。
+        /// 図面をバックアップ・自動保存のファイルへ書く (WriteProjectFile)。書けない時はログに残して作業を続ける。
         /// </summary>
         internal void SaveBackup(string path)
         {
-            ProjectFile file = new ProjectFile(m_Objects, m_Camera);
-            foreach (object o in LayerList_List.Items)
-            {
-                LayerListItem layer = o as LayerListItem;
-                if (layer != null)
-                {
-                    _2xLayerInfoItem info = new _2xLayerInfoItem();
-                    info.SetInfo(layer);
-                    file.listLayer.Add(info);
-                }
-            }
-            int imageID = 0;
-            foreach (SceneObject obj in m_Objects)
-            {
-                PictureModel picture = obj as PictureModel;
-                if (picture != null && !string.IsNullOrEmpty(picture.ImageBase64))
-                {
-                    picture.ImageBase64ID = ++imageID;
-                    file.listPictureImageInfo.Add(new _2xPictureImageInfo { ImageBase64ID = imageID, ImageBase64 = picture.ImageBase64 });
-                }
-            }
-            m_cl.Save(file);
-            file.user = MmRu_GetRuleName();
-            file.ObjectTextSize = textSizeLarge.IsChecked == true ? TextSize.e_TextSizeLarge : textSizeSmall.IsChecked == true ? TextSize.e_TextSizeSmall : TextSize.e_TextSizeMedium;
-            file.ObjectTextBillboard = textBillboard.IsChecked == true;
-            file.Perspective = cmbPerspective.SelectedIndex == 2 ? PersMode.e_PersStrong : cmbPerspective.SelectedIndex == 1 ? PersMode.e_PersMedium : PersMode.e_PersWeak;
             try
             {
-                file.Save(path);
+                WriteProjectFile(path);
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
