@@ -380,10 +380,10 @@ namespace caDiy3D
                 gridMain.ColumnDefinitions[2].Width = new GridLength(m_StandardPanelWidth);
 
                 // エキスパンダの展開状態をUIに反映 ※配置モードパネル
-                expDesignMode.IsExpanded = m_Settings.ExpanderNumExpanded;
-                expLineMode.IsExpanded = m_Settings.ExpanderDimExpanded;
-                expScrewMode.IsExpanded = m_Settings.ExpanderScrewExpanded;
-                expImageEdit.IsExpanded = m_Settings.ExpanderPictureExpanded;
+                expNumber.IsExpanded = m_Settings.ExpanderNumExpanded;
+                expDim.IsExpanded = m_Settings.ExpanderDimExpanded;
+                expScrew.IsExpanded = m_Settings.ExpanderScrewExpanded;
+                expTexture.IsExpanded = m_Settings.ExpanderPictureExpanded;
 
                 // エキスパンダの展開状態をUIに反映 ※標準器モードパネル
                 m_FolderExpanderHeight = m_Settings.ExpanderFolderHeight;
@@ -391,11 +391,11 @@ namespace caDiy3D
                 // negative values.
                 if (m_FolderExpanderHeight > 0.0D)
                 {
-                    gridstandardmode.RowDefinitions[4].Height = new GridLength(m_FolderExpanderHeight);
+                    grdFolder.RowDefinitions[4].Height = new GridLength(m_FolderExpanderHeight);
                 }
 
                 // エキスパンダの展開状態をUIに反映 ※標準器/オブジェクトマネージャ
-                expstandardobjectmgr.IsExpanded = m_Settings.ExpanderFolderExpanded;
+                expFolder.IsExpanded = m_Settings.ExpanderFolderExpanded;
 
                 // シーンオプションを反映
                 toggleShadow.IsChecked = m_Settings.SceneShadowEnabled;

@@ -396,9 +396,9 @@ namespace caDiy3D
 
             HistoryListItem thisItem;
 
-            // With the scratch toggle off, the history file replaces the model, so unsaved changes
+            // With the merge box off, the history file replaces the model, so unsaved changes
             // must be confirmed first. With it on, the file is merged into the model.
-            if (tbtnHistoryScratch.IsChecked == false && !ConfirmDiscardChanges())
+            if (mergeCheckBox.IsChecked == false && !ConfirmDiscardChanges())
                 return;
 
             thisItem = lbxHistory.SelectedItem as HistoryListItem;
@@ -424,7 +424,7 @@ namespace caDiy3D
                   obj.Selected = false;
                 d3oTmpUi.Clear();
 
-                if (tbtnHistoryScratch.IsChecked == false)
+                if (mergeCheckBox.IsChecked == false)
                 {
                     nPutBit = -1;
                     // The old auto-save is removed before the new document is loaded.
@@ -457,10 +457,11 @@ namespace caDiy3D
                 }
                 else                                            // 復元の場合
                 {
-                    // Restore branch. TEMPFILE is loaded first to record which objects the model
-                    // held before. A failed load leaves this list empty, so every object ends up
-                    // selected.
+                    // Restore branch. The model is written to TEMPFILE and loaded back first to
+                    // record which objects it held before. A failed load leaves this list empty,
+                    // so every object ends up selected.
                     List< SceneObject > d3oOlds = new List< SceneObject >();
+                    SaveBackup(TEMPFILE);
                     if (LoadFile(TEMPFILE, ref m_Objects, ref m_Camera, false, false, false))
                         d3oOlds = new List< SceneObject >(d3oList);
 

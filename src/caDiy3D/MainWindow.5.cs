@@ -399,8 +399,9 @@ namespace caDiy3D
             Redraw(RenderMode.RENDER_SCREEN, m_listOperationObject, pds_Model, false);
             m_bgmPlayer.Play(SoundType.SoundTypeWind);
 
-            // The copy is a new action, so anything that could be redone before it is discarded.
-            m_listRedo.Clear();
+            // The copy is a new action: it goes onto the undo history, which discards anything
+            // that could be redone before it.
+            StoreUndoState(true);
             SetUndoRedoButtons(true);
 
             imgCopy.IsEnabled = false;
@@ -670,14 +671,16 @@ namespace caDiy3D
 
             ChangeWindowTitle(m_lastOperationFile);
 
-            m_listRedo.Clear();
+            // The undo history starts again from the empty drawing, which counts as unedited.
+            RefreshUndoList(m_listOperationObject);
 
 
             // Export numbering starts again from 1 for the new project.
             aExportFileID = 1;
 
-            SetUndoRedoButtons(true);
+            SetUndoRedoButtons(false);
 
+            LayersCollection.Items.Clear();
             ResetLayersCollection(true);
 
             return;
@@ -685,9 +688,9 @@ namespace caDiy3D
 
         private void OnOpenFileClick(object sender, RoutedEventArgs e)
         {
-            // When merging (modeAggregate is checked), the current scene is kept, so there is
+            // When merging (mergeCheckBox is checked), the current scene is kept, so there is
             // nothing to ask about saving.
-            if (modeAggregate.IsChecked == false && AskAndSave() == false)
+            if (mergeCheckBox.IsChecked == false && AskAndSave() == false)
             {
                 return;
             }
@@ -726,7 +729,7 @@ namespace caDiy3D
                 }
                 m_listSelectedObject.Clear();
 
-                if (modeAggregate.IsChecked == false)
+                if (mergeCheckBox.IsChecked == false)
                 {
                     m_iParameterChanged = -1;
                     File.Delete(m_strrdm_Model);
@@ -743,16 +746,17 @@ namespace caDiy3D
                     }
                     ChangeWindowTitle(m_lastOperationFile);
 
-                    m_listRedo.Clear();
-                    SetUndoRedoButtons(true);
+                    RefreshUndoList(m_listOperationObject);
+                    SetUndoRedoButtons(false);
                     ResetLayersCollection(true);
                 }
                 else
                 {
-                    // To merge, the scene is first reloaded from m_strrdm_Model and the loaded
-                    // objects are kept in our_list. The chosen file is then appended with
-                    // Aggregate set.
+                    // To merge, the scene is first written to m_strrdm_Model and reloaded from it,
+                    // and the loaded objects are kept in our_list. The chosen file is then appended
+                    // with Aggregate set.
                     List<SceneObject> our_list = new List<SceneObject>();
+                    SaveBackup(m_strrdm_Model);
 
                     if (LoadFile(m_strrdm_Model, ref m_Objects, ref m_Camera, false, false, false) == true)
                     {
@@ -781,7 +785,7 @@ namespace caDiy3D
 
                         ResetLayersCollection(false);
                         m_rm.Mode = ModelingMode.eModelingMove;
-                        SetUndoRedoButtons(false);
+                        StoreUndoState(true);
                     }
                 }
                 Redraw(RenderMode.RENDER_SCREEN, m_listOperationObject, pds_Model, false);

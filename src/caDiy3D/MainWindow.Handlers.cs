@@ -453,7 +453,18 @@ namespace caDiy3D
         private void Backstage_IsOpenChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             if ((bool)e.NewValue)
+            {
+                LoadFileHistoryList();
                 RefreshHistoryPreview();
+            }
+        }
+
+        /// <summary>最近のファイルの一覧を設定のファイル履歴 (新しい順) から作り直す</summary>
+        private void LoadFileHistoryList()
+        {
+            lbxHistory.Items.Clear();
+            foreach (string fileName in settings.FileHistory)
+                lbxHistory.Items.Add(new HistoryListItem { FileName = fileName });
         }
 
         private void OnOpenRecentFileClick(object sender, RoutedEventArgs e)
@@ -469,6 +480,7 @@ namespace caDiy3D
 
         private void OnClearRecentFilesClick(object sender, RoutedEventArgs e)
         {
+            settings.FileHistory.Clear();
             lbxHistory.Items.Clear();
             imgBitMap.Source = null;
         }
@@ -647,10 +659,16 @@ namespace caDiy3D
             LicenseKeyTextBox.Focus();
         }
 
-        /// <summary>ライセンスキーの登録: 検証はライセンス検査 (ModelUtility) に任せる</summary>
+        /// <summary>ライセンスキーの登録: 検証はライセンス検査 (ModelUtility) に任せ、通ったキーはライセンスファイルに書く (次の起動から有効)</summary>
         private void OnActivateClick(object sender, RoutedEventArgs e)
         {
-            string error = ModelUtility.LicenseCheckError(string.Empty, LicenseKeyTextBox.Text, 1);
+            int major = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(MainWindow).Assembly.Location).ProductMajorPart;
+            string error = ModelUtility.LicenseCheckError(string.Empty, LicenseKeyTextBox.Text, major);
+            if (string.IsNullOrEmpty(error))
+            {
+                LicenseStore.Instance.ClinkEyes = LicenseKeyTextBox.Text;
+                LicenseStore.Instance.SaveToXmlFile(LicenseStore.eAppDataMode.CommonData);
+            }
             MessageBox.Show(string.IsNullOrEmpty(error) ? Properties.Resources.mainmsgTtlConf : error, Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Information);
         }
 

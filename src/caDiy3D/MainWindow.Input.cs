@@ -408,11 +408,18 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 表示の遅延 (3 秒) の終わり: the message and the balloon go
+        /// 起動の遅延 (3 秒, GL の準備の後に startupTimer として動く) の終わり: the splash closes,
+        /// the window (disabled while it was built) takes input, and the message and the balloon go
         /// </summary>
         private void OnDelayTimerTick(object sender, EventArgs e)
         {
             m_DelayTimer.Enabled = false;
+            App app = System.Windows.Application.Current as App;
+            if (app != null && app.Splash != null)
+            {
+                app.Splash.Close();
+            }
+            IsEnabled = true;
             ysInputKeyMessage = "";
             m_Balloon.DrawType = BalloonType.typeNone;
             Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);

@@ -318,6 +318,10 @@ namespace caDiy3D
         #region リモートメッセージ (remoteReceiver, m_RemoteMessageTimer)
         internal RemoteMessageWindow Mediater { get { return remoteReceiver; } set { remoteReceiver = value; } }
         internal System.Windows.Forms.Timer remoteMessageTimer { get { return m_RemoteMessageTimer; } set { m_RemoteMessageTimer = value; } }
+        /// <summary>起動の終わりを待つタイマー (GL の準備の後に動かす): m_DelayTimer</summary>
+        internal System.Windows.Forms.Timer startupTimer { get { return m_DelayTimer; } set { m_DelayTimer = value; } }
+        /// <summary>歩く移動のタイマー (ファイルを開く前に止める): m_NavigationTimer</summary>
+        internal System.Windows.Forms.Timer Timer1 { get { return m_NavigationTimer; } set { m_NavigationTimer = value; } }
         #endregion
 
         #region デバイスコンテキスト (deviceContext)
@@ -336,6 +340,8 @@ namespace caDiy3D
         internal string TEMPFILE { get { return backupFilePath; } set { backupFilePath = value; } }
         internal string m_strrdm_Model { get { return backupFilePath; } set { backupFilePath = value; } }
         internal bool AskAndSave() { return ConfirmDiscardChanges(); }
+        /// <summary>元に戻すの外で図面を変えた (isModified)</summary>
+        internal bool blEditFile { get { return isModified; } set { isModified = value; } }
         internal void ChangeWindowTitle(string title) { UpdateWindowTitle(title); }
         internal void AddRecentFile(string fileName, List<SceneObject> loaded) { ApplyLoadedObjects(fileName, loaded); }
         #endregion

@@ -562,10 +562,15 @@ namespace caDiy3D
 
         #region 元に戻す
         /// <summary>
-        /// 開いた図面から履歴をやり直す: 読み込んだシーンだけを持ち、未編集にする
+        /// 開いた図面から履歴をやり直す: 読み込んだシーンだけを持ち、未編集にする。
+        /// 履歴の下見 (一時のリストへの読み込み) は図面の履歴に触れない。
         /// </summary>
         internal void RefreshUndoList(List<SceneObject> loaded)
         {
+            if (loaded != m_Objects)
+            {
+                return;
+            }
             m_UndoManager.Clear();
             m_UndoManager.Push(loaded, new List<SceneObject>());
             SetUndoRedoButtons(false);

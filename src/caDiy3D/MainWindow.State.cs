@@ -136,7 +136,6 @@ namespace caDiy3D
         internal string backupFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(_2xSettings.FilePath), System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath) + ".backup");
         internal bool bError;
         internal bool bInitialized;
-        internal bool blEditFile;
         internal bool bLunching;
         internal System.Windows.Forms.Timer buttonAnimationTimer;
         internal Calculator CalculatorWindow;
@@ -215,7 +214,6 @@ namespace caDiy3D
         internal double m_LayoutPanelWidth;
         internal bool m_LimitMode;
         internal _2xColorGallary m_LineColorGallary;
-        internal List<SceneObject> m_listRedo;
         internal caDiy3D.ViewModels.MainViewModel m_MainViewModel;
         internal int m_MeasureTargetIndex;
         internal int[] m_MeasureTargets;
@@ -321,11 +319,9 @@ namespace caDiy3D
         internal bool stageChange;
         internal System.Drawing.Point start;
         internal System.Windows.Point startPoint;
-        internal System.Windows.Forms.Timer startupTimer;
         internal Window subWindow;
         internal SceneObject testTrans_AABB;
         internal System.Windows.Forms.Timer tiAnimationPath;
-        internal System.Windows.Forms.Timer Timer1;
         internal System.Windows.Forms.Timer tmrConvKeyView;
         internal System.Windows.Forms.Timer tmrGuideVideo;
         internal System.Windows.Forms.Timer tmrHideMousePointer;

@@ -39,7 +39,7 @@ namespace caDiy3D
 			{
 				objPnlShape.IsSelected = true;
 			}
-			else if (viewCamera.ViewingMode == ViewingMode.eViewingEye)
+			else if (viewCamera.ViewingMode == ViewingMode.eViewingCamera)
 			{
 				objPnlCamera.IsSelected = true;
 			}
@@ -783,7 +783,7 @@ namespace caDiy3D
 		private void SaveSettingsOnClose(object sender, EventArgs e)
 		{
 			// splitter
-			if (sidePanel.IsExpanded && objPnlLayout.IsSelected is false && objPnlLayout.IsSelected is false)
+			if (sidePanel.IsExpanded && objPnlLayout.IsSelected is false && objPnlFldr.IsSelected is false)
 			{
 				settings.SidePanelWidth = grdMAIN.ColumnDefinitions[6].Width.Value;
 			}
