@@ -22,11 +22,11 @@ namespace caDiy3D
         /// <summary>Ctrl+C でコピーした部材 (貼り付けで複製される)</summary>
         private List<SceneObject> m_CopyBuffer = new List<SceneObject>();
 
-        /// <summary>W: 作業範囲 (矩形) で選択するモードにする</summary>
+        /// <summary>W: 範囲 (矩形) 選択のトグル AreaSelect を切り替える (CanvasMouseDown/Move が読む)</summary>
         private void WorkSpaceSelect(object sender, RoutedEventArgs e)
         {
-            modelingState.Mode = ModelingMode.eModelingAreaSelect;
-            Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+            AreaSelect.IsChecked = AreaSelect.IsChecked != true;
+            OnSelectionCheck(AreaSelect, e);
         }
 
         /// <summary>L / Ctrl+L / Alt+L: 金物 (歯車・ラック・ナット) は部品タブの金物グループから追加する</summary>
@@ -432,7 +432,7 @@ namespace caDiy3D
 
         private void OnMouseModeCadChecked(object sender, RoutedEventArgs e)
         {
-            WorkSpaceSelect(sender, e);
+            if (AreaSelect.IsChecked != true) WorkSpaceSelect(sender, e);
         }
 
         private void OnMouseModeTouchChecked(object sender, RoutedEventArgs e)
@@ -1085,34 +1085,25 @@ namespace caDiy3D
 
         #region 部材一覧 (切り出し) の画面
 
-        /// <summary>部品のドラッグ中か、その開始位置 (部品の左上) とポインタ位置</summary>
-        private bool m_CutDragging;
-        private Point m_CutDragStart;
-        private Point m_CutDragMouse;
-
-        /// <summary>押した部品をポインタに合わせて動かす</summary>
+        /// <summary>押した部品 (m_selectedCutPart) をポインタに合わせて動かす。m_drag と m_drugStart (ウィンドウ基準) は OnCutCanvasMouseDown が置く</summary>
         private void ViewportCanvas_PreviewMouseMove(object sender, MouseEventArgs e)
         {
-            CutPartsControl parts = m_pressedCutPart as CutPartsControl;
-            if (parts == null || e.LeftButton != MouseButtonState.Pressed) return;
-            Point mouse = e.GetPosition(cutSheetCanvas);
-            if (!m_CutDragging)
-            {
-                m_CutDragging = true;
-                m_CutDragStart = new Point(Canvas.GetLeft(parts), Canvas.GetTop(parts));
-                m_CutDragMouse = mouse;
-            }
-            Canvas.SetLeft(parts, m_CutDragStart.X + mouse.X - m_CutDragMouse.X);
-            Canvas.SetTop(parts, m_CutDragStart.Y + mouse.Y - m_CutDragMouse.Y);
+            CutPartsControl parts = m_selectedCutPart as CutPartsControl;
+            if (!m_drag || parts == null) return;
+            if (e.LeftButton != MouseButtonState.Pressed) { m_drag = false; return; }
+            Point mouse = e.GetPosition(null);
+            Canvas.SetLeft(parts, Canvas.GetLeft(parts) + mouse.X - m_drugStart.X);
+            Canvas.SetTop(parts, Canvas.GetTop(parts) + mouse.Y - m_drugStart.Y);
+            m_drugStart = mouse;
         }
 
-        /// <summary>離した所で部品を置く (別の板に移す、または元の板にスナップする)</summary>
+        /// <summary>離した所 (部品の左上) で部品を置く (別の板に移す、または元の板にスナップする)</summary>
         private void ViewportCanvas_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            CutPartsControl parts = m_pressedCutPart as CutPartsControl;
-            if (parts != null && m_CutDragging)
-                cutSheetCad.Move(parts, e.GetPosition(cutSheetCanvas), m_CutDragStart);
-            m_CutDragging = false;
+            CutPartsControl parts = m_selectedCutPart as CutPartsControl;
+            if (parts != null && m_drag)
+                cutSheetCad.Move(parts, e.GetPosition(cutSheetCanvas), new Point(Canvas.GetLeft(parts), Canvas.GetTop(parts)));
+            m_drag = false;
         }
 
         private void ViewportCanvas_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)

@@ -371,6 +371,8 @@ namespace caDiy3D
 
         #region チュートリアル (m_TutorialWindow)
         internal TutorialWindow xr { get { return m_TutorialWindow; } set { m_TutorialWindow = value; } }
+        /// <summary>F10 で出すサブウィンドウ (起動時に作られ、言語の切り替えで作り直される説明ウィンドウ)</summary>
+        internal TutorialWindow subWindow { get { return m_TutorialWindow; } }
         #endregion
 
         #region デバイスコンテキスト・リモートメッセージ (deviceContext, remoteReceiver)

@@ -322,7 +322,6 @@ namespace caDiy3D
         internal System.Drawing.Point start;
         internal System.Windows.Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
-        internal Window subWindow;
         internal SceneObject testTrans_AABB;
         internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;

@@ -12,6 +12,18 @@ namespace caDiy3D
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// メインウィンドウが開いている間は閉じずに隠す (F10 でまた出す)
+        /// </summary>
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+        {
+            if (Owner != null && Owner.IsVisible)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
     }
 
     /// <summary>
