@@ -369,6 +369,11 @@ namespace caDiy3D
         internal void UpdateMatHistoryItemList(Dictionary<int, HistoryMatListItems> oldItems, Dictionary<int, HistoryMatListItems> newItems) { RefreshPolygonHistoryItems(oldItems, newItems); }
         #endregion
 
+        #region マニピュレーターの位置を受ける作業用部材 (m_WorkObject)
+        internal SceneObject machiModel { get { return m_WorkObject; } set { m_WorkObject = value; } }
+        internal SceneObject testTrans_AABB { get { return m_WorkObject; } set { m_WorkObject = value; } }
+        #endregion
+
         #region チュートリアル (m_TutorialWindow)
         internal TutorialWindow xr { get { return m_TutorialWindow; } set { m_TutorialWindow = value; } }
         /// <summary>F10 で出すサブウィンドウ (起動時に作られ、言語の切り替えで作り直される説明ウィンドウ)</summary>

@@ -289,7 +289,6 @@ namespace caDiy3D
         internal UndoManager m_UndoManager;
         internal Window m_WaitWindow;
         internal SceneObject m_WorkObject;
-        internal SceneObject machiModel;
         internal double ManiStartAngle;
         internal float measureSubValue;
         internal float measureValue;
@@ -322,7 +321,6 @@ namespace caDiy3D
         internal System.Drawing.Point start;
         internal System.Windows.Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
-        internal SceneObject testTrans_AABB;
         internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
         internal System.Windows.Forms.Timer tmrConvKeyView;
