@@ -195,9 +195,15 @@ namespace caDiy3D
         internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
-        #region 自動再生 (m_AutoPlay)
-        internal AutoPlayState axAutoPlay { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
-        internal AutoPlayState xt { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        #region 自動再生 (m_TutorialPlayer の残り表示, m_AutoPlayTimer, 速さの rbtnAutoSpeed01/02, 一周回転の描画時間 m_PlayStopwatch)
+        internal TutorialPlayer axAutoPlay { get { return m_TutorialPlayer; } }
+        internal TutorialPlayer xt { get { return m_TutorialPlayer; } }
+        internal System.Windows.Forms.Timer ze { get { return m_AutoPlayTimer; } }
+        internal System.Windows.Forms.Timer tmrGuideVideo { get { return m_AutoPlayTimer; } }
+        internal System.Windows.Controls.Primitives.ToggleButton ahg { get { return rbtnAutoSpeed01; } }
+        internal System.Windows.Controls.Primitives.ToggleButton ahh { get { return rbtnAutoSpeed02; } }
+        internal ListBox azo { get { return LayerList_List; } }
+        internal System.Diagnostics.Stopwatch wu { get { return m_PlayStopwatch; } }
         #endregion
 
         #region ホットキー (hotKeyMonitoring)

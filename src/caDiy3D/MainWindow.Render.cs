@@ -60,6 +60,8 @@ namespace caDiy3D
             {
                 return;
             }
+            // 一周回転 (StartFullRotation) は描画にかかった時間で一コマの角度を決める
+            m_PlayStopwatch?.Restart();
             if (mode != RenderMode.RENDER_IMAGE)
             {
                 glControl.MakeCurrent();
@@ -184,6 +186,7 @@ namespace caDiy3D
             {
                 glControl.SwapBuffers();
             }
+            m_PlayStopwatch?.Stop();
         }
 
         /// <summary>

@@ -176,7 +176,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_ActionTimer;
         internal bool m_AllLimitMode;
         internal IEnumerable<HistoryMatListItems> m_aryDeleteObj;
-        internal AutoPlayState m_AutoPlay;
         internal int m_AutoPlayCount;
         internal string m_AutoPlayMessage;
         internal AutoPlayState m_AutoPlayState;
@@ -324,7 +323,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
         internal System.Windows.Forms.Timer tmrConvKeyView;
-        internal System.Windows.Forms.Timer tmrGuideVideo;
         internal System.Windows.Forms.Timer tmrHideMousePointer;
         internal Window toolWindow1;
         internal Window toolWindow2;
@@ -332,7 +330,6 @@ namespace caDiy3D
         internal Window toolWindow4;
         internal Window toolWindow5;
         internal Window videoPlayer;
-        internal Stopwatch wu;
         internal List<SceneObject> xh;
         internal DrawFader xx;
         internal string yi;
@@ -343,7 +340,6 @@ namespace caDiy3D
         internal float ysManipulateMove_Move;
         internal int ysManipulateMove_Operation;
         internal float ysManipulateRot_Move;
-        internal System.Windows.Forms.Timer ze;
         internal bool zm;
         #endregion
 
@@ -361,15 +357,12 @@ namespace caDiy3D
         internal FrameworkElement agj;
         internal FrameworkElement agk;
         internal Control ahe;
-        internal ToggleButton ahg;
-        internal ToggleButton ahh;
         internal Slider ahv;
         internal Slider ahw;
         internal System.Windows.Controls.Primitives.ToggleButton AreaSelect;
         internal Control asi;
         internal Slider AxAnt_slider;
         internal Fluent.Button azn;
-        internal ComboBox azo;
         internal ComboBox bae;
         internal ComboBox baf;
         internal Border BorderDim1Ct_D;

@@ -5213,10 +5213,8 @@ namespace caDiy3D {
                     window.ahe = (Fluent.Button)target;
                     return;
                 case 1487:
-                    window.ahg = (ToggleButton)target;
                     return;
                 case 1488:
-                    window.ahh = (ToggleButton)target;
                     return;
                 case 1489:
                     window.asi = (Fluent.Button)target;
@@ -5225,7 +5223,6 @@ namespace caDiy3D {
                     window.azn = (Fluent.Button)target;
                     return;
                 case 1491:
-                    window.azo = (ComboBox)target;
                     return;
                 case 1492:
                     window.btnEnvironmentInformation = (ToggleButton)target;
