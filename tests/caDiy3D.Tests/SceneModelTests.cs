@@ -275,5 +275,19 @@ namespace caDiy3D.Tests
             Assert.Empty(model.MeshVertex);
             Assert.Empty(model.MeshFaceInfo);
         }
+
+        [Fact]
+        public void SnapBoxFollowsTheTurnedObjectWithItsMargin()
+        {
+            LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
+            lumber.Quaternion = Quaternion.FromAxisAngle(Vector3.UnitY, MathHelper.PiOver2);
+            lumber.Location = new Vector3(1f, 0f, 0f);
+
+            OBB box = lumber.SelectHelper;
+            Assert.Equal(new Vector3(1f, 0f, 0f), box.Position);
+            Assert.Equal((0.9f + global::App.Strings.LayoutConstants.OFFSET_SIZE) / 2, box.lenZ, 5);
+            // The length axis of the box turns with the object and now lies along X.
+            Assert.Equal(1f, Math.Abs(box.Z.X), 4);
+        }
     }
 }
