@@ -84,9 +84,9 @@ namespace caDiy3D
         /// <summary>切断ハンドルのある端: 1 は前端 (前・後ろ切り)、2 は後端 (左・右切り)</summary>
         public int SubIndex { get { return m_CuttingMode == CuttingMode.eCutLeft || m_CuttingMode == CuttingMode.eCutRight ? 2 : 1; } }
 
-        /// <summary>ホットのハンドルの向き (画面、Y は下向き)</summary>
+        /// <summary>ホットのハンドルの向き (画面、Y は下向き)。サイズ・丸めのハンドルはハンドルから中心へ (ポインタの動き x, y は左・上が正)</summary>
         public Vector2 ScreenVector { get { return Mode == ModelingMode.eModelingMove ? m_Shape.ScreenVector : m_ScreenVector; } }
-        /// <summary>分度器の中心と基準の腕の先 (画面、左上原点)</summary>
+        /// <summary>分度器の中心と基準の腕の先 (GL の窓座標、左下原点; 回転ではドラッグの中心と前の点)</summary>
         public System.Drawing.Point CenterPoint { get; set; }
         public System.Drawing.Point BasePoint { get; set; }
 
@@ -319,9 +319,10 @@ namespace caDiy3D
                 case ModelingMode.eModelingSize:
                     Put(1, new Vector3(h.X, 0, 0), true); Put(2, new Vector3(-h.X, 0, 0), true);
                     Put(3, new Vector3(0, 0, h.Z), true); Put(4, new Vector3(0, 0, -h.Z), true);
-                    Put(5, new Vector3(0, h.Y, 0), true); Put(6, new Vector3(0, -h.Y, 0), true);
+                    // 5 以上は分度器の角度 (HandleDragAdjust)
                     if (m_Shape.ModelType == ModelType.eModelTypeProtractor)
                     {
+                        Put(5, new Vector3(0, h.Y, 0), true); Put(6, new Vector3(0, -h.Y, 0), true);
                         double a = Angle * Math.PI / 180.0;
                         Put(7, new Vector3((float)Math.Cos(a) * h.X, (float)Math.Sin(a) * h.X, 0), true);
                     }
@@ -354,18 +355,20 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 画面の上の点: 分度器の中心と基準の腕の先、ホットのハンドルの向き
+        /// 画面の上の点: 分度器の中心と基準の腕の先 (サイズ変更のみ。回転のドラッグは RotCircleSearch が置く)、ホットのハンドルの向き
         /// </summary>
         private void UpdateScreenPoints(ViewCamera camera)
         {
             Vector2 center, point;
             if (!camera.WorldToScreen(Location, m_ViewWidth, m_ViewHeight, out center)) return;
-            CenterPoint = new System.Drawing.Point((int)center.X, (int)center.Y);
             Vector3 arm = Vector3.Transform(new Vector3(m_Shape.Size.X / 2, 0, 0), m_Shape.Quaternion) + Location;
-            if (camera.WorldToScreen(arm, m_ViewWidth, m_ViewHeight, out point))
-                BasePoint = new System.Drawing.Point((int)point.X, (int)point.Y);
+            if (Mode == ModelingMode.eModelingSize && camera.WorldToScreen(arm, m_ViewWidth, m_ViewHeight, out point))
+            {
+                CenterPoint = new System.Drawing.Point((int)center.X, m_ViewHeight - (int)center.Y);
+                BasePoint = new System.Drawing.Point((int)point.X, m_ViewHeight - (int)point.Y);
+            }
             if (camera.WorldToScreen(DrawLocation(), m_ViewWidth, m_ViewHeight, out point))
-                m_ScreenVector = point - center;
+                m_ScreenVector = center - point;
         }
         #endregion
     }

@@ -398,6 +398,7 @@ namespace caDiy3D
                                     this.RotateSelected(10, this.axPickMove.Operation);
                                     this.RenderModelView(RenderMode.RENDER_SCREEN, this.axDrawObjectList, axRender, true);
                                 }
+                                this.pendingCommit = true;
                             }
                             else
                             {
@@ -453,6 +454,7 @@ namespace caDiy3D
                                     this.RotateSelected(10, this.axPickMove.Operation - 6);
                                     this.RenderModelView(RenderMode.RENDER_SCREEN, this.axDrawObjectList, axRender, true);
                                 }
+                                this.pendingCommit = true;
                                 // キャプション表示
                                 this.PlayBalloonAnimation(BalloonType.typeEmpty, new OpenTK.Vector3(),
                                                 (string)global::App.Strings.StringTable.dgj());
@@ -1021,6 +1023,7 @@ namespace caDiy3D
                                 // Size codes 1 to 7, including the protractor angle, go to
                                 // HandleDragAdjust.
                                 ret = HandleDragAdjust(x, y, e, false);
+                                pendingCommit |= ret;
                             }
                             break;
 
@@ -1030,6 +1033,7 @@ namespace caDiy3D
                                     axPickMove.Operation <= 4)
                             {
                                 ret = ApplyCutAngleFromPointer(pt);
+                                pendingCommit |= ret;
                             }
                             break;
 
@@ -1038,6 +1042,7 @@ namespace caDiy3D
                                     axPickMove.Operation <= 4)
                             {
                                 ret = AdjustRoundSize(x, y);
+                                pendingCommit |= ret;
                             }
                             break;
 

@@ -284,10 +284,10 @@ namespace caDiy3D
                 System.Drawing.Point centerPoint = this.tMani.CenterPoint;
                 System.Drawing.Point basePoint = this.tMani.BasePoint;
 
-                // 基準点の座標を左下原点に変換する
+                // 基準点の座標を左上原点に変換する
                 centerPoint.Y = this.glControl.Height - centerPoint.Y;
 
-                // 指定位置の座標を左下原点に変換する
+                // 指定位置の座標を左上原点に変換する
                 basePoint.Y = this.glControl.Height - basePoint.Y;
 
                 // 基準点から指定位置へのベクトル(201401修正)

@@ -110,6 +110,7 @@ namespace caDiy3D
         internal HotButtonState egMain { get { return m_HotButton; } set { m_HotButton = value; } }
         internal ManipulatorShape m_Manipulator { get { return m_HotButton?.Shape; } }
         internal System.Windows.Forms.Timer tmrAutoPlayA { get { return m_HotButtonTimer; } set { m_HotButtonTimer = value; } }
+        internal System.Windows.Forms.Timer buttonAnimationTimer { get { return m_HotButtonTimer; } }
         internal HotButtonState m_ButtonDowned { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState Option { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
@@ -195,9 +196,16 @@ namespace caDiy3D
         internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
-        #region 自動再生 (m_AutoPlay)
-        internal AutoPlayState axAutoPlay { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
-        internal AutoPlayState xt { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        #region マウスタイマー (m_MouseTimer: zooms while a view control is held; started by the press on it, stopped by the release)
+        internal System.Windows.Forms.Timer tmrHideMousePointer { get { return m_MouseTimer; } }
+        internal System.Windows.Forms.Timer mouseHoldTimer { get { return m_MouseTimer; } }
+        #endregion
+
+        #region 自動再生 (m_AutoPlayState, its timer m_AutoPlayTimer: a press on the view stops it)
+        internal AutoPlayState axAutoPlay { get { return m_AutoPlayState; } set { m_AutoPlayState = value; } }
+        internal AutoPlayState xt { get { return m_AutoPlayState; } set { m_AutoPlayState = value; } }
+        internal System.Windows.Forms.Timer tmrGuideVideo { get { return m_AutoPlayTimer; } }
+        internal System.Windows.Forms.Timer ze { get { return m_AutoPlayTimer; } }
         #endregion
 
         #region ホットキー (hotKeyMonitoring)
@@ -439,6 +447,7 @@ namespace caDiy3D
         #endregion
 
         #region 変更の記録 (CommitModelState)
+        internal bool m_pendingCommit { get { return pendingCommit; } set { pendingCommit = value; } }
         internal void UpdateEditState(bool isEdited) { CommitModelState(isEdited); }
         #endregion
 
@@ -448,6 +457,7 @@ namespace caDiy3D
 
         #region 通知のフェードのタイマー (m_DrawOpacityTimer)
         internal System.Windows.Forms.Timer noticeTimer { get { return m_DrawOpacityTimer; } set { m_DrawOpacityTimer = value; } }
+        internal System.Windows.Forms.Timer tiAnimationPath { get { return m_DrawOpacityTimer; } }
         #endregion
 
         #region 印刷リスト・用紙の向き・並べ方 (lstPrintList, comboStackMode, comboPrintArrangement)

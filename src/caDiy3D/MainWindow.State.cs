@@ -138,7 +138,6 @@ namespace caDiy3D
         internal bool bInitialized;
         internal bool blEditFile;
         internal bool bLunching;
-        internal System.Windows.Forms.Timer buttonAnimationTimer;
         internal Calculator CalculatorWindow;
         internal bool CheckSnapping;
         internal System.Drawing.Point clkPoint;
@@ -176,7 +175,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_ActionTimer;
         internal bool m_AllLimitMode;
         internal IEnumerable<HistoryMatListItems> m_aryDeleteObj;
-        internal AutoPlayState m_AutoPlay;
         internal int m_AutoPlayCount;
         internal string m_AutoPlayMessage;
         internal AutoPlayState m_AutoPlayState;
@@ -236,7 +234,6 @@ namespace caDiy3D
         internal List<SceneObject> m_Objects;
         internal SceneObject m_oProductObject;
         internal Rectangle m_PaperRect;
-        internal bool m_pendingCommit;
         internal uint[] m_PickBuffer;
         internal OpenTK.Graphics.Color4 m_PictureBackColor;
         internal bool m_PictureCanSet;
@@ -296,7 +293,6 @@ namespace caDiy3D
         internal bool mergeOnOpen;
         internal float ModifyMov_ClickRad;
         internal float ModifyRot_ClickAng;
-        internal System.Windows.Forms.Timer mouseHoldTimer;
         internal int mov_Operation;
         internal int nLastHotIndex;
         internal int nPutBit;
@@ -324,11 +320,8 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer startupTimer;
         internal Window subWindow;
         internal SceneObject testTrans_AABB;
-        internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
         internal System.Windows.Forms.Timer tmrConvKeyView;
-        internal System.Windows.Forms.Timer tmrGuideVideo;
-        internal System.Windows.Forms.Timer tmrHideMousePointer;
         internal Window toolWindow1;
         internal Window toolWindow2;
         internal Window toolWindow3;
@@ -346,7 +339,6 @@ namespace caDiy3D
         internal float ysManipulateMove_Move;
         internal int ysManipulateMove_Operation;
         internal float ysManipulateRot_Move;
-        internal System.Windows.Forms.Timer ze;
         internal bool zm;
         #endregion
 
