@@ -735,7 +735,7 @@ namespace caDiy3D
                         this.axInputModeLock.DrawRate = 100;
                         RenderModelView(RenderMode.RENDER_SCREEN, this.axDrawObjectList, axRender, false);
                     }
-                    else if (!this.tabItemModel.IsSelected && !this.earOutliner.IsSelected)
+                    else if (this.tabItemModel?.IsSelected != true && !this.earOutliner.IsSelected)
                     {
                         start.X = pt.X;
                         start.Y = pt.Y;

@@ -379,6 +379,8 @@ namespace caDiy3D
 
         #region チュートリアル (m_TutorialWindow)
         internal TutorialWindow xr { get { return m_TutorialWindow; } set { m_TutorialWindow = value; } }
+        /// <summary>ガイドビデオ (チュートリアル) の窓: while it shows, the view does no hot tracking</summary>
+        internal System.Windows.Window videoPlayer { get { return m_TutorialWindow; } }
         #endregion
 
         #region デバイスコンテキスト・リモートメッセージ (deviceContext, remoteReceiver)

@@ -327,7 +327,6 @@ namespace caDiy3D
         internal Window toolWindow3;
         internal Window toolWindow4;
         internal Window toolWindow5;
-        internal Window videoPlayer;
         internal Stopwatch wu;
         internal List<SceneObject> xh;
         internal DrawFader xx;
