@@ -110,6 +110,7 @@ namespace caDiy3D
         internal HotButtonState egMain { get { return m_HotButton; } set { m_HotButton = value; } }
         internal ManipulatorShape m_Manipulator { get { return m_HotButton?.Shape; } }
         internal System.Windows.Forms.Timer tmrAutoPlayA { get { return m_HotButtonTimer; } set { m_HotButtonTimer = value; } }
+        internal System.Windows.Forms.Timer buttonAnimationTimer { get { return m_HotButtonTimer; } }
         internal HotButtonState m_ButtonDowned { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState Option { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
@@ -193,6 +194,11 @@ namespace caDiy3D
 
         #region スタンプメニュー (m_DrawFader)
         internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
+        #endregion
+
+        #region マウスタイマー (m_MouseTimer: zooms while a view control is held; started by the press on it, stopped by the release)
+        internal System.Windows.Forms.Timer tmrHideMousePointer { get { return m_MouseTimer; } }
+        internal System.Windows.Forms.Timer mouseHoldTimer { get { return m_MouseTimer; } }
         #endregion
 
         #region 自動再生 (m_TutorialPlayer の残り表示, m_AutoPlayTimer, 速さの rbtnAutoSpeed01/02, 一周回転の描画時間 m_PlayStopwatch)
@@ -384,6 +390,8 @@ namespace caDiy3D
         internal TutorialWindow xr { get { return m_TutorialWindow; } set { m_TutorialWindow = value; } }
         /// <summary>F10 で出すサブウィンドウ (起動時に作られ、言語の切り替えで作り直される説明ウィンドウ)</summary>
         internal TutorialWindow subWindow { get { return m_TutorialWindow; } }
+        /// <summary>ガイドビデオ (チュートリアル) の窓: while it shows, the view does no hot tracking</summary>
+        internal System.Windows.Window videoPlayer { get { return m_TutorialWindow; } }
         #endregion
 
         #region デバイスコンテキスト・リモートメッセージ (deviceContext, remoteReceiver)
@@ -452,6 +460,7 @@ namespace caDiy3D
         #endregion
 
         #region 変更の記録 (CommitModelState)
+        internal bool m_pendingCommit { get { return pendingCommit; } set { pendingCommit = value; } }
         internal void UpdateEditState(bool isEdited) { CommitModelState(isEdited); }
         #endregion
 
@@ -461,6 +470,7 @@ namespace caDiy3D
 
         #region 通知のフェードのタイマー (m_DrawOpacityTimer)
         internal System.Windows.Forms.Timer noticeTimer { get { return m_DrawOpacityTimer; } set { m_DrawOpacityTimer = value; } }
+        internal System.Windows.Forms.Timer tiAnimationPath { get { return m_DrawOpacityTimer; } }
         #endregion
 
         #region 印刷リスト・用紙の向き・並べ方 (lstPrintList, comboStackMode, comboPrintArrangement)

@@ -1,4 +1,4 @@
-﻿#region using ...
+#region using ...
 using App.Strings;
 using telvoVia;
 using OpenTK;
@@ -138,7 +138,6 @@ namespace caDiy3D
         internal bool bInitialized;
         internal bool blEditFile;
         internal bool bLunching;
-        internal System.Windows.Forms.Timer buttonAnimationTimer;
         internal Calculator CalculatorWindow;
         internal bool CheckSnapping;
         internal System.Drawing.Point clkPoint;
@@ -235,7 +234,6 @@ namespace caDiy3D
         internal List<SceneObject> m_Objects;
         internal SceneObject m_oProductObject;
         internal Rectangle m_PaperRect;
-        internal bool m_pendingCommit;
         internal uint[] m_PickBuffer;
         internal OpenTK.Graphics.Color4 m_PictureBackColor;
         internal bool m_PictureCanSet;
@@ -294,7 +292,6 @@ namespace caDiy3D
         internal bool mergeOnOpen;
         internal float ModifyMov_ClickRad;
         internal float ModifyRot_ClickAng;
-        internal System.Windows.Forms.Timer mouseHoldTimer;
         internal int mov_Operation;
         internal int nLastHotIndex;
         internal int nPutBit;
@@ -320,16 +317,13 @@ namespace caDiy3D
         internal System.Drawing.Point start;
         internal System.Windows.Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
-        internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
         internal System.Windows.Forms.Timer tmrConvKeyView;
-        internal System.Windows.Forms.Timer tmrHideMousePointer;
         internal Window toolWindow1;
         internal Window toolWindow2;
         internal Window toolWindow3;
         internal Window toolWindow4;
         internal Window toolWindow5;
-        internal Window videoPlayer;
         internal List<SceneObject> xh;
         internal DrawFader xx;
         internal string yi;
