@@ -252,6 +252,8 @@ namespace caDiy3D
 
         #region レイヤーのドラッグ (dragAdorner)
         internal LayerDragAdorner dragImage { get { return dragAdorner; } set { dragAdorner = value; } }
+        /// <summary>ドラッグ中の挿入位置の目印 (OnLayerItemMouseMove が作り、ドラッグの後で外す)</summary>
+        internal System.Windows.Shapes.Rectangle dragInsertMarker { get { return dropPlaceholder; } }
         #endregion
 
         #region 切断面 (m_CuttingMode)

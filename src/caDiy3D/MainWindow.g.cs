@@ -2552,7 +2552,6 @@ namespace caDiy3D {
                     window.LayerList_List.PreviewDragOver += window.DragOverLayerList;
                     window.LayerList_List.ContextMenuOpening += window.UpdateLayerContextMenu;
                     window.LayerList_List.QueryContinueDrag += window.DragLayerContinue;
-                    window.LayerList_List.SelectionChanged += window.OnLayerSelectionChanged;
                     return;
                 case 646:
                     window.ObjectRenameMenuItem = (MenuItem)target;
@@ -2713,28 +2712,34 @@ namespace caDiy3D {
                     return;
                 case 691:
                     window.btnDeleteLayer = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
                 case 692:
                     window.btnFolderCameraAdd = (Fluent.Button)target;
-                    window.btnFolderCameraAdd.Click += window.AddCameraToLayer;
+                    window.btnFolderCameraAdd.Click += window.OnCameraButtonClick;
                     return;
                 case 693:
                     window.btnFolderDelete = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
                 case 694:
                     window.btnFolderDwn = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.MoveLayerDown;
                     return;
                 case 695:
                     window.btnFolderUp = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.MoveLayerUp;
                     return;
                 case 696:
                     window.btnLayerColor = (Fluent.Button)target;
                     return;
                 case 697:
                     window.Button_LayerMinus = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
                 case 698:
                     window.Button_LayerPlus = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
                 case 699:
                     window.cmbLayer = (ComboBox)target;
@@ -2754,9 +2759,11 @@ namespace caDiy3D {
                     return;
                 case 704:
                     window.LayerListContextMenu_CopyViewPort = (MenuItem)target;
+                    ((MenuItem)target).Click += window.AddCameraToLayer;
                     return;
                 case 705:
                     window.LayerListContextMenu_PasteViewPort = (MenuItem)target;
+                    ((MenuItem)target).Click += window.RemoveCameraFromLayer;
                     return;
                 case 706:
                     window.layerMoveButton = (Fluent.Button)target;
@@ -2821,19 +2828,15 @@ namespace caDiy3D {
                     return;
                 case 726:
                     window.btnCamera1 = (Fluent.Button)target;
-                    ((Fluent.Button)target).Click += window.OnCameraButtonClick;
                     return;
                 case 727:
                     window.btnCamera2 = (Fluent.Button)target;
-                    ((Fluent.Button)target).Click += window.OnCameraButtonClick;
                     return;
                 case 728:
                     window.btnCamera3 = (Fluent.Button)target;
-                    ((Fluent.Button)target).Click += window.OnCameraButtonClick;
                     return;
                 case 729:
                     window.btnCamera4 = (Fluent.Button)target;
-                    ((Fluent.Button)target).Click += window.OnCameraButtonClick;
                     return;
                 case 730:
                     window.btnViewSwitch1 = (Fluent.Button)target;
@@ -5223,6 +5226,7 @@ namespace caDiy3D {
                     return;
                 case 1490:
                     window.azn = (Fluent.Button)target;
+                    window.azn.Click += window.ToggleLayerColorMode;
                     return;
                 case 1491:
                     window.azo = (ComboBox)target;

@@ -436,7 +436,7 @@ namespace caDiy3D
                 {
                     SceneObject clone = null;
                     item.Clone(ref clone);
-                    item.UniqueID = NextSequenceNumber();
+                    clone.UniqueID = NextSequenceNumber();
                     newObjects.Add(clone);
                 }
             }

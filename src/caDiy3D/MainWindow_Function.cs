@@ -331,6 +331,7 @@ namespace caDiy3D
 		}
 		private void InitializeLayerList()
 		{
+			lstFolder.SelectionChanged -= new c.SelectionChangedEventHandler(OnLayerSelectionChanged);
 			lstFolder.Items.Clear();
 			LayerListItem aaaitem = new LayerListItem();
 			aaaitem.LayerText = string.Format(caDiy3D.Properties.Resources.mainbtnAddFldrFldrName, StringTable.cqm());
@@ -360,6 +361,7 @@ namespace caDiy3D
 			btnFolderUp.IsEnabled = false;
 			btnFolderDwn.IsEnabled = false;
 			btnFolderDelete.IsEnabled = false;
+			SetCameraButtonState(true);
 			c.ComboBoxItem cmbitem = new c.ComboBoxItem();
 			cmbitem.Content = aaaitem.LayerText;
 			// The combo item is tied to its layer through the Tag holding LayerID.
@@ -668,7 +670,7 @@ namespace caDiy3D
 				if (camera.RealPrintFrameMode)
 				{
 					// in printing frame mode, set width & height & x ratio & y ratio
-					camera.SetRealSize(printSettings, cmbPageOrientation.SelectedIndex, cmbPaperSize.SelectedIndex);
+					camera.SetRealSize(printSettings, cmbPageOrientation.SelectedIndex, DrawPaperRatio.SelectedIndex);
 				}
 				soundPlayer.Play(SoundType.SoundTypeCamera);
 				// save camera-data
