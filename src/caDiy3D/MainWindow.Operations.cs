@@ -295,11 +295,17 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 編集できるか: 何も選ばれていないか、選ばれたものがロックされたレイヤーにあれば編集しない
+        /// 編集できるか: 選択中のレイヤー (新しいものの置き場) がロック・非表示か、選ばれたものがロックされたレイヤーにあれば編集しない
+        /// (何も選ばれていなくても、コメントなどの追加はできる)
         /// </summary>
         private bool CanEdit()
         {
-            return m_SelectedObjects.Count > 0 && m_SelectedObjects.All(o => LayerOf(o) == null || !LayerOf(o).IsLocked);
+            LayerListItem current = LayerList_List.SelectedItem as LayerListItem;
+            if (current != null && (current.IsLocked || !current.IsLayerVisible))
+            {
+                return false;
+            }
+            return m_SelectedObjects.All(o => LayerOf(o) == null || !LayerOf(o).IsLocked);
         }
 
         /// <summary>
@@ -603,7 +609,7 @@ namespace caDiy3D
         /// </summary>
         private void bdo(object sender, RoutedEventArgs e)
         {
-            if (!CanEdit())
+            if (!CanEdit() || m_SelectedObjects.Count == 0)
             {
                 return;
             }
@@ -622,7 +628,7 @@ namespace caDiy3D
         /// </summary>
         private void bdp(object sender, RoutedEventArgs e)
         {
-            if (!CanEdit())
+            if (!CanEdit() || m_SelectedObjects.Count == 0)
             {
                 return;
             }
