@@ -156,6 +156,10 @@ namespace caDiy3D
                                                    System.Windows.MessageBoxImage.Warning);
                 }
 
+                // 用紙の向き (0 が横、1 が縦) と並べ方 (0 は一ページに一つ、1 は四つ)
+                comboStackMode.SelectedIndex = 1;
+                comboPrintArrangement.SelectedIndex = 0;
+
                 m_HotButton = new HotButtonState();
                 m_HotButton.HotChanged += OnNoOpEvent;
                 m_HotButton.HotMouseEnter += OnMeasureSentinelCheck;

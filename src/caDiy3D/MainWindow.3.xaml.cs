@@ -512,9 +512,9 @@ namespace caDiy3D
             InDim1Rf_X.Text = StringTable.ratZero;
 
             System.Drawing.Rectangle captureRect = selectRect;
-            // selectRect is measured from the top of the canvas, but OpenGL reads pixels from the
-            // bottom, so Y is flipped. On a 600-pixel-high canvas a rectangle at Top 100 with
-            // Height 50 gives Y = 600 - 100 - 50 = 450. This has to run before selectRect is
+            // selectRect is measured from the bottom of the canvas (GL coordinates), but the screen
+            // copy counts from the top, so Y is flipped. On a 600-pixel-high canvas a rectangle at
+            // Y 100 with Height 50 gives Y = 600 - 100 - 50 = 450. This has to run before selectRect is
             // cleared below.
             captureRect.Y = vp3dRender.Height - selectRect.Top - selectRect.Height;
 

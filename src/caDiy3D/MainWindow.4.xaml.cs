@@ -660,7 +660,7 @@ namespace caDiy3D
             SaveFileDialog sfdPrinter = new SaveFileDialog();
 
             sfdPrinter.Title = caDiy3D.Properties.Resources.maindlgTtlSaveImageAs;
-            sfdPrinter.FileName = ((PrintListItem)(lbxFormComent.SelectedItem)).Title;
+            sfdPrinter.FileName = ((PrintListItem)(lstPrintList.SelectedItem)).Title;
             sfdPrinter.Filter = caDiy3D.Properties.Resources.maindlgFilterbmp;
 
             // BMP is always offered. JPEG, PNG and TIFF are added only when a matching encoder is
@@ -685,6 +685,8 @@ namespace caDiy3D
             if (path != "")      //ダイアログボックスでOK
             {
                 string extension = System.IO.Path.GetExtension(path);
+                // 選択中の印刷項目のページを描き直す (印刷・PDF 出力の後は最後のページが残っている)
+                DrawPreview(lstPrintList.SelectedIndex);
 
                 if (extension == StringTable.BmpExtension())
                 {

@@ -32,7 +32,7 @@ namespace caDiy3D
 		// 印刷イベント
         private void PrintPreviewPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            System.Windows.Point dpi = GetPrinterDPI(((TextBlock)((Grid)lstPrinterList.SelectedItem).Children[0]).Text);
+            System.Windows.Point dpi = GetPrinterDPI(((TextBlock)((Grid)cmbPrinter.SelectedItem).Children[0]).Text);
             // 印刷するロケーションを作成
             RectangleF dest = new RectangleF();
             dest.X = 0;
@@ -46,11 +46,10 @@ namespace caDiy3D
             // pixels.
             dest.Width  = (int)(dest.Width  * dpi.X / 100.0);
             dest.Height = (int)(dest.Height * dpi.Y / 100.0);
-            Rectangle src = new Rectangle(0, 0, printBmp.Width, printBmp.Height);
-            
-            // DrawPrintPage draws from index 0 of printList into printBmp, so it must run before
-            // the items it used are removed.
+            // DrawPrintPage draws from index 0 of printList into a new printBmp, so it must run before
+            // the items it used are removed, and the bitmap's size is taken after it.
             DrawPrintPage(printList, 0);
+            Rectangle src = new Rectangle(0, 0, printBmp.Width, printBmp.Height);
 
             // printList works as a page queue. Arrangement 0 uses one item per page and any other
             // arrangement up to four, and HasMorePages stays true while items remain.
@@ -81,7 +80,7 @@ namespace caDiy3D
 		{
             if (lstPrintList.SelectedIndex < 0) return;
 
-            Grid printerGrid = lstPrinterList.SelectedItem as Grid;
+            Grid printerGrid = cmbPrinter.SelectedItem as Grid;
             if (printerGrid == null) return;
             TextBlock lableName = (TextBlock)printerGrid.Children[0];
 

@@ -453,7 +453,10 @@ namespace caDiy3D
         private void Backstage_IsOpenChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             if ((bool)e.NewValue)
+            {
                 RefreshHistoryPreview();
+                FillPrintList();
+            }
         }
 
         private void OnOpenRecentFileClick(object sender, RoutedEventArgs e)

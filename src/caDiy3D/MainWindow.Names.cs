@@ -134,6 +134,11 @@ namespace caDiy3D
         internal FigureState xd { get { return m_FigureState; } set { m_FigureState = value; } }
         #endregion
 
+        #region 範囲選択の四角 (axSelection, GL の左下からの座標)
+        internal System.Drawing.Rectangle selectRect { get { return axSelection; } set { axSelection = value; } }
+        internal System.Drawing.Rectangle m_SelectionRect { get { return axSelection; } set { axSelection = value; } }
+        #endregion
+
         #region GL ビュー (glControl)
         internal GLControl OpenGLControl_Graphic { get { return glControl; } set { glControl = value; } }
         internal GLControl vp3dRender { get { return glControl; } set { glControl = value; } }
@@ -281,6 +286,7 @@ namespace caDiy3D
 
         #region 印刷画像 (printBmp)
         internal System.Drawing.Bitmap m_ImgPrintOutAll { get { return printBmp; } set { printBmp = value; } }
+        internal System.Drawing.Bitmap exportBitmap { get { return printBmp; } set { printBmp = value; } }
         #endregion
 
         #region 選択 (m_SelectedObjects)

@@ -485,6 +485,30 @@ namespace caDiy3D
         }
 
         /// <summary>
+        /// 印刷リストを作り直す: カメラを持つレイヤーごとに一項目 (一つもなければ今のビューを選択中のレイヤーの名前で)。
+        /// 実寸枠のカメラは今の印刷範囲に合わせ、先頭を選んでプレビューを出す
+        /// </summary>
+        private void FillPrintList()
+        {
+            lstPrintList.Items.Clear();
+            foreach (LayerListItem layer in lstFolder.Items.OfType<LayerListItem>().Where(l => l.Camera != null))
+            {
+                lstPrintList.Items.Add(new PrintListItem { Title = layer.LayerText, Camera = layer.Camera });
+            }
+            if (lstPrintList.Items.Count == 0)
+            {
+                LayerListItem current = lstFolder.SelectedItem as LayerListItem;
+                lstPrintList.Items.Add(new PrintListItem { Title = current != null ? current.LayerText : "", Camera = new ViewCamera(m_Camera) });
+            }
+            foreach (PrintListItem item in lstPrintList.Items)
+            {
+                if (item.Camera.RealPrintFrameMode)
+                    item.Camera.SetRealSize(printPrintBoundsRect, comboStackMode.SelectedIndex, comboPrintArrangement.SelectedIndex);
+            }
+            lstPrintList.SelectedIndex = 0;
+        }
+
+        /// <summary>
         /// 印刷リストの index の項目からの一ページを描いてプレビューに出す (範囲外なら消す)
         /// </summary>
         private void ShowPrintPage(int index)

@@ -154,7 +154,6 @@ namespace caDiy3D
         internal int drawPlane;
         internal ModelListItem dummyMatItem;
         internal caDIY3D_ErrorLog.MainWindow errLogMainWindow;
-        internal System.Drawing.Bitmap exportBitmap;
         internal bool FileLoadSpeferDo;
         internal bool fileOpenRequested;
         internal System.Windows.Forms.Timer g_cursor;
@@ -263,7 +262,6 @@ namespace caDiy3D
         internal Vector3? m_SavedPosition;
         internal _2xColorGallary m_ScrewColorGallary;
         internal List<SceneObject> m_SelectedObjects;
-        internal Rectangle m_SelectionRect;
         internal Stopwatch m_SerialStopwatch;
         internal _2xSettings m_Settings;
         internal double m_SidePanelWidth;
@@ -313,7 +311,6 @@ namespace caDiy3D
         internal float rot_Angle;
         internal bool saveRestricted;
         internal System.Windows.Forms.Timer scaleChangeTimer;
-        internal Rectangle selectRect;
         internal string sFileName = "";
         internal float sld_ResultVAsize;
         internal float snapValue;

@@ -85,6 +85,7 @@ namespace caDiy3D {
                     return;
                 case 20:
                     window.cmbPrinter = (ComboBox)target;
+                    window.cmbPrinter.SelectionChanged += window.OnPrinterSelectionChanged;
                     return;
                 case 21:
                     window.cmbPaperSize = (ComboBox)target;
@@ -2697,7 +2698,6 @@ namespace caDiy3D {
                     return;
                 case 686:
                     window.lstPrinterList = (ListBox)target;
-                    window.lstPrinterList.SelectionChanged += window.OnPrinterSelectionChanged;
                     return;
                 case 687:
                     window.Print_Preview = (Fluent.Button)target;

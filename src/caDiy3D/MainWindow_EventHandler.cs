@@ -725,7 +725,7 @@ namespace caDiy3D
         /// </summary>
         private void ToggleCaptureMode(object sender, RoutedEventArgs e)
         {
-            ToggleButton control = (ToggleButton)Ribbon_License;
+            ToggleButton control = (ToggleButton)Ribbon_Tgl_Capture;
             // While capture mode is on, clipboard copy and print preview are disabled. Turning it
             // off restores them and sets the disable tooltips back.
             if (control.IsChecked == true)
@@ -762,7 +762,7 @@ namespace caDiy3D
         private void CaptureScreenRegion(System.Drawing.Rectangle rect)
         {
             // Capture mode is switched off before anything else, whether or not the copy succeeds.
-            ToggleButton control = (ToggleButton)Ribbon_License;
+            ToggleButton control = (ToggleButton)Ribbon_Tgl_Capture;
             control.IsChecked = false;
 
             print( "" );
@@ -923,8 +923,8 @@ namespace caDiy3D
                     resultRect.Width = (int)(resultRect.Width * ratio.X / 100);
                     resultRect.Height = (int)(resultRect.Height * ratio.Y / 100);
 
-                    System.Drawing.Rectangle cloneRect = new System.Drawing.Rectangle(0, 0, m_ImgPrintOutAll.Width, m_ImgPrintOutAll.Height);
                     DrawViewPort(m_ArrPrint, 0);
+                    System.Drawing.Rectangle cloneRect = new System.Drawing.Rectangle(0, 0, m_ImgPrintOutAll.Width, m_ImgPrintOutAll.Height);
                     if (DrawPaperRatio.SelectedIndex == 0)
                     {
                         m_ArrPrint.RemoveAt(0);
