@@ -405,6 +405,7 @@ namespace caDiy3D
         #region 規格材の保存が要る (stageChange)
         internal bool msbSaveFlag { get { return stageChange; } set { stageChange = value; } }
         internal bool _isEdited { get { return stageChange; } set { stageChange = value; } }
+        internal bool m_bIsPartsListChanged { get { return stageChange; } set { stageChange = value; } }
         #endregion
 
         #region 置くボタン (afm) の説明, readme, チュートリアルの再生 (m_TutorialPlayer)

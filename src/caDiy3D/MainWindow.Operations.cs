@@ -771,7 +771,6 @@ namespace caDiy3D
         /// </summary>
         private void SetChangedJointFlag(bool changed)
         {
-            m_bIsPartsListChanged = changed;
             if (changed)
             {
                 MarkFileModified();

@@ -4,6 +4,7 @@ using Fluent;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Input;
@@ -601,6 +602,35 @@ namespace caDiy3D
         }
 
         /// <summary>
+        /// 規格材のツリー (種類 → サイズ)、DIY 材料の一覧の組み込み表より後ろ (ユーザーの材料)、
+        /// ポリゴン一覧 (グループ名がジャンル名) をマネージャーの一覧へ書き戻す (保存の前に)。
+        /// サイズを持たない種類はファイルに残らない
+        /// </summary>
+        private void StoreStandardTrees()
+        {
+            System.Windows.Controls.TreeView[] trees = { treeViewLumberMaterial, treeViewPineBoardMaterial, treeViewPlywoodMaterial, treeViewCylinderMaterial, treeViewRoundBoardMaterial };
+            List<_2xStandard>[] lists = { m_StandardManager.ListLumber, m_StandardManager.ListPineBoard, m_StandardManager.ListPlywood, m_StandardManager.ListCylinder, m_StandardManager.ListRoundBoard };
+            for (int i = 0; i < trees.Length; i++)
+            {
+                lists[i].Clear();
+                lists[i].AddRange(trees[i].Items.OfType<StandardTreeViewItem>().SelectMany(kind => kind.Items.OfType<StandardTreeViewItem>()).Select(size => size.Property));
+            }
+            List<DiyMaterialInfo> table = new List<DiyMaterialInfo>();
+            DiyMaterialTable.SetMaterialTable(ref table);
+            m_StandardManager.ListDiyMaterial.Clear();
+            m_StandardManager.ListDiyMaterial.AddRange(diyMaterialList.Skip(table.Count));
+            m_StandardManager.ListOtherObject.Clear();
+            foreach (System.Windows.Controls.Expander group in m_MaterialExpanderWrap.Children.OfType<System.Windows.Controls.Expander>())
+            {
+                foreach (ModelListItem_Polygon item in ((System.Windows.Controls.WrapPanel)group.Content).Children.OfType<ModelListItem_Polygon>().Where(i => i.Property != null))
+                {
+                    item.Property.GenreName = ((EditableTitleGrid)group.Header).Title;
+                    m_StandardManager.ListOtherObject.Add(item.Property);
+                }
+            }
+        }
+
+        /// <summary>
         /// 閉じる前の二つ目の確認: 規格材を編集していれば保存するか聞く。キャンセルなら false
         /// </summary>
         internal bool ConfirmClose()
@@ -616,6 +646,7 @@ namespace caDiy3D
             }
             if (result == MessageBoxResult.Yes)
             {
+                StoreStandardTrees();
                 m_StandardManager.SaveFile();
                 stageChange = false;
             }

@@ -181,7 +181,6 @@ namespace caDiy3D
         internal AutoPlayState m_AutoPlayState;
         internal System.Windows.Forms.Timer m_AutoPlayTimer;
         internal BalloonHelper m_Balloon;
-        internal bool m_bIsPartsListChanged;
         internal bool m_bSuppressDiyMatInput;
         internal ViewCamera m_Camera;
         internal CommentInputWindow m_CommentWindow;
