@@ -110,6 +110,7 @@ namespace caDiy3D
         internal HotButtonState egMain { get { return m_HotButton; } set { m_HotButton = value; } }
         internal ManipulatorShape m_Manipulator { get { return m_HotButton?.Shape; } }
         internal System.Windows.Forms.Timer tmrAutoPlayA { get { return m_HotButtonTimer; } set { m_HotButtonTimer = value; } }
+        internal System.Windows.Forms.Timer buttonAnimationTimer { get { return m_HotButtonTimer; } }
         internal HotButtonState m_ButtonDowned { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState Option { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
@@ -200,9 +201,20 @@ namespace caDiy3D
         internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
-        #region 自動再生 (m_AutoPlay)
-        internal AutoPlayState axAutoPlay { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
-        internal AutoPlayState xt { get { return m_AutoPlay; } set { m_AutoPlay = value; } }
+        #region マウスタイマー (m_MouseTimer: zooms while a view control is held; started by the press on it, stopped by the release)
+        internal System.Windows.Forms.Timer tmrHideMousePointer { get { return m_MouseTimer; } }
+        internal System.Windows.Forms.Timer mouseHoldTimer { get { return m_MouseTimer; } }
+        #endregion
+
+        #region 自動再生 (m_TutorialPlayer の残り表示, m_AutoPlayTimer, 速さの rbtnAutoSpeed01/02, 一周回転の描画時間 m_PlayStopwatch)
+        internal TutorialPlayer axAutoPlay { get { return m_TutorialPlayer; } }
+        internal TutorialPlayer xt { get { return m_TutorialPlayer; } }
+        internal System.Windows.Forms.Timer ze { get { return m_AutoPlayTimer; } }
+        internal System.Windows.Forms.Timer tmrGuideVideo { get { return m_AutoPlayTimer; } }
+        internal System.Windows.Controls.Primitives.ToggleButton ahg { get { return rbtnAutoSpeed01; } }
+        internal System.Windows.Controls.Primitives.ToggleButton ahh { get { return rbtnAutoSpeed02; } }
+        internal ListBox azo { get { return LayerList_List; } }
+        internal System.Diagnostics.Stopwatch wu { get { return m_PlayStopwatch; } }
         #endregion
 
         #region ホットキー (hotKeyMonitoring)
@@ -257,6 +269,8 @@ namespace caDiy3D
 
         #region レイヤーのドラッグ (dragAdorner)
         internal LayerDragAdorner dragImage { get { return dragAdorner; } set { dragAdorner = value; } }
+        /// <summary>ドラッグ中の挿入位置の目印 (OnLayerItemMouseMove が作り、ドラッグの後で外す)</summary>
+        internal System.Windows.Shapes.Rectangle dragInsertMarker { get { return dropPlaceholder; } }
         #endregion
 
         #region 切断面 (m_CuttingMode)
@@ -375,8 +389,17 @@ namespace caDiy3D
         internal void UpdateMatHistoryItemList(Dictionary<int, HistoryMatListItems> oldItems, Dictionary<int, HistoryMatListItems> newItems) { RefreshPolygonHistoryItems(oldItems, newItems); }
         #endregion
 
+        #region マニピュレーターの位置を受ける作業用部材 (m_WorkObject)
+        internal SceneObject machiModel { get { return m_WorkObject; } set { m_WorkObject = value; } }
+        internal SceneObject testTrans_AABB { get { return m_WorkObject; } set { m_WorkObject = value; } }
+        #endregion
+
         #region チュートリアル (m_TutorialWindow)
         internal TutorialWindow xr { get { return m_TutorialWindow; } set { m_TutorialWindow = value; } }
+        /// <summary>F10 で出すサブウィンドウ (起動時に作られ、言語の切り替えで作り直される説明ウィンドウ)</summary>
+        internal TutorialWindow subWindow { get { return m_TutorialWindow; } }
+        /// <summary>ガイドビデオ (チュートリアル) の窓: while it shows, the view does no hot tracking</summary>
+        internal System.Windows.Window videoPlayer { get { return m_TutorialWindow; } }
         #endregion
 
         #region デバイスコンテキスト・リモートメッセージ (deviceContext, remoteReceiver)
@@ -446,6 +469,7 @@ namespace caDiy3D
         #endregion
 
         #region 変更の記録 (CommitModelState)
+        internal bool m_pendingCommit { get { return pendingCommit; } set { pendingCommit = value; } }
         internal void UpdateEditState(bool isEdited) { CommitModelState(isEdited); }
         #endregion
 
@@ -455,6 +479,7 @@ namespace caDiy3D
 
         #region 通知のフェードのタイマー (m_DrawOpacityTimer)
         internal System.Windows.Forms.Timer noticeTimer { get { return m_DrawOpacityTimer; } set { m_DrawOpacityTimer = value; } }
+        internal System.Windows.Forms.Timer tiAnimationPath { get { return m_DrawOpacityTimer; } }
         #endregion
 
         #region 印刷リスト・用紙の向き・並べ方 (lstPrintList, comboStackMode, comboPrintArrangement)

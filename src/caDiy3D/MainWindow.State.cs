@@ -1,4 +1,4 @@
-﻿#region using ...
+#region using ...
 using App.Strings;
 using telvoVia;
 using OpenTK;
@@ -138,7 +138,6 @@ namespace caDiy3D
         internal bool bInitialized;
         internal bool blEditFile;
         internal bool bLunching;
-        internal System.Windows.Forms.Timer buttonAnimationTimer;
         internal Calculator CalculatorWindow;
         internal bool CheckSnapping;
         internal System.Drawing.Point clkPoint;
@@ -175,7 +174,6 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_ActionTimer;
         internal bool m_AllLimitMode;
         internal IEnumerable<HistoryMatListItems> m_aryDeleteObj;
-        internal AutoPlayState m_AutoPlay;
         internal int m_AutoPlayCount;
         internal string m_AutoPlayMessage;
         internal AutoPlayState m_AutoPlayState;
@@ -234,7 +232,6 @@ namespace caDiy3D
         internal List<SceneObject> m_Objects;
         internal SceneObject m_oProductObject;
         internal Rectangle m_PaperRect;
-        internal bool m_pendingCommit;
         internal uint[] m_PickBuffer;
         internal OpenTK.Graphics.Color4 m_PictureBackColor;
         internal bool m_PictureCanSet;
@@ -286,14 +283,12 @@ namespace caDiy3D
         internal UndoManager m_UndoManager;
         internal Window m_WaitWindow;
         internal SceneObject m_WorkObject;
-        internal SceneObject machiModel;
         internal double ManiStartAngle;
         internal float measureSubValue;
         internal float measureValue;
         internal bool mergeOnOpen;
         internal float ModifyMov_ClickRad;
         internal float ModifyRot_ClickAng;
-        internal System.Windows.Forms.Timer mouseHoldTimer;
         internal int mov_Operation;
         internal int nLastHotIndex;
         internal int nPutBit;
@@ -318,20 +313,13 @@ namespace caDiy3D
         internal System.Drawing.Point start;
         internal System.Windows.Point startPoint;
         internal System.Windows.Forms.Timer startupTimer;
-        internal Window subWindow;
-        internal SceneObject testTrans_AABB;
-        internal System.Windows.Forms.Timer tiAnimationPath;
         internal System.Windows.Forms.Timer Timer1;
         internal System.Windows.Forms.Timer tmrConvKeyView;
-        internal System.Windows.Forms.Timer tmrGuideVideo;
-        internal System.Windows.Forms.Timer tmrHideMousePointer;
         internal Window toolWindow1;
         internal Window toolWindow2;
         internal Window toolWindow3;
         internal Window toolWindow4;
         internal Window toolWindow5;
-        internal Window videoPlayer;
-        internal Stopwatch wu;
         internal List<SceneObject> xh;
         internal DrawFader xx;
         internal string yi;
@@ -342,7 +330,6 @@ namespace caDiy3D
         internal float ysManipulateMove_Move;
         internal int ysManipulateMove_Operation;
         internal float ysManipulateRot_Move;
-        internal System.Windows.Forms.Timer ze;
         internal bool zm;
         #endregion
 
@@ -360,15 +347,12 @@ namespace caDiy3D
         internal FrameworkElement agj;
         internal FrameworkElement agk;
         internal Control ahe;
-        internal ToggleButton ahg;
-        internal ToggleButton ahh;
         internal Slider ahv;
         internal Slider ahw;
         internal System.Windows.Controls.Primitives.ToggleButton AreaSelect;
         internal Control asi;
         internal Slider AxAnt_slider;
         internal Fluent.Button azn;
-        internal ComboBox azo;
         internal ComboBox bae;
         internal ComboBox baf;
         internal Border BorderDim1Ct_D;
@@ -1180,8 +1164,6 @@ namespace caDiy3D
         /// <summary>一周回転: 回した角度と一回の角度 (StartFullRotation が描画の速さから決める)</summary>
         internal int m_RotatedAngle;
         internal int m_RotationStep;
-        /// <summary>レイヤーのドラッグ中に挿入位置を示す線 (レイヤーリストの中でただ一つの Rectangle)</summary>
-        internal System.Windows.Shapes.Rectangle dragInsertMarker = new System.Windows.Shapes.Rectangle { Height = 2, Fill = System.Windows.Media.Brushes.DodgerBlue, IsHitTestVisible = false };
         #endregion
 
         #region mwmethC
