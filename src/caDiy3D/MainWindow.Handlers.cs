@@ -456,6 +456,7 @@ namespace caDiy3D
             {
                 LoadFileHistoryList();
                 RefreshHistoryPreview();
+                FillPrintList();
             }
         }
 

@@ -135,6 +135,11 @@ namespace caDiy3D
         internal FigureState xd { get { return m_FigureState; } set { m_FigureState = value; } }
         #endregion
 
+        #region 範囲選択の四角 (axSelection, GL の左下からの座標)
+        internal System.Drawing.Rectangle selectRect { get { return axSelection; } set { axSelection = value; } }
+        internal System.Drawing.Rectangle m_SelectionRect { get { return axSelection; } set { axSelection = value; } }
+        #endregion
+
         #region GL ビュー (glControl)
         internal GLControl OpenGLControl_Graphic { get { return glControl; } set { glControl = value; } }
         internal GLControl vp3dRender { get { return glControl; } set { glControl = value; } }
@@ -295,6 +300,7 @@ namespace caDiy3D
 
         #region 印刷画像 (printBmp)
         internal System.Drawing.Bitmap m_ImgPrintOutAll { get { return printBmp; } set { printBmp = value; } }
+        internal System.Drawing.Bitmap exportBitmap { get { return printBmp; } set { printBmp = value; } }
         #endregion
 
         #region 選択 (m_SelectedObjects)
@@ -428,6 +434,7 @@ namespace caDiy3D
         #region 規格材の保存が要る (stageChange)
         internal bool msbSaveFlag { get { return stageChange; } set { stageChange = value; } }
         internal bool _isEdited { get { return stageChange; } set { stageChange = value; } }
+        internal bool m_bIsPartsListChanged { get { return stageChange; } set { stageChange = value; } }
         #endregion
 
         #region 置くボタン (afm) の説明, readme, チュートリアルの再生 (m_TutorialPlayer)
