@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using caDiy3D;
 using caDIY3D_ErrorLog;
 using Xunit;
@@ -41,15 +42,14 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
-        public void ErrorLogKeepsEveryWrittenExceptionForTheViewer()
+        public void ErrorLogKeepsEveryExceptionTheProgramLogsForTheViewer()
         {
             ErrorLog.Folder = Path.Combine(Path.GetTempPath(), "caDiy3D.Tests." + Guid.NewGuid().ToString("N"));
             try
             {
-                Assert.Equal("", ErrorLog.Read("app"));
-                ErrorLog.Write("app", new InvalidOperationException("first"));
-                ErrorLog.Write("app", new ArgumentException("second"));
-                string log = ErrorLog.Read("app");
+                Logger.GetInstance().WriteException(new InvalidOperationException("first"));
+                Logger.GetInstance().WriteException(new ArgumentException("second"));
+                string log = ErrorLog.Read(Path.GetFileNameWithoutExtension(Directory.GetFiles(ErrorLog.Folder, "*.log").Single()));
                 Assert.Contains("InvalidOperationException: first", log);
                 Assert.Contains("ArgumentException: second", log);
             }

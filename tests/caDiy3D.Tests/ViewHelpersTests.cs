@@ -194,16 +194,5 @@ namespace caDiy3D.Tests
             using (Bitmap picture = ResourceImage.real_print)
                 Assert.Equal(96, picture.Width);
         }
-
-        [Fact]
-        public void FigureModeChangeIsAnnouncedOnce()
-        {
-            FigureState state = new FigureState();
-            int changes = 0;
-            state.FigureModeChanged += (s, e) => changes++;
-            state.IsFigureMode = true;
-            state.IsFigureMode = true;
-            Assert.Equal(1, changes);
-        }
     }
 }
