@@ -26,7 +26,7 @@ namespace caDiy3D
         #region 新規
         public MainWindow()
         {
-            m_HistoryMatListItems = new List<HistoryMatListItems>();
+            m_histroyMatItems = new List<HistoryMatListItems>();
             m_PrevAdjustValueX = 999999f;
             m_PrevAdjustValueY = 999999f;
             m_NextUniqueId = 1;

@@ -439,7 +439,6 @@ namespace caDiy3D
         internal RadioButton ImageAlignYRadio;
         internal RadioButton ImageAlignZRadio;
         internal Label ImagePreviewLabel;
-        internal Image ImagePreviewImage;
         internal Button ApplyImageButton;
         internal Button OpenImageFileButton;
         internal Button ClearImageButton;

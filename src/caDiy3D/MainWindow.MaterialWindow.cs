@@ -681,7 +681,8 @@ namespace caDiy3D
     #region ファイルが存在していた場合model_polygonlistの更新と3d描画をはじめる。
     private void PolygonItemSelected(object sender, System.EventArgs e)
     {
-      ModelListItem_Polygon wListItem = (ModelListItem_Polygon)sender;
+      // The polygon buttons of the ribbon pass no list item: the checked (or first) item is shown.
+      ModelListItem_Polygon wListItem = sender as ModelListItem_Polygon;
       ShowPolygonModel(false, false, wListItem);
     }
 

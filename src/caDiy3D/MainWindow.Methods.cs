@@ -832,6 +832,7 @@ namespace caDiy3D
 
 			m_CopyList.Add(tmpMaterial);
 			SetChangedJointFlag(true);
+			AddHistoryItemForSelection();	// 使った材料を材料の履歴へ
 
 			_obj3DModel.Mode = ModelingMode.eModelingMove; //モードを「ヒトデ」に
 

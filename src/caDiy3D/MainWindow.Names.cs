@@ -204,6 +204,8 @@ namespace caDiy3D
         #region マウスタイマー (m_MouseTimer: zooms while a view control is held; started by the press on it, stopped by the release)
         internal System.Windows.Forms.Timer tmrHideMousePointer { get { return m_MouseTimer; } }
         internal System.Windows.Forms.Timer mouseHoldTimer { get { return m_MouseTimer; } }
+        /// <summary>ファイルを読む間は止める (カーソルの位置を追うタイマー)</summary>
+        internal System.Windows.Forms.Timer g_cursor { get { return m_MouseTimer; } }
         #endregion
 
         #region 自動再生 (m_TutorialPlayer の残り表示, m_AutoPlayTimer, 速さの rbtnAutoSpeed01/02, 一周回転の描画時間 m_PlayStopwatch)
@@ -393,6 +395,8 @@ namespace caDiy3D
 
         #region 材料の履歴 (m_histroyMatItems)
         internal void UpdateMatHistoryItemList(Dictionary<int, HistoryMatListItems> oldItems, Dictionary<int, HistoryMatListItems> newItems) { RefreshPolygonHistoryItems(oldItems, newItems); }
+        /// <summary>材料の履歴にある項目 (一覧から動かした・作り直した材料の履歴を探す)</summary>
+        internal IEnumerable<HistoryMatListItems> m_aryDeleteObj { get { return m_histroyMatItems; } }
         #endregion
 
         #region マニピュレーターの位置を受ける作業用部材 (m_WorkObject)
@@ -500,6 +504,11 @@ namespace caDiy3D
         internal StackPanel DIYMatListsStackPanel { get { return stackPanelDiyMaterial; } set { stackPanelDiyMaterial = value; } }
         internal StackPanel Model_PolygonListsStackPanel { get { return m_MaterialExpanderWrap; } set { m_MaterialExpanderWrap = value; } }
         internal void OpenTextureFileWindow(string path, System.Windows.Controls.Image image, StandardType type) { SetImage(path, image, type); }
+        /// <summary>規格材の画像 (Tag にパス) と材質 (テクスチャ番号) の選択</summary>
+        internal System.Windows.Controls.Image mtsImgDrawPathTB { get { return standardImage; } }
+        internal System.Windows.Controls.ComboBox mtsCmbMatNumber { get { return standardTextureComboBox; } }
+        /// <summary>部品の追加タブ (見出しで追加か置き換えかを決める)</summary>
+        internal System.Windows.Controls.TabItem TabStandard { get { return ribbonTabAddObject; } }
         #endregion
 
         #region 分度器の角度 (InDim1Sz_Angle)

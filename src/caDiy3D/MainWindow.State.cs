@@ -154,7 +154,6 @@ namespace caDiy3D
         internal caDIY3D_ErrorLog.MainWindow errLogMainWindow;
         internal bool FileLoadSpeferDo;
         internal bool fileOpenRequested;
-        internal System.Windows.Forms.Timer g_cursor;
         internal GLControl glControl;
         internal System.Windows.Size glPrint;
         internal int hotIndex;
@@ -172,7 +171,6 @@ namespace caDiy3D
         internal Brush[] layerColors = { System.Windows.Media.Brushes.SteelBlue, System.Windows.Media.Brushes.IndianRed, System.Windows.Media.Brushes.SeaGreen, System.Windows.Media.Brushes.Goldenrod, System.Windows.Media.Brushes.MediumPurple, System.Windows.Media.Brushes.Chocolate, System.Windows.Media.Brushes.CadetBlue, System.Windows.Media.Brushes.OliveDrab };
         internal System.Windows.Forms.Timer m_ActionTimer;
         internal bool m_AllLimitMode;
-        internal IEnumerable<HistoryMatListItems> m_aryDeleteObj;
         internal int m_AutoPlayCount;
         internal string m_AutoPlayMessage;
         internal AutoPlayState m_AutoPlayState;
@@ -200,7 +198,6 @@ namespace caDiy3D
         internal float m_fRuiseki_Wheel;
         internal float m_fRuiseki_Y;
         internal GraphicsMode m_GraphicsMode;
-        internal List<HistoryMatListItems> m_HistoryMatListItems;
         internal List<HistoryMatListItems> m_histroyMatItems;
         internal HotButtonState m_HotButton;
         internal System.Windows.Forms.Timer m_HotButtonTimer;
@@ -330,7 +327,6 @@ namespace caDiy3D
         #endregion
 
         #region コントロール (code-behind reads them; set by the connector's cases 672 and on: the Tools expander of MainWindow.xaml)
-        internal StackPanel _dynMatObjectStackPanel;
         internal Control abp;
         internal Image acj;
         internal ToggleButton aev;
@@ -626,7 +622,6 @@ namespace caDiy3D
         internal Control imgRight90;
         internal Control imgRotate180;
         internal Control imgRotate90;
-        internal FrameworkElement imgStandardPicture;
         internal TextBox InDim1Ct_D;
         internal TextBox InDim1Ct_X;
         internal TextBox InDim1Ct_Y;
@@ -734,8 +729,6 @@ namespace caDiy3D
         internal Control MovePositionZ_Numeric;
         internal Control MovePositionZ_Slider;
         internal ComboBox mtsCmbMatColor;
-        internal ComboBox mtsCmbMatNumber;
-        internal FrameworkElement mtsImgDrawPathTB;
         internal Label mtsInpT1ChamferStd;
         internal FrameworkElement mtsInpT1GridStd;
         internal Label mtsInpT1MarginStd;
@@ -994,7 +987,6 @@ namespace caDiy3D
         internal TabItem tabLabelHome;
         internal TabItem tabModeling;
         internal FrameworkElement tabRightPalette;
-        internal TabItem TabStandard;
         internal TabItem TabString;
         internal Control tb8_ScrewPosition;
         internal TextBox tbDukeCommentEdit;

@@ -80,7 +80,7 @@ namespace caDiy3D
                 m_oProductObject.FinalizeGL();
             }
             m_oProductObject = new BooleanModel(m_oProductObject);
-            string imagePath = imgStandardPicture.Tag.ToString();                    // 画像パス
+            string imagePath = Userimage_Lists.Tag.ToString();                    // 画像パス
 
             // If no file exists at the Tag path, that path is stored unchanged and nothing is
             // copied.
@@ -576,7 +576,8 @@ namespace caDiy3D
                 }
             }
 
-            // 再描画
+            // 選択を新しい部材に移して再描画
+            UpdateSelectionState(true);
             RenderScene(MainWindow.RenderMode.RENDER_SCREEN, m_oObjects, m_pPerspectiveWindow, false);
         }
 
@@ -1158,7 +1159,7 @@ namespace caDiy3D
             if (m_oProductObject.ModelType == ModelType.eModelTypeDiyMaterial)
             {
                 WrapPanel grid = null;
-                ModelListItem item = FindCheckedItem(_dynMatObjectStackPanel, ref grid, ModelListItemType.eTypeDiyMat);
+                ModelListItem item = FindCheckedItem(stackPanelDiyMaterial, ref grid, ModelListItemType.eTypeDiyMat);
 
                 if (item == null)
                 {

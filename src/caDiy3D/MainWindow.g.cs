@@ -1727,7 +1727,7 @@ namespace caDiy3D {
                     window.ImagePreviewLabel = (Label)target;
                     return;
                 case 448:
-                    window.ImagePreviewImage = (Image)target;
+                    window.Userimage_Lists = (Image)target;
                     return;
                 case 449:
                     window.ApplyImageButton = (Button)target;
@@ -2999,7 +2999,6 @@ namespace caDiy3D {
                     window.fontSizeTextBox.MouseWheel += window.OnFontSizeWheel;
                     return;
                 case 777:
-                    window.imgStandardPicture = (Image)target;
                     return;
                 case 778:
                     window.PicturePathLabel = (TextBox)target;
@@ -3290,7 +3289,6 @@ namespace caDiy3D {
                     window.materialTabItem = (TabItem)target;
                     return;
                 case 870:
-                    window._dynMatObjectStackPanel = (StackPanel)target;
                     return;
                 case 871:
                     window.btnCurrentDiyMatColor00 = (Fluent.Button)target;
@@ -3546,10 +3544,8 @@ namespace caDiy3D {
                     window.mtsCmbMatColor = (ComboBox)target;
                     return;
                 case 955:
-                    window.mtsCmbMatNumber = (ComboBox)target;
                     return;
                 case 956:
-                    window.mtsImgDrawPathTB = (StackPanel)target;
                     return;
                 case 957:
                     window.mtsInpT1ChamferStd = (Label)target;
@@ -3817,15 +3813,16 @@ namespace caDiy3D {
                     return;
                 case 1045:
                     window.treeViewCylinderMaterial = (TreeView)target;
+                    window.treeViewCylinderMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 1046:
                     window.treeViewRoundBoardMaterial = (TreeView)target;
+                    window.treeViewRoundBoardMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 1047:
                     window.txtSpecificGravity = (TextBox)target;
                     return;
                 case 1048:
-                    window.Userimage_Lists = (Image)target;
                     return;
                 case 1049:
                     window.UVMap = (Image)target;

@@ -20,6 +20,7 @@ namespace caDiy3D
         {
 
             FillSizePresetMenu(_2xStandard);
+            standardTextureComboBox.ItemsSource = global::App.Strings.TextureCatalog.texNames;
 
             // This assumes StandardType values run 0..N-1 without gaps. Any value the switch does
             // not handle is skipped by its default branch.
@@ -383,7 +384,7 @@ namespace caDiy3D
             polygon.ImagePath = standard.ImagePath;
             polygon.CheckBoxVisibility.IsChecked = standard.ItemVisibled;
             polygon.ToolTip = polygon.ModelName;
-            polygon.MouseDown += OnLayerItemMouseDown;
+            polygon.MouseDown += PolygonItemSelected;
             polygon.MouseDoubleClick += OnAddObjectToggleClick;
             polygon.MouseLeftButtonDown += OnItemMouseDown;
             polygon.MouseLeftButtonUp += OnItemMouseUp;

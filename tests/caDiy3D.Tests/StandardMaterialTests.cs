@@ -61,6 +61,8 @@ namespace caDiy3D.Tests
             }
             Assert.Equal(new Vector3(0.089f, 0.038f, 1.82f), manager.ListLumber.First(s => s.UnitPrice == 400).Size);
             Assert.Contains(manager.ListDiyMaterial, d => d.Type == DiyMaterialType.diyMatTypeWireMesh1 && d.Pitch > 0);
+            // The polygon library: plain polygons (no mesh of their own) whose mesh file is found from the image name
+            Assert.Equal(7, manager.ListOtherObject.Count(m => m.MeshVertex == null && File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mesh", "Polygon", Path.GetFileNameWithoutExtension(m.ImagePath.Replace('\\', '/')) + global::App.Strings.StringTable.dhi()))));
         }
 
         [Fact]
