@@ -254,6 +254,7 @@ namespace caDiy3D
                 glControl.MouseWheel += OnMouseWheelAdjust;
                 glControl.KeyDown += OnKeyDownShortcut;
                 glControl.KeyUp += CanvasKeyUp;
+                glControl.PreviewKeyDown += CanvasPreviewKeyDown;
                 glControl.MouseDoubleClick += CanvasDoubleClick;
                 glControl.LostFocus += CanvasLostFocus;
                 // The handlers are attached before the control is hosted, so they are in place

@@ -730,6 +730,13 @@ namespace caDiy3D
             if (noticeBox.IsVisibled)
                 return;
 
+            // ウォークスルーの矢印キーは押している間の歩き・向きの変更 (OnNavigationTick)
+            if (SetWalkKey(e.KeyCode, true))
+            {
+                e.Handled = true;
+                return;
+            }
+
             //テンキーと小数点と演算子の入力制限を行います
             if ((e.KeyCode >= System.Windows.Forms.Keys.NumPad0 && e.KeyCode <= System.Windows.Forms.Keys.NumPad9) ||
                 (e.KeyCode >= System.Windows.Forms.Keys.D0 && e.KeyCode <= System.Windows.Forms.Keys.D9) ||

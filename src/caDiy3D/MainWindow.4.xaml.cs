@@ -63,7 +63,7 @@ namespace caDiy3D
                     }
 
                     vPosition.X += vDir.X;
-                    vPosition.Z += vDir.Y;
+                    vPosition.Z += vDir.Z;
 
                     List<SceneObject> target = new List<SceneObject>();
                     // Slider value divided by 100, e.g. 125 becomes 1.25.

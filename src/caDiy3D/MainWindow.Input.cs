@@ -29,10 +29,59 @@ namespace caDiy3D
         /// </summary>
         private void CanvasKeyUp(object sender, WinForms.KeyEventArgs e)
         {
+            SetWalkKey(e.KeyCode, false);
             if (e.KeyCode == WinForms.Keys.Space || e.KeyCode == WinForms.Keys.Z || e.KeyCode == WinForms.Keys.X)
             {
                 System.Windows.Input.Mouse.OverrideCursor = null;
                 Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+            }
+        }
+
+        /// <summary>ウォークスルーで矢印キーを押している間の一刻み (30 ms) の歩き (KeyZoomDistance x 0.01 m) と向き (度)</summary>
+        private const float WalkKeyStep = 5f;
+        private const int WalkKeyTurn = 2;
+
+        /// <summary>
+        /// 矢印キーはビューの入力: otherwise Windows Forms keeps them for moving the focus
+        /// </summary>
+        private void CanvasPreviewKeyDown(object sender, WinForms.PreviewKeyDownEventArgs e)
+        {
+            if (e.KeyCode == WinForms.Keys.Up || e.KeyCode == WinForms.Keys.Down || e.KeyCode == WinForms.Keys.Left || e.KeyCode == WinForms.Keys.Right)
+            {
+                e.IsInputKey = true;
+            }
+        }
+
+        /// <summary>
+        /// ウォークスルーの矢印キー: ↑↓ walk forward/back and ←→ turn while held; the navigation timer
+        /// runs while any is held. A release always counts (the mode may have changed meanwhile).
+        /// True when the key is a walking key.
+        /// </summary>
+        private bool SetWalkKey(WinForms.Keys key, bool down)
+        {
+            if (down && m_Camera.ViewingMode != ViewingMode.eViewingCamera)
+            {
+                return false;
+            }
+            switch (key)
+            {
+                case WinForms.Keys.Up: KeyZoomDistance = down ? WalkKeyStep : 0f; break;
+                case WinForms.Keys.Down: KeyZoomDistance = down ? -WalkKeyStep : 0f; break;
+                case WinForms.Keys.Left: KeyRotaion = down ? WalkKeyTurn : 0; break;
+                case WinForms.Keys.Right: KeyRotaion = down ? -WalkKeyTurn : 0; break;
+                default: return false;
+            }
+            m_NavigationTimer.Enabled = KeyZoomDistance != 0f || KeyRotaion != 0;
+            return true;
+        }
+
+        private void StopWalking()
+        {
+            KeyZoomDistance = 0f;
+            KeyRotaion = 0;
+            if (m_NavigationTimer != null)
+            {
+                m_NavigationTimer.Enabled = false;
             }
         }
 
@@ -57,6 +106,7 @@ namespace caDiy3D
         private void CanvasLostFocus(object sender, EventArgs e)
         {
             System.Windows.Input.Mouse.OverrideCursor = null;
+            StopWalking();
             axSelection = new System.Drawing.Rectangle();
             m_fRuiseki_Wheel = 0f;
             m_fRuiseki_Y = 0f;

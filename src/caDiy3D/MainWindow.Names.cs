@@ -569,6 +569,9 @@ namespace caDiy3D
         internal Grid ako { get { return grdMAIN; } }
         internal ComboBox adk { get { return cbLanguage; } }
         internal ComboBox cmbPageOrientation { get { return comboStackMode; } }
+        internal System.Windows.Controls.Primitives.ToggleButton groupCriteriaCheckBox { get { return checkBox_GroupCriteria; } }
+        internal ComboBox comboBox_Style { get { return drawStyleComboBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_NoAggregated { get { return btgButtonPriceExceptFromEstimation_Square; } }
         #endregion
     }
 }

@@ -536,7 +536,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_Dummy;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_GroupCriteria;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_Italic;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_NoAggregated;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_PictureAsBack;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_ScrewDimension;
         internal Control chkCutFrontVisible;
@@ -562,7 +561,6 @@ namespace caDiy3D
         internal ComboBox comboBox_AdditionalType;
         internal ComboBox comboBox_Layer;
         internal ComboBox comboBox_ScrewLength;
-        internal ComboBox comboBox_Style;
         internal Control ControlPanel_HoleModels;
         internal FrameworkElement dgPrintCenterLine;
         internal FrameworkElement dgPrintCenterMark;
@@ -620,7 +618,6 @@ namespace caDiy3D
         internal FrameworkElement gridSize0_3;
         internal Grid gridstandardmode;
         internal FrameworkElement gridStandardSize;
-        internal System.Windows.Controls.Primitives.ToggleButton groupCriteriaCheckBox;
         internal Control grpCutFigure;
         internal System.Windows.Controls.Primitives.ToggleButton guideCheckBox;
         internal Control imgCopy;

@@ -4667,6 +4667,7 @@ namespace caDiy3D {
                     return;
                 case 1311:
                     window.checkBox_GroupCriteria = (CheckBox)target;
+                    window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
                 case 1312:
                     window.drawToolsGroup = (StackPanel)target;
@@ -4876,15 +4877,19 @@ namespace caDiy3D {
                     return;
                 case 1378:
                     window.btnObjectCol00 = (Fluent.Button)target;
+                    window.btnObjectCol00.Click += window.OnApplyColorClick;
                     return;
                 case 1379:
                     window.btnObjectCol01 = (Fluent.Button)target;
+                    window.btnObjectCol01.Click += window.OnApplySelectedObjectColorClick;
                     return;
                 case 1380:
                     window.btnObjectCol02 = (Fluent.Button)target;
+                    window.btnObjectCol02.Click += window.OnApplySelectedObjectColorClick;
                     return;
                 case 1381:
                     window.btnObjectCol03 = (Fluent.Button)target;
+                    window.btnObjectCol03.Click += window.OnApplySelectedObjectColorClick;
                     return;
                 case 1382:
                     window.btnSelectMode = (ToggleButton)target;
@@ -4894,6 +4899,7 @@ namespace caDiy3D {
                     return;
                 case 1384:
                     window.btnUnion = (Fluent.Button)target;
+                    window.btnUnion.Tag = global::App.Strings.StringTable.UnionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
                 case 1385:
@@ -4906,7 +4912,6 @@ namespace caDiy3D {
                     window.checkBox_Dummy = (CheckBox)target;
                     return;
                 case 1388:
-                    window.checkBox_NoAggregated = (CheckBox)target;
                     return;
                 case 1389:
                     window.cmbMode = (ComboBox)target;
@@ -5295,7 +5300,6 @@ namespace caDiy3D {
                     window.comboBox_AdditionalType = (ComboBox)target;
                     return;
                 case 1514:
-                    window.comboBox_Style = (ComboBox)target;
                     return;
                 case 1515:
                     window.Expand_GrpObj = (Expander)target;
@@ -5314,8 +5318,6 @@ namespace caDiy3D {
                     window.expNumber = (Expander)target;
                     return;
                 case 1520:
-                    window.groupCriteriaCheckBox = (CheckBox)target;
-                    ((CheckBox)target).Click += window.OnGroupCriteriaToggled;
                     return;
                 case 1521:
                     window.materialEditPanel = (StackPanel)target;
@@ -5328,6 +5330,17 @@ namespace caDiy3D {
                     return;
                 case 1524:
                     window.tabRightPalette = (StackPanel)target;
+                    return;
+                case 1525:
+                    ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
+                    ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
+                    return;
+                case 1526:
+                    ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
+                    ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
+                    return;
+                case 1527:
+                    window.tabItemModel = (TabItem)target;
                     return;
                 }
                 window._contentLoaded = true;

@@ -997,6 +997,8 @@ namespace caDiy3D
             gb_GroupEdit.IsEnabled = hasGroupId;
 
             bool notEmptyObjectList = (_2xObjects.Count > 0);
+            // Hiding (disabled by the last hide) needs a selection again.
+            toolHiddenItem.IsEnabled = notEmptyObjectList;
             TextBox1.IsEnabled = notEmptyObjectList;
             TextBox2.IsEnabled = notEmptyObjectList;
             TextBox3.IsEnabled = notEmptyObjectList;

@@ -93,7 +93,8 @@ namespace caDiy3D
         public int Layer { get; set; }
         public int GroupID { get; set; }
         public bool GroupCriteria { get; set; }
-        public bool Criteria { get; set; }
+        /// <summary>グループの基準 (ブーリアンの土台) にできる部材か: 形のある部材 (注記・ネジ・写真・作業用の箱は除く)</summary>
+        public bool Criteria { get { return cdd <= ModelType.eModelTypeBoolean; } }
         public ModelDrawStyle Style { get; set; }
         public int UniqueID { get; set; }
         [XmlIgnore] public bool Selected { get; set; }
