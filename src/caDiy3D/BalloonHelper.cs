@@ -152,18 +152,7 @@ namespace caDiy3D
             float w = BalloonWidth * m_DpiScale * rate, h = BalloonHeight * m_DpiScale * rate;
             float x = DrawPoint.X - w / 2f, y = DrawPoint.Y - h;
 
-            GL.MatrixMode(MatrixMode.Projection);
-            GL.PushMatrix();
-            GL.LoadIdentity();
-            GL.Ortho(0, width, height, 0, -1, 1);
-            GL.MatrixMode(MatrixMode.Modelview);
-            GL.PushMatrix();
-            GL.LoadIdentity();
-            GL.PushAttrib(AttribMask.EnableBit);
-            GL.Disable(EnableCap.DepthTest);
-            GL.Disable(EnableCap.Lighting);
-            GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
+            Overlay.Begin(width, height, true);
             GL.Enable(EnableCap.Texture2D);
             GL.BindTexture(TextureTarget.Texture2D, m_TextureID);
             GL.Color4(1f, 1f, 1f, rate);
@@ -174,11 +163,7 @@ namespace caDiy3D
             GL.TexCoord2(0, 1); GL.Vertex2(x, y + h);
             GL.End();
             GL.BindTexture(TextureTarget.Texture2D, 0);
-            GL.PopAttrib();
-            GL.PopMatrix();
-            GL.MatrixMode(MatrixMode.Projection);
-            GL.PopMatrix();
-            GL.MatrixMode(MatrixMode.Modelview);
+            Overlay.End();
         }
     }
 }

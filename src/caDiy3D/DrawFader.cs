@@ -95,18 +95,7 @@ namespace caDiy3D
             SelectItemType = HitTest(mouse.X, mouse.Y);
             float alpha = Math.Max(0, Math.Min(100, DrawOpacity)) / 100f;
 
-            GL.MatrixMode(MatrixMode.Projection);
-            GL.PushMatrix();
-            GL.LoadIdentity();
-            GL.Ortho(0, width, height, 0, -1, 1);
-            GL.MatrixMode(MatrixMode.Modelview);
-            GL.PushMatrix();
-            GL.LoadIdentity();
-            GL.PushAttrib(AttribMask.EnableBit);
-            GL.Disable(EnableCap.DepthTest);
-            GL.Disable(EnableCap.Lighting);
-            GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
+            Overlay.Begin(width, height, true);
             GL.Enable(EnableCap.Texture2D);
             GL.BindTexture(TextureTarget.Texture2D, m_TextureID < 0 ? 0 : m_TextureID);
 
@@ -132,11 +121,7 @@ namespace caDiy3D
             }
 
             GL.BindTexture(TextureTarget.Texture2D, 0);
-            GL.PopAttrib();
-            GL.PopMatrix();
-            GL.MatrixMode(MatrixMode.Projection);
-            GL.PopMatrix();
-            GL.MatrixMode(MatrixMode.Modelview);
+            Overlay.End();
         }
     }
 }

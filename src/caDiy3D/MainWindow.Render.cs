@@ -393,14 +393,7 @@ namespace caDiy3D
             {
                 return;
             }
-            GL.MatrixMode(MatrixMode.Projection);
-            GL.PushMatrix();
-            GL.LoadIdentity();
-            GL.Ortho(0, width, 0, height, -1, 1);
-            GL.MatrixMode(MatrixMode.Modelview);
-            GL.PushMatrix();
-            GL.LoadIdentity();
-            GL.Disable(EnableCap.DepthTest);
+            Overlay.Begin(width, height);
             GL.Color4(0.2f, 0.5f, 1f, 0.15f);
             GL.Rect(axSelection.Left, axSelection.Top, axSelection.Right, axSelection.Bottom);
             GL.Color4(0.2f, 0.5f, 1f, 1f);
@@ -410,11 +403,7 @@ namespace caDiy3D
             GL.Vertex2(axSelection.Right, axSelection.Bottom);
             GL.Vertex2(axSelection.Left, axSelection.Bottom);
             GL.End();
-            GL.Enable(EnableCap.DepthTest);
-            GL.PopMatrix();
-            GL.MatrixMode(MatrixMode.Projection);
-            GL.PopMatrix();
-            GL.MatrixMode(MatrixMode.Modelview);
+            Overlay.End();
         }
         #endregion
 

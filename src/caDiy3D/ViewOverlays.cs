@@ -57,16 +57,16 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// 画面座標 (左下原点, ピクセル) で描くための行列の出し入れ
+    /// 画面座標 (左下原点、topDown なら左上原点, ピクセル) で描くための行列の出し入れ
     /// </summary>
     internal static class Overlay
     {
-        public static void Begin(int width, int height)
+        public static void Begin(int width, int height, bool topDown = false)
         {
             GL.MatrixMode(MatrixMode.Projection);
             GL.PushMatrix();
             GL.LoadIdentity();
-            GL.Ortho(0, width, 0, height, -1, 1);
+            GL.Ortho(0, width, topDown ? height : 0, topDown ? 0 : height, -1, 1);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.PushMatrix();
             GL.LoadIdentity();
