@@ -116,11 +116,12 @@ namespace caDiy3D.Tests
         [Fact]
         public void EveryTextureTheViewLoadsIsShipped()
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Texture");
+            // The view loads each texture from the program folder's path with StringTable.ctg() and the file name appended.
+            string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + StringTable.ctg();
             Assert.Equal(4, Array.IndexOf(TextureCatalog.texFiles, "tex_ironA.jpg"));
             foreach (string name in TextureCatalog.texFiles)
             {
-                using (Bitmap bmp = new Bitmap(Path.Combine(dir, name)))
+                using (Bitmap bmp = new Bitmap(dir + name))
                     Assert.True(bmp.Width > 0);
             }
         }
