@@ -93,6 +93,7 @@ namespace caDiy3D
                 this.m_StandardManager = new _2xStandardManager();
                 this.m_Objects = new List<SceneObject>();
                 this.m_SubObjects = new List<SceneObject>();
+                this.m_SelectedObjects = new List<SceneObject>();
 
                // ID記録
                 m_PickBuffer = new uint[8192];

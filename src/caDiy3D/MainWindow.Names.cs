@@ -60,6 +60,7 @@ namespace caDiy3D
         internal UndoManager m_UndoRedo { get { return m_UndoManager; } set { m_UndoManager = value; } }
         internal UndoManager undoBuffer { get { return m_UndoManager; } set { m_UndoManager = value; } }
         internal UndoManager undoHistory { get { return m_UndoManager; } set { m_UndoManager = value; } }
+        internal UndoManager xh { get { return m_UndoManager; } set { m_UndoManager = value; } }
         #endregion
 
         #region バルーン (m_Balloon)
@@ -199,6 +200,7 @@ namespace caDiy3D
 
         #region スタンプメニュー (m_DrawFader)
         internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
+        internal DrawFader xx { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
         #region マウスタイマー (m_MouseTimer: zooms while a view control is held; started by the press on it, stopped by the release)
@@ -298,6 +300,7 @@ namespace caDiy3D
 
         #region 開いているファイル (sFileName)
         internal string m_fileLastOpenInfo { get { return sFileName; } set { sFileName = value; } }
+        internal string yi { get { return sFileName; } set { sFileName = value; } }
         #endregion
 
         #region 印刷画像 (printBmp)
@@ -583,6 +586,12 @@ namespace caDiy3D
         internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
         internal Grid gridMain { get { return grdMAIN; } }
         internal Grid ako { get { return grdMAIN; } }
+        internal TabItem tabLabelHome { get { return tabHome; } }
+        internal ComboBox cbGridSpace { get { return floorPitch; } }
+        internal ComboBox cbGridSpaceDetail { get { return floorDiv; } }
+        internal TextBox txtGridSpace { get { return floorPitchUserValue; } }
+        internal System.Windows.Controls.Slider sl1 { get { return floorBright; } }
+        internal System.Windows.Controls.Slider sl2 { get { return floorTreshold; } }
         internal ComboBox adk { get { return cbLanguage; } }
         internal ComboBox cmbPageOrientation { get { return comboStackMode; } }
         internal System.Windows.Controls.Primitives.ToggleButton groupCriteriaCheckBox { get { return checkBox_GroupCriteria; } }

@@ -313,9 +313,6 @@ namespace caDiy3D
         internal Window toolWindow3;
         internal Window toolWindow4;
         internal Window toolWindow5;
-        internal List<SceneObject> xh;
-        internal DrawFader xx;
-        internal string yi;
         internal System.Drawing.Size yn;
         internal string yq;
         internal string ysInputKeyMessage;
@@ -519,8 +516,6 @@ namespace caDiy3D
         internal ComboBox cbBandMode;
         internal ComboBox cbCameraFOV;
         internal ListBox cbFontList;
-        internal ComboBox cbGridSpace;
-        internal ComboBox cbGridSpaceDetail;
         internal ComboBox cbTextMode;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalAlign;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalSide;
@@ -957,8 +952,6 @@ namespace caDiy3D
         internal Control shdShapeMenu;
         internal Control shdShapeOperationMenu;
         internal Control shdShapeSelectionMenu;
-        internal Slider sl1;
-        internal Slider sl2;
         internal Control snapGuide;
         internal StackPanel stackPanelCustom;
         internal StackPanel stackPanelCut;
@@ -981,7 +974,6 @@ namespace caDiy3D
         internal TabItem tabCutFigure;
         internal TabItem TabGroup;
         internal TabItem tabItemModel;
-        internal TabItem tabLabelHome;
         internal TabItem tabModeling;
         internal FrameworkElement tabRightPalette;
         internal TabItem TabString;
@@ -1118,7 +1110,6 @@ namespace caDiy3D
         internal TextBox txtBoxTopDimD;
         internal TextBox txtBoxTopDimH;
         internal TextBox txtBoxTopDimW;
-        internal TextBox txtGridSpace;
         internal TextBox txtMessage;
         internal TextBox txtMousePositionCut;
         internal TextBox txtOffset;

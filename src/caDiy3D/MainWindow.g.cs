@@ -4375,10 +4375,8 @@ namespace caDiy3D {
                     window.SetLengthZ.KeyDown += window.OnLengthBoxKeyDown;
                     return;
                 case 1219:
-                    window.sl1 = (Slider)target;
                     return;
                 case 1220:
-                    window.sl2 = (Slider)target;
                     return;
                 case 1221:
                     window.textAABB_Dx = (TextBox)target;
@@ -4620,7 +4618,6 @@ namespace caDiy3D {
                     window.txtBoxSidePrtW = (TextBox)target;
                     return;
                 case 1297:
-                    window.txtGridSpace = (TextBox)target;
                     return;
                 case 1298:
                     window.txtMousePositionCut = (TextBox)target;
@@ -5085,10 +5082,8 @@ namespace caDiy3D {
                     window.cbBandMode = (ComboBox)target;
                     return;
                 case 1446:
-                    window.cbGridSpace = (ComboBox)target;
                     return;
                 case 1447:
-                    window.cbGridSpaceDetail = (ComboBox)target;
                     return;
                 case 1448:
                     window.chkCutPlaneFront = (CheckBox)target;
@@ -5338,6 +5333,12 @@ namespace caDiy3D {
                     return;
                 case 1527:
                     window.tabItemModel = (TabItem)target;
+                    return;
+                case 1528:
+                    window.objPnlLayout = (TabItem)target;
+                    return;
+                case 1529:
+                    window.Ribbon_Tab_Optimize = (TabItem)target;
                     return;
                 }
                 window._contentLoaded = true;

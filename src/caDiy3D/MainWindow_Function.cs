@@ -767,6 +767,7 @@ namespace caDiy3D
 			{
 				app.Splash.Owner = this;
 			}
+			isWindowLoaded = true;
 		}
 		private void OnWindowClosing(object sender, CancelEventArgs e)
 		{
