@@ -136,6 +136,15 @@ namespace caDiy3D
         internal FigureState xd { get { return m_FigureState; } set { m_FigureState = value; } }
         #endregion
 
+        #region 用紙の大きさ (m_PaperRect, 1/100 インチ)
+        internal System.Drawing.Rectangle paperBounds { get { return m_PaperRect; } set { m_PaperRect = value; } }
+        internal System.Drawing.Rectangle printPageBoundsRect { get { return m_PaperRect; } set { m_PaperRect = value; } }
+        #endregion
+
+        #region マウスボタンを押した位置 (axMouseStart)
+        internal System.Drawing.Point m_MouseDownPoint { get { return axMouseStart; } set { axMouseStart = value; } }
+        #endregion
+
         #region 範囲選択の四角 (axSelection, GL の左下からの座標)
         internal System.Drawing.Rectangle selectRect { get { return axSelection; } set { axSelection = value; } }
         internal System.Drawing.Rectangle m_SelectionRect { get { return axSelection; } set { axSelection = value; } }
@@ -466,6 +475,7 @@ namespace caDiy3D
 
         #region ホットトラッキング (hotObject)
         internal SceneObject m_LastHotIcon { get { return hotObject; } set { hotObject = value; } }
+        internal SceneObject m_HoverObject { get { return hotObject; } set { hotObject = value; } }
         #endregion
 
         #region 選択の反映 (UpdateSelectionState)

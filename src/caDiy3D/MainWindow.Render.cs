@@ -171,6 +171,8 @@ namespace caDiy3D
             {
                 DrawViewOverlays(width, height, camera);
                 DrawOverlay(width, height);
+                // 案内 (ホバーの説明・次の操作) とマニピュレーターの値はステータスバーに出す
+                StatusTextBlock.Text = string.IsNullOrEmpty(m_HotButton?.Infomation) ? ysInputKeyMessage : m_HotButton.Infomation;
                 if (m_Balloon != null)
                 {
                     m_Balloon.Draw(width, height);

@@ -201,7 +201,6 @@ namespace caDiy3D
         internal List<HistoryMatListItems> m_histroyMatItems;
         internal HotButtonState m_HotButton;
         internal System.Windows.Forms.Timer m_HotButtonTimer;
-        internal SceneObject m_HoverObject;
         internal int m_iParameterChanged;
         internal bool m_IsTrialMode;
         internal double m_LayoutPanelWidth;
@@ -216,7 +215,6 @@ namespace caDiy3D
         internal ModelLayers m_ModelLayers;
         internal ModelScene m_ModelScene;
         internal Point m_mouse_screen;
-        internal System.Drawing.Point m_MouseDownPoint;
         internal System.Drawing.Point m_MouseLastPoint;
         internal System.Drawing.Point m_MouseMovePoint;
         internal System.Windows.Forms.Timer m_MouseTimer;
@@ -290,10 +288,8 @@ namespace caDiy3D
         internal bool openedFromCommandLine;
         internal OpenListWindow openListWindow;
         internal System.Drawing.Size OutputSize;
-        internal System.Drawing.Rectangle paperBounds;
         internal bool pendingCommit;
         internal System.Drawing.Bitmap printBmp;
-        internal System.Drawing.Rectangle printPageBoundsRect;
         internal Vector3 pv3;
         internal bool reDrawRestriction;
         internal bool remoteOpenRequested;
