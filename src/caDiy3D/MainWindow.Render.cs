@@ -145,6 +145,12 @@ namespace caDiy3D
                 DrawAnnotation(obj);
             }
 
+            // 実寸印刷の枠 (RealPrintFrameMode のカメラ): 用紙の向き・割り付け・印刷範囲から
+            if (camera.RealPrintFrameMode)
+            {
+                m_PrintPreview.Draw(camera, comboStackMode.SelectedIndex, comboPrintArrangement.SelectedIndex, m_PrintableArea, GetOpenGLVersion(), width, height);
+            }
+
             // 選択の枠
             if (m_SelectedObjects != null && (m_HotButton == null || m_HotButton.IsVisible_AABB))
             {

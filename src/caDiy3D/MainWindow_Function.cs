@@ -925,6 +925,7 @@ namespace caDiy3D
 				dimensionRenderer.SetHDC(deviceContext);
 				dimensionRenderer.LoadTexture();
 				iconRenderer.LoadTexture();
+				m_PrintPreview.LoadTexture();
 				ApplySceneSettings();
 				ShowSystemInfo();
 				ShowUserInfo();
