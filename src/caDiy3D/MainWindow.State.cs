@@ -285,7 +285,8 @@ namespace caDiy3D
         internal int mov_Operation;
         internal int nLastHotIndex;
         internal int nPutBit;
-        internal bool openedFromCommandLine;
+        /// <summary>起動引数で渡されたファイルを開く (App.OpenFileName が空でない)</summary>
+        internal bool openedFromCommandLine = (Application.Current as App)?.OpenFileName.Length > 0;
         internal OpenListWindow openListWindow;
         internal System.Drawing.Size OutputSize;
         internal bool pendingCommit;
