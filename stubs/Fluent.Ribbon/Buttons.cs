@@ -1,6 +1,7 @@
 // Stand-in for the ribbon's buttons (Fluent.Button, ToggleButton, CheckBox, RadioButton,
 // DropDownButton, SplitButton, MenuItem, ContextMenu, Spinner of the Fluent ribbon library): plain
-// WPF controls with the ribbon's Header, Icon, LargeIcon and SizeDefinition; a header shows as the
+// WPF controls with the ribbon's Header, Icon, LargeIcon, SizeDefinition and a toggle button's
+// GroupName; a header shows as the
 // content when no content is given.
 using System.Windows;
 using System.Windows.Controls;
@@ -45,6 +46,35 @@ namespace Fluent
         public object Icon { get => GetValue(IconProperty); set => SetValue(IconProperty, value); }
         public object LargeIcon { get => GetValue(LargeIconProperty); set => SetValue(LargeIconProperty, value); }
         public string SizeDefinition { get; set; }
+
+        // Toggle buttons that share a GroupName behave as one group: checking one unchecks the others,
+        // and a click on the checked one leaves it checked.
+        private static readonly System.Collections.Generic.List<System.WeakReference<ToggleButton>> grouped = new System.Collections.Generic.List<System.WeakReference<ToggleButton>>();
+        private string groupName;
+        public string GroupName
+        {
+            get => groupName;
+            set { groupName = value; grouped.Add(new System.WeakReference<ToggleButton>(this)); }
+        }
+
+        protected override void OnToggle()
+        {
+            if (string.IsNullOrEmpty(GroupName)) base.OnToggle();
+            else if (IsChecked != true) IsChecked = true;
+        }
+
+        protected override void OnChecked(RoutedEventArgs e)
+        {
+            base.OnChecked(e);
+            if (string.IsNullOrEmpty(GroupName)) return;
+            foreach (System.WeakReference<ToggleButton> reference in grouped.ToArray())
+            {
+                if (reference.TryGetTarget(out ToggleButton other) && other != this && other.GroupName == GroupName)
+                {
+                    other.IsChecked = false;
+                }
+            }
+        }
     }
 
     public class CheckBox : System.Windows.Controls.CheckBox
