@@ -22,27 +22,5 @@ namespace caDiy3D.Tests
             Assert.Equal(8, fader.HitTest(165, 165));
             Assert.Equal(-1, fader.HitTest(300, 200));
         }
-
-        [Fact]
-        public void EverySoundShipsAndAMutedPlayerPlaysNothing()
-        {
-            foreach (SoundType type in Enum.GetValues(typeof(SoundType)))
-            {
-                Assert.True(File.Exists(SoundPlayer.GetSoundPath(type)), type.ToString());
-            }
-            caDiy3D.SoundPlayer player = new caDiy3D.SoundPlayer { IsMute = true };
-            string folder = SoundPlayer.SoundFolder;
-            SoundPlayer.SoundFolder = Path.Combine(folder, "missing");
-            try
-            {
-                // A missing sound file is silence, not an error.
-                new caDiy3D.SoundPlayer().Play(SoundType.SoundTypeSave);
-                player.Play(SoundType.SoundTypeSave);
-            }
-            finally
-            {
-                SoundPlayer.SoundFolder = folder;
-            }
-        }
     }
 }

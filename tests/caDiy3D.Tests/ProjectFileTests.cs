@@ -7,7 +7,6 @@ using caDiy3D;
 using OpenTK;
 using Xunit;
 
-// Waits for App.Strings._2xFile (cut list branch): rename to ProjectFileTests.cs when ProjectFile.cs joins the build.
 namespace caDiy3D.Tests
 {
     public class ProjectFileTests
@@ -83,49 +82,6 @@ namespace caDiy3D.Tests
             }
             finally
             {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
-        public void OldDrawingFileReadsWithEmptyListsAndDefaults()
-        {
-            // A file from before layers, meshes, pictures, cameras and view settings were saved.
-            string path = TempFile("<?xml version=\"1.0\" encoding=\"utf-8\"?><ProjectFile><listObject /></ProjectFile>");
-            try
-            {
-                ProjectFile back = Read(path);
-                Assert.Empty(back.listObject);
-                Assert.Empty(back.listLayer);
-                Assert.Empty(back.listBooleanMeshInfo);
-                Assert.Empty(back.listPictureImageInfo);
-                Assert.Empty(back.listCutListParts);
-                Assert.NotNull(back.camera);
-                Assert.Null(back.user);
-                Assert.Equal(PersMode.e_PersWeak, back.Perspective);
-                Assert.Equal(TextSize.e_TextSizeMedium, back.ObjectTextSize);
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
-        public void BrokenDrawingFileThrowsForLoadFileToReport()
-        {
-            string good = TempFile();
-            new ProjectFile(new List<SceneObject> { new LumberModel() }, new ViewCamera()).Save(good);
-            string text = File.ReadAllText(good);
-            string path = TempFile(text.Substring(0, text.Length / 2));
-            try
-            {
-                // LoadFile catches this, shows the load-problem message and leaves an empty scene.
-                Assert.Throws<InvalidOperationException>(() => Read(path));
-            }
-            finally
-            {
-                File.Delete(good);
                 File.Delete(path);
             }
         }

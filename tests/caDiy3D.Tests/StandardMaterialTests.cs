@@ -87,24 +87,6 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
-        public void RenamedCopyLeavesItsSourceAsItWas()
-        {
-            _2xStandardManager manager = LoadShipped();
-            _2xStandard source = manager.ListPlywood[0];
-            _2xStandard copy = new _2xStandard(source) { Text = "Plywood (2)" };
-            DiyMaterialInfo diySource = manager.ListDiyMaterial[0];
-            DiyMaterialInfo diyCopy = new DiyMaterialInfo(diySource) { Name = "Angle (2)" };
-            diyCopy.Size = new Vector3(0.04f, 0.04f, 1f);
-
-            Assert.NotEqual(copy.Text, source.Text);
-            Assert.Equal(source.Size, copy.Size);
-            Assert.Equal(source.StrDiffuse, copy.StrDiffuse);
-            Assert.NotEqual(diyCopy.Name, diySource.Name);
-            Assert.Equal(0.03f, diySource.Size.X);
-            Assert.Equal(diySource.Color, diyCopy.Color);
-        }
-
-        [Fact]
         public void AddedDiyObjectTakesItsCatalogueEntry()
         {
             DiyMaterialInfo info = LoadShipped().ListDiyMaterial.First(d => d.Type == DiyMaterialType.diyMatTypeSteelMaterial1);

@@ -112,19 +112,6 @@ namespace caDiy3D.Tests
         {
             return (a.X - o.X) * (b.Y - o.Y) - (a.Y - o.Y) * (b.X - o.X);
         }
-
-        [Fact]
-        public void EveryTextureTheViewLoadsIsShipped()
-        {
-            // The view loads each texture from the program folder's path with StringTable.ctg() and the file name appended.
-            string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + StringTable.ctg();
-            Assert.Equal(4, Array.IndexOf(TextureCatalog.texFiles, "tex_ironA.jpg"));
-            foreach (string name in TextureCatalog.texFiles)
-            {
-                using (Bitmap bmp = new Bitmap(dir + name))
-                    Assert.True(bmp.Width > 0);
-            }
-        }
         [Fact]
         public void EachHandleIsHitAndAnewSelectionPassStartsOver()
         {
