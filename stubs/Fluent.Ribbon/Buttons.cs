@@ -1,8 +1,7 @@
 // Stand-in for the ribbon's buttons (Fluent.Button, ToggleButton, CheckBox, RadioButton,
 // DropDownButton, SplitButton, MenuItem, ContextMenu, Spinner of the Fluent ribbon library): plain
 // WPF controls with the ribbon's Header, Icon, LargeIcon, SizeDefinition and a toggle button's
-// GroupName; a header shows as the
-// content when no content is given.
+// GroupName; a header shows as the content when no content is given.
 using System.Windows;
 using System.Windows.Controls;
 
