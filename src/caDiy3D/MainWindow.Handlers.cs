@@ -154,7 +154,7 @@ namespace caDiy3D
                 this.objects.Add(objClone);
                 m_listSelectedObject.Add(objClone);
             }
-            CommitModelState(true);
+            CommitModelState(false);
             Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
         }
 
@@ -665,12 +665,13 @@ namespace caDiy3D
         {
             int major = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(MainWindow).Assembly.Location).ProductMajorPart;
             string error = ModelUtility.LicenseCheckError(string.Empty, LicenseKeyTextBox.Text, major);
-            if (string.IsNullOrEmpty(error))
+            // 有効なキーだけが空文字を返す (null は見えない拒否の文言)
+            if (error == string.Empty)
             {
                 LicenseStore.Instance.ClinkEyes = LicenseKeyTextBox.Text;
                 LicenseStore.Instance.SaveToXmlFile(LicenseStore.eAppDataMode.CommonData);
             }
-            MessageBox.Show(string.IsNullOrEmpty(error) ? Properties.Resources.mainmsgTtlConf : error, Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(error == string.Empty ? Properties.Resources.mainmsgTtlConf : error ?? Properties.Resources.lcnmianNotRegist, Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
         #endregion

@@ -291,8 +291,9 @@ namespace caDiy3D
 			txtVersionOpenGL.Text = sTemp;
 		}
 		/// <summary>
-		/// Pushes the current objects and selection onto the undo history. Passing true resets
-		/// Edited, which marks the state as matching the file.
+		/// Pushes the current objects and selection onto the undo history and enables the undo and
+		/// redo buttons as it allows. Passing true resets Edited, which marks the state as matching
+		/// the file.
 		/// </summary>
 		private void CommitModelState(bool isEdited)
 		{
@@ -301,6 +302,8 @@ namespace caDiy3D
 			{
 				undoHistory.Edited = false;
 			}
+			btgButtonUndo.IsEnabled = undoHistory.IsUndoPossible();
+			btgButtonRedo.IsEnabled = undoHistory.IsRedoPossible();
 			UpdateWindowTitle(currentFilePath);
 			UpdateLayerTextColors();
 			shdShapeMenu.IsEnabled = true;

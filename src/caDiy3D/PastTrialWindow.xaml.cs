@@ -31,9 +31,10 @@ namespace caDiy3D
         {
             int major = FileVersionInfo.GetVersionInfo(typeof(PastTrialWindow).Assembly.Location).ProductMajorPart;
             string error = ModelUtility.LicenseCheckError(txtLicenseID.Text, txtLicenseKey.Text, major);
-            if (!string.IsNullOrEmpty(error))
+            // 有効なキーだけが空文字を返す (null は見えない拒否の文言)
+            if (error != string.Empty)
             {
-                MessageBox.Show(error, Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(error ?? Properties.Resources.lcnmianNotRegist, Title, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 

@@ -67,6 +67,14 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void TheProgramsEditionIsCheckedAndItsKeyRefused()
+        {
+            int edition = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(ModelUtility).Assembly.Location).ProductMajorPart;
+            Assert.InRange(edition, 1, 3);
+            Assert.NotEqual(string.Empty, ModelUtility.LicenseCheckError("", "key-1", edition));
+        }
+
+        [Fact]
         public void SettingsKeepTheCultureAcrossSaveAndLoad()
         {
             _2xSettings settings = new _2xSettings { Culture = "ja-JP", FloorGridPitch = 0.05f, SceneBackgroundMode = BackgroundMode.e_Background3 };
