@@ -1030,6 +1030,12 @@ namespace caDiy3D
 
             List<CutListParts> listCutParts = fileR.listCutListParts;
 
+            // 合成: 新しい ID はファイル自身の ID より上から振る (改名待ちの古い ID と重ならない)
+            if (Aggregate)
+            {
+                UpdateNextUniqueId(fileR.listObject);
+            }
+
             foreach (SceneObject model in fileR.listObject)
             {
                 model.Layer += nowLayerOffset;
