@@ -133,7 +133,7 @@ namespace caDiy3D
 								// previous path.
 								currentFilePath = "";
 							}
-							if (viewCamera.ViewingMode != ViewingMode.eViewingEye)
+							if (viewCamera.ViewingMode == ViewingMode.eViewingEye)
 							{
 								sceneRenderer.IsFigureMode = true;
 							}

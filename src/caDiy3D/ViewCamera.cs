@@ -340,7 +340,8 @@ namespace caDiy3D
     /// </summary>
     public class FigureState
     {
-        private bool m_IsFigureMode;
+        // 起動時は通常の作図 (フィギュアモード)
+        private bool m_IsFigureMode = true;
 
         public event EventHandler FigureModeChanged;
 
