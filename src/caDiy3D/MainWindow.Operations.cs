@@ -160,16 +160,6 @@ namespace caDiy3D
                     file.listLayer.Add(info);
                 }
             }
-            int imageID = 0;
-            foreach (SceneObject obj in m_Objects)
-            {
-                PictureModel picture = obj as PictureModel;
-                if (picture != null && !string.IsNullOrEmpty(picture.ImageBase64))
-                {
-                    picture.ImageBase64ID = ++imageID;
-                    file.listPictureImageInfo.Add(new _2xPictureImageInfo { ImageBase64ID = imageID, ImageBase64 = picture.ImageBase64 });
-                }
-            }
             m_cl.Save(file);
             file.user = MmRu_GetRuleName();
             file.ObjectTextSize = textSizeLarge.IsChecked == true ? TextSize.e_TextSizeLarge : textSizeSmall.IsChecked == true ? TextSize.e_TextSizeSmall : TextSize.e_TextSizeMedium;

@@ -40,11 +40,14 @@ namespace caDiy3D
         /// <summary>
         /// 図面の内容から作る。ブーリアン結果のメッシュは番号 (1, 2, ...) を振って listBooleanMeshInfo へ分けて持つ;
         /// the objects keep the number in MeshInfoID, which LoadFile matches to put the mesh back.
+        /// 写真と文字の板 (画像なし) も同じく ImageBase64ID で listPictureImageInfo に一つずつ持つ: LoadFile keeps only a
+        /// picture whose record it finds.
         /// </summary>
         public ProjectFile(IEnumerable<SceneObject> objects, ViewCamera camera)
         {
             this.camera = camera;
             int meshInfoID = 0;
+            int imageID = 0;
             foreach (SceneObject model in objects)
             {
                 ModelSource source = model as ModelSource;
@@ -52,6 +55,12 @@ namespace caDiy3D
                 {
                     source.MeshInfoID = ++meshInfoID;
                     listBooleanMeshInfo.Add(new _2xBooleanMeshInfo(source));
+                }
+                PictureModel picture = model as PictureModel;
+                if (picture != null)
+                {
+                    picture.ImageBase64ID = ++imageID;
+                    listPictureImageInfo.Add(new _2xPictureImageInfo { ImageBase64ID = imageID, ImageBase64 = picture.ImageBase64 });
                 }
                 listObject.Add(model);
             }

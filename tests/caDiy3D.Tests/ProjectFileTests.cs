@@ -112,6 +112,26 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void TextBoardKeepsTheRecordLoadFileLooksFor()
+        {
+            PictureModel board = new PictureModel { ImageMode = false, CommentText = "shelf" };
+            string path = TempFile();
+            try
+            {
+                new ProjectFile(new List<SceneObject> { board }, new ViewCamera()).Save(path);
+                ProjectFile back = Read(path);
+                PictureModel p = Assert.IsType<PictureModel>(Assert.Single(back.listObject));
+                // LoadFile drops a picture whose ImageBase64ID has no record.
+                Assert.Contains(back.listPictureImageInfo, pi => pi.ImageBase64ID == p.ImageBase64ID);
+                Assert.Equal("shelf", p.CommentText);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void BrokenDrawingFileThrowsForLoadFileToReport()
         {
             string good = TempFile();
