@@ -595,16 +595,30 @@ namespace caDiy3D
             OnRenderRequested(sender, e);
         }
 
-        /// <summary>自動保存の間隔 (分)。0 で止める</summary>
+        /// <summary>自動保存の間隔 (分)。0 で止める。間隔ごとに図面をバックアップのファイルへ書く</summary>
         private void AutoSaveComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             int minutes = 0;
             int.TryParse((AutoSaveComboBox.SelectedItem as ComboBoxItem)?.Content as string, out minutes);
             m_AutoSaveMinutes = minutes;
+            if (m_AutoSaveTimer == null)
+            {
+                m_AutoSaveTimer = new System.Windows.Forms.Timer();
+                m_AutoSaveTimer.Tick += (s, a) => SaveBackup(backupFilePath);
+            }
+            m_AutoSaveTimer.Enabled = false;
+            if (m_AutoSaveMinutes > 0)
+            {
+                m_AutoSaveTimer.Interval = m_AutoSaveMinutes * 60000;
+                m_AutoSaveTimer.Enabled = true;
+            }
         }
 
         /// <summary>自動保存の間隔 (分)</summary>
         private int m_AutoSaveMinutes;
+
+        /// <summary>自動保存のタイマー (間隔を選んだ時に作る)</summary>
+        private System.Windows.Forms.Timer m_AutoSaveTimer;
 
         private void OnInvertWheelChanged(object sender, RoutedEventArgs e)
         {
