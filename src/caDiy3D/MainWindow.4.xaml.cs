@@ -439,7 +439,7 @@ namespace caDiy3D
                     {
                         sFileName = "";
                     }
-                    if(cdy3dview.ViewingMode != 0)
+                    if(cdy3dview.ViewingMode == 0)
                     {
                         d3oPropertiesPallet.IsFigureMode = true;
                     }
