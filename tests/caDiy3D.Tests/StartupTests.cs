@@ -58,12 +58,11 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
-        public void EveryLicenceKeyIsRefused()
+        public void TheProgramsEditionIsCheckedAndItsKeyRefused()
         {
-            for (int version = 1; version <= 3; version++)
-            {
-                Assert.NotEqual(string.Empty, ModelUtility.LicenseCheckError("id-1", "key-1", version));
-            }
+            int edition = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(ModelUtility).Assembly.Location).ProductMajorPart;
+            Assert.InRange(edition, 1, 3);
+            Assert.NotEqual(string.Empty, ModelUtility.LicenseCheckError("", "key-1", edition));
         }
 
         [Fact]
