@@ -78,8 +78,6 @@ namespace caDiy3D
         }
 		private void OnPrinterSelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
-            if (lstPrintList.SelectedIndex < 0) return;
-
             Grid printerGrid = cmbPrinter.SelectedItem as Grid;
             if (printerGrid == null) return;
             TextBlock lableName = (TextBlock)printerGrid.Children[0];
@@ -97,8 +95,9 @@ namespace caDiy3D
                 if (aListItem.Camera.RealPrintFrameMode)
                     aListItem.Camera.SetRealSize(printPrintBoundsRect, comboStackMode.SelectedIndex, comboPrintArrangement.SelectedIndex);
 
-            // プレビュー
-            DrawPreview(lstPrintList.SelectedIndex);
+            // プレビュー (the chosen printer is kept even when no page is selected)
+            if (lstPrintList.SelectedIndex >= 0)
+                DrawPreview(lstPrintList.SelectedIndex);
 		}
 		private void OnPaperOrientationChanged(object sender, SelectionChangedEventArgs e)
 		{

@@ -75,7 +75,7 @@ namespace caDiy3D
             {
                 DrawViewBackground(width, height);
             }
-            LoadCameraMatrices(camera, width, height);
+            LoadCameraMatrices(camera, width, height, mode == RenderMode.RENDER_IMAGE);
 
             // 光源 (follows the eye)
             GL.Enable(EnableCap.DepthTest);
@@ -149,6 +149,8 @@ namespace caDiy3D
             if (camera.RealPrintFrameMode)
             {
                 m_PrintPreview.Draw(camera, comboStackMode.SelectedIndex, comboPrintArrangement.SelectedIndex, m_PrintableArea, GetOpenGLVersion(), width, height);
+                // Draw leaves a pixel projection: the camera's comes back for what is drawn after it
+                LoadCameraMatrices(camera, width, height, mode == RenderMode.RENDER_IMAGE);
             }
 
             // 選択の枠
@@ -198,11 +200,11 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// カメラの投影と視点を GL に載せる
+        /// カメラの投影と視点を GL に載せる (page: a printed page, at the print frame's real size)
         /// </summary>
-        private static void LoadCameraMatrices(ViewCamera camera, int width, int height)
+        private static void LoadCameraMatrices(ViewCamera camera, int width, int height, bool page)
         {
-            Matrix4 projection = camera.ProjectionMatrix((float)width / height);
+            Matrix4 projection = camera.ProjectionMatrix((float)width / height, page);
             GL.MatrixMode(MatrixMode.Projection);
             GL.LoadMatrix(ref projection);
             Matrix4 view = camera.ViewMatrix();

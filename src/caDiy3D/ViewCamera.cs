@@ -242,10 +242,16 @@ namespace caDiy3D
             return Matrix4.LookAt((Vector3)eye, (Vector3)(eye - Direction()), (Vector3)Up());
         }
 
-        public Matrix4 ProjectionMatrix(float aspect)
+        /// <summary>
+        /// Projection for a view of the given aspect. A page rendered (page) for a print-frame
+        /// camera shows the frame's real size, RealWidth by RealHeight metres, in parallel projection.
+        /// </summary>
+        public Matrix4 ProjectionMatrix(float aspect, bool page = false)
         {
             float near = (float)Math.Max(0.001, dist * 0.01);
             float far = (float)(dist * 100.0 + 100.0);
+            if (page && RealPrintFrameMode && RealWidth > 0 && RealHeight > 0)
+                return Matrix4.CreateOrthographic((float)RealWidth, (float)RealHeight, -far, far);
             double fovRad = fov * Math.PI / 180.0;
             if (IsOrthographic)
             {

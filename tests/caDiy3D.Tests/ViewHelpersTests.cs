@@ -195,5 +195,20 @@ namespace caDiy3D.Tests
             using (Bitmap picture = ResourceImage.real_print)
                 Assert.Equal(96, picture.Width);
         }
+
+        [Fact]
+        public void PageOfAPrintFrameCameraSpansTheFrameAtRealSize()
+        {
+            ViewCamera camera = new ViewCamera { RealPrintFrameMode = true };
+            camera.SetRealSize(new RectangleF(25, 25, 777, 1119), 1, 0);
+            Matrix4 world = camera.ViewMatrix().Inverted();
+            // The frame's top right corner, at the target, lies on the page's corner.
+            Vector3 corner = Vector3.TransformPosition(new Vector3(0.197358f / 2, 0.284226f / 2, -(float)camera.dist), world);
+            Vector4 c = Vector4.Transform(new Vector4(corner, 1), camera.ViewMatrix() * camera.ProjectionMatrix(0.69f, true));
+            Assert.Equal(1f, c.X / c.W, 4);
+            Assert.Equal(1f, c.Y / c.W, 4);
+            // The screen keeps its own projection.
+            Assert.Equal(camera.ProjectionMatrix(0.69f, false), new ViewCamera().ProjectionMatrix(0.69f));
+        }
     }
 }
