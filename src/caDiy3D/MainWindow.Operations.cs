@@ -946,16 +946,31 @@ namespace caDiy3D
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         private static extern bool GetClientRect(IntPtr hwnd, ref RECT rect);
 
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern IntPtr GetAncestor(IntPtr hwnd, uint flags);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int MapWindowPoints(IntPtr from, IntPtr to, ref RECT rect, int count);
+
         /// <summary>今のコンテキストが描いているデバイスコンテキスト</summary>
         private static IntPtr OpenGL_CurrentCurrentDC(IntPtr context)
         {
             return context == IntPtr.Zero ? IntPtr.Zero : wglGetCurrentDC();
         }
 
-        /// <summary>コンテキストが描いているウィンドウの描画領域</summary>
+        /// <summary>
+        /// コンテキストが描いているビューを持つウィンドウの描画領域を画面の座標で
+        /// (the caller adds the view's place in that window)
+        /// </summary>
         private static bool OpenGL_GetClientRect(IntPtr context, ref RECT rect)
         {
-            return GetClientRect(WindowFromDC(OpenGL_CurrentCurrentDC(context)), ref rect);
+            IntPtr window = GetAncestor(WindowFromDC(OpenGL_CurrentCurrentDC(context)), 2 /* GA_ROOT */);
+            if (!GetClientRect(window, ref rect))
+            {
+                return false;
+            }
+            MapWindowPoints(window, IntPtr.Zero, ref rect, 2);
+            return true;
         }
 
         /// <summary>取り込みの前のコンテキストに戻す</summary>

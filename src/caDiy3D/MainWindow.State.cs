@@ -883,7 +883,7 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveToLayerViewX;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveToLayerViewY;
         internal TabItem Ribbon_Tab_Optimize;
-        internal System.Windows.Controls.Primitives.ToggleButton Ribbon_Tgl_Capture;
+        internal Fluent.ToggleButton Ribbon_Tgl_Capture;
         internal Fluent.ToggleButton Ribbon_Tgl_Debug;
         internal Fluent.ToggleButton Ribbon_Tgl_Projectionmode;
         internal Control Ribbon_ViewPort1;

@@ -4977,7 +4977,7 @@ namespace caDiy3D {
                     window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
                     return;
                 case 1409:
-                    window.Ribbon_Tgl_Capture = (ToggleButton)target;
+                    window.Ribbon_Tgl_Capture = (Fluent.ToggleButton)target;
                     window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
                     return;
                 case 1410:

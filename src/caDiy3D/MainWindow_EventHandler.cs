@@ -785,7 +785,7 @@ namespace caDiy3D
 
             System.Windows.Point pointClient = PointFromScreen(host.PointToScreen(new System.Windows.Point(0, 0)));
             // The control's offset in WPF units is scaled by hsXY to device pixels, then shifted
-            // by the GL client-rectangle origin. Example: (100,50) with a scale of 1.5 gives
+            // by the window's client area on the screen. Example: (100,50) with a scale of 1.5 gives
             // (150,75).
             pointClient.X *= hsXY.X;
             pointClient.Y *= hsXY.Y;
