@@ -449,12 +449,13 @@ namespace caDiy3D
 		}
 
 		/// <summary>
-		/// Top left of an element of the sheet on the canvas it lies in.
+		/// Top left of an element of the sheet in the panel it lies in. The sheet's canvas lies
+		/// over that panel from the same corner, so this is its place on the canvas too.
 		/// </summary>
 		internal static Point SheetLocation(UIElement element)
 		{
 			DependencyObject parent = VisualTreeHelper.GetParent(element);
-			while (parent != null && !(parent is Canvas))
+			while (parent != null && !(parent is Panel))
 			{
 				parent = VisualTreeHelper.GetParent(parent);
 			}

@@ -146,5 +146,23 @@ namespace caDiy3D
 			}
 			return extent;
 		}
+
+		/// <summary>
+		/// 寸法あわせのプリセット: the board size after item index of the size preset menu
+		/// (FillSizePresetMenu): the presets' lengths in metres, a separator, then stock lengths in
+		/// mm. Either gives the board its length (Size.Z).
+		/// </summary>
+		public static Vector3 PresetSize(Vector3 size, IList<float> presetLengths, IList<float> stockLengthsMm, int index)
+		{
+			if (index < presetLengths.Count)
+			{
+				size.Z = presetLengths[index];
+			}
+			else if (index > presetLengths.Count)
+			{
+				size.Z = stockLengthsMm[index - presetLengths.Count - 1] / 1000.0f;
+			}
+			return size;
+		}
 	}
 }

@@ -1189,8 +1189,8 @@ namespace caDiy3D
                     menuNewTing.IsEnabled = false;//新規作成
                     menuDeleteNewPage.IsEnabled = false;//削除
                 }
-                //ちょっとコメント
-                menuChartComment.IsEnabled = false;
+                //ちょっとコメント (AddComment inserts it above the board pressed)
+                menuChartComment.IsEnabled = true;
             }
             //材料以外(コメント・改ページ)
             if (cutComment != null || cutNewPage != null)
@@ -1200,7 +1200,7 @@ namespace caDiy3D
                 menuCuttingList.IsEnabled = false;
                 menuNewTing.IsEnabled = false;
                 menuDeleteNewPage.IsEnabled = false;
-                menuChartComment.IsEnabled = true;
+                menuChartComment.IsEnabled = false;
             }
             //対象が材料・コメント・改ページの時
             if (cutBase != null || cutComment != null || cutNewPage != null)

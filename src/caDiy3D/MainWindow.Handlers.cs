@@ -527,6 +527,40 @@ namespace caDiy3D
             cutSheetCad.RefreshAggregateList(this.objects);
         }
 
+        /// <summary>
+        /// 木取り図を印刷する: 板取表の写し (CopyPartsList) を上から並べ、改ページとページに入らない所で次のページへ
+        /// </summary>
+        private void OnCutListPrintClick(object sender, RoutedEventArgs e)
+        {
+            List<UIElement> sheet = new List<UIElement>();
+            cutSheetCad.CopyPartsList(sheet);
+            if (sheet.Count == 0 || m_printDialog.ShowDialog() != true) return;
+            System.Windows.Documents.FixedDocument document = new System.Windows.Documents.FixedDocument();
+            Size page = new Size(m_printDialog.PrintableAreaWidth, m_printDialog.PrintableAreaHeight);
+            StackPanel panel = null;
+            double used = 0;
+            foreach (UIElement element in sheet)
+            {
+                element.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+                if (panel == null || (used > 0 && (element is CutBaseNewPage || used + element.DesiredSize.Height > page.Height)))
+                {
+                    panel = new StackPanel();
+                    System.Windows.Documents.FixedPage fixedPage = new System.Windows.Documents.FixedPage { Width = page.Width, Height = page.Height };
+                    fixedPage.Children.Add(panel);
+                    System.Windows.Documents.PageContent content = new System.Windows.Documents.PageContent();
+                    ((System.Windows.Markup.IAddChild)content).AddChild(fixedPage);
+                    document.Pages.Add(content);
+                    used = 0;
+                }
+                if (!(element is CutBaseNewPage))
+                {
+                    panel.Children.Add(element);
+                    used += element.DesiredSize.Height;
+                }
+            }
+            m_printDialog.PrintDocument(document.DocumentPaginator, Title);
+        }
+
         /// <summary>部材一覧を CSV に書き出す (種類, 寸法, 重さ, 価格)</summary>
         private void OnCutListCsvClick(object sender, RoutedEventArgs e)
         {
@@ -1128,6 +1162,18 @@ namespace caDiy3D
         private void ViewportCanvas_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             m_pressedCutPart = cutSheetCad.SearchElement(e.GetPosition(cutSheetCanvas));
+        }
+
+        /// <summary>右クリックメニュー「コメント」: 右クリックで選んだ板の上にコメントを入れて編集を始める</summary>
+        private void OnCutCommentClick(object sender, RoutedEventArgs e)
+        {
+            cutSheetCad.AddComment();
+        }
+
+        /// <summary>右クリックメニュー「改ページ」: 右クリックで選んだ板の上で印刷のページを改める</summary>
+        private void OnCutNewPageClick(object sender, RoutedEventArgs e)
+        {
+            cutSheetCad.AddNewPage();
         }
 
         #endregion

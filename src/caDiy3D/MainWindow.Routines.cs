@@ -535,7 +535,7 @@ namespace caDiy3D
 
         #region 木取り図
         /// <summary>
-        /// 寸法あわせのプリセット: 定尺 (FillSizePresetMenu の前半) は材料の長さ、区切りの後の厚み (mm) は材料の厚みにする
+        /// 寸法あわせのプリセット: 定尺 (FillSizePresetMenu の前半) も区切りの後の長さ (mm) も材料の長さにする
         /// </summary>
         private void OnSizePresetClick(object sender, RoutedEventArgs e)
         {
@@ -545,17 +545,8 @@ namespace caDiy3D
             {
                 return;
             }
-            List<_2xStandard> presets = m_StandardManager.ListSizePreset;
-            Vector3 size = cutBase.Size;
-            if (index < presets.Count)
-            {
-                size.Z = presets[index].Size.Z;
-            }
-            else
-            {
-                size.Y = GetDistinctThicknesses()[index - presets.Count - 1] / 1000.0f;
-            }
-            cutBase.Size = size;
+            List<float> presets = m_StandardManager.ListSizePreset.Select(p => p.Size.Z).ToList();
+            cutBase.Size = CutLayout.PresetSize(cutBase.Size, presets, GetDistinctThicknesses(), index);
             cutBase.LayoutRemake();
             cutSheetCad.RefreshAggregateList(m_Objects);
         }

@@ -698,14 +698,14 @@ namespace caDiy3D
         internal TextBox Matetial_D;
         internal TextBox Matetial_H;
         internal TextBox Matetial_V;
-        internal Control menuChartComment;
+        internal MenuItem menuChartComment;
         internal ListBox menuCuttingList;
         internal Control menuDeleteNewPage;
         internal Control menuDownOrder;
         internal MenuItem menuItem_AddObj;
         internal Control menuItemManual;
         internal Control menuListCopyboard;
-        internal Control menuNewTing;
+        internal MenuItem menuNewTing;
         internal Control menuResize;
         internal Control menuUpOrder;
         internal System.Windows.Controls.Primitives.ToggleButton modeAggregate;

@@ -411,7 +411,7 @@ namespace caDiy3D {
                     return;
                 case 108:
                     window.CutListPrintButton = (Fluent.Button)target;
-                    window.CutListPrintButton.Click += window.OnPrintClick;
+                    window.CutListPrintButton.Click += window.OnCutListPrintClick;
                     return;
                 case 109:
                     window.CutListScreenTip = (Fluent.ScreenTip)target;
@@ -965,6 +965,9 @@ namespace caDiy3D {
                     window.ViewportOverlayPanel = (StackPanel)target;
                     return;
                 case 258:
+                    window.stackPanelCut = (StackPanel)target;
+                    return;
+                case 259:
                     window.cutSheetCanvas = (Canvas)target;
                     window.cutSheetCanvas.PreviewMouseLeftButtonDown += window.OnCutCanvasMouseDown;
                     window.cutSheetCanvas.PreviewMouseMove += window.ViewportCanvas_PreviewMouseMove;
@@ -973,850 +976,858 @@ namespace caDiy3D {
                     window.cutSheetCanvas.ContextMenuOpening += window.UpdateCutContextMenu;
                     window.cutSheetCanvas.MouseLeftButtonDown += (s, e) => { if (e.ClickCount == 2) window.OnCanvasDoubleClick(s, e); };
                     return;
-                case 259:
+                case 260:
                     window.ViewportContextMenu = (Fluent.ContextMenu)target;
                     return;
-                case 260:
+                case 261:
                     window.ContextMenuHeaderItem = (MenuItem)target;
                     return;
-                case 261:
+                case 262:
                     window.ContextDeleteMenuItem = (MenuItem)target;
                     window.ContextDeleteMenuItem.Click += window.OnDeletePartsClick;
                     return;
-                case 262:
+                case 263:
                     window.ContextRotateLeftMenuItem = (MenuItem)target;
                     window.ContextRotateLeftMenuItem.Click += window.OnRotateCcwClick;
                     return;
-                case 263:
+                case 264:
                     window.ContextRotateRightMenuItem = (MenuItem)target;
                     window.ContextRotateRightMenuItem.Click += window.OnRotateCwClick;
                     return;
-                case 264:
+                case 265:
                     window.ContextHideMenuItem = (MenuItem)target;
                     window.ContextHideMenuItem.Click += window.OnHideSelectedClick;
                     return;
-                case 265:
+                case 266:
                     window.ContextPropertiesMenuItem = (MenuItem)target;
                     window.ContextPropertiesMenuItem.Click += window.OnContextMenuPropertiesClick;
                     return;
-                case 266:
+                case 267:
                     window.ContextMoveUpMenuItem = (MenuItem)target;
                     window.ContextMoveUpMenuItem.Click += window.OnExchangeUpperClick;
                     return;
-                case 267:
+                case 268:
                     window.ContextMoveDownMenuItem = (MenuItem)target;
                     window.ContextMoveDownMenuItem.Click += window.OnExchangeLowerClick;
                     return;
-                case 268:
-                    window.PartsListGrid = (Grid)target;
-                    return;
                 case 269:
-                    window.cutSheetScrollViewer = (CutAggregateList)target;
+                    window.menuChartComment = (MenuItem)target;
+                    window.menuChartComment.Click += window.OnCutCommentClick;
                     return;
                 case 270:
-                    window.PartsListSplitter = (GridSplitter)target;
+                    window.menuNewTing = (MenuItem)target;
+                    window.menuNewTing.Click += window.OnCutNewPageClick;
                     return;
                 case 271:
-                    window.SidePanelGrid = (Grid)target;
+                    window.PartsListGrid = (Grid)target;
                     return;
                 case 272:
-                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(Control.MouseDoubleClickEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnAddObjectToggleClick)));
+                    window.cutSheetScrollViewer = (CutAggregateList)target;
                     return;
                 case 273:
-                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(Expander.ExpandedEvent, new System.Windows.RoutedEventHandler(window.OnExpanderExpanded)));
+                    window.PartsListSplitter = (GridSplitter)target;
                     return;
                 case 274:
-                    window.SideTabControl = (TabControl)target;
+                    window.SidePanelGrid = (Grid)target;
                     return;
                 case 275:
+                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(Control.MouseDoubleClickEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnAddObjectToggleClick)));
+                    return;
+                case 276:
+                    ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(Expander.ExpandedEvent, new System.Windows.RoutedEventHandler(window.OnExpanderExpanded)));
+                    return;
+                case 277:
+                    window.SideTabControl = (TabControl)target;
+                    return;
+                case 278:
                     window.treeViewPineBoardMaterial = (TreeView)target;
                     window.treeViewPineBoardMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 276:
+                case 279:
                     window.treeViewLumberMaterial = (TreeView)target;
                     window.treeViewLumberMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 277:
+                case 280:
                     window.treeViewPlywoodMaterial = (TreeView)target;
                     window.treeViewPlywoodMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 278:
+                case 281:
                     window.HardwareTreeView = (TreeView)target;
                     window.HardwareTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 279:
+                case 282:
                     window.UserTreeView = (TreeView)target;
                     window.UserTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 280:
+                case 283:
                     window.StandardButtonsPanel = (StackPanel)target;
                     return;
-                case 281:
+                case 284:
                     window.StandardInfoPanel = (StackPanel)target;
                     return;
-                case 282:
+                case 285:
                     ((Button)target).Click += window.OnCloseSidePanelClick;
                     return;
-                case 283:
+                case 286:
                     window.StandardSearchGrid = (Grid)target;
                     return;
-                case 284:
+                case 287:
                     window.StandardSearchTextBox = (TextBox)target;
                     window.StandardSearchTextBox.TextChanged += window.StandardSearchTextBox_TextChanged;
                     return;
-                case 285:
+                case 288:
                     window.StandardActionPanel = (StackPanel)target;
                     return;
-                case 286:
+                case 289:
                     window.AddStandardObjectButton = (Button)target;
                     window.AddStandardObjectButton.Click += window.AddStandardObjectToScene;
                     return;
-                case 287:
+                case 290:
                     window.InsertStandardObjectButton = (Button)target;
                     window.InsertStandardObjectButton.Click += window.AddStandardObjectToScene;
                     return;
-                case 288:
+                case 291:
                     window.RefreshSelectedButton = (Button)target;
                     window.RefreshSelectedButton.Click += window.RefreshSelectedObjects;
                     return;
-                case 289:
+                case 292:
                     window.ModelListPanel = (WrapPanel)target;
                     return;
-                case 290:
+                case 293:
                     window.ModelToolPanel = (WrapPanel)target;
                     return;
-                case 291:
+                case 294:
                     window.ModelMoveUpButton = (Button)target;
                     window.ModelMoveUpButton.Click += window.OnModelMoveUpClick;
                     return;
-                case 292:
+                case 295:
                     window.ModelMoveDownButton = (Button)target;
                     window.ModelMoveDownButton.Click += window.OnModelMoveDownClick;
                     return;
-                case 293:
+                case 296:
                     window.ModelShowButton = (Button)target;
                     window.ModelShowButton.Click += window.OnShowAllClick;
                     return;
-                case 294:
+                case 297:
                     window.ModelHideButton = (Button)target;
                     window.ModelHideButton.Click += window.OnHideSelectedClick;
                     return;
-                case 295:
+                case 298:
                     window.ModelLockButton = (Button)target;
                     window.ModelLockButton.Click += window.OnModelLockClick;
                     return;
-                case 296:
+                case 299:
                     window.ModelUnlockButton = (Button)target;
                     window.ModelUnlockButton.Click += window.OnModelUnlockClick;
                     return;
-                case 297:
+                case 300:
                     window.ModelActionPanel = (WrapPanel)target;
                     return;
-                case 298:
+                case 301:
                     window.ModelSelectAllButton = (Button)target;
                     window.ModelSelectAllButton.Click += window.SelectAllObjects;
                     return;
-                case 299:
+                case 302:
                     window.standardDeleteButton = (Button)target;
                     window.standardDeleteButton.Click += window.OnDeleteClicked;
                     return;
-                case 300:
+                case 303:
                     window.standardCopyButton = (Button)target;
                     window.standardCopyButton.Click += window.OnCopyItemClick;
                     return;
-                case 301:
+                case 304:
                     window.Import3dModelButton = (Button)target;
                     window.Import3dModelButton.Click += window.Import3dModelClick;
                     return;
-                case 302:
+                case 305:
                     window.ObjectGroupBox = (GroupBox)target;
                     return;
-                case 303:
+                case 306:
                     window.ObjectNameLabel = (Label)target;
                     return;
-                case 304:
+                case 307:
                     window.ObjectNameTextBox = (TextBox)target;
                     window.ObjectNameTextBox.MouseEnter += window.OnInputMouseEnter;
                     return;
-                case 305:
+                case 308:
                     window.ObjectMaterialComboBox = (ComboBox)target;
                     window.ObjectMaterialComboBox.SelectionChanged += window.ObjectMaterialComboBox_SelectionChanged;
                     return;
-                case 306:
+                case 309:
                     window.ObjectColorComboBox = (ComboBox)target;
                     window.ObjectColorComboBox.SelectionChanged += window.ObjectColorComboBox_SelectionChanged;
                     return;
-                case 307:
+                case 310:
                     window.ObjectPreviewPanel = (StackPanel)target;
                     return;
-                case 308:
+                case 311:
                     window.ObjectPreviewLabel = (Label)target;
                     return;
-                case 309:
+                case 312:
                     window.ObjectPreviewImage = (Image)target;
                     return;
-                case 310:
+                case 313:
                     window.EditMaterialButton = (Button)target;
                     window.EditMaterialButton.Click += window.OnMaterialEditClick;
                     return;
-                case 311:
+                case 314:
                     window.DeleteMaterialButton = (Button)target;
                     window.DeleteMaterialButton.Click += window.OnMaterialDeleteClick;
                     return;
-                case 312:
+                case 315:
                     window.ApplyMaterialButton = (Button)target;
                     window.ApplyMaterialButton.Click += window.ApplyMaterialSelection;
                     return;
-                case 313:
+                case 316:
                     window.StandardMaterialGroupBox = (GroupBox)target;
                     return;
-                case 314:
+                case 317:
                     window.StandardNamePanel = (StackPanel)target;
                     return;
-                case 315:
+                case 318:
                     window.lblStandardName = (Label)target;
                     return;
-                case 316:
+                case 319:
                     window.txtStandardName = (TextBox)target;
                     window.txtStandardName.TextChanged += window.MaterialTextBox_TextChanged;
                     return;
-                case 317:
+                case 320:
                     window.StandardWidthPanel = (StackPanel)target;
                     return;
-                case 318:
+                case 321:
                     window.StandardWidthLabel = (Label)target;
                     return;
-                case 319:
+                case 322:
                     window.StandardWidthTextBox = (TextBox)target;
                     window.StandardWidthTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     return;
-                case 320:
+                case 323:
                     window.StandardHeightPanel = (StackPanel)target;
                     return;
-                case 321:
+                case 324:
                     window.StandardHeightLabel = (Label)target;
                     return;
-                case 322:
+                case 325:
                     window.StandardHeightTextBox = (TextBox)target;
                     window.StandardHeightTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     return;
-                case 323:
+                case 326:
                     window.StandardLengthPanel = (StackPanel)target;
                     return;
-                case 324:
+                case 327:
                     window.StandardLengthLabel = (Label)target;
                     return;
-                case 325:
+                case 328:
                     window.StandardLengthTextBox = (TextBox)target;
                     return;
-                case 326:
+                case 329:
                     window.lblUnitPrice = (Label)target;
                     return;
-                case 327:
+                case 330:
                     window.txtUnitPrice = (TextBox)target;
                     return;
-                case 328:
+                case 331:
                     window.standardAddMaterialButton = (Button)target;
                     window.standardAddMaterialButton.Click += window.OnAddModelClick;
                     return;
-                case 329:
+                case 332:
                     window.DiyMaterialPanel = (StackPanel)target;
                     return;
-                case 330:
+                case 333:
                     window.DiyMaterialTabControl = (TabControl)target;
                     return;
-                case 331:
+                case 334:
                     window.WireMeshTab = (TabItem)target;
                     return;
-                case 332:
+                case 335:
                     window.WireMeshWidthLabel = (Label)target;
                     return;
-                case 333:
+                case 336:
                     window.WireMeshWidthTextBox = (TextBox)target;
                     window.WireMeshWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 334:
+                case 337:
                     window.WireMeshHeightLabel = (Label)target;
                     return;
-                case 335:
+                case 338:
                     window.WireMeshHeightTextBox = (TextBox)target;
                     window.WireMeshHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 336:
+                case 339:
                     window.WireMeshSpacingLabel = (Label)target;
                     return;
-                case 337:
+                case 340:
                     window.WireMeshUnitLabel = (Label)target;
                     return;
-                case 338:
+                case 341:
                     window.WireMeshPitch = (TextBox)target;
                     window.WireMeshPitch.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshPitch.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshPitch.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshPitch.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 339:
+                case 342:
                     window.WireMeshColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 340:
+                case 343:
                     window.WireMeshColor = (Rectangle)target;
                     return;
-                case 341:
+                case 344:
                     window.WireMeshStandardColorGallery = (Fluent.Gallery)target;
                     window.WireMeshStandardColorGallery.SelectionChanged += window.WireMeshColorGallerySelectionChanged;
                     return;
-                case 342:
+                case 345:
                     window.WireMeshThemeColorGallery = (Fluent.Gallery)target;
                     window.WireMeshThemeColorGallery.SelectionChanged += window.WireMeshColorGallerySelectionChanged;
                     return;
-                case 343:
+                case 346:
                     window.WireMeshRecentColorGallery = (Fluent.Gallery)target;
                     window.WireMeshRecentColorGallery.SelectionChanged += window.WireMeshColorGallerySelectionChanged;
                     return;
-                case 344:
+                case 347:
                     window.WireMeshColorMenuItem = (Fluent.MenuItem)target;
                     window.WireMeshColorMenuItem.Click += window.WireMeshColorButtonClick;
                     return;
-                case 345:
+                case 348:
                     window.WireMeshThicknessLabel = (Label)target;
                     return;
-                case 346:
+                case 349:
                     window.WireMeshThicknessTextBox = (TextBox)target;
                     window.WireMeshThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 347:
+                case 350:
                     window.WireMeshDiameterLabel = (Label)target;
                     return;
-                case 348:
+                case 351:
                     window.WireMeshDiameterTextBox = (TextBox)target;
                     window.WireMeshDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 349:
+                case 352:
                     window.DiyColorTab = (TabItem)target;
                     return;
-                case 350:
+                case 353:
                     window.DiyNameLabel = (Label)target;
                     return;
-                case 351:
+                case 354:
                     window.DIYMATNameText1 = (TextBox)target;
                     window.DIYMATNameText1.MouseEnter += window.OnInputMouseEnter;
                     window.DIYMATNameText1.GotFocus += window.OnTextBoxSelectAll;
                     window.DIYMATNameText1.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 352:
+                case 355:
                     window.DiyColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 353:
+                case 356:
                     window.DiyMatColor = (Rectangle)target;
                     return;
-                case 354:
+                case 357:
                     window.DiyStandardColorGallery = (Fluent.Gallery)target;
                     window.DiyStandardColorGallery.SelectionChanged += window.DiyColorGallerySelectionChanged;
                     return;
-                case 355:
+                case 358:
                     window.DiyThemeColorGallery = (Fluent.Gallery)target;
                     window.DiyThemeColorGallery.SelectionChanged += window.DiyColorGallerySelectionChanged;
                     return;
-                case 356:
+                case 359:
                     window.DiyRecentColorGallery = (Fluent.Gallery)target;
                     window.DiyRecentColorGallery.SelectionChanged += window.DiyColorGallerySelectionChanged;
                     return;
-                case 357:
+                case 360:
                     window.DiyColorMenuItem = (Fluent.MenuItem)target;
                     window.DiyColorMenuItem.Click += window.DiyColorButtonClick;
                     return;
-                case 358:
+                case 361:
                     window.DiyTransparencyLabel = (Label)target;
                     return;
-                case 359:
+                case 362:
                     window.AxMeshColorSlider = (Slider)target;
                     window.AxMeshColorSlider.ValueChanged += window.DiyTransparencyChanged;
                     return;
-                case 360:
+                case 363:
                     window.DiySpecularLabel = (Label)target;
                     return;
-                case 361:
+                case 364:
                     window.MeshColorSpeculerSlider = (Slider)target;
                     window.MeshColorSpeculerSlider.ValueChanged += window.DiySpecularChanged;
                     return;
-                case 362:
+                case 365:
                     window.DiyThicknessLabel = (Label)target;
                     return;
-                case 363:
+                case 366:
                     window.DiyThicknessTextBox = (TextBox)target;
                     window.DiyThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.DiyThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 364:
+                case 367:
                     window.DiyDensityLabel = (Label)target;
                     return;
-                case 365:
+                case 368:
                     window.DiyDensityTextBox = (TextBox)target;
                     window.DiyDensityTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyDensityTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyDensityTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 366:
+                case 369:
                     window.DiyBoardTab = (TabItem)target;
                     return;
-                case 367:
+                case 370:
                     window.DiyBoardWidthTextBox = (TextBox)target;
                     window.DiyBoardWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyBoardWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 368:
+                case 371:
                     window.DiyBoardHeightTextBox = (TextBox)target;
                     window.DiyBoardHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyBoardHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 369:
+                case 372:
                     window.DiyBoardDepthTextBox = (TextBox)target;
                     window.DiyBoardDepthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyBoardDepthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardDepthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardDepthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 370:
+                case 373:
                     window.DiyBoardWidthLabel = (Label)target;
                     return;
-                case 371:
+                case 374:
                     window.DiyBoardHeightLabel = (Label)target;
                     return;
-                case 372:
+                case 375:
                     window.DiyBoardDepthLabel = (Label)target;
                     return;
-                case 373:
+                case 376:
                     window.DiySquareTab = (TabItem)target;
                     return;
-                case 374:
+                case 377:
                     window.DiySquareWidthTextBox = (TextBox)target;
                     window.DiySquareWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiySquareWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiySquareWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiySquareWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 375:
+                case 378:
                     window.DiySquareLengthTextBox = (TextBox)target;
                     window.DiySquareLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiySquareLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiySquareLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiySquareLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 376:
+                case 379:
                     window.DiySquareWidthLabel = (Label)target;
                     return;
-                case 377:
+                case 380:
                     window.DiySquareLengthLabel = (Label)target;
                     return;
-                case 378:
+                case 381:
                     window.DiyRoundTab = (TabItem)target;
                     return;
-                case 379:
+                case 382:
                     window.DiyRoundDiameterTextBox = (TextBox)target;
                     window.DiyRoundDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyRoundDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundDiameterTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 380:
+                case 383:
                     window.DiyRoundInnerTextBox = (TextBox)target;
                     window.DiyRoundInnerTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyRoundInnerTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundInnerTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundInnerTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 381:
+                case 384:
                     window.DiyRoundLengthTextBox = (TextBox)target;
                     window.DiyRoundLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyRoundLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 382:
+                case 385:
                     window.DiyRoundDiameterLabel = (Label)target;
                     return;
-                case 383:
+                case 386:
                     window.DiyRoundInnerLabel = (Label)target;
                     return;
-                case 384:
+                case 387:
                     window.DiyRoundLengthLabel = (Label)target;
                     return;
-                case 385:
+                case 388:
                     window.DiyPipeTab = (TabItem)target;
                     return;
-                case 386:
+                case 389:
                     window.DiyPipeDiameterTextBox = (TextBox)target;
                     window.DiyPipeDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyPipeDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeDiameterTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 387:
+                case 390:
                     window.DiyPipeWallTextBox = (TextBox)target;
                     window.DiyPipeWallTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyPipeWallTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeWallTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeWallTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 388:
+                case 391:
                     window.DiyPipeLengthTextBox = (TextBox)target;
                     window.DiyPipeLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyPipeLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 389:
+                case 392:
                     window.DiyPipeDiameterLabel = (Label)target;
                     return;
-                case 390:
+                case 393:
                     window.DiyPipeWallLabel = (Label)target;
                     return;
-                case 391:
+                case 394:
                     window.DiyPipeLengthLabel = (Label)target;
                     return;
-                case 392:
+                case 395:
                     window.DiyAngleTab = (TabItem)target;
                     return;
-                case 393:
+                case 396:
                     window.DiyAngleWidthTextBox = (TextBox)target;
                     window.DiyAngleWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyAngleWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 394:
+                case 397:
                     window.DiyAngleThicknessTextBox = (TextBox)target;
                     window.DiyAngleThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyAngleThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 395:
+                case 398:
                     window.DiyAngleLengthTextBox = (TextBox)target;
                     window.DiyAngleLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyAngleLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 396:
+                case 399:
                     window.DiyAngleWidthLabel = (Label)target;
                     return;
-                case 397:
+                case 400:
                     window.DiyAngleThicknessLabel = (Label)target;
                     return;
-                case 398:
+                case 401:
                     window.DiyAngleLengthLabel = (Label)target;
                     return;
-                case 399:
+                case 402:
                     window.DiyChannelTab = (TabItem)target;
                     return;
-                case 400:
+                case 403:
                     window.DiyChannelWidthTextBox = (TextBox)target;
                     window.DiyChannelWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyChannelWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 401:
+                case 404:
                     window.DiyChannelHeightTextBox = (TextBox)target;
                     window.DiyChannelHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyChannelHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 402:
+                case 405:
                     window.DiyChannelLengthTextBox = (TextBox)target;
                     window.DiyChannelLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyChannelLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 403:
+                case 406:
                     window.DiyChannelWidthLabel = (Label)target;
                     return;
-                case 404:
+                case 407:
                     window.DiyChannelHeightLabel = (Label)target;
                     return;
-                case 405:
+                case 408:
                     window.DiyChannelLengthLabel = (Label)target;
                     return;
-                case 406:
+                case 409:
                     window.DiyCustomTab = (TabItem)target;
                     return;
-                case 407:
+                case 410:
                     window.DiyCustomWidthTextBox = (TextBox)target;
                     window.DiyCustomWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyCustomWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 408:
+                case 411:
                     window.DiyCustomHeightTextBox = (TextBox)target;
                     window.DiyCustomHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyCustomHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 409:
+                case 412:
                     window.DiyCustomLengthTextBox = (TextBox)target;
                     window.DiyCustomLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyCustomLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 410:
+                case 413:
                     window.DiyCustomWidthLabel = (Label)target;
                     return;
-                case 411:
+                case 414:
                     window.DiyCustomHeightLabel = (Label)target;
                     return;
-                case 412:
+                case 415:
                     window.DiyCustomLengthLabel = (Label)target;
                     return;
-                case 413:
+                case 416:
                     window.DiyCustomUnitLabel = (Label)target;
                     return;
-                case 414:
+                case 417:
                     window.DiyPriceTextBox = (TextBox)target;
                     window.DiyPriceTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.DiyPriceTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyPriceTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPriceTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 415:
+                case 418:
                     window.DiyMaterialNameLabel = (Label)target;
                     return;
-                case 416:
+                case 419:
                     window.DiyMaterialNameTextBox = (TextBox)target;
                     window.DiyMaterialNameTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     window.DiyMaterialNameTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyMaterialNameTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyMaterialNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 417:
+                case 420:
                     window.AddDiyMaterialButton = (Button)target;
                     window.AddDiyMaterialButton.Click += window.AddDiyMaterialClick;
                     return;
-                case 418:
+                case 421:
                     window.ImageMaterialGroupBox = (GroupBox)target;
                     return;
-                case 419:
+                case 422:
                     window.ImageMaterialPanel = (StackPanel)target;
                     return;
-                case 420:
+                case 423:
                     window.ImageNamePanel = (StackPanel)target;
                     return;
-                case 421:
+                case 424:
                     window.ImageNameLabel = (Label)target;
                     return;
-                case 422:
+                case 425:
                     window.ImageNameTextBox = (TextBox)target;
                     window.ImageNameTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageNameTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 423:
+                case 426:
                     window.ImageTypeLabel = (Label)target;
                     return;
-                case 424:
+                case 427:
                     window.ImageTypeComboBox = (ComboBox)target;
                     return;
-                case 425:
+                case 428:
                     window.ImageWidthLabel = (Label)target;
                     return;
-                case 426:
+                case 429:
                     window.ImageWidthTextBox = (TextBox)target;
                     window.ImageWidthTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     window.ImageWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 427:
+                case 430:
                     window.ImageHeightLabel = (Label)target;
                     return;
-                case 428:
+                case 431:
                     window.ImageHeightTextBox = (TextBox)target;
                     window.ImageHeightTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     window.ImageHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 429:
+                case 432:
                     window.ImageColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 430:
+                case 433:
                     window.ImageColorRectangle = (Rectangle)target;
                     return;
-                case 431:
+                case 434:
                     window.ImageStandardColorGallery = (Fluent.Gallery)target;
                     window.ImageStandardColorGallery.SelectionChanged += window.ImageColorGallery_SelectionChanged;
                     return;
-                case 432:
+                case 435:
                     window.ImageThemeColorGallery = (Fluent.Gallery)target;
                     window.ImageThemeColorGallery.SelectionChanged += window.ImageColorGallery_SelectionChanged;
                     return;
-                case 433:
+                case 436:
                     window.ImageRecentColorGallery = (Fluent.Gallery)target;
                     window.ImageRecentColorGallery.SelectionChanged += window.ImageColorGallery_SelectionChanged;
                     return;
-                case 434:
+                case 437:
                     window.ImageColorMenuItem = (Fluent.MenuItem)target;
                     window.ImageColorMenuItem.Click += window.OnImageColorClick;
                     return;
-                case 435:
+                case 438:
                     window.ImageTransparencyLabel = (Label)target;
                     return;
-                case 436:
+                case 439:
                     window.ImageTransparencySlider = (Slider)target;
                     window.ImageTransparencySlider.ValueChanged += window.OnTransparencySliderChanged;
                     return;
-                case 437:
+                case 440:
                     window.ImageSpecularLabel = (Label)target;
                     return;
-                case 438:
+                case 441:
                     window.ImageSpecularSlider = (Slider)target;
                     window.ImageSpecularSlider.ValueChanged += window.OnSpecularSliderChanged;
                     return;
-                case 439:
+                case 442:
                     window.ImageRepeatPanel = (StackPanel)target;
                     return;
-                case 440:
+                case 443:
                     window.ImageRepeatNoneRadio = (RadioButton)target;
                     window.ImageRepeatNoneRadio.Checked += window.OnImageRepeatChecked;
                     return;
-                case 441:
+                case 444:
                     window.ImageRepeatTileRadio = (RadioButton)target;
                     window.ImageRepeatTileRadio.Checked += window.OnImageRepeatChecked;
                     return;
-                case 442:
+                case 445:
                     window.ImageRepeatStretchRadio = (RadioButton)target;
                     window.ImageRepeatStretchRadio.Checked += window.OnImageRepeatChecked;
                     return;
-                case 443:
+                case 446:
                     window.ImageAlignPanel = (StackPanel)target;
                     return;
-                case 444:
+                case 447:
                     window.ImageAlignXRadio = (RadioButton)target;
                     window.ImageAlignXRadio.Checked += window.OnImageAlignChecked;
                     return;
-                case 445:
+                case 448:
                     window.ImageAlignYRadio = (RadioButton)target;
                     window.ImageAlignYRadio.Checked += window.OnImageAlignChecked;
                     return;
-                case 446:
+                case 449:
                     window.ImageAlignZRadio = (RadioButton)target;
                     window.ImageAlignZRadio.Checked += window.OnImageAlignChecked;
                     return;
-                case 447:
+                case 450:
                     window.ImagePreviewLabel = (Label)target;
                     return;
-                case 448:
+                case 451:
                     window.Userimage_Lists = (Image)target;
                     return;
-                case 449:
+                case 452:
                     window.ApplyImageButton = (Button)target;
                     window.ApplyImageButton.Click += window.OnImageApplyClick;
                     return;
-                case 450:
+                case 453:
                     window.OpenImageFileButton = (Button)target;
                     window.OpenImageFileButton.Click += window.OpenImageFileClick;
                     return;
-                case 451:
+                case 454:
                     window.ClearImageButton = (Button)target;
                     window.ClearImageButton.Click += window.ClearImageClick;
                     return;
-                case 452:
+                case 455:
                     window.AddImageMaterialButton = (Button)target;
                     window.AddImageMaterialButton.Click += window.OnImageAddMaterialClick;
                     return;
-                case 453:
+                case 456:
                     window.LeftSplitter = (GridSplitter)target;
                     return;
-                case 454:
+                case 457:
                     window.host = (System.Windows.Forms.Integration.WindowsFormsHost)target;
                     return;
-                case 455:
+                case 458:
                     window.asg = (GridSplitter)target;
                     return;
-                case 456:
+                case 459:
                     window.m_grid = (Grid)target;
                     return;
-                case 457:
+                case 460:
                     window.propertyEditExpander = (Expander)target;
                     window.propertyEditExpander.Collapsed += window.OnExpanderCollapsed2;
                     window.propertyEditExpander.Expanded += window.OnExpanderExpanded2;
                     return;
-                case 458:
+                case 461:
                     window.PropertiesGrid = (Grid)target;
                     return;
-                case 459:
+                case 462:
                     window.SearchLabel = (Label)target;
                     return;
-                case 460:
+                case 463:
                     window.SearchTextBox = (TextBox)target;
                     window.SearchTextBox.KeyDown += window.SearchTextBox_KeyDown;
                     window.SearchTextBox.TextChanged += window.SearchTextBox_TextChanged;
                     window.SearchTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     return;
-                case 461:
+                case 464:
                     window.SearchCategoryComboBox = (ComboBox)target;
                     window.SearchCategoryComboBox.SelectionChanged += window.SearchCategoryComboBox_SelectionChanged;
                     return;
-                case 462:
+                case 465:
                     window.SearchSortComboBox = (ComboBox)target;
                     window.SearchSortComboBox.SelectionChanged += window.SearchSortComboBox_SelectionChanged;
                     return;
-                case 463:
+                case 466:
                     window.ShowHiddenCheckBox = (CheckBox)target;
                     window.ShowHiddenCheckBox.Click += window.OnShowHiddenClick;
                     return;
-                case 464:
+                case 467:
                     window.ShowLockedCheckBox = (CheckBox)target;
                     window.ShowLockedCheckBox.Click += window.OnShowLockedClick;
                     return;
-                case 465:
+                case 468:
                     window.ShowGroupedCheckBox = (CheckBox)target;
                     window.ShowGroupedCheckBox.Click += window.OnShowGroupedClick;
                     return;
-                case 466:
+                case 469:
                     window.ModelListGrid = (Grid)target;
                     return;
-                case 467:
+                case 470:
                     window.ModelListExpander = (Expander)target;
                     return;
-                case 468:
+                case 471:
                     window.ModelListInfoTextBlock = (TextBlock)target;
                     return;
-                case 469:
+                case 472:
                     window.ModelListTabControl = (TabControl)target;
                     window.ModelListTabControl.SelectionChanged += window.ModelListTabControl_SelectionChanged;
                     return;
-                case 470:
+                case 473:
                     window.BoardItemABorder = (Border)target;
                     return;
-                case 471:
+                case 474:
                     window.BoardItemAPanel = (WrapPanel)target;
                     return;
-                case 472:
+                case 475:
                     window.BoardItemALabel = (Label)target;
                     return;
-                case 473:
+                case 476:
                     window.BoardItemATextBox = (TextBox)target;
                     window.BoardItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1824,22 +1835,22 @@ namespace caDiy3D {
                     window.BoardItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.BoardItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 474:
+                case 477:
                     window.BoardItemAButton = (Fluent.Button)target;
                     window.BoardItemAButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.BoardItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 475:
+                case 478:
                     window.BoardItemBBorder = (Border)target;
                     return;
-                case 476:
+                case 479:
                     window.BoardItemBPanel = (WrapPanel)target;
                     return;
-                case 477:
+                case 480:
                     window.BoardItemBLabel = (Label)target;
                     return;
-                case 478:
+                case 481:
                     window.BoardItemBTextBox = (TextBox)target;
                     window.BoardItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1847,22 +1858,22 @@ namespace caDiy3D {
                     window.BoardItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.BoardItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 479:
+                case 482:
                     window.BoardItemBButton = (Fluent.Button)target;
                     window.BoardItemBButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.BoardItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 480:
+                case 483:
                     window.BoardItemCBorder = (Border)target;
                     return;
-                case 481:
+                case 484:
                     window.BoardItemCPanel = (WrapPanel)target;
                     return;
-                case 482:
+                case 485:
                     window.BoardItemCLabel = (Label)target;
                     return;
-                case 483:
+                case 486:
                     window.BoardItemCTextBox = (TextBox)target;
                     window.BoardItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1870,25 +1881,25 @@ namespace caDiy3D {
                     window.BoardItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.BoardItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 484:
+                case 487:
                     window.BoardItemCButton = (Fluent.Button)target;
                     window.BoardItemCButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.BoardItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 485:
+                case 488:
                     window.LumberTab = (TabItem)target;
                     return;
-                case 486:
+                case 489:
                     window.LumberItemABorder = (Border)target;
                     return;
-                case 487:
+                case 490:
                     window.LumberItemAPanel = (WrapPanel)target;
                     return;
-                case 488:
+                case 491:
                     window.LumberItemALabel = (Label)target;
                     return;
-                case 489:
+                case 492:
                     window.LumberItemATextBox = (TextBox)target;
                     window.LumberItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemATextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -1896,22 +1907,22 @@ namespace caDiy3D {
                     window.LumberItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.LumberItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 490:
+                case 493:
                     window.LumberItemAButton = (Fluent.Button)target;
                     window.LumberItemAButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.LumberItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 491:
+                case 494:
                     window.LumberItemBBorder = (Border)target;
                     return;
-                case 492:
+                case 495:
                     window.LumberItemBPanel = (WrapPanel)target;
                     return;
-                case 493:
+                case 496:
                     window.LumberItemBLabel = (Label)target;
                     return;
-                case 494:
+                case 497:
                     window.LumberItemBTextBox = (TextBox)target;
                     window.LumberItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemBTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -1919,22 +1930,22 @@ namespace caDiy3D {
                     window.LumberItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.LumberItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 495:
+                case 498:
                     window.LumberItemBButton = (Fluent.Button)target;
                     window.LumberItemBButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.LumberItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 496:
+                case 499:
                     window.LumberItemCBorder = (Border)target;
                     return;
-                case 497:
+                case 500:
                     window.LumberItemCPanel = (WrapPanel)target;
                     return;
-                case 498:
+                case 501:
                     window.LumberItemCLabel = (Label)target;
                     return;
-                case 499:
+                case 502:
                     window.LumberItemCTextBox = (TextBox)target;
                     window.LumberItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemCTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -1942,29 +1953,29 @@ namespace caDiy3D {
                     window.LumberItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.LumberItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 500:
+                case 503:
                     window.LumberItemCButton = (Fluent.Button)target;
                     window.LumberItemCButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.LumberItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 501:
+                case 504:
                     window.ModelListAddButton = (Button)target;
                     window.ModelListAddButton.Click += window.OnAddSizeClick;
                     return;
-                case 502:
+                case 505:
                     window.PanelTab = (TabItem)target;
                     return;
-                case 503:
+                case 506:
                     window.PanelItemABorder = (Border)target;
                     return;
-                case 504:
+                case 507:
                     window.PanelItemAPanel = (WrapPanel)target;
                     return;
-                case 505:
+                case 508:
                     window.PanelItemALabel = (Label)target;
                     return;
-                case 506:
+                case 509:
                     window.PanelItemATextBox = (TextBox)target;
                     window.PanelItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1972,22 +1983,22 @@ namespace caDiy3D {
                     window.PanelItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.PanelItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 507:
+                case 510:
                     window.PanelItemAButton = (Fluent.Button)target;
                     window.PanelItemAButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.PanelItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 508:
+                case 511:
                     window.PanelItemBBorder = (Border)target;
                     return;
-                case 509:
+                case 512:
                     window.PanelItemBPanel = (WrapPanel)target;
                     return;
-                case 510:
+                case 513:
                     window.PanelItemBLabel = (Label)target;
                     return;
-                case 511:
+                case 514:
                     window.PanelItemBTextBox = (TextBox)target;
                     window.PanelItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1995,22 +2006,22 @@ namespace caDiy3D {
                     window.PanelItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.PanelItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 512:
+                case 515:
                     window.PanelItemBButton = (Fluent.Button)target;
                     window.PanelItemBButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.PanelItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 513:
+                case 516:
                     window.PanelItemCBorder = (Border)target;
                     return;
-                case 514:
+                case 517:
                     window.PanelItemCPanel = (WrapPanel)target;
                     return;
-                case 515:
+                case 518:
                     window.PanelItemCLabel = (Label)target;
                     return;
-                case 516:
+                case 519:
                     window.PanelItemCTextBox = (TextBox)target;
                     window.PanelItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2018,22 +2029,22 @@ namespace caDiy3D {
                     window.PanelItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.PanelItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 517:
+                case 520:
                     window.PanelItemCButton = (Fluent.Button)target;
                     window.PanelItemCButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.PanelItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 518:
+                case 521:
                     window.PanelItemDBorder = (Border)target;
                     return;
-                case 519:
+                case 522:
                     window.PanelItemDPanel = (WrapPanel)target;
                     return;
-                case 520:
+                case 523:
                     window.PanelItemDLabel = (Label)target;
                     return;
-                case 521:
+                case 524:
                     window.PanelItemDTextBox = (TextBox)target;
                     window.PanelItemDTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemDTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2041,25 +2052,25 @@ namespace caDiy3D {
                     window.PanelItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.PanelItemDTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 522:
+                case 525:
                     window.PanelItemDButton = (Fluent.Button)target;
                     window.PanelItemDButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.PanelItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 523:
+                case 526:
                     window.RoundBarTab = (TabItem)target;
                     return;
-                case 524:
+                case 527:
                     window.RoundBarItemABorder = (Border)target;
                     return;
-                case 525:
+                case 528:
                     window.RoundBarItemAPanel = (WrapPanel)target;
                     return;
-                case 526:
+                case 529:
                     window.RoundBarItemALabel = (Label)target;
                     return;
-                case 527:
+                case 530:
                     window.RoundBarItemATextBox = (TextBox)target;
                     window.RoundBarItemATextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemATextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2067,22 +2078,22 @@ namespace caDiy3D {
                     window.RoundBarItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.RoundBarItemATextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
-                case 528:
+                case 531:
                     window.RoundBarItemAButton = (Fluent.Button)target;
                     window.RoundBarItemAButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.RoundBarItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 529:
+                case 532:
                     window.RoundBarItemBBorder = (Border)target;
                     return;
-                case 530:
+                case 533:
                     window.RoundBarItemBPanel = (WrapPanel)target;
                     return;
-                case 531:
+                case 534:
                     window.RoundBarItemBLabel = (Label)target;
                     return;
-                case 532:
+                case 535:
                     window.RoundBarItemBTextBox = (TextBox)target;
                     window.RoundBarItemBTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemBTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2090,22 +2101,22 @@ namespace caDiy3D {
                     window.RoundBarItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.RoundBarItemBTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
-                case 533:
+                case 536:
                     window.RoundBarItemBButton = (Fluent.Button)target;
                     window.RoundBarItemBButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.RoundBarItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 534:
+                case 537:
                     window.RoundBarItemCBorder = (Border)target;
                     return;
-                case 535:
+                case 538:
                     window.RoundBarItemCPanel = (WrapPanel)target;
                     return;
-                case 536:
+                case 539:
                     window.RoundBarItemCLabel = (Label)target;
                     return;
-                case 537:
+                case 540:
                     window.RoundBarItemCTextBox = (TextBox)target;
                     window.RoundBarItemCTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemCTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2113,22 +2124,22 @@ namespace caDiy3D {
                     window.RoundBarItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.RoundBarItemCTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
-                case 538:
+                case 541:
                     window.RoundBarItemCButton = (Fluent.Button)target;
                     window.RoundBarItemCButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.RoundBarItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 539:
+                case 542:
                     window.RoundBarItemDBorder = (Border)target;
                     return;
-                case 540:
+                case 543:
                     window.RoundBarItemDPanel = (WrapPanel)target;
                     return;
-                case 541:
+                case 544:
                     window.RoundBarItemDLabel = (Label)target;
                     return;
-                case 542:
+                case 545:
                     window.RoundBarItemDTextBox = (TextBox)target;
                     window.RoundBarItemDTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemDTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2136,35 +2147,35 @@ namespace caDiy3D {
                     window.RoundBarItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.RoundBarItemDTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
-                case 543:
+                case 546:
                     window.RoundBarItemDButton = (Fluent.Button)target;
                     window.RoundBarItemDButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.RoundBarItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 544:
+                case 547:
                     window.AngleTab = (TabItem)target;
                     return;
-                case 545:
+                case 548:
                     window.AngleItemABorder = (Border)target;
                     return;
-                case 546:
+                case 549:
                     window.AngleItemAPanel = (WrapPanel)target;
                     return;
-                case 547:
+                case 550:
                     window.AngleItemALabel = (Label)target;
                     return;
-                case 548:
+                case 551:
                     window.AngleItemALeftRadio = (RadioButton)target;
                     window.AngleItemALeftRadio.Click += window.OnItemModeClick;
                     window.AngleItemALeftRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 549:
+                case 552:
                     window.AngleItemARightRadio = (RadioButton)target;
                     window.AngleItemARightRadio.Click += window.OnItemModeClick;
                     window.AngleItemARightRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 550:
+                case 553:
                     window.AngleItemATextBox = (TextBox)target;
                     window.AngleItemATextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2172,32 +2183,32 @@ namespace caDiy3D {
                     window.AngleItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.AngleItemATextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
-                case 551:
+                case 554:
                     window.AngleItemAButton = (Fluent.Button)target;
                     window.AngleItemAButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.AngleItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 552:
+                case 555:
                     window.AngleItemBBorder = (Border)target;
                     return;
-                case 553:
+                case 556:
                     window.AngleItemBPanel = (WrapPanel)target;
                     return;
-                case 554:
+                case 557:
                     window.AngleItemBLabel = (Label)target;
                     return;
-                case 555:
+                case 558:
                     window.AngleItemBLeftRadio = (RadioButton)target;
                     window.AngleItemBLeftRadio.Click += window.OnItemModeClick;
                     window.AngleItemBLeftRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 556:
+                case 559:
                     window.AngleItemBRightRadio = (RadioButton)target;
                     window.AngleItemBRightRadio.Click += window.OnItemModeClick;
                     window.AngleItemBRightRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 557:
+                case 560:
                     window.AngleItemBTextBox = (TextBox)target;
                     window.AngleItemBTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2205,32 +2216,32 @@ namespace caDiy3D {
                     window.AngleItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.AngleItemBTextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
-                case 558:
+                case 561:
                     window.AngleItemBButton = (Fluent.Button)target;
                     window.AngleItemBButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.AngleItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 559:
+                case 562:
                     window.AngleItemCBorder = (Border)target;
                     return;
-                case 560:
+                case 563:
                     window.AngleItemCPanel = (WrapPanel)target;
                     return;
-                case 561:
+                case 564:
                     window.AngleItemCLabel = (Label)target;
                     return;
-                case 562:
+                case 565:
                     window.AngleItemCLeftRadio = (RadioButton)target;
                     window.AngleItemCLeftRadio.Click += window.OnItemModeClick;
                     window.AngleItemCLeftRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 563:
+                case 566:
                     window.AngleItemCRightRadio = (RadioButton)target;
                     window.AngleItemCRightRadio.Click += window.OnItemModeClick;
                     window.AngleItemCRightRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 564:
+                case 567:
                     window.AngleItemCTextBox = (TextBox)target;
                     window.AngleItemCTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2238,32 +2249,32 @@ namespace caDiy3D {
                     window.AngleItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.AngleItemCTextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
-                case 565:
+                case 568:
                     window.AngleItemCButton = (Fluent.Button)target;
                     window.AngleItemCButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.AngleItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 566:
+                case 569:
                     window.AngleItemDBorder = (Border)target;
                     return;
-                case 567:
+                case 570:
                     window.AngleItemDPanel = (WrapPanel)target;
                     return;
-                case 568:
+                case 571:
                     window.AngleItemDLabel = (Label)target;
                     return;
-                case 569:
+                case 572:
                     window.AngleItemDLeftRadio = (RadioButton)target;
                     window.AngleItemDLeftRadio.Click += window.OnItemModeClick;
                     window.AngleItemDLeftRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 570:
+                case 573:
                     window.AngleItemDRightRadio = (RadioButton)target;
                     window.AngleItemDRightRadio.Click += window.OnItemModeClick;
                     window.AngleItemDRightRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 571:
+                case 574:
                     window.AngleItemDTextBox = (TextBox)target;
                     window.AngleItemDTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemDTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2271,206 +2282,206 @@ namespace caDiy3D {
                     window.AngleItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.AngleItemDTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 572:
+                case 575:
                     window.AngleItemDButton = (Fluent.Button)target;
                     window.AngleItemDButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.AngleItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 573:
+                case 576:
                     window.CutOptionsExpander = (Expander)target;
                     window.CutOptionsExpander.Expanded += window.OnExpanderExpanded;
                     return;
-                case 574:
+                case 577:
                     window.CutOptionsInfoTextBlock = (TextBlock)target;
                     return;
-                case 575:
+                case 578:
                     window.CutOptionsPanel = (WrapPanel)target;
                     return;
-                case 576:
+                case 579:
                     window.CutColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 577:
+                case 580:
                     window.CutColorRectangle = (Rectangle)target;
                     return;
-                case 578:
+                case 581:
                     window.CutDefaultColorMenuItem = (Fluent.MenuItem)target;
                     window.CutDefaultColorMenuItem.Click += window.OnSetDefaultObjectColorClick;
                     return;
-                case 579:
+                case 582:
                     window.CutNoColorMenuItem = (Fluent.MenuItem)target;
                     window.CutNoColorMenuItem.Click += window.OnNoColorClick;
                     return;
-                case 580:
+                case 583:
                     window.CutColorSampleRectangle = (Rectangle)target;
                     return;
-                case 581:
+                case 584:
                     window.CutStandardColorGallery = (Fluent.Gallery)target;
                     window.CutStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 582:
+                case 585:
                     window.CutThemeColorGallery = (Fluent.Gallery)target;
                     window.CutThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 583:
+                case 586:
                     window.CutRecentColorGallery = (Fluent.Gallery)target;
                     window.CutRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 584:
+                case 587:
                     window.CutCustomColorMenuItem = (Fluent.MenuItem)target;
                     window.CutCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
-                case 585:
+                case 588:
                     window.ShowCutEdgesCheckBox = (CheckBox)target;
                     window.ShowCutEdgesCheckBox.Click += window.OnShowCutEdgesClick;
                     return;
-                case 586:
+                case 589:
                     window.CutWidthComboBox = (ComboBox)target;
                     window.CutWidthComboBox.SelectionChanged += window.CutWidthComboBox_SelectionChanged;
                     return;
-                case 587:
+                case 590:
                     window.CutDepthComboBox = (ComboBox)target;
                     window.CutDepthComboBox.SelectionChanged += window.CutDepthComboBox_SelectionChanged;
                     return;
-                case 588:
+                case 591:
                     window.CutAngleComboBox = (ComboBox)target;
                     window.CutAngleComboBox.SelectionChanged += window.CutAngleComboBox_SelectionChanged;
                     return;
-                case 589:
+                case 592:
                     window.CutShapeComboBox = (ComboBox)target;
                     window.CutShapeComboBox.SelectionChanged += window.CutShapeComboBox_SelectionChanged;
                     return;
-                case 590:
+                case 593:
                     window.CutShapeStraightItem = (ComboBoxItem)target;
                     return;
-                case 591:
+                case 594:
                     window.CutShapeMiterItem = (ComboBoxItem)target;
                     return;
-                case 592:
+                case 595:
                     window.CutShapeBevelItem = (ComboBoxItem)target;
                     return;
-                case 593:
+                case 596:
                     window.CutShapeRoundItem = (ComboBoxItem)target;
                     return;
-                case 594:
+                case 597:
                     window.RoundOptionsExpander = (Expander)target;
                     window.RoundOptionsExpander.Expanded += window.OnExpanderExpanded;
                     return;
-                case 595:
+                case 598:
                     window.RoundOptionsInfoTextBlock = (TextBlock)target;
                     return;
-                case 596:
+                case 599:
                     window.RoundOptionsPanel = (WrapPanel)target;
                     return;
-                case 597:
+                case 600:
                     window.RoundAllEdgesCheckBox = (CheckBox)target;
                     window.RoundAllEdgesCheckBox.Click += window.OnRoundAllEdgesClick;
                     return;
-                case 598:
+                case 601:
                     window.RoundColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 599:
+                case 602:
                     window.RoundColorRectangle = (Rectangle)target;
                     return;
-                case 600:
+                case 603:
                     window.RoundDefaultColorMenuItem = (Fluent.MenuItem)target;
                     window.RoundDefaultColorMenuItem.Click += window.OnSetDefaultObjectColorClick;
                     return;
-                case 601:
+                case 604:
                     window.RoundNoColorMenuItem = (Fluent.MenuItem)target;
                     window.RoundNoColorMenuItem.Click += window.OnNoColorClick;
                     return;
-                case 602:
+                case 605:
                     window.RoundColorSampleRectangle = (Rectangle)target;
                     return;
-                case 603:
+                case 606:
                     window.RoundStandardColorGallery = (Fluent.Gallery)target;
                     window.RoundStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 604:
+                case 607:
                     window.RoundThemeColorGallery = (Fluent.Gallery)target;
                     window.RoundThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 605:
+                case 608:
                     window.RoundRecentColorGallery = (Fluent.Gallery)target;
                     window.RoundRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 606:
+                case 609:
                     window.RoundCustomColorMenuItem = (Fluent.MenuItem)target;
                     window.RoundCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
-                case 607:
+                case 610:
                     window.RoundRadiusComboBox = (ComboBox)target;
                     window.RoundRadiusComboBox.SelectionChanged += window.RoundRadiusComboBox_SelectionChanged;
                     return;
-                case 608:
+                case 611:
                     window.RoundEdgeComboBox = (ComboBox)target;
                     window.RoundEdgeComboBox.SelectionChanged += window.RoundEdgeComboBox_SelectionChanged;
                     return;
-                case 609:
+                case 612:
                     window.RoundCornerComboBox = (ComboBox)target;
                     window.RoundCornerComboBox.SelectionChanged += window.RoundCornerComboBox_SelectionChanged;
                     return;
-                case 610:
+                case 613:
                     window.RoundStyleComboBox = (ComboBox)target;
                     window.RoundStyleComboBox.SelectionChanged += window.RoundStyleComboBox_SelectionChanged;
                     return;
-                case 611:
+                case 614:
                     window.RoundOptionItemA = (ComboBoxItem)target;
                     return;
-                case 612:
+                case 615:
                     window.RoundOptionItemB = (ComboBoxItem)target;
                     return;
-                case 613:
+                case 616:
                     window.RoundOptionItemC = (ComboBoxItem)target;
                     return;
-                case 614:
+                case 617:
                     window.RoundOptionItemD = (ComboBoxItem)target;
                     return;
-                case 615:
+                case 618:
                     window.RoundOptionItemE = (ComboBoxItem)target;
                     return;
-                case 616:
+                case 619:
                     window.RoundOptionItemF = (ComboBoxItem)target;
                     return;
-                case 617:
+                case 620:
                     window.RoundSegmentsComboBox = (ComboBox)target;
                     window.RoundSegmentsComboBox.SelectionChanged += window.RoundSegmentsComboBox_SelectionChanged;
                     return;
-                case 618:
+                case 621:
                     window.RoundInfoTextBlock = (TextBlock)target;
                     return;
-                case 619:
+                case 622:
                     window.RoundScrollBar = (ScrollBar)target;
                     window.RoundScrollBar.Scroll += window.RoundScrollBar_Scroll;
                     return;
-                case 620:
+                case 623:
                     window.PolygonOptionsExpander = (Expander)target;
                     window.PolygonOptionsExpander.Expanded += window.OnExpanderExpanded;
                     return;
-                case 621:
+                case 624:
                     window.PolygonOptionsInfoTextBlock = (TextBlock)target;
                     return;
-                case 622:
+                case 625:
                     window.PolygonClosedCheckBox = (CheckBox)target;
                     window.PolygonClosedCheckBox.Click += window.OnPolygonClosedClick;
                     return;
-                case 623:
+                case 626:
                     window.PolygonTabControl = (TabControl)target;
                     window.PolygonTabControl.SelectionChanged += window.PolygonTabControl_SelectionChanged;
                     return;
-                case 624:
+                case 627:
                     window.PolygonPointsTextBox = (TextBox)target;
                     return;
-                case 625:
+                case 628:
                     window.PolygonPointsApplyButton = (Button)target;
                     window.PolygonPointsApplyButton.Click += window.OnPolygonPointsApplyClick;
                     return;
-                case 626:
+                case 629:
                     window.PolygonSnapCheckBox = (CheckBox)target;
                     window.PolygonSnapCheckBox.Click += window.OnPolygonSnapClick;
                     return;
-                case 627:
+                case 630:
                     window.PolygonThicknessTextBox = (TextBox)target;
                     window.PolygonThicknessTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PolygonThicknessTextBox.PreviewKeyDown += window.ThicknessTextBox_PreviewKeyDown;
@@ -2479,74 +2490,74 @@ namespace caDiy3D {
                     window.PolygonThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.PolygonThicknessTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 628:
+                case 631:
                     window.PolygonColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 629:
+                case 632:
                     window.PolygonColorRectangle = (Rectangle)target;
                     return;
-                case 630:
+                case 633:
                     window.PolygonStandardColorGallery = (Fluent.Gallery)target;
                     window.PolygonStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 631:
+                case 634:
                     window.PolygonThemeColorGallery = (Fluent.Gallery)target;
                     window.PolygonThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 632:
+                case 635:
                     window.PolygonRecentColorGallery = (Fluent.Gallery)target;
                     window.PolygonRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 633:
+                case 636:
                     window.PolygonCustomColorMenuItem = (Fluent.MenuItem)target;
                     window.PolygonCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
-                case 634:
+                case 637:
                     window.PolygonShowPointsCheckBox = (CheckBox)target;
                     window.PolygonShowPointsCheckBox.Click += window.OnPolygonShowPointsClick;
                     return;
-                case 635:
+                case 638:
                     window.PolygonShowEdgesCheckBox = (CheckBox)target;
                     window.PolygonShowEdgesCheckBox.Click += window.OnPolygonShowEdgesClick;
                     return;
-                case 636:
+                case 639:
                     window.PolygonUnitComboBox = (ComboBox)target;
                     window.PolygonUnitComboBox.SelectionChanged += window.PolygonUnitComboBox_SelectionChanged;
                     return;
-                case 637:
+                case 640:
                     window.PolygonFillCheckBox = (CheckBox)target;
                     window.PolygonFillCheckBox.Click += window.OnPolygonFillClick;
                     return;
-                case 638:
+                case 641:
                     window.sidePanel = (Expander)target;
                     window.sidePanel.Collapsed += window.OnExpanderCollapsed;
                     window.sidePanel.Expanded += window.OnExpanderExpanded;
                     return;
-                case 639:
+                case 642:
                     window.ObjectListClearButton = (Fluent.Button)target;
                     window.ObjectListClearButton.Click += window.OnObjectListClearClick;
                     return;
-                case 640:
+                case 643:
                     window.ObjectMoveTopButton = (Fluent.Button)target;
                     window.ObjectMoveTopButton.Click += window.OnObjectMoveTopClick;
                     return;
-                case 641:
+                case 644:
                     window.btnUpLayer = (Fluent.Button)target;
                     window.btnUpLayer.Click += window.MoveLayerUp;
                     return;
-                case 642:
+                case 645:
                     window.btnDwonLayer = (Fluent.Button)target;
                     window.btnDwonLayer.Click += window.MoveLayerDown;
                     return;
-                case 643:
+                case 646:
                     window.ObjectMoveBottomButton = (Fluent.Button)target;
                     window.ObjectMoveBottomButton.Click += window.OnObjectMoveBottomClick;
                     return;
-                case 644:
+                case 647:
                     window.ObjectListPinToggle = (Fluent.ToggleButton)target;
                     window.ObjectListPinToggle.Click += window.OnObjectListPinClick;
                     return;
-                case 645:
+                case 648:
                     window.LayerList_List = (ListBox)target;
                     window.LayerList_List.MouseDoubleClick += window.ObjectListBox_MouseDoubleClick;
                     window.LayerList_List.PreviewDrop += window.DropLayerItem;
@@ -2554,2135 +2565,2126 @@ namespace caDiy3D {
                     window.LayerList_List.ContextMenuOpening += window.UpdateLayerContextMenu;
                     window.LayerList_List.QueryContinueDrag += window.DragLayerContinue;
                     return;
-                case 646:
+                case 649:
                     window.ObjectRenameMenuItem = (MenuItem)target;
                     window.ObjectRenameMenuItem.Click += window.OnObjectRenameClick;
                     return;
-                case 647:
+                case 650:
                     window.ObjectCopyMenuItem = (MenuItem)target;
                     window.ObjectCopyMenuItem.Click += window.DuplicateLayer;
                     return;
-                case 648:
+                case 651:
                     window.ObjectDeleteMenuItem = (MenuItem)target;
                     window.ObjectDeleteMenuItem.Click += window.OnObjectDeleteClick;
                     return;
-                case 649:
+                case 652:
                     window.ObjectHideMenuItem = (MenuItem)target;
                     window.ObjectHideMenuItem.Click += window.HideAllLayers;
                     return;
-                case 650:
+                case 653:
                     window.ObjectShowMenuItem = (MenuItem)target;
                     window.ObjectShowMenuItem.Click += window.ShowAllLayers;
                     return;
-                case 651:
+                case 654:
                     window.LayerListContextMenu_Lock = (MenuItem)target;
                     window.LayerListContextMenu_Lock.Click += window.OnObjectLockClick;
                     return;
-                case 652:
+                case 655:
                     window.ObjectUnlockMenuItem = (MenuItem)target;
                     window.ObjectUnlockMenuItem.Click += window.OnObjectUnlockClick;
                     return;
-                case 653:
+                case 656:
                     window.ObjectGroupMenuItem = (MenuItem)target;
                     window.ObjectGroupMenuItem.Click += window.ModelGrouping;
                     return;
-                case 654:
+                case 657:
                     window.ObjectUngroupMenuItem = (MenuItem)target;
                     window.ObjectUngroupMenuItem.Click += window.OnObjectUngroupClick;
                     return;
-                case 655:
+                case 658:
                     ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnLayerItemMouseDown)));
                     ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseMoveEvent, new System.Windows.Input.MouseEventHandler(window.OnLayerItemMouseMove)));
                     ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseLeftButtonUpEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnLayerItemMouseUp)));
                     return;
-                case 656:
+                case 659:
                     window.BottomSplitter = (GridSplitter)target;
                     return;
-                case 657:
+                case 660:
                     window.MainStatusBar = (StatusBar)target;
                     return;
-                case 658:
+                case 661:
                     window.MainStatusBarItem = (StatusBarItem)target;
                     return;
-                case 659:
+                case 662:
                     window.StatusProgressBar = (ProgressBar)target;
                     return;
-                case 660:
+                case 663:
                     window.StatusTextBlock = (TextBlock)target;
                     return;
-                case 661:
+                case 664:
                     window.ProgressTextBlock = (TextBlock)target;
                     return;
-                case 662:
+                case 665:
                     window.StatusUnitComboBox = (ComboBox)target;
                     window.StatusUnitComboBox.SelectionChanged += window.StatusUnitComboBox_SelectionChanged;
                     return;
-                case 663:
+                case 666:
                     window.StatusGridComboBox = (ComboBox)target;
                     window.StatusGridComboBox.SelectionChanged += window.StatusGridComboBox_SelectionChanged;
                     return;
-                case 664:
+                case 667:
                     window.StatusGridToggle = (ToggleButton)target;
                     window.StatusGridToggle.Click += window.OnStatusGridClick;
                     return;
-                case 665:
+                case 668:
                     window.StatusSnapToggle = (ToggleButton)target;
                     window.StatusSnapToggle.Click += window.OnStatusSnapClick;
                     return;
-                case 666:
+                case 669:
                     window.StatusOrthoToggle = (ToggleButton)target;
                     window.StatusOrthoToggle.Click += window.OnStatusOrthoClick;
                     return;
-                case 667:
+                case 670:
                     window.StatusDimensionToggle = (ToggleButton)target;
                     window.StatusDimensionToggle.Click += window.OnStatusDimensionClick;
                     return;
-                case 668:
+                case 671:
                     window.StatusLockToggle = (ToggleButton)target;
                     return;
-                case 669:
+                case 672:
                     window.StatusLightToggle = (ToggleButton)target;
                     window.StatusLightToggle.Click += window.OnStatusLightClick;
                     return;
-                case 670:
+                case 673:
                     window.StatusShadowToggle = (ToggleButton)target;
                     window.StatusShadowToggle.Click += window.OnStatusShadowClick;
                     return;
-                case 671:
+                case 674:
                     window.StatusWireframeToggle = (ToggleButton)target;
                     window.StatusWireframeToggle.Click += window.OnStatusWireframeClick;
                     return;
-                case 672:
+                case 675:
                     ((Fluent.Button)target).Click += window.OnSaveAsClick;
                     return;
-                case 673:
+                case 676:
                     ((Fluent.Button)target).Click += window.OnOpenFileClick2;
                     return;
-                case 674:
+                case 677:
                     ((Fluent.Button)target).Click += window.OnShowWindowClick;
                     return;
-                case 675:
+                case 678:
                     ((Fluent.Button)target).Click += window.OnRefreshClick;
                     return;
-                case 676:
+                case 679:
                     ((Fluent.Button)target).Click += window.OnExitClick;
                     return;
-                case 677:
+                case 680:
                     window.Tab_Print = (Fluent.RibbonTabItem)target;
                     return;
-                case 678:
+                case 681:
                     window.btnFitPrintArea = (Fluent.Button)target;
                     return;
-                case 679:
+                case 682:
                     window.btnPrintArea = (Fluent.Button)target;
                     return;
-                case 680:
+                case 683:
                     window.cmbPrinterArea = (ComboBox)target;
                     return;
-                case 681:
+                case 684:
                     window.cmbPrintPaper = (ComboBox)target;
                     return;
-                case 682:
+                case 685:
                     window.cmbPrintPaperDirection = (ComboBox)target;
                     return;
-                case 683:
+                case 686:
                     window.dgPrintCenterLine = (Border)target;
                     return;
-                case 684:
+                case 687:
                     window.dgPrintCenterMark = (Border)target;
                     return;
-                case 685:
+                case 688:
                     window.Expand_Print = (Expander)target;
                     window.Expand_Print.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 686:
+                case 689:
                     window.lstPrinterList = (ListBox)target;
                     return;
-                case 687:
+                case 690:
                     window.Print_Preview = (Fluent.Button)target;
                     return;
-                case 688:
+                case 691:
                     window.printGroup = (GroupBox)target;
                     return;
-                case 689:
+                case 692:
                     window.Ribbon_Btn_NetWorkPrinter = (Fluent.Button)target;
                     return;
-                case 690:
+                case 693:
                     window.objPnlFldr = (TabItem)target;
                     return;
-                case 691:
+                case 694:
                     window.btnDeleteLayer = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 692:
+                case 695:
                     window.btnFolderCameraAdd = (Fluent.Button)target;
                     window.btnFolderCameraAdd.Click += window.OnCameraButtonClick;
                     return;
-                case 693:
+                case 696:
                     window.btnFolderDelete = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 694:
+                case 697:
                     window.btnFolderDwn = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.MoveLayerDown;
                     return;
-                case 695:
+                case 698:
                     window.btnFolderUp = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.MoveLayerUp;
                     return;
-                case 696:
+                case 699:
                     window.btnLayerColor = (Fluent.Button)target;
                     return;
-                case 697:
+                case 700:
                     window.Button_LayerMinus = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 698:
+                case 701:
                     window.Button_LayerPlus = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 699:
+                case 702:
                     window.cmbLayer = (ComboBox)target;
                     return;
-                case 700:
+                case 703:
                     window.comboBox_Layer = (ComboBox)target;
                     return;
-                case 701:
+                case 704:
                     window.expFolder = (Expander)target;
                     return;
-                case 702:
+                case 705:
                     window.grdFolder = (Grid)target;
                     return;
-                case 703:
+                case 706:
                     window.LayerListContextMenu_ColorLayerMode = (ToggleButton)target;
                     window.LayerListContextMenu_ColorLayerMode.Click += window.ToggleButtonChecked;
                     return;
-                case 704:
+                case 707:
                     window.LayerListContextMenu_CopyViewPort = (MenuItem)target;
                     ((MenuItem)target).Click += window.AddCameraToLayer;
                     return;
-                case 705:
+                case 708:
                     window.LayerListContextMenu_PasteViewPort = (MenuItem)target;
                     ((MenuItem)target).Click += window.RemoveCameraFromLayer;
                     return;
-                case 706:
+                case 709:
                     window.layerMoveButton = (Fluent.Button)target;
                     return;
-                case 707:
+                case 710:
                     window.layerOrderButton = (Fluent.Button)target;
                     return;
-                case 708:
+                case 711:
                     window.layerSelectButton = (Fluent.Button)target;
                     return;
-                case 709:
+                case 712:
                     window.panelFolder = (Border)target;
                     return;
-                case 710:
+                case 713:
                     window.Ribbon_CopyToLayer = (ToggleButton)target;
                     return;
-                case 711:
+                case 714:
                     window.Ribbon_CopyToLayerALL = (Fluent.Button)target;
                     return;
-                case 712:
+                case 715:
                     window.Ribbon_LayerColorMode = (Fluent.ToggleButton)target;
                     window.Ribbon_LayerColorMode.Click += window.ToggleLayerColorMode;
                     return;
-                case 713:
+                case 716:
                     window.Ribbon_LayerView = (ToggleButton)target;
                     return;
-                case 714:
+                case 717:
                     window.Ribbon_MoveToLayer = (ToggleButton)target;
                     return;
-                case 715:
+                case 718:
                     window.Ribbon_MoveToLayerViewX = (ToggleButton)target;
                     return;
-                case 716:
+                case 719:
                     window.Ribbon_MoveToLayerViewY = (ToggleButton)target;
                     return;
-                case 717:
+                case 720:
                     window.Ribbon_ViewPort1 = (Fluent.Button)target;
                     return;
-                case 718:
+                case 721:
                     window.Ribbon_ViewPort2 = (Fluent.Button)target;
                     return;
-                case 719:
+                case 722:
                     window.Ribbon_ViewPort3 = (Fluent.Button)target;
                     return;
-                case 720:
+                case 723:
                     window.Ribbon_ViewPort4 = (Fluent.Button)target;
                     return;
-                case 721:
+                case 724:
                     window.tbtnTopLayer = (ToggleButton)target;
                     return;
-                case 722:
+                case 725:
                     ((Fluent.Button)target).Click += window.OnResetLayerColorClick;
                     return;
-                case 723:
+                case 726:
                     ((Fluent.Button)target).Click += window.RemoveCameraFromLayer;
                     return;
-                case 724:
+                case 727:
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 725:
+                case 728:
                     window.objPnlCamera = (TabItem)target;
                     return;
-                case 726:
+                case 729:
                     window.btnCamera1 = (Fluent.Button)target;
                     return;
-                case 727:
+                case 730:
                     window.btnCamera2 = (Fluent.Button)target;
                     return;
-                case 728:
+                case 731:
                     window.btnCamera3 = (Fluent.Button)target;
                     return;
-                case 729:
+                case 732:
                     window.btnCamera4 = (Fluent.Button)target;
                     return;
-                case 730:
+                case 733:
                     window.btnViewSwitch1 = (Fluent.Button)target;
                     return;
-                case 731:
+                case 734:
                     window.btnViewSwitch2 = (Fluent.Button)target;
                     return;
-                case 732:
+                case 735:
                     window.btnViewSwitch3 = (Fluent.Button)target;
                     return;
-                case 733:
+                case 736:
                     window.btnViewSwitch4 = (Fluent.Button)target;
                     return;
-                case 734:
+                case 737:
                     window.cbCameraFOV = (ComboBox)target;
                     return;
-                case 735:
+                case 738:
                     window.cmbPerspective = (ComboBox)target;
                     return;
-                case 736:
+                case 739:
                     window.cog2d = (CheckBox)target;
                     return;
-                case 737:
+                case 740:
                     window.eyeHeightSlider = (Slider)target;
                     return;
-                case 738:
+                case 741:
                     window.fovComboBox = (ComboBox)target;
                     window.fovComboBox.SelectionChanged += window.OnFovPresetChanged;
                     return;
-                case 739:
+                case 742:
                     window.fovMiddleButton = (ToggleButton)target;
                     window.fovMiddleButton.Click += window.OnFovPresetChecked;
                     return;
-                case 740:
+                case 743:
                     window.fovNarrowButton = (ToggleButton)target;
                     window.fovNarrowButton.Click += window.OnFovPresetChecked;
                     return;
-                case 741:
+                case 744:
                     window.fovWideButton = (ToggleButton)target;
                     window.fovWideButton.Click += window.OnFovPresetChecked;
                     return;
-                case 742:
+                case 745:
                     window.opRadio1 = (RadioButton)target;
                     window.opRadio1.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 743:
+                case 746:
                     window.opRadio2 = (RadioButton)target;
                     window.opRadio2.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 744:
+                case 747:
                     window.opRadio3 = (RadioButton)target;
                     window.opRadio3.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 745:
+                case 748:
                     window.opRadio4 = (RadioButton)target;
                     window.opRadio4.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 746:
+                case 749:
                     window.opRadio5 = (RadioButton)target;
                     window.opRadio5.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 747:
+                case 750:
                     window.opRadio6 = (RadioButton)target;
                     window.opRadio6.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 748:
+                case 751:
                     window.opRadio7 = (RadioButton)target;
                     window.opRadio7.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 749:
+                case 752:
                     window.opRadio8 = (RadioButton)target;
                     window.opRadio8.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 750:
+                case 753:
                     window.opTextBox1 = (TextBox)target;
                     return;
-                case 751:
+                case 754:
                     window.opTextBox2 = (TextBox)target;
                     return;
-                case 752:
+                case 755:
                     window.opTextBox3 = (TextBox)target;
                     return;
-                case 753:
+                case 756:
                     window.opTextBox4 = (TextBox)target;
                     return;
-                case 754:
+                case 757:
                     window.Ribbon_Tgl_Projectionmode = (Fluent.ToggleButton)target;
                     return;
-                case 755:
+                case 758:
                     window.sa2dWalkingHeight = (Slider)target;
                     window.sa2dWalkingHeight.ValueChanged += window.OnZoomSliderChanged;
                     return;
-                case 756:
+                case 759:
                     window.tbtn2dDesk = (ToggleButton)target;
                     window.tbtn2dDesk.Click += window.OnZoomPresetChecked;
                     return;
-                case 757:
+                case 760:
                     window.tbtn2dFly = (ToggleButton)target;
                     window.tbtn2dFly.Click += window.OnZoomPresetChecked;
                     return;
-                case 758:
+                case 761:
                     window.tbtn2dWalking = (ToggleButton)target;
                     window.tbtn2dWalking.Click += window.OnZoomPresetChecked;
                     return;
-                case 759:
+                case 762:
                     window.toolLabel2dWalkingHeight = (Label)target;
                     return;
-                case 760:
+                case 763:
                     window.viewMenuViewBottom = (Fluent.Button)target;
                     return;
-                case 761:
+                case 764:
                     window.viewMenuViewingReverse = (Fluent.Button)target;
                     return;
-                case 762:
+                case 765:
                     window.viewMenuViewReverse = (Fluent.Button)target;
                     return;
-                case 763:
+                case 766:
                     window.viewMenuViewTop = (Fluent.Button)target;
                     return;
-                case 764:
+                case 767:
                     window.TabString = (TabItem)target;
                     return;
-                case 765:
+                case 768:
                     window.btnPnlPicture_ChangeImage = (TextBox)target;
                     return;
-                case 766:
+                case 769:
                     window.btnTextCol00 = (Fluent.Button)target;
                     return;
-                case 767:
+                case 770:
                     window.btnTextCol01 = (Fluent.Button)target;
                     return;
-                case 768:
+                case 771:
                     window.btnTextCol02 = (Fluent.Button)target;
                     return;
-                case 769:
+                case 772:
                     window.btnTextCol03 = (Fluent.Button)target;
                     return;
-                case 770:
+                case 773:
                     window.cbFontList = (ListBox)target;
                     return;
-                case 771:
+                case 774:
                     window.cbTextMode = (ComboBox)target;
                     return;
-                case 772:
+                case 775:
                     window.checkBox_Bold = (CheckBox)target;
                     return;
-                case 773:
+                case 776:
                     window.checkBox_Italic = (CheckBox)target;
                     return;
-                case 774:
+                case 777:
                     window.checkBox_PictureAsBack = (CheckBox)target;
                     return;
-                case 775:
+                case 778:
                     window.cmbTextSize = (ComboBox)target;
                     return;
-                case 776:
+                case 779:
                     window.fontSizeTextBox = (TextBox)target;
                     window.fontSizeTextBox.KeyDown += window.OnFontSizeEnterKeyDown;
                     window.fontSizeTextBox.PreviewKeyDown += window.OnFontSizeArrowKeyDown;
                     window.fontSizeTextBox.MouseWheel += window.OnFontSizeWheel;
                     return;
-                case 777:
+                case 780:
                     window.PicturePathLabel = (TextBox)target;
                     return;
-                case 778:
+                case 781:
                     window.PictureRotationNumericUpDown = (TextBox)target;
                     return;
-                case 779:
+                case 782:
                     window.pnlPicture_cb_AspectRatioFixed = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnAspectRatioFixedClick;
                     return;
-                case 780:
+                case 783:
                     window.pnlPicture_cb_BackColorMode = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnBackColorModeClick;
                     return;
-                case 781:
+                case 784:
                     window.pnlPicture_cb_Bold = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnBoldCheckBoxClick;
                     return;
-                case 782:
+                case 785:
                     window.pnlPicture_cb_Frame = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnFrameVisibleClick;
                     return;
-                case 783:
+                case 786:
                     window.pnlPicture_cb_Italic = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnItalicCheckBoxClick;
                     return;
-                case 784:
+                case 787:
                     window.pnlPicture_cmbType = (ComboBox)target;
                     window.pnlPicture_cmbType.SelectionChanged += window.OnImageModeChanged;
                     return;
-                case 785:
+                case 788:
                     window.pnlPicture_graphFont = (ComboBox)target;
                     window.pnlPicture_graphFont.SelectionChanged += window.OnPictureFontFamilyChanged;
                     return;
-                case 786:
+                case 789:
                     window.pnlPicture_rectColor = (Rectangle)target;
                     return;
-                case 787:
+                case 790:
                     window.pnlPicture_xSize = (TextBox)target;
                     return;
-                case 788:
+                case 791:
                     window.pnlPicture_zSize = (TextBox)target;
                     return;
-                case 789:
+                case 792:
                     window.rectForeColor = (Rectangle)target;
                     return;
-                case 790:
+                case 793:
                     window.textBillboard = (ToggleButton)target;
                     return;
-                case 791:
+                case 794:
                     window.TextDisplay = (ToggleButton)target;
                     return;
-                case 792:
+                case 795:
                     window.TextLineEnd = (ComboBox)target;
                     return;
-                case 793:
+                case 796:
                     window.TextLinePattern = (ComboBox)target;
                     return;
-                case 794:
+                case 797:
                     window.TextLinePattern2 = (ComboBox)target;
                     return;
-                case 795:
+                case 798:
                     window.TextLineWidth = (ComboBox)target;
                     return;
-                case 796:
+                case 799:
                     window.textSizeLarge = (ToggleButton)target;
                     window.textSizeLarge.Click += window.SetTextSizeLarge;
                     return;
-                case 797:
+                case 800:
                     window.textSizeMedium = (ToggleButton)target;
                     window.textSizeMedium.Click += window.SetTextSizeMedium;
                     return;
-                case 798:
+                case 801:
                     window.textSizeSmall = (ToggleButton)target;
                     window.textSizeSmall.Click += window.SetTextSizeSmall;
                     return;
-                case 799:
+                case 802:
                     window.toggleTextBillBoard = (ToggleButton)target;
                     return;
-                case 800:
+                case 803:
                     window.toggleTextSize01 = (ToggleButton)target;
                     return;
-                case 801:
+                case 804:
                     window.toggleTextSize02 = (ToggleButton)target;
                     return;
-                case 802:
+                case 805:
                     window.toggleTextSize03 = (ToggleButton)target;
                     return;
-                case 803:
+                case 806:
                     window.txtMessage = (TextBox)target;
                     return;
-                case 804:
+                case 807:
                     ((Fluent.Button)target).Click += window.OnAddPictureClick;
                     return;
-                case 805:
+                case 808:
                     ((Fluent.Button)target).Click += window.OnOpenImageClick;
                     return;
-                case 806:
+                case 809:
                     window.drawTab = (TabItem)target;
                     return;
-                case 807:
+                case 810:
                     window.btnLineCol00 = (Fluent.Button)target;
                     return;
-                case 808:
+                case 811:
                     window.btnLineCol01 = (Fluent.Button)target;
                     return;
-                case 809:
+                case 812:
                     window.btnLineCol02 = (Fluent.Button)target;
                     return;
-                case 810:
+                case 813:
                     window.btnLineCol03 = (Fluent.Button)target;
                     return;
-                case 811:
+                case 814:
                     window.checkBox_ScrewDimension = (CheckBox)target;
                     return;
-                case 812:
+                case 815:
                     window.cmbArrowType = (ComboBox)target;
                     return;
-                case 813:
+                case 816:
                     window.cmbLnStyle = (ComboBox)target;
                     return;
-                case 814:
+                case 817:
                     window.cmbLnStyle2 = (ComboBox)target;
                     return;
-                case 815:
+                case 818:
                     window.cmbLnWeight = (ComboBox)target;
                     return;
-                case 816:
+                case 819:
                     window.Expand_RulerObj = (Expander)target;
                     window.Expand_RulerObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 817:
+                case 820:
                     window.expDim = (Expander)target;
                     return;
-                case 818:
+                case 821:
                     window.grb_Dimension = (GroupBox)target;
                     return;
-                case 819:
+                case 822:
                     window.grb_DimensionStyle = (GroupBox)target;
                     return;
-                case 820:
+                case 823:
                     window.imgDimLineColor = (Rectangle)target;
                     return;
-                case 821:
+                case 824:
                     window.lbxFormComent = (ComboBox)target;
                     return;
-                case 822:
-                    window.menuChartComment = (MenuItem)target;
-                    return;
-                case 823:
+                case 825:
                     window.rectLineColor = (Rectangle)target;
                     return;
-                case 824:
+                case 826:
                     window.rectLineColorOnMenu = (Rectangle)target;
                     return;
-                case 825:
+                case 827:
                     window.Ribbon_CommentAngle = (Fluent.Button)target;
                     return;
-                case 826:
+                case 828:
                     window.Ribbon_CommentStep = (ToggleButton)target;
                     return;
-                case 827:
+                case 829:
                     window.tbDukeCommentEdit = (TextBox)target;
                     return;
-                case 828:
+                case 830:
                     window.textBox_CommentText = (TextBox)target;
                     window.textBox_CommentText.KeyDown += window.OnCommentKeyDown;
                     return;
-                case 829:
+                case 831:
                     window.textDimension = (TextBox)target;
                     return;
-                case 830:
+                case 832:
                     window.tglMeasure = (ToggleButton)target;
                     return;
-                case 831:
+                case 833:
                     window.tglMeasurePt = (ToggleButton)target;
                     return;
-                case 832:
+                case 834:
                     window.txtBoxFtDimD = (TextBox)target;
                     return;
-                case 833:
+                case 835:
                     window.txtBoxFtDimH = (TextBox)target;
                     return;
-                case 834:
+                case 836:
                     window.txtBoxFtDimW = (TextBox)target;
                     return;
-                case 835:
+                case 837:
                     window.txtBoxSideDimDD = (TextBox)target;
                     return;
-                case 836:
+                case 838:
                     window.txtBoxSideDimHD = (TextBox)target;
                     return;
-                case 837:
+                case 839:
                     window.txtBoxSideDimW = (TextBox)target;
                     return;
-                case 838:
+                case 840:
                     window.txtBoxTopDimD = (TextBox)target;
                     return;
-                case 839:
+                case 841:
                     window.txtBoxTopDimH = (TextBox)target;
                     return;
-                case 840:
+                case 842:
                     window.txtBoxTopDimW = (TextBox)target;
                     return;
-                case 841:
+                case 843:
                     ((Fluent.Button)target).Click += window.OnAddCommentClick;
                     return;
-                case 842:
+                case 844:
                     ((Fluent.MenuItem)target).Click += window.OnResetLineColorClick;
                     return;
-                case 843:
+                case 845:
                     ((Fluent.MenuItem)target).Click += window.OnApplyLineColorClick;
                     return;
-                case 844:
+                case 846:
                     ((Fluent.MenuItem)target).Click += window.OnLineColorMenuClick;
                     return;
-                case 845:
+                case 847:
                     window.earOutliner = (TabItem)target;
                     return;
-                case 846:
+                case 848:
                     window.btnScrewCol00 = (Fluent.Button)target;
                     return;
-                case 847:
+                case 849:
                     window.btnScrewCol01 = (Fluent.Button)target;
                     return;
-                case 848:
+                case 850:
                     window.btnScrewCol02 = (Fluent.Button)target;
                     return;
-                case 849:
+                case 851:
                     window.btnScrewCol03 = (Fluent.Button)target;
                     return;
-                case 850:
+                case 852:
                     window.comboBox_ScrewLength = (ComboBox)target;
                     return;
-                case 851:
+                case 853:
                     window.expScrew = (Expander)target;
                     return;
-                case 852:
+                case 854:
                     window.expScrewMode = (Expander)target;
                     return;
-                case 853:
+                case 855:
                     window.gb_ScrewProperty = (GroupBox)target;
                     return;
-                case 854:
+                case 856:
                     window.grb_Screw = (GroupBox)target;
                     return;
-                case 855:
+                case 857:
                     window.Lb_ScrewPosition = (TextBox)target;
                     return;
-                case 856:
+                case 858:
                     window.nud_ScrewPosition = (Slider)target;
                     return;
-                case 857:
+                case 859:
                     window.rectScrewColor = (Rectangle)target;
                     return;
-                case 858:
+                case 860:
                     window.rectScrewColorOnMenu = (Rectangle)target;
                     return;
-                case 859:
+                case 861:
                     window.ScrewAlign = (ComboBox)target;
                     return;
-                case 860:
+                case 862:
                     window.ScrewLinePattern = (ComboBox)target;
                     return;
-                case 861:
+                case 863:
                     window.ScrewLinePattern2 = (ComboBox)target;
                     return;
-                case 862:
+                case 864:
                     window.ScrewLineWidth = (ComboBox)target;
                     return;
-                case 863:
+                case 865:
                     window.tb8_ScrewPosition = (TextBox)target;
                     return;
-                case 864:
+                case 866:
                     window.Tab_Regist = (Fluent.RibbonTabItem)target;
                     return;
-                case 865:
+                case 867:
                     window.mtsLblRegistName = (Label)target;
                     return;
-                case 866:
+                case 868:
                     window.mtsTxtName = (TextBox)target;
                     return;
-                case 867:
+                case 869:
                     ((Fluent.Button)target).Click += window.AddNewStandardMaterial;
                     return;
-                case 868:
+                case 870:
                     window.materialTabItem = (TabItem)target;
                     return;
-                case 869:
+                case 871:
                     window.btnCurrentDiyMatColor00 = (Fluent.Button)target;
                     return;
-                case 870:
+                case 872:
                     window.btnCurrentDiyMatColor01 = (Fluent.Button)target;
                     return;
-                case 871:
+                case 873:
                     window.btnCurrentDiyMatColor02 = (Fluent.Button)target;
                     return;
-                case 872:
+                case 874:
                     window.btnCurrentDiyMatColor03 = (Fluent.Button)target;
                     return;
-                case 873:
+                case 875:
                     window.btnStandardWireMeshColor00 = (Fluent.Button)target;
                     return;
-                case 874:
+                case 876:
                     window.btnStandardWireMeshColor01 = (Fluent.Button)target;
                     return;
-                case 875:
+                case 877:
                     window.btnStandardWireMeshColor02 = (Fluent.Button)target;
                     return;
-                case 876:
+                case 878:
                     window.btnStandardWireMeshColor03 = (Fluent.Button)target;
                     return;
-                case 877:
+                case 879:
                     window.ClosedSetCount = (TextBox)target;
                     return;
-                case 878:
+                case 880:
                     window.DIYMATPitchText1 = (TextBox)target;
                     return;
-                case 879:
+                case 881:
                     window.DiyMatSetCount = (TextBox)target;
                     return;
-                case 880:
+                case 882:
                     window.mtsInpT3WaveDepth = (Label)target;
                     return;
-                case 881:
+                case 883:
                     window.mtsInpT3WaveHeight = (Label)target;
                     return;
-                case 882:
+                case 884:
                     window.stackPanelDiyMaterial = (StackPanel)target;
                     return;
-                case 883:
+                case 885:
                     window.toggleWireMesh = (ToggleButton)target;
                     return;
-                case 884:
+                case 886:
                     window.WaveH = (TextBox)target;
                     return;
-                case 885:
+                case 887:
                     window.WireMeshLength = (TextBox)target;
                     return;
-                case 886:
+                case 888:
                     window.WireMeshNameText = (TextBox)target;
                     return;
-                case 887:
+                case 889:
                     window.WireMeshS = (TextBox)target;
                     return;
-                case 888:
+                case 890:
                     window.standardTab = (TabItem)target;
                     return;
-                case 889:
+                case 891:
                     window.BtnMaterialChange = (ToggleButton)target;
                     return;
-                case 890:
+                case 892:
                     window.btnStandardOp01 = (Fluent.Button)target;
                     return;
-                case 891:
+                case 893:
                     window.btnStandardOp02 = (Fluent.Button)target;
                     return;
-                case 892:
+                case 894:
                     window.btnStandardOp03 = (Fluent.Button)target;
                     return;
-                case 893:
+                case 895:
                     window.btnStandardOp04 = (Fluent.Button)target;
                     return;
-                case 894:
+                case 896:
                     window.btnStandardOp05 = (Fluent.Button)target;
                     return;
-                case 895:
+                case 897:
                     window.btnStandardOp06 = (Fluent.Button)target;
                     return;
-                case 896:
+                case 898:
                     window.btnStandardOp07 = (Fluent.Button)target;
                     return;
-                case 897:
+                case 899:
                     window.btnStandardOp08 = (Fluent.Button)target;
                     return;
-                case 898:
+                case 900:
                     window.btnStandardOp09 = (Fluent.Button)target;
                     return;
-                case 899:
+                case 901:
                     window.btnStandardOp10 = (Fluent.Button)target;
                     return;
-                case 900:
+                case 902:
                     window.btnStandardOp11 = (Fluent.Button)target;
                     return;
-                case 901:
+                case 903:
                     window.btnStandardOp12 = (Fluent.Button)target;
                     return;
-                case 902:
+                case 904:
                     window.btnStandardOp13 = (Fluent.Button)target;
                     return;
-                case 903:
+                case 905:
                     window.btnStandardOp14 = (Fluent.Button)target;
                     return;
-                case 904:
+                case 906:
                     window.btnStandardPolygonColor00 = (Fluent.Button)target;
                     return;
-                case 905:
+                case 907:
                     window.btnStandardPolygonColor01 = (Fluent.Button)target;
                     return;
-                case 906:
+                case 908:
                     window.btnStandardPolygonColor02 = (Fluent.Button)target;
                     return;
-                case 907:
+                case 909:
                     window.btnStandardPolygonColor03 = (Fluent.Button)target;
                     return;
-                case 908:
+                case 910:
                     window.cmbElasticMaterial = (ComboBox)target;
                     window.cmbElasticMaterial.SelectionChanged += window.OnSampleTextChanged;
                     return;
-                case 909:
+                case 911:
                     window.expstandardobjectmgr = (Expander)target;
                     return;
-                case 910:
+                case 912:
                     window.expTexture = (Expander)target;
                     return;
-                case 911:
+                case 913:
                     window.gbHistoryMat = (StackPanel)target;
                     return;
-                case 912:
+                case 914:
                     window.grdPolygonAspectAxisSetting = (Grid)target;
                     return;
-                case 913:
+                case 915:
                     window.grdPolygonAspectRatioSetting = (Grid)target;
                     return;
-                case 914:
+                case 916:
                     window.gridSize0_1 = (Grid)target;
                     return;
-                case 915:
+                case 917:
                     window.gridSize0_3 = (Grid)target;
                     return;
-                case 916:
+                case 918:
                     window.gridstandardmode = (Grid)target;
                     return;
-                case 917:
+                case 919:
                     window.gridStandardSize = (Grid)target;
                     return;
-                case 918:
+                case 920:
                     window.imgKamonRightSlider = (ListBox)target;
                     return;
-                case 919:
+                case 921:
                     window.isStandardSliderSpecular = (Slider)target;
                     return;
-                case 920:
+                case 922:
                     window.isStandardSliderTransparent = (Slider)target;
                     return;
-                case 921:
+                case 923:
                     window.labelName = (Label)target;
                     return;
-                case 922:
+                case 924:
                     window.labelSize2 = (Label)target;
                     return;
-                case 923:
+                case 925:
                     window.lblSpecificGravity = (Label)target;
                     return;
-                case 924:
+                case 926:
                     window.lvHistoryMat = (ListView)target;
                     return;
-                case 925:
+                case 927:
                     window.m_MaterialExpanderWrap = (StackPanel)target;
                     return;
-                case 926:
+                case 928:
                     window.m_MaterialListGrid = (Grid)target;
                     return;
-                case 927:
+                case 929:
                     window.Material2_GS_D = (TextBox)target;
                     return;
-                case 928:
+                case 930:
                     window.Material2_GS_H = (TextBox)target;
                     return;
-                case 929:
+                case 931:
                     window.Material2_GS_V = (TextBox)target;
                     return;
-                case 930:
+                case 932:
                     window.Material2_L_D = (TextBox)target;
                     return;
-                case 931:
+                case 933:
                     window.Material2_L_H = (TextBox)target;
                     return;
-                case 932:
+                case 934:
                     window.Material2_L_V = (TextBox)target;
                     return;
-                case 933:
+                case 935:
                     window.Material2_MG_D = (TextBox)target;
                     return;
-                case 934:
+                case 936:
                     window.Material2_MG_H = (TextBox)target;
                     return;
-                case 935:
+                case 937:
                     window.Material2_MG_V = (TextBox)target;
                     return;
-                case 936:
+                case 938:
                     window.Material_pipeD = (TextBox)target;
                     return;
-                case 937:
+                case 939:
                     window.Material_pipeH = (TextBox)target;
                     return;
-                case 938:
+                case 940:
                     window.materialName = (TextBox)target;
                     return;
-                case 939:
+                case 941:
                     window.materialPicker = (Grid)target;
                     return;
-                case 940:
+                case 942:
                     window.MaterialSpecularSlider = (Slider)target;
                     return;
-                case 941:
+                case 943:
                     window.Matetial2_D = (TextBox)target;
                     return;
-                case 942:
+                case 944:
                     window.Matetial2_H = (TextBox)target;
                     return;
-                case 943:
+                case 945:
                     window.Matetial2_LC_D = (TextBox)target;
                     return;
-                case 944:
+                case 946:
                     window.Matetial2_LC_H = (TextBox)target;
                     return;
-                case 945:
+                case 947:
                     window.Matetial2_LC_V = (TextBox)target;
                     return;
-                case 946:
+                case 948:
                     window.Matetial2_V = (TextBox)target;
                     return;
-                case 947:
+                case 949:
                     window.Matetial_D = (TextBox)target;
                     return;
-                case 948:
+                case 950:
                     window.Matetial_H = (TextBox)target;
                     return;
-                case 949:
+                case 951:
                     window.Matetial_V = (TextBox)target;
                     return;
-                case 950:
+                case 952:
                     window.ModelMaterialOfRegularPolygon = (StackPanel)target;
                     return;
-                case 951:
+                case 953:
                     window.modelTypePicker = (ComboBox)target;
                     return;
-                case 952:
+                case 954:
                     window.mtsCmbMatColor = (ComboBox)target;
                     return;
-                case 953:
+                case 955:
                     window.mtsInpT1ChamferStd = (Label)target;
                     return;
-                case 954:
+                case 956:
                     window.mtsInpT1GridStd = (Grid)target;
                     return;
-                case 955:
+                case 957:
                     window.mtsInpT1MarginStd = (Label)target;
                     return;
-                case 956:
+                case 958:
                     window.mtsInpT1MasuStd = (Label)target;
                     return;
-                case 957:
+                case 959:
                     window.mtsInpT3AngleSteelA = (Label)target;
                     return;
-                case 958:
+                case 960:
                     window.mtsInpT3AngleSteelT = (Label)target;
                     return;
-                case 959:
+                case 961:
                     window.mtsInpT3BlockRadius = (Label)target;
                     return;
-                case 960:
+                case 962:
                     window.mtsInpT3BlockThickness = (Label)target;
                     return;
-                case 961:
+                case 963:
                     window.mtsInpT3ChannelSteelA = (Label)target;
                     return;
-                case 962:
+                case 964:
                     window.mtsInpT3ChannelSteelB = (Label)target;
                     return;
-                case 963:
+                case 965:
                     window.mtsInpT3ChannelSteelT = (Label)target;
                     return;
-                case 964:
+                case 966:
                     window.mtsInpT3EqualSteelA = (Label)target;
                     return;
-                case 965:
+                case 967:
                     window.mtsInpT3EqualSteelB = (Label)target;
                     return;
-                case 966:
+                case 968:
                     window.mtsInpT3EqualSteelT = (Label)target;
                     return;
-                case 967:
+                case 969:
                     window.mtsInpT3Gauge2 = (Label)target;
                     return;
-                case 968:
+                case 970:
                     window.mtsInpT3Gauge3 = (Label)target;
                     return;
-                case 969:
+                case 971:
                     window.mtsInpT3Grid = (Label)target;
                     return;
-                case 970:
+                case 972:
                     window.mtsInpT3ISteelB = (Label)target;
                     return;
-                case 971:
+                case 973:
                     window.mtsInpT3ISteelH = (Label)target;
                     return;
-                case 972:
+                case 974:
                     window.mtsInpT3ISteelT = (Label)target;
                     return;
-                case 973:
+                case 975:
                     window.mtsInpT3MeshHeight = (Label)target;
                     return;
-                case 974:
+                case 976:
                     window.mtsInpT3MouldsSteelA = (Label)target;
                     return;
-                case 975:
+                case 977:
                     window.mtsInpT3MouldsSteelB = (Label)target;
                     return;
-                case 976:
+                case 978:
                     window.mtsInpT3MouldsSteelT = (Label)target;
                     return;
-                case 977:
+                case 979:
                     window.mtsInpT3RodRadius = (Label)target;
                     return;
-                case 978:
+                case 980:
                     window.mtsInpT3RodThickness = (Label)target;
                     return;
-                case 979:
+                case 981:
                     window.mtsInpT3SliderSpecular = (Slider)target;
                     return;
-                case 980:
+                case 982:
                     window.mtsInpT3SliderTransparency = (Slider)target;
                     return;
-                case 981:
+                case 983:
                     window.mtsInpT3TextBoxAAngleA = (TextBox)target;
                     return;
-                case 982:
+                case 984:
                     window.mtsInpT3TextBoxAAngleB = (TextBox)target;
                     return;
-                case 983:
+                case 985:
                     window.mtsInpT3TextBoxAAngleT = (TextBox)target;
                     return;
-                case 984:
+                case 986:
                     window.mtsInpT3TextBoxAngleA = (TextBox)target;
                     return;
-                case 985:
+                case 987:
                     window.mtsInpT3TextBoxAngleT = (TextBox)target;
                     return;
-                case 986:
+                case 988:
                     window.mtsInpT3TextBoxBasis = (TextBox)target;
                     return;
-                case 987:
+                case 989:
                     window.mtsInpT3TextBoxChannelT = (TextBox)target;
                     return;
-                case 988:
+                case 990:
                     window.mtsInpT3TextBoxDipth = (TextBox)target;
                     return;
-                case 989:
+                case 991:
                     window.mtsInpT3TextBoxGauge = (TextBox)target;
                     return;
-                case 990:
+                case 992:
                     window.mtsInpT3TextBoxGrid = (TextBox)target;
                     return;
-                case 991:
+                case 993:
                     window.mtsInpT3TextBoxHeight = (TextBox)target;
                     return;
-                case 992:
+                case 994:
                     window.mtsInpT3TextBoxIBeamB = (TextBox)target;
                     return;
-                case 993:
+                case 995:
                     window.mtsInpT3TextBoxIBeamH = (TextBox)target;
                     return;
-                case 994:
+                case 996:
                     window.mtsInpT3TextBoxIBeamT = (TextBox)target;
                     return;
-                case 995:
+                case 997:
                     window.mtsInpT3TextBoxMeshHeight = (TextBox)target;
                     return;
-                case 996:
+                case 998:
                     window.mtsInpT3TextBoxMouldsA = (TextBox)target;
                     return;
-                case 997:
+                case 999:
                     window.mtsInpT3TextBoxMouldsB = (TextBox)target;
                     return;
-                case 998:
+                case 1000:
                     window.mtsInpT3TextBoxMouldsT = (TextBox)target;
                     return;
-                case 999:
+                case 1001:
                     window.mtsInpT3TextBoxOver = (TextBox)target;
                     return;
-                case 1000:
+                case 1002:
                     window.mtsInpT3TextBoxPitch = (TextBox)target;
                     return;
-                case 1001:
+                case 1003:
                     window.mtsInpT3TextBoxRadius = (TextBox)target;
                     return;
-                case 1002:
+                case 1004:
                     window.mtsInpT3TextBoxRodRadius = (TextBox)target;
                     return;
-                case 1003:
+                case 1005:
                     window.mtsInpT3TextBoxRodThickness = (TextBox)target;
                     return;
-                case 1004:
+                case 1006:
                     window.mtsInpT3TextBoxTBarB = (TextBox)target;
                     return;
-                case 1005:
+                case 1007:
                     window.mtsInpT3TextBoxTBarH = (TextBox)target;
                     return;
-                case 1006:
+                case 1008:
                     window.mtsInpT3TextBoxTBarT = (TextBox)target;
                     return;
-                case 1007:
+                case 1009:
                     window.mtsInpT3TextBoxThickness = (TextBox)target;
                     return;
-                case 1008:
+                case 1010:
                     window.mtsInpT3TextBoxUnequalAngleA = (TextBox)target;
                     return;
-                case 1009:
+                case 1011:
                     window.mtsInpT3TextBoxUnequalAngleB = (TextBox)target;
                     return;
-                case 1010:
+                case 1012:
                     window.mtsInpT3TextBoxUnequalT = (TextBox)target;
                     return;
-                case 1011:
+                case 1013:
                     window.mtsInpT3TSteelB = (Label)target;
                     return;
-                case 1012:
+                case 1014:
                     window.mtsInpT3TSteelH = (Label)target;
                     return;
-                case 1013:
+                case 1015:
                     window.mtsInpT3TSteelT = (Label)target;
                     return;
-                case 1014:
+                case 1016:
                     window.mtsInpT3UnequalSteelA = (Label)target;
                     return;
-                case 1015:
+                case 1017:
                     window.mtsInpT3UnequalSteelB = (Label)target;
                     return;
-                case 1016:
+                case 1018:
                     window.mtsInpT3UnequalSteelT = (Label)target;
                     return;
-                case 1017:
+                case 1019:
                     window.mtsLblStdH = (Label)target;
                     return;
-                case 1018:
+                case 1020:
                     window.mtsMatColorMesh = (Rectangle)target;
                     return;
-                case 1019:
+                case 1021:
                     window.mtsMatColorProLoam = (Rectangle)target;
                     return;
-                case 1020:
+                case 1022:
                     window.mtsnputT1ObjectStd = (Label)target;
                     return;
-                case 1021:
+                case 1023:
                     window.mtsnputT2Pitch = (Label)target;
                     return;
-                case 1022:
+                case 1024:
                     window.polygonSetBtn = (Fluent.Button)target;
                     return;
-                case 1023:
+                case 1025:
                     window.Ribbon_Btn_Texture = (Fluent.Button)target;
                     return;
-                case 1024:
+                case 1026:
                     window.stackPanelCustom = (StackPanel)target;
                     return;
-                case 1025:
-                    window.stackPanelCut = (StackPanel)target;
-                    return;
-                case 1026:
+                case 1027:
                     window.StandardGroupCombo = (ComboBox)target;
                     return;
-                case 1027:
+                case 1028:
                     window.standardImage = (Image)target;
                     return;
-                case 1028:
+                case 1029:
                     window.StandardMateName = (TextBox)target;
                     return;
-                case 1029:
+                case 1030:
                     window.StandardMatePrice = (TextBox)target;
                     return;
-                case 1030:
+                case 1031:
                     window.StandardMaterialCollor = (Rectangle)target;
                     return;
-                case 1031:
+                case 1032:
                     window.StandardNameText = (TextBox)target;
                     return;
-                case 1032:
+                case 1033:
                     window.standardPartsEntryPanel = (StackPanel)target;
                     return;
-                case 1033:
+                case 1034:
                     window.StandardPolygonColor = (Rectangle)target;
                     return;
-                case 1034:
+                case 1035:
                     window.standardPropertyGrid = (Grid)target;
                     return;
-                case 1035:
+                case 1036:
                     window.standardTextName = (TextBox)target;
                     return;
-                case 1036:
+                case 1037:
                     window.standardTextureComboBox = (ComboBox)target;
                     return;
-                case 1037:
+                case 1038:
                     window.tbtnHistoryScratch = (ToggleButton)target;
                     return;
-                case 1038:
+                case 1039:
                     window.Texture = (Image)target;
                     return;
-                case 1039:
+                case 1040:
                     window.textureComboBox = (ComboBox)target;
                     return;
-                case 1040:
+                case 1041:
                     window.toggleButtonMaterialList = (ToggleButton)target;
                     return;
-                case 1041:
+                case 1042:
                     window.treeViewCylinderMaterial = (TreeView)target;
                     window.treeViewCylinderMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 1042:
+                case 1043:
                     window.treeViewRoundBoardMaterial = (TreeView)target;
                     window.treeViewRoundBoardMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 1043:
+                case 1044:
                     window.txtSpecificGravity = (TextBox)target;
                     return;
-                case 1044:
+                case 1045:
                     window.UVMap = (Image)target;
                     return;
-                case 1045:
+                case 1046:
                     ((Fluent.Button)target).Click += window.OnScaleSettingClick;
                     return;
-                case 1046:
+                case 1047:
                     ((Fluent.Button)target).Click += window.OnPlacementSettingClick;
                     return;
-                case 1047:
+                case 1048:
                     ((Fluent.Button)target).Click += window.OnModelTypeButtonClick;
                     return;
-                case 1048:
+                case 1049:
                     ((Fluent.Button)target).Click += window.OnSelectObjectTabClick;
                     return;
-                case 1049:
+                case 1050:
                     ((Fluent.Button)target).Click += window.OnAddMaterialClick;
                     return;
-                case 1050:
+                case 1051:
                     window.tab_pos = (TabItem)target;
                     return;
-                case 1051:
+                case 1052:
                     window.btnManipulationMove = (Fluent.Button)target;
                     return;
-                case 1052:
+                case 1053:
                     window.btnManipulationMoveX = (Fluent.Button)target;
                     return;
-                case 1053:
+                case 1054:
                     window.btnManipulationMoveY = (Fluent.Button)target;
                     return;
-                case 1054:
+                case 1055:
                     window.btnManipulationRotSpin = (Fluent.Button)target;
                     return;
-                case 1055:
+                case 1056:
                     window.btnManipulationRotX = (Fluent.Button)target;
                     return;
-                case 1056:
+                case 1057:
                     window.btnManipulationRotY = (Fluent.Button)target;
                     return;
-                case 1057:
+                case 1058:
                     window.ManiAxisAbout = (ToggleButton)target;
                     return;
-                case 1058:
+                case 1059:
                     window.MovePositionX_Numeric = (TextBox)target;
                     return;
-                case 1059:
+                case 1060:
                     window.MovePositionX_Slider = (Slider)target;
                     return;
-                case 1060:
+                case 1061:
                     window.MovePositionY_Numeric = (TextBox)target;
                     return;
-                case 1061:
+                case 1062:
                     window.MovePositionY_Slider = (Slider)target;
                     return;
-                case 1062:
+                case 1063:
                     window.MovePositionZ_Numeric = (TextBox)target;
                     return;
-                case 1063:
+                case 1064:
                     window.MovePositionZ_Slider = (Slider)target;
                     return;
-                case 1064:
+                case 1065:
                     window.RotateAngleZ_Slider = (Slider)target;
                     return;
-                case 1065:
+                case 1066:
                     window.tglTransformMove = (ToggleButton)target;
                     return;
-                case 1066:
+                case 1067:
                     window.objPnlShape = (TabItem)target;
                     return;
-                case 1067:
+                case 1068:
                     window.buttonditRound_LD = (Fluent.Button)target;
                     return;
-                case 1068:
+                case 1069:
                     window.buttonditRound_LU = (Fluent.Button)target;
                     return;
-                case 1069:
+                case 1070:
                     window.buttonditRound_RD = (Fluent.Button)target;
                     return;
-                case 1070:
+                case 1071:
                     window.buttonditRound_RU = (Fluent.Button)target;
                     return;
-                case 1071:
+                case 1072:
                     window.buttonEditManiBack = (Fluent.Button)target;
                     return;
-                case 1072:
+                case 1073:
                     window.buttonEditManiFront = (Fluent.Button)target;
                     return;
-                case 1073:
+                case 1074:
                     window.buttonEditManiLeft = (Fluent.Button)target;
                     return;
-                case 1074:
+                case 1075:
                     window.buttonEditManiRight = (Fluent.Button)target;
                     return;
-                case 1075:
+                case 1076:
                     window.buttonEditSetLength_X = (Fluent.Button)target;
                     return;
-                case 1076:
+                case 1077:
                     window.buttonEditSetLength_Z = (Fluent.Button)target;
                     return;
-                case 1077:
+                case 1078:
                     window.buttonSetLengthX = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1078:
+                case 1079:
                     window.buttonSetLengthZ = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1079:
+                case 1080:
                     window.CalcHwd = (Label)target;
                     return;
-                case 1080:
+                case 1081:
                     window.CalcHwp = (Label)target;
                     return;
-                case 1081:
+                case 1082:
                     window.CalcHwpm = (Label)target;
                     return;
-                case 1082:
+                case 1083:
                     window.CalcHwpo = (Label)target;
                     return;
-                case 1083:
+                case 1084:
                     window.CalcHwt = (Label)target;
                     return;
-                case 1084:
+                case 1085:
                     window.CalcHwtp = (Label)target;
                     return;
-                case 1085:
+                case 1086:
                     window.CalcLwd = (Label)target;
                     return;
-                case 1086:
+                case 1087:
                     window.CalcLwp = (Label)target;
                     return;
-                case 1087:
+                case 1088:
                     window.CalcLwpm = (Label)target;
                     return;
-                case 1088:
+                case 1089:
                     window.CalcLwpo = (Label)target;
                     return;
-                case 1089:
+                case 1090:
                     window.CalcLwt = (Label)target;
                     return;
-                case 1090:
+                case 1091:
                     window.CalcLwtp = (Label)target;
                     return;
-                case 1091:
+                case 1092:
                     window.CalcWdd = (Label)target;
                     return;
-                case 1092:
+                case 1093:
                     window.CalcWdp = (Label)target;
                     return;
-                case 1093:
+                case 1094:
                     window.CalcWdpm = (Label)target;
                     return;
-                case 1094:
+                case 1095:
                     window.CalcWdpo = (Label)target;
                     return;
-                case 1095:
+                case 1096:
                     window.CalcWdt = (Label)target;
                     return;
-                case 1096:
+                case 1097:
                     window.CalcWdtp = (Label)target;
                     return;
-                case 1097:
+                case 1098:
                     window.gb_AdditionalProperty = (GroupBox)target;
                     return;
-                case 1098:
+                case 1099:
                     window.gb_GroupCopy = (GroupBox)target;
                     return;
-                case 1099:
+                case 1100:
                     window.gb_GroupEdit = (GroupBox)target;
                     return;
-                case 1100:
+                case 1101:
                     window.gb_ObjectColorInfo = (GroupBox)target;
                     return;
-                case 1101:
+                case 1102:
                     window.gn_count = (GroupBox)target;
                     return;
-                case 1102:
+                case 1103:
                     window.InDim1Sz_Angle = (TextBox)target;
                     return;
-                case 1103:
+                case 1104:
                     window.infoTisou = (Label)target;
                     return;
-                case 1104:
+                case 1105:
                     window.infoTousou = (Label)target;
                     return;
-                case 1105:
+                case 1106:
                     window.LabelDim1Ct_D = (WrapPanel)target;
                     return;
-                case 1106:
+                case 1107:
                     window.BorderDim1Ct_D = (Border)target;
                     return;
-                case 1107:
+                case 1108:
                     window.InDim1Ct_D = (TextBox)target;
                     return;
-                case 1108:
+                case 1109:
                     window.LabelDim1Ct_X = (WrapPanel)target;
                     return;
-                case 1109:
+                case 1110:
                     window.BorderDim1Ct_X = (Border)target;
                     return;
-                case 1110:
+                case 1111:
                     window.InDim1Ct_X = (TextBox)target;
                     return;
-                case 1111:
+                case 1112:
                     window.LabelDim1Ct_Y = (WrapPanel)target;
                     return;
-                case 1112:
+                case 1113:
                     window.BorderDim1Ct_Y = (Border)target;
                     return;
-                case 1113:
+                case 1114:
                     window.InDim1Ct_Y = (TextBox)target;
                     return;
-                case 1114:
+                case 1115:
                     window.LabelDim1Ct_Z = (WrapPanel)target;
                     return;
-                case 1115:
+                case 1116:
                     window.BorderDim1Ct_Z = (Border)target;
                     return;
-                case 1116:
+                case 1117:
                     window.InDim1Ct_Z = (TextBox)target;
                     return;
-                case 1117:
+                case 1118:
                     window.LabelDim1Mv_X = (WrapPanel)target;
                     return;
-                case 1118:
+                case 1119:
                     window.BorderDim1Mv_X = (Border)target;
                     return;
-                case 1119:
+                case 1120:
                     window.InDim1Mv_X = (TextBox)target;
                     return;
-                case 1120:
+                case 1121:
                     window.LabelDim1Mv_Y = (WrapPanel)target;
                     return;
-                case 1121:
+                case 1122:
                     window.BorderDim1Mv_Y = (Border)target;
                     return;
-                case 1122:
+                case 1123:
                     window.InDim1Mv_Y = (TextBox)target;
                     return;
-                case 1123:
+                case 1124:
                     window.LabelDim1Mv_Z = (WrapPanel)target;
                     return;
-                case 1124:
+                case 1125:
                     window.BorderDim1Mv_Z = (Border)target;
                     return;
-                case 1125:
+                case 1126:
                     window.InDim1Mv_Z = (TextBox)target;
                     return;
-                case 1126:
+                case 1127:
                     window.LabelDim1Rd_D = (WrapPanel)target;
                     return;
-                case 1127:
+                case 1128:
                     window.BorderDim1Rd_D = (Border)target;
                     return;
-                case 1128:
+                case 1129:
                     window.InDim1Rd_D = (TextBox)target;
                     return;
-                case 1129:
+                case 1130:
                     window.LabelDim1Rd_X = (WrapPanel)target;
                     return;
-                case 1130:
+                case 1131:
                     window.BorderDim1Rd_X = (Border)target;
                     return;
-                case 1131:
+                case 1132:
                     window.InDim1Rd_X = (TextBox)target;
                     return;
-                case 1132:
+                case 1133:
                     window.LabelDim1Rd_Y = (WrapPanel)target;
                     return;
-                case 1133:
+                case 1134:
                     window.BorderDim1Rd_Y = (Border)target;
                     return;
-                case 1134:
+                case 1135:
                     window.InDim1Rd_Y = (TextBox)target;
                     return;
-                case 1135:
+                case 1136:
                     window.LabelDim1Rd_Z = (WrapPanel)target;
                     return;
-                case 1136:
+                case 1137:
                     window.BorderDim1Rd_Z = (Border)target;
                     return;
-                case 1137:
+                case 1138:
                     window.InDim1Rd_Z = (TextBox)target;
                     return;
-                case 1138:
+                case 1139:
                     window.LabelDim1Rf_X = (WrapPanel)target;
                     return;
-                case 1139:
+                case 1140:
                     window.BorderDim1Rf_X = (Border)target;
                     return;
-                case 1140:
+                case 1141:
                     window.InDim1Rf_X = (TextBox)target;
                     return;
-                case 1141:
+                case 1142:
                     window.LabelDim1Rf_Y = (WrapPanel)target;
                     return;
-                case 1142:
+                case 1143:
                     window.BorderDim1Rf_Y = (Border)target;
                     return;
-                case 1143:
+                case 1144:
                     window.InDim1Rf_Y = (TextBox)target;
                     return;
-                case 1144:
+                case 1145:
                     window.LabelDim1Rf_Z = (WrapPanel)target;
                     return;
-                case 1145:
+                case 1146:
                     window.BorderDim1Rf_Z = (Border)target;
                     return;
-                case 1146:
+                case 1147:
                     window.InDim1Rf_Z = (TextBox)target;
                     return;
-                case 1147:
+                case 1148:
                     window.LabelDim1Sz_H = (WrapPanel)target;
                     return;
-                case 1148:
+                case 1149:
                     window.BorderDim1Sz_H = (Border)target;
                     return;
-                case 1149:
+                case 1150:
                     window.InDim1Sz_H = (TextBox)target;
                     return;
-                case 1150:
+                case 1151:
                     window.LabelDim1Sz_L = (WrapPanel)target;
                     return;
-                case 1151:
+                case 1152:
                     window.BorderDim1Sz_L = (Border)target;
                     return;
-                case 1152:
+                case 1153:
                     window.InDim1Sz_L = (TextBox)target;
                     return;
-                case 1153:
+                case 1154:
                     window.LabelDim1Sz_Rkt = (WrapPanel)target;
                     return;
-                case 1154:
+                case 1155:
                     window.BorderDim1Sz_Rkt = (Border)target;
                     return;
-                case 1155:
+                case 1156:
                     window.InDim1Sz_Rkt = (TextBox)target;
                     return;
-                case 1156:
+                case 1157:
                     window.LabelDim1Sz_W = (WrapPanel)target;
                     return;
-                case 1157:
+                case 1158:
                     window.BorderDim1Sz_W = (Border)target;
                     return;
-                case 1158:
+                case 1159:
                     window.InDim1Sz_W = (TextBox)target;
                     return;
-                case 1159:
+                case 1160:
                     window.lsd_gn_size = (GroupBox)target;
                     return;
-                case 1160:
+                case 1161:
                     window.ntbManipulationMove = (TextBox)target;
                     window.ntbManipulationMove.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1161:
+                case 1162:
                     window.ntbManipulationMoveX = (TextBox)target;
                     window.ntbManipulationMoveX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1162:
+                case 1163:
                     window.ntbManipulationMoveY = (TextBox)target;
                     window.ntbManipulationMoveY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1163:
+                case 1164:
                     window.ntbManipulationRotSpin = (TextBox)target;
                     window.ntbManipulationRotSpin.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1164:
+                case 1165:
                     window.ntbManipulationRotX = (TextBox)target;
                     window.ntbManipulationRotX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1165:
+                case 1166:
                     window.ntbManipulationRotY = (TextBox)target;
                     window.ntbManipulationRotY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1166:
+                case 1167:
                     window.ROUND_H1_CIR = (ToggleButton)target;
                     return;
-                case 1167:
+                case 1168:
                     window.ROUND_H1_SIZE = (TextBox)target;
                     return;
-                case 1168:
+                case 1169:
                     window.ROUND_H1_TRI = (ToggleButton)target;
                     return;
-                case 1169:
+                case 1170:
                     window.ROUND_H2_CIR = (ToggleButton)target;
                     return;
-                case 1170:
+                case 1171:
                     window.ROUND_H2_SIZE = (TextBox)target;
                     return;
-                case 1171:
+                case 1172:
                     window.ROUND_H2_TRI = (ToggleButton)target;
                     return;
-                case 1172:
+                case 1173:
                     window.ROUND_L1_CIR = (ToggleButton)target;
                     return;
-                case 1173:
+                case 1174:
                     window.ROUND_L1_SIZE = (TextBox)target;
                     return;
-                case 1174:
+                case 1175:
                     window.ROUND_L1_TRI = (ToggleButton)target;
                     return;
-                case 1175:
+                case 1176:
                     window.ROUND_L2_CIR = (ToggleButton)target;
                     return;
-                case 1176:
+                case 1177:
                     window.ROUND_L2_SIZE = (TextBox)target;
                     return;
-                case 1177:
+                case 1178:
                     window.ROUND_L2_TRI = (ToggleButton)target;
                     return;
-                case 1178:
+                case 1179:
                     window.set_x1 = (TextBox)target;
                     window.set_x1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1179:
+                case 1180:
                     window.set_x1_Dn = (Fluent.Button)target;
                     window.set_x1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1180:
+                case 1181:
                     window.set_x1_DnEx = (Fluent.Button)target;
                     window.set_x1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1181:
+                case 1182:
                     window.set_x1_ex = (TextBox)target;
                     return;
-                case 1182:
+                case 1183:
                     window.set_x1_Operation = (TextBox)target;
                     return;
-                case 1183:
+                case 1184:
                     window.set_x1_Up = (Fluent.Button)target;
                     window.set_x1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1184:
+                case 1185:
                     window.set_x2 = (TextBox)target;
                     window.set_x2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1185:
+                case 1186:
                     window.set_x2_Dn = (Fluent.Button)target;
                     window.set_x2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1186:
+                case 1187:
                     window.set_x2_DnEx = (Fluent.Button)target;
                     window.set_x2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1187:
+                case 1188:
                     window.set_x2_Operation = (TextBox)target;
                     return;
-                case 1188:
+                case 1189:
                     window.set_x2_Up = (Fluent.Button)target;
                     window.set_x2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1189:
+                case 1190:
                     window.set_y1 = (TextBox)target;
                     window.set_y1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1190:
+                case 1191:
                     window.set_y1_Dn = (Fluent.Button)target;
                     window.set_y1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1191:
+                case 1192:
                     window.set_y1_DnEx = (Fluent.Button)target;
                     window.set_y1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1192:
+                case 1193:
                     window.set_y1_ex = (TextBox)target;
                     return;
-                case 1193:
+                case 1194:
                     window.set_y1_Operation = (TextBox)target;
                     return;
-                case 1194:
+                case 1195:
                     window.set_y1_Up = (Fluent.Button)target;
                     window.set_y1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1195:
+                case 1196:
                     window.set_y2 = (TextBox)target;
                     window.set_y2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1196:
+                case 1197:
                     window.set_y2_Dn = (Fluent.Button)target;
                     window.set_y2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1197:
+                case 1198:
                     window.set_y2_DnEx = (Fluent.Button)target;
                     window.set_y2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1198:
+                case 1199:
                     window.set_y2_ex = (TextBox)target;
                     return;
-                case 1199:
+                case 1200:
                     window.set_y2_Operation = (TextBox)target;
                     return;
-                case 1200:
+                case 1201:
                     window.set_y2_Up = (Fluent.Button)target;
                     window.set_y2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1201:
+                case 1202:
                     window.set_z1 = (TextBox)target;
                     window.set_z1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1202:
+                case 1203:
                     window.set_z1_Dn = (Fluent.Button)target;
                     window.set_z1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1203:
+                case 1204:
                     window.set_z1_DnEx = (Fluent.Button)target;
                     window.set_z1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1204:
+                case 1205:
                     window.set_z1_Operation = (TextBox)target;
                     return;
-                case 1205:
+                case 1206:
                     window.set_z1_Up = (Fluent.Button)target;
                     window.set_z1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1206:
+                case 1207:
                     window.set_z2 = (TextBox)target;
                     window.set_z2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1207:
+                case 1208:
                     window.set_z2_Dn = (Fluent.Button)target;
                     window.set_z2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1208:
+                case 1209:
                     window.set_z2_DnEx = (Fluent.Button)target;
                     window.set_z2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1209:
+                case 1210:
                     window.set_z2_ex = (TextBox)target;
                     return;
-                case 1210:
+                case 1211:
                     window.set_z2_Operation = (TextBox)target;
                     return;
-                case 1211:
+                case 1212:
                     window.set_z2_Up = (Fluent.Button)target;
                     window.set_z2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1212:
+                case 1213:
                     window.SetLengthX = (TextBox)target;
                     window.SetLengthX.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1213:
+                case 1214:
                     window.SetLengthZ = (TextBox)target;
                     window.SetLengthZ.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1214:
+                case 1215:
                     window.textAABB_Dx = (TextBox)target;
                     return;
-                case 1215:
+                case 1216:
                     window.textAABB_Longest = (TextBox)target;
                     window.textAABB_Longest.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1216:
+                case 1217:
                     window.textAABB_Longest_Spin = (TextBox)target;
                     return;
-                case 1217:
+                case 1218:
                     window.textAABB_Middle = (TextBox)target;
                     window.textAABB_Middle.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1218:
+                case 1219:
                     window.textAABB_Middle_Spin = (TextBox)target;
                     return;
-                case 1219:
+                case 1220:
                     window.textAABB_Shortest = (TextBox)target;
                     window.textAABB_Shortest.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1220:
+                case 1221:
                     window.textAABB_Shortest_Spin = (TextBox)target;
                     return;
-                case 1221:
+                case 1222:
                     window.textAABB_X0 = (TextBox)target;
                     window.textAABB_X0.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1222:
+                case 1223:
                     window.textAABB_X0_Spin = (TextBox)target;
                     return;
-                case 1223:
+                case 1224:
                     window.textAABB_X1 = (TextBox)target;
                     window.textAABB_X1.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1224:
+                case 1225:
                     window.textAABB_X1_Spin = (TextBox)target;
                     return;
-                case 1225:
+                case 1226:
                     window.textAABB_Y0 = (TextBox)target;
                     window.textAABB_Y0.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1226:
+                case 1227:
                     window.textAABB_Y0_Spin = (TextBox)target;
                     return;
-                case 1227:
+                case 1228:
                     window.textAABB_Y1 = (TextBox)target;
                     window.textAABB_Y1.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1228:
+                case 1229:
                     window.textAABB_Y1_Spin = (TextBox)target;
                     return;
-                case 1229:
+                case 1230:
                     window.TextBox1 = (TextBox)target;
                     return;
-                case 1230:
+                case 1231:
                     window.TextBox17 = (TextBox)target;
                     return;
-                case 1231:
+                case 1232:
                     window.TextBox19 = (TextBox)target;
                     return;
-                case 1232:
+                case 1233:
                     window.TextBox2 = (TextBox)target;
                     return;
-                case 1233:
+                case 1234:
                     window.TextBox21 = (TextBox)target;
                     return;
-                case 1234:
+                case 1235:
                     window.TextBox26 = (TextBox)target;
                     return;
-                case 1235:
+                case 1236:
                     window.TextBox3 = (TextBox)target;
                     return;
-                case 1236:
+                case 1237:
                     window.TextBox4 = (TextBox)target;
                     return;
-                case 1237:
+                case 1238:
                     window.TextBox5 = (TextBox)target;
                     return;
-                case 1238:
+                case 1239:
                     window.TextBox6 = (TextBox)target;
                     return;
-                case 1239:
+                case 1240:
                     window.textbox_ObjectDepth = (TextBox)target;
                     return;
-                case 1240:
+                case 1241:
                     window.textbox_ObjectHeight = (TextBox)target;
                     return;
-                case 1241:
+                case 1242:
                     window.textbox_ObjectLength = (TextBox)target;
                     return;
-                case 1242:
+                case 1243:
                     window.textBoxDepth = (TextBox)target;
                     return;
-                case 1243:
+                case 1244:
                     window.textBoxLength = (TextBox)target;
                     return;
-                case 1244:
+                case 1245:
                     window.textBoxPrice = (TextBox)target;
                     return;
-                case 1245:
+                case 1246:
                     window.textBoxThickness = (TextBox)target;
                     return;
-                case 1246:
+                case 1247:
                     window.textBoxWeight = (TextBox)target;
                     return;
-                case 1247:
+                case 1248:
                     window.textCutAngle_0_XZ = (TextBox)target;
                     window.textCutAngle_0_XZ.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1248:
+                case 1249:
                     window.textCutAngle_0_XZ_Spin = (TextBox)target;
                     return;
-                case 1249:
+                case 1250:
                     window.textCutAngle_0_Y = (TextBox)target;
                     window.textCutAngle_0_Y.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1250:
+                case 1251:
                     window.textCutAngle_0_Y_Spin = (TextBox)target;
                     return;
-                case 1251:
+                case 1252:
                     window.textCutAngle_0_Z = (TextBox)target;
                     window.textCutAngle_0_Z.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1252:
+                case 1253:
                     window.textCutAngle_0_Z_Spin = (TextBox)target;
                     return;
-                case 1253:
+                case 1254:
                     window.TexteditProBack = (TextBox)target;
                     return;
-                case 1254:
+                case 1255:
                     window.TexteditProFace = (TextBox)target;
                     return;
-                case 1255:
+                case 1256:
                     window.TexteditProLeft = (TextBox)target;
                     return;
-                case 1256:
+                case 1257:
                     window.TexteditProRight = (TextBox)target;
                     return;
-                case 1257:
+                case 1258:
                     window.TextEditRound_LD = (TextBox)target;
                     return;
-                case 1258:
+                case 1259:
                     window.TextEditRound_LU = (TextBox)target;
                     return;
-                case 1259:
+                case 1260:
                     window.TextEditRound_RD = (TextBox)target;
                     return;
-                case 1260:
+                case 1261:
                     window.TextEditRound_RU = (TextBox)target;
                     return;
-                case 1261:
+                case 1262:
                     window.TextEditValueALL = (TextBox)target;
                     return;
-                case 1262:
+                case 1263:
                     window.textElasticModulus = (TextBox)target;
                     return;
-                case 1263:
+                case 1264:
                     window.textHeight = (TextBox)target;
                     return;
-                case 1264:
+                case 1265:
                     window.textLength = (TextBox)target;
                     return;
-                case 1265:
+                case 1266:
                     window.textRotate_A = (TextBox)target;
                     return;
-                case 1266:
+                case 1267:
                     window.textRotate_A_Spin = (TextBox)target;
                     return;
-                case 1267:
+                case 1268:
                     window.textRotate_X = (TextBox)target;
                     return;
-                case 1268:
+                case 1269:
                     window.textRotate_X_Spin = (TextBox)target;
                     return;
-                case 1269:
+                case 1270:
                     window.textRotate_Y = (TextBox)target;
                     return;
-                case 1270:
+                case 1271:
                     window.textRotate_Y_Spin = (TextBox)target;
                     return;
-                case 1271:
+                case 1272:
                     window.textRotate_Z = (TextBox)target;
                     return;
-                case 1272:
+                case 1273:
                     window.textRotate_Z_Spin = (TextBox)target;
                     return;
-                case 1273:
+                case 1274:
                     window.textTonnage = (TextBox)target;
                     return;
-                case 1274:
+                case 1275:
                     window.textWidth = (TextBox)target;
                     return;
-                case 1275:
+                case 1276:
                     window.tglRot0 = (ToggleButton)target;
                     return;
-                case 1276:
+                case 1277:
                     window.tglRot180 = (ToggleButton)target;
                     return;
-                case 1277:
+                case 1278:
                     window.tglRot270 = (ToggleButton)target;
                     return;
-                case 1278:
+                case 1279:
                     window.tglRot90 = (ToggleButton)target;
                     return;
-                case 1279:
+                case 1280:
                     window.tglWillChangeShape = (ToggleButton)target;
                     return;
-                case 1280:
+                case 1281:
                     window.tglWillChangeSize = (ToggleButton)target;
                     return;
-                case 1281:
+                case 1282:
                     window.txgPlateMagnificationTopSH = (TextBox)target;
                     return;
-                case 1282:
+                case 1283:
                     window.txtBasis = (TextBox)target;
                     return;
-                case 1283:
+                case 1284:
                     window.txtBevel = (TextBox)target;
                     window.txtBevel.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1284:
+                case 1285:
                     window.txtBoxFtPrtReferenceD = (TextBox)target;
                     return;
-                case 1285:
+                case 1286:
                     window.txtBoxFtPrtReferenceH = (TextBox)target;
                     return;
-                case 1286:
+                case 1287:
                     window.txtBoxFtPrtReferenceW = (TextBox)target;
                     return;
-                case 1287:
+                case 1288:
                     window.txtBoxSidePrtD = (TextBox)target;
                     return;
-                case 1288:
+                case 1289:
                     window.txtBoxSidePrtH = (TextBox)target;
                     return;
-                case 1289:
+                case 1290:
                     window.txtBoxSidePrtW = (TextBox)target;
                     return;
-                case 1290:
+                case 1291:
                     window.txtMousePositionCut = (TextBox)target;
                     return;
-                case 1291:
+                case 1292:
                     window.txtOffset = (TextBox)target;
                     window.txtOffset.MouseWheel += window.OnOffsetTextWheel;
                     return;
-                case 1292:
+                case 1293:
                     window.txtOver = (TextBox)target;
                     return;
-                case 1293:
+                case 1294:
                     window.txtPlateMagnificationSideSH = (TextBox)target;
                     return;
-                case 1294:
+                case 1295:
                     window.txtPlateMagnificationTopSD = (TextBox)target;
                     return;
-                case 1295:
+                case 1296:
                     window.txtWidth = (TextBox)target;
                     return;
-                case 1296:
+                case 1297:
                     window.XSize = (TextBox)target;
                     return;
-                case 1297:
+                case 1298:
                     window.ZSize = (TextBox)target;
                     return;
-                case 1298:
+                case 1299:
                     ((Fluent.Button)target).Click += window.OnApplyPropertiesClick;
                     return;
-                case 1299:
+                case 1300:
                     ((Fluent.Button)target).Click += window.OnCalculatorButtonClick;
                     return;
-                case 1300:
+                case 1301:
                     ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
                     return;
-                case 1301:
+                case 1302:
                     ((Fluent.Button)target).Click += window.OnCalculateDeflection;
                     return;
-                case 1302:
+                case 1303:
                     window.TabGroup = (TabItem)target;
                     return;
-                case 1303:
+                case 1304:
                     window.checkBox_GroupCriteria = (CheckBox)target;
                     window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
-                case 1304:
+                case 1305:
                     window.drawToolsGroup = (StackPanel)target;
                     return;
-                case 1305:
+                case 1306:
                     window.editToolsGroup = (StackPanel)target;
                     return;
-                case 1306:
+                case 1307:
                     window.tabCutFigure = (TabItem)target;
                     return;
-                case 1307:
+                case 1308:
                     window.btnCutFigure = (Fluent.Button)target;
                     return;
-                case 1308:
+                case 1309:
                     window.chkCutFrontVisible = (CheckBox)target;
                     return;
-                case 1309:
+                case 1310:
                     window.figureModePanel = (StackPanel)target;
                     return;
-                case 1310:
+                case 1311:
                     window.grpCutFigure = (GroupBox)target;
                     return;
-                case 1311:
+                case 1312:
                     window.menuCuttingList = (ListBox)target;
                     return;
-                case 1312:
+                case 1313:
                     window.menuDeleteNewPage = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnDeleteElementClick;
                     return;
-                case 1313:
+                case 1314:
                     window.menuDownOrder = (MenuItem)target;
                     return;
-                case 1314:
-                    window.menuListCopyboard = (MenuItem)target;
-                    return;
                 case 1315:
-                    window.menuNewTing = (MenuItem)target;
+                    window.menuListCopyboard = (MenuItem)target;
                     return;
                 case 1316:
                     window.menuResize = (MenuItem)target;

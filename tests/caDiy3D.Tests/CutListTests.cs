@@ -77,6 +77,18 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void ASizePresetGivesTheBoardItsLengthAndKeepsItsThickness()
+        {
+            // The menu: presets 6F and 8F, a separator, then stock lengths in mm.
+            List<float> presets = new List<float> { 1.82f, 2.438f };
+            List<float> stock = new List<float> { 910f, 1820f };
+            Vector3 board = new Vector3(0.91f, 0.012f, 1.2f);
+            Assert.Equal(new Vector3(0.91f, 0.012f, 2.438f), CutLayout.PresetSize(board, presets, stock, 1));
+            Assert.Equal(new Vector3(0.91f, 0.012f, 0.91f), CutLayout.PresetSize(board, presets, stock, 3));
+            Assert.Equal(board, CutLayout.PresetSize(board, presets, stock, 2));
+        }
+
+        [Fact]
         public void TheCutListSavedWithADrawingReadsBackInItsOrder()
         {
             _2xFile file = new _2xFile();
