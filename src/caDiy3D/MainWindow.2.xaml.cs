@@ -367,6 +367,13 @@ namespace caDiy3D
                 rbtnLightFollow.IsChecked = m_Settings.LightFollow;
                 rbtnBalloon.IsChecked = m_Settings.Balloon;
                 rbtnStumpMenu.IsChecked = m_Settings.StumpMenu;
+                InvertWheelCheckBox.IsChecked = m_Settings.InvertWheel;
+                LoadLastFileCheckBox.IsChecked = m_Settings.LoadLastFile;
+                // 前回のファイルを開く: 起動引数のファイルと同じく、描画の準備ができてから開く (OnRemoteMessageTimer)
+                if (m_Settings.LoadLastFile && !openedFromCommandLine && m_Settings.FileHistory.Count > 0 && System.IO.File.Exists(m_Settings.FileHistory[0]))
+                {
+                    remoteReceiver.RemoteMessage.Text = m_Settings.FileHistory[0];
+                }
 
 
                 // フォームの最大化状態を反映

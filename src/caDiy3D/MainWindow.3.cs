@@ -707,12 +707,24 @@ namespace caDiy3D
                     else if (axPickMove.Mode == ModelingMode.eModelingProtractor)
                     {// 角度寸法
 
-                        // Both branches commit and reset the protractor. Only the hidden-line
-                        // branch refreshes the tool and leaves ret false.
+                        // With a point shown, a click fixes the point being searched: the
+                        // vertex, then the first leg, and the third click commits and resets the
+                        // protractor. With none shown it resets the tool and leaves ret false.
                         if (axProtLine.Visible == true)
                         {// 角度寸法モード
-                            CommitProtractorLine();
-                            this.axProtLine.Initial();
+                            if (this.axProtLine.Mode == DimSnapSearchMode.e_DimSearchStart)
+                            {
+                                this.axProtLine.Mode = DimSnapSearchMode.e_DimSearchEnd;
+                            }
+                            else if (this.axProtLine.Mode == DimSnapSearchMode.e_DimSearchEnd)
+                            {
+                                this.axProtLine.Mode = DimSnapSearchMode.e_DimSearchThird;
+                            }
+                            else
+                            {
+                                CommitProtractorLine();
+                                this.axProtLine.Initial();
+                            }
                             ret = true;
                         }
                         else

@@ -709,8 +709,9 @@ namespace caDiy3D
                 return;
             }
 
-            // Only the sign of Delta counts: each event zooms by 0.05 whatever its size.
-            if (0 < e.Delta)
+            // Only the sign of Delta counts: each event zooms by 0.05 whatever its size. The invert
+            // wheel option swaps the directions.
+            if ((0 < e.Delta) != m_Settings.InvertWheel)
             {
                 //拡大
                 ViewTr.ZoomIn(0.05f);

@@ -137,12 +137,12 @@ namespace caDiy3D
                     axisVector = OpenTK.Vector3d.Transform(position - center, rotationMatrix);
 
                     ArrowComment comment = obj as ArrowComment;
-                    // An arrow comment's tip is rotated with the group only when several parts are
-                    // selected; a lone comment keeps its tip where it is.
+                    // An arrow comment's tip (kept relative to its text) turns with the group only
+                    // when several parts are selected; a lone comment keeps its tip's direction.
                     if (comment != null && this.Mani3DObjct.Count > 1)
                     {
-                        OpenTK.Vector3d arrowOffset = OpenTK.Vector3d.Transform(new OpenTK.Vector3d((double)comment.ArrowPoint.X, (double)comment.ArrowPoint.Y, (double)comment.ArrowPoint.Z) - center, rotationMatrix);
-                        OpenTK.Vector3 arrowPoint = new OpenTK.Vector3((float)(center.X + arrowOffset.X), (float)(center.Y + arrowOffset.Y), (float)(center.Z + arrowOffset.Z));
+                        OpenTK.Vector3d arrowOffset = OpenTK.Vector3d.Transform(new OpenTK.Vector3d((double)comment.ArrowPoint.X, (double)comment.ArrowPoint.Y, (double)comment.ArrowPoint.Z), rotationMatrix);
+                        OpenTK.Vector3 arrowPoint = new OpenTK.Vector3((float)arrowOffset.X, (float)arrowOffset.Y, (float)arrowOffset.Z);
 
                         comment.ArrowPoint = arrowPoint;
                     }
@@ -242,8 +242,8 @@ namespace caDiy3D
                                 ArrowComment comment = obj as ArrowComment;
                                 if (comment != null && this.Mani3DObjct.Count > 1)
                                 {
-                                    OpenTK.Vector3d arrowOffset = OpenTK.Vector3d.Transform(new OpenTK.Vector3d((double)comment.ArrowPoint.X, (double)comment.ArrowPoint.Y, (double)comment.ArrowPoint.Z) - center, rotationMatrix);
-                                    OpenTK.Vector3 arrowPoint = new OpenTK.Vector3((float)(center.X + arrowOffset.X), (float)(center.Y + arrowOffset.Y), (float)(center.Z + arrowOffset.Z));
+                                    OpenTK.Vector3d arrowOffset = OpenTK.Vector3d.Transform(new OpenTK.Vector3d((double)comment.ArrowPoint.X, (double)comment.ArrowPoint.Y, (double)comment.ArrowPoint.Z), rotationMatrix);
+                                    OpenTK.Vector3 arrowPoint = new OpenTK.Vector3((float)arrowOffset.X, (float)arrowOffset.Y, (float)arrowOffset.Z);
 
                                     comment.ArrowPoint = arrowPoint;
                                 }

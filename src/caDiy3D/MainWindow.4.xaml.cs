@@ -945,8 +945,9 @@ namespace caDiy3D
             }
 
 
-            // The arrow tip sits on the anchor and the text sits at the offset location.
-            newObj.ArrowPoint = vCenter;
+            // The arrow tip sits on the anchor and the text sits at the offset location; the tip is
+            // kept relative to the text's location.
+            newObj.ArrowPoint = vCenter - newObj.Location;
             newObj.LineEndType = ArrowType.eEndQube;
             newObj.Layer = GetTopLayerID();                     // 最前面のLayerを指定する
             newObj.UniqueID = NextSequenceNumber();
@@ -999,7 +1000,8 @@ namespace caDiy3D
                 // 画図・表題欄プロパティの入力を反映する
                 //
 
-                LayerListItem thisLayer = (LayerListItem)lbxLayer.Items[cmbLayer.SelectedIndex];
+                // With no layer chosen in the combo each object keeps its own layer.
+                LayerListItem thisLayer = cmbLayer.SelectedIndex < 0 ? null : (LayerListItem)lbxLayer.Items[cmbLayer.SelectedIndex];
 
                 foreach (SceneObject d3o in d3oTmpUi)
                 {
@@ -1016,7 +1018,10 @@ namespace caDiy3D
                         }
                     }
 
-                    d3o.Layer = thisLayer.LayerID;
+                    if (thisLayer != null)
+                    {
+                        d3o.Layer = thisLayer.LayerID;
+                    }
 
                     if (dimension != null)
                     {
@@ -1041,7 +1046,7 @@ namespace caDiy3D
 
                 // Objects moved to a hidden layer are deselected. The undo state is stored only in
                 // this case.
-                if (!thisLayer.IsLayerVisible)     // 非表示レイヤーの場合は選択を解除する
+                if (thisLayer != null && !thisLayer.IsLayerVisible)     // 非表示レイヤーの場合は選択を解除する
                 {
                     d3oTmpUi.Clear();
                     StoreUndoState(true);

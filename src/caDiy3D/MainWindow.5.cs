@@ -1224,6 +1224,7 @@ namespace caDiy3D
                         textSizeSmall.IsChecked = true;
                         break;
                 }
+                m_Settings.ObjectTextSize = fileR.ObjectTextSize;
 
                 textBillboard.IsChecked = fileR.ObjectTextBillboard;
 

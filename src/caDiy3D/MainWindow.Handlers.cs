@@ -29,26 +29,46 @@ namespace caDiy3D
             OnSelectionCheck(AreaSelect, e);
         }
 
-        /// <summary>L / Ctrl+L / Alt+L: 金物 (歯車・ラック・ナット) は部品タブの金物グループから追加する</summary>
+        /// <summary>L / Ctrl+L / Alt+L: 金物 (歯車・ラック・ナット) をメッシュの部材として作る</summary>
         private void MakeGear(object sender, RoutedEventArgs e)
         {
-            ShowHardwareParts();
+            AddHardwareModel(ModelSource.MakeGear(12, 0.005f, 0.01f));
         }
 
         private void MakeRack(object sender, RoutedEventArgs e)
         {
-            ShowHardwareParts();
+            AddHardwareModel(ModelSource.MakeRack(12, 0.005f, 0.01f, 0.02f));
         }
 
         private void MakeTwisteNut(object sender, RoutedEventArgs e)
         {
-            ShowHardwareParts();
+            AddHardwareModel(ModelSource.MakeNut(0.017f, 0.008f, 0.01f));
         }
 
-        private void ShowHardwareParts()
+        /// <summary>
+        /// 金物の部材を視点の中心の床の上に置き、それだけを選んで移動モードにし、元に戻すに記録する (ブーリアン結果と同じ)
+        /// </summary>
+        private void AddHardwareModel(ModelSource part)
         {
-            PartsTab.IsSelected = true;
-            HardwarePartsGroup.BringIntoView();
+            if (!CanEdit())
+                return;
+            part.Location = new Vector3((float)m_Camera.vCenter.X, part.Size.Y / 2f, (float)m_Camera.vCenter.Z);
+            part.Layer = GetCurrentLayer();
+            part.UniqueID = NextSequenceNumber();
+            part.SetHDC(deviceContext);
+            foreach (SceneObject obj in m_Objects)
+            {
+                obj.Selected = false;
+            }
+            m_Objects.Add(part);
+            part.Selected = true;
+            m_SelectedObjects.Clear();
+            m_SelectedObjects.Add(part);
+            UpdateSelectionState(true);
+            aggregateView.RefreshAggregateList(m_Objects);
+            m_HotButton.Mode = ModelingMode.eModelingMove;
+            CommitModelState(false);
+            Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
 
         /// <summary>O: 分度器 (角度の計測) モード</summary>
@@ -409,6 +429,7 @@ namespace caDiy3D
                 tglMeasure.IsChecked = false;
                 tglMeasurePt.IsChecked = false;
                 OnMeasureCleared(sender, e);
+                RefreshDimensionTool(true);
             }
             Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
         }
@@ -606,21 +627,17 @@ namespace caDiy3D
         /// <summary>自動保存の間隔 (分)</summary>
         private int m_AutoSaveMinutes;
 
+        /// <summary>ホイールの向きを逆にする (設定、OnMouseWheelAdjust が読む)</summary>
         private void OnInvertWheelChanged(object sender, RoutedEventArgs e)
         {
-            m_InvertWheel = InvertWheelCheckBox.IsChecked == true;
+            m_Settings.InvertWheel = InvertWheelCheckBox.IsChecked == true;
         }
 
-        /// <summary>ホイールの向きを逆にする</summary>
-        private bool m_InvertWheel;
-
+        /// <summary>起動時に前回のファイルを開く (設定、起動時に読む)</summary>
         private void OnLoadLastFileChanged(object sender, RoutedEventArgs e)
         {
-            m_LoadLastFile = LoadLastFileCheckBox.IsChecked == true;
+            m_Settings.LoadLastFile = LoadLastFileCheckBox.IsChecked == true;
         }
-
-        /// <summary>起動時に前回のファイルを開く</summary>
-        private bool m_LoadLastFile;
 
         #endregion
 
@@ -695,11 +712,108 @@ namespace caDiy3D
             AddStandardObjectToScene(sender, e);
         }
 
-        /// <summary>部品ボタン: Tag の規格名をツリーで選んで追加する</summary>
+        /// <summary>部品ボタン: Tag の規格名をツリーで選んで追加する。金物のボタン (Tag Hardware1～3, Hardware) はネジを加える</summary>
         private void OnAddPartClick(object sender, RoutedEventArgs e)
         {
+            string tag = (sender as FrameworkElement)?.Tag as string ?? "";
+            if (tag.StartsWith("Hardware", StringComparison.Ordinal))
+            {
+                // Hardware1～3: 1本・2本・3本並び、Hardware (その他): 4隅
+                AddScrew(tag == "Hardware1" ? ScrewLayout.eScrewLayout1 : tag == "Hardware2" ? ScrewLayout.eScrewLayout2 : tag == "Hardware3" ? ScrewLayout.eScrewLayout3A : ScrewLayout.eScrewLayout4);
+                return;
+            }
             OnSelectObjectTabClick(sender, e);
             AddStandardObjectToScene(sender, e);
+        }
+
+        /// <summary>
+        /// ネジを加える: 選択中の部材の上面 (無ければ視点の中心の床の上) に配置 layout で置き、それだけを選んで移動モードにし、
+        /// ネジタブを開いて元に戻すに記録する (コメントを加える時と同じ)
+        /// </summary>
+        private void AddScrew(ScrewLayout layout)
+        {
+            if (!CanEdit())
+                return;
+            ScrewObject screw = new ScrewObject();
+            screw.SetHDC(deviceContext);
+            screw.ScrewLayout = layout;
+            SceneObject part = m_SelectedObjects.FirstOrDefault(o => o.Criteria);
+            if (part != null)
+            {
+                screw.PlaceOn(part);
+            }
+            else
+            {
+                screw.Location = new Vector3((float)m_Camera.vCenter.X, screw.Size.Y / 2f, (float)m_Camera.vCenter.Z);
+            }
+            screw.Layer = part != null ? part.Layer : GetCurrentLayer();
+            screw.UniqueID = NextSequenceNumber();
+            foreach (SceneObject obj in m_Objects)
+            {
+                obj.Selected = false;
+            }
+            m_Objects.Add(screw);
+            screw.Selected = true;
+            m_SelectedObjects.Clear();
+            m_SelectedObjects.Add(screw);
+            UpdateSelectionState(true);
+            m_HotButton.Mode = ModelingMode.eModelingMove;
+            m_Sound.Play(SoundType.SoundTypeDim);
+            earOutliner.IsSelected = true;
+            CommitModelState(false);
+            Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+
+        /// <summary>
+        /// ネジタブの入力を選択中のネジに: 配置 (ScrewAlign)、長さ (comboBox_ScrewLength の Tag、m)、ネジ穴の位置 (nud_ScrewPosition、mm)、
+        /// 線の種類と太さ、距離の表示
+        /// </summary>
+        private void OnScrewPropertyChanged(object sender, RoutedEventArgs e)
+        {
+            List<ScrewObject> screws = m_SelectedObjects == null ? new List<ScrewObject>() : m_SelectedObjects.OfType<ScrewObject>().ToList();
+            if (sender == nud_ScrewPosition)
+            {
+                Lb_ScrewPosition.Text = UnitConverter.f2mmStrFullmm((float)nud_ScrewPosition.Value / 1000f);
+            }
+            if (screws.Count == 0)
+            {
+                return;
+            }
+            foreach (ScrewObject screw in screws)
+            {
+                if (sender == ScrewAlign && ScrewAlign.SelectedIndex >= 0)
+                    screw.ScrewLayout = (ScrewLayout)ScrewAlign.SelectedIndex;
+                else if (sender == comboBox_ScrewLength && comboBox_ScrewLength.SelectedItem is ComboBoxItem length)
+                    screw.ScrewLength = float.Parse(length.Tag.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                else if (sender == nud_ScrewPosition)
+                    screw.ScrewPosition = (float)nud_ScrewPosition.Value / 1000f;
+                else if (sender == ScrewLinePattern && ScrewLinePattern.SelectedIndex >= 0)
+                    screw.LinePattern1 = ScrewLinePattern.SelectedIndex;
+                else if (sender == ScrewLinePattern2 && ScrewLinePattern2.SelectedIndex >= 0)
+                    screw.LinePattern2 = ScrewLinePattern2.SelectedIndex;
+                else if (sender == ScrewLineWidth && ScrewLineWidth.SelectedIndex >= 0)
+                    screw.LineWidth = (ScrewLineWidth.SelectedIndex + 1) * 0.5f;
+                else if (sender == checkBox_ScrewDimension)
+                    screw.DispDimension = checkBox_ScrewDimension.IsChecked == true;
+            }
+            CommitModelState(false);
+            Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+        }
+
+        /// <summary>
+        /// ネジの色: 見本 (btnScrewCol01～03) はその色、今の色 (btnScrewCol00) は色ダイアログで選んだ色を選択中のネジに
+        /// </summary>
+        private void OnScrewColorClick(object sender, RoutedEventArgs e)
+        {
+            if (sender != btnScrewCol00)
+            {
+                m_ScrewColorGallary.ObjectColor = m_ScrewColorGallary.SelectedColor;
+            }
+            else if (!m_ScrewColorGallary.ShowColorDialog(sender, e))
+            {
+                return;
+            }
+            ApplyLineColor(m_ScrewColorGallary.ObjectColor);
         }
 
         private void OnCloseSidePanelClick(object sender, RoutedEventArgs e)

@@ -607,6 +607,28 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton groupCriteriaCheckBox { get { return checkBox_GroupCriteria; } }
         internal ComboBox comboBox_Style { get { return drawStyleComboBox; } }
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_NoAggregated { get { return btgButtonPriceExceptFromEstimation_Square; } }
+        internal Fluent.RadioButton tbtn2dDesk { get { return DeskButtonName; } }
+        internal Fluent.RadioButton tbtn2dWalking { get { return WalkingButtonName; } }
+        internal Fluent.RadioButton tbtn2dFly { get { return FlyButtonName; } }
+        internal System.Windows.Controls.Slider eyeHeightSlider { get { return sa2dWalkingHeight; } }
+        internal TextBox textAABB_X0 { get { return LengthBoxX0Name; } }
+        internal TextBox textAABB_X1 { get { return LengthBoxX1Name; } }
+        internal TextBox textAABB_Y0 { get { return LengthBoxY0Name; } }
+        internal TextBox textAABB_Y1 { get { return LengthBoxY1Name; } }
+        internal TextBox textRotate_X { get { return AabbBoxDxName; } }
+        internal TextBox textRotate_Y { get { return AabbBoxDyName; } }
+        internal TextBox textRotate_Z { get { return AabbBoxDzName; } }
+        internal TextBox textCutAngle_0_Y { get { return CutAngleYName; } }
+        internal TextBox textCutAngle_0_Z { get { return CutAngleZName; } }
+        internal TextBox textCutAngle_0_XZ { get { return CutAngleXZName; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleTextSize01 { get { return textSizeLarge; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleTextSize02 { get { return textSizeMedium; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleTextSize03 { get { return textSizeSmall; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType01 { get { return btgBackgroundColor1; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType02 { get { return btgBackgroundColor2; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType03 { get { return btgBackgroundColor3; } }
+        internal System.Windows.Controls.Slider ahv { get { return floorBright; } }
+        internal System.Windows.Controls.Slider ahw { get { return floorTreshold; } }
         #endregion
     }
 }

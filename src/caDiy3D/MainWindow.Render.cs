@@ -94,7 +94,7 @@ namespace caDiy3D
             bool floor = m_Settings != null && m_Settings.SceneFloorEnabled;
             if (floor)
             {
-                DrawFloorGrid(camera, m_Settings.FloorGridPitch);
+                DrawFloorGrid(camera, m_Settings.FloorGridPitch, m_Settings.FloorGridDiv, m_Settings.FloorMainGridBrightness, m_Settings.FloorSubGridBrightness);
             }
             Dictionary<int, LayerListItem> layers = LayerStates();
             List<SceneObject> shown = new List<SceneObject>();
@@ -254,28 +254,30 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 床の格子 (pitch m), centred under the camera's target
+        /// 床の格子 (pitch m), centred under the camera's target: the main lines every pitch in the
+        /// main brightness, each pitch divided by div with sub lines in the sub brightness (0-100)
         /// </summary>
-        private static void DrawFloorGrid(ViewCamera camera, float pitch)
+        private static void DrawFloorGrid(ViewCamera camera, float pitch, int div, int mainBright, int subBright)
         {
             if (pitch <= 0f)
             {
                 pitch = 0.1f;
             }
+            div = Math.Max(1, div);
             int count = (int)Math.Min(200, Math.Max(10, camera.dist * 2.0 / pitch));
             float cx = (float)Math.Round(camera.vCenter.X / pitch) * pitch, cz = (float)Math.Round(camera.vCenter.Z / pitch) * pitch;
-            float half = count * pitch;
+            float half = count * pitch, step = pitch / div;
             GL.Disable(EnableCap.Lighting);
             GL.LineWidth(1f);
             GL.Begin(PrimitiveType.Lines);
-            for (int i = -count; i <= count; i++)
+            for (int i = -count * div; i <= count * div; i++)
             {
-                float a = i == 0 ? 0.45f : 0.2f;
+                float a = (i % div == 0 ? mainBright : subBright) / 100f;
                 GL.Color4(0.3f, 0.3f, 0.3f, a);
-                GL.Vertex3(cx + i * pitch, 0f, cz - half);
-                GL.Vertex3(cx + i * pitch, 0f, cz + half);
-                GL.Vertex3(cx - half, 0f, cz + i * pitch);
-                GL.Vertex3(cx + half, 0f, cz + i * pitch);
+                GL.Vertex3(cx + i * step, 0f, cz - half);
+                GL.Vertex3(cx + i * step, 0f, cz + half);
+                GL.Vertex3(cx - half, 0f, cz + i * step);
+                GL.Vertex3(cx + half, 0f, cz + i * step);
             }
             GL.End();
             GL.Enable(EnableCap.Lighting);
@@ -358,14 +360,23 @@ namespace caDiy3D
             DrawText(c, obj.TextVisibled ? obj.DisplayText : null, obj.LineColor);
         }
 
+        /// <summary>注記の文字の高さ (ピクセル): 小・中・大 (TextSize の順)</summary>
+        private static readonly int[] TextFontHeights = { 14, 20, 28 };
+
         /// <summary>
-        /// 文字を world point p に描く (the bitmap font lists GlTextRenderer made at start-up)
+        /// 文字を world point p に描く (the bitmap font lists of GlTextRenderer, made again in the
+        /// height of the text size setting when it changes)
         /// </summary>
         private void DrawText(Vector3 p, string text, Color4 color)
         {
             if (string.IsNullOrEmpty(text) || m_TextRenderer == null)
             {
                 return;
+            }
+            if (m_Settings != null && m_TextFontSize != m_Settings.ObjectTextSize)
+            {
+                m_TextFontSize = m_Settings.ObjectTextSize;
+                m_TextRenderer.GenarateFontAlphabet((string)StringTable.dgo(), TextFontHeights[(int)m_TextFontSize], 500);
             }
             GL.Color4(color);
             GL.RasterPos3(p);

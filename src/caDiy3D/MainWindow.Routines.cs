@@ -393,6 +393,7 @@ namespace caDiy3D
             obj.UniqueID = GenerateUniqueID();
             obj.Layer = GetCurrentLayer();
             obj.SetHDC(deviceContext);
+            obj.ResetText();
             m_Objects.Add(obj);
             CommitModelState(false);
         }
@@ -429,7 +430,8 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 分度器の点のスナップ: 頂点 (Start)、一本目 (End)、二本目 (Third) の順に埋める
+        /// 分度器の点のスナップ: 探している段階 (クリックで進む) の点が頂点に付いて動く。頂点 (Start) を探す間は
+        /// 三点とも、一本目 (End) を探す間は End と Third、二本目を探す間は Third だけ。
         /// </summary>
         internal bool ProtractorTrack(System.Drawing.Point pt)
         {
@@ -438,12 +440,11 @@ namespace caDiy3D
             {
                 return false;
             }
-            if (!axProtLine.Visible)
+            if (axProtLine.Mode == DimSnapSearchMode.e_DimSearchStart)
             {
                 axProtLine.Start = axProtLine.End = axProtLine.Third = p;
-                axProtLine.Visible = true;
             }
-            else if (axProtLine.Mode == DimSnapSearchMode.e_DimSearchStart)
+            else if (axProtLine.Mode == DimSnapSearchMode.e_DimSearchEnd)
             {
                 axProtLine.End = axProtLine.Third = p;
             }
@@ -451,10 +452,11 @@ namespace caDiy3D
             {
                 axProtLine.Third = p;
             }
+            axProtLine.Visible = true;
             return true;
         }
 
-        /// <summary>pt から 12 ピクセル以内で一番近い、表示中のオブジェクトの頂点</summary>
+        /// <summary>pt から 12 ピクセル以内で一番近い、表示中のオブジェクトの頂点 (寸法・分度器・コメントの選択用の箱は除く)</summary>
         private bool SnapVertex(System.Drawing.Point pt, out Vector3 found)
         {
             found = Vector3.Zero;
@@ -463,7 +465,7 @@ namespace caDiy3D
             int w = glControl.Width, h = glControl.Height;
             foreach (SceneObject obj in m_Objects)
             {
-                if (obj.Hide)
+                if (obj.Hide || obj.ModelType == ModelType.eModelTypeDimension || obj.ModelType == ModelType.eModelTypeProtractor || obj.ModelType == ModelType.eModelTypeComment)
                 {
                     continue;
                 }

@@ -81,6 +81,8 @@ namespace caDiy3D
     {
         e_DimSearchStart,
         e_DimSearchEnd,
+        /// <summary>分度器の二本目 (Third) を探す</summary>
+        e_DimSearchThird,
     }
 
     /// <summary>
@@ -270,6 +272,8 @@ namespace caDiy3D
         internal Window m_SubWindow;
         internal string m_TempFolderPath;
         internal GlTextRenderer m_TextRenderer;
+        /// <summary>m_TextRenderer のフォントの大きさ (InitializeRendering は中)</summary>
+        internal TextSize m_TextFontSize = TextSize.e_TextSizeMedium;
         internal int[] m_textureIds = new int[5];
         internal TutorialPlayer m_TutorialPlayer;
         internal TutorialWindow m_TutorialWindow;
@@ -322,6 +326,13 @@ namespace caDiy3D
 
         #region コントロール (code-behind reads them; set by the connector's cases 672 and on: the Tools expander of MainWindow.xaml)
         internal Control abp;
+        /// <summary>右のパネルを畳む (OnExpanderExpanded/Collapsed)</summary>
+        internal Expander cth;
+        /// <summary>プロパティの行を畳む (OnExpanderExpanded2/Collapsed2)</summary>
+        internal Expander cyr;
+        internal Fluent.MenuItem LineColorResetMenuName;
+        internal Fluent.MenuItem LineColorApplyMenuName;
+        internal Fluent.MenuItem LineColorDialogMenuName;
         internal Image acj;
         internal ToggleButton aev;
         internal ToggleButton aew;
@@ -333,8 +344,6 @@ namespace caDiy3D
         internal FrameworkElement agj;
         internal FrameworkElement agk;
         internal Control ahe;
-        internal Slider ahv;
-        internal Slider ahw;
         internal System.Windows.Controls.Primitives.ToggleButton AreaSelect;
         internal Control asi;
         internal Slider AxAnt_slider;
@@ -571,7 +580,6 @@ namespace caDiy3D
         internal Expander expScrewMode;
         internal Expander expstandardobjectmgr;
         internal Expander expTexture;
-        internal Slider eyeHeightSlider;
         internal FrameworkElement figureModePanel;
         internal Slider floorBright;
         internal ComboBox floorDiv;
@@ -853,11 +861,11 @@ namespace caDiy3D
         internal Control Ribbon_Btn_BackImage;
         internal Control Ribbon_Btn_Disp;
         internal Control Ribbon_Btn_Invisiblity;
-        internal Control Ribbon_Btn_MakeGear;
+        internal Button Ribbon_Btn_MakeGear;
         internal Control Ribbon_Btn_MakeProtractor;
-        internal Control Ribbon_Btn_MakeRack;
+        internal Button Ribbon_Btn_MakeRack;
         internal Control Ribbon_Btn_MakeReserve;
-        internal Control Ribbon_Btn_MakeTwisteNut;
+        internal Button Ribbon_Btn_MakeTwisteNut;
         internal Control Ribbon_Btn_NetWorkPrinter;
         internal Control Ribbon_Btn_NotDisp;
         internal Control Ribbon_Btn_RoundAll;
@@ -976,9 +984,9 @@ namespace caDiy3D
         internal TabItem TabString;
         internal Control tb8_ScrewPosition;
         internal TextBox tbDukeCommentEdit;
-        internal System.Windows.Controls.Primitives.ToggleButton tbtn2dDesk;
-        internal System.Windows.Controls.Primitives.ToggleButton tbtn2dFly;
-        internal System.Windows.Controls.Primitives.ToggleButton tbtn2dWalking;
+        internal Fluent.RadioButton DeskButtonName;
+        internal Fluent.RadioButton FlyButtonName;
+        internal Fluent.RadioButton WalkingButtonName;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnHistoryScratch;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnSubPick;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnTopLayer;
@@ -992,13 +1000,13 @@ namespace caDiy3D
         internal Control textAABB_Middle_Spin;
         internal TextBox textAABB_Shortest;
         internal Control textAABB_Shortest_Spin;
-        internal TextBox textAABB_X0;
+        internal TextBox LengthBoxX0Name;
         internal Control textAABB_X0_Spin;
-        internal TextBox textAABB_X1;
+        internal TextBox LengthBoxX1Name;
         internal Control textAABB_X1_Spin;
-        internal TextBox textAABB_Y0;
+        internal TextBox LengthBoxY0Name;
         internal Control textAABB_Y0_Spin;
-        internal TextBox textAABB_Y1;
+        internal TextBox LengthBoxY1Name;
         internal Control textAABB_Y1_Spin;
         internal System.Windows.Controls.Primitives.ToggleButton textBillboard;
         internal Control TextBox1;
@@ -1020,11 +1028,11 @@ namespace caDiy3D
         internal TextBox textBoxPrice;
         internal TextBox textBoxThickness;
         internal TextBox textBoxWeight;
-        internal TextBox textCutAngle_0_XZ;
+        internal TextBox CutAngleXZName;
         internal Control textCutAngle_0_XZ_Spin;
-        internal TextBox textCutAngle_0_Y;
+        internal TextBox CutAngleYName;
         internal Control textCutAngle_0_Y_Spin;
-        internal TextBox textCutAngle_0_Z;
+        internal TextBox CutAngleZName;
         internal Control textCutAngle_0_Z_Spin;
         internal TextBox textDimension;
         internal System.Windows.Controls.Primitives.ToggleButton TextDisplay;
@@ -1046,11 +1054,11 @@ namespace caDiy3D
         internal ComboBox TextLineWidth;
         internal TextBox textRotate_A;
         internal Control textRotate_A_Spin;
-        internal TextBox textRotate_X;
+        internal TextBox AabbBoxDxName;
         internal Control textRotate_X_Spin;
-        internal TextBox textRotate_Y;
+        internal TextBox AabbBoxDyName;
         internal Control textRotate_Y_Spin;
-        internal TextBox textRotate_Z;
+        internal TextBox AabbBoxDzName;
         internal Control textRotate_Z_Spin;
         internal System.Windows.Controls.Primitives.ToggleButton textSizeLarge;
         internal System.Windows.Controls.Primitives.ToggleButton textSizeMedium;
@@ -1068,17 +1076,11 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton tglTransformMove;
         internal Control tglWillChangeShape;
         internal Control tglWillChangeSize;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType01;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType02;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType03;
         internal System.Windows.Controls.Primitives.ToggleButton toggleButtonEditMode;
         internal System.Windows.Controls.Primitives.ToggleButton toggleButtonMaterialList;
         internal System.Windows.Controls.Primitives.ToggleButton toggleSceneBrightness;
         internal System.Windows.Controls.Primitives.ToggleButton toggleSolid;
         internal System.Windows.Controls.Primitives.ToggleButton toggleTextBillBoard;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleTextSize01;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleTextSize02;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleTextSize03;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireMesh;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolid;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolidHidden;

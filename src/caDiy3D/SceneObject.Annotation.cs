@@ -1,5 +1,7 @@
 #region using ...
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 
 using OpenTK;
@@ -56,6 +58,34 @@ namespace caDiy3D
         {
             return CommentText;
         }
+
+        /// <summary>箱の6面 (SetSquareVertex の頂点番号)</summary>
+        private static readonly int[][] BoxFaces = { new[] { 3, 2, 1, 0 }, new[] { 4, 5, 6, 7 }, new[] { 0, 1, 5, 4 }, new[] { 3, 7, 6, 2 }, new[] { 1, 2, 6, 5 }, new[] { 0, 4, 7, 3 } };
+
+        /// <summary>
+        /// 注記の形: ローカルの min～max の箱 (クリックで選ぶための形と選択枠) を作り、文字を作り直す。
+        /// 寸法・分度器・コメントの線と文字は DrawAnnotation が描き、箱は描かない。
+        /// </summary>
+        protected void SetAnnotationBox(Vector3 min, Vector3 max)
+        {
+            Vector3[] v = new Vector3[8];
+            for (int i = 0; i < 8; i++)
+            {
+                v[i] = new Vector3((i % 4 == 0 || i % 4 == 3) ? min.X : max.X, (i % 4) < 2 ? min.Y : max.Y, i < 4 ? min.Z : max.Z);
+            }
+            List<Vector3> list = v.ToList();
+            SetPolygonFaceInfo(v, BoxFaces.Select(f => MakeFace(list, f, true)).ToList());
+            cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
+            cdx(true, ref cbz, ccm);
+            cdx(false, ref cbz, ccm);
+            ResetText();
+        }
+
+        /// <summary>線と文字だけの注記 (寸法・分度器・コメント): 箱は選択判定にだけ使う</summary>
+        protected bool IsLineAnnotation
+        {
+            get { return cdd >= ModelType.eModelTypeDimension && cdd <= ModelType.eModelTypeComment; }
+        }
     }
 
     /// <summary>
@@ -75,6 +105,12 @@ namespace caDiy3D
         {
             return string.IsNullOrEmpty(CommentText) ? UnitConverter.f2mmStr(cdg.X) : CommentText;
         }
+
+        /// <summary>線に沿った細い箱 (長さが変わると文字も作り直す)</summary>
+        public override void makeShape()
+        {
+            SetAnnotationBox(new Vector3(-cdg.X / 2f, -0.01f, -0.01f), new Vector3(cdg.X / 2f, 0.01f, 0.01f));
+        }
     }
 
     /// <summary>
@@ -83,7 +119,8 @@ namespace caDiy3D
     public class _2xProtractor : SceneObject
     {
         public ArrowType LineEndType { get; set; }
-        public float Angle { get; set; } = 90f;
+        private float m_Angle = 90f;
+        public float Angle { get { return m_Angle; } set { m_Angle = value; makeShape(); } }
 
         public _2xProtractor()
         {
@@ -94,6 +131,13 @@ namespace caDiy3D
         protected override string MakeText()
         {
             return UnitConverter.Rad2DegStrFull(MathHelper.DegreesToRadians(Angle));
+        }
+
+        /// <summary>頂点 (原点) から開いた2本の線を囲む箱 (角度が変わると文字も作り直す)</summary>
+        public override void makeShape()
+        {
+            float r = Math.Max(cdg.X, 0.05f), ang = MathHelper.DegreesToRadians(Angle);
+            SetAnnotationBox(new Vector3(Math.Min(0f, r * (float)Math.Cos(ang)), 0f, -0.01f), new Vector3(r, Math.Max(r * (float)Math.Sin(ang), 0.01f), 0.01f));
         }
     }
 
@@ -115,6 +159,13 @@ namespace caDiy3D
         {
             cdd = ModelType.eModelTypeComment;
             ArrowPoint = new Vector3(-0.05f, -0.05f, 0f);
+            makeShape();
+        }
+
+        /// <summary>文字の位置 (Location) の小さな箱</summary>
+        public override void makeShape()
+        {
+            SetAnnotationBox(new Vector3(-0.02f), new Vector3(0.02f));
         }
     }
 }

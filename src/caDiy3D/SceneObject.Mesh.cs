@@ -340,10 +340,14 @@ namespace caDiy3D
 
         /// <summary>
         /// 位置・回転を掛けて描画する。選択判定では固有IDを名前にして面を描く。表示リストが無ければここで作る。
-        /// LayerColor が既定値でなければ自分の色の代わりに使う。OmitMode では稜線を省く。
+        /// LayerColor が既定値でなければ自分の色の代わりに使う。OmitMode では稜線を省く。寸法・分度器・コメントは選択判定だけ (線と文字は DrawAnnotation)。
         /// </summary>
         public virtual void Draw(ModelDrawMode DrawMode, ModelDrawOperation eDrawOperation, ViewCamera camera, bool OmitMode, Color4 LayerColor = new Color4())
         {
+            if (IsLineAnnotation && eDrawOperation != ModelDrawOperation.eOperationSelect)
+            {
+                return;
+            }
             if (ccw <= 0)
             {
                 cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);

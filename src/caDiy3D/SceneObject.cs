@@ -163,7 +163,7 @@ namespace caDiy3D
 
         #region 複製
         /// <summary>
-        /// 同じ型の独立した複製を obj に返す。配列・面・境界箱は新しく作り、表示リストは持たない (描画時に作り直す)。
+        /// 同じ型の独立した複製を obj に返す。配列・面・境界箱は新しく作り、表示リストと文字・画像のテクスチャは持たない (描画時に作り直す)。
         /// </summary>
         public virtual void Clone(ref SceneObject obj)
         {
@@ -176,6 +176,7 @@ namespace caDiy3D
             c.ccm = ccm.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
             c.ccx = new OBB(ccx);
             c.ccw = c.ccu = c.ccv = -1;
+            c.m_TextTexture = -1;
             c.CopyOwnData(this);
             c.UniqueID = s_NextUniqueID++;
             obj = c;

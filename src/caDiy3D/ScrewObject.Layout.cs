@@ -109,6 +109,17 @@ namespace caDiy3D
             }
         }
 
+        /// <summary>
+        /// 部材 part の上面 (部材のローカル +Y) の中央に置く: 幅は部材の幅 (X)、奥行は部材の幅と長さ (Z) の短い方、向きは部材と同じ
+        /// </summary>
+        public void PlaceOn(SceneObject part)
+        {
+            cdq = part.Quaternion;
+            cdg = new Vector3(part.Size.X, cdg.Y, Math.Min(part.Size.X, part.Size.Z));
+            cds = part.Location + Vector3.Transform(new Vector3(0f, (part.Size.Y + cdg.Y) / 2f, 0f), part.Quaternion);
+            makeShape();
+        }
+
         public override void SetLengthExec(float length, int mode)
         {
             ScrewAccessors.Resize(this, length, mode);

@@ -77,9 +77,9 @@ namespace caDiy3D
         public const int INT_MAT_HISTORY_MAX = 100;
         public const int INT_FILE_HISTORY_MAX = 10;
 
-        /// <summary>床のグリッドの既定値 (間隔 m、分割数、明るさ 0～100)</summary>
-        public const float FLOOR_GRID_PITCH = 0.1f;
-        public const int FLOOR_GRID_DIV = 10;
+        /// <summary>床のグリッドの既定値 (間隔 m、分割数、明るさ 0～100): 間隔と分割数は床の設定の選択肢のもの (500 mm を 5 つに)</summary>
+        public const float FLOOR_GRID_PITCH = 0.5f;
+        public const int FLOOR_GRID_DIV = 5;
         public const int FLOOR_MAIN_GRID_BRIGHTNESS = 60;
         public const int FLOOR_SUB_GRID_BRIGHTNESS = 30;
 
@@ -113,6 +113,10 @@ namespace caDiy3D
         public bool AutoSnap { get; set; } = true;
         /// <summary>照明を視点に合わせる</summary>
         public bool LightFollow { get; set; } = true;
+        /// <summary>マウスホイールの拡大・縮小の向きを逆にする</summary>
+        public bool InvertWheel { get; set; }
+        /// <summary>起動時に最後に開いたファイル (FileHistory の先頭) を開く</summary>
+        public bool LoadLastFile { get; set; }
         #endregion
 
         #region シーン

@@ -584,6 +584,11 @@ namespace telvoVia
         public void GenarateFontAlphabet(string fontname, int Height, int Weight)
         {
             // font의 종류 지정
+            // The lists of a font made before are freed first, so a new size leaves none behind.
+            if (list_base != 0)
+            {
+                GL.DeleteLists((int)list_base, 256);
+            }
             list_base = 0;
             int h_font = GL.GenLists(256);
             if (h_font == 0)

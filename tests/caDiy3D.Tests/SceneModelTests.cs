@@ -298,5 +298,72 @@ namespace caDiy3D.Tests
             // The length axis of the box turns with the object and now lies along X.
             Assert.Equal(1f, Math.Abs(box.Z.X), 4);
         }
+
+        [Fact]
+        public void DimensionLabelIsItsLengthAndFollowsASizeEdit()
+        {
+            _2xDimension dimension = new _2xDimension();
+            dimension.Size = new Vector3(0.3f, 0f, 0f);
+            Assert.Equal("300", dimension.DisplayText);
+            dimension.SetLength(0.45f, 0);
+            Assert.Equal("450", dimension.DisplayText);
+        }
+
+        [Fact]
+        public void ProtractorLabelAndPickBoxFollowItsAngle()
+        {
+            _2xProtractor protractor = new _2xProtractor();
+            protractor.Size = new Vector3(0.2f, 0.2f, 0f);
+            protractor.Angle = 135f;
+            Assert.Equal(135.0.ToString("0.0"), protractor.DisplayText);
+            // The box reaches from the second leg's end (0.2 cos 135°) to the first leg's end.
+            Assert.Equal(0.2f * (float)Math.Cos(0.75 * Math.PI), protractor.GetWorldVertexMin().X, 4);
+            Assert.Equal(0.2f, protractor.GetWorldVertexMax().X, 4);
+            Assert.Equal(6, protractor.FaceCount);
+        }
+
+        [Fact]
+        public void CommentHasAPickBoxAroundItsText()
+        {
+            ArrowComment comment = new ArrowComment();
+            comment.Location = new Vector3(1f, 0f, 0f);
+            Assert.Equal(6, comment.FaceCount);
+            Assert.Equal(0.98f, comment.GetWorldVertexMin().X, 4);
+            Assert.Equal(1.02f, comment.GetWorldVertexMax().X, 4);
+        }
+
+        [Fact]
+        public void ScrewIsPlacedOnTheTopFaceOfThePart()
+        {
+            LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
+            lumber.Location = new Vector3(1f, 0.02f, 0f);
+            lumber.Quaternion = Quaternion.FromAxisAngle(Vector3.UnitZ, MathHelper.PiOver2);
+            ScrewObject screw = new ScrewObject();
+            screw.PlaceOn(lumber);
+            // As wide as the part and as deep as it is wide, half the part and half the screw above the axis.
+            Assert.Equal(new Vector3(0.03f, 0.001f, 0.03f), screw.Size);
+            // The part's local +Y, turned a quarter about Z, points to world -X.
+            Assert.Equal(1f - 0.0205f, screw.Location.X, 4);
+            Assert.Equal(0.02f, screw.Location.Y, 4);
+            Assert.Equal(lumber.Quaternion, screw.Quaternion);
+        }
+
+        [Fact]
+        public void GearRackAndNutAreClosedMeshModels()
+        {
+            ModelSource gear = ModelSource.MakeGear(12, 0.005f, 0.01f);
+            ModelSource rack = ModelSource.MakeRack(12, 0.005f, 0.01f, 0.02f);
+            ModelSource nut = ModelSource.MakeNut(0.017f, 0.008f, 0.01f);
+            Assert.All(new[] { gear, rack, nut }, part => Assert.Equal(ModelType.eModelTypeBoolean, part.ModelType));
+            // Tip circle: module x (teeth + 2); thickness along the axis Y.
+            Assert.Equal(0.07f, gear.Size.X, 3);
+            Assert.Equal(0.01f, gear.Size.Y, 5);
+            // The rack is teeth x π x module long; each tooth a trapezoid 2.25 module high, half and a fifth of a step wide.
+            float step = (float)Math.PI * 0.005f;
+            Assert.Equal(12 * step, rack.Size.Z, 5);
+            Assert.Equal((12 * step * 0.02f + 12 * 0.35f * step * 2.25f * 0.005f) * 0.01f, rack.GetVolume(), 9);
+            // A hexagon 17 across the flats, less a twelve-sided hole of radius 5, 8 thick.
+            Assert.Equal((Math.Sqrt(3) / 2 * 0.017 * 0.017 - 3 * 0.005 * 0.005) * 0.008, nut.GetVolume(), 9);
+        }
     }
 }
