@@ -62,97 +62,38 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 数値を読む。読めないときは false を返し value は変えない。
+        /// 数値を読む (f2mmStrFull・f2mmStrFullmm の書いた "12.5"・"12.5mm" も)。読めないときは false を返し value は変えない。
         /// </summary>
         public static bool GetText2Float(string text, ref float value)
         {
-            float v;
-            if (float.TryParse(Normalize(text), NumberStyles.Float, CultureInfo.InvariantCulture, out v) && !float.IsInfinity(v))
-            {
-                value = v;
-                return true;
-            }
-            return false;
+            return GetText2CalcResult(null, text, ref value);
         }
 
         /// <summary>
-        /// 計算式 (+ - * / と括弧、全角可) を評価してミリで返す。mode が bool のときは小数点にカンマを使うか、
-        /// 数値のときは入力の単位 (0:mm 1:cm 2:m 3:inch)。式が不正なら false を返し result は変えない。
+        /// 計算式 (+ - * / と括弧、全角可、小数点は . と , のどちらでも) を CalculatorExpression で評価してミリで返す。
+        /// mode が数値のときは入力の単位 (0:mm 1:cm 2:m 3:inch)、それ以外はミリ。末尾に "mm" があれば (f2mmStrFullmm の書く形) 単位によらずミリ。
+        /// 式が不正なら false を返し result は変えない。
         /// </summary>
         public static bool GetText2CalcResult(object mode, string text, ref float result)
         {
             string s = Normalize(text);
             double scale = 1.0;
-            if (mode is bool)
+            if (s.EndsWith("mm", StringComparison.OrdinalIgnoreCase))
             {
-                if ((bool)mode)
-                {
-                    s = s.Replace(',', '.');
-                }
+                s = s.Substring(0, s.Length - 2);
             }
-            else if (mode != null)
+            else if (mode != null && !(mode is bool))
             {
                 int unit = Convert.ToInt32(mode);
                 scale = unit == 1 ? 10.0 : unit == 2 ? 1000.0 : unit == 3 ? 25.4 : 1.0;
             }
-            int pos = 0;
-            double v;
-            if (s.Length == 0 || !ParseSum(s, ref pos, out v) || pos != s.Length || double.IsNaN(v) || double.IsInfinity(v))
+            decimal? v = CalculatorExpression.Evaluate(s);
+            if (v == null)
             {
                 return false;
             }
-            result = (float)(v * scale);
+            result = (float)((double)v.Value * scale);
             return true;
-        }
-
-        static bool ParseSum(string s, ref int pos, out double v)
-        {
-            if (!ParseProduct(s, ref pos, out v)) return false;
-            while (pos < s.Length && (s[pos] == '+' || s[pos] == '-'))
-            {
-                char op = s[pos++];
-                double r;
-                if (!ParseProduct(s, ref pos, out r)) return false;
-                v = op == '+' ? v + r : v - r;
-            }
-            return true;
-        }
-
-        static bool ParseProduct(string s, ref int pos, out double v)
-        {
-            if (!ParseFactor(s, ref pos, out v)) return false;
-            while (pos < s.Length && (s[pos] == '*' || s[pos] == '/'))
-            {
-                char op = s[pos++];
-                double r;
-                if (!ParseFactor(s, ref pos, out r)) return false;
-                if (op == '/' && r == 0) return false;
-                v = op == '*' ? v * r : v / r;
-            }
-            return true;
-        }
-
-        static bool ParseFactor(string s, ref int pos, out double v)
-        {
-            v = 0;
-            if (pos >= s.Length) return false;
-            if (s[pos] == '-' || s[pos] == '+')
-            {
-                bool neg = s[pos++] == '-';
-                if (!ParseFactor(s, ref pos, out v)) return false;
-                if (neg) v = -v;
-                return true;
-            }
-            if (s[pos] == '(')
-            {
-                pos++;
-                if (!ParseSum(s, ref pos, out v) || pos >= s.Length || s[pos] != ')') return false;
-                pos++;
-                return true;
-            }
-            int start = pos;
-            while (pos < s.Length && (char.IsDigit(s[pos]) || s[pos] == '.')) pos++;
-            return double.TryParse(s.Substring(start, pos - start), NumberStyles.Float, CultureInfo.InvariantCulture, out v);
         }
         #endregion
 

@@ -172,10 +172,23 @@ namespace caDiy3D.Tests
             Assert.Equal("12.5mm", UnitConverter.f2mmStrFullmm(0.0125f));
         }
 
+        [Fact]
+        public void AFilledBoxReadsBackInMillimetresWhateverTheUnit()
+        {
+            float value = 0;
+            Assert.True(UnitConverter.GetText2CalcResult(1, UnitConverter.f2mmStrFullmm(0.0125f), ref value));
+            Assert.Equal(12.5f, value);
+            Assert.True(UnitConverter.GetText2CalcResult(3, "2", ref value));
+            Assert.Equal(50.8f, value);
+            Assert.True(UnitConverter.GetText2Float("900mm", ref value));
+            Assert.Equal(900f, value);
+        }
+
         [Theory]
         [InlineData("12+")]
         [InlineData("4/0")]
         [InlineData("(1+2")]
+        [InlineData("1.2.3")]
         [InlineData("")]
         public void InvalidExpressionLeavesTheValue(string text)
         {

@@ -20,16 +20,6 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
-        public void CalculatorGivesNoValueForABrokenExpressionOrDivisionByZero()
-        {
-            Assert.Null(CalculatorExpression.Evaluate("2+"));
-            Assert.Null(CalculatorExpression.Evaluate("(1+2"));
-            Assert.Null(CalculatorExpression.Evaluate("1.2.3"));
-            Assert.Null(CalculatorExpression.Evaluate("5/(2-2)"));
-            Assert.Null(CalculatorExpression.Evaluate(""));
-        }
-
-        [Fact]
         public void AggregateTotalCountsOnlyTheTickedRows()
         {
             AggregateItem[] items =
