@@ -26,6 +26,7 @@ namespace caDiy3D
         private readonly int[] m_RoundType = new int[4];
         private readonly Dictionary<int, Vector3> m_Handles = new Dictionary<int, Vector3>();
         private CuttingMode m_CuttingMode = CuttingMode.eCutFront;
+        private ModelingMode m_Mode;
         private int m_ViewWidth = 1, m_ViewHeight = 1;
         private Vector2 m_ScreenVector;
 
@@ -44,7 +45,17 @@ namespace caDiy3D
         public int ButtonAnimationLastIndex { get { return m_Shape.HotGrowthMax; } }
         public int ButtonAnimationIndex { get { return m_Shape.HotGrowth; } set { m_Shape.HotGrowth = value; } }
 
-        public ModelingMode Mode { get; set; }
+        /// <summary>モデリングのモード。変わると ModeChanged を出す</summary>
+        public ModelingMode Mode
+        {
+            get { return m_Mode; }
+            set
+            {
+                if (value == m_Mode) return;
+                m_Mode = value;
+                ModeChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
 
         /// <summary>
         /// ホットのハンドル。変わると HotChanged、ハンドルに入ると HotMouseEnter、出ると HotMouseLeave を出し、アニメーションは最初から。
@@ -98,6 +109,7 @@ namespace caDiy3D
         public event EventHandler HotChanged;
         public event EventHandler HotMouseEnter;
         public event EventHandler HotMouseLeave;
+        public event EventHandler ModeChanged;
         #endregion
 
         #region 状態
@@ -338,10 +350,10 @@ namespace caDiy3D
                     }
                     break;
                 case ModelingMode.eModelingRound:
-                    // 上の面の角 1～4 とそのロック 5～8
+                    // 上の面の角 1～4 とそのロック 5～8: ハンドル i+1 は部材の角 i (-X-Z, +X-Z, +X+Z, -X+Z、SceneObject.BuildPrism の順)
                     for (int i = 0; i < 4; i++)
                     {
-                        Vector3 corner = new Vector3(i == 0 || i == 3 ? h.X : -h.X, h.Y, i < 2 ? h.Z : -h.Z);
+                        Vector3 corner = new Vector3(i == 1 || i == 2 ? h.X : -h.X, h.Y, i < 2 ? -h.Z : h.Z);
                         Put(i + 1, corner, true);
                         Put(i + 5, corner * 0.7f + new Vector3(0, h.Y * 0.3f, 0), true);
                     }

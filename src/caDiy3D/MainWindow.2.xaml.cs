@@ -165,6 +165,7 @@ namespace caDiy3D
                 m_HotButton.HotChanged += OnNoOpEvent;
                 m_HotButton.HotMouseEnter += OnMeasureSentinelCheck;
                 m_HotButton.HotMouseLeave += OnMeasureCleared;
+                m_HotButton.ModeChanged += OnModelingModeChanged;
 
                 // 計測移動先制御用初期化
                 m_MeasureTargets = new int[] { -1, -1, -1, -1, -1 };

@@ -78,6 +78,8 @@ namespace caDiy3D
             /// マウスボタン座標の記憶
             axMouseStart.X = e.X;
             axMouseStart.Y = e.Y;
+            // Shift の一度きりの適用 (CheckSnapping) は押すたびに戻す
+            CheckSnapping = false;
             // Empties the rubber-band rectangle so a rectangle from an earlier drag is not reused.
             axSelection = new System.Drawing.Rectangle();
 
@@ -899,7 +901,7 @@ namespace caDiy3D
                 ResetDrawState();
 
                 // マウスが移動したら、X駆動が回転、Y駆動でマウスのスピードで回転
-                axRender.Rotation(x/4.0f, y/4.0f);
+                axRender.Rotation(x/4.0f * m_RotateSpeed, y/4.0f * m_RotateSpeed);
                 axMouseStart.X = e.X; axMouseStart.Y = e.Y;
 
                 // 表示モードにより回転モードを制御する

@@ -758,8 +758,8 @@ namespace caDiy3D
             }
 
             // Shift without Ctrl never reaches the shortcuts. With the left button held in move or
-            // size mode it applies the drag made since clkPoint once. CheckSnapping blocks a
-            // second application.
+            // size mode it applies the drag made since the drag's last point (axMouseStart) once.
+            // CheckSnapping blocks a second application until the next press.
             if (e.KeyCode == System.Windows.Forms.Keys.ShiftKey && !e.Control)
             {
                 if ((System.Windows.Forms.Control.MouseButtons & System.Windows.Forms.MouseButtons.Left) == System.Windows.Forms.MouseButtons.Left)
@@ -769,15 +769,15 @@ namespace caDiy3D
                         {
                             // Cursor.Position is in screen coordinates, and PointToClient turns it
                             // into canvas pixels. The offset is click minus current, so moving
-                            // from x 200 to x 180 gives wkX 20. clkPoint then advances so the next
-                            // drag step starts here.
+                            // from x 200 to x 180 gives wkX 20. axMouseStart then advances so the
+                            // next drag step starts here.
                             System.Drawing.Point clientCursorPoint = System.Windows.Forms.Cursor.Position;
                             System.Drawing.Point logicalCursorPoint = vp3dRender.PointToClient(clientCursorPoint);
 
                             int nowPointX = logicalCursorPoint.X;
                             int nowPointY = logicalCursorPoint.Y;
-                            float wkX = clkPoint.X - nowPointX;
-                            float wkY = clkPoint.Y - nowPointY;
+                            float wkX = axMouseStart.X - nowPointX;
+                            float wkY = axMouseStart.Y - nowPointY;
 
                             if (modelingState.Mode == ModelingMode.eModelingMove)
                                 MoveByDrag(wkX, wkY, true);
@@ -785,8 +785,8 @@ namespace caDiy3D
                             if (modelingState.Mode == ModelingMode.eModelingSize)
                                 HandleDragAdjust(wkX, wkY, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, 0), true);
 
-                            clkPoint.X = nowPointX;
-                            clkPoint.Y = nowPointY;
+                            axMouseStart.X = nowPointX;
+                            axMouseStart.Y = nowPointY;
                             CheckSnapping = true;
 
                             ViewRender(RenderMode.RENDER_SCREEN, MacWorkspace, ViewTr, false);

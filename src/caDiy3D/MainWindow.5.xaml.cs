@@ -636,7 +636,7 @@ namespace caDiy3D
             if (targetObjects[0].ModelType == ModelType.eModelTypeDimension)
                 textDimension.Text = targetObjects[0].CommentText;
 
-            UnitConverter.GetText2Float(aTextBox.Text, ref originValue);
+            UnitConverter.GetText2CalcResult(GetUnitType(), aTextBox.Text, ref originValue);
             string strInfomation = string.Format((string)StringTable.LengthFormat(), UnitConverter.f2mm(originValue / 1000.0F));
 
             // For the manipulator, a dimension's X1 edit is shown as X0 and a protractor's Y1 edit
@@ -709,7 +709,7 @@ namespace caDiy3D
 
             int nDrawPlane = 0;
 
-            if (!UnitConverter.GetText2CalcResult(GetUnitType(), aTextBox.Text, ref originValue))
+            if (!UnitConverter.GetText2CalcResult(GetCommaStatus(), aTextBox.Text, ref originValue))
             {
                 addDialogMsgString = caDiy3D.Properties.Resources.mainInvalidInputMsg;
                 AddInformationDialog();
@@ -799,7 +799,7 @@ namespace caDiy3D
             float originValue = 0.0F;
 
             addDialogMsgString = "";
-            if (!UnitConverter.GetText2CalcResult(GetUnitType(), aTextBox.Text, ref originValue))
+            if (!UnitConverter.GetText2CalcResult(GetCommaStatus(), aTextBox.Text, ref originValue))
             {
                 addDialogMsgString = caDiy3D.Properties.Resources.mainInvalidInputMsg;
                 AddInformationDialog();

@@ -191,13 +191,43 @@ namespace caDiy3D
             cutSheetCad.ReverceTB();
         }
 
-        /// <summary>位置の適用: X/Y/Z の入力で選択部材を動かす</summary>
+        /// <summary>
+        /// モードが変わったら、そのモードのものでないモードのボタンのチェックを外す: 計測などボタンのないモードに入ったあとや、
+        /// コードが移動モードに戻したあとも、チェックしてあったボタン (V/R/S/C/E) でそのモードをもう一度選べる
+        /// </summary>
+        private void OnModelingModeChanged(object sender, EventArgs e)
+        {
+            ModelingMode mode = m_HotButton.Mode;
+            Fluent.ToggleButton current = mode == ModelingMode.eModelingMove ? Ribbon_Btn_Move
+                : mode == ModelingMode.eModelingRotFree || mode == ModelingMode.eModelingRotFix ? Ribbon_Btn_RotFree
+                : mode == ModelingMode.eModelingSize ? Ribbon_Btn_Size
+                : mode == ModelingMode.eModelingCut ? Ribbon_Btn_Cut
+                : mode == ModelingMode.eModelingRound ? Ribbon_Btn_Round : null;
+            foreach (Fluent.ToggleButton button in new[] { Ribbon_Btn_Move, Ribbon_Btn_RotFree, Ribbon_Btn_Size, Ribbon_Btn_Cut, Ribbon_Btn_Round })
+            {
+                if (button != current) button.IsChecked = false;
+            }
+        }
+
+        /// <summary>位置の適用: X/Y/Z の入力 (選んだ単位、空欄は 0) だけ選択部材を動かし、元に戻せるように記録する</summary>
         private void OnApplyPositionClick(object sender, RoutedEventArgs e)
         {
-            float x = 0f, y = 0f, z = 0f;
-            if (!TryParseLength(PositionXTextBox.Text, out x) || !TryParseLength(PositionYTextBox.Text, out y) || !TryParseLength(PositionZTextBox.Text, out z))
-                return;
-            MoveSelectedObjects(true, x, y, z);
+            float[] move = new float[3];
+            TextBox[] boxes = { PositionXTextBox, PositionYTextBox, PositionZTextBox };
+            if (targetObjects.Count == 0) return;
+            for (int i = 0; i < 3; i++)
+            {
+                if (!string.IsNullOrWhiteSpace(boxes[i].Text) && !UnitConverter.GetText2CalcResult(GetUnitType(), boxes[i].Text, ref move[i]))
+                {
+                    addDialogMsgString = Properties.Resources.mainInvalidInputMsg;
+                    AddInformationDialog();
+                    return;
+                }
+                // ミリをメートルに。10000 ミリ以上は MoveSelectedObjects が確かめてから直す (OnPositionBoxKeyDown と同じ)
+                if (move[i] < 10000f) move[i] /= 1000f;
+            }
+            MoveSelectedObjects(true, move[0], move[1], move[2]);
+            CommitModelState(false);
         }
 
         private void PositionReferenceComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -256,10 +286,17 @@ namespace caDiy3D
             ToggleDimensionText(sender, e);
         }
 
-        /// <summary>正投影 / 透視投影の切り替え</summary>
+        /// <summary>
+        /// 正投影 / 透視投影の切り替え: 投影のラジオ、状態バーのトグル (P キーも) の選択をカメラに渡し、ほかの二つにも見せる。
+        /// 透視投影にすると決まった向きの視点 (正投影) も自由な視点になる
+        /// </summary>
         private void OnStatusOrthoClick(object sender, RoutedEventArgs e)
         {
-            Ribbon_Tgl_Projectionmode.IsChecked = ((ToggleButton)sender).IsChecked == true;
+            bool orthographic = sender == OrthographicRadio || (sender != PerspectiveRadio && Ribbon_Tgl_Projectionmode.IsChecked == true);
+            m_Camera.Orthographic = orthographic;
+            if (!orthographic) m_Camera.viewMode = ViewMode.eViewPerspective;
+            Ribbon_Tgl_Projectionmode.IsChecked = orthographic;
+            (orthographic ? OrthographicRadio : PerspectiveRadio).IsChecked = true;
             OnRefreshViewClick(sender, e);
         }
 
@@ -352,11 +389,16 @@ namespace caDiy3D
             Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
         }
 
-        /// <summary>全体表示: 全部材の範囲が画面に入るように寄る</summary>
+        /// <summary>全体表示: 選択によらず、シーンの全部材の範囲が画面に入るように寄る</summary>
         private void OnZoomFitClick(object sender, RoutedEventArgs e)
         {
-            Vector3 center = new Vector3();
-            ZoomTo(GetWorldBounds(ref center), center);
+            Vector3 min = new Vector3(float.MaxValue), max = new Vector3(float.MinValue);
+            foreach (SceneObject obj in m_Objects)
+            {
+                min = Vector3.ComponentMin(min, obj.GetWorldVertexMin());
+                max = Vector3.ComponentMax(max, obj.GetWorldVertexMax());
+            }
+            ZoomTo(max - min, (min + max) / 2f);
         }
 
         private void OnZoomAllClick(object sender, RoutedEventArgs e)
@@ -419,10 +461,10 @@ namespace caDiy3D
             OnZoomSliderChanged(sender, e);
         }
 
+        /// <summary>ドラッグで視点を回す速さ (倍率)</summary>
         private void RotateSpeedSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            m_Camera.fov = e.NewValue;
-            Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+            m_RotateSpeed = (float)e.NewValue;
         }
 
         private void OnMouseModeStandardChecked(object sender, RoutedEventArgs e)
@@ -564,14 +606,32 @@ namespace caDiy3D
             SettingsPreviewImage.Source = (SettingsListBox.SelectedItem as Image)?.Source;
         }
 
+        /// <summary>単位のコンボの項目 (mm, cm, inch) の単位 (GetUnitType の値)</summary>
+        private static readonly int[] UnitItems = { 0, 1, 3 };
+
+        /// <summary>長さの入力の単位を選ぶ: 設定に残し、単位のラジオとコンボにも同じ単位を見せる</summary>
+        private void SetUnit(int unit)
+        {
+            m_Settings.Unit = unit;
+            MillimeterRadio.IsChecked = unit == 0;
+            CentimeterRadio.IsChecked = unit == 1;
+            InchRadio.IsChecked = unit == 3;
+            UnitComboBox.SelectedIndex = Array.IndexOf(UnitItems, unit);
+            StatusUnitComboBox.SelectedIndex = Array.IndexOf(UnitItems, unit);
+        }
+
         private void UnitComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            int item = sender == UnitComboBox || sender == StatusUnitComboBox ? ((ComboBox)sender).SelectedIndex : -1;
+            if (item >= 0)
+                SetUnit(UnitItems[item]);
             RefreshDimensionFields();
             Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
         }
 
         private void OnUnitClick(object sender, RoutedEventArgs e)
         {
+            SetUnit(sender == InchRadio ? 3 : sender == CentimeterRadio ? 1 : 0);
             UnitComboBox_SelectionChanged(sender, null);
         }
 
@@ -939,11 +999,13 @@ namespace caDiy3D
             CutAngleSlider.Value += 1;
         }
 
-        /// <summary>角度の適用: 切断角度の入力欄に値を入れて、切断モードの入力処理に渡す</summary>
+        /// <summary>角度の適用: 切断角度の入力欄に値を入れて、切断モードの入力処理に渡し、元に戻せるように記録する</summary>
         private void OnCutAngleApplyClick(object sender, RoutedEventArgs e)
         {
+            if (targetObjects.Count == 0) return;
             InDim1Ct_D.Text = CutAngleSlider.Value.ToString();
             ApplyCutAngleInput(true, InDim1Ct_D);
+            CommitModelState(false);
         }
 
         private void OnCutExecuteClick(object sender, RoutedEventArgs e)
@@ -997,31 +1059,37 @@ namespace caDiy3D
             OnSetDefaultObjectColorClick(sender, e);
         }
 
-        /// <summary>全辺の丸め (Ctrl+E と同じ: 寸法ダイアログ)</summary>
+        /// <summary>全辺の丸め: チェックすると選択部材の四つの角を一番大きい角の半径にそろえ、チェックの間は角の数値入力 (ApplyRoundInput) が四つの角にあたる</summary>
         private void OnRoundAllEdgesClick(object sender, RoutedEventArgs e)
         {
-            if (RoundAllEdgesCheckBox.IsChecked == true)
-                OnSetLengthClick(sender, e);
+            if (RoundAllEdgesCheckBox.IsChecked != true || targetObjects.Count == 0) return;
+            SceneObject target = targetObjects[0];
+            float radius = Math.Max(Math.Max(target.GetRoundSize(0), target.GetRoundSize(1)), Math.Max(target.GetRoundSize(2), target.GetRoundSize(3)));
+            // 同じ端の二つの角の和が幅を超えないように、いったん 0 にしてからそろえる
+            for (int corner = 0; corner < 4; corner++) target.SetRoundSize(corner, 0f);
+            for (int corner = 0; corner < 4; corner++) target.SetRoundSize(corner, Math.Min(radius, Math.Min(target.Size.X, target.Size.Z) / 2f));
+            CommitModelState(false);
+            Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
         }
 
         private void RoundRadiusComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ApplyComboValue(RoundRadiusComboBox, InDim1Rd_D, () => ApplyLengthInput(true, InDim1Rd_D));
+            ApplyComboValue(RoundRadiusComboBox, InDim1Rd_D, () => ApplyRoundInput(true, InDim1Rd_D));
         }
 
         private void RoundEdgeComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ApplyComboValue(RoundEdgeComboBox, InDim1Rd_X, () => ApplyLengthInput(true, InDim1Rd_X));
+            ApplyComboValue(RoundEdgeComboBox, InDim1Rd_X, () => ApplyRoundInput(true, InDim1Rd_X));
         }
 
         private void RoundCornerComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ApplyComboValue(RoundCornerComboBox, InDim1Rd_Y, () => ApplyLengthInput(true, InDim1Rd_Y));
+            ApplyComboValue(RoundCornerComboBox, InDim1Rd_Y, () => ApplyRoundInput(true, InDim1Rd_Y));
         }
 
         private void RoundStyleComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ApplyComboValue(RoundStyleComboBox, InDim1Rd_Z, () => ApplyLengthInput(true, InDim1Rd_Z));
+            ApplyComboValue(RoundStyleComboBox, InDim1Rd_Z, () => ApplyRoundInput(true, InDim1Rd_Z));
         }
 
         private void RoundSegmentsComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -1034,13 +1102,14 @@ namespace caDiy3D
             RoundOptionsPanel.Margin = new Thickness(-e.NewValue, 0, 0, 0);
         }
 
-        /// <summary>コンボの選択値を入力欄に入れて、その欄の入力処理を行う</summary>
+        /// <summary>コンボの選択値を入力欄に入れて、選択部材にその欄の入力処理を行い、元に戻せるように記録する</summary>
         private void ApplyComboValue(ComboBox combo, TextBox box, Action apply)
         {
             object item = combo.SelectedItem;
-            if (item == null || box == null) return;
+            if (item == null || box == null || targetObjects.Count == 0) return;
             box.Text = (item as ComboBoxItem)?.Content?.ToString() ?? item.ToString();
             apply();
+            CommitModelState(false);
         }
 
         #endregion

@@ -593,6 +593,24 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton chkLightEyes { get { return rbtnLightFollow; } }
         internal System.Windows.Controls.Primitives.ToggleButton chkSoundDlg { get { return rbtnStumpMenu; } }
         internal System.Windows.Controls.Primitives.ToggleButton moveModeButton { get { return Ribbon_Btn_Move; } }
+        internal System.Windows.Controls.Primitives.ToggleButton btnMove { get { return Ribbon_Btn_Move; } }
+        internal System.Windows.Controls.Primitives.ToggleButton cog3dMov { get { return Ribbon_Btn_Move; } }
+        internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveObject { get { return Ribbon_Btn_Move; } }
+        internal System.Windows.Controls.Primitives.ToggleButton tbtnTopLayer { get { return Ribbon_Btn_Move; } }
+        internal System.Windows.Controls.Primitives.ToggleButton tbToggleMove { get { return Ribbon_Btn_Move; } }
+        internal System.Windows.Controls.Primitives.ToggleButton tglTransformMove { get { return Ribbon_Btn_Move; } }
+        internal System.Windows.Controls.Primitives.ToggleButton Ribbon_Tgl_Projectionmode { get { return StatusOrthoToggle; } }
+        internal TextBox textAABB_X0 { get { return LengthBoxX0Name; } }
+        internal TextBox textAABB_X1 { get { return LengthBoxX1Name; } }
+        internal TextBox textAABB_Y0 { get { return LengthBoxY0Name; } }
+        internal TextBox textAABB_Y1 { get { return LengthBoxY1Name; } }
+        internal TextBox textRotate_X { get { return AabbBoxDxName; } }
+        internal TextBox textRotate_Y { get { return AabbBoxDyName; } }
+        internal TextBox textRotate_Z { get { return AabbBoxDzName; } }
+        internal Control textAABB_Dx { get { return AabbBoxDxName; } }
+        internal TextBox textCutAngle_0_Y { get { return CutAngleYName; } }
+        internal TextBox textCutAngle_0_Z { get { return CutAngleZName; } }
+        internal TextBox textCutAngle_0_XZ { get { return CutAngleXZName; } }
         internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
         internal Grid gridMain { get { return grdMAIN; } }
         internal Grid ako { get { return grdMAIN; } }

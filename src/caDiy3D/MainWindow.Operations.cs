@@ -67,7 +67,10 @@ namespace caDiy3D
             return CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",";
         }
 
-        private object GetUnitType() { return GetCommaStatus(); }
+        /// <summary>
+        /// 長さの入力の単位 (0:mm 1:cm 2:m 3:inch): 単位のラジオ・コンボが選び (SetUnit)、設定が保つ
+        /// </summary>
+        private object GetUnitType() { return m_Settings.Unit; }
 
         /// <summary>
         /// 入力の誤りを知らせる (addDialogMsgString が空なら何もしない)
@@ -569,7 +572,9 @@ namespace caDiy3D
             }
             else if (targetObjects.Count > 0 && corner >= 0)
             {
-                targetObjects[0].SetRoundSize(corner, value / 1000f);
+                // 全辺の丸めのチェック中は四つの角に
+                foreach (int c in RoundAllEdgesCheckBox.IsChecked == true ? new[] { 0, 1, 2, 3 } : new[] { corner })
+                    targetObjects[0].SetRoundSize(c, value / 1000f);
                 myMani.Operation = corner + 1;
                 if (bUpdateInfoBalloon)
                 {
@@ -908,7 +913,7 @@ namespace caDiy3D
         private void GearSizeChangeForApplyButton()
         {
             float angle = 0f;
-            if (!UnitConverter.GetText2CalcResult(GetUnitType(), InDim1Sz_Angle.Text, ref angle))
+            if (!UnitConverter.GetText2CalcResult(GetCommaStatus(), InDim1Sz_Angle.Text, ref angle))
             {
                 addDialogMsgString = Properties.Resources.mainInvalidInputMsg;
                 AddInformationDialog();

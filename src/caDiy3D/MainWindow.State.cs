@@ -63,12 +63,12 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// 切断面の向き (cut mode)
+    /// 切断面の向き (cut mode)。eCutNormal と eCutFront は同じ前端の切断の二つの名前
     /// </summary>
     public enum CuttingMode
     {
         eCutNormal,
-        eCutFront,
+        eCutFront = eCutNormal,
         eCutBack,
         eCutLeft,
         eCutRight,
@@ -139,7 +139,6 @@ namespace caDiy3D
         internal bool bLunching;
         internal Calculator CalculatorWindow;
         internal bool CheckSnapping;
-        internal System.Drawing.Point clkPoint;
         internal string cmn_Operation_Err;
         internal string commandText;
         internal List<DiyMaterialInfo> diyMaterialList;
@@ -247,6 +246,8 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_RemoteMessageTimer;
         internal RenderState m_RenderState;
         internal double m_RotationStartTheta;
+        /// <summary>ドラッグで視点を回す速さ (RotateSpeedSlider、1 は 4 ピクセルで 1 度)</summary>
+        internal float m_RotateSpeed = 1f;
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
         internal _2xColorGallary m_ScrewColorGallary;
@@ -424,7 +425,6 @@ namespace caDiy3D
         internal Control btnManipulationRotX;
         internal Control btnManipulationRotY;
         internal System.Windows.Controls.Primitives.ToggleButton BtnMaterialChange;
-        internal System.Windows.Controls.Primitives.ToggleButton btnMove;
         internal Fluent.Button btnObjectCol00;
         internal Fluent.Button btnObjectCol01;
         internal Fluent.Button btnObjectCol02;
@@ -540,7 +540,6 @@ namespace caDiy3D
         internal ComboBox cmbTextSize;
         internal System.Windows.Controls.Primitives.ToggleButton cog2d;
         internal System.Windows.Controls.Primitives.ToggleButton cog3d;
-        internal System.Windows.Controls.Primitives.ToggleButton cog3dMov;
         internal ComboBox comboBox_AdditionalMode;
         internal ComboBox comboBox_AdditionalType;
         internal ComboBox comboBox_Layer;
@@ -875,7 +874,6 @@ namespace caDiy3D
         internal Fluent.Button Ribbon_LeftBeforButton;
         internal Fluent.ToggleButton Ribbon_License;
         internal Fluent.Button Ribbon_Menu_HelpMovie;
-        internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveObject;
         internal Control Ribbon_MoveObjectAlign;
         internal Control Ribbon_MoveObjectYRotMinus;
         internal Control Ribbon_MoveObjectYRotPlus;
@@ -885,7 +883,6 @@ namespace caDiy3D
         internal TabItem Ribbon_Tab_Optimize;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_Tgl_Capture;
         internal Fluent.ToggleButton Ribbon_Tgl_Debug;
-        internal Fluent.ToggleButton Ribbon_Tgl_Projectionmode;
         internal Control Ribbon_ViewPort1;
         internal Control Ribbon_ViewPort2;
         internal Control Ribbon_ViewPort3;
@@ -981,24 +978,21 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton tbtn2dWalking;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnHistoryScratch;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnSubPick;
-        internal System.Windows.Controls.Primitives.ToggleButton tbtnTopLayer;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnzoomOut;
         internal System.Windows.Controls.Primitives.ToggleButton tbToggleAddObj;
-        internal System.Windows.Controls.Primitives.ToggleButton tbToggleMove;
-        internal Control textAABB_Dx;
         internal TextBox textAABB_Longest;
         internal Control textAABB_Longest_Spin;
         internal TextBox textAABB_Middle;
         internal Control textAABB_Middle_Spin;
         internal TextBox textAABB_Shortest;
         internal Control textAABB_Shortest_Spin;
-        internal TextBox textAABB_X0;
+        internal TextBox LengthBoxX0Name;
         internal Control textAABB_X0_Spin;
-        internal TextBox textAABB_X1;
+        internal TextBox LengthBoxX1Name;
         internal Control textAABB_X1_Spin;
-        internal TextBox textAABB_Y0;
+        internal TextBox LengthBoxY0Name;
         internal Control textAABB_Y0_Spin;
-        internal TextBox textAABB_Y1;
+        internal TextBox LengthBoxY1Name;
         internal Control textAABB_Y1_Spin;
         internal System.Windows.Controls.Primitives.ToggleButton textBillboard;
         internal Control TextBox1;
@@ -1020,11 +1014,11 @@ namespace caDiy3D
         internal TextBox textBoxPrice;
         internal TextBox textBoxThickness;
         internal TextBox textBoxWeight;
-        internal TextBox textCutAngle_0_XZ;
+        internal TextBox CutAngleXZName;
         internal Control textCutAngle_0_XZ_Spin;
-        internal TextBox textCutAngle_0_Y;
+        internal TextBox CutAngleYName;
         internal Control textCutAngle_0_Y_Spin;
-        internal TextBox textCutAngle_0_Z;
+        internal TextBox CutAngleZName;
         internal Control textCutAngle_0_Z_Spin;
         internal TextBox textDimension;
         internal System.Windows.Controls.Primitives.ToggleButton TextDisplay;
@@ -1046,11 +1040,11 @@ namespace caDiy3D
         internal ComboBox TextLineWidth;
         internal TextBox textRotate_A;
         internal Control textRotate_A_Spin;
-        internal TextBox textRotate_X;
+        internal TextBox AabbBoxDxName;
         internal Control textRotate_X_Spin;
-        internal TextBox textRotate_Y;
+        internal TextBox AabbBoxDyName;
         internal Control textRotate_Y_Spin;
-        internal TextBox textRotate_Z;
+        internal TextBox AabbBoxDzName;
         internal Control textRotate_Z_Spin;
         internal System.Windows.Controls.Primitives.ToggleButton textSizeLarge;
         internal System.Windows.Controls.Primitives.ToggleButton textSizeMedium;
@@ -1065,7 +1059,6 @@ namespace caDiy3D
         internal Control tglRot180;
         internal Control tglRot270;
         internal Control tglRot90;
-        internal System.Windows.Controls.Primitives.ToggleButton tglTransformMove;
         internal Control tglWillChangeShape;
         internal Control tglWillChangeSize;
         internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType01;

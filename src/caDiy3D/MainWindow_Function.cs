@@ -768,6 +768,8 @@ namespace caDiy3D
 				app.Splash.Owner = this;
 			}
 			isWindowLoaded = true;
+			// 長さの入力の単位を設定から
+			SetUnit(m_Settings.Unit);
 		}
 		private void OnWindowClosing(object sender, CancelEventArgs e)
 		{

@@ -53,6 +53,10 @@ namespace caDiy3D
         /// </summary>
         public double fov;
         public ViewMode viewMode;
+        /// <summary>
+        /// 投影の選択 (透視投影・正投影のラジオ、状態バーのトグル、P キー): true なら自由な視点も正投影
+        /// </summary>
+        public bool Orthographic;
         public ViewingMode ViewingMode;
         /// <summary>
         /// Width and height in metres of the printed page at real size (SetRealSize).
@@ -228,7 +232,7 @@ namespace caDiy3D
 
         public bool IsOrthographic
         {
-            get { return viewMode != ViewMode.eViewPerspective; }
+            get { return Orthographic || viewMode != ViewMode.eViewPerspective; }
         }
 
         public Vector3d Eye
@@ -319,6 +323,7 @@ namespace caDiy3D
             phai = src.phai;
             fov = src.fov;
             viewMode = src.viewMode;
+            Orthographic = src.Orthographic;
             ViewingMode = src.ViewingMode;
             RealWidth = src.RealWidth;
             RealHeight = src.RealHeight;

@@ -113,6 +113,8 @@ namespace caDiy3D
         public bool AutoSnap { get; set; } = true;
         /// <summary>照明を視点に合わせる</summary>
         public bool LightFollow { get; set; } = true;
+        /// <summary>長さの入力の単位 (0:mm 1:cm 2:m 3:inch)</summary>
+        public int Unit { get; set; }
         #endregion
 
         #region シーン

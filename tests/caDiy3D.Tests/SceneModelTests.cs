@@ -72,6 +72,32 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void EachRoundHandleSitsOnTheCornerItRounds()
+        {
+            for (int corner = 0; corner < 4; corner++)
+            {
+                LumberModel board = Box(0.3f, 0.02f, 0.6f);
+                board.SetRoundSize(corner, 0.05f);
+                HotButtonState handles = new HotButtonState { Mode = ModelingMode.eModelingRound };
+                typeof(HotButtonState).GetMethod("SetTarget", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(handles, new object[] { new List<SceneObject> { board } });
+                typeof(HotButtonState).GetMethod("LayoutHandles", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(handles, null);
+                handles.Operation = corner + 1;
+                Vector3 handle = handles.DrawLocation();
+                // The rounded corner is the only one with no vertex left at its tip.
+                Assert.DoesNotContain(Enumerable.Range(0, board.VertexCount).Select(board.WorldVertex), v => Math.Abs(v.X - handle.X) < 1e-4 && Math.Abs(v.Z - handle.Z) < 1e-4);
+                handles.Operation = (corner + 1) % 4 + 1;
+                handle = handles.DrawLocation();
+                Assert.Contains(Enumerable.Range(0, board.VertexCount).Select(board.WorldVertex), v => Math.Abs(v.X - handle.X) < 1e-4 && Math.Abs(v.Z - handle.Z) < 1e-4);
+            }
+        }
+
+        [Fact]
+        public void TheFrontCutIsOneModeUnderBothNames()
+        {
+            Assert.Equal(CuttingMode.eCutFront, CuttingMode.eCutNormal);
+        }
+
+        [Fact]
         public void RoundBarWeightAndPriceFollowItsLength()
         {
             _2xCylinder bar = new _2xCylinder();
