@@ -63,12 +63,12 @@ namespace caDiy3D
     }
 
     /// <summary>
-    /// 切断面の向き (cut mode)
+    /// 切断面の向き (cut mode)。eCutNormal と eCutFront は同じ前端の切断の二つの名前
     /// </summary>
     public enum CuttingMode
     {
         eCutNormal,
-        eCutFront,
+        eCutFront = eCutNormal,
         eCutBack,
         eCutLeft,
         eCutRight,
@@ -141,7 +141,6 @@ namespace caDiy3D
         internal bool bLunching;
         internal Calculator CalculatorWindow;
         internal bool CheckSnapping;
-        internal System.Drawing.Point clkPoint;
         internal string cmn_Operation_Err;
         internal string commandText;
         internal List<DiyMaterialInfo> diyMaterialList;
@@ -249,6 +248,8 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer m_RemoteMessageTimer;
         internal RenderState m_RenderState;
         internal double m_RotationStartTheta;
+        /// <summary>ドラッグで視点を回す速さ (RotateSpeedSlider、1 は 4 ピクセルで 1 度)</summary>
+        internal float m_RotateSpeed = 1f;
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
         internal _2xColorGallary m_ScrewColorGallary;
@@ -433,7 +434,6 @@ namespace caDiy3D
         internal Control btnManipulationRotX;
         internal Control btnManipulationRotY;
         internal System.Windows.Controls.Primitives.ToggleButton BtnMaterialChange;
-        internal System.Windows.Controls.Primitives.ToggleButton btnMove;
         internal Fluent.Button btnObjectCol00;
         internal Fluent.Button btnObjectCol01;
         internal Fluent.Button btnObjectCol02;
@@ -567,7 +567,6 @@ namespace caDiy3D
         internal ComboBox cmbTextSize;
         internal System.Windows.Controls.Primitives.ToggleButton cog2d;
         internal System.Windows.Controls.Primitives.ToggleButton cog3d;
-        internal System.Windows.Controls.Primitives.ToggleButton cog3dMov;
         internal ComboBox comboBox_AdditionalMode;
         internal ComboBox comboBox_AdditionalType;
         internal ComboBox comboBox_Layer;
@@ -901,7 +900,6 @@ namespace caDiy3D
         internal Fluent.Button Ribbon_LeftBeforButton;
         internal Fluent.ToggleButton Ribbon_License;
         internal Fluent.Button Ribbon_Menu_HelpMovie;
-        internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveObject;
         internal Control Ribbon_MoveObjectAlign;
         internal Control Ribbon_MoveObjectYRotMinus;
         internal Control Ribbon_MoveObjectYRotPlus;
@@ -911,7 +909,6 @@ namespace caDiy3D
         internal TabItem Ribbon_Tab_Optimize;
         internal Fluent.ToggleButton Ribbon_Tgl_Capture;
         internal Fluent.ToggleButton Ribbon_Tgl_Debug;
-        internal Fluent.ToggleButton Ribbon_Tgl_Projectionmode;
         internal Control Ribbon_ViewPort1;
         internal Control Ribbon_ViewPort2;
         internal Control Ribbon_ViewPort3;
@@ -1007,11 +1004,8 @@ namespace caDiy3D
         internal Fluent.RadioButton WalkingButtonName;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnHistoryScratch;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnSubPick;
-        internal System.Windows.Controls.Primitives.ToggleButton tbtnTopLayer;
         internal System.Windows.Controls.Primitives.ToggleButton tbtnzoomOut;
         internal System.Windows.Controls.Primitives.ToggleButton tbToggleAddObj;
-        internal System.Windows.Controls.Primitives.ToggleButton tbToggleMove;
-        internal Control textAABB_Dx;
         internal TextBox textAABB_Longest;
         internal Control textAABB_Longest_Spin;
         internal TextBox textAABB_Middle;
@@ -1091,7 +1085,6 @@ namespace caDiy3D
         internal Control tglRot180;
         internal Control tglRot270;
         internal Control tglRot90;
-        internal System.Windows.Controls.Primitives.ToggleButton tglTransformMove;
         internal Control tglWillChangeShape;
         internal Control tglWillChangeSize;
         internal System.Windows.Controls.Primitives.ToggleButton toggleButtonEditMode;

@@ -117,6 +117,8 @@ namespace caDiy3D
         public bool InvertWheel { get; set; }
         /// <summary>起動時に最後に開いたファイル (FileHistory の先頭) を開く</summary>
         public bool LoadLastFile { get; set; }
+        /// <summary>長さの入力の単位 (0:mm 1:cm 2:m 3:inch)</summary>
+        public int Unit { get; set; }
         #endregion
 
         #region シーン
