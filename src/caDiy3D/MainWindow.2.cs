@@ -816,7 +816,7 @@ namespace caDiy3D
             viewTdScene.Add(newObject);
 
             //作成したモデルだけを選択状態にする
-            foreach (ModelObject itm in viewTdScene)
+            foreach (SceneObject itm in viewTdScene)
             {
                 itm.Selected = false;
             }
@@ -1392,7 +1392,7 @@ namespace caDiy3D
             {
                 cutSheetCad.Select(null);
 
-                foreach (ModelObject itm in m_selectedObjectList)
+                foreach (SceneObject itm in m_selectedObjectList)
                 {
                     itm.Selected = false;
                 }
@@ -1458,7 +1458,7 @@ namespace caDiy3D
             cutSheetCad.Select(comment1);
 
             // The part's model becomes the only selected object in the 3D scene as well.
-            foreach (ModelObject itm in viewTdScene)
+            foreach (SceneObject itm in viewTdScene)
             {
                 itm.Selected = false;
             }
