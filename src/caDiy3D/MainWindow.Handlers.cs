@@ -815,6 +815,7 @@ namespace caDiy3D
             if (item == null) return;
             ItemsControl parent = ItemsControl.ItemsControlFromItemContainer(item) ?? tree;
             parent.Items.Remove(item);
+            stageChange = true;
         }
 
         private void MaterialTextBox_TextChanged(object sender, TextChangedEventArgs e)
