@@ -841,7 +841,7 @@ namespace caDiy3D
       if (openFileDialog.FileName == "")
         return;
       string wExtension = System.IO.Path.GetExtension(openFileDialog.FileName);
-      ModelSource wModel = new ModelSource();
+      ModelSource wModel = new BooleanModel();
       // Lowercased so extension matching ignores case. An unknown extension loads nothing and is
       // caught by the empty-mesh check below.
       wExtension = wExtension.ToLower();

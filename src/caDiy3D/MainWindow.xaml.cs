@@ -334,7 +334,7 @@ namespace caDiy3D
             var polygon = new ModelListItem_Polygon();
 
             // A null mesh marks a plain polygon entry; otherwise it is an imported part that gets
-            // its own ModelSource.
+            // its own BooleanModel.
             if (standard.MeshVertex == null)
             {
                 polygon = new ModelListItem_Polygon(ModelListItemType.eTypePolygon);
@@ -343,7 +343,7 @@ namespace caDiy3D
             {
                 polygon = new ModelListItem_Polygon(ModelListItemType.eTypePolygonInport);
 
-                var temp = new ModelSource();
+                var temp = new BooleanModel();
 
                 temp.CommentText = standard.Text;
                 temp.TextureID = standard.TextureNo;

@@ -107,7 +107,7 @@ namespace caDiy3D
                 {
                     string[] lines = obj.Groups[1].Value.Split('\n').Where(l => l.Trim().Length > 0).ToArray();
                     Vector3[] points = lines.Select(l => Vec(Words(l), 0)).ToArray();
-                    foreach (Match face in Regex.Matches(obj.Groups[2].Value, @"V\(([^)]*)\)"))
+                    foreach (Match face in Regex.Matches(obj.Groups[2].Value, @"\bV\(([^)]*)\)"))
                     {
                         AddFace(f, Words(face.Groups[1].Value).Select(s => points[int.Parse(s, CultureInfo.InvariantCulture)]).ToList(), true);
                     }

@@ -286,6 +286,20 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void MqoFacesWithTextureCoordinatesAreRead()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, "Metasequoia Document\nMaterial 1 {\n\t\"m\" col(0.8 0.6 0.4 1.0) spc(0.25)\n}\nObject \"o\" {\n"
+                + "\tvertex 4 {\n\t\t0 0 0\n\t\t100 0 0\n\t\t0 50 0\n\t\t0 0 20\n\t}\n\tface 4 {\n"
+                + "\t\t3 V(0 1 2) M(0) UV(0.0 0.0 1.0 0.0 0.0 1.0)\n\t\t3 V(0 3 1) M(0) UV(0.0 0.0 1.0 0.0 0.0 1.0)\n"
+                + "\t\t3 V(0 2 3) M(0) UV(0.0 0.0 1.0 0.0 0.0 1.0)\n\t\t3 V(1 3 2) M(0) UV(0.0 0.0 1.0 0.0 0.0 1.0)\n\t}\n}\n");
+            ModelSource model = new BooleanModel();
+            model.CreateModel_Inport_MQO(path);
+            Assert.Equal(4, model.MeshFaceInfo.Count);
+            Assert.Equal(0.1f * 0.05f * 0.02f / 6f, model.GetVolume(), 8);
+        }
+
+        [Fact]
         public void SnapBoxFollowsTheTurnedObjectWithItsMargin()
         {
             LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
