@@ -120,9 +120,10 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// クリックでこの項目だけを選択にする (同じ材料パネルの他の項目は外す)
+        /// クリックでこの項目だけを選択にする (同じ材料パネルの他の項目は外す)。ボタンを離した時に選ぶので、
+        /// 押した時の MouseDown の処理 (プレビュー) はまだ選ばれていない項目として見る
         /// </summary>
-        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
         {
             DependencyObject panel = Parent;
             while (panel != null && !(panel is StackPanel))
@@ -143,7 +144,7 @@ namespace caDiy3D
                 }
             }
             IsChecked = true;
-            base.OnMouseLeftButtonDown(e);
+            base.OnMouseLeftButtonUp(e);
         }
     }
 

@@ -1,4 +1,5 @@
 #region using ...
+using App.Strings;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,15 +9,16 @@ using OpenTK;
 namespace caDiy3D
 {
     /// <summary>
-    /// ポリゴンライブラリ (MeshStore) のモデルを置いた部材。メッシュと表示リストは MeshStore が持ち、
-    /// この部材は名前・メッシュ番号・スナップ点と、大きさ (境界箱) を持つ。
+    /// ポリゴンライブラリ (MeshStore) のモデルを置いた部材。メッシュは MeshStore が持ち、
+    /// この部材は名前・メッシュ番号・スナップ点と、大きさ (境界箱) を持つ。形状はメッシュを大きさに合わせたもの。
     /// </summary>
     public class PolygonModel : ModelObject
     {
         /// <summary>モデルのファイル名 (MeshStore の鍵)</summary>
         public string ModelName { get; set; } = "";
-        /// <summary>MeshStore のメッシュ番号 (負なら未生成)</summary>
-        public int ListPolygon { get; set; } = -1;
+        private int m_ListPolygon = -1;
+        /// <summary>MeshStore のメッシュ番号 (負なら未生成)。変えると形状をそのメッシュで作り直す</summary>
+        public int ListPolygon { get { return m_ListPolygon; } set { m_ListPolygon = value; makeShape(); } }
         /// <summary>稜線の表示リスト (MeshStore が作る)</summary>
         public int ListLine { get; set; } = -1;
         /// <summary>スナップ点が無いモデルの辺の分割数</summary>
@@ -77,16 +79,32 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 形状は境界箱 (直方体) として持つ: 面積・境界箱・OBB・体積の計算に使う
+        /// 形状は MeshStore が読み込んだメッシュを各軸で大きさに伸縮したもの (メッシュがまだ無ければ境界箱の直方体):
+        /// 描画・面積・境界箱・OBB・体積の計算に使う
         /// </summary>
         public override void makeShape()
         {
-            ModelType type = cdd;
-            cdd = ModelType.eModelTypeBox;
-            List<Vector3> vertex = new List<Vector3>();
-            List<FaceInfo> faces = new List<FaceInfo>();
-            cdx(cdg, ref vertex, ref faces);
-            cdd = type;
+            MeshInfoItem mesh;
+            if (MeshStore.LoadedItems.TryGetValue(m_ListPolygon, out mesh) && mesh.MeshVertex != null && mesh.MeshVertex.Count > 0)
+            {
+                Vector3 extent = mesh.MeshVertex.Aggregate(Vector3.ComponentMax) - mesh.MeshVertex.Aggregate(Vector3.ComponentMin);
+                Vector3 scale = new Vector3(extent.X > 0 ? cdg.X / extent.X : 1f, extent.Y > 0 ? cdg.Y / extent.Y : 1f, extent.Z > 0 ? cdg.Z / extent.Z : 1f);
+                List<Vector3> vertex = mesh.MeshVertex.Select(v => Vector3.Multiply(v, scale)).ToList();
+                cbz = vertex.ToArray();
+                ccm = mesh.MeshFaceInfo.Select(f => new FaceInfo(f) { FaceNormalize = MakeFace(vertex, f.indices, true).FaceNormalize }).ToList();
+            }
+            else
+            {
+                ModelType type = cdd;
+                cdd = ModelType.eModelTypeBox;
+                List<Vector3> vertex = new List<Vector3>();
+                List<FaceInfo> faces = new List<FaceInfo>();
+                cdx(cdg, ref vertex, ref faces);
+                cdd = type;
+            }
+            cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
+            cdx(true, ref cbz, ccm);
+            cdx(false, ref cbz, ccm);
             SetWeightPrice();
             SetSurfaceArea_AABB(true, true);
         }

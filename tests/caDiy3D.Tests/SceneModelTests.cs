@@ -300,6 +300,23 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void PlacedPolygonIsItsLoadedMeshStretchedToItsSize()
+        {
+            // The triangular prism of Mesh/Polygon/triangle as MeshStore keeps it (file units x 0.01).
+            MeshInfoItem mesh = new MeshInfoItem { MeshVertex = new List<Vector3> { new Vector3(0, 0.01f, 0.15f), new Vector3(0.129904f, 0.01f, -0.075f), new Vector3(-0.129904f, 0.01f, -0.075f), new Vector3(0, -0.01f, 0.15f), new Vector3(0.129904f, -0.01f, -0.075f), new Vector3(-0.129904f, -0.01f, -0.075f) } };
+            int[][] faces = { new[] { 0, 1, 2 }, new[] { 3, 5, 4 }, new[] { 0, 3, 4, 1 }, new[] { 1, 4, 5, 2 }, new[] { 2, 5, 3, 0 } };
+            mesh.MeshFaceInfo = faces.Select(f => new FaceInfo(f.Length, f, false, 0, Enumerable.Repeat(1, f.Length).ToArray())).ToList();
+            global::App.Strings.MeshStore.LoadedItems[9001] = mesh;
+
+            PolygonModel polygon = new PolygonModel("triangle", 9001, Vector3.One);
+            polygon.Size = new Vector3(0.5f, 0.04f, 0.225f);
+            Assert.Equal(6, polygon.VertexCount);
+            Assert.Equal(5, polygon.FaceCount);
+            Assert.Equal(0.5f, polygon.SurfaceArea_AABB.X, 5);
+            Assert.Equal(0.5f * 0.04f * 0.225f / 2f, polygon.GetVolume(), 6);
+        }
+
+        [Fact]
         public void SnapBoxFollowsTheTurnedObjectWithItsMargin()
         {
             LumberModel lumber = Box(0.03f, 0.04f, 0.9f);

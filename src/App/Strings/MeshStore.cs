@@ -15,6 +15,8 @@ namespace App.Strings
     {
         const string MeshPath = "Mesh\\";
         private List<MeshInfoItem> VertexList;
+        /// <summary>読み込んだメッシュ (面の表示リスト番号で引く): 置いた部材 (PolygonModel) の形状になる</summary>
+        internal static readonly Dictionary<int, MeshInfoItem> LoadedItems = new Dictionary<int, MeshInfoItem>();
 
         private static string EXT { get { return (string)StringTable.dhi(); } }
         private static string PARAM_WEIGHT { get { return (string)StringTable.eaw(); } }
@@ -358,6 +360,7 @@ namespace App.Strings
                 item.AABBVertex = AABBVertexs;
 
                 VertexList.Add(item);
+                LoadedItems[item.MeshListID] = item;
                 return item.MeshListID;
             }
 
