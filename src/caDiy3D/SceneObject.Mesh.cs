@@ -371,7 +371,26 @@ namespace caDiy3D
                     Color4 c = LayerColor == default(Color4) ? Diffuse : LayerColor;
                     GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Diffuse, c);
                     GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Specular, new Color4(Specular, Specular, Specular, 1f));
+                    // TextureID 0 は材質なし。それ以外は形状の座標から 0.3 m ごとに繰り返す (S は長さ Z、T は X+Y の向き)
+                    if (TextureID > 0)
+                    {
+                        GL.Enable(EnableCap.Texture2D);
+                        GL.BindTexture(TextureTarget.Texture2D, TextureID);
+                        GL.TexParameter(TextureTarget.Texture2D, TextureParameterName.TextureMinFilter, (int)TextureMinFilter.Linear);
+                        GL.TexGen(TextureCoordName.S, TextureGenParameter.TextureGenMode, (int)TextureGenMode.ObjectLinear);
+                        GL.TexGen(TextureCoordName.T, TextureGenParameter.TextureGenMode, (int)TextureGenMode.ObjectLinear);
+                        GL.TexGen(TextureCoordName.S, TextureGenParameter.ObjectPlane, new float[] { 0f, 0f, 1f / 0.3f, 0f });
+                        GL.TexGen(TextureCoordName.T, TextureGenParameter.ObjectPlane, new float[] { 1f / 0.3f, 1f / 0.3f, 0f, 0f });
+                        GL.Enable(EnableCap.TextureGenS);
+                        GL.Enable(EnableCap.TextureGenT);
+                    }
                     GL.CallList(ccw);
+                    if (TextureID > 0)
+                    {
+                        GL.Disable(EnableCap.TextureGenS);
+                        GL.Disable(EnableCap.TextureGenT);
+                        GL.Disable(EnableCap.Texture2D);
+                    }
                 }
                 if (DrawMode != ModelDrawMode.eDrawFaceOnly && !(OmitMode && DrawMode != ModelDrawMode.eDrawFaceAndEdgeAll))
                 {
