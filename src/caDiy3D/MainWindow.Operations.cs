@@ -21,15 +21,12 @@ namespace caDiy3D
     {
         #region 初期化
         /// <summary>
-        /// 規格材のツリー (角材・板材・合板・丸棒・丸板) とポリゴン一覧を作る
+        /// 材料一覧を作る (InitializeControls): 規格材のツリー (角材・板材・合板・丸棒・丸板)、DIY 材料の一覧、
+        /// ポリゴン一覧、テクスチャの選択肢
         /// </summary>
         internal void InitializeStandardViews()
         {
-            PopulateStandardTreeView(StandardType.eStandardTypeLumber, m_StandardManager);
-            PopulateStandardTreeView(StandardType.eStandardTypePineBoard, m_StandardManager);
-            PopulateStandardTreeView(StandardType.eStandardTypePlywood, m_StandardManager);
-            PopulateStandardTreeView(StandardType.eStandardTypeCylinder, m_StandardManager);
-            PopulateStandardTreeView(StandardType.eStandardTypeRoundBoard, m_StandardManager);
+            InitializeControls();
         }
 
         /// <summary>
