@@ -564,6 +564,14 @@ namespace caDiy3D
         internal System.Windows.Controls.TreeView lvProductsRoundBoard { get { return treeViewRoundBoardMaterial; } set { treeViewRoundBoardMaterial = value; } }
         #endregion
 
+        #region 規格材のサイズ・単価・重量の入力欄 (textBoxThickness, textBoxLength, textBoxDepth, textBoxPrice, textBoxWeight)
+        internal TextBox txtWidth { get { return textBoxThickness; } }
+        internal TextBox txtOver { get { return textBoxLength; } }
+        internal TextBox txtBasis { get { return textBoxDepth; } }
+        internal TextBox txtOffset { get { return textBoxPrice; } }
+        internal TextBox txtBevel { get { return textBoxWeight; } }
+        #endregion
+
         #region 木取り図を描き直す (OnCutListClick)
         internal void btnCutOrderRedrawClick() { OnCutListClick(null, null); }
         #endregion

@@ -1090,8 +1090,6 @@ namespace caDiy3D
         internal TreeView treeViewRoundBoardMaterial;
         internal TextBox txgPlateMagnificationTopSH;
         internal TextBox txtAutoPlay;
-        internal TextBox txtBasis;
-        internal TextBox txtBevel;
         internal TextBox txtBoxFtDimD;
         internal TextBox txtBoxFtDimH;
         internal TextBox txtBoxFtDimW;
@@ -1109,16 +1107,13 @@ namespace caDiy3D
         internal TextBox txtBoxTopDimW;
         internal TextBox txtMessage;
         internal TextBox txtMousePositionCut;
-        internal TextBox txtOffset;
         internal TextBox txtOSVersion;
-        internal TextBox txtOver;
         internal TextBox txtPlateMagnificationSideSH;
         internal TextBox txtPlateMagnificationTopSD;
         internal TextBox txtSpecificGravity;
         internal TextBox txtUserInfo;
         internal Label txtVersion;
         internal TextBox txtVersionOpenGL;
-        internal TextBox txtWidth;
         internal Image Userimage_Lists;
         internal FrameworkElement UVMap;
         internal Control viewMenuViewBottom;

@@ -3824,1489 +3824,1502 @@ namespace caDiy3D {
                     ((Fluent.Button)target).Click += window.OnPlacementSettingClick;
                     return;
                 case 1047:
-                    ((Fluent.Button)target).Click += window.OnModelTypeButtonClick;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1048:
-                    ((Fluent.Button)target).Click += window.OnSelectObjectTabClick;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1049:
-                    ((Fluent.Button)target).Click += window.OnAddMaterialClick;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1050:
-                    window.tab_pos = (TabItem)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1051:
-                    window.btnManipulationMove = (Fluent.Button)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1052:
-                    window.btnManipulationMoveX = (Fluent.Button)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1053:
-                    window.btnManipulationMoveY = (Fluent.Button)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1054:
-                    window.btnManipulationRotSpin = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnSelectObjectTabClick;
                     return;
                 case 1055:
-                    window.btnManipulationRotX = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnAddMaterialClick;
                     return;
                 case 1056:
-                    window.btnManipulationRotY = (Fluent.Button)target;
+                    window.tab_pos = (TabItem)target;
                     return;
                 case 1057:
-                    window.ManiAxisAbout = (ToggleButton)target;
+                    window.btnManipulationMove = (Fluent.Button)target;
                     return;
                 case 1058:
-                    window.MovePositionX_Numeric = (TextBox)target;
+                    window.btnManipulationMoveX = (Fluent.Button)target;
                     return;
                 case 1059:
-                    window.MovePositionX_Slider = (Slider)target;
+                    window.btnManipulationMoveY = (Fluent.Button)target;
                     return;
                 case 1060:
-                    window.MovePositionY_Numeric = (TextBox)target;
+                    window.btnManipulationRotSpin = (Fluent.Button)target;
                     return;
                 case 1061:
-                    window.MovePositionY_Slider = (Slider)target;
+                    window.btnManipulationRotX = (Fluent.Button)target;
                     return;
                 case 1062:
-                    window.MovePositionZ_Numeric = (TextBox)target;
+                    window.btnManipulationRotY = (Fluent.Button)target;
                     return;
                 case 1063:
-                    window.MovePositionZ_Slider = (Slider)target;
+                    window.ManiAxisAbout = (ToggleButton)target;
                     return;
                 case 1064:
-                    window.RotateAngleZ_Slider = (Slider)target;
+                    window.MovePositionX_Numeric = (TextBox)target;
                     return;
                 case 1065:
-                    window.tglTransformMove = (ToggleButton)target;
+                    window.MovePositionX_Slider = (Slider)target;
                     return;
                 case 1066:
-                    window.objPnlShape = (TabItem)target;
+                    window.MovePositionY_Numeric = (TextBox)target;
                     return;
                 case 1067:
-                    window.buttonditRound_LD = (Fluent.Button)target;
+                    window.MovePositionY_Slider = (Slider)target;
                     return;
                 case 1068:
-                    window.buttonditRound_LU = (Fluent.Button)target;
+                    window.MovePositionZ_Numeric = (TextBox)target;
                     return;
                 case 1069:
-                    window.buttonditRound_RD = (Fluent.Button)target;
+                    window.MovePositionZ_Slider = (Slider)target;
                     return;
                 case 1070:
-                    window.buttonditRound_RU = (Fluent.Button)target;
+                    window.RotateAngleZ_Slider = (Slider)target;
                     return;
                 case 1071:
-                    window.buttonEditManiBack = (Fluent.Button)target;
+                    window.tglTransformMove = (ToggleButton)target;
                     return;
                 case 1072:
-                    window.buttonEditManiFront = (Fluent.Button)target;
+                    window.objPnlShape = (TabItem)target;
                     return;
                 case 1073:
-                    window.buttonEditManiLeft = (Fluent.Button)target;
+                    window.buttonditRound_LD = (Fluent.Button)target;
                     return;
                 case 1074:
-                    window.buttonEditManiRight = (Fluent.Button)target;
+                    window.buttonditRound_LU = (Fluent.Button)target;
                     return;
                 case 1075:
-                    window.buttonEditSetLength_X = (Fluent.Button)target;
+                    window.buttonditRound_RD = (Fluent.Button)target;
                     return;
                 case 1076:
-                    window.buttonEditSetLength_Z = (Fluent.Button)target;
+                    window.buttonditRound_RU = (Fluent.Button)target;
                     return;
                 case 1077:
+                    window.buttonEditManiBack = (Fluent.Button)target;
+                    return;
+                case 1078:
+                    window.buttonEditManiFront = (Fluent.Button)target;
+                    return;
+                case 1079:
+                    window.buttonEditManiLeft = (Fluent.Button)target;
+                    return;
+                case 1080:
+                    window.buttonEditManiRight = (Fluent.Button)target;
+                    return;
+                case 1081:
+                    window.buttonEditSetLength_X = (Fluent.Button)target;
+                    return;
+                case 1082:
+                    window.buttonEditSetLength_Z = (Fluent.Button)target;
+                    return;
+                case 1083:
                     window.buttonSetLengthX = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1078:
+                case 1084:
                     window.buttonSetLengthZ = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1079:
+                case 1085:
                     window.CalcHwd = (Label)target;
                     return;
-                case 1080:
+                case 1086:
                     window.CalcHwp = (Label)target;
                     return;
-                case 1081:
+                case 1087:
                     window.CalcHwpm = (Label)target;
                     return;
-                case 1082:
+                case 1088:
                     window.CalcHwpo = (Label)target;
                     return;
-                case 1083:
+                case 1089:
                     window.CalcHwt = (Label)target;
                     return;
-                case 1084:
+                case 1090:
                     window.CalcHwtp = (Label)target;
                     return;
-                case 1085:
+                case 1091:
                     window.CalcLwd = (Label)target;
                     return;
-                case 1086:
+                case 1092:
                     window.CalcLwp = (Label)target;
                     return;
-                case 1087:
+                case 1093:
                     window.CalcLwpm = (Label)target;
                     return;
-                case 1088:
+                case 1094:
                     window.CalcLwpo = (Label)target;
                     return;
-                case 1089:
+                case 1095:
                     window.CalcLwt = (Label)target;
                     return;
-                case 1090:
+                case 1096:
                     window.CalcLwtp = (Label)target;
                     return;
-                case 1091:
+                case 1097:
                     window.CalcWdd = (Label)target;
                     return;
-                case 1092:
+                case 1098:
                     window.CalcWdp = (Label)target;
                     return;
-                case 1093:
+                case 1099:
                     window.CalcWdpm = (Label)target;
                     return;
-                case 1094:
+                case 1100:
                     window.CalcWdpo = (Label)target;
                     return;
-                case 1095:
+                case 1101:
                     window.CalcWdt = (Label)target;
                     return;
-                case 1096:
+                case 1102:
                     window.CalcWdtp = (Label)target;
                     return;
-                case 1097:
+                case 1103:
                     window.gb_AdditionalProperty = (GroupBox)target;
                     return;
-                case 1098:
+                case 1104:
                     window.gb_GroupCopy = (GroupBox)target;
                     return;
-                case 1099:
+                case 1105:
                     window.gb_GroupEdit = (GroupBox)target;
                     return;
-                case 1100:
+                case 1106:
                     window.gb_ObjectColorInfo = (GroupBox)target;
                     return;
-                case 1101:
+                case 1107:
                     window.gn_count = (GroupBox)target;
                     return;
-                case 1102:
+                case 1108:
                     window.InDim1Sz_Angle = (TextBox)target;
                     return;
-                case 1103:
+                case 1109:
                     window.infoTisou = (Label)target;
                     return;
-                case 1104:
+                case 1110:
                     window.infoTousou = (Label)target;
                     return;
-                case 1105:
+                case 1111:
                     window.LabelDim1Ct_D = (WrapPanel)target;
                     return;
-                case 1106:
+                case 1112:
                     window.BorderDim1Ct_D = (Border)target;
                     return;
-                case 1107:
+                case 1113:
                     window.InDim1Ct_D = (TextBox)target;
                     return;
-                case 1108:
+                case 1114:
                     window.LabelDim1Ct_X = (WrapPanel)target;
                     return;
-                case 1109:
+                case 1115:
                     window.BorderDim1Ct_X = (Border)target;
                     return;
-                case 1110:
+                case 1116:
                     window.InDim1Ct_X = (TextBox)target;
                     return;
-                case 1111:
+                case 1117:
                     window.LabelDim1Ct_Y = (WrapPanel)target;
                     return;
-                case 1112:
+                case 1118:
                     window.BorderDim1Ct_Y = (Border)target;
                     return;
-                case 1113:
+                case 1119:
                     window.InDim1Ct_Y = (TextBox)target;
                     return;
-                case 1114:
+                case 1120:
                     window.LabelDim1Ct_Z = (WrapPanel)target;
                     return;
-                case 1115:
+                case 1121:
                     window.BorderDim1Ct_Z = (Border)target;
                     return;
-                case 1116:
+                case 1122:
                     window.InDim1Ct_Z = (TextBox)target;
                     return;
-                case 1117:
+                case 1123:
                     window.LabelDim1Mv_X = (WrapPanel)target;
                     return;
-                case 1118:
+                case 1124:
                     window.BorderDim1Mv_X = (Border)target;
                     return;
-                case 1119:
+                case 1125:
                     window.InDim1Mv_X = (TextBox)target;
                     return;
-                case 1120:
+                case 1126:
                     window.LabelDim1Mv_Y = (WrapPanel)target;
                     return;
-                case 1121:
+                case 1127:
                     window.BorderDim1Mv_Y = (Border)target;
                     return;
-                case 1122:
+                case 1128:
                     window.InDim1Mv_Y = (TextBox)target;
                     return;
-                case 1123:
+                case 1129:
                     window.LabelDim1Mv_Z = (WrapPanel)target;
                     return;
-                case 1124:
+                case 1130:
                     window.BorderDim1Mv_Z = (Border)target;
                     return;
-                case 1125:
+                case 1131:
                     window.InDim1Mv_Z = (TextBox)target;
                     return;
-                case 1126:
+                case 1132:
                     window.LabelDim1Rd_D = (WrapPanel)target;
                     return;
-                case 1127:
+                case 1133:
                     window.BorderDim1Rd_D = (Border)target;
                     return;
-                case 1128:
+                case 1134:
                     window.InDim1Rd_D = (TextBox)target;
                     return;
-                case 1129:
+                case 1135:
                     window.LabelDim1Rd_X = (WrapPanel)target;
                     return;
-                case 1130:
+                case 1136:
                     window.BorderDim1Rd_X = (Border)target;
                     return;
-                case 1131:
+                case 1137:
                     window.InDim1Rd_X = (TextBox)target;
                     return;
-                case 1132:
+                case 1138:
                     window.LabelDim1Rd_Y = (WrapPanel)target;
                     return;
-                case 1133:
+                case 1139:
                     window.BorderDim1Rd_Y = (Border)target;
                     return;
-                case 1134:
+                case 1140:
                     window.InDim1Rd_Y = (TextBox)target;
                     return;
-                case 1135:
+                case 1141:
                     window.LabelDim1Rd_Z = (WrapPanel)target;
                     return;
-                case 1136:
+                case 1142:
                     window.BorderDim1Rd_Z = (Border)target;
                     return;
-                case 1137:
+                case 1143:
                     window.InDim1Rd_Z = (TextBox)target;
                     return;
-                case 1138:
+                case 1144:
                     window.LabelDim1Rf_X = (WrapPanel)target;
                     return;
-                case 1139:
+                case 1145:
                     window.BorderDim1Rf_X = (Border)target;
                     return;
-                case 1140:
+                case 1146:
                     window.InDim1Rf_X = (TextBox)target;
                     return;
-                case 1141:
+                case 1147:
                     window.LabelDim1Rf_Y = (WrapPanel)target;
                     return;
-                case 1142:
+                case 1148:
                     window.BorderDim1Rf_Y = (Border)target;
                     return;
-                case 1143:
+                case 1149:
                     window.InDim1Rf_Y = (TextBox)target;
                     return;
-                case 1144:
+                case 1150:
                     window.LabelDim1Rf_Z = (WrapPanel)target;
                     return;
-                case 1145:
+                case 1151:
                     window.BorderDim1Rf_Z = (Border)target;
                     return;
-                case 1146:
+                case 1152:
                     window.InDim1Rf_Z = (TextBox)target;
                     return;
-                case 1147:
+                case 1153:
                     window.LabelDim1Sz_H = (WrapPanel)target;
                     return;
-                case 1148:
+                case 1154:
                     window.BorderDim1Sz_H = (Border)target;
                     return;
-                case 1149:
+                case 1155:
                     window.InDim1Sz_H = (TextBox)target;
                     return;
-                case 1150:
+                case 1156:
                     window.LabelDim1Sz_L = (WrapPanel)target;
                     return;
-                case 1151:
+                case 1157:
                     window.BorderDim1Sz_L = (Border)target;
                     return;
-                case 1152:
+                case 1158:
                     window.InDim1Sz_L = (TextBox)target;
                     return;
-                case 1153:
+                case 1159:
                     window.LabelDim1Sz_Rkt = (WrapPanel)target;
                     return;
-                case 1154:
+                case 1160:
                     window.BorderDim1Sz_Rkt = (Border)target;
                     return;
-                case 1155:
+                case 1161:
                     window.InDim1Sz_Rkt = (TextBox)target;
                     return;
-                case 1156:
+                case 1162:
                     window.LabelDim1Sz_W = (WrapPanel)target;
                     return;
-                case 1157:
+                case 1163:
                     window.BorderDim1Sz_W = (Border)target;
                     return;
-                case 1158:
+                case 1164:
                     window.InDim1Sz_W = (TextBox)target;
                     return;
-                case 1159:
+                case 1165:
                     window.lsd_gn_size = (GroupBox)target;
                     return;
-                case 1160:
+                case 1166:
                     window.ntbManipulationMove = (TextBox)target;
                     window.ntbManipulationMove.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1161:
+                case 1167:
                     window.ntbManipulationMoveX = (TextBox)target;
                     window.ntbManipulationMoveX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1162:
+                case 1168:
                     window.ntbManipulationMoveY = (TextBox)target;
                     window.ntbManipulationMoveY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1163:
+                case 1169:
                     window.ntbManipulationRotSpin = (TextBox)target;
                     window.ntbManipulationRotSpin.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1164:
+                case 1170:
                     window.ntbManipulationRotX = (TextBox)target;
                     window.ntbManipulationRotX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1165:
+                case 1171:
                     window.ntbManipulationRotY = (TextBox)target;
                     window.ntbManipulationRotY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1166:
+                case 1172:
                     window.ROUND_H1_CIR = (ToggleButton)target;
                     return;
-                case 1167:
+                case 1173:
                     window.ROUND_H1_SIZE = (TextBox)target;
                     return;
-                case 1168:
+                case 1174:
                     window.ROUND_H1_TRI = (ToggleButton)target;
                     return;
-                case 1169:
+                case 1175:
                     window.ROUND_H2_CIR = (ToggleButton)target;
                     return;
-                case 1170:
+                case 1176:
                     window.ROUND_H2_SIZE = (TextBox)target;
                     return;
-                case 1171:
+                case 1177:
                     window.ROUND_H2_TRI = (ToggleButton)target;
                     return;
-                case 1172:
+                case 1178:
                     window.ROUND_L1_CIR = (ToggleButton)target;
                     return;
-                case 1173:
+                case 1179:
                     window.ROUND_L1_SIZE = (TextBox)target;
                     return;
-                case 1174:
+                case 1180:
                     window.ROUND_L1_TRI = (ToggleButton)target;
                     return;
-                case 1175:
+                case 1181:
                     window.ROUND_L2_CIR = (ToggleButton)target;
                     return;
-                case 1176:
+                case 1182:
                     window.ROUND_L2_SIZE = (TextBox)target;
                     return;
-                case 1177:
+                case 1183:
                     window.ROUND_L2_TRI = (ToggleButton)target;
                     return;
-                case 1178:
+                case 1184:
                     window.set_x1 = (TextBox)target;
                     window.set_x1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1179:
+                case 1185:
                     window.set_x1_Dn = (Fluent.Button)target;
                     window.set_x1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1180:
+                case 1186:
                     window.set_x1_DnEx = (Fluent.Button)target;
                     window.set_x1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1181:
+                case 1187:
                     window.set_x1_ex = (TextBox)target;
                     return;
-                case 1182:
+                case 1188:
                     window.set_x1_Operation = (TextBox)target;
                     return;
-                case 1183:
+                case 1189:
                     window.set_x1_Up = (Fluent.Button)target;
                     window.set_x1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1184:
+                case 1190:
                     window.set_x2 = (TextBox)target;
                     window.set_x2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1185:
+                case 1191:
                     window.set_x2_Dn = (Fluent.Button)target;
                     window.set_x2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1186:
+                case 1192:
                     window.set_x2_DnEx = (Fluent.Button)target;
                     window.set_x2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1187:
+                case 1193:
                     window.set_x2_Operation = (TextBox)target;
                     return;
-                case 1188:
+                case 1194:
                     window.set_x2_Up = (Fluent.Button)target;
                     window.set_x2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1189:
+                case 1195:
                     window.set_y1 = (TextBox)target;
                     window.set_y1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1190:
+                case 1196:
                     window.set_y1_Dn = (Fluent.Button)target;
                     window.set_y1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1191:
+                case 1197:
                     window.set_y1_DnEx = (Fluent.Button)target;
                     window.set_y1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1192:
+                case 1198:
                     window.set_y1_ex = (TextBox)target;
                     return;
-                case 1193:
+                case 1199:
                     window.set_y1_Operation = (TextBox)target;
                     return;
-                case 1194:
+                case 1200:
                     window.set_y1_Up = (Fluent.Button)target;
                     window.set_y1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1195:
+                case 1201:
                     window.set_y2 = (TextBox)target;
                     window.set_y2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1196:
+                case 1202:
                     window.set_y2_Dn = (Fluent.Button)target;
                     window.set_y2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1197:
+                case 1203:
                     window.set_y2_DnEx = (Fluent.Button)target;
                     window.set_y2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1198:
+                case 1204:
                     window.set_y2_ex = (TextBox)target;
                     return;
-                case 1199:
+                case 1205:
                     window.set_y2_Operation = (TextBox)target;
                     return;
-                case 1200:
+                case 1206:
                     window.set_y2_Up = (Fluent.Button)target;
                     window.set_y2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1201:
+                case 1207:
                     window.set_z1 = (TextBox)target;
                     window.set_z1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1202:
+                case 1208:
                     window.set_z1_Dn = (Fluent.Button)target;
                     window.set_z1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1203:
+                case 1209:
                     window.set_z1_DnEx = (Fluent.Button)target;
                     window.set_z1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1204:
+                case 1210:
                     window.set_z1_Operation = (TextBox)target;
                     return;
-                case 1205:
+                case 1211:
                     window.set_z1_Up = (Fluent.Button)target;
                     window.set_z1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1206:
+                case 1212:
                     window.set_z2 = (TextBox)target;
                     window.set_z2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1207:
+                case 1213:
                     window.set_z2_Dn = (Fluent.Button)target;
                     window.set_z2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1208:
+                case 1214:
                     window.set_z2_DnEx = (Fluent.Button)target;
                     window.set_z2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1209:
+                case 1215:
                     window.set_z2_ex = (TextBox)target;
                     return;
-                case 1210:
+                case 1216:
                     window.set_z2_Operation = (TextBox)target;
                     return;
-                case 1211:
+                case 1217:
                     window.set_z2_Up = (Fluent.Button)target;
                     window.set_z2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1212:
+                case 1218:
                     window.SetLengthX = (TextBox)target;
                     window.SetLengthX.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1213:
+                case 1219:
                     window.SetLengthZ = (TextBox)target;
                     window.SetLengthZ.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1214:
+                case 1220:
                     window.textAABB_Dx = (TextBox)target;
                     return;
-                case 1215:
+                case 1221:
                     window.textAABB_Longest = (TextBox)target;
                     window.textAABB_Longest.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1216:
+                case 1222:
                     window.textAABB_Longest_Spin = (TextBox)target;
                     return;
-                case 1217:
+                case 1223:
                     window.textAABB_Middle = (TextBox)target;
                     window.textAABB_Middle.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1218:
+                case 1224:
                     window.textAABB_Middle_Spin = (TextBox)target;
                     return;
-                case 1219:
+                case 1225:
                     window.textAABB_Shortest = (TextBox)target;
                     window.textAABB_Shortest.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1220:
+                case 1226:
                     window.textAABB_Shortest_Spin = (TextBox)target;
                     return;
-                case 1221:
+                case 1227:
                     window.textAABB_X0 = (TextBox)target;
                     window.textAABB_X0.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1222:
+                case 1228:
                     window.textAABB_X0_Spin = (TextBox)target;
                     return;
-                case 1223:
+                case 1229:
                     window.textAABB_X1 = (TextBox)target;
                     window.textAABB_X1.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1224:
+                case 1230:
                     window.textAABB_X1_Spin = (TextBox)target;
                     return;
-                case 1225:
+                case 1231:
                     window.textAABB_Y0 = (TextBox)target;
                     window.textAABB_Y0.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1226:
+                case 1232:
                     window.textAABB_Y0_Spin = (TextBox)target;
                     return;
-                case 1227:
+                case 1233:
                     window.textAABB_Y1 = (TextBox)target;
                     window.textAABB_Y1.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1228:
+                case 1234:
                     window.textAABB_Y1_Spin = (TextBox)target;
                     return;
-                case 1229:
+                case 1235:
                     window.TextBox1 = (TextBox)target;
                     return;
-                case 1230:
+                case 1236:
                     window.TextBox17 = (TextBox)target;
                     return;
-                case 1231:
+                case 1237:
                     window.TextBox19 = (TextBox)target;
                     return;
-                case 1232:
+                case 1238:
                     window.TextBox2 = (TextBox)target;
                     return;
-                case 1233:
+                case 1239:
                     window.TextBox21 = (TextBox)target;
                     return;
-                case 1234:
+                case 1240:
                     window.TextBox26 = (TextBox)target;
                     return;
-                case 1235:
+                case 1241:
                     window.TextBox3 = (TextBox)target;
                     return;
-                case 1236:
+                case 1242:
                     window.TextBox4 = (TextBox)target;
                     return;
-                case 1237:
+                case 1243:
                     window.TextBox5 = (TextBox)target;
                     return;
-                case 1238:
+                case 1244:
                     window.TextBox6 = (TextBox)target;
                     return;
-                case 1239:
+                case 1245:
                     window.textbox_ObjectDepth = (TextBox)target;
                     return;
-                case 1240:
+                case 1246:
                     window.textbox_ObjectHeight = (TextBox)target;
                     return;
-                case 1241:
+                case 1247:
                     window.textbox_ObjectLength = (TextBox)target;
                     return;
-                case 1242:
+                case 1248:
                     window.textBoxDepth = (TextBox)target;
                     return;
-                case 1243:
+                case 1249:
                     window.textBoxLength = (TextBox)target;
                     return;
-                case 1244:
+                case 1250:
                     window.textBoxPrice = (TextBox)target;
                     return;
-                case 1245:
+                case 1251:
                     window.textBoxThickness = (TextBox)target;
                     return;
-                case 1246:
+                case 1252:
                     window.textBoxWeight = (TextBox)target;
                     return;
-                case 1247:
+                case 1253:
                     window.textCutAngle_0_XZ = (TextBox)target;
                     window.textCutAngle_0_XZ.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1248:
+                case 1254:
                     window.textCutAngle_0_XZ_Spin = (TextBox)target;
                     return;
-                case 1249:
+                case 1255:
                     window.textCutAngle_0_Y = (TextBox)target;
                     window.textCutAngle_0_Y.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1250:
+                case 1256:
                     window.textCutAngle_0_Y_Spin = (TextBox)target;
                     return;
-                case 1251:
+                case 1257:
                     window.textCutAngle_0_Z = (TextBox)target;
                     window.textCutAngle_0_Z.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1252:
+                case 1258:
                     window.textCutAngle_0_Z_Spin = (TextBox)target;
                     return;
-                case 1253:
+                case 1259:
                     window.TexteditProBack = (TextBox)target;
                     return;
-                case 1254:
+                case 1260:
                     window.TexteditProFace = (TextBox)target;
                     return;
-                case 1255:
+                case 1261:
                     window.TexteditProLeft = (TextBox)target;
                     return;
-                case 1256:
+                case 1262:
                     window.TexteditProRight = (TextBox)target;
                     return;
-                case 1257:
+                case 1263:
                     window.TextEditRound_LD = (TextBox)target;
                     return;
-                case 1258:
+                case 1264:
                     window.TextEditRound_LU = (TextBox)target;
                     return;
-                case 1259:
+                case 1265:
                     window.TextEditRound_RD = (TextBox)target;
                     return;
-                case 1260:
+                case 1266:
                     window.TextEditRound_RU = (TextBox)target;
                     return;
-                case 1261:
+                case 1267:
                     window.TextEditValueALL = (TextBox)target;
                     return;
-                case 1262:
+                case 1268:
                     window.textElasticModulus = (TextBox)target;
                     return;
-                case 1263:
+                case 1269:
                     window.textHeight = (TextBox)target;
                     return;
-                case 1264:
+                case 1270:
                     window.textLength = (TextBox)target;
                     return;
-                case 1265:
+                case 1271:
                     window.textRotate_A = (TextBox)target;
                     return;
-                case 1266:
+                case 1272:
                     window.textRotate_A_Spin = (TextBox)target;
                     return;
-                case 1267:
+                case 1273:
                     window.textRotate_X = (TextBox)target;
                     return;
-                case 1268:
+                case 1274:
                     window.textRotate_X_Spin = (TextBox)target;
                     return;
-                case 1269:
+                case 1275:
                     window.textRotate_Y = (TextBox)target;
                     return;
-                case 1270:
+                case 1276:
                     window.textRotate_Y_Spin = (TextBox)target;
                     return;
-                case 1271:
+                case 1277:
                     window.textRotate_Z = (TextBox)target;
                     return;
-                case 1272:
+                case 1278:
                     window.textRotate_Z_Spin = (TextBox)target;
                     return;
-                case 1273:
+                case 1279:
                     window.textTonnage = (TextBox)target;
                     return;
-                case 1274:
+                case 1280:
                     window.textWidth = (TextBox)target;
                     return;
-                case 1275:
+                case 1281:
                     window.tglRot0 = (ToggleButton)target;
                     return;
-                case 1276:
+                case 1282:
                     window.tglRot180 = (ToggleButton)target;
                     return;
-                case 1277:
+                case 1283:
                     window.tglRot270 = (ToggleButton)target;
                     return;
-                case 1278:
+                case 1284:
                     window.tglRot90 = (ToggleButton)target;
                     return;
-                case 1279:
+                case 1285:
                     window.tglWillChangeShape = (ToggleButton)target;
                     return;
-                case 1280:
+                case 1286:
                     window.tglWillChangeSize = (ToggleButton)target;
                     return;
-                case 1281:
+                case 1287:
                     window.txgPlateMagnificationTopSH = (TextBox)target;
                     return;
-                case 1282:
-                    window.txtBasis = (TextBox)target;
-                    return;
-                case 1283:
-                    window.txtBevel = (TextBox)target;
-                    window.txtBevel.MouseWheel += window.OnMmTextWheelClamped;
-                    return;
-                case 1284:
-                    window.txtBoxFtPrtReferenceD = (TextBox)target;
-                    return;
-                case 1285:
-                    window.txtBoxFtPrtReferenceH = (TextBox)target;
-                    return;
-                case 1286:
-                    window.txtBoxFtPrtReferenceW = (TextBox)target;
-                    return;
-                case 1287:
-                    window.txtBoxSidePrtD = (TextBox)target;
-                    return;
                 case 1288:
-                    window.txtBoxSidePrtH = (TextBox)target;
+                    ((TextBox)target).MouseWheel += window.OnMmTextWheelClamped;
                     return;
                 case 1289:
-                    window.txtBoxSidePrtW = (TextBox)target;
+                    window.txtBoxFtPrtReferenceD = (TextBox)target;
                     return;
                 case 1290:
-                    window.txtMousePositionCut = (TextBox)target;
+                    window.txtBoxFtPrtReferenceH = (TextBox)target;
                     return;
                 case 1291:
-                    window.txtOffset = (TextBox)target;
-                    window.txtOffset.MouseWheel += window.OnOffsetTextWheel;
+                    window.txtBoxFtPrtReferenceW = (TextBox)target;
                     return;
                 case 1292:
-                    window.txtOver = (TextBox)target;
+                    window.txtBoxSidePrtD = (TextBox)target;
                     return;
                 case 1293:
-                    window.txtPlateMagnificationSideSH = (TextBox)target;
+                    window.txtBoxSidePrtH = (TextBox)target;
                     return;
                 case 1294:
-                    window.txtPlateMagnificationTopSD = (TextBox)target;
+                    window.txtBoxSidePrtW = (TextBox)target;
                     return;
                 case 1295:
-                    window.txtWidth = (TextBox)target;
+                    window.txtMousePositionCut = (TextBox)target;
                     return;
                 case 1296:
-                    window.XSize = (TextBox)target;
+                    ((TextBox)target).MouseWheel += window.OnOffsetTextWheel;
                     return;
                 case 1297:
-                    window.ZSize = (TextBox)target;
+                    window.txtPlateMagnificationSideSH = (TextBox)target;
                     return;
                 case 1298:
-                    ((Fluent.Button)target).Click += window.OnApplyPropertiesClick;
+                    window.txtPlateMagnificationTopSD = (TextBox)target;
                     return;
                 case 1299:
-                    ((Fluent.Button)target).Click += window.OnCalculatorButtonClick;
+                    window.XSize = (TextBox)target;
                     return;
                 case 1300:
-                    ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
+                    window.ZSize = (TextBox)target;
                     return;
                 case 1301:
-                    ((Fluent.Button)target).Click += window.OnCalculateDeflection;
+                    ((Fluent.Button)target).Click += window.OnApplyPropertiesClick;
                     return;
                 case 1302:
-                    window.TabGroup = (TabItem)target;
+                    ((Fluent.Button)target).Click += window.OnCalculatorButtonClick;
                     return;
                 case 1303:
+                    ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
+                    return;
+                case 1304:
+                    ((Fluent.Button)target).Click += window.OnCalculateDeflection;
+                    return;
+                case 1305:
+                    window.TabGroup = (TabItem)target;
+                    return;
+                case 1306:
                     window.checkBox_GroupCriteria = (CheckBox)target;
                     window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
-                case 1304:
+                case 1307:
                     window.drawToolsGroup = (StackPanel)target;
                     return;
-                case 1305:
+                case 1308:
                     window.editToolsGroup = (StackPanel)target;
                     return;
-                case 1306:
+                case 1309:
                     window.tabCutFigure = (TabItem)target;
                     return;
-                case 1307:
+                case 1310:
                     window.btnCutFigure = (Fluent.Button)target;
                     return;
-                case 1308:
+                case 1311:
                     window.chkCutFrontVisible = (CheckBox)target;
                     return;
-                case 1309:
+                case 1312:
                     window.figureModePanel = (StackPanel)target;
                     return;
-                case 1310:
+                case 1313:
                     window.grpCutFigure = (GroupBox)target;
                     return;
-                case 1311:
+                case 1314:
                     window.menuCuttingList = (ListBox)target;
                     return;
-                case 1312:
+                case 1315:
                     window.menuDeleteNewPage = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnDeleteElementClick;
                     return;
-                case 1313:
+                case 1316:
                     window.menuDownOrder = (MenuItem)target;
                     return;
-                case 1314:
+                case 1317:
                     window.menuListCopyboard = (MenuItem)target;
                     return;
-                case 1315:
+                case 1318:
                     window.menuNewTing = (MenuItem)target;
                     return;
-                case 1316:
+                case 1319:
                     window.menuResize = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnFitSizeClick;
                     return;
-                case 1317:
+                case 1320:
                     window.menuUpOrder = (MenuItem)target;
                     return;
-                case 1318:
+                case 1321:
                     window.pnlCutFigure = (StackPanel)target;
                     return;
-                case 1319:
+                case 1322:
                     window.pnlFigureInfo = (StackPanel)target;
                     return;
-                case 1320:
+                case 1323:
                     window.pnlFigureStatus = (StackPanel)target;
                     return;
-                case 1321:
+                case 1324:
                     window.toolCutOut = (Fluent.Button)target;
                     return;
-                case 1322:
+                case 1325:
                     ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
                     return;
-                case 1323:
+                case 1326:
                     ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
                     return;
-                case 1324:
+                case 1327:
                     window.ribbonTabAddObject = (TabItem)target;
                     return;
-                case 1325:
+                case 1328:
                     window.ControlPanel_HoleModels = (GroupBox)target;
                     return;
-                case 1326:
+                case 1329:
                     window.menuItem_AddObj = (MenuItem)target;
                     return;
-                case 1327:
+                case 1330:
                     window.Ribbon_Btn_MakeGear = (Fluent.Button)target;
                     return;
-                case 1328:
+                case 1331:
                     window.Ribbon_Btn_MakeProtractor = (Fluent.Button)target;
                     return;
-                case 1329:
+                case 1332:
                     window.Ribbon_Btn_MakeRack = (Fluent.Button)target;
                     return;
-                case 1330:
+                case 1333:
                     window.Ribbon_Btn_MakeReserve = (Fluent.Button)target;
                     return;
-                case 1331:
+                case 1334:
                     window.Ribbon_Btn_MakeTwisteNut = (Fluent.Button)target;
                     return;
-                case 1332:
+                case 1335:
                     window.shdShapeMenu = (GroupBox)target;
                     return;
-                case 1333:
+                case 1336:
                     window.shdShapeOperationMenu = (GroupBox)target;
                     return;
-                case 1334:
+                case 1337:
                     window.shdShapeSelectionMenu = (GroupBox)target;
                     return;
-                case 1335:
+                case 1338:
                     window.tbToggleAddObj = (ToggleButton)target;
                     return;
-                case 1336:
+                case 1339:
                     window.tbToggleMove = (ToggleButton)target;
                     return;
-                case 1337:
+                case 1340:
                     window.tabModeling = (TabItem)target;
                     return;
-                case 1338:
+                case 1341:
                     window.AreaSelect = (ToggleButton)target;
                     window.AreaSelect.Click += window.OnSelectionCheck;
                     return;
-                case 1339:
+                case 1342:
                     window.break1 = (Fluent.Button)target;
                     return;
-                case 1340:
+                case 1343:
                     window.break2 = (Fluent.Button)target;
                     return;
-                case 1341:
+                case 1344:
                     window.breakAll = (Fluent.Button)target;
                     return;
-                case 1342:
+                case 1345:
                     window.btgButtonPriceExceptFromEstimation_Square = (ToggleButton)target;
                     window.btgButtonPriceExceptFromEstimation_Square.Click += window.OnNoAggregateToggleClick;
                     return;
-                case 1343:
+                case 1346:
                     window.btnAppendLine = (Fluent.Button)target;
                     return;
-                case 1344:
+                case 1347:
                     window.btnEditShape = (ToggleButton)target;
                     return;
-                case 1345:
+                case 1348:
                     window.btnLimit01 = (Fluent.Button)target;
                     return;
-                case 1346:
+                case 1349:
                     window.btnLimit02 = (Fluent.Button)target;
                     return;
-                case 1347:
+                case 1350:
                     window.btnLimit03 = (Fluent.Button)target;
                     return;
-                case 1348:
+                case 1351:
                     window.btnLimit04 = (Fluent.Button)target;
                     return;
-                case 1349:
+                case 1352:
                     window.btnLimit05 = (Fluent.Button)target;
                     return;
-                case 1350:
+                case 1353:
                     window.btnLimit06 = (Fluent.Button)target;
                     return;
-                case 1351:
+                case 1354:
                     window.btnLimit07 = (Fluent.Button)target;
                     return;
-                case 1352:
+                case 1355:
                     window.btnLimit08 = (Fluent.Button)target;
                     return;
-                case 1353:
+                case 1356:
                     window.btnLimit09 = (Fluent.Button)target;
                     return;
-                case 1354:
+                case 1357:
                     window.btnLimit10 = (Fluent.Button)target;
                     return;
-                case 1355:
+                case 1358:
                     window.btnLimit11 = (Fluent.Button)target;
                     return;
-                case 1356:
+                case 1359:
                     window.btnLimit12 = (Fluent.Button)target;
                     return;
-                case 1357:
+                case 1360:
                     window.btnLimit13 = (Fluent.Button)target;
                     return;
-                case 1358:
+                case 1361:
                     window.btnLimit14 = (Fluent.Button)target;
                     return;
-                case 1359:
+                case 1362:
                     window.btnLimit15 = (Fluent.Button)target;
                     return;
-                case 1360:
+                case 1363:
                     window.btnLimit16 = (Fluent.Button)target;
                     return;
-                case 1361:
+                case 1364:
                     window.btnLimit17 = (Fluent.Button)target;
                     return;
-                case 1362:
+                case 1365:
                     window.btnLimit18 = (Fluent.Button)target;
                     return;
-                case 1363:
+                case 1366:
                     window.btnLimit19 = (Fluent.Button)target;
                     return;
-                case 1364:
+                case 1367:
                     window.btnLimit20 = (Fluent.Button)target;
                     return;
-                case 1365:
+                case 1368:
                     window.btnLockedOp01 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1366:
+                case 1369:
                     window.btnLockedOp02 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1367:
+                case 1370:
                     window.btnLockedOp03 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1368:
+                case 1371:
                     window.btnLockedOp04 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1369:
+                case 1372:
                     window.btnMove = (ToggleButton)target;
                     return;
-                case 1370:
+                case 1373:
                     window.btnObjectCol00 = (Fluent.Button)target;
                     window.btnObjectCol00.Click += window.OnApplyColorClick;
                     return;
-                case 1371:
+                case 1374:
                     window.btnObjectCol01 = (Fluent.Button)target;
                     window.btnObjectCol01.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1372:
+                case 1375:
                     window.btnObjectCol02 = (Fluent.Button)target;
                     window.btnObjectCol02.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1373:
+                case 1376:
                     window.btnObjectCol03 = (Fluent.Button)target;
                     window.btnObjectCol03.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1374:
+                case 1377:
                     window.btnSelectMode = (ToggleButton)target;
                     return;
-                case 1375:
+                case 1378:
                     window.btnShapeRotation = (Fluent.Button)target;
                     return;
-                case 1376:
+                case 1379:
                     window.btnUnion = (Fluent.Button)target;
                     window.btnUnion.Tag = global::App.Strings.StringTable.UnionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1377:
+                case 1380:
                     window.checkBox_AdditionalAlign = (CheckBox)target;
                     return;
-                case 1378:
+                case 1381:
                     window.checkBox_AdditionalSide = (CheckBox)target;
                     return;
-                case 1379:
+                case 1382:
                     window.checkBox_Dummy = (CheckBox)target;
                     return;
-                case 1380:
+                case 1383:
                     window.cmbMode = (ComboBox)target;
                     return;
-                case 1381:
+                case 1384:
                     window.cog3d = (CheckBox)target;
                     return;
-                case 1382:
+                case 1385:
                     window.cog3dMov = (CheckBox)target;
                     return;
-                case 1383:
+                case 1386:
                     window.imgCopy = (Fluent.Button)target;
                     return;
-                case 1384:
+                case 1387:
                     window.imgLeft90 = (Fluent.Button)target;
                     return;
-                case 1385:
+                case 1388:
                     window.imgRight90 = (Fluent.Button)target;
                     return;
-                case 1386:
+                case 1389:
                     window.imgRotate180 = (Fluent.Button)target;
                     return;
-                case 1387:
+                case 1390:
                     window.imgRotate90 = (Fluent.Button)target;
                     return;
-                case 1388:
+                case 1391:
                     window.modeAggregate = (ToggleButton)target;
                     return;
-                case 1389:
+                case 1392:
                     window.rectObjectColor = (Rectangle)target;
                     return;
-                case 1390:
+                case 1393:
                     window.rectObjectColorOnMenu = (Rectangle)target;
                     return;
-                case 1391:
+                case 1394:
                     window.rectObjectColorOnPanel = (Rectangle)target;
                     return;
-                case 1392:
+                case 1395:
                     window.Ribbon_Btn_A = (Fluent.Button)target;
                     return;
-                case 1393:
+                case 1396:
                     window.Ribbon_Btn_BackImage = (Fluent.Button)target;
                     return;
-                case 1394:
+                case 1397:
                     window.Ribbon_Btn_Disp = (Fluent.Button)target;
                     return;
-                case 1395:
+                case 1398:
                     window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
                     return;
-                case 1396:
+                case 1399:
                     window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
                     return;
-                case 1397:
+                case 1400:
                     window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
                     return;
-                case 1398:
+                case 1401:
                     window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
                     return;
-                case 1399:
+                case 1402:
                     window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
                     return;
-                case 1400:
+                case 1403:
                     window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
                     return;
-                case 1401:
+                case 1404:
                     window.Ribbon_LeftAfterButton = (Fluent.Button)target;
                     return;
-                case 1402:
+                case 1405:
                     window.Ribbon_LeftBeforButton = (Fluent.Button)target;
                     return;
-                case 1403:
+                case 1406:
                     window.Ribbon_License = (Fluent.ToggleButton)target;
                     return;
-                case 1404:
+                case 1407:
                     window.Ribbon_Menu_HelpMovie = (Fluent.Button)target;
                     return;
-                case 1405:
+                case 1408:
                     window.Ribbon_MoveObject = (ToggleButton)target;
                     return;
-                case 1406:
+                case 1409:
                     window.Ribbon_MoveObjectAlign = (Fluent.Button)target;
                     return;
-                case 1407:
+                case 1410:
                     window.Ribbon_MoveObjectYRotMinus = (Fluent.Button)target;
                     return;
-                case 1408:
+                case 1411:
                     window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
                     return;
-                case 1409:
+                case 1412:
                     window.Ribbon_Tgl_Capture = (ToggleButton)target;
                     window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
                     return;
-                case 1410:
+                case 1413:
                     window.Ribbon_Tgl_Debug = (Fluent.ToggleButton)target;
                     return;
-                case 1411:
+                case 1414:
                     window.tbtnSubPick = (ToggleButton)target;
                     return;
-                case 1412:
+                case 1415:
                     window.tbtnzoomOut = (ToggleButton)target;
                     return;
-                case 1413:
+                case 1416:
                     window.ToolBarTabModeling = (GroupBox)target;
                     return;
-                case 1414:
+                case 1417:
                     ((Fluent.ToggleButton)target).Click += window.OnSelectRotFixModeClick;
                     return;
-                case 1415:
+                case 1418:
                     ((Fluent.Button)target).Click += window.OnLayObjectsFlatClick;
                     return;
-                case 1416:
+                case 1419:
                     ((Fluent.Button)target).Click += window.OnApplyColorClick;
                     return;
-                case 1417:
+                case 1420:
                     ((Fluent.Button)target).Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1418:
+                case 1421:
                     window.ahv = (Slider)target;
                     window.ahv.ValueChanged += window.OnFloorMainBrightnessChanged;
                     return;
-                case 1419:
+                case 1422:
                     window.ahw = (Slider)target;
                     window.ahw.ValueChanged += window.OnFloorSubBrightnessChanged;
                     return;
-                case 1420:
+                case 1423:
                     window.AxAnt_slider = (Slider)target;
                     return;
-                case 1421:
+                case 1424:
                     window.btnGuideLocked1 = (Fluent.Button)target;
                     return;
-                case 1422:
+                case 1425:
                     window.btnGuideLocked2 = (Fluent.Button)target;
                     return;
-                case 1423:
+                case 1426:
                     window.btnLight00 = (Fluent.Button)target;
                     return;
-                case 1424:
+                case 1427:
                     window.btnLight01 = (Fluent.Button)target;
                     return;
-                case 1425:
+                case 1428:
                     window.btnLight02 = (Fluent.Button)target;
                     return;
-                case 1426:
+                case 1429:
                     window.btnLight03 = (Fluent.Button)target;
                     return;
-                case 1427:
+                case 1430:
                     window.btnLightEnable = (Fluent.Button)target;
                     return;
-                case 1428:
+                case 1431:
                     window.btnShowLight = (Fluent.Button)target;
                     return;
-                case 1429:
+                case 1432:
                     window.btnViewEdge = (ToggleButton)target;
                     return;
-                case 1430:
+                case 1433:
                     window.btnViewFace = (ToggleButton)target;
                     return;
-                case 1431:
+                case 1434:
                     window.btnViewFaceEdge = (ToggleButton)target;
                     return;
-                case 1432:
+                case 1435:
                     window.btnViewFaceEdgeAll = (ToggleButton)target;
                     return;
-                case 1433:
+                case 1436:
                     window.btnViewOption1 = (Fluent.Button)target;
                     return;
-                case 1434:
+                case 1437:
                     window.btnViewOption2 = (Fluent.Button)target;
                     return;
-                case 1435:
+                case 1438:
                     window.cb3DView = (CheckBox)target;
                     return;
-                case 1436:
+                case 1439:
                     window.cbBandMode = (ComboBox)target;
                     return;
-                case 1437:
+                case 1440:
                     window.chkCutPlaneFront = (CheckBox)target;
                     return;
-                case 1438:
+                case 1441:
                     window.drawModeComboBox = (ComboBox)target;
                     window.drawModeComboBox.SelectionChanged += window.OnDrawModeSelectionChanged;
                     return;
-                case 1439:
+                case 1442:
                     window.drawStyleComboBox = (ComboBox)target;
                     window.drawStyleComboBox.SelectionChanged += window.OnDrawStyleChanged;
                     return;
-                case 1440:
+                case 1443:
                     window.floorBright = (Slider)target;
                     return;
-                case 1441:
+                case 1444:
                     window.floorDiv = (ComboBox)target;
                     window.floorDiv.SelectionChanged += window.OnFloorGridDivChanged;
                     return;
-                case 1442:
+                case 1445:
                     window.floorPitch = (ComboBox)target;
                     window.floorPitch.SelectionChanged += window.OnFloorGridPitchChanged;
                     return;
-                case 1443:
+                case 1446:
                     window.floorTreshold = (Slider)target;
                     return;
-                case 1444:
+                case 1447:
                     window.grid_Separator = (GridSplitter)target;
                     return;
-                case 1445:
+                case 1448:
                     window.guideCheckBox = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnEnabledToggled;
                     return;
-                case 1446:
+                case 1449:
                     window.rbtnAutoSpeed01 = (ToggleButton)target;
                     return;
-                case 1447:
+                case 1450:
                     window.rbtnAutoSpeed02 = (ToggleButton)target;
                     return;
-                case 1448:
+                case 1451:
                     window.rbtnEffectSound = (ToggleButton)target;
                     window.rbtnEffectSound.Click += window.OnMuteToggled;
                     return;
-                case 1449:
+                case 1452:
                     window.rbtnLightFollow = (ToggleButton)target;
                     return;
-                case 1450:
+                case 1453:
                     window.rbtnStumpMenu = (ToggleButton)target;
                     return;
-                case 1451:
+                case 1454:
                     window.snapGuide = (CheckBox)target;
                     return;
-                case 1452:
+                case 1455:
                     window.toggleBackGroundType01 = (ToggleButton)target;
                     window.toggleBackGroundType01.Click += window.OnBackgroundModeClick;
                     return;
-                case 1453:
+                case 1456:
                     window.toggleBackGroundType02 = (ToggleButton)target;
                     window.toggleBackGroundType02.Click += window.OnBackgroundModeClick;
                     return;
-                case 1454:
+                case 1457:
                     window.toggleBackGroundType03 = (ToggleButton)target;
                     window.toggleBackGroundType03.Click += window.OnBackgroundModeClick;
                     return;
-                case 1455:
+                case 1458:
                     window.toggleButtonEditMode = (ToggleButton)target;
                     window.toggleButtonEditMode.Click += window.OnPanelToggleClick;
                     return;
-                case 1456:
+                case 1459:
                     window.toggleSceneBrightness = (ToggleButton)target;
                     return;
-                case 1457:
+                case 1460:
                     window.toggleSolid = (ToggleButton)target;
                     return;
-                case 1458:
+                case 1461:
                     window.toggleWireSolid = (ToggleButton)target;
                     return;
-                case 1459:
+                case 1462:
                     window.toggleWireSolidHidden = (ToggleButton)target;
                     return;
-                case 1460:
+                case 1463:
                     ((Fluent.Button)target).Click += window.StartFullRotation;
                     return;
-                case 1461:
+                case 1464:
                     ((Fluent.Button)target).Click += window.OnResetFloorGridClick;
                     return;
-                case 1462:
+                case 1465:
                     ((Fluent.Button)target).Click += window.OnRenderRequested;
                     return;
-                case 1463:
+                case 1466:
                     window.OptGroup = (TabItem)target;
                     return;
-                case 1464:
+                case 1467:
                     window.abp = (Fluent.Button)target;
                     return;
-                case 1465:
+                case 1468:
                     window.acj = (Image)target;
                     return;
-                case 1466:
+                case 1469:
                     window.aev = (ToggleButton)target;
                     return;
-                case 1467:
+                case 1470:
                     window.aew = (ToggleButton)target;
                     return;
-                case 1468:
+                case 1471:
                     window.aex = (Fluent.Button)target;
                     return;
-                case 1469:
+                case 1472:
                     window.aey = (Fluent.Button)target;
                     return;
-                case 1470:
+                case 1473:
                     window.aez = (Fluent.Button)target;
                     return;
-                case 1471:
+                case 1474:
                     window.afm = (Fluent.DropDownButton)target;
                     return;
-                case 1472:
+                case 1475:
                     window.agi = (Fluent.Button)target;
                     return;
-                case 1473:
+                case 1476:
                     window.agj = (Fluent.Button)target;
                     return;
-                case 1474:
+                case 1477:
                     window.agk = (Fluent.Button)target;
                     return;
-                case 1475:
+                case 1478:
                     window.ahe = (Fluent.Button)target;
                     return;
-                case 1476:
+                case 1479:
                     window.asi = (Fluent.Button)target;
                     return;
-                case 1477:
+                case 1480:
                     window.azn = (Fluent.Button)target;
                     window.azn.Click += window.ToggleLayerColorMode;
                     return;
-                case 1478:
+                case 1481:
                     window.btnEnvironmentInformation = (ToggleButton)target;
                     return;
-                case 1479:
+                case 1482:
                     window.cmbInformationSend = (ComboBox)target;
                     return;
-                case 1480:
+                case 1483:
                     window.grdInformationSend = (Grid)target;
                     return;
-                case 1481:
+                case 1484:
                     window.grdInformationSend2 = (GroupBox)target;
                     return;
-                case 1482:
+                case 1485:
                     window.LbTipsNavi = (TextBlock)target;
                     return;
-                case 1483:
+                case 1486:
                     window.menuItemManual = (MenuItem)target;
                     return;
-                case 1484:
+                case 1487:
                     window.popType = (Popup)target;
                     return;
-                case 1485:
+                case 1488:
                     window.rpwAttention = (Popup)target;
                     return;
-                case 1486:
+                case 1489:
                     window.toolTabInformationSend = (Fluent.Button)target;
                     return;
-                case 1487:
+                case 1490:
                     window.txtAutoPlay = (TextBox)target;
                     return;
-                case 1488:
+                case 1491:
                     window.txtOSVersion = (TextBox)target;
                     return;
-                case 1489:
+                case 1492:
                     window.txtUserInfo = (TextBox)target;
                     return;
-                case 1490:
+                case 1493:
                     window.txtVersion = (Label)target;
                     return;
-                case 1491:
+                case 1494:
                     window.txtVersionOpenGL = (TextBox)target;
                     return;
-                case 1492:
+                case 1495:
                     ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
                     return;
-                case 1493:
+                case 1496:
                     ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
                     return;
-                case 1494:
+                case 1497:
                     window.bae = (ComboBox)target;
                     return;
-                case 1495:
+                case 1498:
                     window.baf = (ComboBox)target;
                     return;
-                case 1496:
+                case 1499:
                     window.btnWorkPlane = (ToggleButton)target;
                     return;
-                case 1497:
+                case 1500:
                     window.Button_CopyToClipBoard = (Fluent.Button)target;
                     return;
-                case 1498:
+                case 1501:
                     window.comboBox_AdditionalMode = (ComboBox)target;
                     return;
-                case 1499:
+                case 1502:
                     window.comboBox_AdditionalType = (ComboBox)target;
                     return;
-                case 1500:
+                case 1503:
                     window.Expand_GrpObj = (Expander)target;
                     window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 1501:
+                case 1504:
                     window.expDesignMode = (Expander)target;
                     return;
-                case 1502:
+                case 1505:
                     window.expImageEdit = (Expander)target;
                     return;
-                case 1503:
+                case 1506:
                     window.expLineMode = (Expander)target;
                     return;
-                case 1504:
+                case 1507:
                     window.expNumber = (Expander)target;
                     return;
-                case 1505:
+                case 1508:
                     window.materialEditPanel = (StackPanel)target;
                     return;
-                case 1506:
+                case 1509:
                     window.materialListPanel = (StackPanel)target;
                     return;
-                case 1507:
+                case 1510:
                     window.rdoColorMode = (ComboBox)target;
                     return;
-                case 1508:
+                case 1511:
                     window.tabRightPalette = (StackPanel)target;
                     return;
-                case 1509:
+                case 1512:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1510:
+                case 1513:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1511:
+                case 1514:
                     window.tabItemModel = (TabItem)target;
                     return;
-                case 1512:
+                case 1515:
                     window.objPnlLayout = (TabItem)target;
                     return;
-                case 1513:
+                case 1516:
                     window.Ribbon_Tab_Optimize = (TabItem)target;
+                    return;
+                case 1517:
+                    ((MenuItem)target).Click += window.OnCopyItemClick;
+                    return;
+                case 1518:
+                    ((MenuItem)target).Click += window.OnMaterialDeleteClick;
                     return;
                 }
                 window._contentLoaded = true;
