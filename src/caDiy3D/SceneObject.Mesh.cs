@@ -371,7 +371,7 @@ namespace caDiy3D
                     Color4 c = LayerColor == default(Color4) ? Diffuse : LayerColor;
                     GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Diffuse, c);
                     GL.Material(MaterialFace.FrontAndBack, MaterialParameter.Specular, new Color4(Specular, Specular, Specular, 1f));
-                    // TextureID 0 は材質なし。それ以外は形状の座標から 0.3 m ごとに繰り返す (S は長さ Z、T は X+Y の向き)
+                    // TextureID 0 はテクスチャなし。それ以外は形状の座標から 0.3 m ごとに繰り返して貼る (S は長さ Z、T は X+Y の向き)
                     if (TextureID > 0)
                     {
                         GL.Enable(EnableCap.Texture2D);
