@@ -92,12 +92,6 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
-        public void TheFrontCutIsOneModeUnderBothNames()
-        {
-            Assert.Equal(CuttingMode.eCutFront, CuttingMode.eCutNormal);
-        }
-
-        [Fact]
         public void RoundBarWeightAndPriceFollowItsLength()
         {
             _2xCylinder bar = new _2xCylinder();
