@@ -145,16 +145,17 @@ namespace caDiy3D
                 DrawAnnotation(obj);
             }
 
-            // 実寸印刷の枠 (RealPrintFrameMode のカメラ): 用紙の向き・割り付け・印刷範囲から
-            if (camera.RealPrintFrameMode)
+            // 実寸印刷の枠 (RealPrintFrameMode のカメラ): 用紙の向き・割り付け・印刷範囲から。画面の目安なので、
+            // 実寸で描くページ (RENDER_IMAGE: 印刷・PDF・下見の画像) には描かない
+            if (camera.RealPrintFrameMode && mode != RenderMode.RENDER_IMAGE)
             {
                 m_PrintPreview.Draw(camera, comboStackMode.SelectedIndex, comboPrintArrangement.SelectedIndex, m_PrintableArea, GetOpenGLVersion(), width, height);
                 // Draw leaves a pixel projection: the camera's comes back for what is drawn after it
                 LoadCameraMatrices(camera, width, height, mode == RenderMode.RENDER_IMAGE);
             }
 
-            // 選択の枠
-            if (m_SelectedObjects != null && (m_HotButton == null || m_HotButton.IsVisible_AABB))
+            // 選択の枠 (今の図面の選択なので画面だけ: ページ・下見の画像には描かない)
+            if (mode != RenderMode.RENDER_IMAGE && m_SelectedObjects != null && (m_HotButton == null || m_HotButton.IsVisible_AABB))
             {
                 foreach (SceneObject obj in m_SelectedObjects)
                 {
