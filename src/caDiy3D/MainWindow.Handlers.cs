@@ -766,17 +766,20 @@ namespace caDiy3D
             OnOpenErrorLogClick(sender, e);
         }
 
+        /// <summary>バージョンとシステムの情報は GL の準備 (InitializeRendering) で出してある</summary>
         private void OnAboutClick(object sender, RoutedEventArgs e)
         {
             BackstageTabAbout.IsSelected = true;
             Backstage.IsOpen = true;
             ShowUserInfo();
-            ShowSystemInfo();
         }
 
+        /// <summary>アップデートの確認: 入れたライセンスキーで前の版からこの版へ更新できるかをライセンス検査 (ModelUtility) に聞いて見せる (登録はしない)</summary>
         private void OnCheckUpdateClick(object sender, RoutedEventArgs e)
         {
-            OnOpenManualClick(sender, e);
+            int major = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(MainWindow).Assembly.Location).ProductMajorPart;
+            string message = ModelUtility.LicenseUpdateCheckError(string.Empty, LicenseKeyTextBox.Text, major, major - 1);
+            MessageBox.Show(message ?? Properties.Resources.lcnmianNotRegist, Properties.Resources.mainmsgTtlConf, MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
         private void OnLicenseClick(object sender, RoutedEventArgs e)
