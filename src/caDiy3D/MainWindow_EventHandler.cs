@@ -726,6 +726,8 @@ namespace caDiy3D
         private void ToggleCaptureMode(object sender, RoutedEventArgs e)
         {
             ToggleButton control = (ToggleButton)Ribbon_Tgl_Capture;
+            // 取り込む範囲はビューのドラッグで囲む (AreaSelect の間、CanvasMouseDown/Move は選ばずに四角だけを作る)
+            AreaSelect.IsChecked = control.IsChecked == true;
             // While capture mode is on, clipboard copy and print preview are disabled. Turning it
             // off restores them and sets the disable tooltips back.
             if (control.IsChecked == true)
@@ -764,6 +766,7 @@ namespace caDiy3D
             // Capture mode is switched off before anything else, whether or not the copy succeeds.
             ToggleButton control = (ToggleButton)Ribbon_Tgl_Capture;
             control.IsChecked = false;
+            AreaSelect.IsChecked = false;
 
             print( "" );
 
