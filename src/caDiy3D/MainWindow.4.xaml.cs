@@ -275,6 +275,7 @@ namespace caDiy3D
             // Loading the preview can refill the layer list, so the current entries are copied
             // here and put back at the end.
             List< LayerListItem > layerIndex = new List< LayerListItem >();
+            object selectedLayer = lbxLayer.SelectedItem;
 
             foreach (UIElement item in lbxLayer.Items)
             {
@@ -357,6 +358,7 @@ namespace caDiy3D
                 lbxLayer.Items.Clear();
                 foreach (LayerListItem item in layerIndex)
                     lbxLayer.Items.Add(item);
+                lbxLayer.SelectedItem = selectedLayer;
             }
         }
 

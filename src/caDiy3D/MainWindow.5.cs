@@ -854,8 +854,8 @@ namespace caDiy3D
             sr.Close();
 
             // A rule name is taken from the file only when none is set yet, so a loaded file never
-            // replaces one that exists.
-            if(MmRu_GetRuleName() == "" && fileR.user != null && fileR.user.Count() > 0)
+            // replaces one that exists. 履歴の下見 (paramUpdate) は今の図面のルール名・木取り図・表示を変えない。
+            if(!paramUpdate && MmRu_GetRuleName() == "" && fileR.user != null && fileR.user.Count() > 0)
             {
                 MmRu_SetRuleName(fileR.user);
             }
@@ -1205,8 +1205,11 @@ namespace caDiy3D
 
             // The cut list is loaded after every object has its final ID, so the remapped IDs are
             // what it sees.
-            m_cl.Load(fileR,Aggregate);
-            m_cl.RefreshAggregateList(m_listOperationObject);
+            if (!paramUpdate)
+            {
+                m_cl.Load(fileR,Aggregate);
+                m_cl.RefreshAggregateList(m_listOperationObject);
+            }
 
             cmbMode.SelectedIndex = 0;
 
@@ -1217,7 +1220,10 @@ namespace caDiy3D
             {
                 pds_Model = fileR.camera;
                 SetCamera(ref pds_Model, paramUpdate);
-
+            }
+            // 文字の大きさ・遠近感・表示の仕方・レイヤー色は開いた図面のもの (下見では変えない)
+            if (!Aggregate && !paramUpdate)
+            {
                 switch (fileR.ObjectTextSize)
                 {
                     case TextSize.e_TextSizeLarge:
