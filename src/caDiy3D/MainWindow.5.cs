@@ -745,6 +745,8 @@ namespace caDiy3D
                         m_lastOperationFile = "";
                     }
                     ChangeWindowTitle(m_lastOperationFile);
+                    // 通常の視点の図面はフィギュアモードで (履歴・ドロップ・起動引数から開く時と同じ)
+                    List3D.IsFigureMode = m_Camera.ViewingMode == ViewingMode.eViewingEye;
 
                     RefreshUndoList(m_listOperationObject);
                     SetUndoRedoButtons(false);
