@@ -64,10 +64,10 @@ namespace caDiy3D
         internal ComboBox ExportFormatComboBox;
         internal Fluent.Button ExportButton;
         internal Fluent.BackstageTabItem BackstageTabAbout;
-        internal TextBlock AboutTextBlock;
+        internal TextBlock txtUserInfo;
         internal Button LicenseButton;
         internal Button CheckUpdateButton;
-        internal TextBlock VersionInfoTextBlock;
+        internal Label txtVersion;
         internal TextBlock CopyrightTextBlock;
         internal Label LicenseKeyLabel;
         internal TextBox LicenseKeyTextBox;

@@ -1124,8 +1124,6 @@ namespace caDiy3D
         internal TextBox txtPlateMagnificationSideSH;
         internal TextBox txtPlateMagnificationTopSD;
         internal TextBox txtSpecificGravity;
-        internal TextBox txtUserInfo;
-        internal Label txtVersion;
         internal TextBox txtVersionOpenGL;
         internal Image Userimage_Lists;
         internal FrameworkElement UVMap;

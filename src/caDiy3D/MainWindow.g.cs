@@ -204,7 +204,7 @@ namespace caDiy3D {
                     window.BackstageTabAbout = (Fluent.BackstageTabItem)target;
                     return;
                 case 54:
-                    window.AboutTextBlock = (TextBlock)target;
+                    window.txtUserInfo = (TextBlock)target;
                     return;
                 case 55:
                     window.LicenseButton = (Button)target;
@@ -215,7 +215,7 @@ namespace caDiy3D {
                     window.CheckUpdateButton.Click += window.OnCheckUpdateClick;
                     return;
                 case 57:
-                    window.VersionInfoTextBlock = (TextBlock)target;
+                    window.txtVersion = (Label)target;
                     return;
                 case 58:
                     window.CopyrightTextBlock = (TextBlock)target;
@@ -5289,87 +5289,81 @@ namespace caDiy3D {
                     window.txtOSVersion = (TextBox)target;
                     return;
                 case 1494:
-                    window.txtUserInfo = (TextBox)target;
-                    return;
-                case 1495:
-                    window.txtVersion = (Label)target;
-                    return;
-                case 1496:
                     window.txtVersionOpenGL = (TextBox)target;
                     return;
-                case 1497:
+                case 1495:
                     ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
                     return;
-                case 1498:
+                case 1496:
                     ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
                     return;
-                case 1499:
+                case 1497:
                     window.bae = (ComboBox)target;
                     return;
-                case 1500:
+                case 1498:
                     window.baf = (ComboBox)target;
                     return;
-                case 1501:
+                case 1499:
                     window.btnWorkPlane = (ToggleButton)target;
                     return;
-                case 1502:
+                case 1500:
                     window.Button_CopyToClipBoard = (Fluent.Button)target;
                     return;
-                case 1503:
+                case 1501:
                     window.comboBox_AdditionalMode = (ComboBox)target;
                     return;
-                case 1504:
+                case 1502:
                     window.comboBox_AdditionalType = (ComboBox)target;
                     return;
-                case 1505:
+                case 1503:
                     window.Expand_GrpObj = (Expander)target;
                     window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 1506:
+                case 1504:
                     window.expDesignMode = (Expander)target;
                     return;
-                case 1507:
+                case 1505:
                     window.expImageEdit = (Expander)target;
                     return;
-                case 1508:
+                case 1506:
                     window.expLineMode = (Expander)target;
                     return;
-                case 1509:
+                case 1507:
                     window.expNumber = (Expander)target;
                     return;
-                case 1510:
+                case 1508:
                     window.materialEditPanel = (StackPanel)target;
                     return;
-                case 1511:
+                case 1509:
                     window.materialListPanel = (StackPanel)target;
                     return;
-                case 1512:
+                case 1510:
                     window.rdoColorMode = (ComboBox)target;
                     return;
-                case 1513:
+                case 1511:
                     window.tabRightPalette = (StackPanel)target;
                     return;
-                case 1514:
+                case 1512:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1515:
+                case 1513:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1516:
+                case 1514:
                     window.tabItemModel = (TabItem)target;
                     return;
-                case 1517:
+                case 1515:
                     window.objPnlLayout = (TabItem)target;
                     return;
-                case 1518:
+                case 1516:
                     window.Ribbon_Tab_Optimize = (TabItem)target;
                     return;
-                case 1519:
+                case 1517:
                     ((MenuItem)target).Click += window.OnCopyItemClick;
                     return;
-                case 1520:
+                case 1518:
                     ((MenuItem)target).Click += window.OnMaterialDeleteClick;
                     return;
                 }
