@@ -1204,6 +1204,11 @@ namespace caDiy3D
             {
                 RefreshUndoList(listOperationObject);
             }
+            // 次に振る ID は図面のどの ID よりも上から (NextSequenceNumber は図面を見ずに数を進めるだけ)
+            if (listOperationObject == m_Objects)
+            {
+                UpdateNextUniqueId(m_Objects);
+            }
 
             // The cut list is loaded after every object has its final ID, so the remapped IDs are
             // what it sees.
