@@ -212,14 +212,14 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// モードが変わったら、そのモードのものでないモードのボタンのチェックを外す: 計測などボタンのないモードに入ったあとや、
+        /// モードが変わったら、そのモードのものでないモードのボタンのチェックを外す: 計測や軸を決めた回転など、編集モードのボタンのないモードに入ったあとや、
         /// コードが移動モードに戻したあとも、チェックしてあったボタン (V/R/S/C/E) でそのモードをもう一度選べる
         /// </summary>
         private void OnModelingModeChanged(object sender, EventArgs e)
         {
             ModelingMode mode = m_HotButton.Mode;
             Fluent.ToggleButton current = mode == ModelingMode.eModelingMove ? Ribbon_Btn_Move
-                : mode == ModelingMode.eModelingRotFree || mode == ModelingMode.eModelingRotFix ? Ribbon_Btn_RotFree
+                : mode == ModelingMode.eModelingRotFree ? Ribbon_Btn_RotFree
                 : mode == ModelingMode.eModelingSize ? Ribbon_Btn_Size
                 : mode == ModelingMode.eModelingCut ? Ribbon_Btn_Cut
                 : mode == ModelingMode.eModelingRound ? Ribbon_Btn_Round : null;
@@ -1163,12 +1163,13 @@ namespace caDiy3D
             CutAngleSlider.Value += 1;
         }
 
-        /// <summary>角度の適用: 切断角度の入力欄に値を入れて、切断モードの入力処理に渡し、元に戻せるように記録する</summary>
+        /// <summary>角度の適用: 選んだ辺 (切る側のボタンかハンドルの操作 1～4、なければ 1) の切断角度の入力欄に値を入れて、切断モードの入力処理に渡し、元に戻せるように記録する</summary>
         private void OnCutAngleApplyClick(object sender, RoutedEventArgs e)
         {
             if (targetObjects.Count == 0) return;
-            InDim1Ct_D.Text = CutAngleSlider.Value.ToString();
-            ApplyCutAngleInput(true, InDim1Ct_D);
+            TextBox box = new[] { InDim1Ct_X, InDim1Ct_Y, InDim1Ct_Z, InDim1Ct_D }[Math.Max(0, Math.Min(3, modelingState.Operation - 1))];
+            box.Text = CutAngleSlider.Value.ToString();
+            ApplyCutAngleInput(true, box);
             CommitModelState(false);
         }
 

@@ -402,12 +402,16 @@ namespace caDiy3D
 
         #region 視点
         /// <summary>
-        /// カメラを切り替える: the view takes camera's place and mode, the cursor goes back to the
-        /// arrow and the view is drawn.
+        /// カメラを切り替える: the view takes camera's place, mode and projection (the projection
+        /// radios and the status-bar toggle show it), the cursor goes back to the arrow and the
+        /// view is drawn.
         /// </summary>
         private void InitCusorByMode(ViewCamera camera)
         {
-            m_Camera = new ViewCamera(camera);
+            ViewCamera view = new ViewCamera(camera);
+            // The radios' handler changes the camera being left, which the copy then replaces.
+            (view.Orthographic ? OrthographicRadio : PerspectiveRadio).IsChecked = true;
+            m_Camera = view;
             m_Camera.Position();
             System.Windows.Input.Mouse.OverrideCursor = null;
             m_fRuiseki_Wheel = 0f;

@@ -619,6 +619,26 @@ namespace caDiy3D
         internal TextBox textCutAngle_0_Y { get { return CutAngleYName; } }
         internal TextBox textCutAngle_0_Z { get { return CutAngleZName; } }
         internal TextBox textCutAngle_0_XZ { get { return CutAngleXZName; } }
+        // 吹き出しの数値の欄 (InDim1*、操作 1～4 の順) と同じ欄の別名: 回転の操作 1 は Z 軸まわり (RotateSelected)
+        internal TextBox InDim1Mv_X { get { return textAABB_Longest; } }
+        internal TextBox InDim1Mv_Y { get { return textAABB_Middle; } }
+        internal TextBox InDim1Mv_Z { get { return textAABB_Shortest; } }
+        internal TextBox set_x1 { get { return textAABB_Longest; } }
+        internal TextBox set_y1 { get { return textAABB_Middle; } }
+        internal TextBox set_z1 { get { return textAABB_Shortest; } }
+        internal TextBox InDim1Sz_L { get { return LengthBoxX0Name; } }
+        internal TextBox InDim1Sz_H { get { return LengthBoxX1Name; } }
+        internal TextBox InDim1Sz_W { get { return LengthBoxY0Name; } }
+        internal TextBox InDim1Sz_Rkt { get { return LengthBoxY1Name; } }
+        internal TextBox SetLengthX { get { return LengthBoxX0Name; } }
+        internal TextBox SetLengthZ { get { return LengthBoxY0Name; } }
+        internal TextBox InDim1Rf_X { get { return AabbBoxDzName; } }
+        internal TextBox InDim1Rf_Y { get { return AabbBoxDyName; } }
+        internal TextBox InDim1Rf_Z { get { return AabbBoxDxName; } }
+        internal TextBox InDim1Ct_X { get { return CutAngleYName; } }
+        internal TextBox InDim1Ct_Y { get { return CutAngleZName; } }
+        internal TextBox InDim1Ct_Z { get { return CutAngleXZName; } }
+        internal TextBox InDim1Ct_D { get { return CutAngleXZMinusName; } }
         internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
         internal Grid gridMain { get { return grdMAIN; } }
         internal Grid ako { get { return grdMAIN; } }

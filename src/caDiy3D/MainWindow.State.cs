@@ -636,25 +636,11 @@ namespace caDiy3D
         internal Control imgRight90;
         internal Control imgRotate180;
         internal Control imgRotate90;
-        internal TextBox InDim1Ct_D;
-        internal TextBox InDim1Ct_X;
-        internal TextBox InDim1Ct_Y;
-        internal TextBox InDim1Ct_Z;
-        internal TextBox InDim1Mv_X;
-        internal TextBox InDim1Mv_Y;
-        internal TextBox InDim1Mv_Z;
         internal TextBox InDim1Rd_D;
         internal TextBox InDim1Rd_X;
         internal TextBox InDim1Rd_Y;
         internal TextBox InDim1Rd_Z;
-        internal TextBox InDim1Rf_X;
-        internal TextBox InDim1Rf_Y;
-        internal TextBox InDim1Rf_Z;
         internal TextBox InDim1Sz_Angle;
-        internal TextBox InDim1Sz_H;
-        internal TextBox InDim1Sz_L;
-        internal TextBox InDim1Sz_Rkt;
-        internal TextBox InDim1Sz_W;
         internal Label infoTisou;
         internal Label infoTousou;
         internal Slider isStandardSliderSpecular;
@@ -901,8 +887,8 @@ namespace caDiy3D
         internal Fluent.ToggleButton Ribbon_License;
         internal Fluent.Button Ribbon_Menu_HelpMovie;
         internal Control Ribbon_MoveObjectAlign;
-        internal Control Ribbon_MoveObjectYRotMinus;
-        internal Control Ribbon_MoveObjectYRotPlus;
+        internal Fluent.Button Ribbon_MoveObjectYRotMinus;
+        internal Fluent.Button Ribbon_MoveObjectYRotPlus;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveToLayer;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveToLayerViewX;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_MoveToLayerViewY;
@@ -933,7 +919,6 @@ namespace caDiy3D
         internal ComboBox ScrewLinePattern;
         internal ComboBox ScrewLinePattern2;
         internal ComboBox ScrewLineWidth;
-        internal TextBox set_x1;
         internal Button set_x1_Dn;
         internal Button set_x1_DnEx;
         internal TextBox set_x1_ex;
@@ -944,7 +929,6 @@ namespace caDiy3D
         internal Button set_x2_DnEx;
         internal TextBox set_x2_Operation;
         internal Button set_x2_Up;
-        internal TextBox set_y1;
         internal Button set_y1_Dn;
         internal Button set_y1_DnEx;
         internal TextBox set_y1_ex;
@@ -956,7 +940,6 @@ namespace caDiy3D
         internal TextBox set_y2_ex;
         internal TextBox set_y2_Operation;
         internal Button set_y2_Up;
-        internal TextBox set_z1;
         internal Button set_z1_Dn;
         internal Button set_z1_DnEx;
         internal TextBox set_z1_Operation;
@@ -967,8 +950,6 @@ namespace caDiy3D
         internal TextBox set_z2_ex;
         internal TextBox set_z2_Operation;
         internal Button set_z2_Up;
-        internal TextBox SetLengthX;
-        internal TextBox SetLengthZ;
         internal Control shdShapeMenu;
         internal Control shdShapeOperationMenu;
         internal Control shdShapeSelectionMenu;
@@ -1041,6 +1022,7 @@ namespace caDiy3D
         internal TextBox textBoxThickness;
         internal TextBox textBoxWeight;
         internal TextBox CutAngleXZName;
+        internal TextBox CutAngleXZMinusName;
         internal Control textCutAngle_0_XZ_Spin;
         internal TextBox CutAngleYName;
         internal Control textCutAngle_0_Y_Spin;

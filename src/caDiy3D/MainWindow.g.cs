@@ -4062,7 +4062,8 @@ namespace caDiy3D {
                     window.BorderDim1Ct_D = (Border)target;
                     return;
                 case 1116:
-                    window.InDim1Ct_D = (TextBox)target;
+                    window.CutAngleXZMinusName = (TextBox)target;
+                    window.CutAngleXZMinusName.KeyDown += window.OnCutAngleKeyDown;
                     return;
                 case 1117:
                     window.LabelDim1Ct_X = (WrapPanel)target;
@@ -4071,7 +4072,8 @@ namespace caDiy3D {
                     window.BorderDim1Ct_X = (Border)target;
                     return;
                 case 1119:
-                    window.InDim1Ct_X = (TextBox)target;
+                    window.CutAngleYName = (TextBox)target;
+                    window.CutAngleYName.KeyDown += window.OnCutAngleKeyDown;
                     return;
                 case 1120:
                     window.LabelDim1Ct_Y = (WrapPanel)target;
@@ -4080,7 +4082,8 @@ namespace caDiy3D {
                     window.BorderDim1Ct_Y = (Border)target;
                     return;
                 case 1122:
-                    window.InDim1Ct_Y = (TextBox)target;
+                    window.CutAngleZName = (TextBox)target;
+                    window.CutAngleZName.KeyDown += window.OnCutAngleKeyDown;
                     return;
                 case 1123:
                     window.LabelDim1Ct_Z = (WrapPanel)target;
@@ -4089,7 +4092,8 @@ namespace caDiy3D {
                     window.BorderDim1Ct_Z = (Border)target;
                     return;
                 case 1125:
-                    window.InDim1Ct_Z = (TextBox)target;
+                    window.CutAngleXZName = (TextBox)target;
+                    window.CutAngleXZName.KeyDown += window.OnCutAngleKeyDown;
                     return;
                 case 1126:
                     window.LabelDim1Mv_X = (WrapPanel)target;
@@ -4098,7 +4102,10 @@ namespace caDiy3D {
                     window.BorderDim1Mv_X = (Border)target;
                     return;
                 case 1128:
-                    window.InDim1Mv_X = (TextBox)target;
+                    window.textAABB_Longest = (TextBox)target;
+                    window.textAABB_Longest.GotFocus += window.OnValueBoxGotFocus;
+                    window.textAABB_Longest.KeyDown += window.OnPositionBoxKeyDown;
+                    window.textAABB_Longest.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
                 case 1129:
                     window.LabelDim1Mv_Y = (WrapPanel)target;
@@ -4107,7 +4114,10 @@ namespace caDiy3D {
                     window.BorderDim1Mv_Y = (Border)target;
                     return;
                 case 1131:
-                    window.InDim1Mv_Y = (TextBox)target;
+                    window.textAABB_Middle = (TextBox)target;
+                    window.textAABB_Middle.GotFocus += window.OnValueBoxGotFocus;
+                    window.textAABB_Middle.KeyDown += window.OnPositionBoxKeyDown;
+                    window.textAABB_Middle.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
                 case 1132:
                     window.LabelDim1Mv_Z = (WrapPanel)target;
@@ -4116,7 +4126,10 @@ namespace caDiy3D {
                     window.BorderDim1Mv_Z = (Border)target;
                     return;
                 case 1134:
-                    window.InDim1Mv_Z = (TextBox)target;
+                    window.textAABB_Shortest = (TextBox)target;
+                    window.textAABB_Shortest.GotFocus += window.OnValueBoxGotFocus;
+                    window.textAABB_Shortest.KeyDown += window.OnPositionBoxKeyDown;
+                    window.textAABB_Shortest.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
                 case 1135:
                     window.LabelDim1Rd_D = (WrapPanel)target;
@@ -4161,7 +4174,8 @@ namespace caDiy3D {
                     window.BorderDim1Rf_X = (Border)target;
                     return;
                 case 1149:
-                    window.InDim1Rf_X = (TextBox)target;
+                    window.AabbBoxDzName = (TextBox)target;
+                    window.AabbBoxDzName.KeyDown += window.OnAabbInputKeyDown;
                     return;
                 case 1150:
                     window.LabelDim1Rf_Y = (WrapPanel)target;
@@ -4170,7 +4184,8 @@ namespace caDiy3D {
                     window.BorderDim1Rf_Y = (Border)target;
                     return;
                 case 1152:
-                    window.InDim1Rf_Y = (TextBox)target;
+                    window.AabbBoxDyName = (TextBox)target;
+                    window.AabbBoxDyName.KeyDown += window.OnAabbInputKeyDown;
                     return;
                 case 1153:
                     window.LabelDim1Rf_Z = (WrapPanel)target;
@@ -4179,7 +4194,8 @@ namespace caDiy3D {
                     window.BorderDim1Rf_Z = (Border)target;
                     return;
                 case 1155:
-                    window.InDim1Rf_Z = (TextBox)target;
+                    window.AabbBoxDxName = (TextBox)target;
+                    window.AabbBoxDxName.KeyDown += window.OnAabbInputKeyDown;
                     return;
                 case 1156:
                     window.LabelDim1Sz_H = (WrapPanel)target;
@@ -4188,7 +4204,8 @@ namespace caDiy3D {
                     window.BorderDim1Sz_H = (Border)target;
                     return;
                 case 1158:
-                    window.InDim1Sz_H = (TextBox)target;
+                    window.LengthBoxX1Name = (TextBox)target;
+                    window.LengthBoxX1Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
                 case 1159:
                     window.LabelDim1Sz_L = (WrapPanel)target;
@@ -4197,7 +4214,8 @@ namespace caDiy3D {
                     window.BorderDim1Sz_L = (Border)target;
                     return;
                 case 1161:
-                    window.InDim1Sz_L = (TextBox)target;
+                    window.LengthBoxX0Name = (TextBox)target;
+                    window.LengthBoxX0Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
                 case 1162:
                     window.LabelDim1Sz_Rkt = (WrapPanel)target;
@@ -4206,7 +4224,8 @@ namespace caDiy3D {
                     window.BorderDim1Sz_Rkt = (Border)target;
                     return;
                 case 1164:
-                    window.InDim1Sz_Rkt = (TextBox)target;
+                    window.LengthBoxY1Name = (TextBox)target;
+                    window.LengthBoxY1Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
                 case 1165:
                     window.LabelDim1Sz_W = (WrapPanel)target;
@@ -4215,7 +4234,8 @@ namespace caDiy3D {
                     window.BorderDim1Sz_W = (Border)target;
                     return;
                 case 1167:
-                    window.InDim1Sz_W = (TextBox)target;
+                    window.LengthBoxY0Name = (TextBox)target;
+                    window.LengthBoxY0Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
                 case 1168:
                     window.lsd_gn_size = (GroupBox)target;
@@ -4281,1095 +4301,1022 @@ namespace caDiy3D {
                     window.ROUND_L2_TRI = (ToggleButton)target;
                     return;
                 case 1187:
-                    window.set_x1 = (TextBox)target;
-                    window.set_x1.GotFocus += window.OnValueBoxGotFocus;
-                    window.set_x1.MouseWheel += window.OnValueBoxMouseWheel;
-                    return;
-                case 1188:
                     window.set_x1_Dn = (Fluent.Button)target;
                     window.set_x1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1189:
+                case 1188:
                     window.set_x1_DnEx = (Fluent.Button)target;
                     window.set_x1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1190:
+                case 1189:
                     window.set_x1_ex = (TextBox)target;
                     return;
-                case 1191:
+                case 1190:
                     window.set_x1_Operation = (TextBox)target;
                     return;
-                case 1192:
+                case 1191:
                     window.set_x1_Up = (Fluent.Button)target;
                     window.set_x1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1193:
+                case 1192:
                     window.set_x2 = (TextBox)target;
                     window.set_x2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1194:
+                case 1193:
                     window.set_x2_Dn = (Fluent.Button)target;
                     window.set_x2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1195:
+                case 1194:
                     window.set_x2_DnEx = (Fluent.Button)target;
                     window.set_x2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1196:
+                case 1195:
                     window.set_x2_Operation = (TextBox)target;
                     return;
-                case 1197:
+                case 1196:
                     window.set_x2_Up = (Fluent.Button)target;
                     window.set_x2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1198:
-                    window.set_y1 = (TextBox)target;
-                    window.set_y1.GotFocus += window.OnValueBoxGotFocus;
-                    window.set_y1.MouseWheel += window.OnValueBoxMouseWheel;
-                    return;
-                case 1199:
+                case 1197:
                     window.set_y1_Dn = (Fluent.Button)target;
                     window.set_y1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1200:
+                case 1198:
                     window.set_y1_DnEx = (Fluent.Button)target;
                     window.set_y1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1201:
+                case 1199:
                     window.set_y1_ex = (TextBox)target;
                     return;
-                case 1202:
+                case 1200:
                     window.set_y1_Operation = (TextBox)target;
                     return;
-                case 1203:
+                case 1201:
                     window.set_y1_Up = (Fluent.Button)target;
                     window.set_y1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1204:
+                case 1202:
                     window.set_y2 = (TextBox)target;
                     window.set_y2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1205:
+                case 1203:
                     window.set_y2_Dn = (Fluent.Button)target;
                     window.set_y2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1206:
+                case 1204:
                     window.set_y2_DnEx = (Fluent.Button)target;
                     window.set_y2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1207:
+                case 1205:
                     window.set_y2_ex = (TextBox)target;
                     return;
-                case 1208:
+                case 1206:
                     window.set_y2_Operation = (TextBox)target;
                     return;
-                case 1209:
+                case 1207:
                     window.set_y2_Up = (Fluent.Button)target;
                     window.set_y2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1210:
-                    window.set_z1 = (TextBox)target;
-                    window.set_z1.GotFocus += window.OnValueBoxGotFocus;
-                    window.set_z1.MouseWheel += window.OnValueBoxMouseWheel;
-                    return;
-                case 1211:
+                case 1208:
                     window.set_z1_Dn = (Fluent.Button)target;
                     window.set_z1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1212:
+                case 1209:
                     window.set_z1_DnEx = (Fluent.Button)target;
                     window.set_z1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1213:
+                case 1210:
                     window.set_z1_Operation = (TextBox)target;
                     return;
-                case 1214:
+                case 1211:
                     window.set_z1_Up = (Fluent.Button)target;
                     window.set_z1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1215:
+                case 1212:
                     window.set_z2 = (TextBox)target;
                     window.set_z2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1216:
+                case 1213:
                     window.set_z2_Dn = (Fluent.Button)target;
                     window.set_z2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1217:
+                case 1214:
                     window.set_z2_DnEx = (Fluent.Button)target;
                     window.set_z2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1218:
+                case 1215:
                     window.set_z2_ex = (TextBox)target;
                     return;
-                case 1219:
+                case 1216:
                     window.set_z2_Operation = (TextBox)target;
                     return;
-                case 1220:
+                case 1217:
                     window.set_z2_Up = (Fluent.Button)target;
                     window.set_z2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1221:
-                    window.SetLengthX = (TextBox)target;
-                    window.SetLengthX.KeyDown += window.OnLengthBoxKeyDown;
-                    return;
-                case 1222:
-                    window.SetLengthZ = (TextBox)target;
-                    window.SetLengthZ.KeyDown += window.OnLengthBoxKeyDown;
-                    return;
-                case 1223:
-                    window.textAABB_Longest = (TextBox)target;
-                    window.textAABB_Longest.KeyDown += window.OnPositionBoxKeyDown;
-                    return;
-                case 1224:
+                case 1218:
                     window.textAABB_Longest_Spin = (TextBox)target;
                     return;
-                case 1225:
-                    window.textAABB_Middle = (TextBox)target;
-                    window.textAABB_Middle.KeyDown += window.OnPositionBoxKeyDown;
-                    return;
-                case 1226:
+                case 1219:
                     window.textAABB_Middle_Spin = (TextBox)target;
                     return;
-                case 1227:
-                    window.textAABB_Shortest = (TextBox)target;
-                    window.textAABB_Shortest.KeyDown += window.OnPositionBoxKeyDown;
-                    return;
-                case 1228:
+                case 1220:
                     window.textAABB_Shortest_Spin = (TextBox)target;
                     return;
-                case 1229:
-                    window.LengthBoxX0Name = (TextBox)target;
-                    window.LengthBoxX0Name.KeyDown += window.OnLengthBoxKeyDown;
-                    return;
-                case 1230:
+                case 1221:
                     window.textAABB_X0_Spin = (TextBox)target;
                     return;
-                case 1231:
-                    window.LengthBoxX1Name = (TextBox)target;
-                    window.LengthBoxX1Name.KeyDown += window.OnLengthBoxKeyDown;
-                    return;
-                case 1232:
+                case 1222:
                     window.textAABB_X1_Spin = (TextBox)target;
                     return;
-                case 1233:
-                    window.LengthBoxY0Name = (TextBox)target;
-                    window.LengthBoxY0Name.KeyDown += window.OnLengthBoxKeyDown;
-                    return;
-                case 1234:
+                case 1223:
                     window.textAABB_Y0_Spin = (TextBox)target;
                     return;
-                case 1235:
-                    window.LengthBoxY1Name = (TextBox)target;
-                    window.LengthBoxY1Name.KeyDown += window.OnLengthBoxKeyDown;
-                    return;
-                case 1236:
+                case 1224:
                     window.textAABB_Y1_Spin = (TextBox)target;
                     return;
-                case 1237:
+                case 1225:
                     window.TextBox1 = (TextBox)target;
                     return;
-                case 1238:
+                case 1226:
                     window.TextBox17 = (TextBox)target;
                     return;
-                case 1239:
+                case 1227:
                     window.TextBox19 = (TextBox)target;
                     return;
-                case 1240:
+                case 1228:
                     window.TextBox2 = (TextBox)target;
                     return;
-                case 1241:
+                case 1229:
                     window.TextBox21 = (TextBox)target;
                     return;
-                case 1242:
+                case 1230:
                     window.TextBox26 = (TextBox)target;
                     return;
-                case 1243:
+                case 1231:
                     window.TextBox3 = (TextBox)target;
                     return;
-                case 1244:
+                case 1232:
                     window.TextBox4 = (TextBox)target;
                     return;
-                case 1245:
+                case 1233:
                     window.TextBox5 = (TextBox)target;
                     return;
-                case 1246:
+                case 1234:
                     window.TextBox6 = (TextBox)target;
                     return;
-                case 1247:
+                case 1235:
                     window.textbox_ObjectDepth = (TextBox)target;
                     return;
-                case 1248:
+                case 1236:
                     window.textbox_ObjectHeight = (TextBox)target;
                     return;
-                case 1249:
+                case 1237:
                     window.textbox_ObjectLength = (TextBox)target;
                     return;
-                case 1250:
+                case 1238:
                     window.textBoxDepth = (TextBox)target;
                     return;
-                case 1251:
+                case 1239:
                     window.textBoxLength = (TextBox)target;
                     return;
-                case 1252:
+                case 1240:
                     window.textBoxPrice = (TextBox)target;
                     return;
-                case 1253:
+                case 1241:
                     window.textBoxThickness = (TextBox)target;
                     return;
-                case 1254:
+                case 1242:
                     window.textBoxWeight = (TextBox)target;
                     return;
-                case 1255:
-                    window.CutAngleXZName = (TextBox)target;
-                    window.CutAngleXZName.KeyDown += window.OnCutAngleKeyDown;
-                    return;
-                case 1256:
+                case 1243:
                     window.textCutAngle_0_XZ_Spin = (TextBox)target;
                     return;
-                case 1257:
-                    window.CutAngleYName = (TextBox)target;
-                    window.CutAngleYName.KeyDown += window.OnCutAngleKeyDown;
-                    return;
-                case 1258:
+                case 1244:
                     window.textCutAngle_0_Y_Spin = (TextBox)target;
                     return;
-                case 1259:
-                    window.CutAngleZName = (TextBox)target;
-                    window.CutAngleZName.KeyDown += window.OnCutAngleKeyDown;
-                    return;
-                case 1260:
+                case 1245:
                     window.textCutAngle_0_Z_Spin = (TextBox)target;
                     return;
-                case 1261:
+                case 1246:
                     window.TexteditProBack = (TextBox)target;
                     return;
-                case 1262:
+                case 1247:
                     window.TexteditProFace = (TextBox)target;
                     return;
-                case 1263:
+                case 1248:
                     window.TexteditProLeft = (TextBox)target;
                     return;
-                case 1264:
+                case 1249:
                     window.TexteditProRight = (TextBox)target;
                     return;
-                case 1265:
+                case 1250:
                     window.TextEditRound_LD = (TextBox)target;
                     return;
-                case 1266:
+                case 1251:
                     window.TextEditRound_LU = (TextBox)target;
                     return;
-                case 1267:
+                case 1252:
                     window.TextEditRound_RD = (TextBox)target;
                     return;
-                case 1268:
+                case 1253:
                     window.TextEditRound_RU = (TextBox)target;
                     return;
-                case 1269:
+                case 1254:
                     window.TextEditValueALL = (TextBox)target;
                     return;
-                case 1270:
+                case 1255:
                     window.textElasticModulus = (TextBox)target;
                     return;
-                case 1271:
+                case 1256:
                     window.textHeight = (TextBox)target;
                     return;
-                case 1272:
+                case 1257:
                     window.textLength = (TextBox)target;
                     return;
-                case 1273:
+                case 1258:
                     window.textRotate_A = (TextBox)target;
                     return;
-                case 1274:
+                case 1259:
                     window.textRotate_A_Spin = (TextBox)target;
                     return;
-                case 1275:
-                    window.AabbBoxDxName = (TextBox)target;
-                    window.AabbBoxDxName.KeyDown += window.OnAabbInputKeyDown;
-                    return;
-                case 1276:
+                case 1260:
                     window.textRotate_X_Spin = (TextBox)target;
                     return;
-                case 1277:
-                    window.AabbBoxDyName = (TextBox)target;
-                    window.AabbBoxDyName.KeyDown += window.OnAabbInputKeyDown;
-                    return;
-                case 1278:
+                case 1261:
                     window.textRotate_Y_Spin = (TextBox)target;
                     return;
-                case 1279:
-                    window.AabbBoxDzName = (TextBox)target;
-                    window.AabbBoxDzName.KeyDown += window.OnAabbInputKeyDown;
-                    return;
-                case 1280:
+                case 1262:
                     window.textRotate_Z_Spin = (TextBox)target;
                     return;
-                case 1281:
+                case 1263:
                     window.textTonnage = (TextBox)target;
                     return;
-                case 1282:
+                case 1264:
                     window.textWidth = (TextBox)target;
                     return;
-                case 1283:
+                case 1265:
                     window.tglRot0 = (ToggleButton)target;
                     return;
-                case 1284:
+                case 1266:
                     window.tglRot180 = (ToggleButton)target;
                     return;
-                case 1285:
+                case 1267:
                     window.tglRot270 = (ToggleButton)target;
                     return;
-                case 1286:
+                case 1268:
                     window.tglRot90 = (ToggleButton)target;
                     return;
-                case 1287:
+                case 1269:
                     window.tglWillChangeShape = (ToggleButton)target;
                     return;
-                case 1288:
+                case 1270:
                     window.tglWillChangeSize = (ToggleButton)target;
                     return;
-                case 1289:
+                case 1271:
                     window.txgPlateMagnificationTopSH = (TextBox)target;
                     return;
-                case 1290:
+                case 1272:
                     window.CalcButtonPlateMagnificationTopSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1291:
+                case 1273:
                     ((TextBox)target).MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1292:
+                case 1274:
                     window.txtBoxFtPrtReferenceD = (TextBox)target;
                     return;
-                case 1293:
+                case 1275:
                     window.CalcButtonFtPrtReferenceD = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1294:
+                case 1276:
                     window.txtBoxFtPrtReferenceH = (TextBox)target;
                     return;
-                case 1295:
+                case 1277:
                     window.CalcButtonFtPrtReferenceH = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1296:
+                case 1278:
                     window.txtBoxFtPrtReferenceW = (TextBox)target;
                     return;
-                case 1297:
+                case 1279:
                     window.CalcButtonFtPrtReferenceW = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1298:
+                case 1280:
                     window.txtBoxSidePrtD = (TextBox)target;
                     return;
-                case 1299:
+                case 1281:
                     window.CalcButtonSidePrtD = (Fluent.Button)target;
                     window.CalcButtonSidePrtD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1300:
+                case 1282:
                     window.txtBoxSidePrtH = (TextBox)target;
                     return;
-                case 1301:
+                case 1283:
                     window.CalcButtonSidePrtH = (Fluent.Button)target;
                     window.CalcButtonSidePrtH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1302:
+                case 1284:
                     window.txtBoxSidePrtW = (TextBox)target;
                     return;
-                case 1303:
+                case 1285:
                     window.CalcButtonSidePrtW = (Fluent.Button)target;
                     window.CalcButtonSidePrtW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1304:
+                case 1286:
                     window.txtMousePositionCut = (TextBox)target;
                     return;
-                case 1305:
+                case 1287:
                     ((TextBox)target).MouseWheel += window.OnOffsetTextWheel;
                     return;
-                case 1306:
+                case 1288:
                     window.txtPlateMagnificationSideSH = (TextBox)target;
                     return;
-                case 1307:
+                case 1289:
                     window.CalcButtonPlateMagnificationSideSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationSideSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1308:
+                case 1290:
                     window.txtPlateMagnificationTopSD = (TextBox)target;
                     return;
-                case 1309:
+                case 1291:
                     window.CalcButtonPlateMagnificationTopSD = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1310:
+                case 1292:
                     window.XSize = (TextBox)target;
                     return;
-                case 1311:
+                case 1293:
                     window.ZSize = (TextBox)target;
                     return;
-                case 1312:
+                case 1294:
                     ((Fluent.Button)target).Click += window.OnApplyPropertiesClick;
                     return;
-                case 1313:
+                case 1295:
                     ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
                     return;
-                case 1314:
+                case 1296:
                     ((Fluent.Button)target).Click += window.OnCalculateDeflection;
                     return;
-                case 1315:
+                case 1297:
                     window.TabGroup = (TabItem)target;
                     return;
-                case 1316:
+                case 1298:
                     window.checkBox_GroupCriteria = (CheckBox)target;
                     window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
-                case 1317:
+                case 1299:
                     window.drawToolsGroup = (StackPanel)target;
                     return;
-                case 1318:
+                case 1300:
                     window.editToolsGroup = (StackPanel)target;
                     return;
-                case 1319:
+                case 1301:
                     window.tabCutFigure = (TabItem)target;
                     return;
-                case 1320:
+                case 1302:
                     window.btnCutFigure = (Fluent.Button)target;
                     return;
-                case 1321:
+                case 1303:
                     window.chkCutFrontVisible = (CheckBox)target;
                     return;
-                case 1322:
+                case 1304:
                     window.figureModePanel = (StackPanel)target;
                     return;
-                case 1323:
+                case 1305:
                     window.grpCutFigure = (GroupBox)target;
                     return;
-                case 1324:
+                case 1306:
                     window.menuCuttingList = (ListBox)target;
                     return;
-                case 1325:
+                case 1307:
                     window.menuDeleteNewPage = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnDeleteElementClick;
                     return;
-                case 1326:
+                case 1308:
                     window.menuDownOrder = (MenuItem)target;
                     return;
-                case 1327:
+                case 1309:
                     window.menuListCopyboard = (MenuItem)target;
                     return;
-                case 1328:
+                case 1310:
                     window.menuResize = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnFitSizeClick;
                     return;
-                case 1329:
+                case 1311:
                     window.menuUpOrder = (MenuItem)target;
                     return;
-                case 1330:
+                case 1312:
                     window.pnlCutFigure = (StackPanel)target;
                     return;
-                case 1331:
+                case 1313:
                     window.pnlFigureInfo = (StackPanel)target;
                     return;
-                case 1332:
+                case 1314:
                     window.pnlFigureStatus = (StackPanel)target;
                     return;
-                case 1333:
+                case 1315:
                     window.toolCutOut = (Fluent.Button)target;
                     return;
-                case 1334:
+                case 1316:
                     ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
                     return;
-                case 1335:
+                case 1317:
                     ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
                     return;
-                case 1336:
+                case 1318:
                     window.ribbonTabAddObject = (TabItem)target;
                     return;
-                case 1337:
+                case 1319:
                     window.ControlPanel_HoleModels = (GroupBox)target;
                     return;
-                case 1338:
+                case 1320:
                     window.menuItem_AddObj = (MenuItem)target;
                     return;
-                case 1339:
+                case 1321:
                     window.Ribbon_Btn_MakeGear = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeGear.Click += window.MakeGear;
                     return;
-                case 1340:
+                case 1322:
                     window.Ribbon_Btn_MakeProtractor = (Fluent.Button)target;
                     return;
-                case 1341:
+                case 1323:
                     window.Ribbon_Btn_MakeRack = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeRack.Click += window.MakeRack;
                     return;
-                case 1342:
+                case 1324:
                     window.Ribbon_Btn_MakeReserve = (Fluent.Button)target;
                     return;
-                case 1343:
+                case 1325:
                     window.Ribbon_Btn_MakeTwisteNut = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeTwisteNut.Click += window.MakeTwisteNut;
                     return;
-                case 1344:
+                case 1326:
                     window.shdShapeMenu = (GroupBox)target;
                     return;
-                case 1345:
+                case 1327:
                     window.shdShapeOperationMenu = (GroupBox)target;
                     return;
-                case 1346:
+                case 1328:
                     window.shdShapeSelectionMenu = (GroupBox)target;
                     return;
-                case 1347:
+                case 1329:
                     window.tbToggleAddObj = (ToggleButton)target;
                     return;
-                case 1348:
+                case 1330:
                     window.tabModeling = (TabItem)target;
                     return;
-                case 1349:
+                case 1331:
                     window.AreaSelect = (ToggleButton)target;
                     window.AreaSelect.Click += window.OnSelectionCheck;
                     return;
-                case 1350:
+                case 1332:
                     window.break1 = (Fluent.Button)target;
                     return;
-                case 1351:
+                case 1333:
                     window.break2 = (Fluent.Button)target;
                     return;
-                case 1352:
+                case 1334:
                     window.breakAll = (Fluent.Button)target;
                     return;
-                case 1353:
+                case 1335:
                     window.btgButtonPriceExceptFromEstimation_Square = (ToggleButton)target;
                     window.btgButtonPriceExceptFromEstimation_Square.Click += window.OnNoAggregateToggleClick;
                     return;
-                case 1354:
+                case 1336:
                     window.btnAppendLine = (Fluent.Button)target;
                     return;
-                case 1355:
+                case 1337:
                     window.btnEditShape = (ToggleButton)target;
                     return;
-                case 1356:
+                case 1338:
                     window.btnLimit01 = (Fluent.Button)target;
                     return;
-                case 1357:
+                case 1339:
                     window.btnLimit02 = (Fluent.Button)target;
                     return;
-                case 1358:
+                case 1340:
                     window.btnLimit03 = (Fluent.Button)target;
                     return;
-                case 1359:
+                case 1341:
                     window.btnLimit04 = (Fluent.Button)target;
                     return;
-                case 1360:
+                case 1342:
                     window.btnLimit05 = (Fluent.Button)target;
                     return;
-                case 1361:
+                case 1343:
                     window.btnLimit06 = (Fluent.Button)target;
                     return;
-                case 1362:
+                case 1344:
                     window.btnLimit07 = (Fluent.Button)target;
                     return;
-                case 1363:
+                case 1345:
                     window.btnLimit08 = (Fluent.Button)target;
                     return;
-                case 1364:
+                case 1346:
                     window.btnLimit09 = (Fluent.Button)target;
                     return;
-                case 1365:
+                case 1347:
                     window.btnLimit10 = (Fluent.Button)target;
                     return;
-                case 1366:
+                case 1348:
                     window.btnLimit11 = (Fluent.Button)target;
                     return;
-                case 1367:
+                case 1349:
                     window.btnLimit12 = (Fluent.Button)target;
                     return;
-                case 1368:
+                case 1350:
                     window.btnLimit13 = (Fluent.Button)target;
                     return;
-                case 1369:
+                case 1351:
                     window.btnLimit14 = (Fluent.Button)target;
                     return;
-                case 1370:
+                case 1352:
                     window.btnLimit15 = (Fluent.Button)target;
                     return;
-                case 1371:
+                case 1353:
                     window.btnLimit16 = (Fluent.Button)target;
                     return;
-                case 1372:
+                case 1354:
                     window.btnLimit17 = (Fluent.Button)target;
                     return;
-                case 1373:
+                case 1355:
                     window.btnLimit18 = (Fluent.Button)target;
                     return;
-                case 1374:
+                case 1356:
                     window.btnLimit19 = (Fluent.Button)target;
                     return;
-                case 1375:
+                case 1357:
                     window.btnLimit20 = (Fluent.Button)target;
                     return;
-                case 1376:
+                case 1358:
                     window.btnLockedOp01 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1377:
+                case 1359:
                     window.btnLockedOp02 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1378:
+                case 1360:
                     window.btnLockedOp03 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1379:
+                case 1361:
                     window.btnLockedOp04 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1380:
+                case 1362:
                     window.btnObjectCol00 = (Fluent.Button)target;
                     window.btnObjectCol00.Click += window.OnApplyColorClick;
                     return;
-                case 1381:
+                case 1363:
                     window.btnObjectCol01 = (Fluent.Button)target;
                     window.btnObjectCol01.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1382:
+                case 1364:
                     window.btnObjectCol02 = (Fluent.Button)target;
                     window.btnObjectCol02.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1383:
+                case 1365:
                     window.btnObjectCol03 = (Fluent.Button)target;
                     window.btnObjectCol03.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1384:
+                case 1366:
                     window.btnSelectMode = (ToggleButton)target;
                     return;
-                case 1385:
+                case 1367:
                     window.btnShapeRotation = (Fluent.Button)target;
                     return;
-                case 1386:
+                case 1368:
                     window.btnUnion = (Fluent.Button)target;
                     window.btnUnion.Tag = global::App.Strings.StringTable.UnionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1387:
+                case 1369:
                     window.checkBox_AdditionalAlign = (CheckBox)target;
                     return;
-                case 1388:
+                case 1370:
                     window.checkBox_AdditionalSide = (CheckBox)target;
                     return;
-                case 1389:
+                case 1371:
                     window.checkBox_Dummy = (CheckBox)target;
                     return;
-                case 1390:
+                case 1372:
                     window.cmbMode = (ComboBox)target;
                     return;
-                case 1391:
+                case 1373:
                     window.cog3d = (CheckBox)target;
                     return;
-                case 1392:
+                case 1374:
                     window.imgCopy = (Fluent.Button)target;
                     return;
-                case 1393:
+                case 1375:
                     window.imgLeft90 = (Fluent.Button)target;
                     return;
-                case 1394:
+                case 1376:
                     window.imgRight90 = (Fluent.Button)target;
                     return;
-                case 1395:
+                case 1377:
                     window.imgRotate180 = (Fluent.Button)target;
                     return;
-                case 1396:
+                case 1378:
                     window.imgRotate90 = (Fluent.Button)target;
                     return;
-                case 1397:
+                case 1379:
                     window.modeAggregate = (ToggleButton)target;
                     return;
-                case 1398:
+                case 1380:
                     window.rectObjectColor = (Rectangle)target;
                     return;
-                case 1399:
+                case 1381:
                     window.rectObjectColorOnMenu = (Rectangle)target;
                     return;
-                case 1400:
+                case 1382:
                     window.rectObjectColorOnPanel = (Rectangle)target;
                     return;
-                case 1401:
+                case 1383:
                     window.Ribbon_Btn_A = (Fluent.Button)target;
                     return;
-                case 1402:
+                case 1384:
                     window.Ribbon_Btn_BackImage = (Fluent.Button)target;
                     return;
-                case 1403:
+                case 1385:
                     window.Ribbon_Btn_Disp = (Fluent.Button)target;
                     return;
-                case 1404:
+                case 1386:
                     window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
                     return;
-                case 1405:
+                case 1387:
                     window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
                     return;
-                case 1406:
+                case 1388:
                     window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
                     return;
-                case 1407:
+                case 1389:
                     window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
                     return;
-                case 1408:
+                case 1390:
                     window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
                     return;
-                case 1409:
+                case 1391:
                     window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
                     return;
-                case 1410:
+                case 1392:
                     window.Ribbon_LeftAfterButton = (Fluent.Button)target;
                     return;
-                case 1411:
+                case 1393:
                     window.Ribbon_LeftBeforButton = (Fluent.Button)target;
                     return;
-                case 1412:
+                case 1394:
                     window.Ribbon_License = (Fluent.ToggleButton)target;
                     return;
-                case 1413:
+                case 1395:
                     window.Ribbon_Menu_HelpMovie = (Fluent.Button)target;
                     return;
-                case 1414:
+                case 1396:
                     window.Ribbon_MoveObjectAlign = (Fluent.Button)target;
                     return;
-                case 1415:
+                case 1397:
                     window.Ribbon_MoveObjectYRotMinus = (Fluent.Button)target;
+                    window.Ribbon_MoveObjectYRotMinus.Click += window.RotPosition_Click_Right;
                     return;
-                case 1416:
+                case 1398:
                     window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
+                    window.Ribbon_MoveObjectYRotPlus.Click += window.RotPosition_Click;
                     return;
-                case 1417:
+                case 1399:
                     window.Ribbon_Tgl_Capture = (Fluent.ToggleButton)target;
                     window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
                     return;
-                case 1418:
+                case 1400:
                     window.Ribbon_Tgl_Debug = (Fluent.ToggleButton)target;
                     return;
-                case 1419:
+                case 1401:
                     window.tbtnSubPick = (ToggleButton)target;
                     return;
-                case 1420:
+                case 1402:
                     window.tbtnzoomOut = (ToggleButton)target;
                     return;
-                case 1421:
+                case 1403:
                     window.ToolBarTabModeling = (GroupBox)target;
                     return;
-                case 1422:
+                case 1404:
                     ((Fluent.ToggleButton)target).Click += window.OnSelectRotFixModeClick;
                     return;
-                case 1423:
+                case 1405:
                     ((Fluent.Button)target).Click += window.OnLayObjectsFlatClick;
                     return;
-                case 1424:
+                case 1406:
                     ((Fluent.Button)target).Click += window.OnApplyColorClick;
                     return;
-                case 1425:
+                case 1407:
                     ((Fluent.Button)target).Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1426:
+                case 1408:
                     window.AxAnt_slider = (Slider)target;
                     return;
-                case 1427:
+                case 1409:
                     window.btnGuideLocked1 = (Fluent.Button)target;
                     return;
-                case 1428:
+                case 1410:
                     window.btnGuideLocked2 = (Fluent.Button)target;
                     return;
-                case 1429:
+                case 1411:
                     window.btnLight00 = (Fluent.Button)target;
                     return;
-                case 1430:
+                case 1412:
                     window.btnLight01 = (Fluent.Button)target;
                     return;
-                case 1431:
+                case 1413:
                     window.btnLight02 = (Fluent.Button)target;
                     return;
-                case 1432:
+                case 1414:
                     window.btnLight03 = (Fluent.Button)target;
                     return;
-                case 1433:
+                case 1415:
                     window.btnLightEnable = (Fluent.Button)target;
                     return;
-                case 1434:
+                case 1416:
                     window.btnShowLight = (Fluent.Button)target;
                     return;
-                case 1435:
+                case 1417:
                     window.btnViewEdge = (ToggleButton)target;
                     return;
-                case 1436:
+                case 1418:
                     window.btnViewFace = (ToggleButton)target;
                     return;
-                case 1437:
+                case 1419:
                     window.btnViewFaceEdge = (ToggleButton)target;
                     return;
-                case 1438:
+                case 1420:
                     window.btnViewFaceEdgeAll = (ToggleButton)target;
                     return;
-                case 1439:
+                case 1421:
                     window.btnViewOption1 = (Fluent.Button)target;
                     return;
-                case 1440:
+                case 1422:
                     window.btnViewOption2 = (Fluent.Button)target;
                     return;
-                case 1441:
+                case 1423:
                     window.cb3DView = (CheckBox)target;
                     return;
-                case 1442:
+                case 1424:
                     window.cbBandMode = (ComboBox)target;
                     return;
-                case 1443:
+                case 1425:
                     window.chkCutPlaneFront = (CheckBox)target;
                     return;
-                case 1444:
+                case 1426:
                     window.drawModeComboBox = (ComboBox)target;
                     window.drawModeComboBox.SelectionChanged += window.OnDrawModeSelectionChanged;
                     return;
-                case 1445:
+                case 1427:
                     window.drawStyleComboBox = (ComboBox)target;
                     window.drawStyleComboBox.SelectionChanged += window.OnDrawStyleChanged;
                     return;
-                case 1446:
+                case 1428:
                     window.floorBright = (Slider)target;
                     window.floorBright.ValueChanged += window.OnFloorMainBrightnessChanged;
                     return;
-                case 1447:
+                case 1429:
                     window.floorDiv = (ComboBox)target;
                     window.floorDiv.SelectionChanged += window.OnFloorGridDivChanged;
                     return;
-                case 1448:
+                case 1430:
                     window.floorPitch = (ComboBox)target;
                     window.floorPitch.SelectionChanged += window.OnFloorGridPitchChanged;
                     return;
-                case 1449:
+                case 1431:
                     window.floorTreshold = (Slider)target;
                     window.floorTreshold.ValueChanged += window.OnFloorSubBrightnessChanged;
                     return;
-                case 1450:
+                case 1432:
                     window.grid_Separator = (GridSplitter)target;
                     return;
-                case 1451:
+                case 1433:
                     window.guideCheckBox = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnEnabledToggled;
                     return;
-                case 1452:
+                case 1434:
                     window.rbtnAutoSpeed01 = (ToggleButton)target;
                     return;
-                case 1453:
+                case 1435:
                     window.rbtnAutoSpeed02 = (ToggleButton)target;
                     return;
-                case 1454:
+                case 1436:
                     window.rbtnEffectSound = (ToggleButton)target;
                     window.rbtnEffectSound.Click += window.OnMuteToggled;
                     return;
-                case 1455:
+                case 1437:
                     window.rbtnLightFollow = (ToggleButton)target;
                     return;
-                case 1456:
+                case 1438:
                     window.rbtnStumpMenu = (ToggleButton)target;
                     return;
-                case 1457:
+                case 1439:
                     window.snapGuide = (CheckBox)target;
                     return;
-                case 1458:
+                case 1440:
                     window.toggleButtonEditMode = (ToggleButton)target;
                     window.toggleButtonEditMode.Click += window.OnPanelToggleClick;
                     return;
-                case 1459:
+                case 1441:
                     window.toggleSceneBrightness = (ToggleButton)target;
                     return;
-                case 1460:
+                case 1442:
                     window.toggleSolid = (ToggleButton)target;
                     return;
-                case 1461:
+                case 1443:
                     window.toggleWireSolid = (ToggleButton)target;
                     return;
-                case 1462:
+                case 1444:
                     window.toggleWireSolidHidden = (ToggleButton)target;
                     return;
-                case 1463:
+                case 1445:
                     window.cth = (Expander)target;
                     window.cth.Collapsed += window.OnExpanderCollapsed;
                     window.cth.Expanded += window.OnExpanderExpanded;
                     return;
-                case 1464:
+                case 1446:
                     window.cyr = (Expander)target;
                     window.cyr.Collapsed += window.OnExpanderCollapsed2;
                     window.cyr.Expanded += window.OnExpanderExpanded2;
                     return;
-                case 1465:
+                case 1447:
                     ((Fluent.Button)target).Click += window.StartFullRotation;
                     return;
-                case 1466:
+                case 1448:
                     ((Fluent.Button)target).Click += window.OnResetFloorGridClick;
                     return;
-                case 1467:
+                case 1449:
                     ((Fluent.Button)target).Click += window.OnRenderRequested;
                     return;
-                case 1468:
+                case 1450:
                     window.OptGroup = (TabItem)target;
                     return;
-                case 1469:
+                case 1451:
                     window.abp = (Fluent.Button)target;
                     return;
-                case 1470:
+                case 1452:
                     window.acj = (Image)target;
                     return;
-                case 1471:
+                case 1453:
                     window.aev = (ToggleButton)target;
                     return;
-                case 1472:
+                case 1454:
                     window.aew = (ToggleButton)target;
                     return;
-                case 1473:
+                case 1455:
                     window.aex = (Fluent.Button)target;
                     return;
-                case 1474:
+                case 1456:
                     window.aey = (Fluent.Button)target;
                     return;
-                case 1475:
+                case 1457:
                     window.aez = (Fluent.Button)target;
                     return;
-                case 1476:
+                case 1458:
                     window.afm = (Fluent.DropDownButton)target;
                     return;
-                case 1477:
+                case 1459:
                     window.agi = (Fluent.Button)target;
                     return;
-                case 1478:
+                case 1460:
                     window.agj = (Fluent.Button)target;
                     return;
-                case 1479:
+                case 1461:
                     window.agk = (Fluent.Button)target;
                     return;
-                case 1480:
+                case 1462:
                     window.ahe = (Fluent.Button)target;
                     return;
-                case 1481:
+                case 1463:
                     window.asi = (Fluent.Button)target;
                     return;
-                case 1482:
+                case 1464:
                     window.azn = (Fluent.Button)target;
                     window.azn.Click += window.ToggleLayerColorMode;
                     return;
-                case 1483:
+                case 1465:
                     window.btnEnvironmentInformation = (ToggleButton)target;
                     return;
-                case 1484:
+                case 1466:
                     window.cmbInformationSend = (ComboBox)target;
                     return;
-                case 1485:
+                case 1467:
                     window.grdInformationSend = (Grid)target;
                     return;
-                case 1486:
+                case 1468:
                     window.grdInformationSend2 = (GroupBox)target;
                     return;
-                case 1487:
+                case 1469:
                     window.LbTipsNavi = (TextBlock)target;
                     return;
-                case 1488:
+                case 1470:
                     window.menuItemManual = (MenuItem)target;
                     return;
-                case 1489:
+                case 1471:
                     window.popType = (Popup)target;
                     return;
-                case 1490:
+                case 1472:
                     window.rpwAttention = (Popup)target;
                     return;
-                case 1491:
+                case 1473:
                     window.toolTabInformationSend = (Fluent.Button)target;
                     return;
-                case 1492:
+                case 1474:
                     window.txtAutoPlay = (TextBox)target;
                     return;
-                case 1493:
+                case 1475:
                     window.txtOSVersion = (TextBox)target;
                     return;
-                case 1494:
+                case 1476:
                     window.txtUserInfo = (TextBox)target;
                     return;
-                case 1495:
+                case 1477:
                     window.txtVersion = (Label)target;
                     return;
-                case 1496:
+                case 1478:
                     window.txtVersionOpenGL = (TextBox)target;
                     return;
-                case 1497:
+                case 1479:
                     ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
                     return;
-                case 1498:
+                case 1480:
                     ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
                     return;
-                case 1499:
+                case 1481:
                     window.bae = (ComboBox)target;
                     return;
-                case 1500:
+                case 1482:
                     window.baf = (ComboBox)target;
                     return;
-                case 1501:
+                case 1483:
                     window.btnWorkPlane = (ToggleButton)target;
                     return;
-                case 1502:
+                case 1484:
                     window.Button_CopyToClipBoard = (Fluent.Button)target;
                     return;
-                case 1503:
+                case 1485:
                     window.comboBox_AdditionalMode = (ComboBox)target;
                     return;
-                case 1504:
+                case 1486:
                     window.comboBox_AdditionalType = (ComboBox)target;
                     return;
-                case 1505:
+                case 1487:
                     window.Expand_GrpObj = (Expander)target;
                     window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 1506:
+                case 1488:
                     window.expDesignMode = (Expander)target;
                     return;
-                case 1507:
+                case 1489:
                     window.expImageEdit = (Expander)target;
                     return;
-                case 1508:
+                case 1490:
                     window.expLineMode = (Expander)target;
                     return;
-                case 1509:
+                case 1491:
                     window.expNumber = (Expander)target;
                     return;
-                case 1510:
+                case 1492:
                     window.materialEditPanel = (StackPanel)target;
                     return;
-                case 1511:
+                case 1493:
                     window.materialListPanel = (StackPanel)target;
                     return;
-                case 1512:
+                case 1494:
                     window.rdoColorMode = (ComboBox)target;
                     return;
-                case 1513:
+                case 1495:
                     window.tabRightPalette = (StackPanel)target;
                     return;
-                case 1514:
+                case 1496:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1515:
+                case 1497:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1516:
+                case 1498:
                     window.tabItemModel = (TabItem)target;
                     return;
-                case 1517:
+                case 1499:
                     window.objPnlLayout = (TabItem)target;
                     return;
-                case 1518:
+                case 1500:
                     window.Ribbon_Tab_Optimize = (TabItem)target;
                     return;
-                case 1519:
+                case 1501:
                     ((MenuItem)target).Click += window.OnCopyItemClick;
                     return;
-                case 1520:
+                case 1502:
                     ((MenuItem)target).Click += window.OnMaterialDeleteClick;
                     return;
                 }
