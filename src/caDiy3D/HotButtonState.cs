@@ -321,10 +321,10 @@ namespace caDiy3D
                     Put(1, new Vector3(0, 0, r), false); Put(2, new Vector3(0, r, 0), false); Put(3, new Vector3(r, 0, 0), false);
                     break;
                 case ModelingMode.eModelingRotFree:
-                    // 輪 (Z 軸まわり 1・2、Y 軸 3・4、X 軸 5・6)、90 度回し 7～9、床に寝かせる 13
+                    // 輪 (RotateSelected の軸: Z 軸まわり 1・4、Y 軸 2・5、X 軸 3・6。どれも自分の軸の上には置かない)、90 度回し 7～9、床に寝かせる 13
                     Put(1, new Vector3(r, 0, 0), false); Put(2, new Vector3(-r, 0, 0), false);
-                    Put(3, new Vector3(0, 0, r), false); Put(4, new Vector3(0, 0, -r), false);
-                    Put(5, new Vector3(0, r, 0), false); Put(6, new Vector3(0, -r, 0), false);
+                    Put(3, new Vector3(0, 0, r), false); Put(4, new Vector3(0, r, 0), false);
+                    Put(5, new Vector3(0, 0, -r), false); Put(6, new Vector3(0, -r, 0), false);
                     Put(7, new Vector3(0, 0, r * 1.3f), false); Put(8, new Vector3(0, r * 1.3f, 0), false); Put(9, new Vector3(r * 1.3f, 0, 0), false);
                     Put(13, new Vector3(0, -r * 1.3f, 0), false);
                     break;

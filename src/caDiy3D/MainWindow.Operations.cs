@@ -82,7 +82,7 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 長さの入力 (負の値は 0 にしてから長さとして反映する)
+        /// 負にならない長さ (角の丸めの半径) の入力: 負の値は 0 にしてから丸めとして反映する (丸めモードのホイール)
         /// </summary>
         private void ApplyNonNegativeLengthInput(bool bUpdateInfoBalloon, TextBox aTextBox)
         {
@@ -91,7 +91,7 @@ namespace caDiy3D
             {
                 aTextBox.Text = UnitConverter.f2mmStrFullmm(0f);
             }
-            ApplyLengthInput(bUpdateInfoBalloon, aTextBox);
+            ApplyRoundInput(bUpdateInfoBalloon, aTextBox);
         }
 
         /// <summary>
@@ -109,6 +109,7 @@ namespace caDiy3D
         /// </summary>
         private void RotPosition_Click(object sender, RoutedEventArgs e)
         {
+            if (m_SelectedObjects.Count == 0) return;
             RotateSelected(90.0, 2);
             CommitModelState(false);
             Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
@@ -119,6 +120,7 @@ namespace caDiy3D
         /// </summary>
         private void RotPosition_Click_Right(object sender, RoutedEventArgs e)
         {
+            if (m_SelectedObjects.Count == 0) return;
             RotateSelected(-90.0, 2);
             CommitModelState(false);
             Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);

@@ -4139,6 +4139,7 @@ namespace caDiy3D {
                     return;
                 case 1137:
                     window.InDim1Rd_D = (TextBox)target;
+                    window.InDim1Rd_D.MouseWheel += window.OnMmTextWheelClamped;
                     return;
                 case 1138:
                     window.LabelDim1Rd_X = (WrapPanel)target;
@@ -4148,6 +4149,7 @@ namespace caDiy3D {
                     return;
                 case 1140:
                     window.InDim1Rd_X = (TextBox)target;
+                    window.InDim1Rd_X.MouseWheel += window.OnMmTextWheelClamped;
                     return;
                 case 1141:
                     window.LabelDim1Rd_Y = (WrapPanel)target;
@@ -4157,6 +4159,7 @@ namespace caDiy3D {
                     return;
                 case 1143:
                     window.InDim1Rd_Y = (TextBox)target;
+                    window.InDim1Rd_Y.MouseWheel += window.OnMmTextWheelClamped;
                     return;
                 case 1144:
                     window.LabelDim1Rd_Z = (WrapPanel)target;
@@ -4166,6 +4169,7 @@ namespace caDiy3D {
                     return;
                 case 1146:
                     window.InDim1Rd_Z = (TextBox)target;
+                    window.InDim1Rd_Z.MouseWheel += window.OnMmTextWheelClamped;
                     return;
                 case 1147:
                     window.LabelDim1Rf_X = (WrapPanel)target;
@@ -4584,739 +4588,736 @@ namespace caDiy3D {
                     window.CalcButtonPlateMagnificationTopSH.Click += window.OnCalculatorButtonClick;
                     return;
                 case 1273:
-                    ((TextBox)target).MouseWheel += window.OnMmTextWheelClamped;
-                    return;
-                case 1274:
                     window.txtBoxFtPrtReferenceD = (TextBox)target;
                     return;
-                case 1275:
+                case 1274:
                     window.CalcButtonFtPrtReferenceD = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1276:
+                case 1275:
                     window.txtBoxFtPrtReferenceH = (TextBox)target;
                     return;
-                case 1277:
+                case 1276:
                     window.CalcButtonFtPrtReferenceH = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1278:
+                case 1277:
                     window.txtBoxFtPrtReferenceW = (TextBox)target;
                     return;
-                case 1279:
+                case 1278:
                     window.CalcButtonFtPrtReferenceW = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1280:
+                case 1279:
                     window.txtBoxSidePrtD = (TextBox)target;
                     return;
-                case 1281:
+                case 1280:
                     window.CalcButtonSidePrtD = (Fluent.Button)target;
                     window.CalcButtonSidePrtD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1282:
+                case 1281:
                     window.txtBoxSidePrtH = (TextBox)target;
                     return;
-                case 1283:
+                case 1282:
                     window.CalcButtonSidePrtH = (Fluent.Button)target;
                     window.CalcButtonSidePrtH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1284:
+                case 1283:
                     window.txtBoxSidePrtW = (TextBox)target;
                     return;
-                case 1285:
+                case 1284:
                     window.CalcButtonSidePrtW = (Fluent.Button)target;
                     window.CalcButtonSidePrtW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1286:
+                case 1285:
                     window.txtMousePositionCut = (TextBox)target;
                     return;
-                case 1287:
+                case 1286:
                     ((TextBox)target).MouseWheel += window.OnOffsetTextWheel;
                     return;
-                case 1288:
+                case 1287:
                     window.txtPlateMagnificationSideSH = (TextBox)target;
                     return;
-                case 1289:
+                case 1288:
                     window.CalcButtonPlateMagnificationSideSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationSideSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1290:
+                case 1289:
                     window.txtPlateMagnificationTopSD = (TextBox)target;
                     return;
-                case 1291:
+                case 1290:
                     window.CalcButtonPlateMagnificationTopSD = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1292:
+                case 1291:
                     window.XSize = (TextBox)target;
                     return;
-                case 1293:
+                case 1292:
                     window.ZSize = (TextBox)target;
                     return;
-                case 1294:
+                case 1293:
                     ((Fluent.Button)target).Click += window.OnApplyPropertiesClick;
                     return;
-                case 1295:
+                case 1294:
                     ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
                     return;
-                case 1296:
+                case 1295:
                     ((Fluent.Button)target).Click += window.OnCalculateDeflection;
                     return;
-                case 1297:
+                case 1296:
                     window.TabGroup = (TabItem)target;
                     return;
-                case 1298:
+                case 1297:
                     window.checkBox_GroupCriteria = (CheckBox)target;
                     window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
-                case 1299:
+                case 1298:
                     window.drawToolsGroup = (StackPanel)target;
                     return;
-                case 1300:
+                case 1299:
                     window.editToolsGroup = (StackPanel)target;
                     return;
-                case 1301:
+                case 1300:
                     window.tabCutFigure = (TabItem)target;
                     return;
-                case 1302:
+                case 1301:
                     window.btnCutFigure = (Fluent.Button)target;
                     return;
-                case 1303:
+                case 1302:
                     window.chkCutFrontVisible = (CheckBox)target;
                     return;
-                case 1304:
+                case 1303:
                     window.figureModePanel = (StackPanel)target;
                     return;
-                case 1305:
+                case 1304:
                     window.grpCutFigure = (GroupBox)target;
                     return;
-                case 1306:
+                case 1305:
                     window.menuCuttingList = (ListBox)target;
                     return;
-                case 1307:
+                case 1306:
                     window.menuDeleteNewPage = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnDeleteElementClick;
                     return;
-                case 1308:
+                case 1307:
                     window.menuDownOrder = (MenuItem)target;
                     return;
-                case 1309:
+                case 1308:
                     window.menuListCopyboard = (MenuItem)target;
                     return;
-                case 1310:
+                case 1309:
                     window.menuResize = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnFitSizeClick;
                     return;
-                case 1311:
+                case 1310:
                     window.menuUpOrder = (MenuItem)target;
                     return;
-                case 1312:
+                case 1311:
                     window.pnlCutFigure = (StackPanel)target;
                     return;
-                case 1313:
+                case 1312:
                     window.pnlFigureInfo = (StackPanel)target;
                     return;
-                case 1314:
+                case 1313:
                     window.pnlFigureStatus = (StackPanel)target;
                     return;
-                case 1315:
+                case 1314:
                     window.toolCutOut = (Fluent.Button)target;
                     return;
-                case 1316:
+                case 1315:
                     ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
                     return;
-                case 1317:
+                case 1316:
                     ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
                     return;
-                case 1318:
+                case 1317:
                     window.ribbonTabAddObject = (TabItem)target;
                     return;
-                case 1319:
+                case 1318:
                     window.ControlPanel_HoleModels = (GroupBox)target;
                     return;
-                case 1320:
+                case 1319:
                     window.menuItem_AddObj = (MenuItem)target;
                     return;
-                case 1321:
+                case 1320:
                     window.Ribbon_Btn_MakeGear = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeGear.Click += window.MakeGear;
                     return;
-                case 1322:
+                case 1321:
                     window.Ribbon_Btn_MakeProtractor = (Fluent.Button)target;
                     return;
-                case 1323:
+                case 1322:
                     window.Ribbon_Btn_MakeRack = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeRack.Click += window.MakeRack;
                     return;
-                case 1324:
+                case 1323:
                     window.Ribbon_Btn_MakeReserve = (Fluent.Button)target;
                     return;
-                case 1325:
+                case 1324:
                     window.Ribbon_Btn_MakeTwisteNut = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeTwisteNut.Click += window.MakeTwisteNut;
                     return;
-                case 1326:
+                case 1325:
                     window.shdShapeMenu = (GroupBox)target;
                     return;
-                case 1327:
+                case 1326:
                     window.shdShapeOperationMenu = (GroupBox)target;
                     return;
-                case 1328:
+                case 1327:
                     window.shdShapeSelectionMenu = (GroupBox)target;
                     return;
-                case 1329:
+                case 1328:
                     window.tbToggleAddObj = (ToggleButton)target;
                     return;
-                case 1330:
+                case 1329:
                     window.tabModeling = (TabItem)target;
                     return;
-                case 1331:
+                case 1330:
                     window.AreaSelect = (ToggleButton)target;
                     window.AreaSelect.Click += window.OnSelectionCheck;
                     return;
-                case 1332:
+                case 1331:
                     window.break1 = (Fluent.Button)target;
                     return;
-                case 1333:
+                case 1332:
                     window.break2 = (Fluent.Button)target;
                     return;
-                case 1334:
+                case 1333:
                     window.breakAll = (Fluent.Button)target;
                     return;
-                case 1335:
+                case 1334:
                     window.btgButtonPriceExceptFromEstimation_Square = (ToggleButton)target;
                     window.btgButtonPriceExceptFromEstimation_Square.Click += window.OnNoAggregateToggleClick;
                     return;
-                case 1336:
+                case 1335:
                     window.btnAppendLine = (Fluent.Button)target;
                     return;
-                case 1337:
+                case 1336:
                     window.btnEditShape = (ToggleButton)target;
                     return;
-                case 1338:
+                case 1337:
                     window.btnLimit01 = (Fluent.Button)target;
                     return;
-                case 1339:
+                case 1338:
                     window.btnLimit02 = (Fluent.Button)target;
                     return;
-                case 1340:
+                case 1339:
                     window.btnLimit03 = (Fluent.Button)target;
                     return;
-                case 1341:
+                case 1340:
                     window.btnLimit04 = (Fluent.Button)target;
                     return;
-                case 1342:
+                case 1341:
                     window.btnLimit05 = (Fluent.Button)target;
                     return;
-                case 1343:
+                case 1342:
                     window.btnLimit06 = (Fluent.Button)target;
                     return;
-                case 1344:
+                case 1343:
                     window.btnLimit07 = (Fluent.Button)target;
                     return;
-                case 1345:
+                case 1344:
                     window.btnLimit08 = (Fluent.Button)target;
                     return;
-                case 1346:
+                case 1345:
                     window.btnLimit09 = (Fluent.Button)target;
                     return;
-                case 1347:
+                case 1346:
                     window.btnLimit10 = (Fluent.Button)target;
                     return;
-                case 1348:
+                case 1347:
                     window.btnLimit11 = (Fluent.Button)target;
                     return;
-                case 1349:
+                case 1348:
                     window.btnLimit12 = (Fluent.Button)target;
                     return;
-                case 1350:
+                case 1349:
                     window.btnLimit13 = (Fluent.Button)target;
                     return;
-                case 1351:
+                case 1350:
                     window.btnLimit14 = (Fluent.Button)target;
                     return;
-                case 1352:
+                case 1351:
                     window.btnLimit15 = (Fluent.Button)target;
                     return;
-                case 1353:
+                case 1352:
                     window.btnLimit16 = (Fluent.Button)target;
                     return;
-                case 1354:
+                case 1353:
                     window.btnLimit17 = (Fluent.Button)target;
                     return;
-                case 1355:
+                case 1354:
                     window.btnLimit18 = (Fluent.Button)target;
                     return;
-                case 1356:
+                case 1355:
                     window.btnLimit19 = (Fluent.Button)target;
                     return;
-                case 1357:
+                case 1356:
                     window.btnLimit20 = (Fluent.Button)target;
                     return;
-                case 1358:
+                case 1357:
                     window.btnLockedOp01 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1359:
+                case 1358:
                     window.btnLockedOp02 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1360:
+                case 1359:
                     window.btnLockedOp03 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1361:
+                case 1360:
                     window.btnLockedOp04 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1362:
+                case 1361:
                     window.btnObjectCol00 = (Fluent.Button)target;
                     window.btnObjectCol00.Click += window.OnApplyColorClick;
                     return;
-                case 1363:
+                case 1362:
                     window.btnObjectCol01 = (Fluent.Button)target;
                     window.btnObjectCol01.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1364:
+                case 1363:
                     window.btnObjectCol02 = (Fluent.Button)target;
                     window.btnObjectCol02.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1365:
+                case 1364:
                     window.btnObjectCol03 = (Fluent.Button)target;
                     window.btnObjectCol03.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1366:
+                case 1365:
                     window.btnSelectMode = (ToggleButton)target;
                     return;
-                case 1367:
+                case 1366:
                     window.btnShapeRotation = (Fluent.Button)target;
                     return;
-                case 1368:
+                case 1367:
                     window.btnUnion = (Fluent.Button)target;
                     window.btnUnion.Tag = global::App.Strings.StringTable.UnionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1369:
+                case 1368:
                     window.checkBox_AdditionalAlign = (CheckBox)target;
                     return;
-                case 1370:
+                case 1369:
                     window.checkBox_AdditionalSide = (CheckBox)target;
                     return;
-                case 1371:
+                case 1370:
                     window.checkBox_Dummy = (CheckBox)target;
                     return;
-                case 1372:
+                case 1371:
                     window.cmbMode = (ComboBox)target;
                     return;
-                case 1373:
+                case 1372:
                     window.cog3d = (CheckBox)target;
                     return;
-                case 1374:
+                case 1373:
                     window.imgCopy = (Fluent.Button)target;
                     return;
-                case 1375:
+                case 1374:
                     window.imgLeft90 = (Fluent.Button)target;
                     return;
-                case 1376:
+                case 1375:
                     window.imgRight90 = (Fluent.Button)target;
                     return;
-                case 1377:
+                case 1376:
                     window.imgRotate180 = (Fluent.Button)target;
                     return;
-                case 1378:
+                case 1377:
                     window.imgRotate90 = (Fluent.Button)target;
                     return;
-                case 1379:
+                case 1378:
                     window.modeAggregate = (ToggleButton)target;
                     return;
-                case 1380:
+                case 1379:
                     window.rectObjectColor = (Rectangle)target;
                     return;
-                case 1381:
+                case 1380:
                     window.rectObjectColorOnMenu = (Rectangle)target;
                     return;
-                case 1382:
+                case 1381:
                     window.rectObjectColorOnPanel = (Rectangle)target;
                     return;
-                case 1383:
+                case 1382:
                     window.Ribbon_Btn_A = (Fluent.Button)target;
                     return;
-                case 1384:
+                case 1383:
                     window.Ribbon_Btn_BackImage = (Fluent.Button)target;
                     return;
-                case 1385:
+                case 1384:
                     window.Ribbon_Btn_Disp = (Fluent.Button)target;
                     return;
-                case 1386:
+                case 1385:
                     window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
                     return;
-                case 1387:
+                case 1386:
                     window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
                     return;
-                case 1388:
+                case 1387:
                     window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
                     return;
-                case 1389:
+                case 1388:
                     window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
                     return;
-                case 1390:
+                case 1389:
                     window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
                     return;
-                case 1391:
+                case 1390:
                     window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
                     return;
-                case 1392:
+                case 1391:
                     window.Ribbon_LeftAfterButton = (Fluent.Button)target;
                     return;
-                case 1393:
+                case 1392:
                     window.Ribbon_LeftBeforButton = (Fluent.Button)target;
                     return;
-                case 1394:
+                case 1393:
                     window.Ribbon_License = (Fluent.ToggleButton)target;
                     return;
-                case 1395:
+                case 1394:
                     window.Ribbon_Menu_HelpMovie = (Fluent.Button)target;
                     return;
-                case 1396:
+                case 1395:
                     window.Ribbon_MoveObjectAlign = (Fluent.Button)target;
                     return;
-                case 1397:
+                case 1396:
                     window.Ribbon_MoveObjectYRotMinus = (Fluent.Button)target;
                     window.Ribbon_MoveObjectYRotMinus.Click += window.RotPosition_Click_Right;
                     return;
-                case 1398:
+                case 1397:
                     window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
                     window.Ribbon_MoveObjectYRotPlus.Click += window.RotPosition_Click;
                     return;
-                case 1399:
+                case 1398:
                     window.Ribbon_Tgl_Capture = (Fluent.ToggleButton)target;
                     window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
                     return;
-                case 1400:
+                case 1399:
                     window.Ribbon_Tgl_Debug = (Fluent.ToggleButton)target;
                     return;
-                case 1401:
+                case 1400:
                     window.tbtnSubPick = (ToggleButton)target;
                     return;
-                case 1402:
+                case 1401:
                     window.tbtnzoomOut = (ToggleButton)target;
                     return;
-                case 1403:
+                case 1402:
                     window.ToolBarTabModeling = (GroupBox)target;
                     return;
-                case 1404:
+                case 1403:
                     ((Fluent.ToggleButton)target).Click += window.OnSelectRotFixModeClick;
                     return;
-                case 1405:
+                case 1404:
                     ((Fluent.Button)target).Click += window.OnLayObjectsFlatClick;
                     return;
-                case 1406:
+                case 1405:
                     ((Fluent.Button)target).Click += window.OnApplyColorClick;
                     return;
-                case 1407:
+                case 1406:
                     ((Fluent.Button)target).Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1408:
+                case 1407:
                     window.AxAnt_slider = (Slider)target;
                     return;
-                case 1409:
+                case 1408:
                     window.btnGuideLocked1 = (Fluent.Button)target;
                     return;
-                case 1410:
+                case 1409:
                     window.btnGuideLocked2 = (Fluent.Button)target;
                     return;
-                case 1411:
+                case 1410:
                     window.btnLight00 = (Fluent.Button)target;
                     return;
-                case 1412:
+                case 1411:
                     window.btnLight01 = (Fluent.Button)target;
                     return;
-                case 1413:
+                case 1412:
                     window.btnLight02 = (Fluent.Button)target;
                     return;
-                case 1414:
+                case 1413:
                     window.btnLight03 = (Fluent.Button)target;
                     return;
-                case 1415:
+                case 1414:
                     window.btnLightEnable = (Fluent.Button)target;
                     return;
-                case 1416:
+                case 1415:
                     window.btnShowLight = (Fluent.Button)target;
                     return;
-                case 1417:
+                case 1416:
                     window.btnViewEdge = (ToggleButton)target;
                     return;
-                case 1418:
+                case 1417:
                     window.btnViewFace = (ToggleButton)target;
                     return;
-                case 1419:
+                case 1418:
                     window.btnViewFaceEdge = (ToggleButton)target;
                     return;
-                case 1420:
+                case 1419:
                     window.btnViewFaceEdgeAll = (ToggleButton)target;
                     return;
-                case 1421:
+                case 1420:
                     window.btnViewOption1 = (Fluent.Button)target;
                     return;
-                case 1422:
+                case 1421:
                     window.btnViewOption2 = (Fluent.Button)target;
                     return;
-                case 1423:
+                case 1422:
                     window.cb3DView = (CheckBox)target;
                     return;
-                case 1424:
+                case 1423:
                     window.cbBandMode = (ComboBox)target;
                     return;
-                case 1425:
+                case 1424:
                     window.chkCutPlaneFront = (CheckBox)target;
                     return;
-                case 1426:
+                case 1425:
                     window.drawModeComboBox = (ComboBox)target;
                     window.drawModeComboBox.SelectionChanged += window.OnDrawModeSelectionChanged;
                     return;
-                case 1427:
+                case 1426:
                     window.drawStyleComboBox = (ComboBox)target;
                     window.drawStyleComboBox.SelectionChanged += window.OnDrawStyleChanged;
                     return;
-                case 1428:
+                case 1427:
                     window.floorBright = (Slider)target;
                     window.floorBright.ValueChanged += window.OnFloorMainBrightnessChanged;
                     return;
-                case 1429:
+                case 1428:
                     window.floorDiv = (ComboBox)target;
                     window.floorDiv.SelectionChanged += window.OnFloorGridDivChanged;
                     return;
-                case 1430:
+                case 1429:
                     window.floorPitch = (ComboBox)target;
                     window.floorPitch.SelectionChanged += window.OnFloorGridPitchChanged;
                     return;
-                case 1431:
+                case 1430:
                     window.floorTreshold = (Slider)target;
                     window.floorTreshold.ValueChanged += window.OnFloorSubBrightnessChanged;
                     return;
-                case 1432:
+                case 1431:
                     window.grid_Separator = (GridSplitter)target;
                     return;
-                case 1433:
+                case 1432:
                     window.guideCheckBox = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnEnabledToggled;
                     return;
-                case 1434:
+                case 1433:
                     window.rbtnAutoSpeed01 = (ToggleButton)target;
                     return;
-                case 1435:
+                case 1434:
                     window.rbtnAutoSpeed02 = (ToggleButton)target;
                     return;
-                case 1436:
+                case 1435:
                     window.rbtnEffectSound = (ToggleButton)target;
                     window.rbtnEffectSound.Click += window.OnMuteToggled;
                     return;
-                case 1437:
+                case 1436:
                     window.rbtnLightFollow = (ToggleButton)target;
                     return;
-                case 1438:
+                case 1437:
                     window.rbtnStumpMenu = (ToggleButton)target;
                     return;
-                case 1439:
+                case 1438:
                     window.snapGuide = (CheckBox)target;
                     return;
-                case 1440:
+                case 1439:
                     window.toggleButtonEditMode = (ToggleButton)target;
                     window.toggleButtonEditMode.Click += window.OnPanelToggleClick;
                     return;
-                case 1441:
+                case 1440:
                     window.toggleSceneBrightness = (ToggleButton)target;
                     return;
-                case 1442:
+                case 1441:
                     window.toggleSolid = (ToggleButton)target;
                     return;
-                case 1443:
+                case 1442:
                     window.toggleWireSolid = (ToggleButton)target;
                     return;
-                case 1444:
+                case 1443:
                     window.toggleWireSolidHidden = (ToggleButton)target;
                     return;
-                case 1445:
+                case 1444:
                     window.cth = (Expander)target;
                     window.cth.Collapsed += window.OnExpanderCollapsed;
                     window.cth.Expanded += window.OnExpanderExpanded;
                     return;
-                case 1446:
+                case 1445:
                     window.cyr = (Expander)target;
                     window.cyr.Collapsed += window.OnExpanderCollapsed2;
                     window.cyr.Expanded += window.OnExpanderExpanded2;
                     return;
-                case 1447:
+                case 1446:
                     ((Fluent.Button)target).Click += window.StartFullRotation;
                     return;
-                case 1448:
+                case 1447:
                     ((Fluent.Button)target).Click += window.OnResetFloorGridClick;
                     return;
-                case 1449:
+                case 1448:
                     ((Fluent.Button)target).Click += window.OnRenderRequested;
                     return;
-                case 1450:
+                case 1449:
                     window.OptGroup = (TabItem)target;
                     return;
-                case 1451:
+                case 1450:
                     window.abp = (Fluent.Button)target;
                     return;
-                case 1452:
+                case 1451:
                     window.acj = (Image)target;
                     return;
-                case 1453:
+                case 1452:
                     window.aev = (ToggleButton)target;
                     return;
-                case 1454:
+                case 1453:
                     window.aew = (ToggleButton)target;
                     return;
-                case 1455:
+                case 1454:
                     window.aex = (Fluent.Button)target;
                     return;
-                case 1456:
+                case 1455:
                     window.aey = (Fluent.Button)target;
                     return;
-                case 1457:
+                case 1456:
                     window.aez = (Fluent.Button)target;
                     return;
-                case 1458:
+                case 1457:
                     window.afm = (Fluent.DropDownButton)target;
                     return;
-                case 1459:
+                case 1458:
                     window.agi = (Fluent.Button)target;
                     return;
-                case 1460:
+                case 1459:
                     window.agj = (Fluent.Button)target;
                     return;
-                case 1461:
+                case 1460:
                     window.agk = (Fluent.Button)target;
                     return;
-                case 1462:
+                case 1461:
                     window.ahe = (Fluent.Button)target;
                     return;
-                case 1463:
+                case 1462:
                     window.asi = (Fluent.Button)target;
                     return;
-                case 1464:
+                case 1463:
                     window.azn = (Fluent.Button)target;
                     window.azn.Click += window.ToggleLayerColorMode;
                     return;
-                case 1465:
+                case 1464:
                     window.btnEnvironmentInformation = (ToggleButton)target;
                     return;
-                case 1466:
+                case 1465:
                     window.cmbInformationSend = (ComboBox)target;
                     return;
-                case 1467:
+                case 1466:
                     window.grdInformationSend = (Grid)target;
                     return;
-                case 1468:
+                case 1467:
                     window.grdInformationSend2 = (GroupBox)target;
                     return;
-                case 1469:
+                case 1468:
                     window.LbTipsNavi = (TextBlock)target;
                     return;
-                case 1470:
+                case 1469:
                     window.menuItemManual = (MenuItem)target;
                     return;
-                case 1471:
+                case 1470:
                     window.popType = (Popup)target;
                     return;
-                case 1472:
+                case 1471:
                     window.rpwAttention = (Popup)target;
                     return;
-                case 1473:
+                case 1472:
                     window.toolTabInformationSend = (Fluent.Button)target;
                     return;
-                case 1474:
+                case 1473:
                     window.txtAutoPlay = (TextBox)target;
                     return;
-                case 1475:
+                case 1474:
                     window.txtOSVersion = (TextBox)target;
                     return;
-                case 1476:
+                case 1475:
                     window.txtUserInfo = (TextBox)target;
                     return;
-                case 1477:
+                case 1476:
                     window.txtVersion = (Label)target;
                     return;
-                case 1478:
+                case 1477:
                     window.txtVersionOpenGL = (TextBox)target;
                     return;
-                case 1479:
+                case 1478:
                     ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
                     return;
-                case 1480:
+                case 1479:
                     ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
                     return;
-                case 1481:
+                case 1480:
                     window.bae = (ComboBox)target;
                     return;
-                case 1482:
+                case 1481:
                     window.baf = (ComboBox)target;
                     return;
-                case 1483:
+                case 1482:
                     window.btnWorkPlane = (ToggleButton)target;
                     return;
-                case 1484:
+                case 1483:
                     window.Button_CopyToClipBoard = (Fluent.Button)target;
                     return;
-                case 1485:
+                case 1484:
                     window.comboBox_AdditionalMode = (ComboBox)target;
                     return;
-                case 1486:
+                case 1485:
                     window.comboBox_AdditionalType = (ComboBox)target;
                     return;
-                case 1487:
+                case 1486:
                     window.Expand_GrpObj = (Expander)target;
                     window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 1488:
+                case 1487:
                     window.expDesignMode = (Expander)target;
                     return;
-                case 1489:
+                case 1488:
                     window.expImageEdit = (Expander)target;
                     return;
-                case 1490:
+                case 1489:
                     window.expLineMode = (Expander)target;
                     return;
-                case 1491:
+                case 1490:
                     window.expNumber = (Expander)target;
                     return;
-                case 1492:
+                case 1491:
                     window.materialEditPanel = (StackPanel)target;
                     return;
-                case 1493:
+                case 1492:
                     window.materialListPanel = (StackPanel)target;
                     return;
-                case 1494:
+                case 1493:
                     window.rdoColorMode = (ComboBox)target;
                     return;
-                case 1495:
+                case 1494:
                     window.tabRightPalette = (StackPanel)target;
                     return;
-                case 1496:
+                case 1495:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1497:
+                case 1496:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1498:
+                case 1497:
                     window.tabItemModel = (TabItem)target;
                     return;
-                case 1499:
+                case 1498:
                     window.objPnlLayout = (TabItem)target;
                     return;
-                case 1500:
+                case 1499:
                     window.Ribbon_Tab_Optimize = (TabItem)target;
                     return;
-                case 1501:
+                case 1500:
                     ((MenuItem)target).Click += window.OnCopyItemClick;
                     return;
-                case 1502:
+                case 1501:
                     ((MenuItem)target).Click += window.OnMaterialDeleteClick;
                     return;
                 }
