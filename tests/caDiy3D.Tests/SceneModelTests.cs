@@ -92,6 +92,21 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void NoRotationRingHandleSitsOnTheAxisItTurnsAbout()
+        {
+            HotButtonState handles = new HotButtonState { Mode = ModelingMode.eModelingRotFree };
+            typeof(HotButtonState).GetMethod("SetTarget", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(handles, new object[] { new List<SceneObject> { Box(0.3f, 0.02f, 0.6f) } });
+            typeof(HotButtonState).GetMethod("LayoutHandles", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(handles, null);
+            // The window turns handles 1 and 4 about Z, 2 and 5 about Y, 3 and 6 about X.
+            Vector3[] axes = { Vector3.UnitZ, Vector3.UnitY, Vector3.UnitX };
+            for (int operation = 1; operation <= 6; operation++)
+            {
+                handles.Operation = operation;
+                Assert.NotEqual(0f, Vector3.Cross(handles.DrawLocation(), axes[(operation - 1) % 3]).Length);
+            }
+        }
+
+        [Fact]
         public void TheFrontCutIsOneModeUnderBothNames()
         {
             Assert.Equal(CuttingMode.eCutFront, CuttingMode.eCutNormal);
