@@ -1043,6 +1043,9 @@ namespace caDiy3D
             gb_AdditionalProperty.IsEnabled = hasPicture;
             comboBox_AdditionalMode.IsEnabled = hasPicture && !m_PictureCanSet;
             checkBox_AdditionalAlign.IsEnabled = hasPicture && !m_PictureCanSet;
+            // The value boxes (sizes, move and cut angles) show this selection, so a wheel step or
+            // Enter starts from its values and not from the last object's.
+            RefreshDimensionFields();
         }
     }
 }
