@@ -250,6 +250,8 @@ namespace caDiy3D
         internal double m_RotationStartTheta;
         /// <summary>ドラッグで視点を回す速さ (RotateSpeedSlider、1 は 4 ピクセルで 1 度)</summary>
         internal float m_RotateSpeed = 1f;
+        /// <summary>ホイールで寄る・離れる速さ (ZoomSpeedSlider、1 は一目盛りで 0.05)</summary>
+        internal float m_ZoomSpeed = 1f;
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
         internal _2xColorGallary m_ScrewColorGallary;
