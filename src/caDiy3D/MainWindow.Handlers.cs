@@ -1167,7 +1167,7 @@ namespace caDiy3D
         private void OnCutAngleApplyClick(object sender, RoutedEventArgs e)
         {
             if (targetObjects.Count == 0) return;
-            TextBox box = new[] { InDim1Ct_X, InDim1Ct_Y, InDim1Ct_Z, InDim1Ct_D }[Math.Max(0, Math.Min(3, modelingState.Operation - 1))];
+            TextBox box = new[] { InDim1Ct_X, InDim1Ct_Y, InDim1Ct_Z, InDim1Ct_D }[modelingState.Operation >= 1 && modelingState.Operation <= 4 ? modelingState.Operation - 1 : 0];
             box.Text = CutAngleSlider.Value.ToString();
             ApplyCutAngleInput(true, box);
             CommitModelState(false);
