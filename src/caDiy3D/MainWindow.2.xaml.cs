@@ -365,6 +365,7 @@ namespace caDiy3D
                 rbtnEffectSound.IsChecked = m_Settings.EffectSound;
 
                 rbtnAutoSnap.IsChecked = m_Settings.AutoSnap;
+                StatusSnapToggle.IsChecked = m_Settings.AutoSnap;
                 rbtnLightFollow.IsChecked = m_Settings.LightFollow;
                 rbtnBalloon.IsChecked = m_Settings.Balloon;
                 rbtnStumpMenu.IsChecked = m_Settings.StumpMenu;

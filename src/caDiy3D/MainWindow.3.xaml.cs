@@ -529,7 +529,8 @@ namespace caDiy3D
             {
                 // With a single comment selected and ManiLocate at 2, only the arrow point moves
                 // by SnapVector2, which is then cleared. Otherwise the whole comment moves by
-                // SnapVector, and every other object moves by its own SnapVector.
+                // SnapVector, and every other object moves by its own SnapVector; SnapVector is
+                // then cleared, so a later click without a drag moves nothing.
                 foreach (SceneObject obj in lm3d)
                 {
                     if (lm3d.Count == 1 && obj.ModelType == ModelType.eModelTypeComment)
@@ -548,6 +549,7 @@ namespace caDiy3D
                     }
                     else
                         obj.LocationMove(obj.SnapVector);
+                    obj.SnapVector = Vector3.Zero;
                 }
             }
 

@@ -454,6 +454,8 @@ namespace caDiy3D
                     // The surface area and bounds are recalculated right after the size change so
                     // the values shown below match the new size.
                     this.Mani3DObjct[0].SetSurfaceArea_AABB(false, true);
+                    // スナップが入っていれば (Shift の一度きりの適用でも) 引いた端を近くの頂点に合わせる大きさ (SnapSize) を探す
+                    this.SnapSizeChange(this.Mani3DObjct[0], this.tMani.Operation, start || this.rbtnAutoSnap.IsChecked == true);
 
                     bool moldAdapt = this.CheckMoldAdapt();
                     Vector3 size = default(Vector3);

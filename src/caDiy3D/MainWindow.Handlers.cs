@@ -257,7 +257,8 @@ namespace caDiy3D
 
         private void OnSnapToggleClick(object sender, RoutedEventArgs e)
         {
-            guideCheckBox.IsChecked = ((ToggleButton)sender).IsChecked == true;
+            // リボンと状態バーのスナップは同じ切り替え (ドラッグのスナップが読むのは rbtnAutoSnap)
+            rbtnAutoSnap.IsChecked = StatusSnapToggle.IsChecked = guideCheckBox.IsChecked = ((ToggleButton)sender).IsChecked == true;
             OnEnabledToggled(sender, e);
         }
 

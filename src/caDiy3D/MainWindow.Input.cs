@@ -315,12 +315,105 @@ namespace caDiy3D
                     obj.SetWorldVertex();
                 }
             }
+            SnapMove(comment != null && m_HotButton.ManiLocate == 2 ? comment : null, snap || rbtnAutoSnap.IsChecked == true);
             m_HotButton.Location += move;
             ysManipulateMove_Move += move.Length;
             m_HotButton.Infomation = string.Format((string)StringTable.csr(), UnitConverter.f2mm(ysManipulateMove_Move));
             isModified = true;
             pendingCommit = true;
             return true;
+        }
+
+        /// <summary>
+        /// 移動のスナップ: on なら、選んだ部材みなの頂点 (arrow があればその矢印の先だけ) とほかの部材の頂点の
+        /// 一番近い組の差 (dest - src) を、選んだ部材みなの SnapVector (arrow は SnapVector2) にする。無ければ 0。
+        /// ボタンを離したときに足される。
+        /// </summary>
+        private void SnapMove(ArrowComment arrow, bool on)
+        {
+            Vector3 snap = Vector3.Zero;
+            if (on)
+            {
+                List<SnapSearchObj> moving = new List<SnapSearchObj>();
+                if (arrow != null)
+                {
+                    moving.Add(new SnapSearchObj(0, arrow, 0, arrow.Location + arrow.ArrowPoint));
+                }
+                else
+                {
+                    m_SelectedObjects.ForEach(obj => moving.AddRange(SnapVertices(obj)));
+                }
+                SnapSearchPair pair = SnapSearch(moving);
+                if (pair.src_obj != null)
+                {
+                    snap = pair.dest_obj.value - pair.src_obj.value;
+                }
+            }
+            if (arrow != null)
+            {
+                arrow.SnapVector2 = snap;
+            }
+            else
+            {
+                m_SelectedObjects.ForEach(obj => obj.SnapVector = snap);
+            }
+        }
+
+        /// <summary>
+        /// サイズ変更のスナップ: on で長さの端 (ハンドル 3: +Z, 4: -Z。反対の端は動かない) を引いているとき、その端の面の
+        /// 頂点がほかの部材の頂点に近ければ、端がそこまで届く大きさを SnapSize、反対の端を動かさない位置のずれを
+        /// SnapVector にする (ボタンを離したときに当てはまる)。無ければ両方 0。幅のハンドル (1, 2) は両側へ伸びるので合わせない。
+        /// </summary>
+        private void SnapSizeChange(SceneObject obj, int operation, bool on)
+        {
+            obj.SnapSize = obj.SnapVector = Vector3.Zero;
+            if (!on || (operation != 3 && operation != 4))
+            {
+                return;
+            }
+            Vector3 normal = Vector3.Transform(operation == 3 ? Vector3.UnitZ : -Vector3.UnitZ, obj.Quaternion);
+            float face = Vector3.Dot(obj.Location, normal) + obj.Size.Z / 2f;
+            SnapSearchPair pair = SnapSearch(SnapVertices(obj).FindAll(v => Vector3.Dot(v.value, normal) >= face - 0.001f));
+            float grow = pair.src_obj == null ? 0f : Vector3.Dot(pair.dest_obj.value - pair.src_obj.value, normal);
+            if (pair.src_obj != null && obj.Size.Z + grow >= 0.001f)
+            {
+                obj.SnapSize = obj.Size + Vector3.UnitZ * grow;
+                obj.SnapVector = normal * (grow / 2f);
+            }
+        }
+
+        /// <summary>
+        /// スナップ探し: moving の点と、選んでいない表示中の部材 (寸法・分度器・コメントの選択用の箱は除く) の頂点の、
+        /// LayoutConstants.SNAP_DISTANCE 以内で一番近い組。見つかれば画面のメッセージをスナップにする (ボタンを離すと消える)。
+        /// </summary>
+        private SnapSearchPair SnapSearch(List<SnapSearchObj> moving)
+        {
+            Dictionary<int, LayerListItem> layers = LayerStates();
+            List<SnapSearchObj> targets = new List<SnapSearchObj>();
+            foreach (SceneObject obj in m_Objects)
+            {
+                if (!m_SelectedObjects.Contains(obj) && IsObjectShown(obj, layers) && obj.ModelType != ModelType.eModelTypeDimension && obj.ModelType != ModelType.eModelTypeProtractor && obj.ModelType != ModelType.eModelTypeComment)
+                {
+                    targets.AddRange(SnapVertices(obj));
+                }
+            }
+            SnapSearchPair pair = SnapSearchPair.Search(moving, targets, LayoutConstants.SNAP_DISTANCE);
+            if (pair.src_obj != null)
+            {
+                cmn_Operation_Err = Properties.Resources.mainWSmsgSnap;
+            }
+            return pair;
+        }
+
+        /// <summary>部材の頂点 (ワールド座標) をスナップの点にする</summary>
+        private static List<SnapSearchObj> SnapVertices(SceneObject obj)
+        {
+            List<SnapSearchObj> list = new List<SnapSearchObj>();
+            for (int i = 0; i < obj.VertexCount; i++)
+            {
+                list.Add(new SnapSearchObj(0, obj, i, obj.WorldVertex(i)));
+            }
+            return list;
         }
 
         /// <summary>
@@ -374,7 +467,7 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 移動のスナップ位置: the tip of the dragged arrow (the manipulator's draw location)
+        /// 移動のスナップ位置: the tip of the dragged arrow (the manipulator's draw location) moved by the snap
         /// </summary>
         private bool GetManipulatorBalloonPos(ref Vector3 pos)
         {
@@ -382,7 +475,7 @@ namespace caDiy3D
             {
                 return false;
             }
-            pos = m_HotButton.DrawLocation();
+            pos = m_HotButton.DrawLocation() + m_SelectedObjects[0].SnapVector;
             return true;
         }
 

@@ -141,7 +141,7 @@ namespace caDiy3D
         internal bool bLunching;
         internal Calculator CalculatorWindow;
         internal bool CheckSnapping;
-        internal string cmn_Operation_Err;
+        internal string cmn_Operation_Err = "";
         internal string commandText;
         internal List<DiyMaterialInfo> diyMaterialList;
         internal System.Windows.Point dpiScale;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
@@ -37,5 +38,28 @@ namespace caDiy3D
     {
         public SnapSearchObj dest_obj { get; set; }
         public SnapSearchObj src_obj { get; set; }
+
+        /// <summary>
+        /// The nearest pair of a moving point (src) and a fixed point (dest) no farther apart than
+        /// distance; with none that near both stay null. The snap moves src onto dest: dest - src.
+        /// </summary>
+        public static SnapSearchPair Search( IEnumerable<SnapSearchObj> moving, IList<SnapSearchObj> targets, float distance )
+        {
+            SnapSearchPair pair = new SnapSearchPair();
+            foreach( SnapSearchObj src in moving )
+            {
+                foreach( SnapSearchObj dest in targets )
+                {
+                    float d = ( dest.value - src.value ).Length;
+                    if( d <= distance )
+                    {
+                        distance = d;
+                        pair.src_obj = src;
+                        pair.dest_obj = dest;
+                    }
+                }
+            }
+            return pair;
+        }
     }
 }

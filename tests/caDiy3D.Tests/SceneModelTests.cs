@@ -379,6 +379,20 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void DragSnapsTheNearestVertexPairWithinTheSnapDistance()
+        {
+            // The two corners of a dragged part's end, and three corners of the parts around it.
+            var moving = new[] { new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0.9f) }.Select((v, i) => new SnapSearchObj(0, null, i, v)).ToList();
+            var targets = new[] { new Vector3(0f, 0.008f, 0f), new Vector3(0.004f, 0f, 0.9f), new Vector3(0.5f, 0f, 0f) }.Select((v, i) => new SnapSearchObj(0, null, i, v)).ToList();
+
+            SnapSearchPair pair = SnapSearchPair.Search(moving, targets, global::App.Strings.LayoutConstants.SNAP_DISTANCE);
+            Assert.Equal(1, pair.src_obj.index);
+            Assert.Equal(new Vector3(0.004f, 0f, 0f), pair.dest_obj.value - pair.src_obj.value);
+            // Nothing within the distance: no snap.
+            Assert.Null(SnapSearchPair.Search(moving, targets.Skip(2).ToList(), global::App.Strings.LayoutConstants.SNAP_DISTANCE).src_obj);
+        }
+
+        [Fact]
         public void DimensionLabelIsItsLengthAndFollowsASizeEdit()
         {
             _2xDimension dimension = new _2xDimension();

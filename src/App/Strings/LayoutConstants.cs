@@ -17,6 +17,11 @@ namespace App.Strings
         /// </summary>
         public const float OFFSET_SIZE = 0.2f;
 
+        /// <summary>
+        /// Farthest a dragged part's vertex may be from another part's vertex to snap onto it (m).
+        /// </summary>
+        public const float SNAP_DISTANCE = 0.01f;
+
         protected LayoutConstants()
         {
         }
