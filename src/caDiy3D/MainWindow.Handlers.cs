@@ -821,7 +821,10 @@ namespace caDiy3D
             AddStandardObjectToScene(sender, e);
         }
 
-        /// <summary>部品ボタン: Tag の規格名をツリーで選んで追加する。金物のボタン (Tag Hardware1～3, Hardware) はネジを加える</summary>
+        /// <summary>
+        /// 部品ボタン: Board1～3 / Lumber1～3 は板材・角材のツリーの 1～3 番目の寸法を選んで追加し、Board・Lumber (その他) は
+        /// そのツリーを開く。金物のボタン (Tag Hardware1～3, Hardware) はネジを加える
+        /// </summary>
         private void OnAddPartClick(object sender, RoutedEventArgs e)
         {
             string tag = (sender as FrameworkElement)?.Tag as string ?? "";
@@ -831,7 +834,19 @@ namespace caDiy3D
                 AddScrew(tag == "Hardware1" ? ScrewLayout.eScrewLayout1 : tag == "Hardware2" ? ScrewLayout.eScrewLayout2 : tag == "Hardware3" ? ScrewLayout.eScrewLayout3A : ScrewLayout.eScrewLayout4);
                 return;
             }
-            OnSelectObjectTabClick(sender, e);
+            bool board = tag.StartsWith("Board", StringComparison.Ordinal);
+            TreeView tree = board ? treeViewPineBoardMaterial : treeViewLumberMaterial;
+            int number;
+            if (!int.TryParse(tag.Substring(board ? 5 : 6), out number))
+            {
+                SideTabControl.SelectedIndex = board ? 0 : 1;
+                return;
+            }
+            StandardTreeViewItem size = tree.Items.OfType<StandardTreeViewItem>().SelectMany(kind => kind.Items.OfType<StandardTreeViewItem>()).ElementAtOrDefault(number - 1);
+            if (size == null) return;
+            // 選び直しでなくても (別のツリーで選んだ後でも) 追加する部品をこの寸法にする
+            size.IsSelected = true;
+            UpdatePropertyPanel(tree);
             AddStandardObjectToScene(sender, e);
         }
 
@@ -874,7 +889,8 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// ネジタブの入力を選択中のネジに: 配置 (ScrewAlign)、長さ (comboBox_ScrewLength の Tag、m)、ネジ穴の位置 (nud_ScrewPosition、mm)、
+        /// ネジタブの入力を選択中のネジに: 配置 (ScrewAlign)、長さ (comboBox_ScrewLength の Tag、m)、ネジ穴の位置 (nud_ScrewPosition、mm、
+        /// RefreshSelectionControls と同じく ScrewPosition の符号を変えた値)、
         /// 線の種類と太さ、距離の表示
         /// </summary>
         private void OnScrewPropertyChanged(object sender, RoutedEventArgs e)
@@ -895,7 +911,7 @@ namespace caDiy3D
                 else if (sender == comboBox_ScrewLength && comboBox_ScrewLength.SelectedItem is ComboBoxItem length)
                     screw.ScrewLength = float.Parse(length.Tag.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 else if (sender == nud_ScrewPosition)
-                    screw.ScrewPosition = (float)nud_ScrewPosition.Value / 1000f;
+                    screw.ScrewPosition = -(float)nud_ScrewPosition.Value / 1000f;
                 else if (sender == ScrewLinePattern && ScrewLinePattern.SelectedIndex >= 0)
                     screw.LinePattern1 = ScrewLinePattern.SelectedIndex;
                 else if (sender == ScrewLinePattern2 && ScrewLinePattern2.SelectedIndex >= 0)
@@ -923,6 +939,22 @@ namespace caDiy3D
                 return;
             }
             ApplyLineColor(m_ScrewColorGallary.ObjectColor);
+        }
+
+        /// <summary>
+        /// 写真の文字の色: 見本 (btnTextCol01～03) はその色、今の色 (btnTextCol00) は色ダイアログで選んだ色を選択中の写真に
+        /// </summary>
+        private void OnTextColorClick(object sender, RoutedEventArgs e)
+        {
+            if (sender != btnTextCol00)
+            {
+                m_PictureForeColorGallary.ObjectColor = m_PictureForeColorGallary.SelectedColor;
+            }
+            else if (!m_PictureForeColorGallary.ShowColorDialog(sender, e))
+            {
+                return;
+            }
+            ApplyPictureForeColor(m_PictureForeColorGallary.ObjectColor);
         }
 
         private void OnCloseSidePanelClick(object sender, RoutedEventArgs e)

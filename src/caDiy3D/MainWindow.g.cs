@@ -1056,781 +1056,801 @@ namespace caDiy3D {
                     return;
                 case 281:
                     window.HardwareTreeView = (TreeView)target;
-                    window.HardwareTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 282:
+                    ((TreeViewItem)target).MouseDoubleClick += window.OnAddPartClick;
+                    return;
+                case 283:
+                    ((TreeViewItem)target).MouseDoubleClick += window.OnAddPartClick;
+                    return;
+                case 284:
+                    ((TreeViewItem)target).MouseDoubleClick += window.OnAddPartClick;
+                    return;
+                case 285:
+                    ((TreeViewItem)target).MouseDoubleClick += window.OnAddPartClick;
+                    return;
+                case 286:
+                    ((TreeViewItem)target).MouseDoubleClick += window.MakeGear;
+                    return;
+                case 287:
+                    ((TreeViewItem)target).MouseDoubleClick += window.MakeRack;
+                    return;
+                case 288:
+                    ((TreeViewItem)target).MouseDoubleClick += window.MakeTwisteNut;
+                    return;
+                case 289:
                     window.UserTreeView = (TreeView)target;
                     window.UserTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 283:
+                case 290:
                     window.StandardButtonsPanel = (StackPanel)target;
                     return;
-                case 284:
+                case 291:
                     window.StandardInfoPanel = (StackPanel)target;
                     return;
-                case 285:
+                case 292:
                     ((Button)target).Click += window.OnCloseSidePanelClick;
                     return;
-                case 286:
+                case 293:
                     window.StandardSearchGrid = (Grid)target;
                     return;
-                case 287:
+                case 294:
                     window.StandardSearchTextBox = (TextBox)target;
                     window.StandardSearchTextBox.TextChanged += window.StandardSearchTextBox_TextChanged;
                     return;
-                case 288:
+                case 295:
                     window.StandardActionPanel = (StackPanel)target;
                     return;
-                case 289:
+                case 296:
                     window.AddStandardObjectButton = (Button)target;
                     window.AddStandardObjectButton.Click += window.AddStandardObjectToScene;
                     return;
-                case 290:
+                case 297:
                     window.InsertStandardObjectButton = (Button)target;
                     window.InsertStandardObjectButton.Click += window.AddStandardObjectToScene;
                     return;
-                case 291:
+                case 298:
                     window.RefreshSelectedButton = (Button)target;
                     window.RefreshSelectedButton.Click += window.RefreshSelectedObjects;
                     return;
-                case 292:
+                case 299:
                     window.ModelListPanel = (WrapPanel)target;
                     return;
-                case 293:
+                case 300:
                     window.ModelToolPanel = (WrapPanel)target;
                     return;
-                case 294:
+                case 301:
                     window.ModelMoveUpButton = (Button)target;
                     window.ModelMoveUpButton.Click += window.OnModelMoveUpClick;
                     return;
-                case 295:
+                case 302:
                     window.ModelMoveDownButton = (Button)target;
                     window.ModelMoveDownButton.Click += window.OnModelMoveDownClick;
                     return;
-                case 296:
+                case 303:
                     window.ModelShowButton = (Button)target;
                     window.ModelShowButton.Click += window.OnShowAllClick;
                     return;
-                case 297:
+                case 304:
                     window.ModelHideButton = (Button)target;
                     window.ModelHideButton.Click += window.OnHideSelectedClick;
                     return;
-                case 298:
+                case 305:
                     window.ModelLockButton = (Button)target;
                     window.ModelLockButton.Click += window.OnModelLockClick;
                     return;
-                case 299:
+                case 306:
                     window.ModelUnlockButton = (Button)target;
                     window.ModelUnlockButton.Click += window.OnModelUnlockClick;
                     return;
-                case 300:
+                case 307:
                     window.ModelActionPanel = (WrapPanel)target;
                     return;
-                case 301:
+                case 308:
                     window.ModelSelectAllButton = (Button)target;
                     window.ModelSelectAllButton.Click += window.SelectAllObjects;
                     return;
-                case 302:
+                case 309:
                     window.standardDeleteButton = (Button)target;
                     window.standardDeleteButton.Click += window.OnDeleteClicked;
                     return;
-                case 303:
+                case 310:
                     window.standardCopyButton = (Button)target;
                     window.standardCopyButton.Click += window.OnCopyItemClick;
                     return;
-                case 304:
+                case 311:
                     window.Import3dModelButton = (Button)target;
                     window.Import3dModelButton.Click += window.Import3dModelClick;
                     return;
-                case 305:
+                case 312:
                     window.ObjectGroupBox = (GroupBox)target;
                     return;
-                case 306:
+                case 313:
                     window.ObjectNameLabel = (Label)target;
                     return;
-                case 307:
+                case 314:
                     window.ObjectNameTextBox = (TextBox)target;
                     window.ObjectNameTextBox.MouseEnter += window.OnInputMouseEnter;
                     return;
-                case 308:
+                case 315:
                     window.ObjectMaterialComboBox = (ComboBox)target;
                     window.ObjectMaterialComboBox.SelectionChanged += window.ObjectMaterialComboBox_SelectionChanged;
                     return;
-                case 309:
+                case 316:
                     window.ObjectColorComboBox = (ComboBox)target;
                     window.ObjectColorComboBox.SelectionChanged += window.ObjectColorComboBox_SelectionChanged;
                     return;
-                case 310:
+                case 317:
                     window.ObjectPreviewPanel = (StackPanel)target;
                     return;
-                case 311:
+                case 318:
                     window.ObjectPreviewLabel = (Label)target;
                     return;
-                case 312:
+                case 319:
                     window.ObjectPreviewImage = (Image)target;
                     return;
-                case 313:
+                case 320:
                     window.EditMaterialButton = (Button)target;
                     window.EditMaterialButton.Click += window.OnMaterialEditClick;
                     return;
-                case 314:
+                case 321:
                     window.DeleteMaterialButton = (Button)target;
                     window.DeleteMaterialButton.Click += window.OnMaterialDeleteClick;
                     return;
-                case 315:
+                case 322:
                     window.ApplyMaterialButton = (Button)target;
                     window.ApplyMaterialButton.Click += window.ApplyMaterialSelection;
                     return;
-                case 316:
+                case 323:
                     window.StandardMaterialGroupBox = (GroupBox)target;
                     return;
-                case 317:
+                case 324:
                     window.StandardNamePanel = (StackPanel)target;
                     return;
-                case 318:
+                case 325:
                     window.lblStandardName = (Label)target;
                     return;
-                case 319:
+                case 326:
                     window.txtStandardName = (TextBox)target;
                     window.txtStandardName.TextChanged += window.MaterialTextBox_TextChanged;
                     return;
-                case 320:
+                case 327:
                     window.StandardWidthPanel = (StackPanel)target;
                     return;
-                case 321:
+                case 328:
                     window.StandardWidthLabel = (Label)target;
                     return;
-                case 322:
+                case 329:
                     window.StandardWidthTextBox = (TextBox)target;
                     window.StandardWidthTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     return;
-                case 323:
+                case 330:
                     window.StandardHeightPanel = (StackPanel)target;
                     return;
-                case 324:
+                case 331:
                     window.StandardHeightLabel = (Label)target;
                     return;
-                case 325:
+                case 332:
                     window.StandardHeightTextBox = (TextBox)target;
                     window.StandardHeightTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     return;
-                case 326:
+                case 333:
                     window.StandardLengthPanel = (StackPanel)target;
                     return;
-                case 327:
+                case 334:
                     window.StandardLengthLabel = (Label)target;
                     return;
-                case 328:
+                case 335:
                     window.StandardLengthTextBox = (TextBox)target;
                     return;
-                case 329:
+                case 336:
                     window.lblUnitPrice = (Label)target;
                     return;
-                case 330:
+                case 337:
                     window.txtUnitPrice = (TextBox)target;
                     return;
-                case 331:
+                case 338:
                     window.standardAddMaterialButton = (Button)target;
                     window.standardAddMaterialButton.Click += window.OnAddModelClick;
                     return;
-                case 332:
+                case 339:
                     window.DiyMaterialPanel = (StackPanel)target;
                     return;
-                case 333:
+                case 340:
                     window.DiyMaterialTabControl = (TabControl)target;
                     return;
-                case 334:
+                case 341:
                     window.WireMeshTab = (TabItem)target;
                     return;
-                case 335:
+                case 342:
                     window.WireMeshWidthLabel = (Label)target;
                     return;
-                case 336:
+                case 343:
                     window.WireMeshWidthTextBox = (TextBox)target;
                     window.WireMeshWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 337:
+                case 344:
                     window.WireMeshHeightLabel = (Label)target;
                     return;
-                case 338:
+                case 345:
                     window.WireMeshHeightTextBox = (TextBox)target;
                     window.WireMeshHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 339:
+                case 346:
                     window.WireMeshSpacingLabel = (Label)target;
                     return;
-                case 340:
+                case 347:
                     window.WireMeshUnitLabel = (Label)target;
                     return;
-                case 341:
+                case 348:
                     window.WireMeshPitch = (TextBox)target;
                     window.WireMeshPitch.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshPitch.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshPitch.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshPitch.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 342:
+                case 349:
                     window.WireMeshColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 343:
+                case 350:
                     window.WireMeshColor = (Rectangle)target;
                     return;
-                case 344:
+                case 351:
                     window.WireMeshStandardColorGallery = (Fluent.Gallery)target;
                     window.WireMeshStandardColorGallery.SelectionChanged += window.WireMeshColorGallerySelectionChanged;
                     return;
-                case 345:
+                case 352:
                     window.WireMeshThemeColorGallery = (Fluent.Gallery)target;
                     window.WireMeshThemeColorGallery.SelectionChanged += window.WireMeshColorGallerySelectionChanged;
                     return;
-                case 346:
+                case 353:
                     window.WireMeshRecentColorGallery = (Fluent.Gallery)target;
                     window.WireMeshRecentColorGallery.SelectionChanged += window.WireMeshColorGallerySelectionChanged;
                     return;
-                case 347:
+                case 354:
                     window.WireMeshColorMenuItem = (Fluent.MenuItem)target;
                     window.WireMeshColorMenuItem.Click += window.WireMeshColorButtonClick;
                     return;
-                case 348:
+                case 355:
                     window.WireMeshThicknessLabel = (Label)target;
                     return;
-                case 349:
+                case 356:
                     window.WireMeshThicknessTextBox = (TextBox)target;
                     window.WireMeshThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.WireMeshThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 350:
+                case 357:
                     window.WireMeshDiameterLabel = (Label)target;
                     return;
-                case 351:
+                case 358:
                     window.WireMeshDiameterTextBox = (TextBox)target;
                     window.WireMeshDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.WireMeshDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.WireMeshDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 352:
+                case 359:
                     window.DiyColorTab = (TabItem)target;
                     return;
-                case 353:
+                case 360:
                     window.DiyNameLabel = (Label)target;
                     return;
-                case 354:
+                case 361:
                     window.DIYMATNameText1 = (TextBox)target;
                     window.DIYMATNameText1.MouseEnter += window.OnInputMouseEnter;
                     window.DIYMATNameText1.GotFocus += window.OnTextBoxSelectAll;
                     window.DIYMATNameText1.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 355:
+                case 362:
                     window.DiyColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 356:
+                case 363:
                     window.DiyMatColor = (Rectangle)target;
                     return;
-                case 357:
+                case 364:
                     window.DiyStandardColorGallery = (Fluent.Gallery)target;
                     window.DiyStandardColorGallery.SelectionChanged += window.DiyColorGallerySelectionChanged;
                     return;
-                case 358:
+                case 365:
                     window.DiyThemeColorGallery = (Fluent.Gallery)target;
                     window.DiyThemeColorGallery.SelectionChanged += window.DiyColorGallerySelectionChanged;
                     return;
-                case 359:
+                case 366:
                     window.DiyRecentColorGallery = (Fluent.Gallery)target;
                     window.DiyRecentColorGallery.SelectionChanged += window.DiyColorGallerySelectionChanged;
                     return;
-                case 360:
+                case 367:
                     window.DiyColorMenuItem = (Fluent.MenuItem)target;
                     window.DiyColorMenuItem.Click += window.DiyColorButtonClick;
                     return;
-                case 361:
+                case 368:
                     window.DiyTransparencyLabel = (Label)target;
                     return;
-                case 362:
+                case 369:
                     window.AxMeshColorSlider = (Slider)target;
                     window.AxMeshColorSlider.ValueChanged += window.DiyTransparencyChanged;
                     return;
-                case 363:
+                case 370:
                     window.DiySpecularLabel = (Label)target;
                     return;
-                case 364:
+                case 371:
                     window.MeshColorSpeculerSlider = (Slider)target;
                     window.MeshColorSpeculerSlider.ValueChanged += window.DiySpecularChanged;
                     return;
-                case 365:
+                case 372:
                     window.DiyThicknessLabel = (Label)target;
                     return;
-                case 366:
+                case 373:
                     window.DiyThicknessTextBox = (TextBox)target;
                     window.DiyThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.DiyThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 367:
+                case 374:
                     window.DiyDensityLabel = (Label)target;
                     return;
-                case 368:
+                case 375:
                     window.DiyDensityTextBox = (TextBox)target;
                     window.DiyDensityTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyDensityTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyDensityTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 369:
+                case 376:
                     window.DiyBoardTab = (TabItem)target;
                     return;
-                case 370:
+                case 377:
                     window.DiyBoardWidthTextBox = (TextBox)target;
                     window.DiyBoardWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyBoardWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 371:
+                case 378:
                     window.DiyBoardHeightTextBox = (TextBox)target;
                     window.DiyBoardHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyBoardHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 372:
+                case 379:
                     window.DiyBoardDepthTextBox = (TextBox)target;
                     window.DiyBoardDepthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyBoardDepthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyBoardDepthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyBoardDepthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 373:
+                case 380:
                     window.DiyBoardWidthLabel = (Label)target;
                     return;
-                case 374:
+                case 381:
                     window.DiyBoardHeightLabel = (Label)target;
                     return;
-                case 375:
+                case 382:
                     window.DiyBoardDepthLabel = (Label)target;
                     return;
-                case 376:
+                case 383:
                     window.DiySquareTab = (TabItem)target;
                     return;
-                case 377:
+                case 384:
                     window.DiySquareWidthTextBox = (TextBox)target;
                     window.DiySquareWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiySquareWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiySquareWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiySquareWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 378:
+                case 385:
                     window.DiySquareLengthTextBox = (TextBox)target;
                     window.DiySquareLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiySquareLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiySquareLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiySquareLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 379:
+                case 386:
                     window.DiySquareWidthLabel = (Label)target;
                     return;
-                case 380:
+                case 387:
                     window.DiySquareLengthLabel = (Label)target;
                     return;
-                case 381:
+                case 388:
                     window.DiyRoundTab = (TabItem)target;
                     return;
-                case 382:
+                case 389:
                     window.DiyRoundDiameterTextBox = (TextBox)target;
                     window.DiyRoundDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyRoundDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundDiameterTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 383:
+                case 390:
                     window.DiyRoundInnerTextBox = (TextBox)target;
                     window.DiyRoundInnerTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyRoundInnerTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundInnerTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundInnerTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 384:
+                case 391:
                     window.DiyRoundLengthTextBox = (TextBox)target;
                     window.DiyRoundLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyRoundLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyRoundLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyRoundLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 385:
+                case 392:
                     window.DiyRoundDiameterLabel = (Label)target;
                     return;
-                case 386:
+                case 393:
                     window.DiyRoundInnerLabel = (Label)target;
                     return;
-                case 387:
+                case 394:
                     window.DiyRoundLengthLabel = (Label)target;
                     return;
-                case 388:
+                case 395:
                     window.DiyPipeTab = (TabItem)target;
                     return;
-                case 389:
+                case 396:
                     window.DiyPipeDiameterTextBox = (TextBox)target;
                     window.DiyPipeDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyPipeDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeDiameterTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 390:
+                case 397:
                     window.DiyPipeWallTextBox = (TextBox)target;
                     window.DiyPipeWallTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyPipeWallTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeWallTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeWallTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 391:
+                case 398:
                     window.DiyPipeLengthTextBox = (TextBox)target;
                     window.DiyPipeLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyPipeLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPipeLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyPipeLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 392:
+                case 399:
                     window.DiyPipeDiameterLabel = (Label)target;
                     return;
-                case 393:
+                case 400:
                     window.DiyPipeWallLabel = (Label)target;
                     return;
-                case 394:
+                case 401:
                     window.DiyPipeLengthLabel = (Label)target;
                     return;
-                case 395:
+                case 402:
                     window.DiyAngleTab = (TabItem)target;
                     return;
-                case 396:
+                case 403:
                     window.DiyAngleWidthTextBox = (TextBox)target;
                     window.DiyAngleWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyAngleWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 397:
+                case 404:
                     window.DiyAngleThicknessTextBox = (TextBox)target;
                     window.DiyAngleThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyAngleThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 398:
+                case 405:
                     window.DiyAngleLengthTextBox = (TextBox)target;
                     window.DiyAngleLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyAngleLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyAngleLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyAngleLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 399:
+                case 406:
                     window.DiyAngleWidthLabel = (Label)target;
                     return;
-                case 400:
+                case 407:
                     window.DiyAngleThicknessLabel = (Label)target;
                     return;
-                case 401:
+                case 408:
                     window.DiyAngleLengthLabel = (Label)target;
                     return;
-                case 402:
+                case 409:
                     window.DiyChannelTab = (TabItem)target;
                     return;
-                case 403:
+                case 410:
                     window.DiyChannelWidthTextBox = (TextBox)target;
                     window.DiyChannelWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyChannelWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 404:
+                case 411:
                     window.DiyChannelHeightTextBox = (TextBox)target;
                     window.DiyChannelHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyChannelHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 405:
+                case 412:
                     window.DiyChannelLengthTextBox = (TextBox)target;
                     window.DiyChannelLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyChannelLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyChannelLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyChannelLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 406:
+                case 413:
                     window.DiyChannelWidthLabel = (Label)target;
                     return;
-                case 407:
+                case 414:
                     window.DiyChannelHeightLabel = (Label)target;
                     return;
-                case 408:
+                case 415:
                     window.DiyChannelLengthLabel = (Label)target;
                     return;
-                case 409:
+                case 416:
                     window.DiyCustomTab = (TabItem)target;
                     return;
-                case 410:
+                case 417:
                     window.DiyCustomWidthTextBox = (TextBox)target;
                     window.DiyCustomWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyCustomWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 411:
+                case 418:
                     window.DiyCustomHeightTextBox = (TextBox)target;
                     window.DiyCustomHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyCustomHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 412:
+                case 419:
                     window.DiyCustomLengthTextBox = (TextBox)target;
                     window.DiyCustomLengthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyCustomLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyCustomLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     window.DiyCustomLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
                     return;
-                case 413:
+                case 420:
                     window.DiyCustomWidthLabel = (Label)target;
                     return;
-                case 414:
+                case 421:
                     window.DiyCustomHeightLabel = (Label)target;
                     return;
-                case 415:
+                case 422:
                     window.DiyCustomLengthLabel = (Label)target;
                     return;
-                case 416:
+                case 423:
                     window.DiyCustomUnitLabel = (Label)target;
                     return;
-                case 417:
+                case 424:
                     window.DiyPriceTextBox = (TextBox)target;
                     window.DiyPriceTextBox.TextChanged += window.DiyMaterialInputChanged;
                     window.DiyPriceTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyPriceTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyPriceTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 418:
+                case 425:
                     window.DiyMaterialNameLabel = (Label)target;
                     return;
-                case 419:
+                case 426:
                     window.DiyMaterialNameTextBox = (TextBox)target;
                     window.DiyMaterialNameTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     window.DiyMaterialNameTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.DiyMaterialNameTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.DiyMaterialNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 420:
+                case 427:
                     window.AddDiyMaterialButton = (Button)target;
                     window.AddDiyMaterialButton.Click += window.AddDiyMaterialClick;
                     return;
-                case 421:
+                case 428:
                     window.ImageMaterialGroupBox = (GroupBox)target;
                     return;
-                case 422:
+                case 429:
                     window.ImageMaterialPanel = (StackPanel)target;
                     return;
-                case 423:
+                case 430:
                     window.ImageNamePanel = (StackPanel)target;
                     return;
-                case 424:
+                case 431:
                     window.ImageNameLabel = (Label)target;
                     return;
-                case 425:
+                case 432:
                     window.ImageNameTextBox = (TextBox)target;
                     window.ImageNameTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageNameTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 426:
+                case 433:
                     window.ImageTypeLabel = (Label)target;
                     return;
-                case 427:
+                case 434:
                     window.ImageTypeComboBox = (ComboBox)target;
                     return;
-                case 428:
+                case 435:
                     window.ImageWidthLabel = (Label)target;
                     return;
-                case 429:
+                case 436:
                     window.ImageWidthTextBox = (TextBox)target;
                     window.ImageWidthTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     window.ImageWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageWidthTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 430:
+                case 437:
                     window.ImageHeightLabel = (Label)target;
                     return;
-                case 431:
+                case 438:
                     window.ImageHeightTextBox = (TextBox)target;
                     window.ImageHeightTextBox.TextChanged += window.MaterialTextBox_TextChanged;
                     window.ImageHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.ImageHeightTextBox.MouseEnter += window.OnInputMouseEnter;
                     window.ImageHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
-                case 432:
+                case 439:
                     window.ImageColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 433:
+                case 440:
                     window.ImageColorRectangle = (Rectangle)target;
                     return;
-                case 434:
+                case 441:
                     window.ImageStandardColorGallery = (Fluent.Gallery)target;
                     window.ImageStandardColorGallery.SelectionChanged += window.ImageColorGallery_SelectionChanged;
                     return;
-                case 435:
+                case 442:
                     window.ImageThemeColorGallery = (Fluent.Gallery)target;
                     window.ImageThemeColorGallery.SelectionChanged += window.ImageColorGallery_SelectionChanged;
                     return;
-                case 436:
+                case 443:
                     window.ImageRecentColorGallery = (Fluent.Gallery)target;
                     window.ImageRecentColorGallery.SelectionChanged += window.ImageColorGallery_SelectionChanged;
                     return;
-                case 437:
+                case 444:
                     window.ImageColorMenuItem = (Fluent.MenuItem)target;
                     window.ImageColorMenuItem.Click += window.OnImageColorClick;
                     return;
-                case 438:
+                case 445:
                     window.ImageTransparencyLabel = (Label)target;
                     return;
-                case 439:
+                case 446:
                     window.ImageTransparencySlider = (Slider)target;
                     window.ImageTransparencySlider.ValueChanged += window.OnTransparencySliderChanged;
                     return;
-                case 440:
+                case 447:
                     window.ImageSpecularLabel = (Label)target;
                     return;
-                case 441:
+                case 448:
                     window.ImageSpecularSlider = (Slider)target;
                     window.ImageSpecularSlider.ValueChanged += window.OnSpecularSliderChanged;
                     return;
-                case 442:
+                case 449:
                     window.ImageRepeatPanel = (StackPanel)target;
                     return;
-                case 443:
+                case 450:
                     window.ImageRepeatNoneRadio = (RadioButton)target;
                     window.ImageRepeatNoneRadio.Checked += window.OnImageRepeatChecked;
                     return;
-                case 444:
+                case 451:
                     window.ImageRepeatTileRadio = (RadioButton)target;
                     window.ImageRepeatTileRadio.Checked += window.OnImageRepeatChecked;
                     return;
-                case 445:
+                case 452:
                     window.ImageRepeatStretchRadio = (RadioButton)target;
                     window.ImageRepeatStretchRadio.Checked += window.OnImageRepeatChecked;
                     return;
-                case 446:
+                case 453:
                     window.ImageAlignPanel = (StackPanel)target;
                     return;
-                case 447:
+                case 454:
                     window.ImageAlignXRadio = (RadioButton)target;
                     window.ImageAlignXRadio.Checked += window.OnImageAlignChecked;
                     return;
-                case 448:
+                case 455:
                     window.ImageAlignYRadio = (RadioButton)target;
                     window.ImageAlignYRadio.Checked += window.OnImageAlignChecked;
                     return;
-                case 449:
+                case 456:
                     window.ImageAlignZRadio = (RadioButton)target;
                     window.ImageAlignZRadio.Checked += window.OnImageAlignChecked;
                     return;
-                case 450:
+                case 457:
                     window.ImagePreviewLabel = (Label)target;
                     return;
-                case 451:
+                case 458:
                     window.Userimage_Lists = (Image)target;
                     return;
-                case 452:
+                case 459:
                     window.ApplyImageButton = (Button)target;
                     window.ApplyImageButton.Click += window.OnImageApplyClick;
                     return;
-                case 453:
+                case 460:
                     window.OpenImageFileButton = (Button)target;
                     window.OpenImageFileButton.Click += window.OpenImageFileClick;
                     return;
-                case 454:
+                case 461:
                     window.ClearImageButton = (Button)target;
                     window.ClearImageButton.Click += window.ClearImageClick;
                     return;
-                case 455:
+                case 462:
                     window.AddImageMaterialButton = (Button)target;
                     window.AddImageMaterialButton.Click += window.OnImageAddMaterialClick;
                     return;
-                case 456:
+                case 463:
                     window.LeftSplitter = (GridSplitter)target;
                     return;
-                case 457:
+                case 464:
                     window.host = (System.Windows.Forms.Integration.WindowsFormsHost)target;
                     return;
-                case 458:
+                case 465:
                     window.asg = (GridSplitter)target;
                     return;
-                case 459:
+                case 466:
                     window.m_grid = (Grid)target;
                     return;
-                case 460:
+                case 467:
                     window.propertyEditExpander = (Expander)target;
                     window.propertyEditExpander.Collapsed += window.OnExpanderCollapsed2;
                     window.propertyEditExpander.Expanded += window.OnExpanderExpanded2;
                     return;
-                case 461:
+                case 468:
                     window.PropertiesGrid = (Grid)target;
                     return;
-                case 462:
+                case 469:
                     window.SearchLabel = (Label)target;
                     return;
-                case 463:
+                case 470:
                     window.SearchTextBox = (TextBox)target;
                     window.SearchTextBox.KeyDown += window.SearchTextBox_KeyDown;
                     window.SearchTextBox.TextChanged += window.SearchTextBox_TextChanged;
                     window.SearchTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     return;
-                case 464:
+                case 471:
                     window.SearchCategoryComboBox = (ComboBox)target;
                     window.SearchCategoryComboBox.SelectionChanged += window.SearchCategoryComboBox_SelectionChanged;
                     return;
-                case 465:
+                case 472:
                     window.SearchSortComboBox = (ComboBox)target;
                     window.SearchSortComboBox.SelectionChanged += window.SearchSortComboBox_SelectionChanged;
                     return;
-                case 466:
+                case 473:
                     window.ShowHiddenCheckBox = (CheckBox)target;
                     window.ShowHiddenCheckBox.Click += window.OnShowHiddenClick;
                     return;
-                case 467:
+                case 474:
                     window.ShowLockedCheckBox = (CheckBox)target;
                     window.ShowLockedCheckBox.Click += window.OnShowLockedClick;
                     return;
-                case 468:
+                case 475:
                     window.ShowGroupedCheckBox = (CheckBox)target;
                     window.ShowGroupedCheckBox.Click += window.OnShowGroupedClick;
                     return;
-                case 469:
+                case 476:
                     window.ModelListGrid = (Grid)target;
                     return;
-                case 470:
+                case 477:
                     window.ModelListExpander = (Expander)target;
                     return;
-                case 471:
+                case 478:
                     window.ModelListInfoTextBlock = (TextBlock)target;
                     return;
-                case 472:
+                case 479:
                     window.ModelListTabControl = (TabControl)target;
                     window.ModelListTabControl.SelectionChanged += window.ModelListTabControl_SelectionChanged;
                     return;
-                case 473:
+                case 480:
                     window.BoardItemABorder = (Border)target;
                     return;
-                case 474:
+                case 481:
                     window.BoardItemAPanel = (WrapPanel)target;
                     return;
-                case 475:
+                case 482:
                     window.BoardItemALabel = (Label)target;
                     return;
-                case 476:
+                case 483:
                     window.BoardItemATextBox = (TextBox)target;
                     window.BoardItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1838,22 +1858,22 @@ namespace caDiy3D {
                     window.BoardItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.BoardItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 477:
+                case 484:
                     window.BoardItemAButton = (Fluent.Button)target;
                     window.BoardItemAButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.BoardItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 478:
+                case 485:
                     window.BoardItemBBorder = (Border)target;
                     return;
-                case 479:
+                case 486:
                     window.BoardItemBPanel = (WrapPanel)target;
                     return;
-                case 480:
+                case 487:
                     window.BoardItemBLabel = (Label)target;
                     return;
-                case 481:
+                case 488:
                     window.BoardItemBTextBox = (TextBox)target;
                     window.BoardItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1861,22 +1881,22 @@ namespace caDiy3D {
                     window.BoardItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.BoardItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 482:
+                case 489:
                     window.BoardItemBButton = (Fluent.Button)target;
                     window.BoardItemBButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.BoardItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 483:
+                case 490:
                     window.BoardItemCBorder = (Border)target;
                     return;
-                case 484:
+                case 491:
                     window.BoardItemCPanel = (WrapPanel)target;
                     return;
-                case 485:
+                case 492:
                     window.BoardItemCLabel = (Label)target;
                     return;
-                case 486:
+                case 493:
                     window.BoardItemCTextBox = (TextBox)target;
                     window.BoardItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1884,25 +1904,25 @@ namespace caDiy3D {
                     window.BoardItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.BoardItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 487:
+                case 494:
                     window.BoardItemCButton = (Fluent.Button)target;
                     window.BoardItemCButton.Click += window.OnModelItemButtonClick;
                     window.BoardItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.BoardItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 488:
+                case 495:
                     window.LumberTab = (TabItem)target;
                     return;
-                case 489:
+                case 496:
                     window.LumberItemABorder = (Border)target;
                     return;
-                case 490:
+                case 497:
                     window.LumberItemAPanel = (WrapPanel)target;
                     return;
-                case 491:
+                case 498:
                     window.LumberItemALabel = (Label)target;
                     return;
-                case 492:
+                case 499:
                     window.LumberItemATextBox = (TextBox)target;
                     window.LumberItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemATextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -1910,22 +1930,22 @@ namespace caDiy3D {
                     window.LumberItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.LumberItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 493:
+                case 500:
                     window.LumberItemAButton = (Fluent.Button)target;
                     window.LumberItemAButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.LumberItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 494:
+                case 501:
                     window.LumberItemBBorder = (Border)target;
                     return;
-                case 495:
+                case 502:
                     window.LumberItemBPanel = (WrapPanel)target;
                     return;
-                case 496:
+                case 503:
                     window.LumberItemBLabel = (Label)target;
                     return;
-                case 497:
+                case 504:
                     window.LumberItemBTextBox = (TextBox)target;
                     window.LumberItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemBTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -1933,22 +1953,22 @@ namespace caDiy3D {
                     window.LumberItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.LumberItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 498:
+                case 505:
                     window.LumberItemBButton = (Fluent.Button)target;
                     window.LumberItemBButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.LumberItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 499:
+                case 506:
                     window.LumberItemCBorder = (Border)target;
                     return;
-                case 500:
+                case 507:
                     window.LumberItemCPanel = (WrapPanel)target;
                     return;
-                case 501:
+                case 508:
                     window.LumberItemCLabel = (Label)target;
                     return;
-                case 502:
+                case 509:
                     window.LumberItemCTextBox = (TextBox)target;
                     window.LumberItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemCTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -1956,29 +1976,29 @@ namespace caDiy3D {
                     window.LumberItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.LumberItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 503:
+                case 510:
                     window.LumberItemCButton = (Fluent.Button)target;
                     window.LumberItemCButton.Click += window.OnModelItemButtonClick;
                     window.LumberItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.LumberItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 504:
+                case 511:
                     window.ModelListAddButton = (Button)target;
                     window.ModelListAddButton.Click += window.OnAddSizeClick;
                     return;
-                case 505:
+                case 512:
                     window.PanelTab = (TabItem)target;
                     return;
-                case 506:
+                case 513:
                     window.PanelItemABorder = (Border)target;
                     return;
-                case 507:
+                case 514:
                     window.PanelItemAPanel = (WrapPanel)target;
                     return;
-                case 508:
+                case 515:
                     window.PanelItemALabel = (Label)target;
                     return;
-                case 509:
+                case 516:
                     window.PanelItemATextBox = (TextBox)target;
                     window.PanelItemATextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -1986,22 +2006,22 @@ namespace caDiy3D {
                     window.PanelItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.PanelItemATextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 510:
+                case 517:
                     window.PanelItemAButton = (Fluent.Button)target;
                     window.PanelItemAButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.PanelItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 511:
+                case 518:
                     window.PanelItemBBorder = (Border)target;
                     return;
-                case 512:
+                case 519:
                     window.PanelItemBPanel = (WrapPanel)target;
                     return;
-                case 513:
+                case 520:
                     window.PanelItemBLabel = (Label)target;
                     return;
-                case 514:
+                case 521:
                     window.PanelItemBTextBox = (TextBox)target;
                     window.PanelItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2009,22 +2029,22 @@ namespace caDiy3D {
                     window.PanelItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.PanelItemBTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 515:
+                case 522:
                     window.PanelItemBButton = (Fluent.Button)target;
                     window.PanelItemBButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.PanelItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 516:
+                case 523:
                     window.PanelItemCBorder = (Border)target;
                     return;
-                case 517:
+                case 524:
                     window.PanelItemCPanel = (WrapPanel)target;
                     return;
-                case 518:
+                case 525:
                     window.PanelItemCLabel = (Label)target;
                     return;
-                case 519:
+                case 526:
                     window.PanelItemCTextBox = (TextBox)target;
                     window.PanelItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2032,22 +2052,22 @@ namespace caDiy3D {
                     window.PanelItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.PanelItemCTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 520:
+                case 527:
                     window.PanelItemCButton = (Fluent.Button)target;
                     window.PanelItemCButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.PanelItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 521:
+                case 528:
                     window.PanelItemDBorder = (Border)target;
                     return;
-                case 522:
+                case 529:
                     window.PanelItemDPanel = (WrapPanel)target;
                     return;
-                case 523:
+                case 530:
                     window.PanelItemDLabel = (Label)target;
                     return;
-                case 524:
+                case 531:
                     window.PanelItemDTextBox = (TextBox)target;
                     window.PanelItemDTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemDTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2055,25 +2075,25 @@ namespace caDiy3D {
                     window.PanelItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.PanelItemDTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 525:
+                case 532:
                     window.PanelItemDButton = (Fluent.Button)target;
                     window.PanelItemDButton.Click += window.OnModelItemButtonClick;
                     window.PanelItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.PanelItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 526:
+                case 533:
                     window.RoundBarTab = (TabItem)target;
                     return;
-                case 527:
+                case 534:
                     window.RoundBarItemABorder = (Border)target;
                     return;
-                case 528:
+                case 535:
                     window.RoundBarItemAPanel = (WrapPanel)target;
                     return;
-                case 529:
+                case 536:
                     window.RoundBarItemALabel = (Label)target;
                     return;
-                case 530:
+                case 537:
                     window.RoundBarItemATextBox = (TextBox)target;
                     window.RoundBarItemATextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemATextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2081,22 +2101,22 @@ namespace caDiy3D {
                     window.RoundBarItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.RoundBarItemATextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
-                case 531:
+                case 538:
                     window.RoundBarItemAButton = (Fluent.Button)target;
                     window.RoundBarItemAButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.RoundBarItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 532:
+                case 539:
                     window.RoundBarItemBBorder = (Border)target;
                     return;
-                case 533:
+                case 540:
                     window.RoundBarItemBPanel = (WrapPanel)target;
                     return;
-                case 534:
+                case 541:
                     window.RoundBarItemBLabel = (Label)target;
                     return;
-                case 535:
+                case 542:
                     window.RoundBarItemBTextBox = (TextBox)target;
                     window.RoundBarItemBTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemBTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2104,22 +2124,22 @@ namespace caDiy3D {
                     window.RoundBarItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.RoundBarItemBTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
-                case 536:
+                case 543:
                     window.RoundBarItemBButton = (Fluent.Button)target;
                     window.RoundBarItemBButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.RoundBarItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 537:
+                case 544:
                     window.RoundBarItemCBorder = (Border)target;
                     return;
-                case 538:
+                case 545:
                     window.RoundBarItemCPanel = (WrapPanel)target;
                     return;
-                case 539:
+                case 546:
                     window.RoundBarItemCLabel = (Label)target;
                     return;
-                case 540:
+                case 547:
                     window.RoundBarItemCTextBox = (TextBox)target;
                     window.RoundBarItemCTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemCTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2127,22 +2147,22 @@ namespace caDiy3D {
                     window.RoundBarItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.RoundBarItemCTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
-                case 541:
+                case 548:
                     window.RoundBarItemCButton = (Fluent.Button)target;
                     window.RoundBarItemCButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.RoundBarItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 542:
+                case 549:
                     window.RoundBarItemDBorder = (Border)target;
                     return;
-                case 543:
+                case 550:
                     window.RoundBarItemDPanel = (WrapPanel)target;
                     return;
-                case 544:
+                case 551:
                     window.RoundBarItemDLabel = (Label)target;
                     return;
-                case 545:
+                case 552:
                     window.RoundBarItemDTextBox = (TextBox)target;
                     window.RoundBarItemDTextBox.KeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemDTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2150,35 +2170,35 @@ namespace caDiy3D {
                     window.RoundBarItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.RoundBarItemDTextBox.MouseWheel += window.OnTenthTextWheel;
                     return;
-                case 546:
+                case 553:
                     window.RoundBarItemDButton = (Fluent.Button)target;
                     window.RoundBarItemDButton.Click += window.OnModelItemButtonClick;
                     window.RoundBarItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.RoundBarItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 547:
+                case 554:
                     window.AngleTab = (TabItem)target;
                     return;
-                case 548:
+                case 555:
                     window.AngleItemABorder = (Border)target;
                     return;
-                case 549:
+                case 556:
                     window.AngleItemAPanel = (WrapPanel)target;
                     return;
-                case 550:
+                case 557:
                     window.AngleItemALabel = (Label)target;
                     return;
-                case 551:
+                case 558:
                     window.AngleItemALeftRadio = (RadioButton)target;
                     window.AngleItemALeftRadio.Click += window.OnItemModeClick;
                     window.AngleItemALeftRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 552:
+                case 559:
                     window.AngleItemARightRadio = (RadioButton)target;
                     window.AngleItemARightRadio.Click += window.OnItemModeClick;
                     window.AngleItemARightRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 553:
+                case 560:
                     window.AngleItemATextBox = (TextBox)target;
                     window.AngleItemATextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2186,32 +2206,32 @@ namespace caDiy3D {
                     window.AngleItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.AngleItemATextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
-                case 554:
+                case 561:
                     window.AngleItemAButton = (Fluent.Button)target;
                     window.AngleItemAButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemAButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.AngleItemAButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 555:
+                case 562:
                     window.AngleItemBBorder = (Border)target;
                     return;
-                case 556:
+                case 563:
                     window.AngleItemBPanel = (WrapPanel)target;
                     return;
-                case 557:
+                case 564:
                     window.AngleItemBLabel = (Label)target;
                     return;
-                case 558:
+                case 565:
                     window.AngleItemBLeftRadio = (RadioButton)target;
                     window.AngleItemBLeftRadio.Click += window.OnItemModeClick;
                     window.AngleItemBLeftRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 559:
+                case 566:
                     window.AngleItemBRightRadio = (RadioButton)target;
                     window.AngleItemBRightRadio.Click += window.OnItemModeClick;
                     window.AngleItemBRightRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 560:
+                case 567:
                     window.AngleItemBTextBox = (TextBox)target;
                     window.AngleItemBTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2219,32 +2239,32 @@ namespace caDiy3D {
                     window.AngleItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.AngleItemBTextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
-                case 561:
+                case 568:
                     window.AngleItemBButton = (Fluent.Button)target;
                     window.AngleItemBButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemBButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.AngleItemBButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 562:
+                case 569:
                     window.AngleItemCBorder = (Border)target;
                     return;
-                case 563:
+                case 570:
                     window.AngleItemCPanel = (WrapPanel)target;
                     return;
-                case 564:
+                case 571:
                     window.AngleItemCLabel = (Label)target;
                     return;
-                case 565:
+                case 572:
                     window.AngleItemCLeftRadio = (RadioButton)target;
                     window.AngleItemCLeftRadio.Click += window.OnItemModeClick;
                     window.AngleItemCLeftRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 566:
+                case 573:
                     window.AngleItemCRightRadio = (RadioButton)target;
                     window.AngleItemCRightRadio.Click += window.OnItemModeClick;
                     window.AngleItemCRightRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 567:
+                case 574:
                     window.AngleItemCTextBox = (TextBox)target;
                     window.AngleItemCTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
@@ -2252,32 +2272,32 @@ namespace caDiy3D {
                     window.AngleItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.AngleItemCTextBox.MouseWheel += window.OnTextBoxMouseWheel;
                     return;
-                case 568:
+                case 575:
                     window.AngleItemCButton = (Fluent.Button)target;
                     window.AngleItemCButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemCButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.AngleItemCButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 569:
+                case 576:
                     window.AngleItemDBorder = (Border)target;
                     return;
-                case 570:
+                case 577:
                     window.AngleItemDPanel = (WrapPanel)target;
                     return;
-                case 571:
+                case 578:
                     window.AngleItemDLabel = (Label)target;
                     return;
-                case 572:
+                case 579:
                     window.AngleItemDLeftRadio = (RadioButton)target;
                     window.AngleItemDLeftRadio.Click += window.OnItemModeClick;
                     window.AngleItemDLeftRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 573:
+                case 580:
                     window.AngleItemDRightRadio = (RadioButton)target;
                     window.AngleItemDRightRadio.Click += window.OnItemModeClick;
                     window.AngleItemDRightRadio.MouseEnter += window.OnRadioMouseEnter;
                     return;
-                case 574:
+                case 581:
                     window.AngleItemDTextBox = (TextBox)target;
                     window.AngleItemDTextBox.KeyDown += window.OnTextBoxEnterKey;
                     window.AngleItemDTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
@@ -2285,206 +2305,206 @@ namespace caDiy3D {
                     window.AngleItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
                     window.AngleItemDTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 575:
+                case 582:
                     window.AngleItemDButton = (Fluent.Button)target;
                     window.AngleItemDButton.Click += window.OnModelItemButtonClick;
                     window.AngleItemDButton.MouseEnter += window.OnItemButtonMouseEnter;
                     window.AngleItemDButton.MouseLeave += window.OnBalloonReset;
                     return;
-                case 576:
+                case 583:
                     window.CutOptionsExpander = (Expander)target;
                     window.CutOptionsExpander.Expanded += window.OnExpanderExpanded;
                     return;
-                case 577:
+                case 584:
                     window.CutOptionsInfoTextBlock = (TextBlock)target;
                     return;
-                case 578:
+                case 585:
                     window.CutOptionsPanel = (WrapPanel)target;
                     return;
-                case 579:
+                case 586:
                     window.CutColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 580:
+                case 587:
                     window.CutColorRectangle = (Rectangle)target;
                     return;
-                case 581:
+                case 588:
                     window.CutDefaultColorMenuItem = (Fluent.MenuItem)target;
                     window.CutDefaultColorMenuItem.Click += window.OnSetDefaultObjectColorClick;
                     return;
-                case 582:
+                case 589:
                     window.CutNoColorMenuItem = (Fluent.MenuItem)target;
                     window.CutNoColorMenuItem.Click += window.OnNoColorClick;
                     return;
-                case 583:
+                case 590:
                     window.CutColorSampleRectangle = (Rectangle)target;
                     return;
-                case 584:
+                case 591:
                     window.CutStandardColorGallery = (Fluent.Gallery)target;
                     window.CutStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 585:
+                case 592:
                     window.CutThemeColorGallery = (Fluent.Gallery)target;
                     window.CutThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 586:
+                case 593:
                     window.CutRecentColorGallery = (Fluent.Gallery)target;
                     window.CutRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 587:
+                case 594:
                     window.CutCustomColorMenuItem = (Fluent.MenuItem)target;
                     window.CutCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
-                case 588:
+                case 595:
                     window.ShowCutEdgesCheckBox = (CheckBox)target;
                     window.ShowCutEdgesCheckBox.Click += window.OnShowCutEdgesClick;
                     return;
-                case 589:
+                case 596:
                     window.CutWidthComboBox = (ComboBox)target;
                     window.CutWidthComboBox.SelectionChanged += window.CutWidthComboBox_SelectionChanged;
                     return;
-                case 590:
+                case 597:
                     window.CutDepthComboBox = (ComboBox)target;
                     window.CutDepthComboBox.SelectionChanged += window.CutDepthComboBox_SelectionChanged;
                     return;
-                case 591:
+                case 598:
                     window.CutAngleComboBox = (ComboBox)target;
                     window.CutAngleComboBox.SelectionChanged += window.CutAngleComboBox_SelectionChanged;
                     return;
-                case 592:
+                case 599:
                     window.CutShapeComboBox = (ComboBox)target;
                     window.CutShapeComboBox.SelectionChanged += window.CutShapeComboBox_SelectionChanged;
                     return;
-                case 593:
+                case 600:
                     window.CutShapeStraightItem = (ComboBoxItem)target;
                     return;
-                case 594:
+                case 601:
                     window.CutShapeMiterItem = (ComboBoxItem)target;
                     return;
-                case 595:
+                case 602:
                     window.CutShapeBevelItem = (ComboBoxItem)target;
                     return;
-                case 596:
+                case 603:
                     window.CutShapeRoundItem = (ComboBoxItem)target;
                     return;
-                case 597:
+                case 604:
                     window.RoundOptionsExpander = (Expander)target;
                     window.RoundOptionsExpander.Expanded += window.OnExpanderExpanded;
                     return;
-                case 598:
+                case 605:
                     window.RoundOptionsInfoTextBlock = (TextBlock)target;
                     return;
-                case 599:
+                case 606:
                     window.RoundOptionsPanel = (WrapPanel)target;
                     return;
-                case 600:
+                case 607:
                     window.RoundAllEdgesCheckBox = (CheckBox)target;
                     window.RoundAllEdgesCheckBox.Click += window.OnRoundAllEdgesClick;
                     return;
-                case 601:
+                case 608:
                     window.RoundColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 602:
+                case 609:
                     window.RoundColorRectangle = (Rectangle)target;
                     return;
-                case 603:
+                case 610:
                     window.RoundDefaultColorMenuItem = (Fluent.MenuItem)target;
                     window.RoundDefaultColorMenuItem.Click += window.OnSetDefaultObjectColorClick;
                     return;
-                case 604:
+                case 611:
                     window.RoundNoColorMenuItem = (Fluent.MenuItem)target;
                     window.RoundNoColorMenuItem.Click += window.OnNoColorClick;
                     return;
-                case 605:
+                case 612:
                     window.RoundColorSampleRectangle = (Rectangle)target;
                     return;
-                case 606:
+                case 613:
                     window.RoundStandardColorGallery = (Fluent.Gallery)target;
                     window.RoundStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 607:
+                case 614:
                     window.RoundThemeColorGallery = (Fluent.Gallery)target;
                     window.RoundThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 608:
+                case 615:
                     window.RoundRecentColorGallery = (Fluent.Gallery)target;
                     window.RoundRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 609:
+                case 616:
                     window.RoundCustomColorMenuItem = (Fluent.MenuItem)target;
                     window.RoundCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
-                case 610:
+                case 617:
                     window.RoundRadiusComboBox = (ComboBox)target;
                     window.RoundRadiusComboBox.SelectionChanged += window.RoundRadiusComboBox_SelectionChanged;
                     return;
-                case 611:
+                case 618:
                     window.RoundEdgeComboBox = (ComboBox)target;
                     window.RoundEdgeComboBox.SelectionChanged += window.RoundEdgeComboBox_SelectionChanged;
                     return;
-                case 612:
+                case 619:
                     window.RoundCornerComboBox = (ComboBox)target;
                     window.RoundCornerComboBox.SelectionChanged += window.RoundCornerComboBox_SelectionChanged;
                     return;
-                case 613:
+                case 620:
                     window.RoundStyleComboBox = (ComboBox)target;
                     window.RoundStyleComboBox.SelectionChanged += window.RoundStyleComboBox_SelectionChanged;
                     return;
-                case 614:
+                case 621:
                     window.RoundOptionItemA = (ComboBoxItem)target;
                     return;
-                case 615:
+                case 622:
                     window.RoundOptionItemB = (ComboBoxItem)target;
                     return;
-                case 616:
+                case 623:
                     window.RoundOptionItemC = (ComboBoxItem)target;
                     return;
-                case 617:
+                case 624:
                     window.RoundOptionItemD = (ComboBoxItem)target;
                     return;
-                case 618:
+                case 625:
                     window.RoundOptionItemE = (ComboBoxItem)target;
                     return;
-                case 619:
+                case 626:
                     window.RoundOptionItemF = (ComboBoxItem)target;
                     return;
-                case 620:
+                case 627:
                     window.RoundSegmentsComboBox = (ComboBox)target;
                     window.RoundSegmentsComboBox.SelectionChanged += window.RoundSegmentsComboBox_SelectionChanged;
                     return;
-                case 621:
+                case 628:
                     window.RoundInfoTextBlock = (TextBlock)target;
                     return;
-                case 622:
+                case 629:
                     window.RoundScrollBar = (ScrollBar)target;
                     window.RoundScrollBar.Scroll += window.RoundScrollBar_Scroll;
                     return;
-                case 623:
+                case 630:
                     window.PolygonOptionsExpander = (Expander)target;
                     window.PolygonOptionsExpander.Expanded += window.OnExpanderExpanded;
                     return;
-                case 624:
+                case 631:
                     window.PolygonOptionsInfoTextBlock = (TextBlock)target;
                     return;
-                case 625:
+                case 632:
                     window.PolygonClosedCheckBox = (CheckBox)target;
                     window.PolygonClosedCheckBox.Click += window.OnPolygonClosedClick;
                     return;
-                case 626:
+                case 633:
                     window.PolygonTabControl = (TabControl)target;
                     window.PolygonTabControl.SelectionChanged += window.PolygonTabControl_SelectionChanged;
                     return;
-                case 627:
+                case 634:
                     window.PolygonPointsTextBox = (TextBox)target;
                     return;
-                case 628:
+                case 635:
                     window.PolygonPointsApplyButton = (Button)target;
                     window.PolygonPointsApplyButton.Click += window.OnPolygonPointsApplyClick;
                     return;
-                case 629:
+                case 636:
                     window.PolygonSnapCheckBox = (CheckBox)target;
                     window.PolygonSnapCheckBox.Click += window.OnPolygonSnapClick;
                     return;
-                case 630:
+                case 637:
                     window.PolygonThicknessTextBox = (TextBox)target;
                     window.PolygonThicknessTextBox.KeyDown += window.OnLengthTextKeyDown;
                     window.PolygonThicknessTextBox.PreviewKeyDown += window.ThicknessTextBox_PreviewKeyDown;
@@ -2493,74 +2513,74 @@ namespace caDiy3D {
                     window.PolygonThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
                     window.PolygonThicknessTextBox.MouseWheel += window.OnMmFineTextWheel;
                     return;
-                case 631:
+                case 638:
                     window.PolygonColorDropDown = (Fluent.DropDownButton)target;
                     return;
-                case 632:
+                case 639:
                     window.PolygonColorRectangle = (Rectangle)target;
                     return;
-                case 633:
+                case 640:
                     window.PolygonStandardColorGallery = (Fluent.Gallery)target;
                     window.PolygonStandardColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 634:
+                case 641:
                     window.PolygonThemeColorGallery = (Fluent.Gallery)target;
                     window.PolygonThemeColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 635:
+                case 642:
                     window.PolygonRecentColorGallery = (Fluent.Gallery)target;
                     window.PolygonRecentColorGallery.SelectionChanged += window.OnColorGallerySelectionChanged;
                     return;
-                case 636:
+                case 643:
                     window.PolygonCustomColorMenuItem = (Fluent.MenuItem)target;
                     window.PolygonCustomColorMenuItem.Click += window.OnPickColorClick;
                     return;
-                case 637:
+                case 644:
                     window.PolygonShowPointsCheckBox = (CheckBox)target;
                     window.PolygonShowPointsCheckBox.Click += window.OnPolygonShowPointsClick;
                     return;
-                case 638:
+                case 645:
                     window.PolygonShowEdgesCheckBox = (CheckBox)target;
                     window.PolygonShowEdgesCheckBox.Click += window.OnPolygonShowEdgesClick;
                     return;
-                case 639:
+                case 646:
                     window.PolygonUnitComboBox = (ComboBox)target;
                     window.PolygonUnitComboBox.SelectionChanged += window.PolygonUnitComboBox_SelectionChanged;
                     return;
-                case 640:
+                case 647:
                     window.PolygonFillCheckBox = (CheckBox)target;
                     window.PolygonFillCheckBox.Click += window.OnPolygonFillClick;
                     return;
-                case 641:
+                case 648:
                     window.sidePanel = (Expander)target;
                     window.sidePanel.Collapsed += window.OnExpanderCollapsed;
                     window.sidePanel.Expanded += window.OnExpanderExpanded;
                     return;
-                case 642:
+                case 649:
                     window.ObjectListClearButton = (Fluent.Button)target;
                     window.ObjectListClearButton.Click += window.OnObjectListClearClick;
                     return;
-                case 643:
+                case 650:
                     window.ObjectMoveTopButton = (Fluent.Button)target;
                     window.ObjectMoveTopButton.Click += window.OnObjectMoveTopClick;
                     return;
-                case 644:
+                case 651:
                     window.btnUpLayer = (Fluent.Button)target;
                     window.btnUpLayer.Click += window.MoveLayerUp;
                     return;
-                case 645:
+                case 652:
                     window.btnDwonLayer = (Fluent.Button)target;
                     window.btnDwonLayer.Click += window.MoveLayerDown;
                     return;
-                case 646:
+                case 653:
                     window.ObjectMoveBottomButton = (Fluent.Button)target;
                     window.ObjectMoveBottomButton.Click += window.OnObjectMoveBottomClick;
                     return;
-                case 647:
+                case 654:
                     window.ObjectListPinToggle = (Fluent.ToggleButton)target;
                     window.ObjectListPinToggle.Click += window.OnObjectListPinClick;
                     return;
-                case 648:
+                case 655:
                     window.LayerList_List = (ListBox)target;
                     window.LayerList_List.MouseDoubleClick += window.ObjectListBox_MouseDoubleClick;
                     window.LayerList_List.PreviewDrop += window.DropLayerItem;
@@ -2568,2808 +2588,2856 @@ namespace caDiy3D {
                     window.LayerList_List.ContextMenuOpening += window.UpdateLayerContextMenu;
                     window.LayerList_List.QueryContinueDrag += window.DragLayerContinue;
                     return;
-                case 649:
+                case 656:
                     window.ObjectRenameMenuItem = (MenuItem)target;
                     window.ObjectRenameMenuItem.Click += window.OnObjectRenameClick;
                     return;
-                case 650:
+                case 657:
                     window.ObjectCopyMenuItem = (MenuItem)target;
                     window.ObjectCopyMenuItem.Click += window.DuplicateLayer;
                     return;
-                case 651:
+                case 658:
                     window.ObjectDeleteMenuItem = (MenuItem)target;
                     window.ObjectDeleteMenuItem.Click += window.OnObjectDeleteClick;
                     return;
-                case 652:
+                case 659:
                     window.ObjectHideMenuItem = (MenuItem)target;
                     window.ObjectHideMenuItem.Click += window.HideAllLayers;
                     return;
-                case 653:
+                case 660:
                     window.ObjectShowMenuItem = (MenuItem)target;
                     window.ObjectShowMenuItem.Click += window.ShowAllLayers;
                     return;
-                case 654:
+                case 661:
                     window.LayerListContextMenu_Lock = (MenuItem)target;
                     window.LayerListContextMenu_Lock.Click += window.OnObjectLockClick;
                     return;
-                case 655:
+                case 662:
                     window.ObjectUnlockMenuItem = (MenuItem)target;
                     window.ObjectUnlockMenuItem.Click += window.OnObjectUnlockClick;
                     return;
-                case 656:
+                case 663:
                     window.ObjectGroupMenuItem = (MenuItem)target;
                     window.ObjectGroupMenuItem.Click += window.ModelGrouping;
                     return;
-                case 657:
+                case 664:
                     window.ObjectUngroupMenuItem = (MenuItem)target;
                     window.ObjectUngroupMenuItem.Click += window.OnObjectUngroupClick;
                     return;
-                case 658:
+                case 665:
                     ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseLeftButtonDownEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnLayerItemMouseDown)));
                     ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseMoveEvent, new System.Windows.Input.MouseEventHandler(window.OnLayerItemMouseMove)));
                     ((System.Windows.Style)target).Setters.Add(new System.Windows.EventSetter(System.Windows.UIElement.PreviewMouseLeftButtonUpEvent, new System.Windows.Input.MouseButtonEventHandler(window.OnLayerItemMouseUp)));
                     return;
-                case 659:
+                case 666:
                     window.BottomSplitter = (GridSplitter)target;
                     return;
-                case 660:
+                case 667:
                     window.MainStatusBar = (StatusBar)target;
                     return;
-                case 661:
+                case 668:
                     window.MainStatusBarItem = (StatusBarItem)target;
                     return;
-                case 662:
+                case 669:
                     window.StatusProgressBar = (ProgressBar)target;
                     return;
-                case 663:
+                case 670:
                     window.StatusTextBlock = (TextBlock)target;
                     return;
-                case 664:
+                case 671:
                     window.ProgressTextBlock = (TextBlock)target;
                     return;
-                case 665:
+                case 672:
                     window.StatusUnitComboBox = (ComboBox)target;
                     window.StatusUnitComboBox.SelectionChanged += window.StatusUnitComboBox_SelectionChanged;
                     return;
-                case 666:
+                case 673:
                     window.StatusGridComboBox = (ComboBox)target;
                     window.StatusGridComboBox.SelectionChanged += window.StatusGridComboBox_SelectionChanged;
                     return;
-                case 667:
+                case 674:
                     window.StatusGridToggle = (ToggleButton)target;
                     window.StatusGridToggle.Click += window.OnStatusGridClick;
                     return;
-                case 668:
+                case 675:
                     window.StatusSnapToggle = (ToggleButton)target;
                     window.StatusSnapToggle.Click += window.OnStatusSnapClick;
                     return;
-                case 669:
+                case 676:
                     window.StatusOrthoToggle = (ToggleButton)target;
                     window.StatusOrthoToggle.Checked += window.OnStatusOrthoClick;
                     window.StatusOrthoToggle.Unchecked += window.OnStatusOrthoClick;
                     return;
-                case 670:
+                case 677:
                     window.StatusDimensionToggle = (ToggleButton)target;
                     window.StatusDimensionToggle.Click += window.OnStatusDimensionClick;
                     return;
-                case 671:
+                case 678:
                     window.StatusLockToggle = (ToggleButton)target;
                     return;
-                case 672:
+                case 679:
                     window.StatusLightToggle = (ToggleButton)target;
                     window.StatusLightToggle.Click += window.OnStatusLightClick;
                     return;
-                case 673:
+                case 680:
                     window.StatusShadowToggle = (ToggleButton)target;
                     window.StatusShadowToggle.Click += window.OnStatusShadowClick;
                     return;
-                case 674:
+                case 681:
                     window.StatusWireframeToggle = (ToggleButton)target;
                     window.StatusWireframeToggle.Click += window.OnStatusWireframeClick;
                     return;
-                case 675:
+                case 682:
                     ((Fluent.Button)target).Click += window.OnSaveAsClick;
                     return;
-                case 676:
+                case 683:
                     ((Fluent.Button)target).Click += window.OnOpenFileClick2;
                     return;
-                case 677:
+                case 684:
                     ((Fluent.Button)target).Click += window.OnShowWindowClick;
                     return;
-                case 678:
+                case 685:
                     ((Fluent.Button)target).Click += window.OnRefreshClick;
                     return;
-                case 679:
+                case 686:
                     ((Fluent.Button)target).Click += window.OnExitClick;
                     return;
-                case 680:
+                case 687:
                     window.Tab_Print = (Fluent.RibbonTabItem)target;
                     return;
-                case 681:
+                case 688:
                     window.btnFitPrintArea = (Fluent.Button)target;
                     return;
-                case 682:
+                case 689:
                     window.btnPrintArea = (Fluent.Button)target;
                     return;
-                case 683:
+                case 690:
                     window.cmbPrinterArea = (ComboBox)target;
                     return;
-                case 684:
+                case 691:
                     window.cmbPrintPaper = (ComboBox)target;
                     return;
-                case 685:
+                case 692:
                     window.cmbPrintPaperDirection = (ComboBox)target;
                     return;
-                case 686:
+                case 693:
                     window.dgPrintCenterLine = (Border)target;
                     return;
-                case 687:
+                case 694:
                     window.dgPrintCenterMark = (Border)target;
                     return;
-                case 688:
+                case 695:
                     window.Expand_Print = (Expander)target;
                     window.Expand_Print.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 689:
+                case 696:
                     window.lstPrinterList = (ListBox)target;
                     return;
-                case 690:
+                case 697:
                     window.Print_Preview = (Fluent.Button)target;
                     return;
-                case 691:
+                case 698:
                     window.printGroup = (GroupBox)target;
                     return;
-                case 692:
+                case 699:
                     window.Ribbon_Btn_NetWorkPrinter = (Fluent.Button)target;
                     return;
-                case 693:
+                case 700:
                     window.objPnlFldr = (TabItem)target;
                     return;
-                case 694:
+                case 701:
                     window.btnDeleteLayer = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 695:
+                case 702:
                     window.btnFolderCameraAdd = (Fluent.Button)target;
                     window.btnFolderCameraAdd.Click += window.OnCameraButtonClick;
                     return;
-                case 696:
+                case 703:
                     window.btnFolderDelete = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 697:
+                case 704:
                     window.btnFolderDwn = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.MoveLayerDown;
                     return;
-                case 698:
+                case 705:
                     window.btnFolderUp = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.MoveLayerUp;
                     return;
-                case 699:
+                case 706:
                     window.btnLayerColor = (Fluent.Button)target;
                     return;
-                case 700:
+                case 707:
                     window.Button_LayerMinus = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 701:
+                case 708:
                     window.Button_LayerPlus = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 702:
+                case 709:
                     window.cmbLayer = (ComboBox)target;
                     return;
-                case 703:
+                case 710:
                     window.comboBox_Layer = (ComboBox)target;
                     return;
-                case 704:
+                case 711:
                     window.expFolder = (Expander)target;
                     return;
-                case 705:
+                case 712:
                     window.grdFolder = (Grid)target;
                     return;
-                case 706:
+                case 713:
                     window.LayerListContextMenu_ColorLayerMode = (ToggleButton)target;
                     window.LayerListContextMenu_ColorLayerMode.Click += window.ToggleButtonChecked;
                     return;
-                case 707:
+                case 714:
                     window.LayerListContextMenu_CopyViewPort = (MenuItem)target;
                     ((MenuItem)target).Click += window.AddCameraToLayer;
                     return;
-                case 708:
+                case 715:
                     window.LayerListContextMenu_PasteViewPort = (MenuItem)target;
                     ((MenuItem)target).Click += window.RemoveCameraFromLayer;
                     return;
-                case 709:
+                case 716:
                     window.layerMoveButton = (Fluent.Button)target;
                     return;
-                case 710:
+                case 717:
                     window.layerOrderButton = (Fluent.Button)target;
                     return;
-                case 711:
+                case 718:
                     window.layerSelectButton = (Fluent.Button)target;
                     return;
-                case 712:
+                case 719:
                     window.panelFolder = (Border)target;
                     return;
-                case 713:
+                case 720:
                     window.Ribbon_CopyToLayer = (ToggleButton)target;
                     return;
-                case 714:
+                case 721:
                     window.Ribbon_CopyToLayerALL = (Fluent.Button)target;
                     return;
-                case 715:
+                case 722:
                     window.Ribbon_LayerColorMode = (Fluent.ToggleButton)target;
                     window.Ribbon_LayerColorMode.Click += window.ToggleLayerColorMode;
                     return;
-                case 716:
+                case 723:
                     window.Ribbon_LayerView = (ToggleButton)target;
                     return;
-                case 717:
+                case 724:
                     window.Ribbon_MoveToLayer = (ToggleButton)target;
                     return;
-                case 718:
+                case 725:
                     window.Ribbon_MoveToLayerViewX = (ToggleButton)target;
                     return;
-                case 719:
+                case 726:
                     window.Ribbon_MoveToLayerViewY = (ToggleButton)target;
                     return;
-                case 720:
+                case 727:
                     window.Ribbon_ViewPort1 = (Fluent.Button)target;
                     return;
-                case 721:
+                case 728:
                     window.Ribbon_ViewPort2 = (Fluent.Button)target;
                     return;
-                case 722:
+                case 729:
                     window.Ribbon_ViewPort3 = (Fluent.Button)target;
                     return;
-                case 723:
+                case 730:
                     window.Ribbon_ViewPort4 = (Fluent.Button)target;
                     return;
-                case 724:
+                case 731:
                     ((Fluent.Button)target).Click += window.OnResetLayerColorClick;
                     return;
-                case 725:
+                case 732:
                     ((Fluent.Button)target).Click += window.RemoveCameraFromLayer;
                     return;
-                case 726:
+                case 733:
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
-                case 727:
+                case 734:
                     window.objPnlCamera = (TabItem)target;
                     return;
-                case 728:
+                case 735:
                     window.btnCamera1 = (Fluent.Button)target;
                     return;
-                case 729:
+                case 736:
                     window.btnCamera2 = (Fluent.Button)target;
                     return;
-                case 730:
+                case 737:
                     window.btnCamera3 = (Fluent.Button)target;
                     return;
-                case 731:
+                case 738:
                     window.btnCamera4 = (Fluent.Button)target;
                     return;
-                case 732:
+                case 739:
                     window.btnViewSwitch1 = (Fluent.Button)target;
                     return;
-                case 733:
+                case 740:
                     window.btnViewSwitch2 = (Fluent.Button)target;
                     return;
-                case 734:
+                case 741:
                     window.btnViewSwitch3 = (Fluent.Button)target;
                     return;
-                case 735:
+                case 742:
                     window.btnViewSwitch4 = (Fluent.Button)target;
                     return;
-                case 736:
+                case 743:
                     window.cbCameraFOV = (ComboBox)target;
                     return;
-                case 737:
+                case 744:
                     window.cmbPerspective = (ComboBox)target;
                     return;
-                case 738:
+                case 745:
                     window.cog2d = (CheckBox)target;
                     return;
-                case 739:
+                case 746:
                     window.fovComboBox = (ComboBox)target;
                     window.fovComboBox.SelectionChanged += window.OnFovPresetChanged;
                     return;
-                case 740:
+                case 747:
                     window.fovMiddleButton = (ToggleButton)target;
                     window.fovMiddleButton.Click += window.OnFovPresetChecked;
                     return;
-                case 741:
+                case 748:
                     window.fovNarrowButton = (ToggleButton)target;
                     window.fovNarrowButton.Click += window.OnFovPresetChecked;
                     return;
-                case 742:
+                case 749:
                     window.fovWideButton = (ToggleButton)target;
                     window.fovWideButton.Click += window.OnFovPresetChecked;
                     return;
-                case 743:
+                case 750:
                     window.opRadio1 = (RadioButton)target;
                     window.opRadio1.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 744:
+                case 751:
                     window.opRadio2 = (RadioButton)target;
                     window.opRadio2.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 745:
+                case 752:
                     window.opRadio3 = (RadioButton)target;
                     window.opRadio3.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 746:
+                case 753:
                     window.opRadio4 = (RadioButton)target;
                     window.opRadio4.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 747:
+                case 754:
                     window.opRadio5 = (RadioButton)target;
                     window.opRadio5.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 748:
+                case 755:
                     window.opRadio6 = (RadioButton)target;
                     window.opRadio6.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 749:
+                case 756:
                     window.opRadio7 = (RadioButton)target;
                     window.opRadio7.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 750:
+                case 757:
                     window.opRadio8 = (RadioButton)target;
                     window.opRadio8.PreviewMouseDown += window.OnViewRadioMouseDown;
                     return;
-                case 751:
+                case 758:
                     window.opTextBox1 = (TextBox)target;
                     return;
-                case 752:
+                case 759:
                     window.opTextBox2 = (TextBox)target;
                     return;
-                case 753:
+                case 760:
                     window.opTextBox3 = (TextBox)target;
                     return;
-                case 754:
+                case 761:
                     window.opTextBox4 = (TextBox)target;
                     return;
-                case 755:
+                case 762:
                     window.sa2dWalkingHeight = (Slider)target;
                     window.sa2dWalkingHeight.ValueChanged += window.OnZoomSliderChanged;
                     return;
-                case 756:
+                case 763:
                     window.DeskButtonName = (Fluent.RadioButton)target;
                     window.DeskButtonName.Click += window.OnZoomPresetChecked;
                     return;
-                case 757:
+                case 764:
                     window.FlyButtonName = (Fluent.RadioButton)target;
                     window.FlyButtonName.Click += window.OnZoomPresetChecked;
                     return;
-                case 758:
+                case 765:
                     window.WalkingButtonName = (Fluent.RadioButton)target;
                     window.WalkingButtonName.Click += window.OnZoomPresetChecked;
                     return;
-                case 759:
+                case 766:
                     window.toolLabel2dWalkingHeight = (Label)target;
                     return;
-                case 760:
+                case 767:
                     window.viewMenuViewBottom = (Fluent.Button)target;
                     return;
-                case 761:
+                case 768:
                     window.viewMenuViewingReverse = (Fluent.Button)target;
                     return;
-                case 762:
+                case 769:
                     window.viewMenuViewReverse = (Fluent.Button)target;
                     return;
-                case 763:
+                case 770:
                     window.viewMenuViewTop = (Fluent.Button)target;
                     return;
-                case 764:
+                case 771:
                     window.TabString = (TabItem)target;
                     return;
-                case 765:
+                case 772:
                     window.btnPnlPicture_ChangeImage = (TextBox)target;
                     return;
-                case 766:
-                    window.btnTextCol00 = (Fluent.Button)target;
-                    return;
-                case 767:
-                    window.btnTextCol01 = (Fluent.Button)target;
-                    return;
-                case 768:
-                    window.btnTextCol02 = (Fluent.Button)target;
-                    return;
-                case 769:
-                    window.btnTextCol03 = (Fluent.Button)target;
-                    return;
-                case 770:
-                    window.cbFontList = (ListBox)target;
-                    return;
-                case 771:
-                    window.cbTextMode = (ComboBox)target;
-                    return;
-                case 772:
-                    window.checkBox_Bold = (CheckBox)target;
-                    return;
                 case 773:
-                    window.checkBox_Italic = (CheckBox)target;
+                    window.btnTextCol00 = (Fluent.Button)target;
+                    window.btnTextCol00.Click += window.OnTextColorClick;
                     return;
                 case 774:
-                    window.checkBox_PictureAsBack = (CheckBox)target;
+                    window.btnTextCol01 = (Fluent.Button)target;
+                    window.btnTextCol01.Click += window.OnTextColorClick;
                     return;
                 case 775:
-                    window.cmbTextSize = (ComboBox)target;
+                    window.btnTextCol02 = (Fluent.Button)target;
+                    window.btnTextCol02.Click += window.OnTextColorClick;
                     return;
                 case 776:
+                    window.btnTextCol03 = (Fluent.Button)target;
+                    window.btnTextCol03.Click += window.OnTextColorClick;
+                    return;
+                case 777:
+                    window.cbFontList = (ListBox)target;
+                    return;
+                case 778:
+                    window.cbTextMode = (ComboBox)target;
+                    return;
+                case 779:
+                    window.checkBox_Bold = (CheckBox)target;
+                    return;
+                case 780:
+                    window.checkBox_Italic = (CheckBox)target;
+                    return;
+                case 781:
+                    window.checkBox_PictureAsBack = (CheckBox)target;
+                    return;
+                case 782:
+                    window.cmbTextSize = (ComboBox)target;
+                    return;
+                case 783:
                     window.fontSizeTextBox = (TextBox)target;
                     window.fontSizeTextBox.KeyDown += window.OnFontSizeEnterKeyDown;
                     window.fontSizeTextBox.PreviewKeyDown += window.OnFontSizeArrowKeyDown;
                     window.fontSizeTextBox.MouseWheel += window.OnFontSizeWheel;
                     return;
-                case 777:
+                case 784:
                     window.PicturePathLabel = (TextBox)target;
                     return;
-                case 778:
+                case 785:
                     window.PictureRotationNumericUpDown = (TextBox)target;
                     return;
-                case 779:
+                case 786:
                     window.pnlPicture_cb_AspectRatioFixed = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnAspectRatioFixedClick;
                     return;
-                case 780:
+                case 787:
                     window.pnlPicture_cb_BackColorMode = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnBackColorModeClick;
                     return;
-                case 781:
+                case 788:
                     window.pnlPicture_cb_Bold = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnBoldCheckBoxClick;
                     return;
-                case 782:
+                case 789:
                     window.pnlPicture_cb_Frame = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnFrameVisibleClick;
                     return;
-                case 783:
+                case 790:
                     window.pnlPicture_cb_Italic = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnItalicCheckBoxClick;
                     return;
-                case 784:
+                case 791:
                     window.pnlPicture_cmbType = (ComboBox)target;
                     window.pnlPicture_cmbType.SelectionChanged += window.OnImageModeChanged;
                     return;
-                case 785:
+                case 792:
                     window.pnlPicture_graphFont = (ComboBox)target;
                     window.pnlPicture_graphFont.SelectionChanged += window.OnPictureFontFamilyChanged;
                     return;
-                case 786:
+                case 793:
                     window.pnlPicture_rectColor = (Rectangle)target;
                     return;
-                case 787:
+                case 794:
                     window.pnlPicture_xSize = (TextBox)target;
                     return;
-                case 788:
+                case 795:
                     window.pnlPicture_zSize = (TextBox)target;
                     return;
-                case 789:
+                case 796:
                     window.rectForeColor = (Rectangle)target;
                     return;
-                case 790:
+                case 797:
+                    window.ForeColorGalleryName1 = (Fluent.Gallery)target;
+                    window.ForeColorGalleryName1.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 798:
+                    window.ForeColorGalleryName2 = (Fluent.Gallery)target;
+                    window.ForeColorGalleryName2.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 799:
+                    window.ForeColorGalleryName3 = (Fluent.Gallery)target;
+                    window.ForeColorGalleryName3.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 800:
+                    window.ForeColorDialogMenuName = (Fluent.MenuItem)target;
+                    window.ForeColorDialogMenuName.Click += window.OnLineColorMenuClick;
+                    return;
+                case 801:
                     window.textBillboard = (ToggleButton)target;
                     return;
-                case 791:
+                case 802:
                     window.TextDisplay = (ToggleButton)target;
                     return;
-                case 792:
+                case 803:
                     window.TextLineEnd = (ComboBox)target;
                     return;
-                case 793:
+                case 804:
                     window.TextLinePattern = (ComboBox)target;
                     return;
-                case 794:
+                case 805:
                     window.TextLinePattern2 = (ComboBox)target;
                     return;
-                case 795:
+                case 806:
                     window.TextLineWidth = (ComboBox)target;
                     return;
-                case 796:
+                case 807:
                     window.textSizeLarge = (Fluent.ToggleButton)target;
                     window.textSizeLarge.Click += window.SetTextSizeLarge;
                     return;
-                case 797:
+                case 808:
                     window.textSizeMedium = (Fluent.ToggleButton)target;
                     window.textSizeMedium.Click += window.SetTextSizeMedium;
                     return;
-                case 798:
+                case 809:
                     window.textSizeSmall = (Fluent.ToggleButton)target;
                     window.textSizeSmall.Click += window.SetTextSizeSmall;
                     return;
-                case 799:
+                case 810:
                     window.toggleTextBillBoard = (ToggleButton)target;
                     return;
-                case 800:
+                case 811:
                     window.txtMessage = (TextBox)target;
                     return;
-                case 801:
+                case 812:
                     ((Fluent.Button)target).Click += window.OnAddPictureClick;
                     return;
-                case 802:
+                case 813:
                     ((Fluent.Button)target).Click += window.OnOpenImageClick;
                     return;
-                case 803:
+                case 814:
                     window.drawTab = (TabItem)target;
                     return;
-                case 804:
+                case 815:
                     window.btnLineCol00 = (Fluent.Button)target;
                     return;
-                case 805:
+                case 816:
                     window.btnLineCol01 = (Fluent.Button)target;
                     return;
-                case 806:
+                case 817:
                     window.btnLineCol02 = (Fluent.Button)target;
                     return;
-                case 807:
+                case 818:
                     window.btnLineCol03 = (Fluent.Button)target;
                     return;
-                case 808:
+                case 819:
                     window.checkBox_ScrewDimension = (CheckBox)target;
                     window.checkBox_ScrewDimension.Click += window.OnScrewPropertyChanged;
                     return;
-                case 809:
+                case 820:
                     window.cmbArrowType = (ComboBox)target;
                     return;
-                case 810:
+                case 821:
                     window.cmbLnStyle = (ComboBox)target;
                     return;
-                case 811:
+                case 822:
                     window.cmbLnStyle2 = (ComboBox)target;
                     return;
-                case 812:
+                case 823:
                     window.cmbLnWeight = (ComboBox)target;
                     return;
-                case 813:
+                case 824:
                     window.Expand_RulerObj = (Expander)target;
                     window.Expand_RulerObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 814:
+                case 825:
                     window.expDim = (Expander)target;
                     return;
-                case 815:
+                case 826:
                     window.grb_Dimension = (GroupBox)target;
                     return;
-                case 816:
+                case 827:
                     window.grb_DimensionStyle = (GroupBox)target;
                     return;
-                case 817:
+                case 828:
                     window.imgDimLineColor = (Rectangle)target;
                     return;
-                case 818:
+                case 829:
                     window.lbxFormComent = (ComboBox)target;
                     return;
-                case 819:
+                case 830:
                     window.rectLineColor = (Rectangle)target;
                     return;
-                case 820:
+                case 831:
                     window.rectLineColorOnMenu = (Rectangle)target;
                     return;
-                case 821:
-                    window.Ribbon_CommentAngle = (Fluent.Button)target;
-                    return;
-                case 822:
-                    window.Ribbon_CommentStep = (ToggleButton)target;
-                    return;
-                case 823:
-                    window.tbDukeCommentEdit = (TextBox)target;
-                    return;
-                case 824:
-                    window.textBox_CommentText = (TextBox)target;
-                    window.textBox_CommentText.KeyDown += window.OnCommentKeyDown;
-                    return;
-                case 825:
-                    window.textDimension = (TextBox)target;
-                    return;
-                case 826:
-                    window.tglMeasure = (ToggleButton)target;
-                    return;
-                case 827:
-                    window.tglMeasurePt = (ToggleButton)target;
-                    return;
-                case 828:
-                    window.txtBoxFtDimD = (TextBox)target;
-                    return;
-                case 829:
-                    window.CalcButtonFtDimD = (Fluent.Button)target;
-                    window.CalcButtonFtDimD.Click += window.OnCalculatorButtonClick;
-                    return;
-                case 830:
-                    window.txtBoxFtDimH = (TextBox)target;
-                    return;
-                case 831:
-                    window.CalcButtonFtDimH = (Fluent.Button)target;
-                    window.CalcButtonFtDimH.Click += window.OnCalculatorButtonClick;
-                    return;
                 case 832:
-                    window.txtBoxFtDimW = (TextBox)target;
-                    return;
-                case 833:
-                    window.CalcButtonFtDimW = (Fluent.Button)target;
-                    window.CalcButtonFtDimW.Click += window.OnCalculatorButtonClick;
-                    return;
-                case 834:
-                    window.txtBoxSideDimDD = (TextBox)target;
-                    return;
-                case 835:
-                    window.CalcButtonSideDimDD = (Fluent.Button)target;
-                    window.CalcButtonSideDimDD.Click += window.OnCalculatorButtonClick;
-                    return;
-                case 836:
-                    window.txtBoxSideDimHD = (TextBox)target;
-                    return;
-                case 837:
-                    window.CalcButtonSideDimHD = (Fluent.Button)target;
-                    window.CalcButtonSideDimHD.Click += window.OnCalculatorButtonClick;
-                    return;
-                case 838:
-                    window.txtBoxSideDimW = (TextBox)target;
-                    return;
-                case 839:
-                    window.CalcButtonSideDimW = (Fluent.Button)target;
-                    window.CalcButtonSideDimW.Click += window.OnCalculatorButtonClick;
-                    return;
-                case 840:
-                    window.txtBoxTopDimD = (TextBox)target;
-                    return;
-                case 841:
-                    window.CalcButtonTopDimD = (Fluent.Button)target;
-                    window.CalcButtonTopDimD.Click += window.OnCalculatorButtonClick;
-                    return;
-                case 842:
-                    window.txtBoxTopDimH = (TextBox)target;
-                    return;
-                case 843:
-                    window.CalcButtonTopDimH = (Fluent.Button)target;
-                    window.CalcButtonTopDimH.Click += window.OnCalculatorButtonClick;
-                    return;
-                case 844:
-                    window.txtBoxTopDimW = (TextBox)target;
-                    return;
-                case 845:
-                    window.CalcButtonTopDimW = (Fluent.Button)target;
-                    window.CalcButtonTopDimW.Click += window.OnCalculatorButtonClick;
-                    return;
-                case 846:
-                    ((Fluent.Button)target).Click += window.OnAddCommentClick;
-                    return;
-                case 847:
                     window.LineColorResetMenuName = (Fluent.MenuItem)target;
                     window.LineColorResetMenuName.Click += window.OnResetLineColorClick;
                     return;
-                case 848:
+                case 833:
+                    window.LineColorGalleryName1 = (Fluent.Gallery)target;
+                    window.LineColorGalleryName1.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 834:
+                    window.LineColorGalleryName2 = (Fluent.Gallery)target;
+                    window.LineColorGalleryName2.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 835:
+                    window.LineColorGalleryName3 = (Fluent.Gallery)target;
+                    window.LineColorGalleryName3.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 836:
                     window.LineColorApplyMenuName = (Fluent.MenuItem)target;
                     window.LineColorApplyMenuName.Click += window.OnApplyLineColorClick;
                     return;
-                case 849:
+                case 837:
                     window.LineColorDialogMenuName = (Fluent.MenuItem)target;
                     window.LineColorDialogMenuName.Click += window.OnLineColorMenuClick;
                     return;
+                case 838:
+                    window.Ribbon_CommentAngle = (Fluent.Button)target;
+                    return;
+                case 839:
+                    window.Ribbon_CommentStep = (ToggleButton)target;
+                    return;
+                case 840:
+                    window.tbDukeCommentEdit = (TextBox)target;
+                    return;
+                case 841:
+                    window.textBox_CommentText = (TextBox)target;
+                    window.textBox_CommentText.KeyDown += window.OnCommentKeyDown;
+                    return;
+                case 842:
+                    window.textDimension = (TextBox)target;
+                    return;
+                case 843:
+                    window.tglMeasure = (ToggleButton)target;
+                    return;
+                case 844:
+                    window.tglMeasurePt = (ToggleButton)target;
+                    return;
+                case 845:
+                    window.txtBoxFtDimD = (TextBox)target;
+                    return;
+                case 846:
+                    window.CalcButtonFtDimD = (Fluent.Button)target;
+                    window.CalcButtonFtDimD.Click += window.OnCalculatorButtonClick;
+                    return;
+                case 847:
+                    window.txtBoxFtDimH = (TextBox)target;
+                    return;
+                case 848:
+                    window.CalcButtonFtDimH = (Fluent.Button)target;
+                    window.CalcButtonFtDimH.Click += window.OnCalculatorButtonClick;
+                    return;
+                case 849:
+                    window.txtBoxFtDimW = (TextBox)target;
+                    return;
                 case 850:
-                    window.earOutliner = (TabItem)target;
+                    window.CalcButtonFtDimW = (Fluent.Button)target;
+                    window.CalcButtonFtDimW.Click += window.OnCalculatorButtonClick;
                     return;
                 case 851:
+                    window.txtBoxSideDimDD = (TextBox)target;
+                    return;
+                case 852:
+                    window.CalcButtonSideDimDD = (Fluent.Button)target;
+                    window.CalcButtonSideDimDD.Click += window.OnCalculatorButtonClick;
+                    return;
+                case 853:
+                    window.txtBoxSideDimHD = (TextBox)target;
+                    return;
+                case 854:
+                    window.CalcButtonSideDimHD = (Fluent.Button)target;
+                    window.CalcButtonSideDimHD.Click += window.OnCalculatorButtonClick;
+                    return;
+                case 855:
+                    window.txtBoxSideDimW = (TextBox)target;
+                    return;
+                case 856:
+                    window.CalcButtonSideDimW = (Fluent.Button)target;
+                    window.CalcButtonSideDimW.Click += window.OnCalculatorButtonClick;
+                    return;
+                case 857:
+                    window.txtBoxTopDimD = (TextBox)target;
+                    return;
+                case 858:
+                    window.CalcButtonTopDimD = (Fluent.Button)target;
+                    window.CalcButtonTopDimD.Click += window.OnCalculatorButtonClick;
+                    return;
+                case 859:
+                    window.txtBoxTopDimH = (TextBox)target;
+                    return;
+                case 860:
+                    window.CalcButtonTopDimH = (Fluent.Button)target;
+                    window.CalcButtonTopDimH.Click += window.OnCalculatorButtonClick;
+                    return;
+                case 861:
+                    window.txtBoxTopDimW = (TextBox)target;
+                    return;
+                case 862:
+                    window.CalcButtonTopDimW = (Fluent.Button)target;
+                    window.CalcButtonTopDimW.Click += window.OnCalculatorButtonClick;
+                    return;
+                case 863:
+                    ((Fluent.Button)target).Click += window.OnAddCommentClick;
+                    return;
+                case 864:
+                    window.earOutliner = (TabItem)target;
+                    return;
+                case 865:
                     window.btnScrewCol00 = (Fluent.Button)target;
                     window.btnScrewCol00.Click += window.OnScrewColorClick;
                     return;
-                case 852:
+                case 866:
                     window.btnScrewCol01 = (Fluent.Button)target;
                     window.btnScrewCol01.Click += window.OnScrewColorClick;
                     return;
-                case 853:
+                case 867:
                     window.btnScrewCol02 = (Fluent.Button)target;
                     window.btnScrewCol02.Click += window.OnScrewColorClick;
                     return;
-                case 854:
+                case 868:
                     window.btnScrewCol03 = (Fluent.Button)target;
                     window.btnScrewCol03.Click += window.OnScrewColorClick;
                     return;
-                case 855:
+                case 869:
                     window.comboBox_ScrewLength = (ComboBox)target;
                     window.comboBox_ScrewLength.SelectionChanged += window.OnScrewPropertyChanged;
                     return;
-                case 856:
+                case 870:
                     window.expScrew = (Expander)target;
                     return;
-                case 857:
+                case 871:
                     window.expScrewMode = (Expander)target;
                     return;
-                case 858:
+                case 872:
                     window.gb_ScrewProperty = (GroupBox)target;
                     return;
-                case 859:
+                case 873:
                     window.grb_Screw = (GroupBox)target;
                     return;
-                case 860:
+                case 874:
                     window.Lb_ScrewPosition = (TextBox)target;
                     return;
-                case 861:
+                case 875:
                     window.nud_ScrewPosition = (Slider)target;
                     window.nud_ScrewPosition.ValueChanged += window.OnScrewPropertyChanged;
                     return;
-                case 862:
+                case 876:
                     window.rectScrewColor = (Rectangle)target;
                     return;
-                case 863:
+                case 877:
                     window.rectScrewColorOnMenu = (Rectangle)target;
                     return;
-                case 864:
+                case 878:
+                    window.ScrewColorGalleryName1 = (Fluent.Gallery)target;
+                    window.ScrewColorGalleryName1.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 879:
+                    window.ScrewColorGalleryName2 = (Fluent.Gallery)target;
+                    window.ScrewColorGalleryName2.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 880:
+                    window.ScrewColorGalleryName3 = (Fluent.Gallery)target;
+                    window.ScrewColorGalleryName3.SelectionChanged += window.OnLineColorGallerySelectionChanged;
+                    return;
+                case 881:
+                    window.ScrewColorDialogMenuName = (Fluent.MenuItem)target;
+                    window.ScrewColorDialogMenuName.Click += window.OnLineColorMenuClick;
+                    return;
+                case 882:
                     window.ScrewAlign = (ComboBox)target;
                     window.ScrewAlign.SelectionChanged += window.OnScrewPropertyChanged;
                     return;
-                case 865:
+                case 883:
                     window.ScrewLinePattern = (ComboBox)target;
                     window.ScrewLinePattern.SelectionChanged += window.OnScrewPropertyChanged;
                     return;
-                case 866:
+                case 884:
                     window.ScrewLinePattern2 = (ComboBox)target;
                     window.ScrewLinePattern2.SelectionChanged += window.OnScrewPropertyChanged;
                     return;
-                case 867:
+                case 885:
                     window.ScrewLineWidth = (ComboBox)target;
                     window.ScrewLineWidth.SelectionChanged += window.OnScrewPropertyChanged;
                     return;
-                case 868:
+                case 886:
                     window.tb8_ScrewPosition = (TextBox)target;
                     return;
-                case 869:
+                case 887:
                     window.Tab_Regist = (Fluent.RibbonTabItem)target;
                     return;
-                case 870:
+                case 888:
                     window.mtsLblRegistName = (Label)target;
                     return;
-                case 871:
+                case 889:
                     window.mtsTxtName = (TextBox)target;
                     return;
-                case 872:
+                case 890:
                     ((Fluent.Button)target).Click += window.AddNewStandardMaterial;
                     return;
-                case 873:
+                case 891:
                     window.materialTabItem = (TabItem)target;
                     return;
-                case 874:
+                case 892:
                     window.btnCurrentDiyMatColor00 = (Fluent.Button)target;
                     return;
-                case 875:
+                case 893:
                     window.btnCurrentDiyMatColor01 = (Fluent.Button)target;
                     return;
-                case 876:
+                case 894:
                     window.btnCurrentDiyMatColor02 = (Fluent.Button)target;
                     return;
-                case 877:
+                case 895:
                     window.btnCurrentDiyMatColor03 = (Fluent.Button)target;
                     return;
-                case 878:
+                case 896:
                     window.btnStandardWireMeshColor00 = (Fluent.Button)target;
                     return;
-                case 879:
+                case 897:
                     window.btnStandardWireMeshColor01 = (Fluent.Button)target;
                     return;
-                case 880:
+                case 898:
                     window.btnStandardWireMeshColor02 = (Fluent.Button)target;
                     return;
-                case 881:
+                case 899:
                     window.btnStandardWireMeshColor03 = (Fluent.Button)target;
                     return;
-                case 882:
+                case 900:
                     window.ClosedSetCount = (TextBox)target;
                     return;
-                case 883:
+                case 901:
                     window.DIYMATPitchText1 = (TextBox)target;
                     return;
-                case 884:
+                case 902:
                     window.DiyMatSetCount = (TextBox)target;
                     return;
-                case 885:
+                case 903:
                     window.mtsInpT3WaveDepth = (Label)target;
                     return;
-                case 886:
+                case 904:
                     window.mtsInpT3WaveHeight = (Label)target;
                     return;
-                case 887:
+                case 905:
                     window.stackPanelDiyMaterial = (StackPanel)target;
                     return;
-                case 888:
+                case 906:
                     window.toggleWireMesh = (ToggleButton)target;
                     return;
-                case 889:
+                case 907:
                     window.WaveH = (TextBox)target;
                     return;
-                case 890:
+                case 908:
                     window.WireMeshLength = (TextBox)target;
                     return;
-                case 891:
+                case 909:
                     window.WireMeshNameText = (TextBox)target;
                     return;
-                case 892:
+                case 910:
                     window.WireMeshS = (TextBox)target;
                     return;
-                case 893:
+                case 911:
                     window.standardTab = (TabItem)target;
                     return;
-                case 894:
+                case 912:
                     window.BtnMaterialChange = (ToggleButton)target;
                     return;
-                case 895:
+                case 913:
                     window.btnStandardOp01 = (Fluent.Button)target;
                     return;
-                case 896:
+                case 914:
                     window.btnStandardOp02 = (Fluent.Button)target;
                     return;
-                case 897:
+                case 915:
                     window.btnStandardOp03 = (Fluent.Button)target;
                     return;
-                case 898:
+                case 916:
                     window.btnStandardOp04 = (Fluent.Button)target;
                     return;
-                case 899:
+                case 917:
                     window.btnStandardOp05 = (Fluent.Button)target;
                     return;
-                case 900:
+                case 918:
                     window.btnStandardOp06 = (Fluent.Button)target;
                     return;
-                case 901:
+                case 919:
                     window.btnStandardOp07 = (Fluent.Button)target;
                     return;
-                case 902:
+                case 920:
                     window.btnStandardOp08 = (Fluent.Button)target;
                     return;
-                case 903:
+                case 921:
                     window.btnStandardOp09 = (Fluent.Button)target;
                     return;
-                case 904:
+                case 922:
                     window.btnStandardOp10 = (Fluent.Button)target;
                     return;
-                case 905:
+                case 923:
                     window.btnStandardOp11 = (Fluent.Button)target;
                     return;
-                case 906:
+                case 924:
                     window.btnStandardOp12 = (Fluent.Button)target;
                     return;
-                case 907:
+                case 925:
                     window.btnStandardOp13 = (Fluent.Button)target;
                     return;
-                case 908:
+                case 926:
                     window.btnStandardOp14 = (Fluent.Button)target;
                     return;
-                case 909:
+                case 927:
                     window.btnStandardPolygonColor00 = (Fluent.Button)target;
                     return;
-                case 910:
+                case 928:
                     window.btnStandardPolygonColor01 = (Fluent.Button)target;
                     return;
-                case 911:
+                case 929:
                     window.btnStandardPolygonColor02 = (Fluent.Button)target;
                     return;
-                case 912:
+                case 930:
                     window.btnStandardPolygonColor03 = (Fluent.Button)target;
                     return;
-                case 913:
+                case 931:
                     window.cmbElasticMaterial = (ComboBox)target;
                     window.cmbElasticMaterial.SelectionChanged += window.OnSampleTextChanged;
                     return;
-                case 914:
+                case 932:
                     window.expstandardobjectmgr = (Expander)target;
                     return;
-                case 915:
+                case 933:
                     window.expTexture = (Expander)target;
                     return;
-                case 916:
+                case 934:
                     window.gbHistoryMat = (StackPanel)target;
                     return;
-                case 917:
+                case 935:
                     window.grdPolygonAspectAxisSetting = (Grid)target;
                     return;
-                case 918:
+                case 936:
                     window.grdPolygonAspectRatioSetting = (Grid)target;
                     return;
-                case 919:
+                case 937:
                     window.gridSize0_1 = (Grid)target;
                     return;
-                case 920:
+                case 938:
                     window.gridSize0_3 = (Grid)target;
                     return;
-                case 921:
+                case 939:
                     window.gridstandardmode = (Grid)target;
                     return;
-                case 922:
+                case 940:
                     window.gridStandardSize = (Grid)target;
                     return;
-                case 923:
+                case 941:
                     window.imgKamonRightSlider = (ListBox)target;
                     return;
-                case 924:
+                case 942:
                     window.isStandardSliderSpecular = (Slider)target;
                     return;
-                case 925:
+                case 943:
                     window.isStandardSliderTransparent = (Slider)target;
                     return;
-                case 926:
+                case 944:
                     window.labelName = (Label)target;
                     return;
-                case 927:
+                case 945:
                     window.labelSize2 = (Label)target;
                     return;
-                case 928:
+                case 946:
                     window.lblSpecificGravity = (Label)target;
                     return;
-                case 929:
+                case 947:
                     window.lvHistoryMat = (ListView)target;
                     return;
-                case 930:
+                case 948:
                     window.m_MaterialExpanderWrap = (StackPanel)target;
                     return;
-                case 931:
+                case 949:
                     window.m_MaterialListGrid = (Grid)target;
                     return;
-                case 932:
+                case 950:
                     window.Material2_GS_D = (TextBox)target;
                     return;
-                case 933:
+                case 951:
                     window.Material2_GS_H = (TextBox)target;
                     return;
-                case 934:
+                case 952:
                     window.Material2_GS_V = (TextBox)target;
                     return;
-                case 935:
+                case 953:
                     window.Material2_L_D = (TextBox)target;
                     return;
-                case 936:
+                case 954:
                     window.Material2_L_H = (TextBox)target;
                     return;
-                case 937:
+                case 955:
                     window.Material2_L_V = (TextBox)target;
                     return;
-                case 938:
+                case 956:
                     window.Material2_MG_D = (TextBox)target;
                     return;
-                case 939:
+                case 957:
                     window.Material2_MG_H = (TextBox)target;
                     return;
-                case 940:
+                case 958:
                     window.Material2_MG_V = (TextBox)target;
                     return;
-                case 941:
+                case 959:
                     window.Material_pipeD = (TextBox)target;
                     return;
-                case 942:
+                case 960:
                     window.Material_pipeH = (TextBox)target;
                     return;
-                case 943:
+                case 961:
                     window.materialName = (TextBox)target;
                     return;
-                case 944:
+                case 962:
                     window.materialPicker = (Grid)target;
                     return;
-                case 945:
+                case 963:
                     window.MaterialSpecularSlider = (Slider)target;
                     return;
-                case 946:
+                case 964:
                     window.Matetial2_D = (TextBox)target;
                     return;
-                case 947:
+                case 965:
                     window.Matetial2_H = (TextBox)target;
                     return;
-                case 948:
+                case 966:
                     window.Matetial2_LC_D = (TextBox)target;
                     return;
-                case 949:
+                case 967:
                     window.Matetial2_LC_H = (TextBox)target;
                     return;
-                case 950:
+                case 968:
                     window.Matetial2_LC_V = (TextBox)target;
                     return;
-                case 951:
+                case 969:
                     window.Matetial2_V = (TextBox)target;
                     return;
-                case 952:
+                case 970:
                     window.Matetial_D = (TextBox)target;
                     return;
-                case 953:
+                case 971:
                     window.Matetial_H = (TextBox)target;
                     return;
-                case 954:
+                case 972:
                     window.Matetial_V = (TextBox)target;
                     return;
-                case 955:
+                case 973:
                     window.ModelMaterialOfRegularPolygon = (StackPanel)target;
                     return;
-                case 956:
+                case 974:
                     window.modelTypePicker = (ComboBox)target;
                     return;
-                case 957:
+                case 975:
                     window.mtsCmbMatColor = (ComboBox)target;
                     return;
-                case 958:
+                case 976:
                     window.mtsInpT1ChamferStd = (Label)target;
                     return;
-                case 959:
+                case 977:
                     window.mtsInpT1GridStd = (Grid)target;
                     return;
-                case 960:
+                case 978:
                     window.mtsInpT1MarginStd = (Label)target;
                     return;
-                case 961:
+                case 979:
                     window.mtsInpT1MasuStd = (Label)target;
                     return;
-                case 962:
+                case 980:
                     window.mtsInpT3AngleSteelA = (Label)target;
                     return;
-                case 963:
+                case 981:
                     window.mtsInpT3AngleSteelT = (Label)target;
                     return;
-                case 964:
+                case 982:
                     window.mtsInpT3BlockRadius = (Label)target;
                     return;
-                case 965:
+                case 983:
                     window.mtsInpT3BlockThickness = (Label)target;
                     return;
-                case 966:
+                case 984:
                     window.mtsInpT3ChannelSteelA = (Label)target;
                     return;
-                case 967:
+                case 985:
                     window.mtsInpT3ChannelSteelB = (Label)target;
                     return;
-                case 968:
+                case 986:
                     window.mtsInpT3ChannelSteelT = (Label)target;
                     return;
-                case 969:
+                case 987:
                     window.mtsInpT3EqualSteelA = (Label)target;
                     return;
-                case 970:
+                case 988:
                     window.mtsInpT3EqualSteelB = (Label)target;
                     return;
-                case 971:
+                case 989:
                     window.mtsInpT3EqualSteelT = (Label)target;
                     return;
-                case 972:
+                case 990:
                     window.mtsInpT3Gauge2 = (Label)target;
                     return;
-                case 973:
+                case 991:
                     window.mtsInpT3Gauge3 = (Label)target;
                     return;
-                case 974:
+                case 992:
                     window.mtsInpT3Grid = (Label)target;
                     return;
-                case 975:
+                case 993:
                     window.mtsInpT3ISteelB = (Label)target;
                     return;
-                case 976:
+                case 994:
                     window.mtsInpT3ISteelH = (Label)target;
                     return;
-                case 977:
+                case 995:
                     window.mtsInpT3ISteelT = (Label)target;
                     return;
-                case 978:
+                case 996:
                     window.mtsInpT3MeshHeight = (Label)target;
                     return;
-                case 979:
+                case 997:
                     window.mtsInpT3MouldsSteelA = (Label)target;
                     return;
-                case 980:
+                case 998:
                     window.mtsInpT3MouldsSteelB = (Label)target;
                     return;
-                case 981:
+                case 999:
                     window.mtsInpT3MouldsSteelT = (Label)target;
                     return;
-                case 982:
+                case 1000:
                     window.mtsInpT3RodRadius = (Label)target;
                     return;
-                case 983:
+                case 1001:
                     window.mtsInpT3RodThickness = (Label)target;
                     return;
-                case 984:
+                case 1002:
                     window.mtsInpT3SliderSpecular = (Slider)target;
                     return;
-                case 985:
+                case 1003:
                     window.mtsInpT3SliderTransparency = (Slider)target;
                     return;
-                case 986:
+                case 1004:
                     window.mtsInpT3TextBoxAAngleA = (TextBox)target;
                     return;
-                case 987:
+                case 1005:
                     window.mtsInpT3TextBoxAAngleB = (TextBox)target;
                     return;
-                case 988:
+                case 1006:
                     window.mtsInpT3TextBoxAAngleT = (TextBox)target;
                     return;
-                case 989:
+                case 1007:
                     window.mtsInpT3TextBoxAngleA = (TextBox)target;
                     return;
-                case 990:
+                case 1008:
                     window.mtsInpT3TextBoxAngleT = (TextBox)target;
                     return;
-                case 991:
+                case 1009:
                     window.mtsInpT3TextBoxBasis = (TextBox)target;
                     return;
-                case 992:
+                case 1010:
                     window.mtsInpT3TextBoxChannelT = (TextBox)target;
                     return;
-                case 993:
+                case 1011:
                     window.mtsInpT3TextBoxDipth = (TextBox)target;
                     return;
-                case 994:
+                case 1012:
                     window.mtsInpT3TextBoxGauge = (TextBox)target;
                     return;
-                case 995:
+                case 1013:
                     window.mtsInpT3TextBoxGrid = (TextBox)target;
                     return;
-                case 996:
+                case 1014:
                     window.mtsInpT3TextBoxHeight = (TextBox)target;
                     return;
-                case 997:
+                case 1015:
                     window.mtsInpT3TextBoxIBeamB = (TextBox)target;
                     return;
-                case 998:
+                case 1016:
                     window.mtsInpT3TextBoxIBeamH = (TextBox)target;
                     return;
-                case 999:
+                case 1017:
                     window.mtsInpT3TextBoxIBeamT = (TextBox)target;
                     return;
-                case 1000:
+                case 1018:
                     window.mtsInpT3TextBoxMeshHeight = (TextBox)target;
                     return;
-                case 1001:
+                case 1019:
                     window.mtsInpT3TextBoxMouldsA = (TextBox)target;
                     return;
-                case 1002:
+                case 1020:
                     window.mtsInpT3TextBoxMouldsB = (TextBox)target;
                     return;
-                case 1003:
+                case 1021:
                     window.mtsInpT3TextBoxMouldsT = (TextBox)target;
                     return;
-                case 1004:
+                case 1022:
                     window.mtsInpT3TextBoxOver = (TextBox)target;
                     return;
-                case 1005:
+                case 1023:
                     window.mtsInpT3TextBoxPitch = (TextBox)target;
                     return;
-                case 1006:
+                case 1024:
                     window.mtsInpT3TextBoxRadius = (TextBox)target;
                     return;
-                case 1007:
+                case 1025:
                     window.mtsInpT3TextBoxRodRadius = (TextBox)target;
                     return;
-                case 1008:
+                case 1026:
                     window.mtsInpT3TextBoxRodThickness = (TextBox)target;
                     return;
-                case 1009:
+                case 1027:
                     window.mtsInpT3TextBoxTBarB = (TextBox)target;
                     return;
-                case 1010:
+                case 1028:
                     window.mtsInpT3TextBoxTBarH = (TextBox)target;
                     return;
-                case 1011:
+                case 1029:
                     window.mtsInpT3TextBoxTBarT = (TextBox)target;
                     return;
-                case 1012:
+                case 1030:
                     window.mtsInpT3TextBoxThickness = (TextBox)target;
                     return;
-                case 1013:
+                case 1031:
                     window.mtsInpT3TextBoxUnequalAngleA = (TextBox)target;
                     return;
-                case 1014:
+                case 1032:
                     window.mtsInpT3TextBoxUnequalAngleB = (TextBox)target;
                     return;
-                case 1015:
+                case 1033:
                     window.mtsInpT3TextBoxUnequalT = (TextBox)target;
                     return;
-                case 1016:
+                case 1034:
                     window.mtsInpT3TSteelB = (Label)target;
                     return;
-                case 1017:
+                case 1035:
                     window.mtsInpT3TSteelH = (Label)target;
                     return;
-                case 1018:
+                case 1036:
                     window.mtsInpT3TSteelT = (Label)target;
                     return;
-                case 1019:
+                case 1037:
                     window.mtsInpT3UnequalSteelA = (Label)target;
                     return;
-                case 1020:
+                case 1038:
                     window.mtsInpT3UnequalSteelB = (Label)target;
                     return;
-                case 1021:
+                case 1039:
                     window.mtsInpT3UnequalSteelT = (Label)target;
                     return;
-                case 1022:
+                case 1040:
                     window.mtsLblStdH = (Label)target;
                     return;
-                case 1023:
+                case 1041:
                     window.mtsMatColorMesh = (Rectangle)target;
                     return;
-                case 1024:
+                case 1042:
                     window.mtsMatColorProLoam = (Rectangle)target;
                     return;
-                case 1025:
+                case 1043:
                     window.mtsnputT1ObjectStd = (Label)target;
                     return;
-                case 1026:
+                case 1044:
                     window.mtsnputT2Pitch = (Label)target;
                     return;
-                case 1027:
+                case 1045:
                     window.polygonSetBtn = (Fluent.Button)target;
                     return;
-                case 1028:
+                case 1046:
                     window.Ribbon_Btn_Texture = (Fluent.Button)target;
                     return;
-                case 1029:
+                case 1047:
                     window.stackPanelCustom = (StackPanel)target;
                     return;
-                case 1030:
+                case 1048:
                     window.StandardGroupCombo = (ComboBox)target;
                     return;
-                case 1031:
+                case 1049:
                     window.standardImage = (Image)target;
                     return;
-                case 1032:
+                case 1050:
                     window.StandardMateName = (TextBox)target;
                     return;
-                case 1033:
+                case 1051:
                     window.StandardMatePrice = (TextBox)target;
                     return;
-                case 1034:
+                case 1052:
                     window.StandardMaterialCollor = (Rectangle)target;
                     return;
-                case 1035:
+                case 1053:
                     window.StandardNameText = (TextBox)target;
                     return;
-                case 1036:
+                case 1054:
                     window.standardPartsEntryPanel = (StackPanel)target;
                     return;
-                case 1037:
+                case 1055:
                     window.StandardPolygonColor = (Rectangle)target;
                     return;
-                case 1038:
+                case 1056:
                     window.standardPropertyGrid = (Grid)target;
                     return;
-                case 1039:
+                case 1057:
                     window.standardTextName = (TextBox)target;
                     return;
-                case 1040:
+                case 1058:
                     window.standardTextureComboBox = (ComboBox)target;
                     return;
-                case 1041:
+                case 1059:
                     window.tbtnHistoryScratch = (ToggleButton)target;
                     return;
-                case 1042:
+                case 1060:
                     window.Texture = (Image)target;
                     return;
-                case 1043:
+                case 1061:
                     window.textureComboBox = (ComboBox)target;
                     return;
-                case 1044:
+                case 1062:
                     window.toggleButtonMaterialList = (ToggleButton)target;
                     return;
-                case 1045:
+                case 1063:
                     window.treeViewCylinderMaterial = (TreeView)target;
                     window.treeViewCylinderMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 1046:
+                case 1064:
                     window.treeViewRoundBoardMaterial = (TreeView)target;
                     window.treeViewRoundBoardMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 1047:
+                case 1065:
                     window.txtSpecificGravity = (TextBox)target;
                     return;
-                case 1048:
+                case 1066:
                     window.UVMap = (Image)target;
                     return;
-                case 1049:
+                case 1067:
                     ((Fluent.Button)target).Click += window.OnScaleSettingClick;
                     return;
-                case 1050:
+                case 1068:
                     ((Fluent.Button)target).Click += window.OnPlacementSettingClick;
                     return;
-                case 1051:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 1052:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 1053:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 1054:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 1055:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 1056:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 1057:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 1058:
-                    ((Fluent.Button)target).Click += window.OnSelectObjectTabClick;
-                    return;
-                case 1059:
-                    ((Fluent.Button)target).Click += window.OnAddMaterialClick;
-                    return;
-                case 1060:
-                    window.tab_pos = (TabItem)target;
-                    return;
-                case 1061:
-                    window.btnManipulationMove = (Fluent.Button)target;
-                    return;
-                case 1062:
-                    window.btnManipulationMoveX = (Fluent.Button)target;
-                    return;
-                case 1063:
-                    window.btnManipulationMoveY = (Fluent.Button)target;
-                    return;
-                case 1064:
-                    window.btnManipulationRotSpin = (Fluent.Button)target;
-                    return;
-                case 1065:
-                    window.btnManipulationRotX = (Fluent.Button)target;
-                    return;
-                case 1066:
-                    window.btnManipulationRotY = (Fluent.Button)target;
-                    return;
-                case 1067:
-                    window.ManiAxisAbout = (ToggleButton)target;
-                    return;
-                case 1068:
-                    window.MovePositionX_Numeric = (TextBox)target;
-                    return;
                 case 1069:
-                    window.MovePositionX_Slider = (Slider)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1070:
-                    window.MovePositionY_Numeric = (TextBox)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1071:
-                    window.MovePositionY_Slider = (Slider)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1072:
-                    window.MovePositionZ_Numeric = (TextBox)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1073:
-                    window.MovePositionZ_Slider = (Slider)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1074:
-                    window.RotateAngleZ_Slider = (Slider)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1075:
-                    window.objPnlShape = (TabItem)target;
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 1076:
-                    window.buttonditRound_LD = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnSelectObjectTabClick;
                     return;
                 case 1077:
-                    window.buttonditRound_LU = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnAddMaterialClick;
                     return;
                 case 1078:
-                    window.buttonditRound_RD = (Fluent.Button)target;
+                    window.tab_pos = (TabItem)target;
                     return;
                 case 1079:
-                    window.buttonditRound_RU = (Fluent.Button)target;
+                    window.btnManipulationMove = (Fluent.Button)target;
                     return;
                 case 1080:
-                    window.buttonEditManiBack = (Fluent.Button)target;
+                    window.btnManipulationMoveX = (Fluent.Button)target;
                     return;
                 case 1081:
-                    window.buttonEditManiFront = (Fluent.Button)target;
+                    window.btnManipulationMoveY = (Fluent.Button)target;
                     return;
                 case 1082:
-                    window.buttonEditManiLeft = (Fluent.Button)target;
+                    window.btnManipulationRotSpin = (Fluent.Button)target;
                     return;
                 case 1083:
-                    window.buttonEditManiRight = (Fluent.Button)target;
+                    window.btnManipulationRotX = (Fluent.Button)target;
                     return;
                 case 1084:
-                    window.buttonEditSetLength_X = (Fluent.Button)target;
+                    window.btnManipulationRotY = (Fluent.Button)target;
                     return;
                 case 1085:
-                    window.buttonEditSetLength_Z = (Fluent.Button)target;
+                    window.ManiAxisAbout = (ToggleButton)target;
                     return;
                 case 1086:
+                    window.MovePositionX_Numeric = (TextBox)target;
+                    return;
+                case 1087:
+                    window.MovePositionX_Slider = (Slider)target;
+                    return;
+                case 1088:
+                    window.MovePositionY_Numeric = (TextBox)target;
+                    return;
+                case 1089:
+                    window.MovePositionY_Slider = (Slider)target;
+                    return;
+                case 1090:
+                    window.MovePositionZ_Numeric = (TextBox)target;
+                    return;
+                case 1091:
+                    window.MovePositionZ_Slider = (Slider)target;
+                    return;
+                case 1092:
+                    window.RotateAngleZ_Slider = (Slider)target;
+                    return;
+                case 1093:
+                    window.objPnlShape = (TabItem)target;
+                    return;
+                case 1094:
+                    window.buttonditRound_LD = (Fluent.Button)target;
+                    return;
+                case 1095:
+                    window.buttonditRound_LU = (Fluent.Button)target;
+                    return;
+                case 1096:
+                    window.buttonditRound_RD = (Fluent.Button)target;
+                    return;
+                case 1097:
+                    window.buttonditRound_RU = (Fluent.Button)target;
+                    return;
+                case 1098:
+                    window.buttonEditManiBack = (Fluent.Button)target;
+                    return;
+                case 1099:
+                    window.buttonEditManiFront = (Fluent.Button)target;
+                    return;
+                case 1100:
+                    window.buttonEditManiLeft = (Fluent.Button)target;
+                    return;
+                case 1101:
+                    window.buttonEditManiRight = (Fluent.Button)target;
+                    return;
+                case 1102:
+                    window.buttonEditSetLength_X = (Fluent.Button)target;
+                    return;
+                case 1103:
+                    window.buttonEditSetLength_Z = (Fluent.Button)target;
+                    return;
+                case 1104:
                     window.buttonSetLengthX = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1087:
+                case 1105:
                     window.buttonSetLengthZ = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1088:
+                case 1106:
                     window.CalcHwd = (Label)target;
                     return;
-                case 1089:
+                case 1107:
                     window.CalcHwp = (Label)target;
                     return;
-                case 1090:
+                case 1108:
                     window.CalcHwpm = (Label)target;
                     return;
-                case 1091:
+                case 1109:
                     window.CalcHwpo = (Label)target;
                     return;
-                case 1092:
+                case 1110:
                     window.CalcHwt = (Label)target;
                     return;
-                case 1093:
+                case 1111:
                     window.CalcHwtp = (Label)target;
                     return;
-                case 1094:
+                case 1112:
                     window.CalcLwd = (Label)target;
                     return;
-                case 1095:
+                case 1113:
                     window.CalcLwp = (Label)target;
                     return;
-                case 1096:
+                case 1114:
                     window.CalcLwpm = (Label)target;
                     return;
-                case 1097:
+                case 1115:
                     window.CalcLwpo = (Label)target;
                     return;
-                case 1098:
+                case 1116:
                     window.CalcLwt = (Label)target;
                     return;
-                case 1099:
+                case 1117:
                     window.CalcLwtp = (Label)target;
                     return;
-                case 1100:
+                case 1118:
                     window.CalcWdd = (Label)target;
                     return;
-                case 1101:
+                case 1119:
                     window.CalcWdp = (Label)target;
                     return;
-                case 1102:
+                case 1120:
                     window.CalcWdpm = (Label)target;
                     return;
-                case 1103:
+                case 1121:
                     window.CalcWdpo = (Label)target;
                     return;
-                case 1104:
+                case 1122:
                     window.CalcWdt = (Label)target;
                     return;
-                case 1105:
+                case 1123:
                     window.CalcWdtp = (Label)target;
                     return;
-                case 1106:
+                case 1124:
                     window.gb_AdditionalProperty = (GroupBox)target;
                     return;
-                case 1107:
+                case 1125:
                     window.gb_GroupCopy = (GroupBox)target;
                     return;
-                case 1108:
+                case 1126:
                     window.gb_GroupEdit = (GroupBox)target;
                     return;
-                case 1109:
+                case 1127:
                     window.gb_ObjectColorInfo = (GroupBox)target;
                     return;
-                case 1110:
+                case 1128:
                     window.gn_count = (GroupBox)target;
                     return;
-                case 1111:
+                case 1129:
                     window.InDim1Sz_Angle = (TextBox)target;
                     return;
-                case 1112:
+                case 1130:
                     window.infoTisou = (Label)target;
                     return;
-                case 1113:
+                case 1131:
                     window.infoTousou = (Label)target;
                     return;
-                case 1114:
+                case 1132:
                     window.LabelDim1Ct_D = (WrapPanel)target;
                     return;
-                case 1115:
+                case 1133:
                     window.BorderDim1Ct_D = (Border)target;
                     return;
-                case 1116:
+                case 1134:
                     window.InDim1Ct_D = (TextBox)target;
                     return;
-                case 1117:
+                case 1135:
                     window.LabelDim1Ct_X = (WrapPanel)target;
                     return;
-                case 1118:
+                case 1136:
                     window.BorderDim1Ct_X = (Border)target;
                     return;
-                case 1119:
+                case 1137:
                     window.InDim1Ct_X = (TextBox)target;
                     return;
-                case 1120:
+                case 1138:
                     window.LabelDim1Ct_Y = (WrapPanel)target;
                     return;
-                case 1121:
+                case 1139:
                     window.BorderDim1Ct_Y = (Border)target;
                     return;
-                case 1122:
+                case 1140:
                     window.InDim1Ct_Y = (TextBox)target;
                     return;
-                case 1123:
+                case 1141:
                     window.LabelDim1Ct_Z = (WrapPanel)target;
                     return;
-                case 1124:
+                case 1142:
                     window.BorderDim1Ct_Z = (Border)target;
                     return;
-                case 1125:
+                case 1143:
                     window.InDim1Ct_Z = (TextBox)target;
                     return;
-                case 1126:
+                case 1144:
                     window.LabelDim1Mv_X = (WrapPanel)target;
                     return;
-                case 1127:
+                case 1145:
                     window.BorderDim1Mv_X = (Border)target;
                     return;
-                case 1128:
+                case 1146:
                     window.InDim1Mv_X = (TextBox)target;
                     return;
-                case 1129:
+                case 1147:
                     window.LabelDim1Mv_Y = (WrapPanel)target;
                     return;
-                case 1130:
+                case 1148:
                     window.BorderDim1Mv_Y = (Border)target;
                     return;
-                case 1131:
+                case 1149:
                     window.InDim1Mv_Y = (TextBox)target;
                     return;
-                case 1132:
+                case 1150:
                     window.LabelDim1Mv_Z = (WrapPanel)target;
                     return;
-                case 1133:
+                case 1151:
                     window.BorderDim1Mv_Z = (Border)target;
                     return;
-                case 1134:
+                case 1152:
                     window.InDim1Mv_Z = (TextBox)target;
                     return;
-                case 1135:
+                case 1153:
                     window.LabelDim1Rd_D = (WrapPanel)target;
                     return;
-                case 1136:
+                case 1154:
                     window.BorderDim1Rd_D = (Border)target;
                     return;
-                case 1137:
+                case 1155:
                     window.InDim1Rd_D = (TextBox)target;
                     return;
-                case 1138:
+                case 1156:
                     window.LabelDim1Rd_X = (WrapPanel)target;
                     return;
-                case 1139:
+                case 1157:
                     window.BorderDim1Rd_X = (Border)target;
                     return;
-                case 1140:
+                case 1158:
                     window.InDim1Rd_X = (TextBox)target;
                     return;
-                case 1141:
+                case 1159:
                     window.LabelDim1Rd_Y = (WrapPanel)target;
                     return;
-                case 1142:
+                case 1160:
                     window.BorderDim1Rd_Y = (Border)target;
                     return;
-                case 1143:
+                case 1161:
                     window.InDim1Rd_Y = (TextBox)target;
                     return;
-                case 1144:
+                case 1162:
                     window.LabelDim1Rd_Z = (WrapPanel)target;
                     return;
-                case 1145:
+                case 1163:
                     window.BorderDim1Rd_Z = (Border)target;
                     return;
-                case 1146:
+                case 1164:
                     window.InDim1Rd_Z = (TextBox)target;
                     return;
-                case 1147:
+                case 1165:
                     window.LabelDim1Rf_X = (WrapPanel)target;
                     return;
-                case 1148:
+                case 1166:
                     window.BorderDim1Rf_X = (Border)target;
                     return;
-                case 1149:
+                case 1167:
                     window.InDim1Rf_X = (TextBox)target;
                     return;
-                case 1150:
+                case 1168:
                     window.LabelDim1Rf_Y = (WrapPanel)target;
                     return;
-                case 1151:
+                case 1169:
                     window.BorderDim1Rf_Y = (Border)target;
                     return;
-                case 1152:
+                case 1170:
                     window.InDim1Rf_Y = (TextBox)target;
                     return;
-                case 1153:
+                case 1171:
                     window.LabelDim1Rf_Z = (WrapPanel)target;
                     return;
-                case 1154:
+                case 1172:
                     window.BorderDim1Rf_Z = (Border)target;
                     return;
-                case 1155:
+                case 1173:
                     window.InDim1Rf_Z = (TextBox)target;
                     return;
-                case 1156:
+                case 1174:
                     window.LabelDim1Sz_H = (WrapPanel)target;
                     return;
-                case 1157:
+                case 1175:
                     window.BorderDim1Sz_H = (Border)target;
                     return;
-                case 1158:
+                case 1176:
                     window.InDim1Sz_H = (TextBox)target;
                     return;
-                case 1159:
+                case 1177:
                     window.LabelDim1Sz_L = (WrapPanel)target;
                     return;
-                case 1160:
+                case 1178:
                     window.BorderDim1Sz_L = (Border)target;
                     return;
-                case 1161:
+                case 1179:
                     window.InDim1Sz_L = (TextBox)target;
                     return;
-                case 1162:
+                case 1180:
                     window.LabelDim1Sz_Rkt = (WrapPanel)target;
                     return;
-                case 1163:
+                case 1181:
                     window.BorderDim1Sz_Rkt = (Border)target;
                     return;
-                case 1164:
+                case 1182:
                     window.InDim1Sz_Rkt = (TextBox)target;
                     return;
-                case 1165:
+                case 1183:
                     window.LabelDim1Sz_W = (WrapPanel)target;
                     return;
-                case 1166:
+                case 1184:
                     window.BorderDim1Sz_W = (Border)target;
                     return;
-                case 1167:
+                case 1185:
                     window.InDim1Sz_W = (TextBox)target;
                     return;
-                case 1168:
+                case 1186:
                     window.lsd_gn_size = (GroupBox)target;
                     return;
-                case 1169:
+                case 1187:
                     window.ntbManipulationMove = (TextBox)target;
                     window.ntbManipulationMove.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1170:
+                case 1188:
                     window.ntbManipulationMoveX = (TextBox)target;
                     window.ntbManipulationMoveX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1171:
+                case 1189:
                     window.ntbManipulationMoveY = (TextBox)target;
                     window.ntbManipulationMoveY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1172:
+                case 1190:
                     window.ntbManipulationRotSpin = (TextBox)target;
                     window.ntbManipulationRotSpin.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1173:
+                case 1191:
                     window.ntbManipulationRotX = (TextBox)target;
                     window.ntbManipulationRotX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1174:
+                case 1192:
                     window.ntbManipulationRotY = (TextBox)target;
                     window.ntbManipulationRotY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1175:
+                case 1193:
                     window.ROUND_H1_CIR = (ToggleButton)target;
                     return;
-                case 1176:
+                case 1194:
                     window.ROUND_H1_SIZE = (TextBox)target;
                     return;
-                case 1177:
+                case 1195:
                     window.ROUND_H1_TRI = (ToggleButton)target;
                     return;
-                case 1178:
+                case 1196:
                     window.ROUND_H2_CIR = (ToggleButton)target;
                     return;
-                case 1179:
+                case 1197:
                     window.ROUND_H2_SIZE = (TextBox)target;
                     return;
-                case 1180:
+                case 1198:
                     window.ROUND_H2_TRI = (ToggleButton)target;
                     return;
-                case 1181:
+                case 1199:
                     window.ROUND_L1_CIR = (ToggleButton)target;
                     return;
-                case 1182:
+                case 1200:
                     window.ROUND_L1_SIZE = (TextBox)target;
                     return;
-                case 1183:
+                case 1201:
                     window.ROUND_L1_TRI = (ToggleButton)target;
                     return;
-                case 1184:
+                case 1202:
                     window.ROUND_L2_CIR = (ToggleButton)target;
                     return;
-                case 1185:
+                case 1203:
                     window.ROUND_L2_SIZE = (TextBox)target;
                     return;
-                case 1186:
+                case 1204:
                     window.ROUND_L2_TRI = (ToggleButton)target;
                     return;
-                case 1187:
+                case 1205:
                     window.set_x1 = (TextBox)target;
                     window.set_x1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1188:
+                case 1206:
                     window.set_x1_Dn = (Fluent.Button)target;
                     window.set_x1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1189:
+                case 1207:
                     window.set_x1_DnEx = (Fluent.Button)target;
                     window.set_x1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1190:
+                case 1208:
                     window.set_x1_ex = (TextBox)target;
                     return;
-                case 1191:
+                case 1209:
                     window.set_x1_Operation = (TextBox)target;
                     return;
-                case 1192:
+                case 1210:
                     window.set_x1_Up = (Fluent.Button)target;
                     window.set_x1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1193:
+                case 1211:
                     window.set_x2 = (TextBox)target;
                     window.set_x2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1194:
+                case 1212:
                     window.set_x2_Dn = (Fluent.Button)target;
                     window.set_x2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1195:
+                case 1213:
                     window.set_x2_DnEx = (Fluent.Button)target;
                     window.set_x2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1196:
+                case 1214:
                     window.set_x2_Operation = (TextBox)target;
                     return;
-                case 1197:
+                case 1215:
                     window.set_x2_Up = (Fluent.Button)target;
                     window.set_x2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1198:
+                case 1216:
                     window.set_y1 = (TextBox)target;
                     window.set_y1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1199:
+                case 1217:
                     window.set_y1_Dn = (Fluent.Button)target;
                     window.set_y1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1200:
+                case 1218:
                     window.set_y1_DnEx = (Fluent.Button)target;
                     window.set_y1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1201:
+                case 1219:
                     window.set_y1_ex = (TextBox)target;
                     return;
-                case 1202:
+                case 1220:
                     window.set_y1_Operation = (TextBox)target;
                     return;
-                case 1203:
+                case 1221:
                     window.set_y1_Up = (Fluent.Button)target;
                     window.set_y1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1204:
+                case 1222:
                     window.set_y2 = (TextBox)target;
                     window.set_y2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1205:
+                case 1223:
                     window.set_y2_Dn = (Fluent.Button)target;
                     window.set_y2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1206:
+                case 1224:
                     window.set_y2_DnEx = (Fluent.Button)target;
                     window.set_y2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1207:
+                case 1225:
                     window.set_y2_ex = (TextBox)target;
                     return;
-                case 1208:
+                case 1226:
                     window.set_y2_Operation = (TextBox)target;
                     return;
-                case 1209:
+                case 1227:
                     window.set_y2_Up = (Fluent.Button)target;
                     window.set_y2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1210:
+                case 1228:
                     window.set_z1 = (TextBox)target;
                     window.set_z1.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z1.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1211:
+                case 1229:
                     window.set_z1_Dn = (Fluent.Button)target;
                     window.set_z1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1212:
+                case 1230:
                     window.set_z1_DnEx = (Fluent.Button)target;
                     window.set_z1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1213:
+                case 1231:
                     window.set_z1_Operation = (TextBox)target;
                     return;
-                case 1214:
+                case 1232:
                     window.set_z1_Up = (Fluent.Button)target;
                     window.set_z1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1215:
+                case 1233:
                     window.set_z2 = (TextBox)target;
                     window.set_z2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1216:
+                case 1234:
                     window.set_z2_Dn = (Fluent.Button)target;
                     window.set_z2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1217:
+                case 1235:
                     window.set_z2_DnEx = (Fluent.Button)target;
                     window.set_z2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1218:
+                case 1236:
                     window.set_z2_ex = (TextBox)target;
                     return;
-                case 1219:
+                case 1237:
                     window.set_z2_Operation = (TextBox)target;
                     return;
-                case 1220:
+                case 1238:
                     window.set_z2_Up = (Fluent.Button)target;
                     window.set_z2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1221:
+                case 1239:
                     window.SetLengthX = (TextBox)target;
                     window.SetLengthX.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1222:
+                case 1240:
                     window.SetLengthZ = (TextBox)target;
                     window.SetLengthZ.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1223:
+                case 1241:
                     window.textAABB_Longest = (TextBox)target;
                     window.textAABB_Longest.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1224:
+                case 1242:
                     window.textAABB_Longest_Spin = (TextBox)target;
                     return;
-                case 1225:
+                case 1243:
                     window.textAABB_Middle = (TextBox)target;
                     window.textAABB_Middle.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1226:
+                case 1244:
                     window.textAABB_Middle_Spin = (TextBox)target;
                     return;
-                case 1227:
+                case 1245:
                     window.textAABB_Shortest = (TextBox)target;
                     window.textAABB_Shortest.KeyDown += window.OnPositionBoxKeyDown;
                     return;
-                case 1228:
+                case 1246:
                     window.textAABB_Shortest_Spin = (TextBox)target;
                     return;
-                case 1229:
+                case 1247:
                     window.LengthBoxX0Name = (TextBox)target;
                     window.LengthBoxX0Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1230:
+                case 1248:
                     window.textAABB_X0_Spin = (TextBox)target;
                     return;
-                case 1231:
+                case 1249:
                     window.LengthBoxX1Name = (TextBox)target;
                     window.LengthBoxX1Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1232:
+                case 1250:
                     window.textAABB_X1_Spin = (TextBox)target;
                     return;
-                case 1233:
+                case 1251:
                     window.LengthBoxY0Name = (TextBox)target;
                     window.LengthBoxY0Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1234:
+                case 1252:
                     window.textAABB_Y0_Spin = (TextBox)target;
                     return;
-                case 1235:
+                case 1253:
                     window.LengthBoxY1Name = (TextBox)target;
                     window.LengthBoxY1Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1236:
+                case 1254:
                     window.textAABB_Y1_Spin = (TextBox)target;
                     return;
-                case 1237:
+                case 1255:
                     window.TextBox1 = (TextBox)target;
                     return;
-                case 1238:
+                case 1256:
                     window.TextBox17 = (TextBox)target;
                     return;
-                case 1239:
+                case 1257:
                     window.TextBox19 = (TextBox)target;
                     return;
-                case 1240:
+                case 1258:
                     window.TextBox2 = (TextBox)target;
                     return;
-                case 1241:
+                case 1259:
                     window.TextBox21 = (TextBox)target;
                     return;
-                case 1242:
+                case 1260:
                     window.TextBox26 = (TextBox)target;
                     return;
-                case 1243:
+                case 1261:
                     window.TextBox3 = (TextBox)target;
                     return;
-                case 1244:
+                case 1262:
                     window.TextBox4 = (TextBox)target;
                     return;
-                case 1245:
+                case 1263:
                     window.TextBox5 = (TextBox)target;
                     return;
-                case 1246:
+                case 1264:
                     window.TextBox6 = (TextBox)target;
                     return;
-                case 1247:
+                case 1265:
                     window.textbox_ObjectDepth = (TextBox)target;
                     return;
-                case 1248:
+                case 1266:
                     window.textbox_ObjectHeight = (TextBox)target;
                     return;
-                case 1249:
+                case 1267:
                     window.textbox_ObjectLength = (TextBox)target;
                     return;
-                case 1250:
+                case 1268:
                     window.textBoxDepth = (TextBox)target;
                     return;
-                case 1251:
+                case 1269:
                     window.textBoxLength = (TextBox)target;
                     return;
-                case 1252:
+                case 1270:
                     window.textBoxPrice = (TextBox)target;
                     return;
-                case 1253:
+                case 1271:
                     window.textBoxThickness = (TextBox)target;
                     return;
-                case 1254:
+                case 1272:
                     window.textBoxWeight = (TextBox)target;
                     return;
-                case 1255:
+                case 1273:
                     window.CutAngleXZName = (TextBox)target;
                     window.CutAngleXZName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1256:
+                case 1274:
                     window.textCutAngle_0_XZ_Spin = (TextBox)target;
                     return;
-                case 1257:
+                case 1275:
                     window.CutAngleYName = (TextBox)target;
                     window.CutAngleYName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1258:
+                case 1276:
                     window.textCutAngle_0_Y_Spin = (TextBox)target;
                     return;
-                case 1259:
+                case 1277:
                     window.CutAngleZName = (TextBox)target;
                     window.CutAngleZName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1260:
+                case 1278:
                     window.textCutAngle_0_Z_Spin = (TextBox)target;
                     return;
-                case 1261:
+                case 1279:
                     window.TexteditProBack = (TextBox)target;
                     return;
-                case 1262:
+                case 1280:
                     window.TexteditProFace = (TextBox)target;
                     return;
-                case 1263:
+                case 1281:
                     window.TexteditProLeft = (TextBox)target;
                     return;
-                case 1264:
+                case 1282:
                     window.TexteditProRight = (TextBox)target;
                     return;
-                case 1265:
+                case 1283:
                     window.TextEditRound_LD = (TextBox)target;
                     return;
-                case 1266:
+                case 1284:
                     window.TextEditRound_LU = (TextBox)target;
                     return;
-                case 1267:
+                case 1285:
                     window.TextEditRound_RD = (TextBox)target;
                     return;
-                case 1268:
+                case 1286:
                     window.TextEditRound_RU = (TextBox)target;
                     return;
-                case 1269:
+                case 1287:
                     window.TextEditValueALL = (TextBox)target;
                     return;
-                case 1270:
+                case 1288:
                     window.textElasticModulus = (TextBox)target;
                     return;
-                case 1271:
+                case 1289:
                     window.textHeight = (TextBox)target;
                     return;
-                case 1272:
+                case 1290:
                     window.textLength = (TextBox)target;
                     return;
-                case 1273:
+                case 1291:
                     window.textRotate_A = (TextBox)target;
                     return;
-                case 1274:
+                case 1292:
                     window.textRotate_A_Spin = (TextBox)target;
                     return;
-                case 1275:
+                case 1293:
                     window.AabbBoxDxName = (TextBox)target;
                     window.AabbBoxDxName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1276:
+                case 1294:
                     window.textRotate_X_Spin = (TextBox)target;
                     return;
-                case 1277:
+                case 1295:
                     window.AabbBoxDyName = (TextBox)target;
                     window.AabbBoxDyName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1278:
+                case 1296:
                     window.textRotate_Y_Spin = (TextBox)target;
                     return;
-                case 1279:
+                case 1297:
                     window.AabbBoxDzName = (TextBox)target;
                     window.AabbBoxDzName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1280:
+                case 1298:
                     window.textRotate_Z_Spin = (TextBox)target;
                     return;
-                case 1281:
+                case 1299:
                     window.textTonnage = (TextBox)target;
                     return;
-                case 1282:
+                case 1300:
                     window.textWidth = (TextBox)target;
                     return;
-                case 1283:
+                case 1301:
                     window.tglRot0 = (ToggleButton)target;
                     return;
-                case 1284:
+                case 1302:
                     window.tglRot180 = (ToggleButton)target;
                     return;
-                case 1285:
+                case 1303:
                     window.tglRot270 = (ToggleButton)target;
                     return;
-                case 1286:
+                case 1304:
                     window.tglRot90 = (ToggleButton)target;
                     return;
-                case 1287:
+                case 1305:
                     window.tglWillChangeShape = (ToggleButton)target;
                     return;
-                case 1288:
+                case 1306:
                     window.tglWillChangeSize = (ToggleButton)target;
                     return;
-                case 1289:
+                case 1307:
                     window.txgPlateMagnificationTopSH = (TextBox)target;
                     return;
-                case 1290:
+                case 1308:
                     window.CalcButtonPlateMagnificationTopSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1291:
+                case 1309:
                     ((TextBox)target).MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1292:
+                case 1310:
                     window.txtBoxFtPrtReferenceD = (TextBox)target;
                     return;
-                case 1293:
+                case 1311:
                     window.CalcButtonFtPrtReferenceD = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1294:
+                case 1312:
                     window.txtBoxFtPrtReferenceH = (TextBox)target;
                     return;
-                case 1295:
+                case 1313:
                     window.CalcButtonFtPrtReferenceH = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1296:
+                case 1314:
                     window.txtBoxFtPrtReferenceW = (TextBox)target;
                     return;
-                case 1297:
+                case 1315:
                     window.CalcButtonFtPrtReferenceW = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1298:
+                case 1316:
                     window.txtBoxSidePrtD = (TextBox)target;
                     return;
-                case 1299:
+                case 1317:
                     window.CalcButtonSidePrtD = (Fluent.Button)target;
                     window.CalcButtonSidePrtD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1300:
+                case 1318:
                     window.txtBoxSidePrtH = (TextBox)target;
                     return;
-                case 1301:
+                case 1319:
                     window.CalcButtonSidePrtH = (Fluent.Button)target;
                     window.CalcButtonSidePrtH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1302:
+                case 1320:
                     window.txtBoxSidePrtW = (TextBox)target;
                     return;
-                case 1303:
+                case 1321:
                     window.CalcButtonSidePrtW = (Fluent.Button)target;
                     window.CalcButtonSidePrtW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1304:
+                case 1322:
                     window.txtMousePositionCut = (TextBox)target;
                     return;
-                case 1305:
+                case 1323:
                     ((TextBox)target).MouseWheel += window.OnOffsetTextWheel;
                     return;
-                case 1306:
+                case 1324:
                     window.txtPlateMagnificationSideSH = (TextBox)target;
                     return;
-                case 1307:
+                case 1325:
                     window.CalcButtonPlateMagnificationSideSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationSideSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1308:
+                case 1326:
                     window.txtPlateMagnificationTopSD = (TextBox)target;
                     return;
-                case 1309:
+                case 1327:
                     window.CalcButtonPlateMagnificationTopSD = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1310:
+                case 1328:
                     window.XSize = (TextBox)target;
                     return;
-                case 1311:
+                case 1329:
                     window.ZSize = (TextBox)target;
                     return;
-                case 1312:
+                case 1330:
                     ((Fluent.Button)target).Click += window.OnApplyPropertiesClick;
                     return;
-                case 1313:
+                case 1331:
                     ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
                     return;
-                case 1314:
+                case 1332:
                     ((Fluent.Button)target).Click += window.OnCalculateDeflection;
                     return;
-                case 1315:
+                case 1333:
                     window.TabGroup = (TabItem)target;
                     return;
-                case 1316:
+                case 1334:
                     window.checkBox_GroupCriteria = (CheckBox)target;
                     window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
-                case 1317:
+                case 1335:
                     window.drawToolsGroup = (StackPanel)target;
                     return;
-                case 1318:
+                case 1336:
                     window.editToolsGroup = (StackPanel)target;
                     return;
-                case 1319:
+                case 1337:
                     window.tabCutFigure = (TabItem)target;
                     return;
-                case 1320:
+                case 1338:
                     window.btnCutFigure = (Fluent.Button)target;
                     return;
-                case 1321:
+                case 1339:
                     window.chkCutFrontVisible = (CheckBox)target;
                     return;
-                case 1322:
+                case 1340:
                     window.figureModePanel = (StackPanel)target;
                     return;
-                case 1323:
+                case 1341:
                     window.grpCutFigure = (GroupBox)target;
                     return;
-                case 1324:
+                case 1342:
                     window.menuCuttingList = (ListBox)target;
                     return;
-                case 1325:
+                case 1343:
                     window.menuDeleteNewPage = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnDeleteElementClick;
                     return;
-                case 1326:
+                case 1344:
                     window.menuDownOrder = (MenuItem)target;
                     return;
-                case 1327:
+                case 1345:
                     window.menuListCopyboard = (MenuItem)target;
                     return;
-                case 1328:
+                case 1346:
                     window.menuResize = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnFitSizeClick;
                     return;
-                case 1329:
+                case 1347:
                     window.menuUpOrder = (MenuItem)target;
                     return;
-                case 1330:
+                case 1348:
                     window.pnlCutFigure = (StackPanel)target;
                     return;
-                case 1331:
+                case 1349:
                     window.pnlFigureInfo = (StackPanel)target;
                     return;
-                case 1332:
+                case 1350:
                     window.pnlFigureStatus = (StackPanel)target;
                     return;
-                case 1333:
+                case 1351:
                     window.toolCutOut = (Fluent.Button)target;
                     return;
-                case 1334:
+                case 1352:
                     ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
                     return;
-                case 1335:
+                case 1353:
                     ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
                     return;
-                case 1336:
+                case 1354:
                     window.ribbonTabAddObject = (TabItem)target;
                     return;
-                case 1337:
+                case 1355:
                     window.ControlPanel_HoleModels = (GroupBox)target;
                     return;
-                case 1338:
+                case 1356:
                     window.menuItem_AddObj = (MenuItem)target;
                     return;
-                case 1339:
+                case 1357:
                     window.Ribbon_Btn_MakeGear = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeGear.Click += window.MakeGear;
                     return;
-                case 1340:
+                case 1358:
                     window.Ribbon_Btn_MakeProtractor = (Fluent.Button)target;
                     return;
-                case 1341:
+                case 1359:
                     window.Ribbon_Btn_MakeRack = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeRack.Click += window.MakeRack;
                     return;
-                case 1342:
+                case 1360:
                     window.Ribbon_Btn_MakeReserve = (Fluent.Button)target;
                     return;
-                case 1343:
+                case 1361:
                     window.Ribbon_Btn_MakeTwisteNut = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeTwisteNut.Click += window.MakeTwisteNut;
                     return;
-                case 1344:
+                case 1362:
                     window.shdShapeMenu = (GroupBox)target;
                     return;
-                case 1345:
+                case 1363:
                     window.shdShapeOperationMenu = (GroupBox)target;
                     return;
-                case 1346:
+                case 1364:
                     window.shdShapeSelectionMenu = (GroupBox)target;
                     return;
-                case 1347:
+                case 1365:
                     window.tbToggleAddObj = (ToggleButton)target;
                     return;
-                case 1348:
+                case 1366:
                     window.tabModeling = (TabItem)target;
                     return;
-                case 1349:
+                case 1367:
                     window.AreaSelect = (ToggleButton)target;
                     window.AreaSelect.Click += window.OnSelectionCheck;
                     return;
-                case 1350:
+                case 1368:
                     window.break1 = (Fluent.Button)target;
                     return;
-                case 1351:
+                case 1369:
                     window.break2 = (Fluent.Button)target;
                     return;
-                case 1352:
+                case 1370:
                     window.breakAll = (Fluent.Button)target;
                     return;
-                case 1353:
+                case 1371:
                     window.btgButtonPriceExceptFromEstimation_Square = (ToggleButton)target;
                     window.btgButtonPriceExceptFromEstimation_Square.Click += window.OnNoAggregateToggleClick;
                     return;
-                case 1354:
+                case 1372:
                     window.btnAppendLine = (Fluent.Button)target;
                     return;
-                case 1355:
+                case 1373:
                     window.btnEditShape = (ToggleButton)target;
                     return;
-                case 1356:
+                case 1374:
                     window.btnLimit01 = (Fluent.Button)target;
                     return;
-                case 1357:
+                case 1375:
                     window.btnLimit02 = (Fluent.Button)target;
                     return;
-                case 1358:
+                case 1376:
                     window.btnLimit03 = (Fluent.Button)target;
                     return;
-                case 1359:
+                case 1377:
                     window.btnLimit04 = (Fluent.Button)target;
                     return;
-                case 1360:
+                case 1378:
                     window.btnLimit05 = (Fluent.Button)target;
                     return;
-                case 1361:
+                case 1379:
                     window.btnLimit06 = (Fluent.Button)target;
                     return;
-                case 1362:
+                case 1380:
                     window.btnLimit07 = (Fluent.Button)target;
                     return;
-                case 1363:
+                case 1381:
                     window.btnLimit08 = (Fluent.Button)target;
                     return;
-                case 1364:
+                case 1382:
                     window.btnLimit09 = (Fluent.Button)target;
                     return;
-                case 1365:
+                case 1383:
                     window.btnLimit10 = (Fluent.Button)target;
                     return;
-                case 1366:
+                case 1384:
                     window.btnLimit11 = (Fluent.Button)target;
                     return;
-                case 1367:
+                case 1385:
                     window.btnLimit12 = (Fluent.Button)target;
                     return;
-                case 1368:
+                case 1386:
                     window.btnLimit13 = (Fluent.Button)target;
                     return;
-                case 1369:
+                case 1387:
                     window.btnLimit14 = (Fluent.Button)target;
                     return;
-                case 1370:
+                case 1388:
                     window.btnLimit15 = (Fluent.Button)target;
                     return;
-                case 1371:
+                case 1389:
                     window.btnLimit16 = (Fluent.Button)target;
                     return;
-                case 1372:
+                case 1390:
                     window.btnLimit17 = (Fluent.Button)target;
                     return;
-                case 1373:
+                case 1391:
                     window.btnLimit18 = (Fluent.Button)target;
                     return;
-                case 1374:
+                case 1392:
                     window.btnLimit19 = (Fluent.Button)target;
                     return;
-                case 1375:
+                case 1393:
                     window.btnLimit20 = (Fluent.Button)target;
                     return;
-                case 1376:
+                case 1394:
                     window.btnLockedOp01 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1377:
+                case 1395:
                     window.btnLockedOp02 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1378:
+                case 1396:
                     window.btnLockedOp03 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1379:
+                case 1397:
                     window.btnLockedOp04 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1380:
+                case 1398:
                     window.btnObjectCol00 = (Fluent.Button)target;
                     window.btnObjectCol00.Click += window.OnApplyColorClick;
                     return;
-                case 1381:
+                case 1399:
                     window.btnObjectCol01 = (Fluent.Button)target;
                     window.btnObjectCol01.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1382:
+                case 1400:
                     window.btnObjectCol02 = (Fluent.Button)target;
                     window.btnObjectCol02.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1383:
+                case 1401:
                     window.btnObjectCol03 = (Fluent.Button)target;
                     window.btnObjectCol03.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1384:
+                case 1402:
                     window.btnSelectMode = (ToggleButton)target;
                     return;
-                case 1385:
+                case 1403:
                     window.btnShapeRotation = (Fluent.Button)target;
                     return;
-                case 1386:
+                case 1404:
                     window.btnUnion = (Fluent.Button)target;
                     window.btnUnion.Tag = global::App.Strings.StringTable.UnionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1387:
+                case 1405:
                     window.checkBox_AdditionalAlign = (CheckBox)target;
                     return;
-                case 1388:
+                case 1406:
                     window.checkBox_AdditionalSide = (CheckBox)target;
                     return;
-                case 1389:
+                case 1407:
                     window.checkBox_Dummy = (CheckBox)target;
                     return;
-                case 1390:
+                case 1408:
                     window.cmbMode = (ComboBox)target;
                     return;
-                case 1391:
+                case 1409:
                     window.cog3d = (CheckBox)target;
                     return;
-                case 1392:
+                case 1410:
                     window.imgCopy = (Fluent.Button)target;
                     return;
-                case 1393:
+                case 1411:
                     window.imgLeft90 = (Fluent.Button)target;
                     return;
-                case 1394:
+                case 1412:
                     window.imgRight90 = (Fluent.Button)target;
                     return;
-                case 1395:
+                case 1413:
                     window.imgRotate180 = (Fluent.Button)target;
                     return;
-                case 1396:
+                case 1414:
                     window.imgRotate90 = (Fluent.Button)target;
                     return;
-                case 1397:
+                case 1415:
                     window.modeAggregate = (ToggleButton)target;
                     return;
-                case 1398:
+                case 1416:
                     window.rectObjectColor = (Rectangle)target;
                     return;
-                case 1399:
+                case 1417:
                     window.rectObjectColorOnMenu = (Rectangle)target;
                     return;
-                case 1400:
+                case 1418:
                     window.rectObjectColorOnPanel = (Rectangle)target;
                     return;
-                case 1401:
+                case 1419:
                     window.Ribbon_Btn_A = (Fluent.Button)target;
                     return;
-                case 1402:
+                case 1420:
                     window.Ribbon_Btn_BackImage = (Fluent.Button)target;
                     return;
-                case 1403:
+                case 1421:
                     window.Ribbon_Btn_Disp = (Fluent.Button)target;
                     return;
-                case 1404:
+                case 1422:
                     window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
                     return;
-                case 1405:
+                case 1423:
                     window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
                     return;
-                case 1406:
+                case 1424:
                     window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
                     return;
-                case 1407:
+                case 1425:
                     window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
                     return;
-                case 1408:
+                case 1426:
                     window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
                     return;
-                case 1409:
+                case 1427:
                     window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
                     return;
-                case 1410:
+                case 1428:
                     window.Ribbon_LeftAfterButton = (Fluent.Button)target;
                     return;
-                case 1411:
+                case 1429:
                     window.Ribbon_LeftBeforButton = (Fluent.Button)target;
                     return;
-                case 1412:
+                case 1430:
                     window.Ribbon_License = (Fluent.ToggleButton)target;
                     return;
-                case 1413:
+                case 1431:
                     window.Ribbon_Menu_HelpMovie = (Fluent.Button)target;
                     return;
-                case 1414:
+                case 1432:
                     window.Ribbon_MoveObjectAlign = (Fluent.Button)target;
                     return;
-                case 1415:
+                case 1433:
                     window.Ribbon_MoveObjectYRotMinus = (Fluent.Button)target;
                     return;
-                case 1416:
+                case 1434:
                     window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
                     return;
-                case 1417:
+                case 1435:
                     window.Ribbon_Tgl_Capture = (Fluent.ToggleButton)target;
                     window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
                     return;
-                case 1418:
+                case 1436:
                     window.Ribbon_Tgl_Debug = (Fluent.ToggleButton)target;
                     return;
-                case 1419:
+                case 1437:
                     window.tbtnSubPick = (ToggleButton)target;
                     return;
-                case 1420:
+                case 1438:
                     window.tbtnzoomOut = (ToggleButton)target;
                     return;
-                case 1421:
+                case 1439:
                     window.ToolBarTabModeling = (GroupBox)target;
                     return;
-                case 1422:
+                case 1440:
                     ((Fluent.ToggleButton)target).Click += window.OnSelectRotFixModeClick;
                     return;
-                case 1423:
+                case 1441:
                     ((Fluent.Button)target).Click += window.OnLayObjectsFlatClick;
                     return;
-                case 1424:
+                case 1442:
                     ((Fluent.Button)target).Click += window.OnApplyColorClick;
                     return;
-                case 1425:
+                case 1443:
                     ((Fluent.Button)target).Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1426:
+                case 1444:
                     window.AxAnt_slider = (Slider)target;
                     return;
-                case 1427:
+                case 1445:
                     window.btnGuideLocked1 = (Fluent.Button)target;
                     return;
-                case 1428:
+                case 1446:
                     window.btnGuideLocked2 = (Fluent.Button)target;
                     return;
-                case 1429:
+                case 1447:
                     window.btnLight00 = (Fluent.Button)target;
                     return;
-                case 1430:
+                case 1448:
                     window.btnLight01 = (Fluent.Button)target;
                     return;
-                case 1431:
+                case 1449:
                     window.btnLight02 = (Fluent.Button)target;
                     return;
-                case 1432:
+                case 1450:
                     window.btnLight03 = (Fluent.Button)target;
                     return;
-                case 1433:
+                case 1451:
                     window.btnLightEnable = (Fluent.Button)target;
                     return;
-                case 1434:
+                case 1452:
                     window.btnShowLight = (Fluent.Button)target;
                     return;
-                case 1435:
+                case 1453:
                     window.btnViewEdge = (ToggleButton)target;
                     return;
-                case 1436:
+                case 1454:
                     window.btnViewFace = (ToggleButton)target;
                     return;
-                case 1437:
+                case 1455:
                     window.btnViewFaceEdge = (ToggleButton)target;
                     return;
-                case 1438:
+                case 1456:
                     window.btnViewFaceEdgeAll = (ToggleButton)target;
                     return;
-                case 1439:
+                case 1457:
                     window.btnViewOption1 = (Fluent.Button)target;
                     return;
-                case 1440:
+                case 1458:
                     window.btnViewOption2 = (Fluent.Button)target;
                     return;
-                case 1441:
+                case 1459:
                     window.cb3DView = (CheckBox)target;
                     return;
-                case 1442:
+                case 1460:
                     window.cbBandMode = (ComboBox)target;
                     return;
-                case 1443:
+                case 1461:
                     window.chkCutPlaneFront = (CheckBox)target;
                     return;
-                case 1444:
+                case 1462:
                     window.drawModeComboBox = (ComboBox)target;
                     window.drawModeComboBox.SelectionChanged += window.OnDrawModeSelectionChanged;
                     return;
-                case 1445:
+                case 1463:
                     window.drawStyleComboBox = (ComboBox)target;
                     window.drawStyleComboBox.SelectionChanged += window.OnDrawStyleChanged;
                     return;
-                case 1446:
+                case 1464:
                     window.floorBright = (Slider)target;
                     window.floorBright.ValueChanged += window.OnFloorMainBrightnessChanged;
                     return;
-                case 1447:
+                case 1465:
                     window.floorDiv = (ComboBox)target;
                     window.floorDiv.SelectionChanged += window.OnFloorGridDivChanged;
                     return;
-                case 1448:
+                case 1466:
                     window.floorPitch = (ComboBox)target;
                     window.floorPitch.SelectionChanged += window.OnFloorGridPitchChanged;
                     return;
-                case 1449:
+                case 1467:
                     window.floorTreshold = (Slider)target;
                     window.floorTreshold.ValueChanged += window.OnFloorSubBrightnessChanged;
                     return;
-                case 1450:
+                case 1468:
                     window.grid_Separator = (GridSplitter)target;
                     return;
-                case 1451:
+                case 1469:
                     window.guideCheckBox = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnEnabledToggled;
                     return;
-                case 1452:
+                case 1470:
                     window.rbtnAutoSpeed01 = (ToggleButton)target;
                     return;
-                case 1453:
+                case 1471:
                     window.rbtnAutoSpeed02 = (ToggleButton)target;
                     return;
-                case 1454:
+                case 1472:
                     window.rbtnEffectSound = (ToggleButton)target;
                     window.rbtnEffectSound.Click += window.OnMuteToggled;
                     return;
-                case 1455:
+                case 1473:
                     window.rbtnLightFollow = (ToggleButton)target;
                     return;
-                case 1456:
+                case 1474:
                     window.rbtnStumpMenu = (ToggleButton)target;
                     return;
-                case 1457:
+                case 1475:
                     window.snapGuide = (CheckBox)target;
                     return;
-                case 1458:
+                case 1476:
                     window.toggleButtonEditMode = (ToggleButton)target;
                     window.toggleButtonEditMode.Click += window.OnPanelToggleClick;
                     return;
-                case 1459:
+                case 1477:
                     window.toggleSceneBrightness = (ToggleButton)target;
                     return;
-                case 1460:
+                case 1478:
                     window.toggleSolid = (ToggleButton)target;
                     return;
-                case 1461:
+                case 1479:
                     window.toggleWireSolid = (ToggleButton)target;
                     return;
-                case 1462:
+                case 1480:
                     window.toggleWireSolidHidden = (ToggleButton)target;
                     return;
-                case 1463:
+                case 1481:
                     window.cth = (Expander)target;
                     window.cth.Collapsed += window.OnExpanderCollapsed;
                     window.cth.Expanded += window.OnExpanderExpanded;
                     return;
-                case 1464:
+                case 1482:
                     window.cyr = (Expander)target;
                     window.cyr.Collapsed += window.OnExpanderCollapsed2;
                     window.cyr.Expanded += window.OnExpanderExpanded2;
                     return;
-                case 1465:
+                case 1483:
                     ((Fluent.Button)target).Click += window.StartFullRotation;
                     return;
-                case 1466:
+                case 1484:
                     ((Fluent.Button)target).Click += window.OnResetFloorGridClick;
                     return;
-                case 1467:
+                case 1485:
                     ((Fluent.Button)target).Click += window.OnRenderRequested;
                     return;
-                case 1468:
+                case 1486:
                     window.OptGroup = (TabItem)target;
                     return;
-                case 1469:
+                case 1487:
                     window.abp = (Fluent.Button)target;
                     return;
-                case 1470:
+                case 1488:
                     window.acj = (Image)target;
                     return;
-                case 1471:
+                case 1489:
                     window.aev = (ToggleButton)target;
                     return;
-                case 1472:
+                case 1490:
                     window.aew = (ToggleButton)target;
                     return;
-                case 1473:
+                case 1491:
                     window.aex = (Fluent.Button)target;
                     return;
-                case 1474:
+                case 1492:
                     window.aey = (Fluent.Button)target;
                     return;
-                case 1475:
+                case 1493:
                     window.aez = (Fluent.Button)target;
                     return;
-                case 1476:
+                case 1494:
                     window.afm = (Fluent.DropDownButton)target;
                     return;
-                case 1477:
+                case 1495:
                     window.agi = (Fluent.Button)target;
                     return;
-                case 1478:
+                case 1496:
                     window.agj = (Fluent.Button)target;
                     return;
-                case 1479:
+                case 1497:
                     window.agk = (Fluent.Button)target;
                     return;
-                case 1480:
+                case 1498:
                     window.ahe = (Fluent.Button)target;
                     return;
-                case 1481:
+                case 1499:
                     window.asi = (Fluent.Button)target;
                     return;
-                case 1482:
+                case 1500:
                     window.azn = (Fluent.Button)target;
                     window.azn.Click += window.ToggleLayerColorMode;
                     return;
-                case 1483:
+                case 1501:
                     window.btnEnvironmentInformation = (ToggleButton)target;
                     return;
-                case 1484:
+                case 1502:
                     window.cmbInformationSend = (ComboBox)target;
                     return;
-                case 1485:
+                case 1503:
                     window.grdInformationSend = (Grid)target;
                     return;
-                case 1486:
+                case 1504:
                     window.grdInformationSend2 = (GroupBox)target;
                     return;
-                case 1487:
+                case 1505:
                     window.LbTipsNavi = (TextBlock)target;
                     return;
-                case 1488:
+                case 1506:
                     window.menuItemManual = (MenuItem)target;
                     return;
-                case 1489:
+                case 1507:
                     window.popType = (Popup)target;
                     return;
-                case 1490:
+                case 1508:
                     window.rpwAttention = (Popup)target;
                     return;
-                case 1491:
+                case 1509:
                     window.toolTabInformationSend = (Fluent.Button)target;
                     return;
-                case 1492:
+                case 1510:
                     window.txtAutoPlay = (TextBox)target;
                     return;
-                case 1493:
+                case 1511:
                     window.txtOSVersion = (TextBox)target;
                     return;
-                case 1494:
+                case 1512:
                     window.txtUserInfo = (TextBox)target;
                     return;
-                case 1495:
+                case 1513:
                     window.txtVersion = (Label)target;
                     return;
-                case 1496:
+                case 1514:
                     window.txtVersionOpenGL = (TextBox)target;
                     return;
-                case 1497:
+                case 1515:
                     ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
                     return;
-                case 1498:
+                case 1516:
                     ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
                     return;
-                case 1499:
+                case 1517:
                     window.bae = (ComboBox)target;
                     return;
-                case 1500:
+                case 1518:
                     window.baf = (ComboBox)target;
                     return;
-                case 1501:
+                case 1519:
                     window.btnWorkPlane = (ToggleButton)target;
                     return;
-                case 1502:
+                case 1520:
                     window.Button_CopyToClipBoard = (Fluent.Button)target;
                     return;
-                case 1503:
+                case 1521:
                     window.comboBox_AdditionalMode = (ComboBox)target;
                     return;
-                case 1504:
+                case 1522:
                     window.comboBox_AdditionalType = (ComboBox)target;
                     return;
-                case 1505:
+                case 1523:
                     window.Expand_GrpObj = (Expander)target;
                     window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 1506:
+                case 1524:
                     window.expDesignMode = (Expander)target;
                     return;
-                case 1507:
+                case 1525:
                     window.expImageEdit = (Expander)target;
                     return;
-                case 1508:
+                case 1526:
                     window.expLineMode = (Expander)target;
                     return;
-                case 1509:
+                case 1527:
                     window.expNumber = (Expander)target;
                     return;
-                case 1510:
+                case 1528:
                     window.materialEditPanel = (StackPanel)target;
                     return;
-                case 1511:
+                case 1529:
                     window.materialListPanel = (StackPanel)target;
                     return;
-                case 1512:
+                case 1530:
                     window.rdoColorMode = (ComboBox)target;
                     return;
-                case 1513:
+                case 1531:
                     window.tabRightPalette = (StackPanel)target;
                     return;
-                case 1514:
+                case 1532:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1515:
+                case 1533:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1516:
+                case 1534:
                     window.tabItemModel = (TabItem)target;
                     return;
-                case 1517:
+                case 1535:
                     window.objPnlLayout = (TabItem)target;
                     return;
-                case 1518:
+                case 1536:
                     window.Ribbon_Tab_Optimize = (TabItem)target;
                     return;
-                case 1519:
+                case 1537:
                     ((MenuItem)target).Click += window.OnCopyItemClick;
                     return;
-                case 1520:
+                case 1538:
                     ((MenuItem)target).Click += window.OnMaterialDeleteClick;
                     return;
                 }
