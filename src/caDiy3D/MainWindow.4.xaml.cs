@@ -983,7 +983,9 @@ namespace caDiy3D
 
             RenderScreen(false);
 
-            // Focus moves to the comment box so the default text can be replaced right away.
+            // Focus moves to the comment box, which now shows the new comment's text, so the
+            // default text can be replaced right away.
+            RefreshSelectionControls();
             tbDukeCommentEdit.Focus();
 
             tabRightPalette.Visibility = Visibility.Hidden;	// Propertiesを表示しない

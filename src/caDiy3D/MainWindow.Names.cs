@@ -645,6 +645,24 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType03 { get { return btgBackgroundColor3; } }
         internal System.Windows.Controls.Slider ahv { get { return floorBright; } }
         internal System.Windows.Controls.Slider ahw { get { return floorTreshold; } }
+        internal ComboBox TextLinePattern { get { return cmbLnStyle; } }
+        internal ComboBox TextLinePattern2 { get { return cmbLnStyle2; } }
+        internal ComboBox TextLineWidth { get { return cmbLnWeight; } }
+        internal ComboBox TextLineEnd { get { return cmbArrowType; } }
+        internal System.Windows.Shapes.Rectangle imgDimLineColor { get { return rectLineColor; } }
+        internal TextBox tbDukeCommentEdit { get { return textBox_CommentText; } }
+        internal ComboBox comboBox_Layer { get { return cmbLayer; } }
+        internal ComboBox comboBox_AdditionalMode { get { return pnlPicture_cmbType; } }
+        internal ComboBox comboBox_AdditionalType { get { return pnlPicture_graphFont; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalAlign { get { return pnlPicture_cb_Frame; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalSide { get { return pnlPicture_cb_AspectRatioFixed; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_Italic { get { return pnlPicture_cb_Italic; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_Bold { get { return pnlPicture_cb_Bold; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_PictureAsBack { get { return pnlPicture_cb_BackColorMode; } }
+        internal TextBox PictureRotationNumericUpDown { get { return fontSizeTextBox; } }
+        internal TextBox PicturePathLabel { get { return btnPnlPicture_ChangeImage; } }
+        internal System.Windows.Shapes.Rectangle pnlPicture_rectColor { get { return rectForeColor; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleTextBillBoard { get { return textBillboard; } }
         #endregion
     }
 }

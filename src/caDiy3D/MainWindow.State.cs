@@ -547,13 +547,8 @@ namespace caDiy3D
         internal ComboBox cbCameraFOV;
         internal ListBox cbFontList;
         internal ComboBox cbTextMode;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalAlign;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalSide;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_Bold;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_Dummy;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_GroupCriteria;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_Italic;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_PictureAsBack;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_ScrewDimension;
         internal Control chkCutFrontVisible;
         internal System.Windows.Controls.Primitives.ToggleButton chkCutPlaneFront;
@@ -573,9 +568,6 @@ namespace caDiy3D
         internal ComboBox cmbTextSize;
         internal System.Windows.Controls.Primitives.ToggleButton cog2d;
         internal System.Windows.Controls.Primitives.ToggleButton cog3d;
-        internal ComboBox comboBox_AdditionalMode;
-        internal ComboBox comboBox_AdditionalType;
-        internal ComboBox comboBox_Layer;
         internal ComboBox comboBox_ScrewLength;
         internal Control ControlPanel_HoleModels;
         internal FrameworkElement dgPrintCenterLine;
@@ -636,7 +628,6 @@ namespace caDiy3D
         internal Control grpCutFigure;
         internal System.Windows.Controls.Primitives.ToggleButton guideCheckBox;
         internal Control imgCopy;
-        internal System.Windows.Shapes.Rectangle imgDimLineColor;
         internal ListBox imgKamonRightSlider;
         internal Control imgLeft90;
         internal Control imgRight90;
@@ -847,8 +838,6 @@ namespace caDiy3D
         internal TextBox opTextBox4;
         internal TabItem OptGroup;
         internal FrameworkElement panelFolder;
-        internal TextBox PicturePathLabel;
-        internal TextBox PictureRotationNumericUpDown;
         internal FrameworkElement pnlCutFigure;
         internal FrameworkElement pnlFigureInfo;
         internal FrameworkElement pnlFigureStatus;
@@ -859,7 +848,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton pnlPicture_cb_Italic;
         internal ComboBox pnlPicture_cmbType;
         internal ComboBox pnlPicture_graphFont;
-        internal System.Windows.Shapes.Rectangle pnlPicture_rectColor;
         internal TextBox pnlPicture_xSize;
         internal TextBox pnlPicture_zSize;
         internal Control polygonSetBtn;
@@ -1004,7 +992,6 @@ namespace caDiy3D
         internal FrameworkElement tabRightPalette;
         internal TabItem TabString;
         internal Control tb8_ScrewPosition;
-        internal TextBox tbDukeCommentEdit;
         internal Fluent.RadioButton DeskButtonName;
         internal Fluent.RadioButton FlyButtonName;
         internal Fluent.RadioButton WalkingButtonName;
@@ -1066,10 +1053,6 @@ namespace caDiy3D
         internal TextBox textElasticModulus;
         internal TextBox textHeight;
         internal TextBox textLength;
-        internal ComboBox TextLineEnd;
-        internal ComboBox TextLinePattern;
-        internal ComboBox TextLinePattern2;
-        internal ComboBox TextLineWidth;
         internal TextBox textRotate_A;
         internal Control textRotate_A_Spin;
         internal TextBox AabbBoxDxName;
@@ -1097,7 +1080,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton toggleButtonMaterialList;
         internal System.Windows.Controls.Primitives.ToggleButton toggleSceneBrightness;
         internal System.Windows.Controls.Primitives.ToggleButton toggleSolid;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleTextBillBoard;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireMesh;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolid;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolidHidden;
