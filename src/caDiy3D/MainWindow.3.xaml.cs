@@ -709,17 +709,17 @@ namespace caDiy3D
                 return;
             }
 
-            // Only the sign of Delta counts: each event zooms by 0.05 whatever its size. The invert
-            // wheel option swaps the directions.
+            // Only the sign of Delta counts: each event zooms by 0.05 (times the zoom speed)
+            // whatever its size. The invert wheel option swaps the directions.
             if ((0 < e.Delta) != m_Settings.InvertWheel)
             {
                 //拡大
-                ViewTr.ZoomIn(0.05f);
+                ViewTr.ZoomIn(0.05f * m_ZoomSpeed);
             }
             else
             {
                 //縮小
-                ViewTr.ZoomOut(0.05f);
+                ViewTr.ZoomOut(0.05f * m_ZoomSpeed);
             }
 
             ViewRender(RenderMode.RENDER_SCREEN, MacWorkspace, ViewTr, true);

@@ -596,6 +596,8 @@ namespace caDiy3D
 					}
 				}
 				this.drawTab.IsEnabled = true;
+				// The object list that walkthrough collapsed comes back.
+				this.sidePanel.Visibility = System.Windows.Visibility.Visible;
 				this.UpdateHistoryVisibility();
 				this.drawTab.IsSelected = true;
 				this.printGroup.IsEnabled = true;

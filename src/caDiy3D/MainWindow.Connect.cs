@@ -652,7 +652,7 @@ namespace caDiy3D
         internal TextBlock StatusTextBlock;
         internal TextBlock ProgressTextBlock;
         internal ComboBox StatusUnitComboBox;
-        internal ComboBox StatusGridComboBox;
+        internal ComboBox floorPitch;
         internal ToggleButton StatusGridToggle;
         internal ToggleButton StatusSnapToggle;
         internal ToggleButton StatusOrthoToggle;

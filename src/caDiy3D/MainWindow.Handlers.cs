@@ -373,7 +373,7 @@ namespace caDiy3D
         private void LightScrollBar_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             LightLabel.Content = ((int)e.NewValue).ToString();
-            OnFloorMainBrightnessChanged(sender, e);
+            floorBright.Value = e.NewValue;
         }
 
         private void OnLightDirectionClick(object sender, RoutedEventArgs e)
@@ -476,10 +476,10 @@ namespace caDiy3D
             Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
         }
 
-        /// <summary>ズーム・回転の速さ (マウスホイールとドラッグ)</summary>
+        /// <summary>ホイールで寄る・離れる速さ (倍率)</summary>
         private void ZoomSpeedSlider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            OnZoomSliderChanged(sender, e);
+            m_ZoomSpeed = (float)e.NewValue;
         }
 
         /// <summary>ドラッグで視点を回す速さ (倍率)</summary>

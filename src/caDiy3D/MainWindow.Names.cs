@@ -622,8 +622,10 @@ namespace caDiy3D
         internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
         internal Grid gridMain { get { return grdMAIN; } }
         internal Grid ako { get { return grdMAIN; } }
+        internal Grid grdFolder { get { return m_grid; } }
         internal TabItem tabLabelHome { get { return tabHome; } }
         internal ComboBox cbGridSpace { get { return floorPitch; } }
+        internal ComboBox StatusGridComboBox { get { return floorPitch; } }
         internal ComboBox cbGridSpaceDetail { get { return floorDiv; } }
         internal TextBox txtGridSpace { get { return floorPitchUserValue; } }
         internal System.Windows.Controls.Slider sl1 { get { return floorBright; } }

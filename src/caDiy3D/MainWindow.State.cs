@@ -250,6 +250,7 @@ namespace caDiy3D
         internal double m_RotationStartTheta;
         /// <summary>ドラッグで視点を回す速さ (RotateSpeedSlider、1 は 4 ピクセルで 1 度)</summary>
         internal float m_RotateSpeed = 1f;
+        internal float m_ZoomSpeed = 1f;
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;
         internal _2xColorGallary m_ScrewColorGallary;
@@ -598,7 +599,6 @@ namespace caDiy3D
         internal FrameworkElement figureModePanel;
         internal Slider floorBright;
         internal ComboBox floorDiv;
-        internal ComboBox floorPitch;
         internal Slider floorTreshold;
         internal TextBox fontSizeTextBox;
         internal ComboBox fovComboBox;
@@ -615,7 +615,6 @@ namespace caDiy3D
         internal Control grb_Dimension;
         internal Control grb_DimensionStyle;
         internal Control grb_Screw;
-        internal Grid grdFolder;
         internal FrameworkElement grdInformationSend;
         internal Control grdInformationSend2;
         internal Grid grdPolygonAspectAxisSetting;
@@ -873,7 +872,7 @@ namespace caDiy3D
         internal Control Ribbon_Btn_Disp;
         internal Control Ribbon_Btn_Invisiblity;
         internal Button Ribbon_Btn_MakeGear;
-        internal Control Ribbon_Btn_MakeProtractor;
+        internal Fluent.Button Ribbon_Btn_MakeProtractor;
         internal Button Ribbon_Btn_MakeRack;
         internal Control Ribbon_Btn_MakeReserve;
         internal Button Ribbon_Btn_MakeTwisteNut;
@@ -884,7 +883,7 @@ namespace caDiy3D
         internal Control Ribbon_Btn_ToWorkSpace;
         internal Control Ribbon_Btn_Visiblity;
         internal Control Ribbon_Btn_WorkSpaceBase;
-        internal Control Ribbon_CommentAngle;
+        internal Fluent.Button Ribbon_CommentAngle;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_CommentStep;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_CopyToLayer;
         internal Control Ribbon_CopyToLayerALL;
