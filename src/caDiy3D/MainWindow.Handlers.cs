@@ -890,7 +890,7 @@ namespace caDiy3D
 
         /// <summary>
         /// ネジタブの入力を選択中のネジに: 配置 (ScrewAlign)、長さ (comboBox_ScrewLength の Tag、m)、ネジ穴の位置 (nud_ScrewPosition、mm、
-        /// RefreshSelectionControls と同じく ScrewPosition の符号を変えた値)、
+        /// RefreshSelectionControls と同じく ScrewPosition の符号を変えた値。選択を映す時 (複数なら違うと -1) ではなく、操作した時だけ)、
         /// 線の種類と太さ、距離の表示
         /// </summary>
         private void OnScrewPropertyChanged(object sender, RoutedEventArgs e)
@@ -910,7 +910,7 @@ namespace caDiy3D
                     screw.ScrewLayout = (ScrewLayout)ScrewAlign.SelectedIndex;
                 else if (sender == comboBox_ScrewLength && comboBox_ScrewLength.SelectedItem is ComboBoxItem length)
                     screw.ScrewLength = float.Parse(length.Tag.ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                else if (sender == nud_ScrewPosition)
+                else if (sender == nud_ScrewPosition && (nud_ScrewPosition.IsMouseCaptureWithin || nud_ScrewPosition.IsKeyboardFocusWithin))
                     screw.ScrewPosition = -(float)nud_ScrewPosition.Value / 1000f;
                 else if (sender == ScrewLinePattern && ScrewLinePattern.SelectedIndex >= 0)
                     screw.LinePattern1 = ScrewLinePattern.SelectedIndex;

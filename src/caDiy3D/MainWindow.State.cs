@@ -335,10 +335,11 @@ namespace caDiy3D
         internal Fluent.MenuItem LineColorResetMenuName;
         internal Fluent.MenuItem LineColorApplyMenuName;
         internal Fluent.MenuItem LineColorDialogMenuName;
-        /// <summary>線・ネジ・写真の文字の色の見本 (OnLineColorGallerySelectionChanged) と色ダイアログ (OnLineColorMenuClick)</summary>
+        /// <summary>線・ネジ・写真の文字・レイヤーの色の見本 (OnLineColorGallerySelectionChanged) と色ダイアログ (OnLineColorMenuClick)</summary>
         internal Fluent.Gallery LineColorGalleryName1, LineColorGalleryName2, LineColorGalleryName3;
         internal Fluent.Gallery ScrewColorGalleryName1, ScrewColorGalleryName2, ScrewColorGalleryName3;
         internal Fluent.Gallery ForeColorGalleryName1, ForeColorGalleryName2, ForeColorGalleryName3;
+        internal Fluent.Gallery LayerColorGalleryName1, LayerColorGalleryName2, LayerColorGalleryName3;
         internal Fluent.MenuItem ScrewColorDialogMenuName;
         internal Fluent.MenuItem ForeColorDialogMenuName;
         internal Image acj;
