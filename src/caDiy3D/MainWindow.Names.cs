@@ -664,6 +664,8 @@ namespace caDiy3D
         internal TextBox PictureRotationNumericUpDown { get { return fontSizeTextBox; } }
         internal TextBox PicturePathLabel { get { return btnPnlPicture_ChangeImage; } }
         internal System.Windows.Shapes.Rectangle pnlPicture_rectColor { get { return rectForeColor; } }
+        internal ComboBox cbFontList { get { return pnlPicture_graphFont; } }
+        internal ComboBox cbCameraFOV { get { return fovComboBox; } }
         internal System.Windows.Controls.Primitives.ToggleButton toggleTextBillBoard { get { return textBillboard; } }
         #endregion
     }

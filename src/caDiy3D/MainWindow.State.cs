@@ -546,8 +546,6 @@ namespace caDiy3D
         internal Label CalcWdtp;
         internal System.Windows.Controls.Primitives.ToggleButton cb3DView;
         internal ComboBox cbBandMode;
-        internal ComboBox cbCameraFOV;
-        internal ListBox cbFontList;
         internal ComboBox cbTextMode;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_Dummy;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_GroupCriteria;
