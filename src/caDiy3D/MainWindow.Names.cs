@@ -651,6 +651,7 @@ namespace caDiy3D
         internal ComboBox TextLinePattern2 { get { return cmbLnStyle2; } }
         internal ComboBox TextLineWidth { get { return cmbLnWeight; } }
         internal ComboBox TextLineEnd { get { return cmbArrowType; } }
+        internal System.Windows.Controls.Primitives.ToggleButton TextDisplay { get { return ShowValue; } }
         internal System.Windows.Shapes.Rectangle imgDimLineColor { get { return rectLineColor; } }
         internal TextBox tbDukeCommentEdit { get { return textBox_CommentText; } }
         internal ComboBox comboBox_Layer { get { return cmbLayer; } }

@@ -1038,7 +1038,6 @@ namespace caDiy3D
         internal TextBox CutAngleZName;
         internal Control textCutAngle_0_Z_Spin;
         internal TextBox textDimension;
-        internal System.Windows.Controls.Primitives.ToggleButton TextDisplay;
         internal TextBox TexteditProBack;
         internal TextBox TexteditProFace;
         internal TextBox TexteditProLeft;
