@@ -1014,10 +1014,8 @@ namespace caDiy3D
                     if (((tbDukeCommentEdit.Text).Length != 0) && tbDukeCommentEdit.IsEnabled)       // 有効かつ入力有りの場合
                     {
                         d3o.CommentText = tbDukeCommentEdit.Text;                            // 文字列の入力を反映
-                        if (comment != null)
-                        {
-                            comment.ResetText();
-                        }
+                        // A comment's label and a text board's texture are made again from the new text.
+                        d3o.ResetText();
                     }
 
                     if (thisLayer != null)
