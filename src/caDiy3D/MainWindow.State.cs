@@ -250,6 +250,7 @@ namespace caDiy3D
         internal double m_RotationStartTheta;
         /// <summary>ドラッグで視点を回す速さ (RotateSpeedSlider、1 は 4 ピクセルで 1 度)</summary>
         internal float m_RotateSpeed = 1f;
+        /// <summary>ホイールで寄る・離れる速さ (ZoomSpeedSlider の倍率、1 で一目盛り 0.05)</summary>
         internal float m_ZoomSpeed = 1f;
         internal System.Windows.Forms.Timer m_RotationTimer;
         internal Vector3? m_SavedPosition;

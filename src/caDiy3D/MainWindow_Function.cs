@@ -810,7 +810,8 @@ namespace caDiy3D
 			settings.ExpanderScrewExpanded = expScrew.IsExpanded;
 			settings.ExpanderPictureExpanded = expTexture.IsExpanded;
 			settings.ExpanderFolderExpanded = expFolder.IsExpanded;
-			if (expFolder.IsExpanded)
+			// While the properties row is folded (cyr), the height its fold kept stays.
+			if (expFolder.IsExpanded && cyr.IsExpanded == false)
 			{
 				settings.ExpanderFolderHeight = grdFolder.RowDefinitions[4].Height.Value;
 			}
