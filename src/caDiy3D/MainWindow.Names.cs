@@ -642,8 +642,10 @@ namespace caDiy3D
         internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
         internal Grid gridMain { get { return grdMAIN; } }
         internal Grid ako { get { return grdMAIN; } }
+        internal Grid grdFolder { get { return m_grid; } }
         internal TabItem tabLabelHome { get { return tabHome; } }
         internal ComboBox cbGridSpace { get { return floorPitch; } }
+        internal ComboBox StatusGridComboBox { get { return floorPitch; } }
         internal ComboBox cbGridSpaceDetail { get { return floorDiv; } }
         internal TextBox txtGridSpace { get { return floorPitchUserValue; } }
         internal System.Windows.Controls.Slider sl1 { get { return floorBright; } }
@@ -665,6 +667,27 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType03 { get { return btgBackgroundColor3; } }
         internal System.Windows.Controls.Slider ahv { get { return floorBright; } }
         internal System.Windows.Controls.Slider ahw { get { return floorTreshold; } }
+        internal ComboBox TextLinePattern { get { return cmbLnStyle; } }
+        internal ComboBox TextLinePattern2 { get { return cmbLnStyle2; } }
+        internal ComboBox TextLineWidth { get { return cmbLnWeight; } }
+        internal ComboBox TextLineEnd { get { return cmbArrowType; } }
+        internal System.Windows.Controls.Primitives.ToggleButton TextDisplay { get { return ShowValue; } }
+        internal System.Windows.Shapes.Rectangle imgDimLineColor { get { return rectLineColor; } }
+        internal TextBox tbDukeCommentEdit { get { return textBox_CommentText; } }
+        internal ComboBox comboBox_Layer { get { return cmbLayer; } }
+        internal ComboBox comboBox_AdditionalMode { get { return pnlPicture_cmbType; } }
+        internal ComboBox comboBox_AdditionalType { get { return pnlPicture_graphFont; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalAlign { get { return pnlPicture_cb_Frame; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalSide { get { return pnlPicture_cb_AspectRatioFixed; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_Italic { get { return pnlPicture_cb_Italic; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_Bold { get { return pnlPicture_cb_Bold; } }
+        internal System.Windows.Controls.Primitives.ToggleButton checkBox_PictureAsBack { get { return pnlPicture_cb_BackColorMode; } }
+        internal TextBox PictureRotationNumericUpDown { get { return fontSizeTextBox; } }
+        internal TextBox PicturePathLabel { get { return btnPnlPicture_ChangeImage; } }
+        internal System.Windows.Shapes.Rectangle pnlPicture_rectColor { get { return rectForeColor; } }
+        internal ComboBox cbFontList { get { return pnlPicture_graphFont; } }
+        internal ComboBox cbCameraFOV { get { return fovComboBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleTextBillBoard { get { return textBillboard; } }
         #endregion
     }
 }

@@ -336,6 +336,13 @@ namespace caDiy3D
         internal Fluent.MenuItem LineColorResetMenuName;
         internal Fluent.MenuItem LineColorApplyMenuName;
         internal Fluent.MenuItem LineColorDialogMenuName;
+        /// <summary>線・ネジ・写真の文字・レイヤーの色の見本 (OnLineColorGallerySelectionChanged) と色ダイアログ (OnLineColorMenuClick)</summary>
+        internal Fluent.Gallery LineColorGalleryName1, LineColorGalleryName2, LineColorGalleryName3;
+        internal Fluent.Gallery ScrewColorGalleryName1, ScrewColorGalleryName2, ScrewColorGalleryName3;
+        internal Fluent.Gallery ForeColorGalleryName1, ForeColorGalleryName2, ForeColorGalleryName3;
+        internal Fluent.Gallery LayerColorGalleryName1, LayerColorGalleryName2, LayerColorGalleryName3;
+        internal Fluent.MenuItem ScrewColorDialogMenuName;
+        internal Fluent.MenuItem ForeColorDialogMenuName;
         internal Image acj;
         internal ToggleButton aev;
         internal ToggleButton aew;
@@ -540,16 +547,9 @@ namespace caDiy3D
         internal Label CalcWdtp;
         internal System.Windows.Controls.Primitives.ToggleButton cb3DView;
         internal ComboBox cbBandMode;
-        internal ComboBox cbCameraFOV;
-        internal ListBox cbFontList;
         internal ComboBox cbTextMode;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalAlign;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_AdditionalSide;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_Bold;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_Dummy;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_GroupCriteria;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_Italic;
-        internal System.Windows.Controls.Primitives.ToggleButton checkBox_PictureAsBack;
         internal System.Windows.Controls.Primitives.ToggleButton checkBox_ScrewDimension;
         internal Control chkCutFrontVisible;
         internal System.Windows.Controls.Primitives.ToggleButton chkCutPlaneFront;
@@ -569,9 +569,6 @@ namespace caDiy3D
         internal ComboBox cmbTextSize;
         internal System.Windows.Controls.Primitives.ToggleButton cog2d;
         internal System.Windows.Controls.Primitives.ToggleButton cog3d;
-        internal ComboBox comboBox_AdditionalMode;
-        internal ComboBox comboBox_AdditionalType;
-        internal ComboBox comboBox_Layer;
         internal ComboBox comboBox_ScrewLength;
         internal Control ControlPanel_HoleModels;
         internal FrameworkElement dgPrintCenterLine;
@@ -602,7 +599,6 @@ namespace caDiy3D
         internal FrameworkElement figureModePanel;
         internal Slider floorBright;
         internal ComboBox floorDiv;
-        internal ComboBox floorPitch;
         internal Slider floorTreshold;
         internal TextBox fontSizeTextBox;
         internal ComboBox fovComboBox;
@@ -619,7 +615,6 @@ namespace caDiy3D
         internal Control grb_Dimension;
         internal Control grb_DimensionStyle;
         internal Control grb_Screw;
-        internal Grid grdFolder;
         internal FrameworkElement grdInformationSend;
         internal Control grdInformationSend2;
         internal Grid grdPolygonAspectAxisSetting;
@@ -632,7 +627,6 @@ namespace caDiy3D
         internal Control grpCutFigure;
         internal System.Windows.Controls.Primitives.ToggleButton guideCheckBox;
         internal Control imgCopy;
-        internal System.Windows.Shapes.Rectangle imgDimLineColor;
         internal ListBox imgKamonRightSlider;
         internal Control imgLeft90;
         internal Control imgRight90;
@@ -829,8 +823,6 @@ namespace caDiy3D
         internal TextBox opTextBox4;
         internal TabItem OptGroup;
         internal FrameworkElement panelFolder;
-        internal TextBox PicturePathLabel;
-        internal TextBox PictureRotationNumericUpDown;
         internal FrameworkElement pnlCutFigure;
         internal FrameworkElement pnlFigureInfo;
         internal FrameworkElement pnlFigureStatus;
@@ -841,7 +833,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton pnlPicture_cb_Italic;
         internal ComboBox pnlPicture_cmbType;
         internal ComboBox pnlPicture_graphFont;
-        internal System.Windows.Shapes.Rectangle pnlPicture_rectColor;
         internal TextBox pnlPicture_xSize;
         internal TextBox pnlPicture_zSize;
         internal Control polygonSetBtn;
@@ -863,22 +854,22 @@ namespace caDiy3D
         internal System.Windows.Shapes.Rectangle rectScrewColor;
         internal System.Windows.Shapes.Rectangle rectScrewColorOnMenu;
         internal Control Ribbon_Btn_A;
-        internal Control Ribbon_Btn_BackImage;
+        internal Fluent.Button Ribbon_Btn_BackImage;
         internal Control Ribbon_Btn_Disp;
         internal Control Ribbon_Btn_Invisiblity;
         internal Button Ribbon_Btn_MakeGear;
-        internal Control Ribbon_Btn_MakeProtractor;
+        internal Fluent.Button Ribbon_Btn_MakeProtractor;
         internal Button Ribbon_Btn_MakeRack;
-        internal Control Ribbon_Btn_MakeReserve;
+        internal Fluent.Button Ribbon_Btn_MakeReserve;
         internal Button Ribbon_Btn_MakeTwisteNut;
         internal Control Ribbon_Btn_NetWorkPrinter;
         internal Control Ribbon_Btn_NotDisp;
         internal Control Ribbon_Btn_RoundAll;
-        internal Control Ribbon_Btn_Texture;
+        internal Fluent.Button Ribbon_Btn_Texture;
         internal Control Ribbon_Btn_ToWorkSpace;
         internal Control Ribbon_Btn_Visiblity;
         internal Control Ribbon_Btn_WorkSpaceBase;
-        internal Control Ribbon_CommentAngle;
+        internal Fluent.Button Ribbon_CommentAngle;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_CommentStep;
         internal System.Windows.Controls.Primitives.ToggleButton Ribbon_CopyToLayer;
         internal Control Ribbon_CopyToLayerALL;
@@ -981,7 +972,6 @@ namespace caDiy3D
         internal FrameworkElement tabRightPalette;
         internal TabItem TabString;
         internal Control tb8_ScrewPosition;
-        internal TextBox tbDukeCommentEdit;
         internal Fluent.RadioButton DeskButtonName;
         internal Fluent.RadioButton FlyButtonName;
         internal Fluent.RadioButton WalkingButtonName;
@@ -1031,7 +1021,6 @@ namespace caDiy3D
         internal TextBox CutAngleZName;
         internal Control textCutAngle_0_Z_Spin;
         internal TextBox textDimension;
-        internal System.Windows.Controls.Primitives.ToggleButton TextDisplay;
         internal TextBox TexteditProBack;
         internal TextBox TexteditProFace;
         internal TextBox TexteditProLeft;
@@ -1044,10 +1033,6 @@ namespace caDiy3D
         internal TextBox textElasticModulus;
         internal TextBox textHeight;
         internal TextBox textLength;
-        internal ComboBox TextLineEnd;
-        internal ComboBox TextLinePattern;
-        internal ComboBox TextLinePattern2;
-        internal ComboBox TextLineWidth;
         internal TextBox textRotate_A;
         internal Control textRotate_A_Spin;
         internal TextBox AabbBoxDxName;
@@ -1075,7 +1060,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton toggleButtonMaterialList;
         internal System.Windows.Controls.Primitives.ToggleButton toggleSceneBrightness;
         internal System.Windows.Controls.Primitives.ToggleButton toggleSolid;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleTextBillBoard;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireMesh;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolid;
         internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolidHidden;
