@@ -54,16 +54,24 @@ namespace caDiy3D
                 return;
             part.Location = new Vector3((float)m_Camera.vCenter.X, part.Size.Y / 2f, (float)m_Camera.vCenter.Z);
             part.Layer = GetCurrentLayer();
-            part.UniqueID = NextSequenceNumber();
-            part.SetHDC(deviceContext);
+            AddAsOnlySelection(part);
+        }
+
+        /// <summary>
+        /// 加えた部材 (金物・ネジ) に番号を振って図面に入れ、それだけを選んで移動モードにし、集計を直して元に戻すに記録する
+        /// </summary>
+        private void AddAsOnlySelection(SceneObject added)
+        {
+            added.UniqueID = NextSequenceNumber();
+            added.SetHDC(deviceContext);
             foreach (SceneObject obj in m_Objects)
             {
                 obj.Selected = false;
             }
-            m_Objects.Add(part);
-            part.Selected = true;
+            m_Objects.Add(added);
+            added.Selected = true;
             m_SelectedObjects.Clear();
-            m_SelectedObjects.Add(part);
+            m_SelectedObjects.Add(added);
             UpdateSelectionState(true);
             aggregateView.RefreshAggregateList(m_Objects);
             m_HotButton.Mode = ModelingMode.eModelingMove;
@@ -875,21 +883,9 @@ namespace caDiy3D
                 screw.Location = new Vector3((float)m_Camera.vCenter.X, screw.Size.Y / 2f, (float)m_Camera.vCenter.Z);
             }
             screw.Layer = part != null ? part.Layer : GetCurrentLayer();
-            screw.UniqueID = NextSequenceNumber();
-            foreach (SceneObject obj in m_Objects)
-            {
-                obj.Selected = false;
-            }
-            m_Objects.Add(screw);
-            screw.Selected = true;
-            m_SelectedObjects.Clear();
-            m_SelectedObjects.Add(screw);
-            UpdateSelectionState(true);
-            m_HotButton.Mode = ModelingMode.eModelingMove;
             m_Sound.Play(SoundType.SoundTypeDim);
             earOutliner.IsSelected = true;
-            CommitModelState(false);
-            Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+            AddAsOnlySelection(screw);
         }
 
         /// <summary>
