@@ -811,17 +811,19 @@ namespace caDiy3D
 
         private void OnAddBoardClick(object sender, RoutedEventArgs e)
         {
-            treeViewPineBoardMaterial.Focus();
+            TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
+            UpdatePropertyPanel(treeViewPineBoardMaterial);
             AddStandardObjectToScene(sender, e);
         }
 
         private void OnAddLumberClick(object sender, RoutedEventArgs e)
         {
-            treeViewLumberMaterial.Focus();
+            TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
+            UpdatePropertyPanel(treeViewLumberMaterial);
             AddStandardObjectToScene(sender, e);
         }
 
-        /// <summary>部品ボタン: Tag の規格名をツリーで選んで追加する。金物のボタン (Tag Hardware1～3, Hardware) はネジを加える</summary>
+        /// <summary>部品ボタン: 板材 (Tag Board1～3) ・角材 (Lumber1～3) はツリーの何番目かのサイズ、Board・Lumber はツリーで選んでいるサイズを追加する。金物のボタン (Tag Hardware1～3, Hardware) はネジを加える</summary>
         private void OnAddPartClick(object sender, RoutedEventArgs e)
         {
             string tag = (sender as FrameworkElement)?.Tag as string ?? "";
@@ -831,6 +833,15 @@ namespace caDiy3D
                 AddScrew(tag == "Hardware1" ? ScrewLayout.eScrewLayout1 : tag == "Hardware2" ? ScrewLayout.eScrewLayout2 : tag == "Hardware3" ? ScrewLayout.eScrewLayout3A : ScrewLayout.eScrewLayout4);
                 return;
             }
+            TreeView tree = tag.StartsWith("Board", StringComparison.Ordinal) ? treeViewPineBoardMaterial : treeViewLumberMaterial;
+            int no = tag.Length > 0 && char.IsDigit(tag[tag.Length - 1]) ? tag[tag.Length - 1] - '0' : 0;
+            StandardTreeViewItem size = tree.Items.OfType<StandardTreeViewItem>().SelectMany(k => k.Items.OfType<StandardTreeViewItem>()).ElementAtOrDefault(no - 1);
+            TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
+            if (size != null)
+            {
+                size.IsSelected = true;
+            }
+            UpdatePropertyPanel(tree);
             OnSelectObjectTabClick(sender, e);
             AddStandardObjectToScene(sender, e);
         }
@@ -983,12 +994,12 @@ namespace caDiy3D
 
         private void OnModelItemButtonClick(object sender, RoutedEventArgs e)
         {
-            OnModelTypeButtonClick(sender, e);
+            RefreshCurrentView();
         }
 
         private void OnItemModeClick(object sender, RoutedEventArgs e)
         {
-            OnModelTypeButtonClick(sender, e);
+            RefreshCurrentView();
         }
 
         private void OnModelMoveUpClick(object sender, RoutedEventArgs e)

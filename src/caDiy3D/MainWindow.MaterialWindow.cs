@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using System.IO;                            //テキスト入出力
 
@@ -681,8 +682,9 @@ namespace caDiy3D
     #region ファイルが存在していた場合model_polygonlistの更新と3d描画をはじめる。
     private void PolygonItemSelected(object sender, System.EventArgs e)
     {
-      // The polygon buttons of the ribbon pass no list item: the checked (or first) item is shown.
-      ModelListItem_Polygon wListItem = sender as ModelListItem_Polygon;
+      // A polygon button of the ribbon shows the library item named by its Tag (the item's image
+      // name, e.g. hexagon); with no such item the checked (or first) item is shown.
+      ModelListItem_Polygon wListItem = sender as ModelListItem_Polygon ?? Model_PolygonListsStackPanel.Children.OfType<Expander>().SelectMany(x => ((Panel)x.Content).Children.OfType<ModelListItem_Polygon>()).FirstOrDefault(i => System.IO.Path.GetFileNameWithoutExtension(i.ImagePath ?? "") == (sender as FrameworkElement)?.Tag as string);
       ShowPolygonModel(false, false, wListItem);
     }
 
@@ -707,7 +709,7 @@ namespace caDiy3D
         if (curList == null)
         {
           // On this tab, an empty selection leaves the preview as it is.
-          if (TabString.Header == Properties.Resources.mainTabObjectHeaderObjRep)
+          if (TabStandard.Header == Properties.Resources.mainTabObjectHeaderObjRep)
           {
             return;
           }
@@ -801,7 +803,7 @@ namespace caDiy3D
       // Places the model at the view centre, raised by half its height plus 0.1 so it sits above
       // the floor.
       Opengl1.Location = new Vector3((float)m_xViewport.vCenter.X, Opengl1.Size.Y / 2 + 0.1f, (float)m_xViewport.vCenter.Z);
-      if (TabString.Header == Properties.Resources.mainTabObjectHeaderObjRep)
+      if (TabStandard.Header == Properties.Resources.mainTabObjectHeaderObjRep)
       {
         AdjustRelativeInstallModel();
       }

@@ -702,10 +702,10 @@ namespace caDiy3D
 		*/
 		private void OnAddObjectToggleClick(object sender, MouseButtonEventArgs e)
 		{
-			// A double click acts only while the add toggle is off; the menu header decides
-			// whether to place the part or refresh the copy list.
+			// A double click acts only while the add toggle is off; the add-object tab's header
+			// decides whether to place the part or refresh the copy list.
 			if(tbToggleAddObj.IsChecked == false) {
-				if(menuItem_AddObj.Header == Properties.Resources.mainmenuTISetAddObj) {
+				if(TabStandard.Header == Properties.Resources.mainmenuTISetAddObj) {
 					AddStandardObjectToScene(new object(), new RoutedEventArgs());
 					return;
 				}
@@ -722,6 +722,8 @@ namespace caDiy3D
 		*/
 		private void AddStandardObjectToScene(object sender, RoutedEventArgs e)
 		{
+			// Adding ends a replacement: the next part chosen is added again.
+			TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
 			// Leaves without doing anything if no part is chosen or the edit check fails.
 			if (m_Material == null) return;
 			if (!CheckBeforeEditObject()) return;
@@ -864,6 +866,8 @@ namespace caDiy3D
 		*/
 		private void RefreshSelectedObjects(object sender, RoutedEventArgs e)
 		{
+			// From here a part chosen in the standard trees replaces the selected objects.
+			TabStandard.Header = Properties.Resources.mainTabObjectHeaderObjRep;
 			for (int i = m_CopyList.Count - 1; i >= 0; i--) {
 				// Walked backwards so RemoveAt does not shift items that are still to be checked;
 				// only model types up to eModelTypeBoolean are dropped and re-added.

@@ -34,6 +34,9 @@ namespace caDiy3D
             InitializeStandardPolygonList();
 
             toggleButtonMaterialList.IsChecked = true;
+            // The add-object tab's header tells whether a chosen part is added or replaces the
+            // selection: the window starts adding.
+            TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
             _tmpModelType = ModelType.eModelTypeLumber;
             // The picker index is the enum's integer value, so picker items must follow ModelType
             // order.
@@ -491,6 +494,13 @@ namespace caDiy3D
                 return;
             }
 
+            // The tree in use decides the kind that the edit buttons and the history work on.
+            var tree_no = Array.IndexOf(new[] { treeViewLumberMaterial, treeViewPineBoardMaterial, treeViewPlywoodMaterial, treeViewCylinderMaterial, treeViewRoundBoardMaterial }, tree_view);
+            if (tree_no >= 0)
+            {
+                _tmpModelType = (ModelType)tree_no;
+            }
+
             // Lumber, pine board and plywood show thickness and length; cylinders and round boards
             // show a diameter and hide the third size field.
             if (_tmpModelType <= ModelType.eModelTypePlyWood)
@@ -523,7 +533,7 @@ namespace caDiy3D
                 //----------------------------------------
                 // 選択項目がない場合は起動直後の初期化に使用
                 //----------------------------------------
-                if (materialTabItem.Header == Properties.Resources.mainTabObjectHeaderObjRep)
+                if (TabStandard.Header == Properties.Resources.mainTabObjectHeaderObjRep)
                 {
                     return;
                 }
