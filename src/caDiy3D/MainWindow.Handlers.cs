@@ -1057,6 +1057,12 @@ namespace caDiy3D
             standardAddMaterialButton.IsEnabled = txtStandardName.Text.Length > 0;
         }
 
+        /// <summary>グループを選んだ: 登録する部品はそのグループへ (materialName)。新しいグループは名前を入れる</summary>
+        private void StandardGroupCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            materialName.Text = StandardGroupCombo.SelectedItem as string ?? "";
+        }
+
         private void ImageColorGallery_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             OnColorGallerySelectionChanged(sender, e);

@@ -572,6 +572,18 @@ namespace caDiy3D
         internal TextBox txtBevel { get { return textBoxWeight; } }
         #endregion
 
+        #region 規格材の名前 (mtsTxtName)、取り込んだモデルの名前・単価・色・透明度・つや (txtStandardName, txtUnitPrice, ImageColorRectangle, ImageTransparencySlider, ImageSpecularSlider)
+        internal TextBox standardTextName { get { return mtsTxtName; } }
+        internal TextBox StandardNameText { get { return txtStandardName; } }
+        internal TextBox StandardMatePrice { get { return txtUnitPrice; } }
+        internal System.Windows.Shapes.Rectangle StandardMaterialCollor { get { return ImageColorRectangle; } }
+        internal System.Windows.Shapes.Rectangle StandardPolygonColor { get { return ImageColorRectangle; } }
+        internal System.Windows.Controls.Slider AxAnt_slider { get { return ImageTransparencySlider; } }
+        internal System.Windows.Controls.Slider isStandardSliderTransparent { get { return ImageTransparencySlider; } }
+        internal System.Windows.Controls.Slider MaterialSpecularSlider { get { return ImageSpecularSlider; } }
+        internal System.Windows.Controls.Slider isStandardSliderSpecular { get { return ImageSpecularSlider; } }
+        #endregion
+
         #region 木取り図を描き直す (OnCutListClick)
         internal void btnCutOrderRedrawClick() { OnCutListClick(null, null); }
         #endregion

@@ -347,7 +347,6 @@ namespace caDiy3D
         internal Control ahe;
         internal System.Windows.Controls.Primitives.ToggleButton AreaSelect;
         internal Control asi;
-        internal Slider AxAnt_slider;
         internal Fluent.Button azn;
         internal ComboBox bae;
         internal ComboBox baf;
@@ -657,8 +656,6 @@ namespace caDiy3D
         internal TextBox InDim1Sz_W;
         internal Label infoTisou;
         internal Label infoTousou;
-        internal Slider isStandardSliderSpecular;
-        internal Slider isStandardSliderTransparent;
         internal WrapPanel LabelDim1Ct_D;
         internal WrapPanel LabelDim1Ct_X;
         internal WrapPanel LabelDim1Ct_Y;
@@ -712,7 +709,6 @@ namespace caDiy3D
         internal FrameworkElement materialListPanel;
         internal TextBox materialName;
         internal Grid materialPicker;
-        internal Slider MaterialSpecularSlider;
         internal TabItem materialTabItem;
         internal TextBox Matetial2_D;
         internal TextBox Matetial2_H;
@@ -979,14 +975,9 @@ namespace caDiy3D
         internal ComboBox StandardGroupCombo;
         internal Image standardImage;
         internal TextBox StandardMateName;
-        internal TextBox StandardMatePrice;
-        internal System.Windows.Shapes.Rectangle StandardMaterialCollor;
-        internal TextBox StandardNameText;
         internal FrameworkElement standardPartsEntryPanel;
-        internal System.Windows.Shapes.Rectangle StandardPolygonColor;
         internal FrameworkElement standardPropertyGrid;
         internal TabItem standardTab;
-        internal TextBox standardTextName;
         internal ComboBox standardTextureComboBox;
         internal TabItem tab_pos;
         internal Fluent.RibbonTabItem Tab_Print;
