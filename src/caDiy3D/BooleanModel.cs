@@ -21,11 +21,12 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 軸 axis (0:X 1:Y 2:Z) の長さが length になるようにメッシュを拡大縮小する
+        /// 軸 axis (0:X 1:Y 2:Z) の長さが取り込んだ時の長さ (StandardSize) の ratio 倍になるようにメッシュを拡大縮小する (1 で元に戻す)
         /// </summary>
-        public void ModelScaleAxisChange(float length, int axis)
+        public void ModelScaleAxisChange(float ratio, int axis)
         {
             float old = cdg[axis];
+            float length = cdh[axis] * ratio;
             if (old <= 0 || length <= 0)
             {
                 return;

@@ -339,6 +339,21 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void ImportedModelScaleIsARatioOfItsImportedSize()
+        {
+            BooleanModel model = new BooleanModel();
+            model.CreateModel_Inport_STL(WriteTetrahedronStl(0));
+            model.StandardSize = model.Size;
+            float height = model.Size.Y;
+            model.ModelScaleAxisChange(2f, 1);
+            Assert.Equal(2f * height, model.Size.Y, 5);
+            Assert.Equal(0.1f, model.Size.X, 5);
+            // The reset (ratio 1) brings back the imported size.
+            model.ModelScaleAxisChange(1f, 1);
+            Assert.Equal(height, model.Size.Y, 5);
+        }
+
+        [Fact]
         public void PlacedPolygonIsItsLoadedMeshStretchedToItsSize()
         {
             // The triangular prism of Mesh/Polygon/triangle as MeshStore keeps it (file units x 0.01).
