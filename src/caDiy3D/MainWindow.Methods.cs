@@ -33,7 +33,8 @@ namespace caDiy3D
 			if (item == null) return;
 
 			int matNo = mtsCmbMatNumber.SelectedIndex;
-			SolidColorBrush clrBrush = (SolidColorBrush)((System.Windows.Shapes.Rectangle)((WrapPanel)((ComboBoxItem)mtsCmbMatColor.SelectedItem).Content).Children[0]).Fill;
+			// The material colour is the one the panel shows (a selected kind's own colour until another is picked).
+			SolidColorBrush clrBrush = new SolidColorBrush(m_StandardDiyMatColorGallary.SelectedColor);
 			Color4 clr = new Color4((byte)clrBrush.Color.R / 255.0f, (byte)clrBrush.Color.G / 255.0f,(byte)clrBrush.Color.B / 255.0f, 1.0f);
 
 			string strTitle = "";
@@ -242,7 +243,8 @@ namespace caDiy3D
 			}
 
 			_2xStandard std = new _2xStandard() { Text = strTitle, TextureNo = matNo, ImagePath = mtsImgDrawPathTB.Tag.ToString() };
-			SolidColorBrush clrBrush = (SolidColorBrush)((System.Windows.Shapes.Rectangle)((WrapPanel)((ComboBoxItem)mtsCmbMatColor.SelectedItem).Content).Children[0]).Fill;
+			// The material colour is the one the panel shows (a selected kind's own colour until another is picked).
+			SolidColorBrush clrBrush = new SolidColorBrush(m_StandardDiyMatColorGallary.SelectedColor);
 			std.Diffuse = new Color4(clrBrush.Color.R / 255.0f, clrBrush.Color.G / 255.0f, clrBrush.Color.B / 255.0f, 1.0f);
 
 			StandardTreeViewItem std_new = new StandardTreeViewItem(std, StandardCategoryType.eTypeMaterial);

@@ -738,7 +738,6 @@ namespace caDiy3D
         internal Control MovePositionY_Slider;
         internal Control MovePositionZ_Numeric;
         internal Control MovePositionZ_Slider;
-        internal ComboBox mtsCmbMatColor;
         internal Label mtsInpT1ChamferStd;
         internal FrameworkElement mtsInpT1GridStd;
         internal Label mtsInpT1MarginStd;
