@@ -844,6 +844,7 @@ namespace caDiy3D
 			ChangedSelObjProperty(tmpMaterial);
 			SetControlEnabled(false);
 			ReloadProject();
+			CommitModelState(false);	// 元に戻せるように記録する
 
 			// When called from the direct-call button the source part is put back where it started
 			// and the placement menu and tab are left as they are.

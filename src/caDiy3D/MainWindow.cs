@@ -476,8 +476,8 @@ namespace caDiy3D
             for (int n = m_oObjects.Count - 1; n >= 0; n--)
             {
                 // The loop runs from the end so RemoveAt does not shift entries that have not been
-                // visited yet.
-                if (m_oObjects[n].Selected == true)
+                // visited yet. Only the parts that are replaced below go; selected annotations stay.
+                if (m_oObjects[n].Selected == true && m_oObjects[n].ModelType <= ModelType.eModelTypeBoolean)
                 {
                     m_oObjects.RemoveAt(n);
                 }
@@ -579,6 +579,7 @@ namespace caDiy3D
             // 選択を新しい部材に移して再描画
             UpdateSelectionState(true);
             RenderScene(MainWindow.RenderMode.RENDER_SCREEN, m_oObjects, m_pPerspectiveWindow, false);
+            CommitModelState(false);
         }
 
         /// <summary>
