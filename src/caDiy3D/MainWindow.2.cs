@@ -670,10 +670,10 @@ namespace caDiy3D
                 {
                     // The model path is the image's folder name plus the image's file name. An
                     // ImagePath ending in "chairs\stool.png" gives the relative path
-                    // "chairs\stool" plus StringTable.ModelFileExtension().
+                    // "chairs\stool" plus the mesh files' extension (Const.D3ISO, the one MeshStore reads).
                     string directory = Path.GetDirectoryName(historyItem.ImagePath);
                     string fileName = Path.GetFileNameWithoutExtension(historyItem.ImagePath);
-                    string modelPath = Path.Combine(Path.GetFileName(directory), fileName + StringTable.ModelFileExtension());
+                    string modelPath = Path.Combine(Path.GetFileName(directory), fileName + (string)Const.D3ISO);
                     // A negative id means the mesh could not be made; the message is shown and
                     // nothing is added to the scene.
                     int meshId = m_meshManager.GenerateModel(modelPath);

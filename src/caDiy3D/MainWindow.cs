@@ -1070,10 +1070,10 @@ namespace caDiy3D
         {
             ModelObject Object = null;
 
-            // The mesh key is the image's folder name, a separator, ModelName and the temp
-            // extension. For example, ...\Mat\chair.png with ModelName "chair" gives Mat\chair
+            // The mesh key is the image's folder name, a separator, ModelName and the mesh
+            // files' extension. For example, ...\Mat\chair.png with ModelName "chair" gives Mat\chair
             // plus the extension.
-            string fileName = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(item.ImagePath)) + StringTable.DirectorySeparator() + item.ModelName + StringTable.TempModelExtension();
+            string fileName = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(item.ImagePath)) + StringTable.DirectorySeparator() + item.ModelName + (string)Const.D3ISO;
 
             int nModelHandle = m_oGlobalMesh.GenerateModel(fileName);
             // A negative handle means the mesh could not be generated, and null is returned.
@@ -1215,7 +1215,7 @@ namespace caDiy3D
                     string folderName = System.IO.Path.GetDirectoryName(PolygonItem.ImagePath);
                     string fileName = System.IO.Path.GetFileNameWithoutExtension(PolygonItem.ImagePath);
                     // モデルデータ設定
-                    string name = System.IO.Path.Combine(System.IO.Path.GetFileName(folderName), fileName + StringTable.TempModelExtension());
+                    string name = System.IO.Path.Combine(System.IO.Path.GetFileName(folderName), fileName + (string)Const.D3ISO);
                     int nModelHandle = m_oGlobalMesh.GenerateModel(name);
                     if (nModelHandle < 0)
                     {
