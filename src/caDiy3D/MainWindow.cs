@@ -261,6 +261,8 @@ namespace caDiy3D
         {
             m_StandardPolygonColorGallary.ObjectColor = color;
             StandardPolygonColor.Fill = new SolidColorBrush(Color.FromRgb(color.R, color.G, color.B));
+            if (m_oProductObject == null)
+                return;
             // Byte channels are scaled to 0..1, so R 128 becomes about 0.502. The current alpha is
             // kept so the transparency setting survives a colour change.
             m_oProductObject.Diffuse = new Color4(color.R / 255.0f, color.G / 255.0f, color.B / 255.0f, m_oProductObject.Diffuse.A);
@@ -274,7 +276,10 @@ namespace caDiy3D
         private void OnTransparencySliderChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             // The slider value is truncated to a whole percent and becomes alpha = 1 - value /
-            // 100. A value of 30 gives 0.7, and 0 stays fully opaque.
+            // 100. A value of 30 gives 0.7, and 0 stays fully opaque. With no part shown (an
+            // empty kind chosen) there is nothing to change.
+            if (m_oProductObject == null)
+                return;
             int newVal = (int)isStandardSliderTransparent.Value;
             WrapPanel grid = new WrapPanel();
             ModelListItem_Polygon ListItemPolygon = (ModelListItem_Polygon)FindCheckedItem(m_MaterialExpanderWrap, ref grid, ModelListItemType.eTypePolygon);
@@ -289,6 +294,8 @@ namespace caDiy3D
         private void OnSpecularSliderChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             // The slider percent becomes specular intensity, so 50 gives 0.5.
+            if (m_oProductObject == null)
+                return;
             int newVal = (int)isStandardSliderSpecular.Value;
             WrapPanel grid = new WrapPanel();
             ModelListItem_Polygon ListItemPolygon = (ModelListItem_Polygon)FindCheckedItem(m_MaterialExpanderWrap, ref grid, ModelListItemType.eTypePolygon);
