@@ -742,8 +742,9 @@ namespace caDiy3D
               ModelUtility.DoEvents();
               wListItem.BringIntoView();
             }
-            // The item is already shown, so nothing is rebuilt unless this was a texture click.
-            if (curList.IsChecked && !bIsTextureItemClick)
+            // The item is already shown, so nothing is rebuilt unless this was a texture click or
+            // the part shown meanwhile is another kind (a standard or DIY material).
+            if (curList.IsChecked && !bIsTextureItemClick && Opengl1 != null && Opengl1.ModelType >= ModelType.eModelTypePolygon)
               return;
             wListItem.IsChecked = true;
             wWrapPanel = curWarp;

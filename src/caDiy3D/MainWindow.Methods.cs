@@ -704,6 +704,15 @@ namespace caDiy3D
 		*/
 		private void OnAddObjectToggleClick(object sender, MouseButtonEventArgs e)
 		{
+			// A size's kind sees the same double click: only the item double-clicked (the selected
+			// one) adds, and the part added is made from it.
+			TreeViewItem treeItem = sender as TreeViewItem;
+			if(treeItem != null) {
+				if(!treeItem.IsSelected) return;
+				ItemsControl owner = treeItem;
+				while(owner is TreeViewItem) owner = ItemsControl.ItemsControlFromItemContainer(owner);
+				UpdatePropertyPanel(owner as TreeView);
+			}
 			// A double click acts only while the add toggle is off; the add-object tab's header
 			// decides whether to place the part or refresh the copy list.
 			if(tbToggleAddObj.IsChecked == false) {
