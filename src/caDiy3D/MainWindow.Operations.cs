@@ -1057,7 +1057,7 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 材料の一覧のタブ: 編集モードでは全部、そうでなければ見える材料のあるタブだけを出す
+        /// 材料の一覧のタブ: 編集モードでは全部、そうでなければ見える材料のあるタブだけを出す (材料のグループを持たないタブはいつも出す)
         /// </summary>
         private void controlModelListCategoryTabVisible()
         {
@@ -1065,7 +1065,7 @@ namespace caDiy3D
             {
                 ScrollViewer scroll = tab.Content as ScrollViewer;
                 StackPanel groups = (scroll != null ? scroll.Content : tab.Content) as StackPanel;
-                bool shown = toggleButtonEditMode.IsChecked == true || groups == null || groups.Children.OfType<Expander>().Any(x => x.Visibility == Visibility.Visible);
+                bool shown = toggleButtonEditMode.IsChecked == true || groups == null || !groups.Children.OfType<Expander>().Any() || groups.Children.OfType<Expander>().Any(x => x.Visibility == Visibility.Visible);
                 tab.Visibility = shown ? Visibility.Visible : Visibility.Collapsed;
             }
         }
