@@ -499,6 +499,7 @@ namespace caDiy3D
             if (tree_no >= 0)
             {
                 _tmpModelType = (ModelType)tree_no;
+                modelTypePicker.SelectedIndex = tree_no;
             }
 
             // Lumber, pine board and plywood show thickness and length; cylinders and round boards
