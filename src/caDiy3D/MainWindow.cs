@@ -586,7 +586,11 @@ namespace caDiy3D
             // 選択を新しい部材に移して再描画
             UpdateSelectionState(true);
             RenderScene(MainWindow.RenderMode.RENDER_SCREEN, m_oObjects, m_pPerspectiveWindow, false);
-            CommitModelState(false);
+            // 置き換えた部材があれば元に戻せるように記録する
+            if (selectObjectList.Any(o => o.ModelType <= ModelType.eModelTypeBoolean))
+            {
+                CommitModelState(false);
+            }
         }
 
         /// <summary>
