@@ -823,13 +823,15 @@ namespace caDiy3D
 
         private void OnAddBoardClick(object sender, RoutedEventArgs e)
         {
-            treeViewPineBoardMaterial.Focus();
+            TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
+            UpdatePropertyPanel(treeViewPineBoardMaterial);
             AddStandardObjectToScene(sender, e);
         }
 
         private void OnAddLumberClick(object sender, RoutedEventArgs e)
         {
-            treeViewLumberMaterial.Focus();
+            TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
+            UpdatePropertyPanel(treeViewLumberMaterial);
             AddStandardObjectToScene(sender, e);
         }
 
@@ -858,7 +860,9 @@ namespace caDiy3D
             if (size == null) return;
             // 選び直しでなくても (別のツリーで選んだ後でも) 追加する部品をこの寸法にする
             size.IsSelected = true;
+            TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
             UpdatePropertyPanel(tree);
+            OnSelectObjectTabClick(sender, e);
             AddStandardObjectToScene(sender, e);
         }
 
@@ -1015,12 +1019,12 @@ namespace caDiy3D
 
         private void OnModelItemButtonClick(object sender, RoutedEventArgs e)
         {
-            OnModelTypeButtonClick(sender, e);
+            RefreshCurrentView();
         }
 
         private void OnItemModeClick(object sender, RoutedEventArgs e)
         {
-            OnModelTypeButtonClick(sender, e);
+            RefreshCurrentView();
         }
 
         private void OnModelMoveUpClick(object sender, RoutedEventArgs e)
@@ -1076,6 +1080,12 @@ namespace caDiy3D
         private void MaterialTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
             standardAddMaterialButton.IsEnabled = txtStandardName.Text.Length > 0;
+        }
+
+        /// <summary>グループを選んだ: 登録する部品はそのグループへ (materialName)。新しいグループは名前を入れる</summary>
+        private void StandardGroupCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            materialName.Text = StandardGroupCombo.SelectedItem as string ?? "";
         }
 
         private void ImageColorGallery_SelectionChanged(object sender, SelectionChangedEventArgs e)

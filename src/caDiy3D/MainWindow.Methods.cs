@@ -33,7 +33,8 @@ namespace caDiy3D
 			if (item == null) return;
 
 			int matNo = mtsCmbMatNumber.SelectedIndex;
-			SolidColorBrush clrBrush = (SolidColorBrush)((System.Windows.Shapes.Rectangle)((WrapPanel)((ComboBoxItem)mtsCmbMatColor.SelectedItem).Content).Children[0]).Fill;
+			// The material colour is the one the panel shows (a selected kind's own colour until another is picked).
+			SolidColorBrush clrBrush = new SolidColorBrush(m_StandardDiyMatColorGallary.SelectedColor);
 			Color4 clr = new Color4((byte)clrBrush.Color.R / 255.0f, (byte)clrBrush.Color.G / 255.0f,(byte)clrBrush.Color.B / 255.0f, 1.0f);
 
 			string strTitle = "";
@@ -242,7 +243,8 @@ namespace caDiy3D
 			}
 
 			_2xStandard std = new _2xStandard() { Text = strTitle, TextureNo = matNo, ImagePath = mtsImgDrawPathTB.Tag.ToString() };
-			SolidColorBrush clrBrush = (SolidColorBrush)((System.Windows.Shapes.Rectangle)((WrapPanel)((ComboBoxItem)mtsCmbMatColor.SelectedItem).Content).Children[0]).Fill;
+			// The material colour is the one the panel shows (a selected kind's own colour until another is picked).
+			SolidColorBrush clrBrush = new SolidColorBrush(m_StandardDiyMatColorGallary.SelectedColor);
 			std.Diffuse = new Color4(clrBrush.Color.R / 255.0f, clrBrush.Color.G / 255.0f, clrBrush.Color.B / 255.0f, 1.0f);
 
 			StandardTreeViewItem std_new = new StandardTreeViewItem(std, StandardCategoryType.eTypeMaterial);
@@ -702,10 +704,19 @@ namespace caDiy3D
 		*/
 		private void OnAddObjectToggleClick(object sender, MouseButtonEventArgs e)
 		{
-			// A double click acts only while the add toggle is off; the menu header decides
-			// whether to place the part or refresh the copy list.
+			// A size's kind sees the same double click: only the item double-clicked (the selected
+			// one) adds, and the part added is made from it.
+			TreeViewItem treeItem = sender as TreeViewItem;
+			if(treeItem != null) {
+				if(!treeItem.IsSelected) return;
+				ItemsControl owner = treeItem;
+				while(owner is TreeViewItem) owner = ItemsControl.ItemsControlFromItemContainer(owner);
+				UpdatePropertyPanel(owner as TreeView);
+			}
+			// A double click acts only while the add toggle is off; the add-object tab's header
+			// decides whether to place the part or refresh the copy list.
 			if(tbToggleAddObj.IsChecked == false) {
-				if(menuItem_AddObj.Header == Properties.Resources.mainmenuTISetAddObj) {
+				if(TabStandard.Header == Properties.Resources.mainmenuTISetAddObj) {
 					AddStandardObjectToScene(new object(), new RoutedEventArgs());
 					return;
 				}
@@ -722,6 +733,8 @@ namespace caDiy3D
 		*/
 		private void AddStandardObjectToScene(object sender, RoutedEventArgs e)
 		{
+			// Adding ends a replacement: the next part chosen is added again.
+			TabStandard.Header = Properties.Resources.mainmenuTISetAddObj;
 			// Leaves without doing anything if no part is chosen or the edit check fails.
 			if (m_Material == null) return;
 			if (!CheckBeforeEditObject()) return;
@@ -840,6 +853,7 @@ namespace caDiy3D
 			ChangedSelObjProperty(tmpMaterial);
 			SetControlEnabled(false);
 			ReloadProject();
+			CommitModelState(false);	// 元に戻せるように記録する
 
 			// When called from the direct-call button the source part is put back where it started
 			// and the placement menu and tab are left as they are.
@@ -864,6 +878,8 @@ namespace caDiy3D
 		*/
 		private void RefreshSelectedObjects(object sender, RoutedEventArgs e)
 		{
+			// From here a part chosen in the standard trees replaces the selected objects.
+			TabStandard.Header = Properties.Resources.mainTabObjectHeaderObjRep;
 			for (int i = m_CopyList.Count - 1; i >= 0; i--) {
 				// Walked backwards so RemoveAt does not shift items that are still to be checked;
 				// only model types up to eModelTypeBoolean are dropped and re-added.

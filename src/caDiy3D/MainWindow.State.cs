@@ -356,7 +356,6 @@ namespace caDiy3D
         internal Control ahe;
         internal System.Windows.Controls.Primitives.ToggleButton AreaSelect;
         internal Control asi;
-        internal Slider AxAnt_slider;
         internal Fluent.Button azn;
         internal ComboBox bae;
         internal ComboBox baf;
@@ -639,8 +638,6 @@ namespace caDiy3D
         internal TextBox InDim1Sz_Angle;
         internal Label infoTisou;
         internal Label infoTousou;
-        internal Slider isStandardSliderSpecular;
-        internal Slider isStandardSliderTransparent;
         internal WrapPanel LabelDim1Ct_D;
         internal WrapPanel LabelDim1Ct_X;
         internal WrapPanel LabelDim1Ct_Y;
@@ -694,7 +691,6 @@ namespace caDiy3D
         internal FrameworkElement materialListPanel;
         internal TextBox materialName;
         internal Grid materialPicker;
-        internal Slider MaterialSpecularSlider;
         internal TabItem materialTabItem;
         internal TextBox Matetial2_D;
         internal TextBox Matetial2_H;
@@ -724,7 +720,6 @@ namespace caDiy3D
         internal Control MovePositionY_Slider;
         internal Control MovePositionZ_Numeric;
         internal Control MovePositionZ_Slider;
-        internal ComboBox mtsCmbMatColor;
         internal Label mtsInpT1ChamferStd;
         internal FrameworkElement mtsInpT1GridStd;
         internal Label mtsInpT1MarginStd;
@@ -953,14 +948,9 @@ namespace caDiy3D
         internal ComboBox StandardGroupCombo;
         internal Image standardImage;
         internal TextBox StandardMateName;
-        internal TextBox StandardMatePrice;
-        internal System.Windows.Shapes.Rectangle StandardMaterialCollor;
-        internal TextBox StandardNameText;
         internal FrameworkElement standardPartsEntryPanel;
-        internal System.Windows.Shapes.Rectangle StandardPolygonColor;
         internal FrameworkElement standardPropertyGrid;
         internal TabItem standardTab;
-        internal TextBox standardTextName;
         internal ComboBox standardTextureComboBox;
         internal TabItem tab_pos;
         internal Fluent.RibbonTabItem Tab_Print;

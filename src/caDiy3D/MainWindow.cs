@@ -261,6 +261,8 @@ namespace caDiy3D
         {
             m_StandardPolygonColorGallary.ObjectColor = color;
             StandardPolygonColor.Fill = new SolidColorBrush(Color.FromRgb(color.R, color.G, color.B));
+            if (m_oProductObject == null)
+                return;
             // Byte channels are scaled to 0..1, so R 128 becomes about 0.502. The current alpha is
             // kept so the transparency setting survives a colour change.
             m_oProductObject.Diffuse = new Color4(color.R / 255.0f, color.G / 255.0f, color.B / 255.0f, m_oProductObject.Diffuse.A);
@@ -274,7 +276,10 @@ namespace caDiy3D
         private void OnTransparencySliderChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             // The slider value is truncated to a whole percent and becomes alpha = 1 - value /
-            // 100. A value of 30 gives 0.7, and 0 stays fully opaque.
+            // 100. A value of 30 gives 0.7, and 0 stays fully opaque. With no part shown (an
+            // empty kind chosen) there is nothing to change.
+            if (m_oProductObject == null)
+                return;
             int newVal = (int)isStandardSliderTransparent.Value;
             WrapPanel grid = new WrapPanel();
             ModelListItem_Polygon ListItemPolygon = (ModelListItem_Polygon)FindCheckedItem(m_MaterialExpanderWrap, ref grid, ModelListItemType.eTypePolygon);
@@ -289,6 +294,8 @@ namespace caDiy3D
         private void OnSpecularSliderChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             // The slider percent becomes specular intensity, so 50 gives 0.5.
+            if (m_oProductObject == null)
+                return;
             int newVal = (int)isStandardSliderSpecular.Value;
             WrapPanel grid = new WrapPanel();
             ModelListItem_Polygon ListItemPolygon = (ModelListItem_Polygon)FindCheckedItem(m_MaterialExpanderWrap, ref grid, ModelListItemType.eTypePolygon);
@@ -476,8 +483,8 @@ namespace caDiy3D
             for (int n = m_oObjects.Count - 1; n >= 0; n--)
             {
                 // The loop runs from the end so RemoveAt does not shift entries that have not been
-                // visited yet.
-                if (m_oObjects[n].Selected == true)
+                // visited yet. Only the parts that are replaced below go; selected annotations stay.
+                if (m_oObjects[n].Selected == true && m_oObjects[n].ModelType <= ModelType.eModelTypeBoolean)
                 {
                     m_oObjects.RemoveAt(n);
                 }
@@ -579,6 +586,11 @@ namespace caDiy3D
             // 選択を新しい部材に移して再描画
             UpdateSelectionState(true);
             RenderScene(MainWindow.RenderMode.RENDER_SCREEN, m_oObjects, m_pPerspectiveWindow, false);
+            // 置き換えた部材があれば元に戻せるように記録する
+            if (selectObjectList.Any(o => o.ModelType <= ModelType.eModelTypeBoolean))
+            {
+                CommitModelState(false);
+            }
         }
 
         /// <summary>
@@ -1069,10 +1081,10 @@ namespace caDiy3D
         {
             ModelObject Object = null;
 
-            // The mesh key is the image's folder name, a separator, ModelName and the temp
-            // extension. For example, ...\Mat\chair.png with ModelName "chair" gives Mat\chair
+            // The mesh key is the image's folder name, a separator, ModelName and the mesh
+            // files' extension. For example, ...\Mat\chair.png with ModelName "chair" gives Mat\chair
             // plus the extension.
-            string fileName = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(item.ImagePath)) + StringTable.DirectorySeparator() + item.ModelName + StringTable.TempModelExtension();
+            string fileName = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(item.ImagePath)) + StringTable.DirectorySeparator() + item.ModelName + (string)Const.D3ISO;
 
             int nModelHandle = m_oGlobalMesh.GenerateModel(fileName);
             // A negative handle means the mesh could not be generated, and null is returned.
@@ -1214,7 +1226,7 @@ namespace caDiy3D
                     string folderName = System.IO.Path.GetDirectoryName(PolygonItem.ImagePath);
                     string fileName = System.IO.Path.GetFileNameWithoutExtension(PolygonItem.ImagePath);
                     // モデルデータ設定
-                    string name = System.IO.Path.Combine(System.IO.Path.GetFileName(folderName), fileName + StringTable.TempModelExtension());
+                    string name = System.IO.Path.Combine(System.IO.Path.GetFileName(folderName), fileName + (string)Const.D3ISO);
                     int nModelHandle = m_oGlobalMesh.GenerateModel(name);
                     if (nModelHandle < 0)
                     {
