@@ -86,7 +86,8 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// ダブルクリック: the object under the pointer is selected and the view zooms to it
+        /// ダブルクリック: the object under the pointer is selected and the view zooms to it; an
+        /// arrow comment opens the comment window with its text instead (OK: OnCommentChanged)
         /// </summary>
         private void CanvasDoubleClick(object sender, WinForms.MouseEventArgs e)
         {
@@ -96,6 +97,14 @@ namespace caDiy3D
             }
             if (ModelSelection(new Point(e.X, glControl.Height - e.Y)))
             {
+                ArrowComment comment = m_SelectedObjects.Count == 1 ? m_SelectedObjects[0] as ArrowComment : null;
+                if (comment != null)
+                {
+                    m_CommentWindow.CommentText = comment.CommentText;
+                    m_CommentWindow.Owner = this;
+                    m_CommentWindow.Show();
+                    return;
+                }
                 OnZoomSelectedClick(sender, new System.Windows.RoutedEventArgs());
             }
         }
