@@ -260,8 +260,6 @@ namespace caDiy3D
         internal MenuItem ContextRotateRightMenuItem;
         internal MenuItem ContextHideMenuItem;
         internal MenuItem ContextPropertiesMenuItem;
-        internal MenuItem ContextMoveUpMenuItem;
-        internal MenuItem ContextMoveDownMenuItem;
         internal Grid PartsListGrid;
         internal CutAggregateList cutSheetScrollViewer;
         internal GridSplitter PartsListSplitter;

@@ -651,6 +651,21 @@ namespace caDiy3D
         internal TextBox InDim1Ct_Y { get { return CutAngleZName; } }
         internal TextBox InDim1Ct_Z { get { return CutAngleXZName; } }
         internal TextBox InDim1Ct_D { get { return CutAngleXZMinusName; } }
+        // 計算機のボタンの欄 (OnCalculatorButtonClick): 各群の並びは上の欄の操作 1～4 の順
+        internal TextBox txtBoxSideDimW { get { return textAABB_Shortest; } }
+        internal TextBox txtBoxSideDimHD { get { return textAABB_Middle; } }
+        internal TextBox txtBoxSideDimDD { get { return textAABB_Longest; } }
+        internal TextBox txtBoxSidePrtD { get { return AabbBoxDzName; } }
+        internal TextBox txtBoxSidePrtH { get { return AabbBoxDyName; } }
+        internal TextBox txtBoxSidePrtW { get { return AabbBoxDxName; } }
+        internal TextBox txtBoxTopDimW { get { return LengthBoxX0Name; } }
+        internal TextBox txtBoxTopDimH { get { return LengthBoxX1Name; } }
+        internal TextBox txtBoxTopDimD { get { return LengthBoxY0Name; } }
+        internal TextBox txtBoxFtDimW { get { return LengthBoxY1Name; } }
+        internal TextBox txtBoxFtDimH { get { return CutAngleYName; } }
+        internal TextBox txtBoxFtDimD { get { return CutAngleZName; } }
+        internal TextBox txtBoxFtPrtReferenceW { get { return CutAngleXZName; } }
+        internal TextBox txtBoxFtPrtReferenceH { get { return CutAngleXZMinusName; } }
         internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
         internal Grid gridMain { get { return grdMAIN; } }
         internal Grid ako { get { return grdMAIN; } }
