@@ -367,6 +367,7 @@ namespace caDiy3D
                 rbtnAutoSnap.IsChecked = m_Settings.AutoSnap;
                 StatusSnapToggle.IsChecked = m_Settings.AutoSnap;
                 rbtnLightFollow.IsChecked = m_Settings.LightFollow;
+                StatusLightToggle.IsChecked = m_Settings.LightFollow;
                 rbtnBalloon.IsChecked = m_Settings.Balloon;
                 rbtnStumpMenu.IsChecked = m_Settings.StumpMenu;
                 InvertWheelCheckBox.IsChecked = m_Settings.InvertWheel;

@@ -378,23 +378,36 @@ namespace caDiy3D
             OnBackgroundModeClick(sender, e);
         }
 
-        /// <summary>光源: 明るさは床の明るさ、向きと追従は設定に渡す</summary>
+        /// <summary>光源: 明るさは床の明るさ。視点に合わせるか (設定の LightFollow) はリボンの光のトグル (rbtnLightFollow) と状態バーのトグル、
+        /// 合わせない光の向きは左・上・右のラジオ (描画が読む)</summary>
         private void LightScrollBar_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             LightLabel.Content = ((int)e.NewValue).ToString();
             floorBright.Value = e.NewValue;
         }
 
+        /// <summary>光の向きを選ぶと、光は視点に合わせず、その向きから差す</summary>
         private void OnLightDirectionClick(object sender, RoutedEventArgs e)
         {
-            settings.LightFollow = sender == LightTopRadio;
+            rbtnLightFollow.IsChecked = StatusLightToggle.IsChecked = settings.LightFollow = false;
             OnRenderRequested(sender, e);
         }
 
+        /// <summary>光を視点に合わせる: リボンと状態バーのトグルは同じ切り替え (閉じるときに保存するのは rbtnLightFollow)</summary>
         private void OnStatusLightClick(object sender, RoutedEventArgs e)
         {
-            settings.LightFollow = ((ToggleButton)sender).IsChecked == true;
+            rbtnLightFollow.IsChecked = StatusLightToggle.IsChecked = settings.LightFollow = ((ToggleButton)sender).IsChecked == true;
             OnRenderRequested(sender, e);
+        }
+
+        /// <summary>シーンの描画モード: 押したトグルのモード (線だけ・面だけ・面と線・面と隠れ線も) をカメラに渡し、ほかのトグルを外す</summary>
+        private void OnSceneDrawModeClick(object sender, RoutedEventArgs e)
+        {
+            ToggleButton[] toggles = { btnViewEdge, btnViewFace, btnViewFaceEdge, btnViewFaceEdgeAll };
+            ModelDrawMode[] modes = { ModelDrawMode.eDrawEdgeOnly, ModelDrawMode.eDrawFaceOnly, ModelDrawMode.eDrawFaceAndEdge, ModelDrawMode.eDrawFaceAndEdgeAll };
+            m_Camera.SceneDrawMode = modes[Array.IndexOf(toggles, sender)];
+            foreach (ToggleButton toggle in toggles) toggle.IsChecked = toggle == sender;
+            Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
         }
 
         private void StatusGridComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -450,6 +463,19 @@ namespace caDiy3D
             m_Camera.dist = Math.Max(ViewCamera.MinDist, size.Length / (2.0 * Math.Tan(m_Camera.fov * Math.PI / 360.0)));
             m_Camera.Position();
             Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
+        }
+
+        /// <summary>
+        /// 上面・下面の視点の向き: 0/90/180/270 度のトグル (上面・下面の視点の時だけ使える) の角度に回す。
+        /// 下面の視点は右回転 (OrthoRotCW) と同じく逆に回る
+        /// </summary>
+        private void OnViewRotationClick(object sender, RoutedEventArgs e)
+        {
+            ToggleButton[] toggles = { tglRot0, tglRot90, tglRot180, tglRot270 };
+            ViewCamera camera = new ViewCamera(m_Camera);
+            camera.theta = Array.IndexOf(toggles, sender) * (camera.phai < 0 ? -90.0 : 90.0);
+            ViewScroll(camera);
+            foreach (ToggleButton toggle in toggles) toggle.IsChecked = toggle == sender;
         }
 
         /// <summary>視点を初期状態に戻す</summary>

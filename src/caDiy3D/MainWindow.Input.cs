@@ -467,7 +467,7 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 移動のスナップ位置: the tip of the dragged arrow (the manipulator's draw location) moved by the snap
+        /// 移動のスナップ位置: the selection's centre with the snap that the release will apply (GetSelectionCenter(true))
         /// </summary>
         private bool GetManipulatorBalloonPos(ref Vector3 pos)
         {
@@ -475,7 +475,7 @@ namespace caDiy3D
             {
                 return false;
             }
-            pos = m_HotButton.DrawLocation() + m_SelectedObjects[0].SnapVector;
+            pos = GetSelectionCenter(true);
             return true;
         }
 

@@ -429,8 +429,11 @@ namespace caDiy3D
         internal RemoteMessageWindow remoteControl { get { return remoteReceiver; } set { remoteReceiver = value; } }
         #endregion
 
-        #region 数値入力の起点 (ysManipLocation)
+        #region 数値入力の起点と軸 (ysManipLocation, drawPlane)
         internal OpenTK.Vector3 mov_LocationVector { get { return ysManipLocation; } set { ysManipLocation = value; } }
+        // 数値入力の軸 (移動の操作 1: Z, 2: Y, 3: X): ホバー (StartNumericInput) と押したときに入り、数値の移動 (MoveSelectedObjects) が読む
+        internal int mov_Operation { get { return drawPlane; } set { drawPlane = value; } }
+        internal int ysManipulateMove_Operation { get { return drawPlane; } set { drawPlane = value; } }
         #endregion
 
         #region 読み込んだオブジェクト (ApplyLoadedObjects)
@@ -610,7 +613,8 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton chkSoundOn { get { return rbtnEffectSound; } }
         internal System.Windows.Controls.Primitives.ToggleButton soundCheckBox { get { return rbtnEffectSound; } }
         internal System.Windows.Controls.Primitives.ToggleButton chkSnap { get { return rbtnAutoSnap; } }
-        internal System.Windows.Controls.Primitives.ToggleButton chkLightEyes { get { return rbtnLightFollow; } }
+        internal System.Windows.Controls.Primitives.ToggleButton rbtnLightFollow { get { return LightToggle; } }
+        internal System.Windows.Controls.Primitives.ToggleButton chkLightEyes { get { return LightToggle; } }
         internal System.Windows.Controls.Primitives.ToggleButton chkSoundDlg { get { return rbtnStumpMenu; } }
         internal System.Windows.Controls.Primitives.ToggleButton moveModeButton { get { return Ribbon_Btn_Move; } }
         internal System.Windows.Controls.Primitives.ToggleButton btnMove { get { return Ribbon_Btn_Move; } }
@@ -700,6 +704,16 @@ namespace caDiy3D
         internal ComboBox cbFontList { get { return pnlPicture_graphFont; } }
         internal ComboBox cbCameraFOV { get { return fovComboBox; } }
         internal System.Windows.Controls.Primitives.ToggleButton toggleTextBillBoard { get { return textBillboard; } }
+        // 上面・下面の視点の向きのトグル (0/90/180/270 度)
+        internal Control btnViewSwitch1 { get { return tglRot0; } }
+        internal Control btnViewSwitch2 { get { return tglRot90; } }
+        internal Control btnViewSwitch3 { get { return tglRot180; } }
+        internal Control btnViewSwitch4 { get { return tglRot270; } }
+        // シーンの描画モード (線だけ・面だけ・面と線・面と隠れ線も)
+        internal System.Windows.Controls.Primitives.ToggleButton toggleWireMesh { get { return btnViewEdge; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleSolid { get { return btnViewFace; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolid { get { return btnViewFaceEdge; } }
+        internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolidHidden { get { return btnViewFaceEdgeAll; } }
         #endregion
     }
 }

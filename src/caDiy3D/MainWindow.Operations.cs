@@ -572,6 +572,18 @@ namespace caDiy3D
             }
             DrawScene(RenderMode.RENDER_SCREEN, myObjects, curCamera, false);
         }
+
+        /// <summary>
+        /// 角の丸めの入力欄で Enter: その角を入力の半径にして、元に戻せるように記録する (長さ・カット角度の欄と同じ)
+        /// </summary>
+        private void OnRoundBoxKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            TextBox aTextBox = sender as TextBox;
+            if (aTextBox == null || e.Key != System.Windows.Input.Key.Return || targetObjects.Count == 0) return;
+            ApplyRoundInput(true, aTextBox);
+            aTextBox.SelectAll();
+            CommitModelState(false);
+        }
         #endregion
 
         #region GL

@@ -77,7 +77,7 @@ namespace caDiy3D
             }
             LoadCameraMatrices(camera, width, height, mode == RenderMode.RENDER_IMAGE);
 
-            // 光源 (follows the eye)
+            // 光源: 視点に合わせる設定 (LightFollow) なら目の方から、そうでなければ光の向きのラジオ (左・上・右) の向きの上から
             GL.Enable(EnableCap.DepthTest);
             GL.DepthFunc(DepthFunction.Lequal);
             GL.Enable(EnableCap.Normalize);
@@ -85,7 +85,9 @@ namespace caDiy3D
             GL.Enable(EnableCap.Light0);
             GL.LightModel(LightModelParameter.LightModelTwoSide, 1);
             Vector3 eye = camera.LookVect();
-            GL.Light(LightName.Light0, LightParameter.Position, new Vector4(-eye.X, -eye.Y, -eye.Z, 0f));
+            bool lightFollow = m_Settings == null || m_Settings.LightFollow;
+            Vector3 fixedLight = new Vector3(LightLeftRadio.IsChecked == true ? -1f : LightRightRadio.IsChecked == true ? 1f : 0f, 1.5f, 0.5f);
+            GL.Light(LightName.Light0, LightParameter.Position, lightFollow ? new Vector4(-eye.X, -eye.Y, -eye.Z, 0f) : new Vector4(fixedLight, 0f));
             GL.Light(LightName.Light0, LightParameter.Ambient, new Color4(0.35f, 0.35f, 0.35f, 1f));
             GL.Enable(EnableCap.Blend);
             GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
@@ -110,7 +112,7 @@ namespace caDiy3D
             }
             if (m_Settings != null && m_Settings.SceneShadowEnabled)
             {
-                DrawShadows(shown, camera);
+                DrawShadows(shown, camera, lightFollow ? new Vector3(-eye.X, 1.5f, -eye.Z) : fixedLight);
             }
 
             // オブジェクト: opaque first, then the transparent ones without writing depth
@@ -180,8 +182,9 @@ namespace caDiy3D
             {
                 DrawViewOverlays(width, height, camera);
                 DrawOverlay(width, height);
-                // 案内 (ホバーの説明・次の操作) とマニピュレーターの値はステータスバーに出す
-                StatusTextBlock.Text = string.IsNullOrEmpty(m_HotButton?.Infomation) ? ysInputKeyMessage : m_HotButton.Infomation;
+                // 案内 (ホバーの説明・次の操作) とマニピュレーターの値はステータスバーに出す。画面のメッセージ
+                // (cmn_Operation_Err: スナップ、入力の誤り、切り取りの案内 ...) があればそれを先に
+                StatusTextBlock.Text = !string.IsNullOrEmpty(cmn_Operation_Err) ? cmn_Operation_Err : string.IsNullOrEmpty(m_HotButton?.Infomation) ? ysInputKeyMessage : m_HotButton.Infomation;
                 if (m_Balloon != null)
                 {
                     m_Balloon.Draw(width, height);
@@ -287,11 +290,11 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 影: each object flattened onto the floor (y = 0) along the light, drawn in a soft grey
+        /// 影: each object flattened onto the floor (y = 0) along the light (towards the light, from above), drawn in a soft grey
         /// </summary>
-        private static void DrawShadows(List<SceneObject> shown, ViewCamera camera)
+        private static void DrawShadows(List<SceneObject> shown, ViewCamera camera, Vector3 light)
         {
-            Vector3 l = -Vector3.Normalize(new Vector3(camera.LookVect().X, -1.5f, camera.LookVect().Z));
+            Vector3 l = Vector3.Normalize(light);
             // 光の向き l (上向き) で y = 0 へ投影する行列
             Matrix4 shadow = new Matrix4(
                 1f, 0f, 0f, 0f,

@@ -289,7 +289,6 @@ namespace caDiy3D
         internal bool mergeOnOpen;
         internal float ModifyMov_ClickRad;
         internal float ModifyRot_ClickAng;
-        internal int mov_Operation;
         internal int nLastHotIndex;
         internal int nPutBit;
         /// <summary>起動引数で渡されたファイルを開く (App.OpenFileName が空でない)</summary>
@@ -322,7 +321,6 @@ namespace caDiy3D
         internal string ysInputKeyMessage;
         internal bool ysInputKeyPushed;
         internal float ysManipulateMove_Move;
-        internal int ysManipulateMove_Operation;
         internal float ysManipulateRot_Move;
         internal bool zm;
         #endregion
@@ -488,10 +486,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton btnViewFaceEdgeAll;
         internal Fluent.Button btnViewOption1;
         internal Fluent.Button btnViewOption2;
-        internal Control btnViewSwitch1;
-        internal Control btnViewSwitch2;
-        internal Control btnViewSwitch3;
-        internal Control btnViewSwitch4;
         internal System.Windows.Controls.Primitives.ToggleButton btnWorkPlane;
         internal Control Button_CopyToClipBoard;
         internal Control Button_LayerMinus;
@@ -837,7 +831,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton rbtnAutoSpeed01;
         internal System.Windows.Controls.Primitives.ToggleButton rbtnAutoSpeed02;
         internal System.Windows.Controls.Primitives.ToggleButton rbtnEffectSound;
-        internal System.Windows.Controls.Primitives.ToggleButton rbtnLightFollow;
         internal System.Windows.Controls.Primitives.ToggleButton rbtnStumpMenu;
         internal ComboBox rdoColorMode;
         internal System.Windows.Shapes.Rectangle rectForeColor;
@@ -1040,19 +1033,15 @@ namespace caDiy3D
         internal TextBox textWidth;
         internal System.Windows.Controls.Primitives.ToggleButton tglMeasure;
         internal System.Windows.Controls.Primitives.ToggleButton tglMeasurePt;
-        internal Control tglRot0;
-        internal Control tglRot180;
-        internal Control tglRot270;
-        internal Control tglRot90;
+        internal System.Windows.Controls.Primitives.ToggleButton tglRot0;
+        internal System.Windows.Controls.Primitives.ToggleButton tglRot180;
+        internal System.Windows.Controls.Primitives.ToggleButton tglRot270;
+        internal System.Windows.Controls.Primitives.ToggleButton tglRot90;
         internal Control tglWillChangeShape;
         internal Control tglWillChangeSize;
         internal System.Windows.Controls.Primitives.ToggleButton toggleButtonEditMode;
         internal System.Windows.Controls.Primitives.ToggleButton toggleButtonMaterialList;
         internal System.Windows.Controls.Primitives.ToggleButton toggleSceneBrightness;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleSolid;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleWireMesh;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolid;
-        internal System.Windows.Controls.Primitives.ToggleButton toggleWireSolidHidden;
         internal Control ToolBarTabModeling;
         internal Control toolCutOut;
         internal Label toolLabel2dWalkingHeight;
