@@ -655,6 +655,11 @@ namespace caDiy3D
         internal TextBox InDim1Ct_Y { get { return CutAngleZName; } }
         internal TextBox InDim1Ct_Z { get { return CutAngleXZName; } }
         internal TextBox InDim1Ct_D { get { return CutAngleXZMinusName; } }
+        // 角の丸めの欄 (角 0～3: 左上・右上・右下・左下) は吹き出しの数値の欄 InDim1Rd_X, _Y, _Z, _D
+        internal TextBox TextEditRound_LU { get { return InDim1Rd_X; } }
+        internal TextBox TextEditRound_RU { get { return InDim1Rd_Y; } }
+        internal TextBox TextEditRound_RD { get { return InDim1Rd_Z; } }
+        internal TextBox TextEditRound_LD { get { return InDim1Rd_D; } }
         internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
         internal Grid gridMain { get { return grdMAIN; } }
         internal Grid ako { get { return grdMAIN; } }

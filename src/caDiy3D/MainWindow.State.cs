@@ -1008,10 +1008,6 @@ namespace caDiy3D
         internal TextBox TexteditProFace;
         internal TextBox TexteditProLeft;
         internal TextBox TexteditProRight;
-        internal TextBox TextEditRound_LD;
-        internal TextBox TextEditRound_LU;
-        internal TextBox TextEditRound_RD;
-        internal TextBox TextEditRound_RU;
         internal TextBox TextEditValueALL;
         internal TextBox textElasticModulus;
         internal TextBox textHeight;

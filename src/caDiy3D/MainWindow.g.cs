@@ -4511,773 +4511,761 @@ namespace caDiy3D {
                     window.TexteditProRight = (TextBox)target;
                     return;
                 case 1239:
-                    window.TextEditRound_LD = (TextBox)target;
-                    return;
-                case 1240:
-                    window.TextEditRound_LU = (TextBox)target;
-                    return;
-                case 1241:
-                    window.TextEditRound_RD = (TextBox)target;
-                    return;
-                case 1242:
-                    window.TextEditRound_RU = (TextBox)target;
-                    return;
-                case 1243:
                     window.TextEditValueALL = (TextBox)target;
                     return;
-                case 1244:
+                case 1240:
                     window.textElasticModulus = (TextBox)target;
                     return;
-                case 1245:
+                case 1241:
                     window.textHeight = (TextBox)target;
                     return;
-                case 1246:
+                case 1242:
                     window.textLength = (TextBox)target;
                     return;
-                case 1247:
+                case 1243:
                     window.textRotate_A = (TextBox)target;
                     return;
-                case 1248:
+                case 1244:
                     window.textRotate_A_Spin = (TextBox)target;
                     return;
-                case 1249:
+                case 1245:
                     window.textRotate_X_Spin = (TextBox)target;
                     return;
-                case 1250:
+                case 1246:
                     window.textRotate_Y_Spin = (TextBox)target;
                     return;
-                case 1251:
+                case 1247:
                     window.textRotate_Z_Spin = (TextBox)target;
                     return;
-                case 1252:
+                case 1248:
                     window.textTonnage = (TextBox)target;
                     return;
-                case 1253:
+                case 1249:
                     window.textWidth = (TextBox)target;
                     return;
-                case 1254:
+                case 1250:
                     window.tglRot0 = (ToggleButton)target;
                     window.tglRot0.Click += window.OnViewRotationClick;
                     return;
-                case 1255:
+                case 1251:
                     window.tglRot180 = (ToggleButton)target;
                     window.tglRot180.Click += window.OnViewRotationClick;
                     return;
-                case 1256:
+                case 1252:
                     window.tglRot270 = (ToggleButton)target;
                     window.tglRot270.Click += window.OnViewRotationClick;
                     return;
-                case 1257:
+                case 1253:
                     window.tglRot90 = (ToggleButton)target;
                     window.tglRot90.Click += window.OnViewRotationClick;
                     return;
-                case 1258:
+                case 1254:
                     window.tglWillChangeShape = (ToggleButton)target;
                     return;
-                case 1259:
+                case 1255:
                     window.tglWillChangeSize = (ToggleButton)target;
                     return;
-                case 1260:
+                case 1256:
                     window.txgPlateMagnificationTopSH = (TextBox)target;
                     return;
-                case 1261:
+                case 1257:
                     window.CalcButtonPlateMagnificationTopSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1262:
+                case 1258:
                     window.txtBoxFtPrtReferenceD = (TextBox)target;
                     return;
-                case 1263:
+                case 1259:
                     window.CalcButtonFtPrtReferenceD = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1264:
+                case 1260:
                     window.txtBoxFtPrtReferenceH = (TextBox)target;
                     return;
-                case 1265:
+                case 1261:
                     window.CalcButtonFtPrtReferenceH = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1266:
+                case 1262:
                     window.txtBoxFtPrtReferenceW = (TextBox)target;
                     return;
-                case 1267:
+                case 1263:
                     window.CalcButtonFtPrtReferenceW = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1268:
+                case 1264:
                     window.txtBoxSidePrtD = (TextBox)target;
                     return;
-                case 1269:
+                case 1265:
                     window.CalcButtonSidePrtD = (Fluent.Button)target;
                     window.CalcButtonSidePrtD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1270:
+                case 1266:
                     window.txtBoxSidePrtH = (TextBox)target;
                     return;
-                case 1271:
+                case 1267:
                     window.CalcButtonSidePrtH = (Fluent.Button)target;
                     window.CalcButtonSidePrtH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1272:
+                case 1268:
                     window.txtBoxSidePrtW = (TextBox)target;
                     return;
-                case 1273:
+                case 1269:
                     window.CalcButtonSidePrtW = (Fluent.Button)target;
                     window.CalcButtonSidePrtW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1274:
+                case 1270:
                     window.txtMousePositionCut = (TextBox)target;
                     return;
-                case 1275:
+                case 1271:
                     ((TextBox)target).MouseWheel += window.OnOffsetTextWheel;
                     return;
-                case 1276:
+                case 1272:
                     window.txtPlateMagnificationSideSH = (TextBox)target;
                     return;
-                case 1277:
+                case 1273:
                     window.CalcButtonPlateMagnificationSideSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationSideSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1278:
+                case 1274:
                     window.txtPlateMagnificationTopSD = (TextBox)target;
                     return;
-                case 1279:
+                case 1275:
                     window.CalcButtonPlateMagnificationTopSD = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1280:
+                case 1276:
                     window.XSize = (TextBox)target;
                     return;
-                case 1281:
+                case 1277:
                     window.ZSize = (TextBox)target;
                     return;
-                case 1282:
+                case 1278:
                     ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
                     return;
-                case 1283:
+                case 1279:
                     ((Fluent.Button)target).Click += window.OnCalculateDeflection;
                     return;
-                case 1284:
+                case 1280:
                     window.TabGroup = (TabItem)target;
                     return;
-                case 1285:
+                case 1281:
                     window.checkBox_GroupCriteria = (CheckBox)target;
                     window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
-                case 1286:
+                case 1282:
                     window.drawToolsGroup = (StackPanel)target;
                     return;
-                case 1287:
+                case 1283:
                     window.editToolsGroup = (StackPanel)target;
                     return;
-                case 1288:
+                case 1284:
                     window.tabCutFigure = (TabItem)target;
                     return;
-                case 1289:
+                case 1285:
                     window.btnCutFigure = (Fluent.Button)target;
                     return;
-                case 1290:
+                case 1286:
                     window.chkCutFrontVisible = (CheckBox)target;
                     return;
-                case 1291:
+                case 1287:
                     window.figureModePanel = (StackPanel)target;
                     return;
-                case 1292:
+                case 1288:
                     window.grpCutFigure = (GroupBox)target;
                     return;
-                case 1293:
+                case 1289:
                     window.menuCuttingList = (ListBox)target;
                     return;
-                case 1294:
+                case 1290:
                     window.menuDeleteNewPage = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnDeleteElementClick;
                     return;
-                case 1295:
+                case 1291:
                     window.menuDownOrder = (MenuItem)target;
                     return;
-                case 1296:
+                case 1292:
                     window.menuListCopyboard = (MenuItem)target;
                     return;
-                case 1297:
+                case 1293:
                     window.menuResize = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnFitSizeClick;
                     return;
-                case 1298:
+                case 1294:
                     window.menuUpOrder = (MenuItem)target;
                     return;
-                case 1299:
+                case 1295:
                     window.pnlCutFigure = (StackPanel)target;
                     return;
-                case 1300:
+                case 1296:
                     window.pnlFigureInfo = (StackPanel)target;
                     return;
-                case 1301:
+                case 1297:
                     window.pnlFigureStatus = (StackPanel)target;
                     return;
-                case 1302:
+                case 1298:
                     window.toolCutOut = (Fluent.Button)target;
                     return;
-                case 1303:
+                case 1299:
                     ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
                     return;
-                case 1304:
+                case 1300:
                     ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
                     return;
-                case 1305:
+                case 1301:
                     window.ribbonTabAddObject = (TabItem)target;
                     return;
-                case 1306:
+                case 1302:
                     window.ControlPanel_HoleModels = (GroupBox)target;
                     return;
-                case 1307:
+                case 1303:
                     window.menuItem_AddObj = (MenuItem)target;
                     return;
-                case 1308:
+                case 1304:
                     window.Ribbon_Btn_MakeGear = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeGear.Click += window.MakeGear;
                     return;
-                case 1309:
+                case 1305:
                     window.Ribbon_Btn_MakeProtractor = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeProtractor.Click += window.MakeProtractor;
                     return;
-                case 1310:
+                case 1306:
                     window.Ribbon_Btn_MakeRack = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeRack.Click += window.MakeRack;
                     return;
-                case 1311:
+                case 1307:
                     window.Ribbon_Btn_MakeReserve = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeReserve.Click += window.MakeReserve;
                     return;
-                case 1312:
+                case 1308:
                     window.Ribbon_Btn_MakeTwisteNut = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeTwisteNut.Click += window.MakeTwisteNut;
                     return;
-                case 1313:
+                case 1309:
                     window.shdShapeMenu = (GroupBox)target;
                     return;
-                case 1314:
+                case 1310:
                     window.shdShapeOperationMenu = (GroupBox)target;
                     return;
-                case 1315:
+                case 1311:
                     window.shdShapeSelectionMenu = (GroupBox)target;
                     return;
-                case 1316:
+                case 1312:
                     window.tbToggleAddObj = (ToggleButton)target;
                     return;
-                case 1317:
+                case 1313:
                     window.tabModeling = (TabItem)target;
                     return;
-                case 1318:
+                case 1314:
                     window.AreaSelect = (ToggleButton)target;
                     window.AreaSelect.Click += window.OnSelectionCheck;
                     return;
-                case 1319:
+                case 1315:
                     window.break1 = (Fluent.Button)target;
                     return;
-                case 1320:
+                case 1316:
                     window.break2 = (Fluent.Button)target;
                     return;
-                case 1321:
+                case 1317:
                     window.breakAll = (Fluent.Button)target;
                     return;
-                case 1322:
+                case 1318:
                     window.btgButtonPriceExceptFromEstimation_Square = (ToggleButton)target;
                     window.btgButtonPriceExceptFromEstimation_Square.Click += window.OnNoAggregateToggleClick;
                     return;
-                case 1323:
+                case 1319:
                     window.btnAppendLine = (Fluent.Button)target;
                     return;
-                case 1324:
+                case 1320:
                     window.btnEditShape = (ToggleButton)target;
                     return;
-                case 1325:
+                case 1321:
                     window.btnLimit01 = (Fluent.Button)target;
                     return;
-                case 1326:
+                case 1322:
                     window.btnLimit02 = (Fluent.Button)target;
                     return;
-                case 1327:
+                case 1323:
                     window.btnLimit03 = (Fluent.Button)target;
                     return;
-                case 1328:
+                case 1324:
                     window.btnLimit04 = (Fluent.Button)target;
                     return;
-                case 1329:
+                case 1325:
                     window.btnLimit05 = (Fluent.Button)target;
                     return;
-                case 1330:
+                case 1326:
                     window.btnLimit06 = (Fluent.Button)target;
                     return;
-                case 1331:
+                case 1327:
                     window.btnLimit07 = (Fluent.Button)target;
                     return;
-                case 1332:
+                case 1328:
                     window.btnLimit08 = (Fluent.Button)target;
                     return;
-                case 1333:
+                case 1329:
                     window.btnLimit09 = (Fluent.Button)target;
                     return;
-                case 1334:
+                case 1330:
                     window.btnLimit10 = (Fluent.Button)target;
                     return;
-                case 1335:
+                case 1331:
                     window.btnLimit11 = (Fluent.Button)target;
                     return;
-                case 1336:
+                case 1332:
                     window.btnLimit12 = (Fluent.Button)target;
                     return;
-                case 1337:
+                case 1333:
                     window.btnLimit13 = (Fluent.Button)target;
                     return;
-                case 1338:
+                case 1334:
                     window.btnLimit14 = (Fluent.Button)target;
                     return;
-                case 1339:
+                case 1335:
                     window.btnLimit15 = (Fluent.Button)target;
                     return;
-                case 1340:
+                case 1336:
                     window.btnLimit16 = (Fluent.Button)target;
                     return;
-                case 1341:
+                case 1337:
                     window.btnLimit17 = (Fluent.Button)target;
                     return;
-                case 1342:
+                case 1338:
                     window.btnLimit18 = (Fluent.Button)target;
                     return;
-                case 1343:
+                case 1339:
                     window.btnLimit19 = (Fluent.Button)target;
                     return;
-                case 1344:
+                case 1340:
                     window.btnLimit20 = (Fluent.Button)target;
                     return;
-                case 1345:
+                case 1341:
                     window.btnLockedOp01 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1346:
+                case 1342:
                     window.btnLockedOp02 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1347:
+                case 1343:
                     window.btnLockedOp03 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1348:
+                case 1344:
                     window.btnLockedOp04 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1349:
+                case 1345:
                     window.btnObjectCol00 = (Fluent.Button)target;
                     window.btnObjectCol00.Click += window.OnApplyColorClick;
                     return;
-                case 1350:
+                case 1346:
                     window.btnObjectCol01 = (Fluent.Button)target;
                     window.btnObjectCol01.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1351:
+                case 1347:
                     window.btnObjectCol02 = (Fluent.Button)target;
                     window.btnObjectCol02.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1352:
+                case 1348:
                     window.btnObjectCol03 = (Fluent.Button)target;
                     window.btnObjectCol03.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1353:
+                case 1349:
                     window.btnSelectMode = (ToggleButton)target;
                     return;
-                case 1354:
+                case 1350:
                     window.btnShapeRotation = (Fluent.Button)target;
                     return;
-                case 1355:
+                case 1351:
                     window.btnUnion = (Fluent.Button)target;
                     window.btnUnion.Tag = global::App.Strings.StringTable.UnionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1356:
+                case 1352:
                     window.checkBox_Dummy = (CheckBox)target;
                     return;
-                case 1357:
+                case 1353:
                     window.cmbMode = (ComboBox)target;
                     return;
-                case 1358:
+                case 1354:
                     window.cog3d = (CheckBox)target;
                     return;
-                case 1359:
+                case 1355:
                     window.imgCopy = (Fluent.Button)target;
                     return;
-                case 1360:
+                case 1356:
                     window.imgLeft90 = (Fluent.Button)target;
                     return;
-                case 1361:
+                case 1357:
                     window.imgRight90 = (Fluent.Button)target;
                     return;
-                case 1362:
+                case 1358:
                     window.imgRotate180 = (Fluent.Button)target;
                     return;
-                case 1363:
+                case 1359:
                     window.imgRotate90 = (Fluent.Button)target;
                     return;
-                case 1364:
+                case 1360:
                     window.modeAggregate = (ToggleButton)target;
                     return;
-                case 1365:
+                case 1361:
                     window.rectObjectColor = (Rectangle)target;
                     return;
-                case 1366:
+                case 1362:
                     window.rectObjectColorOnMenu = (Rectangle)target;
                     return;
-                case 1367:
+                case 1363:
                     window.rectObjectColorOnPanel = (Rectangle)target;
                     return;
-                case 1368:
+                case 1364:
                     window.Ribbon_Btn_A = (Fluent.Button)target;
                     return;
-                case 1369:
+                case 1365:
                     window.Ribbon_Btn_Disp = (Fluent.Button)target;
                     return;
-                case 1370:
+                case 1366:
                     window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
                     return;
-                case 1371:
+                case 1367:
                     window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
                     return;
-                case 1372:
+                case 1368:
                     window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
                     return;
-                case 1373:
+                case 1369:
                     window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
                     return;
-                case 1374:
+                case 1370:
                     window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
                     return;
-                case 1375:
+                case 1371:
                     window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
                     return;
-                case 1376:
+                case 1372:
                     window.Ribbon_LeftAfterButton = (Fluent.Button)target;
                     return;
-                case 1377:
+                case 1373:
                     window.Ribbon_LeftBeforButton = (Fluent.Button)target;
                     return;
-                case 1378:
+                case 1374:
                     window.Ribbon_License = (Fluent.ToggleButton)target;
                     return;
-                case 1379:
+                case 1375:
                     window.Ribbon_Menu_HelpMovie = (Fluent.Button)target;
                     return;
-                case 1380:
+                case 1376:
                     window.Ribbon_MoveObjectAlign = (Fluent.Button)target;
                     return;
-                case 1381:
+                case 1377:
                     window.Ribbon_MoveObjectYRotMinus = (Fluent.Button)target;
                     window.Ribbon_MoveObjectYRotMinus.Click += window.RotPosition_Click_Right;
                     return;
-                case 1382:
+                case 1378:
                     window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
                     window.Ribbon_MoveObjectYRotPlus.Click += window.RotPosition_Click;
                     return;
-                case 1383:
+                case 1379:
                     window.Ribbon_Tgl_Capture = (Fluent.ToggleButton)target;
                     window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
                     return;
-                case 1384:
+                case 1380:
                     window.Ribbon_Tgl_Debug = (Fluent.ToggleButton)target;
                     return;
-                case 1385:
+                case 1381:
                     window.tbtnSubPick = (ToggleButton)target;
                     return;
-                case 1386:
+                case 1382:
                     window.tbtnzoomOut = (ToggleButton)target;
                     return;
-                case 1387:
+                case 1383:
                     window.ToolBarTabModeling = (GroupBox)target;
                     return;
-                case 1388:
+                case 1384:
                     ((Fluent.ToggleButton)target).Click += window.OnSelectRotFixModeClick;
                     return;
-                case 1389:
+                case 1385:
                     ((Fluent.Button)target).Click += window.OnLayObjectsFlatClick;
                     return;
-                case 1390:
+                case 1386:
                     ((Fluent.Button)target).Click += window.OnApplyColorClick;
                     return;
-                case 1391:
+                case 1387:
                     ((Fluent.Button)target).Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1392:
+                case 1388:
                     window.btnGuideLocked1 = (Fluent.Button)target;
                     return;
-                case 1393:
+                case 1389:
                     window.btnGuideLocked2 = (Fluent.Button)target;
                     return;
-                case 1394:
+                case 1390:
                     window.btnLight00 = (Fluent.Button)target;
                     return;
-                case 1395:
+                case 1391:
                     window.btnLight01 = (Fluent.Button)target;
                     return;
-                case 1396:
+                case 1392:
                     window.btnLight02 = (Fluent.Button)target;
                     return;
-                case 1397:
+                case 1393:
                     window.btnLight03 = (Fluent.Button)target;
                     return;
-                case 1398:
+                case 1394:
                     window.btnLightEnable = (Fluent.Button)target;
                     return;
-                case 1399:
+                case 1395:
                     window.btnShowLight = (Fluent.Button)target;
                     return;
-                case 1400:
+                case 1396:
                     window.btnViewEdge = (ToggleButton)target;
                     window.btnViewEdge.Click += window.OnSceneDrawModeClick;
                     return;
-                case 1401:
+                case 1397:
                     window.btnViewFace = (ToggleButton)target;
                     window.btnViewFace.Click += window.OnSceneDrawModeClick;
                     return;
-                case 1402:
+                case 1398:
                     window.btnViewFaceEdge = (ToggleButton)target;
                     window.btnViewFaceEdge.Click += window.OnSceneDrawModeClick;
                     return;
-                case 1403:
+                case 1399:
                     window.btnViewFaceEdgeAll = (ToggleButton)target;
                     window.btnViewFaceEdgeAll.Click += window.OnSceneDrawModeClick;
                     return;
-                case 1404:
+                case 1400:
                     window.btnViewOption1 = (Fluent.Button)target;
                     return;
-                case 1405:
+                case 1401:
                     window.btnViewOption2 = (Fluent.Button)target;
                     return;
-                case 1406:
+                case 1402:
                     window.cb3DView = (CheckBox)target;
                     return;
-                case 1407:
+                case 1403:
                     window.cbBandMode = (ComboBox)target;
                     return;
-                case 1408:
+                case 1404:
                     window.chkCutPlaneFront = (CheckBox)target;
                     return;
-                case 1409:
+                case 1405:
                     window.drawModeComboBox = (ComboBox)target;
                     window.drawModeComboBox.SelectionChanged += window.OnDrawModeSelectionChanged;
                     return;
-                case 1410:
+                case 1406:
                     window.drawStyleComboBox = (ComboBox)target;
                     window.drawStyleComboBox.SelectionChanged += window.OnDrawStyleChanged;
                     return;
-                case 1411:
+                case 1407:
                     window.floorBright = (Slider)target;
                     window.floorBright.ValueChanged += window.OnFloorMainBrightnessChanged;
                     return;
-                case 1412:
+                case 1408:
                     window.floorDiv = (ComboBox)target;
                     window.floorDiv.SelectionChanged += window.OnFloorGridDivChanged;
                     return;
-                case 1413:
+                case 1409:
                     window.floorTreshold = (Slider)target;
                     window.floorTreshold.ValueChanged += window.OnFloorSubBrightnessChanged;
                     return;
-                case 1414:
+                case 1410:
                     window.grid_Separator = (GridSplitter)target;
                     return;
-                case 1415:
+                case 1411:
                     window.guideCheckBox = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnEnabledToggled;
                     return;
-                case 1416:
+                case 1412:
                     window.rbtnAutoSpeed01 = (ToggleButton)target;
                     return;
-                case 1417:
+                case 1413:
                     window.rbtnAutoSpeed02 = (ToggleButton)target;
                     return;
-                case 1418:
+                case 1414:
                     window.rbtnEffectSound = (ToggleButton)target;
                     window.rbtnEffectSound.Click += window.OnMuteToggled;
                     return;
-                case 1419:
+                case 1415:
                     window.rbtnStumpMenu = (ToggleButton)target;
                     return;
-                case 1420:
+                case 1416:
                     window.snapGuide = (CheckBox)target;
                     return;
-                case 1421:
+                case 1417:
                     window.toggleButtonEditMode = (ToggleButton)target;
                     window.toggleButtonEditMode.Click += window.OnPanelToggleClick;
                     return;
-                case 1422:
+                case 1418:
                     window.toggleSceneBrightness = (ToggleButton)target;
                     return;
-                case 1423:
+                case 1419:
                     window.cth = (Expander)target;
                     window.cth.Collapsed += window.OnExpanderCollapsed;
                     window.cth.Expanded += window.OnExpanderExpanded;
                     return;
-                case 1424:
+                case 1420:
                     window.cyr = (Expander)target;
                     window.cyr.Collapsed += window.OnExpanderCollapsed2;
                     window.cyr.Expanded += window.OnExpanderExpanded2;
                     return;
-                case 1425:
+                case 1421:
                     ((Fluent.Button)target).Click += window.StartFullRotation;
                     return;
-                case 1426:
+                case 1422:
                     ((Fluent.Button)target).Click += window.OnResetFloorGridClick;
                     return;
-                case 1427:
+                case 1423:
                     ((Fluent.Button)target).Click += window.OnRenderRequested;
                     return;
-                case 1428:
+                case 1424:
                     window.OptGroup = (TabItem)target;
                     return;
-                case 1429:
+                case 1425:
                     window.abp = (Fluent.Button)target;
                     return;
-                case 1430:
+                case 1426:
                     window.acj = (Image)target;
                     return;
-                case 1431:
+                case 1427:
                     window.aev = (ToggleButton)target;
                     return;
-                case 1432:
+                case 1428:
                     window.aew = (ToggleButton)target;
                     return;
-                case 1433:
+                case 1429:
                     window.aex = (Fluent.Button)target;
                     return;
-                case 1434:
+                case 1430:
                     window.aey = (Fluent.Button)target;
                     return;
-                case 1435:
+                case 1431:
                     window.aez = (Fluent.Button)target;
                     return;
-                case 1436:
+                case 1432:
                     window.afm = (Fluent.DropDownButton)target;
                     return;
-                case 1437:
+                case 1433:
                     window.agi = (Fluent.Button)target;
                     return;
-                case 1438:
+                case 1434:
                     window.agj = (Fluent.Button)target;
                     return;
-                case 1439:
+                case 1435:
                     window.agk = (Fluent.Button)target;
                     return;
-                case 1440:
+                case 1436:
                     window.ahe = (Fluent.Button)target;
                     return;
-                case 1441:
+                case 1437:
                     window.asi = (Fluent.Button)target;
                     return;
-                case 1442:
+                case 1438:
                     window.azn = (Fluent.Button)target;
                     window.azn.Click += window.ToggleLayerColorMode;
                     return;
-                case 1443:
+                case 1439:
                     window.btnEnvironmentInformation = (ToggleButton)target;
                     return;
-                case 1444:
+                case 1440:
                     window.cmbInformationSend = (ComboBox)target;
                     return;
-                case 1445:
+                case 1441:
                     window.grdInformationSend = (Grid)target;
                     return;
-                case 1446:
+                case 1442:
                     window.grdInformationSend2 = (GroupBox)target;
                     return;
-                case 1447:
+                case 1443:
                     window.LbTipsNavi = (TextBlock)target;
                     return;
-                case 1448:
+                case 1444:
                     window.menuItemManual = (MenuItem)target;
                     return;
-                case 1449:
+                case 1445:
                     window.popType = (Popup)target;
                     return;
-                case 1450:
+                case 1446:
                     window.rpwAttention = (Popup)target;
                     return;
-                case 1451:
+                case 1447:
                     window.toolTabInformationSend = (Fluent.Button)target;
                     return;
-                case 1452:
+                case 1448:
                     window.txtAutoPlay = (TextBox)target;
                     return;
-                case 1453:
+                case 1449:
                     window.txtOSVersion = (TextBox)target;
                     return;
-                case 1454:
+                case 1450:
                     window.txtVersionOpenGL = (TextBox)target;
                     return;
-                case 1455:
+                case 1451:
                     ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
                     return;
-                case 1456:
+                case 1452:
                     ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
                     return;
-                case 1457:
+                case 1453:
                     window.bae = (ComboBox)target;
                     return;
-                case 1458:
+                case 1454:
                     window.baf = (ComboBox)target;
                     return;
-                case 1459:
+                case 1455:
                     window.btnWorkPlane = (ToggleButton)target;
                     return;
-                case 1460:
+                case 1456:
                     window.Button_CopyToClipBoard = (Fluent.Button)target;
                     return;
-                case 1461:
+                case 1457:
                     window.Expand_GrpObj = (Expander)target;
                     window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 1462:
+                case 1458:
                     window.expDesignMode = (Expander)target;
                     return;
-                case 1463:
+                case 1459:
                     window.expImageEdit = (Expander)target;
                     return;
-                case 1464:
+                case 1460:
                     window.expLineMode = (Expander)target;
                     return;
-                case 1465:
+                case 1461:
                     window.expNumber = (Expander)target;
                     return;
-                case 1466:
+                case 1462:
                     window.materialEditPanel = (StackPanel)target;
                     return;
-                case 1467:
+                case 1463:
                     window.materialListPanel = (StackPanel)target;
                     return;
-                case 1468:
+                case 1464:
                     window.rdoColorMode = (ComboBox)target;
                     return;
-                case 1469:
+                case 1465:
                     window.tabRightPalette = (StackPanel)target;
                     return;
-                case 1470:
+                case 1466:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1471:
+                case 1467:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1472:
+                case 1468:
                     window.tabItemModel = (TabItem)target;
                     return;
-                case 1473:
+                case 1469:
                     window.objPnlLayout = (TabItem)target;
                     return;
-                case 1474:
+                case 1470:
                     window.Ribbon_Tab_Optimize = (TabItem)target;
                     return;
-                case 1475:
+                case 1471:
                     ((MenuItem)target).Click += window.OnCopyItemClick;
                     return;
-                case 1476:
+                case 1472:
                     ((MenuItem)target).Click += window.OnMaterialDeleteClick;
                     return;
                 }
