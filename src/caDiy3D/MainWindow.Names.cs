@@ -701,5 +701,39 @@ namespace caDiy3D
         internal ComboBox cbCameraFOV { get { return fovComboBox; } }
         internal System.Windows.Controls.Primitives.ToggleButton toggleTextBillBoard { get { return textBillboard; } }
         #endregion
+
+        #region DIY 材料の入力欄 (追加の確かめ mtsInpT3*・色と透明度・つやは DIY タブの欄の別名)
+        internal TextBox mtsInpT3TextBoxThickness { get { return DIYMATPitchText1; } }
+        internal TextBox mtsInpT3TextBoxPitch { get { return DIYMATNameText1; } }
+        internal TextBox mtsInpT3TextBoxHeight { get { return WaveH; } }
+        internal System.Windows.Controls.Slider mtsInpT3SliderTransparency { get { return AxMeshColorSlider; } }
+        internal System.Windows.Controls.Slider mtsInpT3SliderSpecular { get { return MeshColorSpeculerSlider; } }
+        internal System.Windows.Shapes.Rectangle mtsMatColorProLoam { get { return DiyMatColor; } }
+        internal TextBox mtsInpT3TextBoxMeshHeight { get { return WireMeshNameText; } }
+        internal TextBox mtsInpT3TextBoxRodThickness { get { return WireMeshS; } }
+        internal TextBox mtsInpT3TextBoxGrid { get { return WireMeshPitch; } }
+        internal TextBox mtsInpT3TextBoxGauge { get { return WireMeshLength; } }
+        internal System.Windows.Shapes.Rectangle mtsMatColorMesh { get { return WireMeshColor; } }
+        internal TextBox mtsInpT3TextBoxOver { get { return Matetial_H; } }
+        internal TextBox mtsInpT3TextBoxBasis { get { return Matetial_V; } }
+        internal TextBox mtsInpT3TextBoxChannelT { get { return Matetial_D; } }
+        internal TextBox mtsInpT3TextBoxAngleA { get { return Material_pipeH; } }
+        internal TextBox mtsInpT3TextBoxAngleT { get { return Material_pipeD; } }
+        internal TextBox mtsInpT3TextBoxAAngleB { get { return Matetial2_H; } }
+        internal TextBox mtsInpT3TextBoxAAngleA { get { return Matetial2_V; } }
+        internal TextBox mtsInpT3TextBoxAAngleT { get { return Matetial2_D; } }
+        internal TextBox mtsInpT3TextBoxMouldsA { get { return Matetial2_LC_H; } }
+        internal TextBox mtsInpT3TextBoxMouldsB { get { return Matetial2_LC_V; } }
+        internal TextBox mtsInpT3TextBoxMouldsT { get { return Matetial2_LC_D; } }
+        internal TextBox mtsInpT3TextBoxUnequalAngleB { get { return Material2_MG_H; } }
+        internal TextBox mtsInpT3TextBoxUnequalAngleA { get { return Material2_MG_V; } }
+        internal TextBox mtsInpT3TextBoxUnequalT { get { return Material2_MG_D; } }
+        internal TextBox mtsInpT3TextBoxTBarB { get { return Material2_L_H; } }
+        internal TextBox mtsInpT3TextBoxTBarH { get { return Material2_L_V; } }
+        internal TextBox mtsInpT3TextBoxTBarT { get { return Material2_L_D; } }
+        internal TextBox mtsInpT3TextBoxIBeamB { get { return Material2_GS_H; } }
+        internal TextBox mtsInpT3TextBoxIBeamH { get { return Material2_GS_V; } }
+        internal TextBox mtsInpT3TextBoxIBeamT { get { return Material2_GS_D; } }
+        #endregion
     }
 }

@@ -1266,20 +1266,20 @@ namespace caDiy3D {
                     window.WireMeshWidthLabel = (Label)target;
                     return;
                 case 343:
-                    window.WireMeshWidthTextBox = (TextBox)target;
-                    window.WireMeshWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.WireMeshWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.WireMeshNameText = (TextBox)target;
+                    window.WireMeshNameText.MouseEnter += window.OnInputMouseEnter;
+                    window.WireMeshNameText.GotFocus += window.OnTextBoxSelectAll;
+                    window.WireMeshNameText.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 344:
                     window.WireMeshHeightLabel = (Label)target;
                     return;
                 case 345:
-                    window.WireMeshHeightTextBox = (TextBox)target;
-                    window.WireMeshHeightTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.WireMeshHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
-                    window.WireMeshHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.WireMeshS = (TextBox)target;
+                    window.WireMeshS.MouseEnter += window.OnInputMouseEnter;
+                    window.WireMeshS.GotFocus += window.OnTextBoxSelectAll;
+                    window.WireMeshS.TextChanged += window.DiyMaterialInputChanged;
+                    window.WireMeshS.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 346:
                     window.WireMeshSpacingLabel = (Label)target;
@@ -1320,20 +1320,20 @@ namespace caDiy3D {
                     window.WireMeshThicknessLabel = (Label)target;
                     return;
                 case 356:
-                    window.WireMeshThicknessTextBox = (TextBox)target;
-                    window.WireMeshThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.WireMeshThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
-                    window.WireMeshThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.WireMeshLength = (TextBox)target;
+                    window.WireMeshLength.MouseEnter += window.OnInputMouseEnter;
+                    window.WireMeshLength.GotFocus += window.OnTextBoxSelectAll;
+                    window.WireMeshLength.TextChanged += window.DiyMaterialInputChanged;
+                    window.WireMeshLength.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 357:
                     window.WireMeshDiameterLabel = (Label)target;
                     return;
                 case 358:
-                    window.WireMeshDiameterTextBox = (TextBox)target;
-                    window.WireMeshDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.WireMeshDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.WireMeshDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.mtsInpT3TextBoxRodRadius = (TextBox)target;
+                    window.mtsInpT3TextBoxRodRadius.MouseEnter += window.OnInputMouseEnter;
+                    window.mtsInpT3TextBoxRodRadius.GotFocus += window.OnTextBoxSelectAll;
+                    window.mtsInpT3TextBoxRodRadius.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 359:
                     window.DiyColorTab = (TabItem)target;
@@ -1387,44 +1387,44 @@ namespace caDiy3D {
                     window.DiyThicknessLabel = (Label)target;
                     return;
                 case 373:
-                    window.DiyThicknessTextBox = (TextBox)target;
-                    window.DiyThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
-                    window.DiyThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.WaveH = (TextBox)target;
+                    window.WaveH.MouseEnter += window.OnInputMouseEnter;
+                    window.WaveH.GotFocus += window.OnTextBoxSelectAll;
+                    window.WaveH.TextChanged += window.DiyMaterialInputChanged;
+                    window.WaveH.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 374:
                     window.DiyDensityLabel = (Label)target;
                     return;
                 case 375:
-                    window.DiyDensityTextBox = (TextBox)target;
-                    window.DiyDensityTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyDensityTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyDensityTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.mtsInpT3TextBoxDipth = (TextBox)target;
+                    window.mtsInpT3TextBoxDipth.MouseEnter += window.OnInputMouseEnter;
+                    window.mtsInpT3TextBoxDipth.GotFocus += window.OnTextBoxSelectAll;
+                    window.mtsInpT3TextBoxDipth.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 376:
                     window.DiyBoardTab = (TabItem)target;
                     return;
                 case 377:
-                    window.DiyBoardWidthTextBox = (TextBox)target;
-                    window.DiyBoardWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyBoardWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyBoardWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyBoardWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial_H = (TextBox)target;
+                    window.Matetial_H.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial_H.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial_H.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial_H.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 378:
-                    window.DiyBoardHeightTextBox = (TextBox)target;
-                    window.DiyBoardHeightTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyBoardHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyBoardHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyBoardHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial_V = (TextBox)target;
+                    window.Matetial_V.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial_V.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial_V.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial_V.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 379:
-                    window.DiyBoardDepthTextBox = (TextBox)target;
-                    window.DiyBoardDepthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyBoardDepthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyBoardDepthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyBoardDepthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial_D = (TextBox)target;
+                    window.Matetial_D.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial_D.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial_D.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial_D.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 380:
                     window.DiyBoardWidthLabel = (Label)target;
@@ -1439,18 +1439,18 @@ namespace caDiy3D {
                     window.DiySquareTab = (TabItem)target;
                     return;
                 case 384:
-                    window.DiySquareWidthTextBox = (TextBox)target;
-                    window.DiySquareWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiySquareWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiySquareWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiySquareWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material_pipeH = (TextBox)target;
+                    window.Material_pipeH.MouseEnter += window.OnInputMouseEnter;
+                    window.Material_pipeH.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material_pipeH.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material_pipeH.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 385:
-                    window.DiySquareLengthTextBox = (TextBox)target;
-                    window.DiySquareLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiySquareLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiySquareLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiySquareLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material_pipeD = (TextBox)target;
+                    window.Material_pipeD.MouseEnter += window.OnInputMouseEnter;
+                    window.Material_pipeD.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material_pipeD.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material_pipeD.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 386:
                     window.DiySquareWidthLabel = (Label)target;
@@ -1462,25 +1462,25 @@ namespace caDiy3D {
                     window.DiyRoundTab = (TabItem)target;
                     return;
                 case 389:
-                    window.DiyRoundDiameterTextBox = (TextBox)target;
-                    window.DiyRoundDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyRoundDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyRoundDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyRoundDiameterTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial2_H = (TextBox)target;
+                    window.Matetial2_H.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial2_H.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial2_H.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial2_H.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 390:
-                    window.DiyRoundInnerTextBox = (TextBox)target;
-                    window.DiyRoundInnerTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyRoundInnerTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyRoundInnerTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyRoundInnerTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial2_V = (TextBox)target;
+                    window.Matetial2_V.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial2_V.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial2_V.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial2_V.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 391:
-                    window.DiyRoundLengthTextBox = (TextBox)target;
-                    window.DiyRoundLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyRoundLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyRoundLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyRoundLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial2_D = (TextBox)target;
+                    window.Matetial2_D.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial2_D.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial2_D.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial2_D.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 392:
                     window.DiyRoundDiameterLabel = (Label)target;
@@ -1495,25 +1495,25 @@ namespace caDiy3D {
                     window.DiyPipeTab = (TabItem)target;
                     return;
                 case 396:
-                    window.DiyPipeDiameterTextBox = (TextBox)target;
-                    window.DiyPipeDiameterTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyPipeDiameterTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyPipeDiameterTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyPipeDiameterTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial2_LC_H = (TextBox)target;
+                    window.Matetial2_LC_H.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial2_LC_H.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial2_LC_H.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial2_LC_H.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 397:
-                    window.DiyPipeWallTextBox = (TextBox)target;
-                    window.DiyPipeWallTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyPipeWallTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyPipeWallTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyPipeWallTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial2_LC_V = (TextBox)target;
+                    window.Matetial2_LC_V.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial2_LC_V.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial2_LC_V.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial2_LC_V.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 398:
-                    window.DiyPipeLengthTextBox = (TextBox)target;
-                    window.DiyPipeLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyPipeLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyPipeLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyPipeLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Matetial2_LC_D = (TextBox)target;
+                    window.Matetial2_LC_D.MouseEnter += window.OnInputMouseEnter;
+                    window.Matetial2_LC_D.GotFocus += window.OnTextBoxSelectAll;
+                    window.Matetial2_LC_D.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Matetial2_LC_D.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 399:
                     window.DiyPipeDiameterLabel = (Label)target;
@@ -1528,25 +1528,25 @@ namespace caDiy3D {
                     window.DiyAngleTab = (TabItem)target;
                     return;
                 case 403:
-                    window.DiyAngleWidthTextBox = (TextBox)target;
-                    window.DiyAngleWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyAngleWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyAngleWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyAngleWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_MG_H = (TextBox)target;
+                    window.Material2_MG_H.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_MG_H.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_MG_H.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_MG_H.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 404:
-                    window.DiyAngleThicknessTextBox = (TextBox)target;
-                    window.DiyAngleThicknessTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyAngleThicknessTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyAngleThicknessTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyAngleThicknessTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_MG_V = (TextBox)target;
+                    window.Material2_MG_V.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_MG_V.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_MG_V.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_MG_V.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 405:
-                    window.DiyAngleLengthTextBox = (TextBox)target;
-                    window.DiyAngleLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyAngleLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyAngleLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyAngleLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_MG_D = (TextBox)target;
+                    window.Material2_MG_D.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_MG_D.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_MG_D.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_MG_D.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 406:
                     window.DiyAngleWidthLabel = (Label)target;
@@ -1561,25 +1561,25 @@ namespace caDiy3D {
                     window.DiyChannelTab = (TabItem)target;
                     return;
                 case 410:
-                    window.DiyChannelWidthTextBox = (TextBox)target;
-                    window.DiyChannelWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyChannelWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyChannelWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyChannelWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_L_H = (TextBox)target;
+                    window.Material2_L_H.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_L_H.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_L_H.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_L_H.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 411:
-                    window.DiyChannelHeightTextBox = (TextBox)target;
-                    window.DiyChannelHeightTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyChannelHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyChannelHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyChannelHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_L_V = (TextBox)target;
+                    window.Material2_L_V.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_L_V.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_L_V.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_L_V.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 412:
-                    window.DiyChannelLengthTextBox = (TextBox)target;
-                    window.DiyChannelLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyChannelLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyChannelLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyChannelLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_L_D = (TextBox)target;
+                    window.Material2_L_D.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_L_D.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_L_D.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_L_D.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 413:
                     window.DiyChannelWidthLabel = (Label)target;
@@ -1594,25 +1594,25 @@ namespace caDiy3D {
                     window.DiyCustomTab = (TabItem)target;
                     return;
                 case 417:
-                    window.DiyCustomWidthTextBox = (TextBox)target;
-                    window.DiyCustomWidthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyCustomWidthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyCustomWidthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyCustomWidthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_GS_H = (TextBox)target;
+                    window.Material2_GS_H.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_GS_H.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_GS_H.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_GS_H.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 418:
-                    window.DiyCustomHeightTextBox = (TextBox)target;
-                    window.DiyCustomHeightTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyCustomHeightTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyCustomHeightTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyCustomHeightTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_GS_V = (TextBox)target;
+                    window.Material2_GS_V.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_GS_V.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_GS_V.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_GS_V.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 419:
-                    window.DiyCustomLengthTextBox = (TextBox)target;
-                    window.DiyCustomLengthTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyCustomLengthTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyCustomLengthTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
-                    window.DiyCustomLengthTextBox.TextChanged += window.DiyMaterialInputChanged;
+                    window.Material2_GS_D = (TextBox)target;
+                    window.Material2_GS_D.MouseEnter += window.OnInputMouseEnter;
+                    window.Material2_GS_D.GotFocus += window.OnTextBoxSelectAll;
+                    window.Material2_GS_D.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.Material2_GS_D.TextChanged += window.DiyMaterialInputChanged;
                     return;
                 case 420:
                     window.DiyCustomWidthLabel = (Label)target;
@@ -1627,21 +1627,21 @@ namespace caDiy3D {
                     window.DiyCustomUnitLabel = (Label)target;
                     return;
                 case 424:
-                    window.DiyPriceTextBox = (TextBox)target;
-                    window.DiyPriceTextBox.TextChanged += window.DiyMaterialInputChanged;
-                    window.DiyPriceTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyPriceTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyPriceTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.DIYMATPitchText1 = (TextBox)target;
+                    window.DIYMATPitchText1.TextChanged += window.DiyMaterialInputChanged;
+                    window.DIYMATPitchText1.MouseEnter += window.OnInputMouseEnter;
+                    window.DIYMATPitchText1.GotFocus += window.OnTextBoxSelectAll;
+                    window.DIYMATPitchText1.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 425:
                     window.DiyMaterialNameLabel = (Label)target;
                     return;
                 case 426:
-                    window.DiyMaterialNameTextBox = (TextBox)target;
-                    window.DiyMaterialNameTextBox.TextChanged += window.MaterialTextBox_TextChanged;
-                    window.DiyMaterialNameTextBox.MouseEnter += window.OnInputMouseEnter;
-                    window.DiyMaterialNameTextBox.GotFocus += window.OnTextBoxSelectAll;
-                    window.DiyMaterialNameTextBox.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
+                    window.mtsInpT3TextBoxRadius = (TextBox)target;
+                    window.mtsInpT3TextBoxRadius.TextChanged += window.MaterialTextBox_TextChanged;
+                    window.mtsInpT3TextBoxRadius.MouseEnter += window.OnInputMouseEnter;
+                    window.mtsInpT3TextBoxRadius.GotFocus += window.OnTextBoxSelectAll;
+                    window.mtsInpT3TextBoxRadius.PreviewKeyDown += window.DiyTextBox_PreviewKeyDown;
                     return;
                 case 427:
                     window.AddDiyMaterialButton = (Button)target;
@@ -3390,1908 +3390,1731 @@ namespace caDiy3D {
                     window.ClosedSetCount = (TextBox)target;
                     return;
                 case 887:
-                    window.DIYMATPitchText1 = (TextBox)target;
-                    return;
-                case 888:
                     window.DiyMatSetCount = (TextBox)target;
                     return;
-                case 889:
+                case 888:
                     window.mtsInpT3WaveDepth = (Label)target;
                     return;
-                case 890:
+                case 889:
                     window.mtsInpT3WaveHeight = (Label)target;
                     return;
-                case 891:
+                case 890:
                     window.stackPanelDiyMaterial = (StackPanel)target;
                     return;
-                case 892:
+                case 891:
                     window.toggleWireMesh = (ToggleButton)target;
                     return;
-                case 893:
-                    window.WaveH = (TextBox)target;
-                    return;
-                case 894:
-                    window.WireMeshLength = (TextBox)target;
-                    return;
-                case 895:
-                    window.WireMeshNameText = (TextBox)target;
-                    return;
-                case 896:
-                    window.WireMeshS = (TextBox)target;
-                    return;
-                case 897:
+                case 892:
                     window.standardTab = (TabItem)target;
                     return;
-                case 898:
+                case 893:
                     window.BtnMaterialChange = (ToggleButton)target;
                     return;
-                case 899:
+                case 894:
                     window.btnStandardOp01 = (Fluent.Button)target;
                     return;
-                case 900:
+                case 895:
                     window.btnStandardOp02 = (Fluent.Button)target;
                     return;
-                case 901:
+                case 896:
                     window.btnStandardOp03 = (Fluent.Button)target;
                     return;
-                case 902:
+                case 897:
                     window.btnStandardOp04 = (Fluent.Button)target;
                     return;
-                case 903:
+                case 898:
                     window.btnStandardOp05 = (Fluent.Button)target;
                     return;
-                case 904:
+                case 899:
                     window.btnStandardOp06 = (Fluent.Button)target;
                     return;
-                case 905:
+                case 900:
                     window.btnStandardOp07 = (Fluent.Button)target;
                     return;
-                case 906:
+                case 901:
                     window.btnStandardOp08 = (Fluent.Button)target;
                     return;
-                case 907:
+                case 902:
                     window.btnStandardOp09 = (Fluent.Button)target;
                     return;
-                case 908:
+                case 903:
                     window.btnStandardOp10 = (Fluent.Button)target;
                     return;
-                case 909:
+                case 904:
                     window.btnStandardOp11 = (Fluent.Button)target;
                     return;
-                case 910:
+                case 905:
                     window.btnStandardOp12 = (Fluent.Button)target;
                     return;
-                case 911:
+                case 906:
                     window.btnStandardOp13 = (Fluent.Button)target;
                     return;
-                case 912:
+                case 907:
                     window.btnStandardOp14 = (Fluent.Button)target;
                     return;
-                case 913:
+                case 908:
                     window.btnStandardPolygonColor00 = (Fluent.Button)target;
                     return;
-                case 914:
+                case 909:
                     window.btnStandardPolygonColor01 = (Fluent.Button)target;
                     return;
-                case 915:
+                case 910:
                     window.btnStandardPolygonColor02 = (Fluent.Button)target;
                     return;
-                case 916:
+                case 911:
                     window.btnStandardPolygonColor03 = (Fluent.Button)target;
                     return;
-                case 917:
+                case 912:
                     window.cmbElasticMaterial = (ComboBox)target;
                     window.cmbElasticMaterial.SelectionChanged += window.OnSampleTextChanged;
                     return;
-                case 918:
+                case 913:
                     window.expstandardobjectmgr = (Expander)target;
                     return;
-                case 919:
+                case 914:
                     window.expTexture = (Expander)target;
                     return;
-                case 920:
+                case 915:
                     window.gbHistoryMat = (StackPanel)target;
                     return;
-                case 921:
+                case 916:
                     window.grdPolygonAspectAxisSetting = (Grid)target;
                     return;
-                case 922:
+                case 917:
                     window.grdPolygonAspectRatioSetting = (Grid)target;
                     return;
-                case 923:
+                case 918:
                     window.gridSize0_1 = (Grid)target;
                     return;
-                case 924:
+                case 919:
                     window.gridSize0_3 = (Grid)target;
                     return;
-                case 925:
+                case 920:
                     window.gridstandardmode = (Grid)target;
                     return;
-                case 926:
+                case 921:
                     window.gridStandardSize = (Grid)target;
                     return;
-                case 927:
+                case 922:
                     window.imgKamonRightSlider = (ListBox)target;
                     return;
-                case 928:
+                case 923:
                     window.labelName = (Label)target;
                     return;
-                case 929:
+                case 924:
                     window.labelSize2 = (Label)target;
                     return;
-                case 930:
+                case 925:
                     window.lblSpecificGravity = (Label)target;
                     return;
-                case 931:
+                case 926:
                     window.lvHistoryMat = (ListView)target;
                     return;
-                case 932:
+                case 927:
                     window.m_MaterialExpanderWrap = (StackPanel)target;
                     return;
-                case 933:
+                case 928:
                     window.m_MaterialListGrid = (Grid)target;
                     return;
-                case 934:
-                    window.Material2_GS_D = (TextBox)target;
-                    return;
-                case 935:
-                    window.Material2_GS_H = (TextBox)target;
-                    return;
-                case 936:
-                    window.Material2_GS_V = (TextBox)target;
-                    return;
-                case 937:
-                    window.Material2_L_D = (TextBox)target;
-                    return;
-                case 938:
-                    window.Material2_L_H = (TextBox)target;
-                    return;
-                case 939:
-                    window.Material2_L_V = (TextBox)target;
-                    return;
-                case 940:
-                    window.Material2_MG_D = (TextBox)target;
-                    return;
-                case 941:
-                    window.Material2_MG_H = (TextBox)target;
-                    return;
-                case 942:
-                    window.Material2_MG_V = (TextBox)target;
-                    return;
-                case 943:
-                    window.Material_pipeD = (TextBox)target;
-                    return;
-                case 944:
-                    window.Material_pipeH = (TextBox)target;
-                    return;
-                case 945:
+                case 929:
                     window.materialName = (TextBox)target;
                     return;
-                case 946:
+                case 930:
                     window.materialPicker = (Grid)target;
                     return;
-                case 947:
-                    window.Matetial2_D = (TextBox)target;
-                    return;
-                case 948:
-                    window.Matetial2_H = (TextBox)target;
-                    return;
-                case 949:
-                    window.Matetial2_LC_D = (TextBox)target;
-                    return;
-                case 950:
-                    window.Matetial2_LC_H = (TextBox)target;
-                    return;
-                case 951:
-                    window.Matetial2_LC_V = (TextBox)target;
-                    return;
-                case 952:
-                    window.Matetial2_V = (TextBox)target;
-                    return;
-                case 953:
-                    window.Matetial_D = (TextBox)target;
-                    return;
-                case 954:
-                    window.Matetial_H = (TextBox)target;
-                    return;
-                case 955:
-                    window.Matetial_V = (TextBox)target;
-                    return;
-                case 956:
+                case 931:
                     window.ModelMaterialOfRegularPolygon = (StackPanel)target;
                     return;
-                case 957:
+                case 932:
                     window.modelTypePicker = (ComboBox)target;
                     return;
-                case 958:
+                case 933:
                     window.mtsInpT1ChamferStd = (Label)target;
                     return;
-                case 959:
+                case 934:
                     window.mtsInpT1GridStd = (Grid)target;
                     return;
-                case 960:
+                case 935:
                     window.mtsInpT1MarginStd = (Label)target;
                     return;
-                case 961:
+                case 936:
                     window.mtsInpT1MasuStd = (Label)target;
                     return;
-                case 962:
+                case 937:
                     window.mtsInpT3AngleSteelA = (Label)target;
                     return;
-                case 963:
+                case 938:
                     window.mtsInpT3AngleSteelT = (Label)target;
                     return;
-                case 964:
+                case 939:
                     window.mtsInpT3BlockRadius = (Label)target;
                     return;
-                case 965:
+                case 940:
                     window.mtsInpT3BlockThickness = (Label)target;
                     return;
-                case 966:
+                case 941:
                     window.mtsInpT3ChannelSteelA = (Label)target;
                     return;
-                case 967:
+                case 942:
                     window.mtsInpT3ChannelSteelB = (Label)target;
                     return;
-                case 968:
+                case 943:
                     window.mtsInpT3ChannelSteelT = (Label)target;
                     return;
-                case 969:
+                case 944:
                     window.mtsInpT3EqualSteelA = (Label)target;
                     return;
-                case 970:
+                case 945:
                     window.mtsInpT3EqualSteelB = (Label)target;
                     return;
-                case 971:
+                case 946:
                     window.mtsInpT3EqualSteelT = (Label)target;
                     return;
-                case 972:
+                case 947:
                     window.mtsInpT3Gauge2 = (Label)target;
                     return;
-                case 973:
+                case 948:
                     window.mtsInpT3Gauge3 = (Label)target;
                     return;
-                case 974:
+                case 949:
                     window.mtsInpT3Grid = (Label)target;
                     return;
-                case 975:
+                case 950:
                     window.mtsInpT3ISteelB = (Label)target;
                     return;
-                case 976:
+                case 951:
                     window.mtsInpT3ISteelH = (Label)target;
                     return;
-                case 977:
+                case 952:
                     window.mtsInpT3ISteelT = (Label)target;
                     return;
-                case 978:
+                case 953:
                     window.mtsInpT3MeshHeight = (Label)target;
                     return;
-                case 979:
+                case 954:
                     window.mtsInpT3MouldsSteelA = (Label)target;
                     return;
-                case 980:
+                case 955:
                     window.mtsInpT3MouldsSteelB = (Label)target;
                     return;
-                case 981:
+                case 956:
                     window.mtsInpT3MouldsSteelT = (Label)target;
                     return;
-                case 982:
+                case 957:
                     window.mtsInpT3RodRadius = (Label)target;
                     return;
-                case 983:
+                case 958:
                     window.mtsInpT3RodThickness = (Label)target;
                     return;
-                case 984:
-                    window.mtsInpT3SliderSpecular = (Slider)target;
-                    return;
-                case 985:
-                    window.mtsInpT3SliderTransparency = (Slider)target;
-                    return;
-                case 986:
-                    window.mtsInpT3TextBoxAAngleA = (TextBox)target;
-                    return;
-                case 987:
-                    window.mtsInpT3TextBoxAAngleB = (TextBox)target;
-                    return;
-                case 988:
-                    window.mtsInpT3TextBoxAAngleT = (TextBox)target;
-                    return;
-                case 989:
-                    window.mtsInpT3TextBoxAngleA = (TextBox)target;
-                    return;
-                case 990:
-                    window.mtsInpT3TextBoxAngleT = (TextBox)target;
-                    return;
-                case 991:
-                    window.mtsInpT3TextBoxBasis = (TextBox)target;
-                    return;
-                case 992:
-                    window.mtsInpT3TextBoxChannelT = (TextBox)target;
-                    return;
-                case 993:
-                    window.mtsInpT3TextBoxDipth = (TextBox)target;
-                    return;
-                case 994:
-                    window.mtsInpT3TextBoxGauge = (TextBox)target;
-                    return;
-                case 995:
-                    window.mtsInpT3TextBoxGrid = (TextBox)target;
-                    return;
-                case 996:
-                    window.mtsInpT3TextBoxHeight = (TextBox)target;
-                    return;
-                case 997:
-                    window.mtsInpT3TextBoxIBeamB = (TextBox)target;
-                    return;
-                case 998:
-                    window.mtsInpT3TextBoxIBeamH = (TextBox)target;
-                    return;
-                case 999:
-                    window.mtsInpT3TextBoxIBeamT = (TextBox)target;
-                    return;
-                case 1000:
-                    window.mtsInpT3TextBoxMeshHeight = (TextBox)target;
-                    return;
-                case 1001:
-                    window.mtsInpT3TextBoxMouldsA = (TextBox)target;
-                    return;
-                case 1002:
-                    window.mtsInpT3TextBoxMouldsB = (TextBox)target;
-                    return;
-                case 1003:
-                    window.mtsInpT3TextBoxMouldsT = (TextBox)target;
-                    return;
-                case 1004:
-                    window.mtsInpT3TextBoxOver = (TextBox)target;
-                    return;
-                case 1005:
-                    window.mtsInpT3TextBoxPitch = (TextBox)target;
-                    return;
-                case 1006:
-                    window.mtsInpT3TextBoxRadius = (TextBox)target;
-                    return;
-                case 1007:
-                    window.mtsInpT3TextBoxRodRadius = (TextBox)target;
-                    return;
-                case 1008:
-                    window.mtsInpT3TextBoxRodThickness = (TextBox)target;
-                    return;
-                case 1009:
-                    window.mtsInpT3TextBoxTBarB = (TextBox)target;
-                    return;
-                case 1010:
-                    window.mtsInpT3TextBoxTBarH = (TextBox)target;
-                    return;
-                case 1011:
-                    window.mtsInpT3TextBoxTBarT = (TextBox)target;
-                    return;
-                case 1012:
-                    window.mtsInpT3TextBoxThickness = (TextBox)target;
-                    return;
-                case 1013:
-                    window.mtsInpT3TextBoxUnequalAngleA = (TextBox)target;
-                    return;
-                case 1014:
-                    window.mtsInpT3TextBoxUnequalAngleB = (TextBox)target;
-                    return;
-                case 1015:
-                    window.mtsInpT3TextBoxUnequalT = (TextBox)target;
-                    return;
-                case 1016:
+                case 959:
                     window.mtsInpT3TSteelB = (Label)target;
                     return;
-                case 1017:
+                case 960:
                     window.mtsInpT3TSteelH = (Label)target;
                     return;
-                case 1018:
+                case 961:
                     window.mtsInpT3TSteelT = (Label)target;
                     return;
-                case 1019:
+                case 962:
                     window.mtsInpT3UnequalSteelA = (Label)target;
                     return;
-                case 1020:
+                case 963:
                     window.mtsInpT3UnequalSteelB = (Label)target;
                     return;
-                case 1021:
+                case 964:
                     window.mtsInpT3UnequalSteelT = (Label)target;
                     return;
-                case 1022:
+                case 965:
                     window.mtsLblStdH = (Label)target;
                     return;
-                case 1023:
-                    window.mtsMatColorMesh = (Rectangle)target;
-                    return;
-                case 1024:
-                    window.mtsMatColorProLoam = (Rectangle)target;
-                    return;
-                case 1025:
+                case 966:
                     window.mtsnputT1ObjectStd = (Label)target;
                     return;
-                case 1026:
+                case 967:
                     window.mtsnputT2Pitch = (Label)target;
                     return;
-                case 1027:
+                case 968:
                     window.polygonSetBtn = (Fluent.Button)target;
                     return;
-                case 1028:
+                case 969:
                     window.stackPanelCustom = (StackPanel)target;
                     return;
-                case 1029:
+                case 970:
                     window.StandardGroupCombo = (ComboBox)target;
                     window.StandardGroupCombo.SelectionChanged += window.StandardGroupCombo_SelectionChanged;
                     return;
-                case 1030:
+                case 971:
                     window.standardImage = (Image)target;
                     return;
-                case 1031:
+                case 972:
                     window.StandardMateName = (TextBox)target;
                     return;
-                case 1032:
+                case 973:
                     window.standardPartsEntryPanel = (StackPanel)target;
                     return;
-                case 1033:
+                case 974:
                     window.standardPropertyGrid = (Grid)target;
                     return;
-                case 1034:
+                case 975:
                     window.standardTextureComboBox = (ComboBox)target;
                     return;
-                case 1035:
+                case 976:
                     window.tbtnHistoryScratch = (ToggleButton)target;
                     return;
-                case 1036:
+                case 977:
                     window.Texture = (Image)target;
                     return;
-                case 1037:
+                case 978:
                     window.textureComboBox = (ComboBox)target;
                     return;
-                case 1038:
+                case 979:
                     window.toggleButtonMaterialList = (ToggleButton)target;
                     return;
-                case 1039:
+                case 980:
                     window.treeViewCylinderMaterial = (TreeView)target;
                     window.treeViewCylinderMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 1040:
+                case 981:
                     window.treeViewRoundBoardMaterial = (TreeView)target;
                     window.treeViewRoundBoardMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 1041:
+                case 982:
                     window.txtSpecificGravity = (TextBox)target;
                     return;
-                case 1042:
+                case 983:
                     window.UVMap = (Image)target;
                     return;
-                case 1043:
+                case 984:
                     ((Fluent.Button)target).Click += window.OnScaleSettingClick;
                     return;
-                case 1044:
+                case 985:
                     ((Fluent.Button)target).Click += window.OnPlacementSettingClick;
                     return;
-                case 1045:
+                case 986:
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
-                case 1046:
+                case 987:
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
-                case 1047:
+                case 988:
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
-                case 1048:
+                case 989:
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
-                case 1049:
+                case 990:
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
-                case 1050:
+                case 991:
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
-                case 1051:
+                case 992:
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
-                case 1052:
+                case 993:
                     ((Fluent.Button)target).Click += window.OnSelectObjectTabClick;
                     return;
-                case 1053:
+                case 994:
                     ((Fluent.Button)target).Click += window.OnAddMaterialClick;
                     return;
-                case 1054:
+                case 995:
                     window.tab_pos = (TabItem)target;
                     return;
-                case 1055:
+                case 996:
                     window.btnManipulationMove = (Fluent.Button)target;
                     return;
-                case 1056:
+                case 997:
                     window.btnManipulationMoveX = (Fluent.Button)target;
                     return;
-                case 1057:
+                case 998:
                     window.btnManipulationMoveY = (Fluent.Button)target;
                     return;
-                case 1058:
+                case 999:
                     window.btnManipulationRotSpin = (Fluent.Button)target;
                     return;
-                case 1059:
+                case 1000:
                     window.btnManipulationRotX = (Fluent.Button)target;
                     return;
-                case 1060:
+                case 1001:
                     window.btnManipulationRotY = (Fluent.Button)target;
                     return;
-                case 1061:
+                case 1002:
                     window.ManiAxisAbout = (ToggleButton)target;
                     return;
-                case 1062:
+                case 1003:
                     window.MovePositionX_Numeric = (TextBox)target;
                     return;
-                case 1063:
+                case 1004:
                     window.MovePositionX_Slider = (Slider)target;
                     return;
-                case 1064:
+                case 1005:
                     window.MovePositionY_Numeric = (TextBox)target;
                     return;
-                case 1065:
+                case 1006:
                     window.MovePositionY_Slider = (Slider)target;
                     return;
-                case 1066:
+                case 1007:
                     window.MovePositionZ_Numeric = (TextBox)target;
                     return;
-                case 1067:
+                case 1008:
                     window.MovePositionZ_Slider = (Slider)target;
                     return;
-                case 1068:
+                case 1009:
                     window.RotateAngleZ_Slider = (Slider)target;
                     return;
-                case 1069:
+                case 1010:
                     window.objPnlShape = (TabItem)target;
                     return;
-                case 1070:
+                case 1011:
                     window.buttonditRound_LD = (Fluent.Button)target;
                     return;
-                case 1071:
+                case 1012:
                     window.buttonditRound_LU = (Fluent.Button)target;
                     return;
-                case 1072:
+                case 1013:
                     window.buttonditRound_RD = (Fluent.Button)target;
                     return;
-                case 1073:
+                case 1014:
                     window.buttonditRound_RU = (Fluent.Button)target;
                     return;
-                case 1074:
+                case 1015:
                     window.buttonEditManiBack = (Fluent.Button)target;
                     return;
-                case 1075:
+                case 1016:
                     window.buttonEditManiFront = (Fluent.Button)target;
                     return;
-                case 1076:
+                case 1017:
                     window.buttonEditManiLeft = (Fluent.Button)target;
                     return;
-                case 1077:
+                case 1018:
                     window.buttonEditManiRight = (Fluent.Button)target;
                     return;
-                case 1078:
+                case 1019:
                     window.buttonEditSetLength_X = (Fluent.Button)target;
                     return;
-                case 1079:
+                case 1020:
                     window.buttonEditSetLength_Z = (Fluent.Button)target;
                     return;
-                case 1080:
+                case 1021:
                     window.buttonSetLengthX = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1081:
+                case 1022:
                     window.buttonSetLengthZ = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1082:
+                case 1023:
                     window.CalcHwd = (Label)target;
                     return;
-                case 1083:
+                case 1024:
                     window.CalcHwp = (Label)target;
                     return;
-                case 1084:
+                case 1025:
                     window.CalcHwpm = (Label)target;
                     return;
-                case 1085:
+                case 1026:
                     window.CalcHwpo = (Label)target;
                     return;
-                case 1086:
+                case 1027:
                     window.CalcHwt = (Label)target;
                     return;
-                case 1087:
+                case 1028:
                     window.CalcHwtp = (Label)target;
                     return;
-                case 1088:
+                case 1029:
                     window.CalcLwd = (Label)target;
                     return;
-                case 1089:
+                case 1030:
                     window.CalcLwp = (Label)target;
                     return;
-                case 1090:
+                case 1031:
                     window.CalcLwpm = (Label)target;
                     return;
-                case 1091:
+                case 1032:
                     window.CalcLwpo = (Label)target;
                     return;
-                case 1092:
+                case 1033:
                     window.CalcLwt = (Label)target;
                     return;
-                case 1093:
+                case 1034:
                     window.CalcLwtp = (Label)target;
                     return;
-                case 1094:
+                case 1035:
                     window.CalcWdd = (Label)target;
                     return;
-                case 1095:
+                case 1036:
                     window.CalcWdp = (Label)target;
                     return;
-                case 1096:
+                case 1037:
                     window.CalcWdpm = (Label)target;
                     return;
-                case 1097:
+                case 1038:
                     window.CalcWdpo = (Label)target;
                     return;
-                case 1098:
+                case 1039:
                     window.CalcWdt = (Label)target;
                     return;
-                case 1099:
+                case 1040:
                     window.CalcWdtp = (Label)target;
                     return;
-                case 1100:
+                case 1041:
                     window.gb_AdditionalProperty = (GroupBox)target;
                     return;
-                case 1101:
+                case 1042:
                     window.gb_GroupCopy = (GroupBox)target;
                     return;
-                case 1102:
+                case 1043:
                     window.gb_GroupEdit = (GroupBox)target;
                     return;
-                case 1103:
+                case 1044:
                     window.gb_ObjectColorInfo = (GroupBox)target;
                     return;
-                case 1104:
+                case 1045:
                     window.gn_count = (GroupBox)target;
                     return;
-                case 1105:
+                case 1046:
                     window.InDim1Sz_Angle = (TextBox)target;
                     return;
-                case 1106:
+                case 1047:
                     window.infoTisou = (Label)target;
                     return;
-                case 1107:
+                case 1048:
                     window.infoTousou = (Label)target;
                     return;
-                case 1108:
+                case 1049:
                     window.LabelDim1Ct_D = (WrapPanel)target;
                     return;
-                case 1109:
+                case 1050:
                     window.BorderDim1Ct_D = (Border)target;
                     return;
-                case 1110:
+                case 1051:
                     window.CutAngleXZMinusName = (TextBox)target;
                     window.CutAngleXZMinusName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1111:
+                case 1052:
                     window.LabelDim1Ct_X = (WrapPanel)target;
                     return;
-                case 1112:
+                case 1053:
                     window.BorderDim1Ct_X = (Border)target;
                     return;
-                case 1113:
+                case 1054:
                     window.CutAngleYName = (TextBox)target;
                     window.CutAngleYName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1114:
+                case 1055:
                     window.LabelDim1Ct_Y = (WrapPanel)target;
                     return;
-                case 1115:
+                case 1056:
                     window.BorderDim1Ct_Y = (Border)target;
                     return;
-                case 1116:
+                case 1057:
                     window.CutAngleZName = (TextBox)target;
                     window.CutAngleZName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1117:
+                case 1058:
                     window.LabelDim1Ct_Z = (WrapPanel)target;
                     return;
-                case 1118:
+                case 1059:
                     window.BorderDim1Ct_Z = (Border)target;
                     return;
-                case 1119:
+                case 1060:
                     window.CutAngleXZName = (TextBox)target;
                     window.CutAngleXZName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1120:
+                case 1061:
                     window.LabelDim1Mv_X = (WrapPanel)target;
                     return;
-                case 1121:
+                case 1062:
                     window.BorderDim1Mv_X = (Border)target;
                     return;
-                case 1122:
+                case 1063:
                     window.textAABB_Longest = (TextBox)target;
                     window.textAABB_Longest.GotFocus += window.OnValueBoxGotFocus;
                     window.textAABB_Longest.KeyDown += window.OnPositionBoxKeyDown;
                     window.textAABB_Longest.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1123:
+                case 1064:
                     window.LabelDim1Mv_Y = (WrapPanel)target;
                     return;
-                case 1124:
+                case 1065:
                     window.BorderDim1Mv_Y = (Border)target;
                     return;
-                case 1125:
+                case 1066:
                     window.textAABB_Middle = (TextBox)target;
                     window.textAABB_Middle.GotFocus += window.OnValueBoxGotFocus;
                     window.textAABB_Middle.KeyDown += window.OnPositionBoxKeyDown;
                     window.textAABB_Middle.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1126:
+                case 1067:
                     window.LabelDim1Mv_Z = (WrapPanel)target;
                     return;
-                case 1127:
+                case 1068:
                     window.BorderDim1Mv_Z = (Border)target;
                     return;
-                case 1128:
+                case 1069:
                     window.textAABB_Shortest = (TextBox)target;
                     window.textAABB_Shortest.GotFocus += window.OnValueBoxGotFocus;
                     window.textAABB_Shortest.KeyDown += window.OnPositionBoxKeyDown;
                     window.textAABB_Shortest.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1129:
+                case 1070:
                     window.LabelDim1Rd_D = (WrapPanel)target;
                     return;
-                case 1130:
+                case 1071:
                     window.BorderDim1Rd_D = (Border)target;
                     return;
-                case 1131:
+                case 1072:
                     window.InDim1Rd_D = (TextBox)target;
                     window.InDim1Rd_D.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1132:
+                case 1073:
                     window.LabelDim1Rd_X = (WrapPanel)target;
                     return;
-                case 1133:
+                case 1074:
                     window.BorderDim1Rd_X = (Border)target;
                     return;
-                case 1134:
+                case 1075:
                     window.InDim1Rd_X = (TextBox)target;
                     window.InDim1Rd_X.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1135:
+                case 1076:
                     window.LabelDim1Rd_Y = (WrapPanel)target;
                     return;
-                case 1136:
+                case 1077:
                     window.BorderDim1Rd_Y = (Border)target;
                     return;
-                case 1137:
+                case 1078:
                     window.InDim1Rd_Y = (TextBox)target;
                     window.InDim1Rd_Y.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1138:
+                case 1079:
                     window.LabelDim1Rd_Z = (WrapPanel)target;
                     return;
-                case 1139:
+                case 1080:
                     window.BorderDim1Rd_Z = (Border)target;
                     return;
-                case 1140:
+                case 1081:
                     window.InDim1Rd_Z = (TextBox)target;
                     window.InDim1Rd_Z.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1141:
+                case 1082:
                     window.LabelDim1Rf_X = (WrapPanel)target;
                     return;
-                case 1142:
+                case 1083:
                     window.BorderDim1Rf_X = (Border)target;
                     return;
-                case 1143:
+                case 1084:
                     window.AabbBoxDzName = (TextBox)target;
                     window.AabbBoxDzName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1144:
+                case 1085:
                     window.LabelDim1Rf_Y = (WrapPanel)target;
                     return;
-                case 1145:
+                case 1086:
                     window.BorderDim1Rf_Y = (Border)target;
                     return;
-                case 1146:
+                case 1087:
                     window.AabbBoxDyName = (TextBox)target;
                     window.AabbBoxDyName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1147:
+                case 1088:
                     window.LabelDim1Rf_Z = (WrapPanel)target;
                     return;
-                case 1148:
+                case 1089:
                     window.BorderDim1Rf_Z = (Border)target;
                     return;
-                case 1149:
+                case 1090:
                     window.AabbBoxDxName = (TextBox)target;
                     window.AabbBoxDxName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1150:
+                case 1091:
                     window.LabelDim1Sz_H = (WrapPanel)target;
                     return;
-                case 1151:
+                case 1092:
                     window.BorderDim1Sz_H = (Border)target;
                     return;
-                case 1152:
+                case 1093:
                     window.LengthBoxX1Name = (TextBox)target;
                     window.LengthBoxX1Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1153:
+                case 1094:
                     window.LabelDim1Sz_L = (WrapPanel)target;
                     return;
-                case 1154:
+                case 1095:
                     window.BorderDim1Sz_L = (Border)target;
                     return;
-                case 1155:
+                case 1096:
                     window.LengthBoxX0Name = (TextBox)target;
                     window.LengthBoxX0Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1156:
+                case 1097:
                     window.LabelDim1Sz_Rkt = (WrapPanel)target;
                     return;
-                case 1157:
+                case 1098:
                     window.BorderDim1Sz_Rkt = (Border)target;
                     return;
-                case 1158:
+                case 1099:
                     window.LengthBoxY1Name = (TextBox)target;
                     window.LengthBoxY1Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1159:
+                case 1100:
                     window.LabelDim1Sz_W = (WrapPanel)target;
                     return;
-                case 1160:
+                case 1101:
                     window.BorderDim1Sz_W = (Border)target;
                     return;
-                case 1161:
+                case 1102:
                     window.LengthBoxY0Name = (TextBox)target;
                     window.LengthBoxY0Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1162:
+                case 1103:
                     window.lsd_gn_size = (GroupBox)target;
                     return;
-                case 1163:
+                case 1104:
                     window.ntbManipulationMove = (TextBox)target;
                     window.ntbManipulationMove.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1164:
+                case 1105:
                     window.ntbManipulationMoveX = (TextBox)target;
                     window.ntbManipulationMoveX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1165:
+                case 1106:
                     window.ntbManipulationMoveY = (TextBox)target;
                     window.ntbManipulationMoveY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1166:
+                case 1107:
                     window.ntbManipulationRotSpin = (TextBox)target;
                     window.ntbManipulationRotSpin.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1167:
+                case 1108:
                     window.ntbManipulationRotX = (TextBox)target;
                     window.ntbManipulationRotX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1168:
+                case 1109:
                     window.ntbManipulationRotY = (TextBox)target;
                     window.ntbManipulationRotY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1169:
+                case 1110:
                     window.ROUND_H1_CIR = (ToggleButton)target;
                     return;
-                case 1170:
+                case 1111:
                     window.ROUND_H1_SIZE = (TextBox)target;
                     return;
-                case 1171:
+                case 1112:
                     window.ROUND_H1_TRI = (ToggleButton)target;
                     return;
-                case 1172:
+                case 1113:
                     window.ROUND_H2_CIR = (ToggleButton)target;
                     return;
-                case 1173:
+                case 1114:
                     window.ROUND_H2_SIZE = (TextBox)target;
                     return;
-                case 1174:
+                case 1115:
                     window.ROUND_H2_TRI = (ToggleButton)target;
                     return;
-                case 1175:
+                case 1116:
                     window.ROUND_L1_CIR = (ToggleButton)target;
                     return;
-                case 1176:
+                case 1117:
                     window.ROUND_L1_SIZE = (TextBox)target;
                     return;
-                case 1177:
+                case 1118:
                     window.ROUND_L1_TRI = (ToggleButton)target;
                     return;
-                case 1178:
+                case 1119:
                     window.ROUND_L2_CIR = (ToggleButton)target;
                     return;
-                case 1179:
+                case 1120:
                     window.ROUND_L2_SIZE = (TextBox)target;
                     return;
-                case 1180:
+                case 1121:
                     window.ROUND_L2_TRI = (ToggleButton)target;
                     return;
-                case 1181:
+                case 1122:
                     window.set_x1_Dn = (Fluent.Button)target;
                     window.set_x1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1182:
+                case 1123:
                     window.set_x1_DnEx = (Fluent.Button)target;
                     window.set_x1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1183:
+                case 1124:
                     window.set_x1_ex = (TextBox)target;
                     return;
-                case 1184:
+                case 1125:
                     window.set_x1_Operation = (TextBox)target;
                     return;
-                case 1185:
+                case 1126:
                     window.set_x1_Up = (Fluent.Button)target;
                     window.set_x1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1186:
+                case 1127:
                     window.set_x2 = (TextBox)target;
                     window.set_x2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1187:
+                case 1128:
                     window.set_x2_Dn = (Fluent.Button)target;
                     window.set_x2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1188:
+                case 1129:
                     window.set_x2_DnEx = (Fluent.Button)target;
                     window.set_x2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1189:
+                case 1130:
                     window.set_x2_Operation = (TextBox)target;
                     return;
-                case 1190:
+                case 1131:
                     window.set_x2_Up = (Fluent.Button)target;
                     window.set_x2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1191:
+                case 1132:
                     window.set_y1_Dn = (Fluent.Button)target;
                     window.set_y1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1192:
+                case 1133:
                     window.set_y1_DnEx = (Fluent.Button)target;
                     window.set_y1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1193:
+                case 1134:
                     window.set_y1_ex = (TextBox)target;
                     return;
-                case 1194:
+                case 1135:
                     window.set_y1_Operation = (TextBox)target;
                     return;
-                case 1195:
+                case 1136:
                     window.set_y1_Up = (Fluent.Button)target;
                     window.set_y1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1196:
+                case 1137:
                     window.set_y2 = (TextBox)target;
                     window.set_y2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1197:
+                case 1138:
                     window.set_y2_Dn = (Fluent.Button)target;
                     window.set_y2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1198:
+                case 1139:
                     window.set_y2_DnEx = (Fluent.Button)target;
                     window.set_y2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1199:
+                case 1140:
                     window.set_y2_ex = (TextBox)target;
                     return;
-                case 1200:
+                case 1141:
                     window.set_y2_Operation = (TextBox)target;
                     return;
-                case 1201:
+                case 1142:
                     window.set_y2_Up = (Fluent.Button)target;
                     window.set_y2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1202:
+                case 1143:
                     window.set_z1_Dn = (Fluent.Button)target;
                     window.set_z1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1203:
+                case 1144:
                     window.set_z1_DnEx = (Fluent.Button)target;
                     window.set_z1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1204:
+                case 1145:
                     window.set_z1_Operation = (TextBox)target;
                     return;
-                case 1205:
+                case 1146:
                     window.set_z1_Up = (Fluent.Button)target;
                     window.set_z1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1206:
+                case 1147:
                     window.set_z2 = (TextBox)target;
                     window.set_z2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1207:
+                case 1148:
                     window.set_z2_Dn = (Fluent.Button)target;
                     window.set_z2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1208:
+                case 1149:
                     window.set_z2_DnEx = (Fluent.Button)target;
                     window.set_z2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1209:
+                case 1150:
                     window.set_z2_ex = (TextBox)target;
                     return;
-                case 1210:
+                case 1151:
                     window.set_z2_Operation = (TextBox)target;
                     return;
-                case 1211:
+                case 1152:
                     window.set_z2_Up = (Fluent.Button)target;
                     window.set_z2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1212:
+                case 1153:
                     window.textAABB_Longest_Spin = (TextBox)target;
                     return;
-                case 1213:
+                case 1154:
                     window.textAABB_Middle_Spin = (TextBox)target;
                     return;
-                case 1214:
+                case 1155:
                     window.textAABB_Shortest_Spin = (TextBox)target;
                     return;
-                case 1215:
+                case 1156:
                     window.textAABB_X0_Spin = (TextBox)target;
                     return;
-                case 1216:
+                case 1157:
                     window.textAABB_X1_Spin = (TextBox)target;
                     return;
-                case 1217:
+                case 1158:
                     window.textAABB_Y0_Spin = (TextBox)target;
                     return;
-                case 1218:
+                case 1159:
                     window.textAABB_Y1_Spin = (TextBox)target;
                     return;
-                case 1219:
+                case 1160:
                     window.TextBox1 = (TextBox)target;
                     return;
-                case 1220:
+                case 1161:
                     window.TextBox17 = (TextBox)target;
                     return;
-                case 1221:
+                case 1162:
                     window.TextBox19 = (TextBox)target;
                     return;
-                case 1222:
+                case 1163:
                     window.TextBox2 = (TextBox)target;
                     return;
-                case 1223:
+                case 1164:
                     window.TextBox21 = (TextBox)target;
                     return;
-                case 1224:
+                case 1165:
                     window.TextBox26 = (TextBox)target;
                     return;
-                case 1225:
+                case 1166:
                     window.TextBox3 = (TextBox)target;
                     return;
-                case 1226:
+                case 1167:
                     window.TextBox4 = (TextBox)target;
                     return;
-                case 1227:
+                case 1168:
                     window.TextBox5 = (TextBox)target;
                     return;
-                case 1228:
+                case 1169:
                     window.TextBox6 = (TextBox)target;
                     return;
-                case 1229:
+                case 1170:
                     window.textbox_ObjectDepth = (TextBox)target;
                     return;
-                case 1230:
+                case 1171:
                     window.textbox_ObjectHeight = (TextBox)target;
                     return;
-                case 1231:
+                case 1172:
                     window.textbox_ObjectLength = (TextBox)target;
                     return;
-                case 1232:
+                case 1173:
                     window.textBoxDepth = (TextBox)target;
                     return;
-                case 1233:
+                case 1174:
                     window.textBoxLength = (TextBox)target;
                     return;
-                case 1234:
+                case 1175:
                     window.textBoxPrice = (TextBox)target;
                     return;
-                case 1235:
+                case 1176:
                     window.textBoxThickness = (TextBox)target;
                     return;
-                case 1236:
+                case 1177:
                     window.textBoxWeight = (TextBox)target;
                     return;
-                case 1237:
+                case 1178:
                     window.textCutAngle_0_XZ_Spin = (TextBox)target;
                     return;
-                case 1238:
+                case 1179:
                     window.textCutAngle_0_Y_Spin = (TextBox)target;
                     return;
-                case 1239:
+                case 1180:
                     window.textCutAngle_0_Z_Spin = (TextBox)target;
                     return;
-                case 1240:
+                case 1181:
                     window.TexteditProBack = (TextBox)target;
                     return;
-                case 1241:
+                case 1182:
                     window.TexteditProFace = (TextBox)target;
                     return;
-                case 1242:
+                case 1183:
                     window.TexteditProLeft = (TextBox)target;
                     return;
-                case 1243:
+                case 1184:
                     window.TexteditProRight = (TextBox)target;
                     return;
-                case 1244:
+                case 1185:
                     window.TextEditRound_LD = (TextBox)target;
                     return;
-                case 1245:
+                case 1186:
                     window.TextEditRound_LU = (TextBox)target;
                     return;
-                case 1246:
+                case 1187:
                     window.TextEditRound_RD = (TextBox)target;
                     return;
-                case 1247:
+                case 1188:
                     window.TextEditRound_RU = (TextBox)target;
                     return;
-                case 1248:
+                case 1189:
                     window.TextEditValueALL = (TextBox)target;
                     return;
-                case 1249:
+                case 1190:
                     window.textElasticModulus = (TextBox)target;
                     return;
-                case 1250:
+                case 1191:
                     window.textHeight = (TextBox)target;
                     return;
-                case 1251:
+                case 1192:
                     window.textLength = (TextBox)target;
                     return;
-                case 1252:
+                case 1193:
                     window.textRotate_A = (TextBox)target;
                     return;
-                case 1253:
+                case 1194:
                     window.textRotate_A_Spin = (TextBox)target;
                     return;
-                case 1254:
+                case 1195:
                     window.textRotate_X_Spin = (TextBox)target;
                     return;
-                case 1255:
+                case 1196:
                     window.textRotate_Y_Spin = (TextBox)target;
                     return;
-                case 1256:
+                case 1197:
                     window.textRotate_Z_Spin = (TextBox)target;
                     return;
-                case 1257:
+                case 1198:
                     window.textTonnage = (TextBox)target;
                     return;
-                case 1258:
+                case 1199:
                     window.textWidth = (TextBox)target;
                     return;
-                case 1259:
+                case 1200:
                     window.tglRot0 = (ToggleButton)target;
                     return;
-                case 1260:
+                case 1201:
                     window.tglRot180 = (ToggleButton)target;
                     return;
-                case 1261:
+                case 1202:
                     window.tglRot270 = (ToggleButton)target;
                     return;
-                case 1262:
+                case 1203:
                     window.tglRot90 = (ToggleButton)target;
                     return;
-                case 1263:
+                case 1204:
                     window.tglWillChangeShape = (ToggleButton)target;
                     return;
-                case 1264:
+                case 1205:
                     window.tglWillChangeSize = (ToggleButton)target;
                     return;
-                case 1265:
+                case 1206:
                     window.txgPlateMagnificationTopSH = (TextBox)target;
                     return;
-                case 1266:
+                case 1207:
                     window.CalcButtonPlateMagnificationTopSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1267:
+                case 1208:
                     window.txtBoxFtPrtReferenceD = (TextBox)target;
                     return;
-                case 1268:
+                case 1209:
                     window.CalcButtonFtPrtReferenceD = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1269:
+                case 1210:
                     window.txtBoxFtPrtReferenceH = (TextBox)target;
                     return;
-                case 1270:
+                case 1211:
                     window.CalcButtonFtPrtReferenceH = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1271:
+                case 1212:
                     window.txtBoxFtPrtReferenceW = (TextBox)target;
                     return;
-                case 1272:
+                case 1213:
                     window.CalcButtonFtPrtReferenceW = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1273:
+                case 1214:
                     window.txtBoxSidePrtD = (TextBox)target;
                     return;
-                case 1274:
+                case 1215:
                     window.CalcButtonSidePrtD = (Fluent.Button)target;
                     window.CalcButtonSidePrtD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1275:
+                case 1216:
                     window.txtBoxSidePrtH = (TextBox)target;
                     return;
-                case 1276:
+                case 1217:
                     window.CalcButtonSidePrtH = (Fluent.Button)target;
                     window.CalcButtonSidePrtH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1277:
+                case 1218:
                     window.txtBoxSidePrtW = (TextBox)target;
                     return;
-                case 1278:
+                case 1219:
                     window.CalcButtonSidePrtW = (Fluent.Button)target;
                     window.CalcButtonSidePrtW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1279:
+                case 1220:
                     window.txtMousePositionCut = (TextBox)target;
                     return;
-                case 1280:
+                case 1221:
                     ((TextBox)target).MouseWheel += window.OnOffsetTextWheel;
                     return;
-                case 1281:
+                case 1222:
                     window.txtPlateMagnificationSideSH = (TextBox)target;
                     return;
-                case 1282:
+                case 1223:
                     window.CalcButtonPlateMagnificationSideSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationSideSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1283:
+                case 1224:
                     window.txtPlateMagnificationTopSD = (TextBox)target;
                     return;
-                case 1284:
+                case 1225:
                     window.CalcButtonPlateMagnificationTopSD = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1285:
+                case 1226:
                     window.XSize = (TextBox)target;
                     return;
-                case 1286:
+                case 1227:
                     window.ZSize = (TextBox)target;
                     return;
-                case 1287:
+                case 1228:
                     ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
                     return;
-                case 1288:
+                case 1229:
                     ((Fluent.Button)target).Click += window.OnCalculateDeflection;
                     return;
-                case 1289:
+                case 1230:
                     window.TabGroup = (TabItem)target;
                     return;
-                case 1290:
+                case 1231:
                     window.checkBox_GroupCriteria = (CheckBox)target;
                     window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
-                case 1291:
+                case 1232:
                     window.drawToolsGroup = (StackPanel)target;
                     return;
-                case 1292:
+                case 1233:
                     window.editToolsGroup = (StackPanel)target;
                     return;
-                case 1293:
+                case 1234:
                     window.tabCutFigure = (TabItem)target;
                     return;
-                case 1294:
+                case 1235:
                     window.btnCutFigure = (Fluent.Button)target;
                     return;
-                case 1295:
+                case 1236:
                     window.chkCutFrontVisible = (CheckBox)target;
                     return;
-                case 1296:
+                case 1237:
                     window.figureModePanel = (StackPanel)target;
                     return;
-                case 1297:
+                case 1238:
                     window.grpCutFigure = (GroupBox)target;
                     return;
-                case 1298:
+                case 1239:
                     window.menuCuttingList = (ListBox)target;
                     return;
-                case 1299:
+                case 1240:
                     window.menuDeleteNewPage = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnDeleteElementClick;
                     return;
-                case 1300:
+                case 1241:
                     window.menuDownOrder = (MenuItem)target;
                     return;
-                case 1301:
+                case 1242:
                     window.menuListCopyboard = (MenuItem)target;
                     return;
-                case 1302:
+                case 1243:
                     window.menuResize = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnFitSizeClick;
                     return;
-                case 1303:
+                case 1244:
                     window.menuUpOrder = (MenuItem)target;
                     return;
-                case 1304:
+                case 1245:
                     window.pnlCutFigure = (StackPanel)target;
                     return;
-                case 1305:
+                case 1246:
                     window.pnlFigureInfo = (StackPanel)target;
                     return;
-                case 1306:
+                case 1247:
                     window.pnlFigureStatus = (StackPanel)target;
                     return;
-                case 1307:
+                case 1248:
                     window.toolCutOut = (Fluent.Button)target;
                     return;
-                case 1308:
+                case 1249:
                     ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
                     return;
-                case 1309:
+                case 1250:
                     ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
                     return;
-                case 1310:
+                case 1251:
                     window.ribbonTabAddObject = (TabItem)target;
                     return;
-                case 1311:
+                case 1252:
                     window.ControlPanel_HoleModels = (GroupBox)target;
                     return;
-                case 1312:
+                case 1253:
                     window.menuItem_AddObj = (MenuItem)target;
                     return;
-                case 1313:
+                case 1254:
                     window.Ribbon_Btn_MakeGear = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeGear.Click += window.MakeGear;
                     return;
-                case 1314:
+                case 1255:
                     window.Ribbon_Btn_MakeProtractor = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeProtractor.Click += window.MakeProtractor;
                     return;
-                case 1315:
+                case 1256:
                     window.Ribbon_Btn_MakeRack = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeRack.Click += window.MakeRack;
                     return;
-                case 1316:
+                case 1257:
                     window.Ribbon_Btn_MakeReserve = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeReserve.Click += window.MakeReserve;
                     return;
-                case 1317:
+                case 1258:
                     window.Ribbon_Btn_MakeTwisteNut = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeTwisteNut.Click += window.MakeTwisteNut;
                     return;
-                case 1318:
+                case 1259:
                     window.shdShapeMenu = (GroupBox)target;
                     return;
-                case 1319:
+                case 1260:
                     window.shdShapeOperationMenu = (GroupBox)target;
                     return;
-                case 1320:
+                case 1261:
                     window.shdShapeSelectionMenu = (GroupBox)target;
                     return;
-                case 1321:
+                case 1262:
                     window.tbToggleAddObj = (ToggleButton)target;
                     return;
-                case 1322:
+                case 1263:
                     window.tabModeling = (TabItem)target;
                     return;
-                case 1323:
+                case 1264:
                     window.AreaSelect = (ToggleButton)target;
                     window.AreaSelect.Click += window.OnSelectionCheck;
                     return;
-                case 1324:
+                case 1265:
                     window.break1 = (Fluent.Button)target;
                     return;
-                case 1325:
+                case 1266:
                     window.break2 = (Fluent.Button)target;
                     return;
-                case 1326:
+                case 1267:
                     window.breakAll = (Fluent.Button)target;
                     return;
-                case 1327:
+                case 1268:
                     window.btgButtonPriceExceptFromEstimation_Square = (ToggleButton)target;
                     window.btgButtonPriceExceptFromEstimation_Square.Click += window.OnNoAggregateToggleClick;
                     return;
-                case 1328:
+                case 1269:
                     window.btnAppendLine = (Fluent.Button)target;
                     return;
-                case 1329:
+                case 1270:
                     window.btnEditShape = (ToggleButton)target;
                     return;
-                case 1330:
+                case 1271:
                     window.btnLimit01 = (Fluent.Button)target;
                     return;
-                case 1331:
+                case 1272:
                     window.btnLimit02 = (Fluent.Button)target;
                     return;
-                case 1332:
+                case 1273:
                     window.btnLimit03 = (Fluent.Button)target;
                     return;
-                case 1333:
+                case 1274:
                     window.btnLimit04 = (Fluent.Button)target;
                     return;
-                case 1334:
+                case 1275:
                     window.btnLimit05 = (Fluent.Button)target;
                     return;
-                case 1335:
+                case 1276:
                     window.btnLimit06 = (Fluent.Button)target;
                     return;
-                case 1336:
+                case 1277:
                     window.btnLimit07 = (Fluent.Button)target;
                     return;
-                case 1337:
+                case 1278:
                     window.btnLimit08 = (Fluent.Button)target;
                     return;
-                case 1338:
+                case 1279:
                     window.btnLimit09 = (Fluent.Button)target;
                     return;
-                case 1339:
+                case 1280:
                     window.btnLimit10 = (Fluent.Button)target;
                     return;
-                case 1340:
+                case 1281:
                     window.btnLimit11 = (Fluent.Button)target;
                     return;
-                case 1341:
+                case 1282:
                     window.btnLimit12 = (Fluent.Button)target;
                     return;
-                case 1342:
+                case 1283:
                     window.btnLimit13 = (Fluent.Button)target;
                     return;
-                case 1343:
+                case 1284:
                     window.btnLimit14 = (Fluent.Button)target;
                     return;
-                case 1344:
+                case 1285:
                     window.btnLimit15 = (Fluent.Button)target;
                     return;
-                case 1345:
+                case 1286:
                     window.btnLimit16 = (Fluent.Button)target;
                     return;
-                case 1346:
+                case 1287:
                     window.btnLimit17 = (Fluent.Button)target;
                     return;
-                case 1347:
+                case 1288:
                     window.btnLimit18 = (Fluent.Button)target;
                     return;
-                case 1348:
+                case 1289:
                     window.btnLimit19 = (Fluent.Button)target;
                     return;
-                case 1349:
+                case 1290:
                     window.btnLimit20 = (Fluent.Button)target;
                     return;
-                case 1350:
+                case 1291:
                     window.btnLockedOp01 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1351:
+                case 1292:
                     window.btnLockedOp02 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1352:
+                case 1293:
                     window.btnLockedOp03 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1353:
+                case 1294:
                     window.btnLockedOp04 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1354:
+                case 1295:
                     window.btnObjectCol00 = (Fluent.Button)target;
                     window.btnObjectCol00.Click += window.OnApplyColorClick;
                     return;
-                case 1355:
+                case 1296:
                     window.btnObjectCol01 = (Fluent.Button)target;
                     window.btnObjectCol01.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1356:
+                case 1297:
                     window.btnObjectCol02 = (Fluent.Button)target;
                     window.btnObjectCol02.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1357:
+                case 1298:
                     window.btnObjectCol03 = (Fluent.Button)target;
                     window.btnObjectCol03.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1358:
+                case 1299:
                     window.btnSelectMode = (ToggleButton)target;
                     return;
-                case 1359:
+                case 1300:
                     window.btnShapeRotation = (Fluent.Button)target;
                     return;
-                case 1360:
+                case 1301:
                     window.btnUnion = (Fluent.Button)target;
                     window.btnUnion.Tag = global::App.Strings.StringTable.UnionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1361:
+                case 1302:
                     window.checkBox_Dummy = (CheckBox)target;
                     return;
-                case 1362:
+                case 1303:
                     window.cmbMode = (ComboBox)target;
                     return;
-                case 1363:
+                case 1304:
                     window.cog3d = (CheckBox)target;
                     return;
-                case 1364:
+                case 1305:
                     window.imgCopy = (Fluent.Button)target;
                     return;
-                case 1365:
+                case 1306:
                     window.imgLeft90 = (Fluent.Button)target;
                     return;
-                case 1366:
+                case 1307:
                     window.imgRight90 = (Fluent.Button)target;
                     return;
-                case 1367:
+                case 1308:
                     window.imgRotate180 = (Fluent.Button)target;
                     return;
-                case 1368:
+                case 1309:
                     window.imgRotate90 = (Fluent.Button)target;
                     return;
-                case 1369:
+                case 1310:
                     window.modeAggregate = (ToggleButton)target;
                     return;
-                case 1370:
+                case 1311:
                     window.rectObjectColor = (Rectangle)target;
                     return;
-                case 1371:
+                case 1312:
                     window.rectObjectColorOnMenu = (Rectangle)target;
                     return;
-                case 1372:
+                case 1313:
                     window.rectObjectColorOnPanel = (Rectangle)target;
                     return;
-                case 1373:
+                case 1314:
                     window.Ribbon_Btn_A = (Fluent.Button)target;
                     return;
-                case 1374:
+                case 1315:
                     window.Ribbon_Btn_Disp = (Fluent.Button)target;
                     return;
-                case 1375:
+                case 1316:
                     window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
                     return;
-                case 1376:
+                case 1317:
                     window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
                     return;
-                case 1377:
+                case 1318:
                     window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
                     return;
-                case 1378:
+                case 1319:
                     window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
                     return;
-                case 1379:
+                case 1320:
                     window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
                     return;
-                case 1380:
+                case 1321:
                     window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
                     return;
-                case 1381:
+                case 1322:
                     window.Ribbon_LeftAfterButton = (Fluent.Button)target;
                     return;
-                case 1382:
+                case 1323:
                     window.Ribbon_LeftBeforButton = (Fluent.Button)target;
                     return;
-                case 1383:
+                case 1324:
                     window.Ribbon_License = (Fluent.ToggleButton)target;
                     return;
-                case 1384:
+                case 1325:
                     window.Ribbon_Menu_HelpMovie = (Fluent.Button)target;
                     return;
-                case 1385:
+                case 1326:
                     window.Ribbon_MoveObjectAlign = (Fluent.Button)target;
                     return;
-                case 1386:
+                case 1327:
                     window.Ribbon_MoveObjectYRotMinus = (Fluent.Button)target;
                     window.Ribbon_MoveObjectYRotMinus.Click += window.RotPosition_Click_Right;
                     return;
-                case 1387:
+                case 1328:
                     window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
                     window.Ribbon_MoveObjectYRotPlus.Click += window.RotPosition_Click;
                     return;
-                case 1388:
+                case 1329:
                     window.Ribbon_Tgl_Capture = (Fluent.ToggleButton)target;
                     window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
                     return;
-                case 1389:
+                case 1330:
                     window.Ribbon_Tgl_Debug = (Fluent.ToggleButton)target;
                     return;
-                case 1390:
+                case 1331:
                     window.tbtnSubPick = (ToggleButton)target;
                     return;
-                case 1391:
+                case 1332:
                     window.tbtnzoomOut = (ToggleButton)target;
                     return;
-                case 1392:
+                case 1333:
                     window.ToolBarTabModeling = (GroupBox)target;
                     return;
-                case 1393:
+                case 1334:
                     ((Fluent.ToggleButton)target).Click += window.OnSelectRotFixModeClick;
                     return;
-                case 1394:
+                case 1335:
                     ((Fluent.Button)target).Click += window.OnLayObjectsFlatClick;
                     return;
-                case 1395:
+                case 1336:
                     ((Fluent.Button)target).Click += window.OnApplyColorClick;
                     return;
-                case 1396:
+                case 1337:
                     ((Fluent.Button)target).Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1397:
+                case 1338:
                     window.btnGuideLocked1 = (Fluent.Button)target;
                     return;
-                case 1398:
+                case 1339:
                     window.btnGuideLocked2 = (Fluent.Button)target;
                     return;
-                case 1399:
+                case 1340:
                     window.btnLight00 = (Fluent.Button)target;
                     return;
-                case 1400:
+                case 1341:
                     window.btnLight01 = (Fluent.Button)target;
                     return;
-                case 1401:
+                case 1342:
                     window.btnLight02 = (Fluent.Button)target;
                     return;
-                case 1402:
+                case 1343:
                     window.btnLight03 = (Fluent.Button)target;
                     return;
-                case 1403:
+                case 1344:
                     window.btnLightEnable = (Fluent.Button)target;
                     return;
-                case 1404:
+                case 1345:
                     window.btnShowLight = (Fluent.Button)target;
                     return;
-                case 1405:
+                case 1346:
                     window.btnViewEdge = (ToggleButton)target;
                     return;
-                case 1406:
+                case 1347:
                     window.btnViewFace = (ToggleButton)target;
                     return;
-                case 1407:
+                case 1348:
                     window.btnViewFaceEdge = (ToggleButton)target;
                     return;
-                case 1408:
+                case 1349:
                     window.btnViewFaceEdgeAll = (ToggleButton)target;
                     return;
-                case 1409:
+                case 1350:
                     window.btnViewOption1 = (Fluent.Button)target;
                     return;
-                case 1410:
+                case 1351:
                     window.btnViewOption2 = (Fluent.Button)target;
                     return;
-                case 1411:
+                case 1352:
                     window.cb3DView = (CheckBox)target;
                     return;
-                case 1412:
+                case 1353:
                     window.cbBandMode = (ComboBox)target;
                     return;
-                case 1413:
+                case 1354:
                     window.chkCutPlaneFront = (CheckBox)target;
                     return;
-                case 1414:
+                case 1355:
                     window.drawModeComboBox = (ComboBox)target;
                     window.drawModeComboBox.SelectionChanged += window.OnDrawModeSelectionChanged;
                     return;
-                case 1415:
+                case 1356:
                     window.drawStyleComboBox = (ComboBox)target;
                     window.drawStyleComboBox.SelectionChanged += window.OnDrawStyleChanged;
                     return;
-                case 1416:
+                case 1357:
                     window.floorBright = (Slider)target;
                     window.floorBright.ValueChanged += window.OnFloorMainBrightnessChanged;
                     return;
-                case 1417:
+                case 1358:
                     window.floorDiv = (ComboBox)target;
                     window.floorDiv.SelectionChanged += window.OnFloorGridDivChanged;
                     return;
-                case 1418:
+                case 1359:
                     window.floorTreshold = (Slider)target;
                     window.floorTreshold.ValueChanged += window.OnFloorSubBrightnessChanged;
                     return;
-                case 1419:
+                case 1360:
                     window.grid_Separator = (GridSplitter)target;
                     return;
-                case 1420:
+                case 1361:
                     window.guideCheckBox = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnEnabledToggled;
                     return;
-                case 1421:
+                case 1362:
                     window.rbtnAutoSpeed01 = (ToggleButton)target;
                     return;
-                case 1422:
+                case 1363:
                     window.rbtnAutoSpeed02 = (ToggleButton)target;
                     return;
-                case 1423:
+                case 1364:
                     window.rbtnEffectSound = (ToggleButton)target;
                     window.rbtnEffectSound.Click += window.OnMuteToggled;
                     return;
-                case 1424:
+                case 1365:
                     window.rbtnLightFollow = (ToggleButton)target;
                     return;
-                case 1425:
+                case 1366:
                     window.rbtnStumpMenu = (ToggleButton)target;
                     return;
-                case 1426:
+                case 1367:
                     window.snapGuide = (CheckBox)target;
                     return;
-                case 1427:
+                case 1368:
                     window.toggleButtonEditMode = (ToggleButton)target;
                     window.toggleButtonEditMode.Click += window.OnPanelToggleClick;
                     return;
-                case 1428:
+                case 1369:
                     window.toggleSceneBrightness = (ToggleButton)target;
                     return;
-                case 1429:
+                case 1370:
                     window.toggleSolid = (ToggleButton)target;
                     return;
-                case 1430:
+                case 1371:
                     window.toggleWireSolid = (ToggleButton)target;
                     return;
-                case 1431:
+                case 1372:
                     window.toggleWireSolidHidden = (ToggleButton)target;
                     return;
-                case 1432:
+                case 1373:
                     window.cth = (Expander)target;
                     window.cth.Collapsed += window.OnExpanderCollapsed;
                     window.cth.Expanded += window.OnExpanderExpanded;
                     return;
-                case 1433:
+                case 1374:
                     window.cyr = (Expander)target;
                     window.cyr.Collapsed += window.OnExpanderCollapsed2;
                     window.cyr.Expanded += window.OnExpanderExpanded2;
                     return;
-                case 1434:
+                case 1375:
                     ((Fluent.Button)target).Click += window.StartFullRotation;
                     return;
-                case 1435:
+                case 1376:
                     ((Fluent.Button)target).Click += window.OnResetFloorGridClick;
                     return;
-                case 1436:
+                case 1377:
                     ((Fluent.Button)target).Click += window.OnRenderRequested;
                     return;
-                case 1437:
+                case 1378:
                     window.OptGroup = (TabItem)target;
                     return;
-                case 1438:
+                case 1379:
                     window.abp = (Fluent.Button)target;
                     return;
-                case 1439:
+                case 1380:
                     window.acj = (Image)target;
                     return;
-                case 1440:
+                case 1381:
                     window.aev = (ToggleButton)target;
                     return;
-                case 1441:
+                case 1382:
                     window.aew = (ToggleButton)target;
                     return;
-                case 1442:
+                case 1383:
                     window.aex = (Fluent.Button)target;
                     return;
-                case 1443:
+                case 1384:
                     window.aey = (Fluent.Button)target;
                     return;
-                case 1444:
+                case 1385:
                     window.aez = (Fluent.Button)target;
                     return;
-                case 1445:
+                case 1386:
                     window.afm = (Fluent.DropDownButton)target;
                     return;
-                case 1446:
+                case 1387:
                     window.agi = (Fluent.Button)target;
                     return;
-                case 1447:
+                case 1388:
                     window.agj = (Fluent.Button)target;
                     return;
-                case 1448:
+                case 1389:
                     window.agk = (Fluent.Button)target;
                     return;
-                case 1449:
+                case 1390:
                     window.ahe = (Fluent.Button)target;
                     return;
-                case 1450:
+                case 1391:
                     window.asi = (Fluent.Button)target;
                     return;
-                case 1451:
+                case 1392:
                     window.azn = (Fluent.Button)target;
                     window.azn.Click += window.ToggleLayerColorMode;
                     return;
-                case 1452:
+                case 1393:
                     window.btnEnvironmentInformation = (ToggleButton)target;
                     return;
-                case 1453:
+                case 1394:
                     window.cmbInformationSend = (ComboBox)target;
                     return;
-                case 1454:
+                case 1395:
                     window.grdInformationSend = (Grid)target;
                     return;
-                case 1455:
+                case 1396:
                     window.grdInformationSend2 = (GroupBox)target;
                     return;
-                case 1456:
+                case 1397:
                     window.LbTipsNavi = (TextBlock)target;
                     return;
-                case 1457:
+                case 1398:
                     window.menuItemManual = (MenuItem)target;
                     return;
-                case 1458:
+                case 1399:
                     window.popType = (Popup)target;
                     return;
-                case 1459:
+                case 1400:
                     window.rpwAttention = (Popup)target;
                     return;
-                case 1460:
+                case 1401:
                     window.toolTabInformationSend = (Fluent.Button)target;
                     return;
-                case 1461:
+                case 1402:
                     window.txtAutoPlay = (TextBox)target;
                     return;
-                case 1462:
+                case 1403:
                     window.txtOSVersion = (TextBox)target;
                     return;
-                case 1463:
+                case 1404:
                     window.txtVersionOpenGL = (TextBox)target;
                     return;
-                case 1464:
+                case 1405:
                     ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
                     return;
-                case 1465:
+                case 1406:
                     ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
                     return;
-                case 1466:
+                case 1407:
                     window.bae = (ComboBox)target;
                     return;
-                case 1467:
+                case 1408:
                     window.baf = (ComboBox)target;
                     return;
-                case 1468:
+                case 1409:
                     window.btnWorkPlane = (ToggleButton)target;
                     return;
-                case 1469:
+                case 1410:
                     window.Button_CopyToClipBoard = (Fluent.Button)target;
                     return;
-                case 1470:
+                case 1411:
                     window.Expand_GrpObj = (Expander)target;
                     window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 1471:
+                case 1412:
                     window.expDesignMode = (Expander)target;
                     return;
-                case 1472:
+                case 1413:
                     window.expImageEdit = (Expander)target;
                     return;
-                case 1473:
+                case 1414:
                     window.expLineMode = (Expander)target;
                     return;
-                case 1474:
+                case 1415:
                     window.expNumber = (Expander)target;
                     return;
-                case 1475:
+                case 1416:
                     window.materialEditPanel = (StackPanel)target;
                     return;
-                case 1476:
+                case 1417:
                     window.materialListPanel = (StackPanel)target;
                     return;
-                case 1477:
+                case 1418:
                     window.rdoColorMode = (ComboBox)target;
                     return;
-                case 1478:
+                case 1419:
                     window.tabRightPalette = (StackPanel)target;
                     return;
-                case 1479:
+                case 1420:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1480:
+                case 1421:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1481:
+                case 1422:
                     window.tabItemModel = (TabItem)target;
                     return;
-                case 1482:
+                case 1423:
                     window.objPnlLayout = (TabItem)target;
                     return;
-                case 1483:
+                case 1424:
                     window.Ribbon_Tab_Optimize = (TabItem)target;
                     return;
-                case 1484:
+                case 1425:
                     ((MenuItem)target).Click += window.OnCopyItemClick;
                     return;
-                case 1485:
+                case 1426:
                     ((MenuItem)target).Click += window.OnMaterialDeleteClick;
                     return;
                 }
