@@ -484,6 +484,8 @@ namespace caDiy3D
         Opengl1.FinalizeGL();
       }
       Opengl1 = wPolygon;
+      // 入力が落ち着いたら一度だけ描き直す
+      _diyMaterialTimer.Enabled = true;
     }
     #endregion
 

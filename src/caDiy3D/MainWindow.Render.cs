@@ -108,6 +108,11 @@ namespace caDiy3D
                     }
                 }
             }
+            // 追加する部品 (材料の一覧で選んだもの、置くまでは浮かせてある): 画面にだけ描く
+            if (mode == RenderMode.RENDER_SCREEN && m_oProductObject != null)
+            {
+                shown.Add(m_oProductObject);
+            }
             if (m_Settings != null && m_Settings.SceneShadowEnabled)
             {
                 DrawShadows(shown, camera);

@@ -398,6 +398,7 @@ namespace caDiy3D
                     // 初期状態
                     m_oProductObject.Location = new Vector3((float)m_pPerspectiveWindow.vCenter.X, m_oProductObject.Size.Y / 2.0f + 0.1f, (float)m_pPerspectiveWindow.vCenter.Z);
                 }
+                RenderScene(MainWindow.RenderMode.RENDER_SCREEN, m_oObjects, m_pPerspectiveWindow, false);
             }
         }
 
