@@ -271,7 +271,7 @@ namespace caDiy3D
         internal TreeView treeViewLumberMaterial;
         internal TreeView treeViewPlywoodMaterial;
         internal TreeView HardwareTreeView;
-        internal TreeView UserTreeView;
+        internal TreeView treeViewRoundBoardMaterial;
         internal StackPanel StandardButtonsPanel;
         internal StackPanel StandardInfoPanel;
         internal Grid StandardSearchGrid;
@@ -296,7 +296,7 @@ namespace caDiy3D
         internal GroupBox ObjectGroupBox;
         internal Label ObjectNameLabel;
         internal TextBox ObjectNameTextBox;
-        internal ComboBox ObjectMaterialComboBox;
+        internal ComboBox standardTextureComboBox;
         internal ComboBox ObjectColorComboBox;
         internal StackPanel ObjectPreviewPanel;
         internal Label ObjectPreviewLabel;

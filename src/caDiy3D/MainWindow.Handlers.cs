@@ -970,7 +970,7 @@ namespace caDiy3D
         private void StandardSearchTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
             string key = StandardSearchTextBox.Text;
-            foreach (TreeView tree in new[] { treeViewPineBoardMaterial, treeViewLumberMaterial, treeViewPlywoodMaterial, HardwareTreeView, UserTreeView })
+            foreach (TreeView tree in new[] { treeViewPineBoardMaterial, treeViewLumberMaterial, treeViewPlywoodMaterial, HardwareTreeView, treeViewRoundBoardMaterial })
                 foreach (TreeViewItem item in tree.Items.OfType<TreeViewItem>())
                     item.Visibility = key.Length == 0 || (item.Header?.ToString() ?? "").IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0 ? Visibility.Visible : Visibility.Collapsed;
         }
@@ -1051,10 +1051,12 @@ namespace caDiy3D
 
         #region 材料 (規格材・画像材料)
 
+        /// <summary>
+        /// 材質 (テクスチャ番号) の選択: Apply Material (ApplyMaterialSelection) が選んだ種類に、Add Standard Material
+        /// (AddNewStandardMaterial) が新しい種類に使う。種類を選ぶと UpdatePropertyPanel がその材質を選ぶので、ここでは部品を作り直さない
+        /// </summary>
         private void ObjectMaterialComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (ObjectMaterialComboBox.SelectedIndex >= 0)
-                ReplaceObjectFromStandard();
         }
 
         private void ObjectColorComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -896,7 +896,6 @@ namespace caDiy3D
         internal FrameworkElement standardPartsEntryPanel;
         internal FrameworkElement standardPropertyGrid;
         internal TabItem standardTab;
-        internal ComboBox standardTextureComboBox;
         internal TabItem tab_pos;
         internal Fluent.RibbonTabItem Tab_Print;
         internal Fluent.RibbonTabItem Tab_Regist;
@@ -1003,7 +1002,6 @@ namespace caDiy3D
         internal Label toolLabel2dWalkingHeight;
         internal Control toolTabInformationSend;
         internal TreeView treeViewCylinderMaterial;
-        internal TreeView treeViewRoundBoardMaterial;
         internal TextBox txgPlateMagnificationTopSH;
         internal TextBox txtAutoPlay;
         internal TextBox txtBoxFtDimD;

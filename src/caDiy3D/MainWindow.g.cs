@@ -1079,8 +1079,8 @@ namespace caDiy3D {
                     ((TreeViewItem)target).MouseDoubleClick += window.MakeTwisteNut;
                     return;
                 case 289:
-                    window.UserTreeView = (TreeView)target;
-                    window.UserTreeView.SelectedItemChanged += window.DiyTransparencyChanged;
+                    window.treeViewRoundBoardMaterial = (TreeView)target;
+                    window.treeViewRoundBoardMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
                 case 290:
                     window.StandardButtonsPanel = (StackPanel)target;
@@ -1173,8 +1173,8 @@ namespace caDiy3D {
                     window.ObjectNameTextBox.MouseEnter += window.OnInputMouseEnter;
                     return;
                 case 315:
-                    window.ObjectMaterialComboBox = (ComboBox)target;
-                    window.ObjectMaterialComboBox.SelectionChanged += window.ObjectMaterialComboBox_SelectionChanged;
+                    window.standardTextureComboBox = (ComboBox)target;
+                    window.standardTextureComboBox.SelectionChanged += window.ObjectMaterialComboBox_SelectionChanged;
                     return;
                 case 316:
                     window.ObjectColorComboBox = (ComboBox)target;
@@ -3656,39 +3656,38 @@ namespace caDiy3D {
                     window.standardPropertyGrid = (Grid)target;
                     return;
                 case 975:
-                    window.standardTextureComboBox = (ComboBox)target;
-                    return;
-                case 976:
                     window.tbtnHistoryScratch = (ToggleButton)target;
                     return;
-                case 977:
+                case 976:
                     window.Texture = (Image)target;
                     return;
-                case 978:
+                case 977:
                     window.textureComboBox = (ComboBox)target;
                     return;
-                case 979:
+                case 978:
                     window.toggleButtonMaterialList = (ToggleButton)target;
                     return;
-                case 980:
+                case 979:
                     window.treeViewCylinderMaterial = (TreeView)target;
                     window.treeViewCylinderMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
                     return;
-                case 981:
-                    window.treeViewRoundBoardMaterial = (TreeView)target;
-                    window.treeViewRoundBoardMaterial.SelectedItemChanged += window.DiyTransparencyChanged;
-                    return;
-                case 982:
+                case 980:
                     window.txtSpecificGravity = (TextBox)target;
                     return;
-                case 983:
+                case 981:
                     window.UVMap = (Image)target;
                     return;
-                case 984:
+                case 982:
                     ((Fluent.Button)target).Click += window.OnScaleSettingClick;
                     return;
-                case 985:
+                case 983:
                     ((Fluent.Button)target).Click += window.OnPlacementSettingClick;
+                    return;
+                case 984:
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
+                    return;
+                case 985:
+                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 986:
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
@@ -3706,1415 +3705,1409 @@ namespace caDiy3D {
                     ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
                     return;
                 case 991:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 992:
-                    ((Fluent.ToggleButton)target).Click += window.OnModelTypeButtonClick;
-                    return;
-                case 993:
                     ((Fluent.Button)target).Click += window.OnSelectObjectTabClick;
                     return;
-                case 994:
+                case 992:
                     ((Fluent.Button)target).Click += window.OnAddMaterialClick;
                     return;
-                case 995:
+                case 993:
                     window.tab_pos = (TabItem)target;
                     return;
-                case 996:
+                case 994:
                     window.btnManipulationMove = (Fluent.Button)target;
                     return;
-                case 997:
+                case 995:
                     window.btnManipulationMoveX = (Fluent.Button)target;
                     return;
-                case 998:
+                case 996:
                     window.btnManipulationMoveY = (Fluent.Button)target;
                     return;
-                case 999:
+                case 997:
                     window.btnManipulationRotSpin = (Fluent.Button)target;
                     return;
-                case 1000:
+                case 998:
                     window.btnManipulationRotX = (Fluent.Button)target;
                     return;
-                case 1001:
+                case 999:
                     window.btnManipulationRotY = (Fluent.Button)target;
                     return;
-                case 1002:
+                case 1000:
                     window.ManiAxisAbout = (ToggleButton)target;
                     return;
-                case 1003:
+                case 1001:
                     window.MovePositionX_Numeric = (TextBox)target;
                     return;
-                case 1004:
+                case 1002:
                     window.MovePositionX_Slider = (Slider)target;
                     return;
-                case 1005:
+                case 1003:
                     window.MovePositionY_Numeric = (TextBox)target;
                     return;
-                case 1006:
+                case 1004:
                     window.MovePositionY_Slider = (Slider)target;
                     return;
-                case 1007:
+                case 1005:
                     window.MovePositionZ_Numeric = (TextBox)target;
                     return;
-                case 1008:
+                case 1006:
                     window.MovePositionZ_Slider = (Slider)target;
                     return;
-                case 1009:
+                case 1007:
                     window.RotateAngleZ_Slider = (Slider)target;
                     return;
-                case 1010:
+                case 1008:
                     window.objPnlShape = (TabItem)target;
                     return;
-                case 1011:
+                case 1009:
                     window.buttonditRound_LD = (Fluent.Button)target;
                     return;
-                case 1012:
+                case 1010:
                     window.buttonditRound_LU = (Fluent.Button)target;
                     return;
-                case 1013:
+                case 1011:
                     window.buttonditRound_RD = (Fluent.Button)target;
                     return;
-                case 1014:
+                case 1012:
                     window.buttonditRound_RU = (Fluent.Button)target;
                     return;
-                case 1015:
+                case 1013:
                     window.buttonEditManiBack = (Fluent.Button)target;
                     return;
-                case 1016:
+                case 1014:
                     window.buttonEditManiFront = (Fluent.Button)target;
                     return;
-                case 1017:
+                case 1015:
                     window.buttonEditManiLeft = (Fluent.Button)target;
                     return;
-                case 1018:
+                case 1016:
                     window.buttonEditManiRight = (Fluent.Button)target;
                     return;
-                case 1019:
+                case 1017:
                     window.buttonEditSetLength_X = (Fluent.Button)target;
                     return;
-                case 1020:
+                case 1018:
                     window.buttonEditSetLength_Z = (Fluent.Button)target;
                     return;
-                case 1021:
+                case 1019:
                     window.buttonSetLengthX = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1022:
+                case 1020:
                     window.buttonSetLengthZ = (Fluent.Button)target;
                     ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
-                case 1023:
+                case 1021:
                     window.CalcHwd = (Label)target;
                     return;
-                case 1024:
+                case 1022:
                     window.CalcHwp = (Label)target;
                     return;
-                case 1025:
+                case 1023:
                     window.CalcHwpm = (Label)target;
                     return;
-                case 1026:
+                case 1024:
                     window.CalcHwpo = (Label)target;
                     return;
-                case 1027:
+                case 1025:
                     window.CalcHwt = (Label)target;
                     return;
-                case 1028:
+                case 1026:
                     window.CalcHwtp = (Label)target;
                     return;
-                case 1029:
+                case 1027:
                     window.CalcLwd = (Label)target;
                     return;
-                case 1030:
+                case 1028:
                     window.CalcLwp = (Label)target;
                     return;
-                case 1031:
+                case 1029:
                     window.CalcLwpm = (Label)target;
                     return;
-                case 1032:
+                case 1030:
                     window.CalcLwpo = (Label)target;
                     return;
-                case 1033:
+                case 1031:
                     window.CalcLwt = (Label)target;
                     return;
-                case 1034:
+                case 1032:
                     window.CalcLwtp = (Label)target;
                     return;
-                case 1035:
+                case 1033:
                     window.CalcWdd = (Label)target;
                     return;
-                case 1036:
+                case 1034:
                     window.CalcWdp = (Label)target;
                     return;
-                case 1037:
+                case 1035:
                     window.CalcWdpm = (Label)target;
                     return;
-                case 1038:
+                case 1036:
                     window.CalcWdpo = (Label)target;
                     return;
-                case 1039:
+                case 1037:
                     window.CalcWdt = (Label)target;
                     return;
-                case 1040:
+                case 1038:
                     window.CalcWdtp = (Label)target;
                     return;
-                case 1041:
+                case 1039:
                     window.gb_AdditionalProperty = (GroupBox)target;
                     return;
-                case 1042:
+                case 1040:
                     window.gb_GroupCopy = (GroupBox)target;
                     return;
-                case 1043:
+                case 1041:
                     window.gb_GroupEdit = (GroupBox)target;
                     return;
-                case 1044:
+                case 1042:
                     window.gb_ObjectColorInfo = (GroupBox)target;
                     return;
-                case 1045:
+                case 1043:
                     window.gn_count = (GroupBox)target;
                     return;
-                case 1046:
+                case 1044:
                     window.InDim1Sz_Angle = (TextBox)target;
                     return;
-                case 1047:
+                case 1045:
                     window.infoTisou = (Label)target;
                     return;
-                case 1048:
+                case 1046:
                     window.infoTousou = (Label)target;
                     return;
-                case 1049:
+                case 1047:
                     window.LabelDim1Ct_D = (WrapPanel)target;
                     return;
-                case 1050:
+                case 1048:
                     window.BorderDim1Ct_D = (Border)target;
                     return;
-                case 1051:
+                case 1049:
                     window.CutAngleXZMinusName = (TextBox)target;
                     window.CutAngleXZMinusName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1052:
+                case 1050:
                     window.LabelDim1Ct_X = (WrapPanel)target;
                     return;
-                case 1053:
+                case 1051:
                     window.BorderDim1Ct_X = (Border)target;
                     return;
-                case 1054:
+                case 1052:
                     window.CutAngleYName = (TextBox)target;
                     window.CutAngleYName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1055:
+                case 1053:
                     window.LabelDim1Ct_Y = (WrapPanel)target;
                     return;
-                case 1056:
+                case 1054:
                     window.BorderDim1Ct_Y = (Border)target;
                     return;
-                case 1057:
+                case 1055:
                     window.CutAngleZName = (TextBox)target;
                     window.CutAngleZName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1058:
+                case 1056:
                     window.LabelDim1Ct_Z = (WrapPanel)target;
                     return;
-                case 1059:
+                case 1057:
                     window.BorderDim1Ct_Z = (Border)target;
                     return;
-                case 1060:
+                case 1058:
                     window.CutAngleXZName = (TextBox)target;
                     window.CutAngleXZName.KeyDown += window.OnCutAngleKeyDown;
                     return;
-                case 1061:
+                case 1059:
                     window.LabelDim1Mv_X = (WrapPanel)target;
                     return;
-                case 1062:
+                case 1060:
                     window.BorderDim1Mv_X = (Border)target;
                     return;
-                case 1063:
+                case 1061:
                     window.textAABB_Longest = (TextBox)target;
                     window.textAABB_Longest.GotFocus += window.OnValueBoxGotFocus;
                     window.textAABB_Longest.KeyDown += window.OnPositionBoxKeyDown;
                     window.textAABB_Longest.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1064:
+                case 1062:
                     window.LabelDim1Mv_Y = (WrapPanel)target;
                     return;
-                case 1065:
+                case 1063:
                     window.BorderDim1Mv_Y = (Border)target;
                     return;
-                case 1066:
+                case 1064:
                     window.textAABB_Middle = (TextBox)target;
                     window.textAABB_Middle.GotFocus += window.OnValueBoxGotFocus;
                     window.textAABB_Middle.KeyDown += window.OnPositionBoxKeyDown;
                     window.textAABB_Middle.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1067:
+                case 1065:
                     window.LabelDim1Mv_Z = (WrapPanel)target;
                     return;
-                case 1068:
+                case 1066:
                     window.BorderDim1Mv_Z = (Border)target;
                     return;
-                case 1069:
+                case 1067:
                     window.textAABB_Shortest = (TextBox)target;
                     window.textAABB_Shortest.GotFocus += window.OnValueBoxGotFocus;
                     window.textAABB_Shortest.KeyDown += window.OnPositionBoxKeyDown;
                     window.textAABB_Shortest.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1070:
+                case 1068:
                     window.LabelDim1Rd_D = (WrapPanel)target;
                     return;
-                case 1071:
+                case 1069:
                     window.BorderDim1Rd_D = (Border)target;
                     return;
-                case 1072:
+                case 1070:
                     window.InDim1Rd_D = (TextBox)target;
                     window.InDim1Rd_D.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1073:
+                case 1071:
                     window.LabelDim1Rd_X = (WrapPanel)target;
                     return;
-                case 1074:
+                case 1072:
                     window.BorderDim1Rd_X = (Border)target;
                     return;
-                case 1075:
+                case 1073:
                     window.InDim1Rd_X = (TextBox)target;
                     window.InDim1Rd_X.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1076:
+                case 1074:
                     window.LabelDim1Rd_Y = (WrapPanel)target;
                     return;
-                case 1077:
+                case 1075:
                     window.BorderDim1Rd_Y = (Border)target;
                     return;
-                case 1078:
+                case 1076:
                     window.InDim1Rd_Y = (TextBox)target;
                     window.InDim1Rd_Y.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1079:
+                case 1077:
                     window.LabelDim1Rd_Z = (WrapPanel)target;
                     return;
-                case 1080:
+                case 1078:
                     window.BorderDim1Rd_Z = (Border)target;
                     return;
-                case 1081:
+                case 1079:
                     window.InDim1Rd_Z = (TextBox)target;
                     window.InDim1Rd_Z.MouseWheel += window.OnMmTextWheelClamped;
                     return;
-                case 1082:
+                case 1080:
                     window.LabelDim1Rf_X = (WrapPanel)target;
                     return;
-                case 1083:
+                case 1081:
                     window.BorderDim1Rf_X = (Border)target;
                     return;
-                case 1084:
+                case 1082:
                     window.AabbBoxDzName = (TextBox)target;
                     window.AabbBoxDzName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1085:
+                case 1083:
                     window.LabelDim1Rf_Y = (WrapPanel)target;
                     return;
-                case 1086:
+                case 1084:
                     window.BorderDim1Rf_Y = (Border)target;
                     return;
-                case 1087:
+                case 1085:
                     window.AabbBoxDyName = (TextBox)target;
                     window.AabbBoxDyName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1088:
+                case 1086:
                     window.LabelDim1Rf_Z = (WrapPanel)target;
                     return;
-                case 1089:
+                case 1087:
                     window.BorderDim1Rf_Z = (Border)target;
                     return;
-                case 1090:
+                case 1088:
                     window.AabbBoxDxName = (TextBox)target;
                     window.AabbBoxDxName.KeyDown += window.OnAabbInputKeyDown;
                     return;
-                case 1091:
+                case 1089:
                     window.LabelDim1Sz_H = (WrapPanel)target;
                     return;
-                case 1092:
+                case 1090:
                     window.BorderDim1Sz_H = (Border)target;
                     return;
-                case 1093:
+                case 1091:
                     window.LengthBoxX1Name = (TextBox)target;
                     window.LengthBoxX1Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1094:
+                case 1092:
                     window.LabelDim1Sz_L = (WrapPanel)target;
                     return;
-                case 1095:
+                case 1093:
                     window.BorderDim1Sz_L = (Border)target;
                     return;
-                case 1096:
+                case 1094:
                     window.LengthBoxX0Name = (TextBox)target;
                     window.LengthBoxX0Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1097:
+                case 1095:
                     window.LabelDim1Sz_Rkt = (WrapPanel)target;
                     return;
-                case 1098:
+                case 1096:
                     window.BorderDim1Sz_Rkt = (Border)target;
                     return;
-                case 1099:
+                case 1097:
                     window.LengthBoxY1Name = (TextBox)target;
                     window.LengthBoxY1Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1100:
+                case 1098:
                     window.LabelDim1Sz_W = (WrapPanel)target;
                     return;
-                case 1101:
+                case 1099:
                     window.BorderDim1Sz_W = (Border)target;
                     return;
-                case 1102:
+                case 1100:
                     window.LengthBoxY0Name = (TextBox)target;
                     window.LengthBoxY0Name.KeyDown += window.OnLengthBoxKeyDown;
                     return;
-                case 1103:
+                case 1101:
                     window.lsd_gn_size = (GroupBox)target;
                     return;
-                case 1104:
+                case 1102:
                     window.ntbManipulationMove = (TextBox)target;
                     window.ntbManipulationMove.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1105:
+                case 1103:
                     window.ntbManipulationMoveX = (TextBox)target;
                     window.ntbManipulationMoveX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1106:
+                case 1104:
                     window.ntbManipulationMoveY = (TextBox)target;
                     window.ntbManipulationMoveY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1107:
+                case 1105:
                     window.ntbManipulationRotSpin = (TextBox)target;
                     window.ntbManipulationRotSpin.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1108:
+                case 1106:
                     window.ntbManipulationRotX = (TextBox)target;
                     window.ntbManipulationRotX.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1109:
+                case 1107:
                     window.ntbManipulationRotY = (TextBox)target;
                     window.ntbManipulationRotY.KeyDown += window.OnNudgeBoxKeyDown;
                     return;
-                case 1110:
+                case 1108:
                     window.ROUND_H1_CIR = (ToggleButton)target;
                     return;
-                case 1111:
+                case 1109:
                     window.ROUND_H1_SIZE = (TextBox)target;
                     return;
-                case 1112:
+                case 1110:
                     window.ROUND_H1_TRI = (ToggleButton)target;
                     return;
-                case 1113:
+                case 1111:
                     window.ROUND_H2_CIR = (ToggleButton)target;
                     return;
-                case 1114:
+                case 1112:
                     window.ROUND_H2_SIZE = (TextBox)target;
                     return;
-                case 1115:
+                case 1113:
                     window.ROUND_H2_TRI = (ToggleButton)target;
                     return;
-                case 1116:
+                case 1114:
                     window.ROUND_L1_CIR = (ToggleButton)target;
                     return;
-                case 1117:
+                case 1115:
                     window.ROUND_L1_SIZE = (TextBox)target;
                     return;
-                case 1118:
+                case 1116:
                     window.ROUND_L1_TRI = (ToggleButton)target;
                     return;
-                case 1119:
+                case 1117:
                     window.ROUND_L2_CIR = (ToggleButton)target;
                     return;
-                case 1120:
+                case 1118:
                     window.ROUND_L2_SIZE = (TextBox)target;
                     return;
-                case 1121:
+                case 1119:
                     window.ROUND_L2_TRI = (ToggleButton)target;
                     return;
-                case 1122:
+                case 1120:
                     window.set_x1_Dn = (Fluent.Button)target;
                     window.set_x1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1123:
+                case 1121:
                     window.set_x1_DnEx = (Fluent.Button)target;
                     window.set_x1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1124:
+                case 1122:
                     window.set_x1_ex = (TextBox)target;
                     return;
-                case 1125:
+                case 1123:
                     window.set_x1_Operation = (TextBox)target;
                     return;
-                case 1126:
+                case 1124:
                     window.set_x1_Up = (Fluent.Button)target;
                     window.set_x1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1127:
+                case 1125:
                     window.set_x2 = (TextBox)target;
                     window.set_x2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_x2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1128:
+                case 1126:
                     window.set_x2_Dn = (Fluent.Button)target;
                     window.set_x2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1129:
+                case 1127:
                     window.set_x2_DnEx = (Fluent.Button)target;
                     window.set_x2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1130:
+                case 1128:
                     window.set_x2_Operation = (TextBox)target;
                     return;
-                case 1131:
+                case 1129:
                     window.set_x2_Up = (Fluent.Button)target;
                     window.set_x2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1132:
+                case 1130:
                     window.set_y1_Dn = (Fluent.Button)target;
                     window.set_y1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1133:
+                case 1131:
                     window.set_y1_DnEx = (Fluent.Button)target;
                     window.set_y1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1134:
+                case 1132:
                     window.set_y1_ex = (TextBox)target;
                     return;
-                case 1135:
+                case 1133:
                     window.set_y1_Operation = (TextBox)target;
                     return;
-                case 1136:
+                case 1134:
                     window.set_y1_Up = (Fluent.Button)target;
                     window.set_y1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1137:
+                case 1135:
                     window.set_y2 = (TextBox)target;
                     window.set_y2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_y2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1138:
+                case 1136:
                     window.set_y2_Dn = (Fluent.Button)target;
                     window.set_y2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1139:
+                case 1137:
                     window.set_y2_DnEx = (Fluent.Button)target;
                     window.set_y2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1140:
+                case 1138:
                     window.set_y2_ex = (TextBox)target;
                     return;
-                case 1141:
+                case 1139:
                     window.set_y2_Operation = (TextBox)target;
                     return;
-                case 1142:
+                case 1140:
                     window.set_y2_Up = (Fluent.Button)target;
                     window.set_y2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1143:
+                case 1141:
                     window.set_z1_Dn = (Fluent.Button)target;
                     window.set_z1_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1144:
+                case 1142:
                     window.set_z1_DnEx = (Fluent.Button)target;
                     window.set_z1_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1145:
+                case 1143:
                     window.set_z1_Operation = (TextBox)target;
                     return;
-                case 1146:
+                case 1144:
                     window.set_z1_Up = (Fluent.Button)target;
                     window.set_z1_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1147:
+                case 1145:
                     window.set_z2 = (TextBox)target;
                     window.set_z2.GotFocus += window.OnValueBoxGotFocus;
                     window.set_z2.MouseWheel += window.OnValueBoxMouseWheel;
                     return;
-                case 1148:
+                case 1146:
                     window.set_z2_Dn = (Fluent.Button)target;
                     window.set_z2_Dn.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1149:
+                case 1147:
                     window.set_z2_DnEx = (Fluent.Button)target;
                     window.set_z2_DnEx.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1150:
+                case 1148:
                     window.set_z2_ex = (TextBox)target;
                     return;
-                case 1151:
+                case 1149:
                     window.set_z2_Operation = (TextBox)target;
                     return;
-                case 1152:
+                case 1150:
                     window.set_z2_Up = (Fluent.Button)target;
                     window.set_z2_Up.PreviewMouseDown += window.OnOperationButtonMouseDown;
                     return;
-                case 1153:
+                case 1151:
                     window.textAABB_Longest_Spin = (TextBox)target;
                     return;
-                case 1154:
+                case 1152:
                     window.textAABB_Middle_Spin = (TextBox)target;
                     return;
-                case 1155:
+                case 1153:
                     window.textAABB_Shortest_Spin = (TextBox)target;
                     return;
-                case 1156:
+                case 1154:
                     window.textAABB_X0_Spin = (TextBox)target;
                     return;
-                case 1157:
+                case 1155:
                     window.textAABB_X1_Spin = (TextBox)target;
                     return;
-                case 1158:
+                case 1156:
                     window.textAABB_Y0_Spin = (TextBox)target;
                     return;
-                case 1159:
+                case 1157:
                     window.textAABB_Y1_Spin = (TextBox)target;
                     return;
-                case 1160:
+                case 1158:
                     window.TextBox1 = (TextBox)target;
                     return;
-                case 1161:
+                case 1159:
                     window.TextBox17 = (TextBox)target;
                     return;
-                case 1162:
+                case 1160:
                     window.TextBox19 = (TextBox)target;
                     return;
-                case 1163:
+                case 1161:
                     window.TextBox2 = (TextBox)target;
                     return;
-                case 1164:
+                case 1162:
                     window.TextBox21 = (TextBox)target;
                     return;
-                case 1165:
+                case 1163:
                     window.TextBox26 = (TextBox)target;
                     return;
-                case 1166:
+                case 1164:
                     window.TextBox3 = (TextBox)target;
                     return;
-                case 1167:
+                case 1165:
                     window.TextBox4 = (TextBox)target;
                     return;
-                case 1168:
+                case 1166:
                     window.TextBox5 = (TextBox)target;
                     return;
-                case 1169:
+                case 1167:
                     window.TextBox6 = (TextBox)target;
                     return;
-                case 1170:
+                case 1168:
                     window.textbox_ObjectDepth = (TextBox)target;
                     return;
-                case 1171:
+                case 1169:
                     window.textbox_ObjectHeight = (TextBox)target;
                     return;
-                case 1172:
+                case 1170:
                     window.textbox_ObjectLength = (TextBox)target;
                     return;
-                case 1173:
+                case 1171:
                     window.textBoxDepth = (TextBox)target;
                     return;
-                case 1174:
+                case 1172:
                     window.textBoxLength = (TextBox)target;
                     return;
-                case 1175:
+                case 1173:
                     window.textBoxPrice = (TextBox)target;
                     return;
-                case 1176:
+                case 1174:
                     window.textBoxThickness = (TextBox)target;
                     return;
-                case 1177:
+                case 1175:
                     window.textBoxWeight = (TextBox)target;
                     return;
-                case 1178:
+                case 1176:
                     window.textCutAngle_0_XZ_Spin = (TextBox)target;
                     return;
-                case 1179:
+                case 1177:
                     window.textCutAngle_0_Y_Spin = (TextBox)target;
                     return;
-                case 1180:
+                case 1178:
                     window.textCutAngle_0_Z_Spin = (TextBox)target;
                     return;
-                case 1181:
+                case 1179:
                     window.TexteditProBack = (TextBox)target;
                     return;
-                case 1182:
+                case 1180:
                     window.TexteditProFace = (TextBox)target;
                     return;
-                case 1183:
+                case 1181:
                     window.TexteditProLeft = (TextBox)target;
                     return;
-                case 1184:
+                case 1182:
                     window.TexteditProRight = (TextBox)target;
                     return;
-                case 1185:
+                case 1183:
                     window.TextEditRound_LD = (TextBox)target;
                     return;
-                case 1186:
+                case 1184:
                     window.TextEditRound_LU = (TextBox)target;
                     return;
-                case 1187:
+                case 1185:
                     window.TextEditRound_RD = (TextBox)target;
                     return;
-                case 1188:
+                case 1186:
                     window.TextEditRound_RU = (TextBox)target;
                     return;
-                case 1189:
+                case 1187:
                     window.TextEditValueALL = (TextBox)target;
                     return;
-                case 1190:
+                case 1188:
                     window.textElasticModulus = (TextBox)target;
                     return;
-                case 1191:
+                case 1189:
                     window.textHeight = (TextBox)target;
                     return;
-                case 1192:
+                case 1190:
                     window.textLength = (TextBox)target;
                     return;
-                case 1193:
+                case 1191:
                     window.textRotate_A = (TextBox)target;
                     return;
-                case 1194:
+                case 1192:
                     window.textRotate_A_Spin = (TextBox)target;
                     return;
-                case 1195:
+                case 1193:
                     window.textRotate_X_Spin = (TextBox)target;
                     return;
-                case 1196:
+                case 1194:
                     window.textRotate_Y_Spin = (TextBox)target;
                     return;
-                case 1197:
+                case 1195:
                     window.textRotate_Z_Spin = (TextBox)target;
                     return;
-                case 1198:
+                case 1196:
                     window.textTonnage = (TextBox)target;
                     return;
-                case 1199:
+                case 1197:
                     window.textWidth = (TextBox)target;
                     return;
-                case 1200:
+                case 1198:
                     window.tglRot0 = (ToggleButton)target;
                     return;
-                case 1201:
+                case 1199:
                     window.tglRot180 = (ToggleButton)target;
                     return;
-                case 1202:
+                case 1200:
                     window.tglRot270 = (ToggleButton)target;
                     return;
-                case 1203:
+                case 1201:
                     window.tglRot90 = (ToggleButton)target;
                     return;
-                case 1204:
+                case 1202:
                     window.tglWillChangeShape = (ToggleButton)target;
                     return;
-                case 1205:
+                case 1203:
                     window.tglWillChangeSize = (ToggleButton)target;
                     return;
-                case 1206:
+                case 1204:
                     window.txgPlateMagnificationTopSH = (TextBox)target;
                     return;
-                case 1207:
+                case 1205:
                     window.CalcButtonPlateMagnificationTopSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1208:
+                case 1206:
                     window.txtBoxFtPrtReferenceD = (TextBox)target;
                     return;
-                case 1209:
+                case 1207:
                     window.CalcButtonFtPrtReferenceD = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1210:
+                case 1208:
                     window.txtBoxFtPrtReferenceH = (TextBox)target;
                     return;
-                case 1211:
+                case 1209:
                     window.CalcButtonFtPrtReferenceH = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1212:
+                case 1210:
                     window.txtBoxFtPrtReferenceW = (TextBox)target;
                     return;
-                case 1213:
+                case 1211:
                     window.CalcButtonFtPrtReferenceW = (Fluent.Button)target;
                     window.CalcButtonFtPrtReferenceW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1214:
+                case 1212:
                     window.txtBoxSidePrtD = (TextBox)target;
                     return;
-                case 1215:
+                case 1213:
                     window.CalcButtonSidePrtD = (Fluent.Button)target;
                     window.CalcButtonSidePrtD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1216:
+                case 1214:
                     window.txtBoxSidePrtH = (TextBox)target;
                     return;
-                case 1217:
+                case 1215:
                     window.CalcButtonSidePrtH = (Fluent.Button)target;
                     window.CalcButtonSidePrtH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1218:
+                case 1216:
                     window.txtBoxSidePrtW = (TextBox)target;
                     return;
-                case 1219:
+                case 1217:
                     window.CalcButtonSidePrtW = (Fluent.Button)target;
                     window.CalcButtonSidePrtW.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1220:
+                case 1218:
                     window.txtMousePositionCut = (TextBox)target;
                     return;
-                case 1221:
+                case 1219:
                     ((TextBox)target).MouseWheel += window.OnOffsetTextWheel;
                     return;
-                case 1222:
+                case 1220:
                     window.txtPlateMagnificationSideSH = (TextBox)target;
                     return;
-                case 1223:
+                case 1221:
                     window.CalcButtonPlateMagnificationSideSH = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationSideSH.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1224:
+                case 1222:
                     window.txtPlateMagnificationTopSD = (TextBox)target;
                     return;
-                case 1225:
+                case 1223:
                     window.CalcButtonPlateMagnificationTopSD = (Fluent.Button)target;
                     window.CalcButtonPlateMagnificationTopSD.Click += window.OnCalculatorButtonClick;
                     return;
-                case 1226:
+                case 1224:
                     window.XSize = (TextBox)target;
                     return;
-                case 1227:
+                case 1225:
                     window.ZSize = (TextBox)target;
                     return;
-                case 1228:
+                case 1226:
                     ((Fluent.Button)target).Click += window.OnCalculatorOpenClick;
                     return;
-                case 1229:
+                case 1227:
                     ((Fluent.Button)target).Click += window.OnCalculateDeflection;
                     return;
-                case 1230:
+                case 1228:
                     window.TabGroup = (TabItem)target;
                     return;
-                case 1231:
+                case 1229:
                     window.checkBox_GroupCriteria = (CheckBox)target;
                     window.checkBox_GroupCriteria.Click += window.OnGroupCriteriaToggled;
                     return;
-                case 1232:
+                case 1230:
                     window.drawToolsGroup = (StackPanel)target;
                     return;
-                case 1233:
+                case 1231:
                     window.editToolsGroup = (StackPanel)target;
                     return;
-                case 1234:
+                case 1232:
                     window.tabCutFigure = (TabItem)target;
                     return;
-                case 1235:
+                case 1233:
                     window.btnCutFigure = (Fluent.Button)target;
                     return;
-                case 1236:
+                case 1234:
                     window.chkCutFrontVisible = (CheckBox)target;
                     return;
-                case 1237:
+                case 1235:
                     window.figureModePanel = (StackPanel)target;
                     return;
-                case 1238:
+                case 1236:
                     window.grpCutFigure = (GroupBox)target;
                     return;
-                case 1239:
+                case 1237:
                     window.menuCuttingList = (ListBox)target;
                     return;
-                case 1240:
+                case 1238:
                     window.menuDeleteNewPage = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnDeleteElementClick;
                     return;
-                case 1241:
+                case 1239:
                     window.menuDownOrder = (MenuItem)target;
                     return;
-                case 1242:
+                case 1240:
                     window.menuListCopyboard = (MenuItem)target;
                     return;
-                case 1243:
+                case 1241:
                     window.menuResize = (MenuItem)target;
                     ((MenuItem)target).Click += window.OnFitSizeClick;
                     return;
-                case 1244:
+                case 1242:
                     window.menuUpOrder = (MenuItem)target;
                     return;
-                case 1245:
+                case 1243:
                     window.pnlCutFigure = (StackPanel)target;
                     return;
-                case 1246:
+                case 1244:
                     window.pnlFigureInfo = (StackPanel)target;
                     return;
-                case 1247:
+                case 1245:
                     window.pnlFigureStatus = (StackPanel)target;
                     return;
-                case 1248:
+                case 1246:
                     window.toolCutOut = (Fluent.Button)target;
                     return;
-                case 1249:
+                case 1247:
                     ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
                     return;
-                case 1250:
+                case 1248:
                     ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
                     return;
-                case 1251:
+                case 1249:
                     window.ribbonTabAddObject = (TabItem)target;
                     return;
-                case 1252:
+                case 1250:
                     window.ControlPanel_HoleModels = (GroupBox)target;
                     return;
-                case 1253:
+                case 1251:
                     window.menuItem_AddObj = (MenuItem)target;
                     return;
-                case 1254:
+                case 1252:
                     window.Ribbon_Btn_MakeGear = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeGear.Click += window.MakeGear;
                     return;
-                case 1255:
+                case 1253:
                     window.Ribbon_Btn_MakeProtractor = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeProtractor.Click += window.MakeProtractor;
                     return;
-                case 1256:
+                case 1254:
                     window.Ribbon_Btn_MakeRack = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeRack.Click += window.MakeRack;
                     return;
-                case 1257:
+                case 1255:
                     window.Ribbon_Btn_MakeReserve = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeReserve.Click += window.MakeReserve;
                     return;
-                case 1258:
+                case 1256:
                     window.Ribbon_Btn_MakeTwisteNut = (Fluent.Button)target;
                     window.Ribbon_Btn_MakeTwisteNut.Click += window.MakeTwisteNut;
                     return;
-                case 1259:
+                case 1257:
                     window.shdShapeMenu = (GroupBox)target;
                     return;
-                case 1260:
+                case 1258:
                     window.shdShapeOperationMenu = (GroupBox)target;
                     return;
-                case 1261:
+                case 1259:
                     window.shdShapeSelectionMenu = (GroupBox)target;
                     return;
-                case 1262:
+                case 1260:
                     window.tbToggleAddObj = (ToggleButton)target;
                     return;
-                case 1263:
+                case 1261:
                     window.tabModeling = (TabItem)target;
                     return;
-                case 1264:
+                case 1262:
                     window.AreaSelect = (ToggleButton)target;
                     window.AreaSelect.Click += window.OnSelectionCheck;
                     return;
-                case 1265:
+                case 1263:
                     window.break1 = (Fluent.Button)target;
                     return;
-                case 1266:
+                case 1264:
                     window.break2 = (Fluent.Button)target;
                     return;
-                case 1267:
+                case 1265:
                     window.breakAll = (Fluent.Button)target;
                     return;
-                case 1268:
+                case 1266:
                     window.btgButtonPriceExceptFromEstimation_Square = (ToggleButton)target;
                     window.btgButtonPriceExceptFromEstimation_Square.Click += window.OnNoAggregateToggleClick;
                     return;
-                case 1269:
+                case 1267:
                     window.btnAppendLine = (Fluent.Button)target;
                     return;
-                case 1270:
+                case 1268:
                     window.btnEditShape = (ToggleButton)target;
                     return;
-                case 1271:
+                case 1269:
                     window.btnLimit01 = (Fluent.Button)target;
                     return;
-                case 1272:
+                case 1270:
                     window.btnLimit02 = (Fluent.Button)target;
                     return;
-                case 1273:
+                case 1271:
                     window.btnLimit03 = (Fluent.Button)target;
                     return;
-                case 1274:
+                case 1272:
                     window.btnLimit04 = (Fluent.Button)target;
                     return;
-                case 1275:
+                case 1273:
                     window.btnLimit05 = (Fluent.Button)target;
                     return;
-                case 1276:
+                case 1274:
                     window.btnLimit06 = (Fluent.Button)target;
                     return;
-                case 1277:
+                case 1275:
                     window.btnLimit07 = (Fluent.Button)target;
                     return;
-                case 1278:
+                case 1276:
                     window.btnLimit08 = (Fluent.Button)target;
                     return;
-                case 1279:
+                case 1277:
                     window.btnLimit09 = (Fluent.Button)target;
                     return;
-                case 1280:
+                case 1278:
                     window.btnLimit10 = (Fluent.Button)target;
                     return;
-                case 1281:
+                case 1279:
                     window.btnLimit11 = (Fluent.Button)target;
                     return;
-                case 1282:
+                case 1280:
                     window.btnLimit12 = (Fluent.Button)target;
                     return;
-                case 1283:
+                case 1281:
                     window.btnLimit13 = (Fluent.Button)target;
                     return;
-                case 1284:
+                case 1282:
                     window.btnLimit14 = (Fluent.Button)target;
                     return;
-                case 1285:
+                case 1283:
                     window.btnLimit15 = (Fluent.Button)target;
                     return;
-                case 1286:
+                case 1284:
                     window.btnLimit16 = (Fluent.Button)target;
                     return;
-                case 1287:
+                case 1285:
                     window.btnLimit17 = (Fluent.Button)target;
                     return;
-                case 1288:
+                case 1286:
                     window.btnLimit18 = (Fluent.Button)target;
                     return;
-                case 1289:
+                case 1287:
                     window.btnLimit19 = (Fluent.Button)target;
                     return;
-                case 1290:
+                case 1288:
                     window.btnLimit20 = (Fluent.Button)target;
                     return;
-                case 1291:
+                case 1289:
                     window.btnLockedOp01 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1292:
+                case 1290:
                     window.btnLockedOp02 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1293:
+                case 1291:
                     window.btnLockedOp03 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1294:
+                case 1292:
                     window.btnLockedOp04 = (Fluent.Button)target;
                     ((Fluent.Button)target).IsEnabledChanged += window.OnLockedButtonsStateChanged;
                     return;
-                case 1295:
+                case 1293:
                     window.btnObjectCol00 = (Fluent.Button)target;
                     window.btnObjectCol00.Click += window.OnApplyColorClick;
                     return;
-                case 1296:
+                case 1294:
                     window.btnObjectCol01 = (Fluent.Button)target;
                     window.btnObjectCol01.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1297:
+                case 1295:
                     window.btnObjectCol02 = (Fluent.Button)target;
                     window.btnObjectCol02.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1298:
+                case 1296:
                     window.btnObjectCol03 = (Fluent.Button)target;
                     window.btnObjectCol03.Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1299:
+                case 1297:
                     window.btnSelectMode = (ToggleButton)target;
                     return;
-                case 1300:
+                case 1298:
                     window.btnShapeRotation = (Fluent.Button)target;
                     return;
-                case 1301:
+                case 1299:
                     window.btnUnion = (Fluent.Button)target;
                     window.btnUnion.Tag = global::App.Strings.StringTable.UnionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1302:
+                case 1300:
                     window.checkBox_Dummy = (CheckBox)target;
                     return;
-                case 1303:
+                case 1301:
                     window.cmbMode = (ComboBox)target;
                     return;
-                case 1304:
+                case 1302:
                     window.cog3d = (CheckBox)target;
                     return;
-                case 1305:
+                case 1303:
                     window.imgCopy = (Fluent.Button)target;
                     return;
-                case 1306:
+                case 1304:
                     window.imgLeft90 = (Fluent.Button)target;
                     return;
-                case 1307:
+                case 1305:
                     window.imgRight90 = (Fluent.Button)target;
                     return;
-                case 1308:
+                case 1306:
                     window.imgRotate180 = (Fluent.Button)target;
                     return;
-                case 1309:
+                case 1307:
                     window.imgRotate90 = (Fluent.Button)target;
                     return;
-                case 1310:
+                case 1308:
                     window.modeAggregate = (ToggleButton)target;
                     return;
-                case 1311:
+                case 1309:
                     window.rectObjectColor = (Rectangle)target;
                     return;
-                case 1312:
+                case 1310:
                     window.rectObjectColorOnMenu = (Rectangle)target;
                     return;
-                case 1313:
+                case 1311:
                     window.rectObjectColorOnPanel = (Rectangle)target;
                     return;
-                case 1314:
+                case 1312:
                     window.Ribbon_Btn_A = (Fluent.Button)target;
                     return;
-                case 1315:
+                case 1313:
                     window.Ribbon_Btn_Disp = (Fluent.Button)target;
                     return;
-                case 1316:
+                case 1314:
                     window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
                     return;
-                case 1317:
+                case 1315:
                     window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
                     return;
-                case 1318:
+                case 1316:
                     window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
                     return;
-                case 1319:
+                case 1317:
                     window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
                     return;
-                case 1320:
+                case 1318:
                     window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
                     return;
-                case 1321:
+                case 1319:
                     window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
                     return;
-                case 1322:
+                case 1320:
                     window.Ribbon_LeftAfterButton = (Fluent.Button)target;
                     return;
-                case 1323:
+                case 1321:
                     window.Ribbon_LeftBeforButton = (Fluent.Button)target;
                     return;
-                case 1324:
+                case 1322:
                     window.Ribbon_License = (Fluent.ToggleButton)target;
                     return;
-                case 1325:
+                case 1323:
                     window.Ribbon_Menu_HelpMovie = (Fluent.Button)target;
                     return;
-                case 1326:
+                case 1324:
                     window.Ribbon_MoveObjectAlign = (Fluent.Button)target;
                     return;
-                case 1327:
+                case 1325:
                     window.Ribbon_MoveObjectYRotMinus = (Fluent.Button)target;
                     window.Ribbon_MoveObjectYRotMinus.Click += window.RotPosition_Click_Right;
                     return;
-                case 1328:
+                case 1326:
                     window.Ribbon_MoveObjectYRotPlus = (Fluent.Button)target;
                     window.Ribbon_MoveObjectYRotPlus.Click += window.RotPosition_Click;
                     return;
-                case 1329:
+                case 1327:
                     window.Ribbon_Tgl_Capture = (Fluent.ToggleButton)target;
                     window.Ribbon_Tgl_Capture.Click += window.ToggleCaptureMode;
                     return;
-                case 1330:
+                case 1328:
                     window.Ribbon_Tgl_Debug = (Fluent.ToggleButton)target;
                     return;
-                case 1331:
+                case 1329:
                     window.tbtnSubPick = (ToggleButton)target;
                     return;
-                case 1332:
+                case 1330:
                     window.tbtnzoomOut = (ToggleButton)target;
                     return;
-                case 1333:
+                case 1331:
                     window.ToolBarTabModeling = (GroupBox)target;
                     return;
-                case 1334:
+                case 1332:
                     ((Fluent.ToggleButton)target).Click += window.OnSelectRotFixModeClick;
                     return;
-                case 1335:
+                case 1333:
                     ((Fluent.Button)target).Click += window.OnLayObjectsFlatClick;
                     return;
-                case 1336:
+                case 1334:
                     ((Fluent.Button)target).Click += window.OnApplyColorClick;
                     return;
-                case 1337:
+                case 1335:
                     ((Fluent.Button)target).Click += window.OnApplySelectedObjectColorClick;
                     return;
-                case 1338:
+                case 1336:
                     window.btnGuideLocked1 = (Fluent.Button)target;
                     return;
-                case 1339:
+                case 1337:
                     window.btnGuideLocked2 = (Fluent.Button)target;
                     return;
-                case 1340:
+                case 1338:
                     window.btnLight00 = (Fluent.Button)target;
                     return;
-                case 1341:
+                case 1339:
                     window.btnLight01 = (Fluent.Button)target;
                     return;
-                case 1342:
+                case 1340:
                     window.btnLight02 = (Fluent.Button)target;
                     return;
-                case 1343:
+                case 1341:
                     window.btnLight03 = (Fluent.Button)target;
                     return;
-                case 1344:
+                case 1342:
                     window.btnLightEnable = (Fluent.Button)target;
                     return;
-                case 1345:
+                case 1343:
                     window.btnShowLight = (Fluent.Button)target;
                     return;
-                case 1346:
+                case 1344:
                     window.btnViewEdge = (ToggleButton)target;
                     return;
-                case 1347:
+                case 1345:
                     window.btnViewFace = (ToggleButton)target;
                     return;
-                case 1348:
+                case 1346:
                     window.btnViewFaceEdge = (ToggleButton)target;
                     return;
-                case 1349:
+                case 1347:
                     window.btnViewFaceEdgeAll = (ToggleButton)target;
                     return;
-                case 1350:
+                case 1348:
                     window.btnViewOption1 = (Fluent.Button)target;
                     return;
-                case 1351:
+                case 1349:
                     window.btnViewOption2 = (Fluent.Button)target;
                     return;
-                case 1352:
+                case 1350:
                     window.cb3DView = (CheckBox)target;
                     return;
-                case 1353:
+                case 1351:
                     window.cbBandMode = (ComboBox)target;
                     return;
-                case 1354:
+                case 1352:
                     window.chkCutPlaneFront = (CheckBox)target;
                     return;
-                case 1355:
+                case 1353:
                     window.drawModeComboBox = (ComboBox)target;
                     window.drawModeComboBox.SelectionChanged += window.OnDrawModeSelectionChanged;
                     return;
-                case 1356:
+                case 1354:
                     window.drawStyleComboBox = (ComboBox)target;
                     window.drawStyleComboBox.SelectionChanged += window.OnDrawStyleChanged;
                     return;
-                case 1357:
+                case 1355:
                     window.floorBright = (Slider)target;
                     window.floorBright.ValueChanged += window.OnFloorMainBrightnessChanged;
                     return;
-                case 1358:
+                case 1356:
                     window.floorDiv = (ComboBox)target;
                     window.floorDiv.SelectionChanged += window.OnFloorGridDivChanged;
                     return;
-                case 1359:
+                case 1357:
                     window.floorTreshold = (Slider)target;
                     window.floorTreshold.ValueChanged += window.OnFloorSubBrightnessChanged;
                     return;
-                case 1360:
+                case 1358:
                     window.grid_Separator = (GridSplitter)target;
                     return;
-                case 1361:
+                case 1359:
                     window.guideCheckBox = (CheckBox)target;
                     ((CheckBox)target).Click += window.OnEnabledToggled;
                     return;
-                case 1362:
+                case 1360:
                     window.rbtnAutoSpeed01 = (ToggleButton)target;
                     return;
-                case 1363:
+                case 1361:
                     window.rbtnAutoSpeed02 = (ToggleButton)target;
                     return;
-                case 1364:
+                case 1362:
                     window.rbtnEffectSound = (ToggleButton)target;
                     window.rbtnEffectSound.Click += window.OnMuteToggled;
                     return;
-                case 1365:
+                case 1363:
                     window.rbtnLightFollow = (ToggleButton)target;
                     return;
-                case 1366:
+                case 1364:
                     window.rbtnStumpMenu = (ToggleButton)target;
                     return;
-                case 1367:
+                case 1365:
                     window.snapGuide = (CheckBox)target;
                     return;
-                case 1368:
+                case 1366:
                     window.toggleButtonEditMode = (ToggleButton)target;
                     window.toggleButtonEditMode.Click += window.OnPanelToggleClick;
                     return;
-                case 1369:
+                case 1367:
                     window.toggleSceneBrightness = (ToggleButton)target;
                     return;
-                case 1370:
+                case 1368:
                     window.toggleSolid = (ToggleButton)target;
                     return;
-                case 1371:
+                case 1369:
                     window.toggleWireSolid = (ToggleButton)target;
                     return;
-                case 1372:
+                case 1370:
                     window.toggleWireSolidHidden = (ToggleButton)target;
                     return;
-                case 1373:
+                case 1371:
                     window.cth = (Expander)target;
                     window.cth.Collapsed += window.OnExpanderCollapsed;
                     window.cth.Expanded += window.OnExpanderExpanded;
                     return;
-                case 1374:
+                case 1372:
                     window.cyr = (Expander)target;
                     window.cyr.Collapsed += window.OnExpanderCollapsed2;
                     window.cyr.Expanded += window.OnExpanderExpanded2;
                     return;
-                case 1375:
+                case 1373:
                     ((Fluent.Button)target).Click += window.StartFullRotation;
                     return;
-                case 1376:
+                case 1374:
                     ((Fluent.Button)target).Click += window.OnResetFloorGridClick;
                     return;
-                case 1377:
+                case 1375:
                     ((Fluent.Button)target).Click += window.OnRenderRequested;
                     return;
-                case 1378:
+                case 1376:
                     window.OptGroup = (TabItem)target;
                     return;
-                case 1379:
+                case 1377:
                     window.abp = (Fluent.Button)target;
                     return;
-                case 1380:
+                case 1378:
                     window.acj = (Image)target;
                     return;
-                case 1381:
+                case 1379:
                     window.aev = (ToggleButton)target;
                     return;
-                case 1382:
+                case 1380:
                     window.aew = (ToggleButton)target;
                     return;
-                case 1383:
+                case 1381:
                     window.aex = (Fluent.Button)target;
                     return;
-                case 1384:
+                case 1382:
                     window.aey = (Fluent.Button)target;
                     return;
-                case 1385:
+                case 1383:
                     window.aez = (Fluent.Button)target;
                     return;
-                case 1386:
+                case 1384:
                     window.afm = (Fluent.DropDownButton)target;
                     return;
-                case 1387:
+                case 1385:
                     window.agi = (Fluent.Button)target;
                     return;
-                case 1388:
+                case 1386:
                     window.agj = (Fluent.Button)target;
                     return;
-                case 1389:
+                case 1387:
                     window.agk = (Fluent.Button)target;
                     return;
-                case 1390:
+                case 1388:
                     window.ahe = (Fluent.Button)target;
                     return;
-                case 1391:
+                case 1389:
                     window.asi = (Fluent.Button)target;
                     return;
-                case 1392:
+                case 1390:
                     window.azn = (Fluent.Button)target;
                     window.azn.Click += window.ToggleLayerColorMode;
                     return;
-                case 1393:
+                case 1391:
                     window.btnEnvironmentInformation = (ToggleButton)target;
                     return;
-                case 1394:
+                case 1392:
                     window.cmbInformationSend = (ComboBox)target;
                     return;
-                case 1395:
+                case 1393:
                     window.grdInformationSend = (Grid)target;
                     return;
-                case 1396:
+                case 1394:
                     window.grdInformationSend2 = (GroupBox)target;
                     return;
-                case 1397:
+                case 1395:
                     window.LbTipsNavi = (TextBlock)target;
                     return;
-                case 1398:
+                case 1396:
                     window.menuItemManual = (MenuItem)target;
                     return;
-                case 1399:
+                case 1397:
                     window.popType = (Popup)target;
                     return;
-                case 1400:
+                case 1398:
                     window.rpwAttention = (Popup)target;
                     return;
-                case 1401:
+                case 1399:
                     window.toolTabInformationSend = (Fluent.Button)target;
                     return;
-                case 1402:
+                case 1400:
                     window.txtAutoPlay = (TextBox)target;
                     return;
-                case 1403:
+                case 1401:
                     window.txtOSVersion = (TextBox)target;
                     return;
-                case 1404:
+                case 1402:
                     window.txtVersionOpenGL = (TextBox)target;
                     return;
-                case 1405:
+                case 1403:
                     ((Fluent.Button)target).Click += window.OnOpenErrorLogClick;
                     return;
-                case 1406:
+                case 1404:
                     ((Fluent.Button)target).Click += window.OnCultureSelectionChanged;
                     return;
-                case 1407:
+                case 1405:
                     window.bae = (ComboBox)target;
                     return;
-                case 1408:
+                case 1406:
                     window.baf = (ComboBox)target;
                     return;
-                case 1409:
+                case 1407:
                     window.btnWorkPlane = (ToggleButton)target;
                     return;
-                case 1410:
+                case 1408:
                     window.Button_CopyToClipBoard = (Fluent.Button)target;
                     return;
-                case 1411:
+                case 1409:
                     window.Expand_GrpObj = (Expander)target;
                     window.Expand_GrpObj.Expanded += window.CollapseOtherExpanders;
                     return;
-                case 1412:
+                case 1410:
                     window.expDesignMode = (Expander)target;
                     return;
-                case 1413:
+                case 1411:
                     window.expImageEdit = (Expander)target;
                     return;
-                case 1414:
+                case 1412:
                     window.expLineMode = (Expander)target;
                     return;
-                case 1415:
+                case 1413:
                     window.expNumber = (Expander)target;
                     return;
-                case 1416:
+                case 1414:
                     window.materialEditPanel = (StackPanel)target;
                     return;
-                case 1417:
+                case 1415:
                     window.materialListPanel = (StackPanel)target;
                     return;
-                case 1418:
+                case 1416:
                     window.rdoColorMode = (ComboBox)target;
                     return;
-                case 1419:
+                case 1417:
                     window.tabRightPalette = (StackPanel)target;
                     return;
-                case 1420:
+                case 1418:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.DifferenceTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1421:
+                case 1419:
                     ((Fluent.Button)target).Tag = global::App.Strings.StringTable.IntersectionTag();
                     ((Fluent.Button)target).Click += window.OnBooleanOperationClick;
                     return;
-                case 1422:
+                case 1420:
                     window.tabItemModel = (TabItem)target;
                     return;
-                case 1423:
+                case 1421:
                     window.objPnlLayout = (TabItem)target;
                     return;
-                case 1424:
+                case 1422:
                     window.Ribbon_Tab_Optimize = (TabItem)target;
                     return;
-                case 1425:
+                case 1423:
                     ((MenuItem)target).Click += window.OnCopyItemClick;
                     return;
-                case 1426:
+                case 1424:
                     ((MenuItem)target).Click += window.OnMaterialDeleteClick;
                     return;
                 }
