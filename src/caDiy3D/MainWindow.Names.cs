@@ -542,7 +542,8 @@ namespace caDiy3D
 
         #region 材料の一覧・カメラ・選択・注記 (一行の別名)
         internal void AddMaterialGarally(ModelType type, EditableTitleGrid header, ModelListItem item) { AddModelList_UpdateGroupComboBox(type, header, item); }
-        internal void _2xCameraInitial() { m_Camera = new ViewCamera(); }
+        /// <summary>モデル表示のカメラ (m_ModelCamera) を初期値に: 取り込んだモデルはビューの中心に置くので、ビューのカメラはそのまま</summary>
+        internal void _2xCameraInitial() { m_ModelCamera = new ModelCamera(); }
         internal void ResetRotationAngle(double degree) { SetViewCameraUp(degree); }
         internal void _2xCameraChange(ViewCamera camera) { ApplyCamera(camera); }
         internal void ResetWwComboZoom(ViewCamera camera) { ApplyCamera(camera); }
