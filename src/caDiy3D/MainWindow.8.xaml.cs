@@ -920,7 +920,7 @@ namespace caDiy3D
 				}
 				solid = null;
 				// Intersections that came out empty are skipped. If every piece is empty, solid
-				// stays null and the result is not converted from it.
+				// stays null and the result is converted from an empty solid.
 				foreach (Solid current4 in list)
 				{
 					if (current4.getIndices().Count<int>() != 0 && current4.getVertices().Count<Point3d>() != 0)
@@ -956,10 +956,7 @@ namespace caDiy3D
 			else
 			{
 				ModelSource result = new ModelSource(baseObject);
-				if (solid != null)
-				{
-					result.ConvertNet3dBoolSolidToCadiy(solid);
-				}
+				result.ConvertNet3dBoolSolidToCadiy(solid ?? new Solid());
 				// A boolean can produce no faces, for example an intersection of parts that do not
 				// touch. Such a result is not added to the scene.
 				if (result.MeshFaceInfo == null || result.MeshFaceInfo.Count<FaceInfo>() == 0)

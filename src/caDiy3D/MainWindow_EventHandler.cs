@@ -544,7 +544,7 @@ namespace caDiy3D
             DrawView(RenderMode.RENDER_SCREEN, Structure3d, m_Sketch, false);
 
             m_ArrBalloon.Clear();
-            CommitModelState(true);
+            CommitModelState(false);
             Ribbon_CopyToLayerALL.IsEnabled = false;
 
             PlayBalloonAnimation(BalloonType.typeCopy, default(OpenTK.Vector3), "");

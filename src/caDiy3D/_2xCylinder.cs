@@ -31,9 +31,7 @@ namespace caDiy3D
 			}
 			set
 			{
-				// Splitting uses a comma, so reading back depends on the separator from
-				// StringTable being a comma and on float formatting under the current culture.
-				var sel = value.Split(',');
+				var sel = value.Split(new string[] { global::App.Strings.StringTable.я() }, System.StringSplitOptions.None);
 				base.cdg.X = float.Parse(sel[0]);
 				base.cdg.Y = float.Parse(sel[1]);
 				base.cdg.Z = float.Parse(sel[2]);
@@ -73,7 +71,7 @@ namespace caDiy3D
 			}
 			set
 			{
-				var sel = value.Split(',');
+				var sel = value.Split(new string[] { global::App.Strings.StringTable.я() }, System.StringSplitOptions.None);
 				for (int i = 0; i < sel.Length; i++)
 				{
 					// Extra values beyond the array length throw; fewer values leave the remaining
@@ -97,7 +95,7 @@ namespace caDiy3D
 			}
 			set
 			{
-				var sel = value.Split(',');
+				var sel = value.Split(new string[] { global::App.Strings.StringTable.я() }, System.StringSplitOptions.None);
 				for (int i = 0; i < sel.Length; i++)
 				{
 					base.ccz[i] = int.Parse(sel[i]);

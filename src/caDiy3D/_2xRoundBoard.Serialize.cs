@@ -19,8 +19,7 @@ namespace caDiy3D
     public partial class _2xRoundBoard : ModelObject
     {
         /// <summary>
-        /// Writes X, Y and Z with the table separator between them; SetSizeText splits on a comma,
-        /// so the two only round-trip while that separator is a comma.
+        /// Writes X, Y and Z with the table separator between them, as SetSizeText reads them.
         /// </summary>
         string GetSizeText()
         {
@@ -28,12 +27,12 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// Needs at least three comma-separated floats, otherwise indexing throws. float.Parse
-        /// follows the current culture, so a decimal comma would shift the fields.
+        /// Needs at least three floats between table separators, otherwise indexing throws.
+        /// float.Parse follows the current culture.
         /// </summary>
         void SetSizeText(string la_str)
         {
-            string[] strs = la_str.Split(new char[] { ',' });
+            string[] strs = la_str.Split(new string[] { StringTable.я() }, StringSplitOptions.None);
             cdg.X = float.Parse(strs[0]);
             cdg.Y = float.Parse(strs[1]);
             cdg.Z = float.Parse(strs[2]);
@@ -215,7 +214,7 @@ namespace caDiy3D
         /// </summary>
         void SetRoundModesText(string la_str)
         {
-            string[] strs = la_str.Split(new char[] { ',' });
+            string[] strs = la_str.Split(new string[] { StringTable.я() }, StringSplitOptions.None);
             for(int i = 0; i < strs.Length; i++)
             {
                 ccz[i] = int.Parse(strs[i]);
@@ -371,12 +370,12 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// Parses each comma-separated float into its slot and rebuilds. More than four values
-        /// would index past the array.
+        /// Parses each float between table separators into its slot and rebuilds. More than four
+        /// values would index past the array.
         /// </summary>
         void SetRoundValueText(string la_str)
         {
-            string[] strs = la_str.Split(new char[] { ',' });
+            string[] strs = la_str.Split(new string[] { StringTable.я() }, StringSplitOptions.None);
             for(int i = 0;i < strs.Length;i++)
             {
                 ccy[i] = float.Parse(strs[i]);

@@ -87,6 +87,25 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void RoundBarAndRoundBoardOpenAgainWithTheirSizes()
+        {
+            _2xCylinder bar = new _2xCylinder { Size = new Vector3(0.02f, 0.02f, 0.9f) };
+            _2xRoundBoard board = new _2xRoundBoard { Size = new Vector3(0.3f, 0.3f, 0.015f) };
+            string path = TempFile();
+            try
+            {
+                new ProjectFile(new List<SceneObject> { bar, board }, new ViewCamera()).Save(path);
+                ProjectFile back = Read(path);
+                Assert.Equal(0.9f, Assert.IsType<_2xCylinder>(back.listObject[0]).Size.Z, 5);
+                Assert.Equal(0.015f, Assert.IsType<_2xRoundBoard>(back.listObject[1]).Size.Z, 5);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void TextBoardKeepsTheRecordLoadFileLooksFor()
         {
             PictureModel board = new PictureModel { ImageMode = false, CommentText = "shelf" };

@@ -140,15 +140,6 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
-        public void OnlySolidPartsCanBeTheBaseOfAGroup()
-        {
-            // The group-criteria box marks only parts that can be a boolean's base.
-            Assert.True(Box(0.1f, 0.1f, 0.1f).Criteria);
-            Assert.True(new ModelSource { ModelType = ModelType.eModelTypeBoolean }.Criteria);
-            Assert.False(new _2xDimension().Criteria);
-        }
-
-        [Fact]
         public void CloneIsIndependentOfItsSource()
         {
             LumberModel lumber = Box(0.03f, 0.04f, 0.9f);

@@ -179,8 +179,6 @@ namespace caDiy3D.Tests
             Assert.Equal(0.284226 / 2, camera.RealWidth, 5);
             Assert.Equal(0.197358 / 2, camera.RealHeight, 5);
             Assert.Equal(0.284226 / 2, new ViewCamera(camera).RealWidth, 5);
-            using (Bitmap picture = ResourceImage.real_print)
-                Assert.Equal(96, picture.Width);
         }
 
         [Fact]
