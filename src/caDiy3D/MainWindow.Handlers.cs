@@ -998,7 +998,7 @@ namespace caDiy3D
             string key = StandardSearchTextBox.Text;
             foreach (TreeView tree in new[] { treeViewPineBoardMaterial, treeViewLumberMaterial, treeViewPlywoodMaterial, HardwareTreeView, treeViewRoundBoardMaterial })
                 foreach (TreeViewItem item in tree.Items.OfType<TreeViewItem>())
-                    item.Visibility = key.Length == 0 || (item.Header?.ToString() ?? "").IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0 ? Visibility.Visible : Visibility.Collapsed;
+                    item.Visibility = key.Length == 0 || ((item as StandardTreeViewItem)?.Title ?? item.Header?.ToString() ?? "").IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0 ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private void SearchTextBox_TextChanged(object sender, TextChangedEventArgs e)

@@ -242,7 +242,7 @@ namespace caDiy3D
 				strTitle = GetNewStandardName(tv, strTitle);
 			}
 
-			_2xStandard std = new _2xStandard() { Text = strTitle, TextureNo = matNo, ImagePath = mtsImgDrawPathTB.Tag.ToString() };
+			_2xStandard std = new _2xStandard() { Type = _tmpModelType, StandardType = (StandardType)_tmpModelType, Text = strTitle, TextureNo = matNo, ImagePath = mtsImgDrawPathTB.Tag.ToString() };
 			// The material colour is the one the panel shows (a selected kind's own colour until another is picked).
 			SolidColorBrush clrBrush = new SolidColorBrush(m_StandardDiyMatColorGallary.SelectedColor);
 			std.Diffuse = new Color4(clrBrush.Color.R / 255.0f, clrBrush.Color.G / 255.0f, clrBrush.Color.B / 255.0f, 1.0f);
@@ -855,11 +855,12 @@ namespace caDiy3D
 			ReloadProject();
 			CommitModelState(false);	// 元に戻せるように記録する
 
-			// When called from the direct-call button the source part is put back where it started
-			// and the placement menu and tab are left as they are.
+			// The source part is put back where it started, so the next Add drops from the same
+			// height. When called from the direct-call button the placement menu and tab are left
+			// as they are.
 			Button tmpbtn = sender as Button;
+			m_Material.Location = orgLocation;
 			if (tmpbtn != null && tmpbtn.Name == Properties.Resources.mainbtnDirectCall) {
-				m_Material.Location = orgLocation;
 				return;
 			}
 

@@ -881,10 +881,12 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// ポリゴンの表示チェックを変えた: 一覧の表示は保存が要る
+        /// ポリゴンの表示チェックを変えた: 部品の ItemVisibled に書き、一覧の表示は保存が要る
         /// </summary>
         private void VisibleBtn_CheckBoxClick(object sender, RoutedEventArgs e)
         {
+            ModelListItem_Polygon item = (ModelListItem_Polygon)sender;
+            item.Property.ItemVisibled = item.CheckBoxVisibility.IsChecked == true;
             stageChange = true;
         }
         #endregion

@@ -108,8 +108,6 @@ namespace caDiy3D
 
             var item = CreatePolygonItem(object1);                  // 材料ツリー追加(Polygon)
 
-            AddMaterialGarally(ModelType.eModelTypePolygon, null, item);
-
             // The first group whose title equals the material name receives the new item, and that
             // group is expanded.
             string strGstr = materialName.Text;
@@ -135,6 +133,7 @@ namespace caDiy3D
                 newExpander.BringIntoView();
             }
             panel.Children.Add(item);
+            AddMaterialGarally(ModelType.eModelTypePolygon, null, item);
             item.IsChecked = true;
             item.BringIntoView();
 

@@ -21,6 +21,7 @@ namespace caDiy3D
 
             FillSizePresetMenu(_2xStandard);
             standardTextureComboBox.ItemsSource = global::App.Strings.TextureCatalog.texNames;
+            standardTextureComboBox.SelectedIndex = 0;
 
             // This assumes StandardType values run 0..N-1 without gaps. Any value the switch does
             // not handle is skipped by its default branch.
