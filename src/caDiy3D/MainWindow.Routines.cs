@@ -352,8 +352,8 @@ namespace caDiy3D
                 return;
             }
             _2xDimension dim = new _2xDimension();
+            dim.Quaternion = ModelUtility.RotationFromX(d, Vector3.UnitY);
             dim.Size = new Vector3(d.Length, 0f, 0f);
-            dim.Quaternion = RotationFromX(d, Vector3.UnitY);
             dim.Location = (axDimLine.Start + axDimLine.End) / 2f;
             AddMeasureObject(dim);
         }
@@ -370,22 +370,10 @@ namespace caDiy3D
             }
             _2xProtractor pro = new _2xProtractor();
             pro.Angle = axProtLine.Angle;
+            pro.Quaternion = ModelUtility.RotationFromX(a, b);
             pro.Size = new Vector3(Math.Min(a.Length, b.Length), Math.Min(a.Length, b.Length), 0f);
-            pro.Quaternion = RotationFromX(a, b);
             pro.Location = axProtLine.Start;
             AddMeasureObject(pro);
-        }
-
-        /// <summary>x の向きを X 軸に、x と up の張る面を XY 面にする回転</summary>
-        private static Quaternion RotationFromX(Vector3 x, Vector3 up)
-        {
-            x.Normalize();
-            Vector3 z = Vector3.Cross(x, up);
-            if (z.Length < 0.0001f) z = Vector3.Cross(x, Math.Abs(x.Y) < 0.9f ? Vector3.UnitY : Vector3.UnitX);
-            z.Normalize();
-            Vector3 y = Vector3.Cross(z, x);
-            Matrix4 m = new Matrix4(new Vector4(x, 0f), new Vector4(y, 0f), new Vector4(z, 0f), Vector4.UnitW);
-            return Quaternion.FromMatrix(new Matrix3(m));
         }
 
         private void AddMeasureObject(SceneObject obj)

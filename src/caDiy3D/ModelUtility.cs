@@ -248,6 +248,19 @@ namespace caDiy3D
             return new Vector3(X, Y, Z);
         }
 
+        /// <summary>X 軸を x の向きに、XY 面を x と up の張る面にする回転 (寸法・分度器の向き)</summary>
+        internal static Quaternion RotationFromX(Vector3 x, Vector3 up)
+        {
+            x.Normalize();
+            Vector3 z = Vector3.Cross(x, up);
+            if (z.Length < 0.0001f) z = Vector3.Cross(x, Math.Abs(x.Y) < 0.9f ? Vector3.UnitY : Vector3.UnitX);
+            z.Normalize();
+            Vector3 y = Vector3.Cross(z, x);
+            Matrix4 m = new Matrix4(new Vector4(x, 0f), new Vector4(y, 0f), new Vector4(z, 0f), Vector4.UnitW);
+            // FromMatrix は列を軸とみなすので、行に軸を並べた m は転置して渡す
+            return Quaternion.FromMatrix(new Matrix3(Matrix4.Transpose(m)));
+        }
+
         /// <summary>
         /// 浮動小数点数の値が閾値内で等しいか判定
         /// </summary>

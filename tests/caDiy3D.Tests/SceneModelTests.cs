@@ -33,6 +33,17 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void DimensionsAndProtractorsAreTurnedOntoThePointsClicked()
+        {
+            // A dimension from (0,0,0) to (0.3,0,0.3) draws its line (local X) along that line.
+            Matrix4 dim = Matrix4.CreateFromQuaternion(ModelUtility.RotationFromX(new Vector3(0.3f, 0f, 0.3f), Vector3.UnitY));
+            Assert.True((Vector3.TransformVector(Vector3.UnitX, dim) - new Vector3(0.7071068f, 0f, 0.7071068f)).Length < 1e-5f);
+            // A protractor with legs along X and +Z draws its second leg (local Y) along +Z.
+            Matrix4 pro = Matrix4.CreateFromQuaternion(ModelUtility.RotationFromX(Vector3.UnitX, Vector3.UnitZ));
+            Assert.True((Vector3.TransformVector(Vector3.UnitY, pro) - Vector3.UnitZ).Length < 1e-5f);
+        }
+
+        [Fact]
         public void LengthChangeFromOneEndKeepsTheOtherEnd()
         {
             LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
