@@ -269,6 +269,10 @@ namespace caDiy3D
                 }
                 textAABB_Y1.Text = UnitConverter.f2mmStrFullmm(targetObjects[0].Size.Z);
                 textAABB_Y0.Text = UnitConverter.f2mmStrFullmm(targetObjects[0].Size.Z);
+                InDim1Rd_X.Text = UnitConverter.f2mmStrFullmm(targetObjects[0].GetRoundSize(0));
+                InDim1Rd_Y.Text = UnitConverter.f2mmStrFullmm(targetObjects[0].GetRoundSize(1));
+                InDim1Rd_Z.Text = UnitConverter.f2mmStrFullmm(targetObjects[0].GetRoundSize(2));
+                InDim1Rd_D.Text = UnitConverter.f2mmStrFullmm(targetObjects[0].GetRoundSize(3));
 
                 textCutAngle_0_Y.Text = UnitConverter.Rad2DegStrFull(0.0F);
                 textCutAngle_0_Z.Text = UnitConverter.Rad2DegStrFull(0.0F);
