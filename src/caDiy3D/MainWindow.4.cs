@@ -486,6 +486,7 @@ namespace caDiy3D
 
                         this.XSize.Text = UnitConverter.f2mmStrFullmm(size.X);
                         this.SetLengthX.Text = UnitConverter.f2mmStrFullmm(size.X);
+                        this.textAABB_X1.Text = UnitConverter.f2mmStrFullmm(size.X);
                         this.buttonEditSetLength_X.IsEnabled = true;
                         this.buttonSetLengthX.IsEnabled = true;
                     }
@@ -502,6 +503,7 @@ namespace caDiy3D
 
                         this.ZSize.Text = UnitConverter.f2mmStrFullmm(size.Z);
                         this.SetLengthZ.Text = UnitConverter.f2mmStrFullmm(size.Z);
+                        this.textAABB_Y1.Text = UnitConverter.f2mmStrFullmm(size.Z);
                         this.buttonEditSetLength_Z.IsEnabled = true;
                         this.buttonSetLengthZ.IsEnabled = true;
                     }
