@@ -115,10 +115,10 @@ namespace caDiy3D
                     // nothing. This branch never runs in camera viewing mode.
                     switch (axControlIcon.HotIndex)
                     {
-                        case 1: OnViewButtonClick(btnZoomHome, new System.Windows.RoutedEventArgs()); break;
-                        case 2: OnViewButtonClick(btnZoomIn,  new System.Windows.RoutedEventArgs()); break;
-                        case 3: OnViewButtonClick(btnZoomOut, new System.Windows.RoutedEventArgs()); break;
-                        case 4: OnViewButtonClick(btnZoomFit, new System.Windows.RoutedEventArgs()); break;
+                        case 1: OnZoomAllClick(btnZoomHome, new System.Windows.RoutedEventArgs()); break;
+                        case 2: OnZoomInClick(btnZoomIn,  new System.Windows.RoutedEventArgs()); break;
+                        case 3: OnZoomOutClick(btnZoomOut, new System.Windows.RoutedEventArgs()); break;
+                        case 4: OnZoomFitClick(btnZoomFit, new System.Windows.RoutedEventArgs()); break;
                         case 5: OnViewButtonClick(this.btnViewOption1, new System.Windows.RoutedEventArgs()); break;
                         case 6: OnViewButtonClick(this.btnViewOption2, new System.Windows.RoutedEventArgs()); break;
                     }
