@@ -996,7 +996,7 @@ namespace caDiy3D
         private void StandardSearchTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
             string key = StandardSearchTextBox.Text;
-            foreach (TreeView tree in new[] { treeViewPineBoardMaterial, treeViewLumberMaterial, treeViewPlywoodMaterial, HardwareTreeView, treeViewRoundBoardMaterial })
+            foreach (TreeView tree in new[] { treeViewPineBoardMaterial, treeViewLumberMaterial, treeViewPlywoodMaterial, treeViewCylinderMaterial, HardwareTreeView, treeViewRoundBoardMaterial })
                 foreach (TreeViewItem item in tree.Items.OfType<TreeViewItem>())
                     item.Visibility = key.Length == 0 || ((item as StandardTreeViewItem)?.Title ?? item.Header?.ToString() ?? "").IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0 ? Visibility.Visible : Visibility.Collapsed;
         }
