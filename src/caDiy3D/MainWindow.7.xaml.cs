@@ -257,7 +257,7 @@ namespace caDiy3D
 						picture.AspectRatioFixed = true;
 						picture.SetLength(picture.Size.X, 0);
 						picture.AspectRatioFixed = aspectRatioFixed;
-						this.pnlPicture_xSize.Text = UnitConverter.f2mmStrFullmm(picture.Size.Z);
+						this.pnlPicture_xSize.Text = UnitConverter.f2mmStrFullmm(picture.Size.X);
 						this.pnlPicture_zSize.Text = UnitConverter.f2mmStrFullmm(picture.Size.Z);
 					}
 				}
