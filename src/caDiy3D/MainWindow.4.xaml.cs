@@ -978,7 +978,6 @@ namespace caDiy3D
             d3oTmpUi.Add(newObj);
 
 
-            StoreUndoState(true);
             egMain.Mode = ModelingMode.eModelingMove;
             tbtnTopLayer.IsChecked = true;
             aplayer.Play(SoundType.SoundTypeDim);
