@@ -344,7 +344,7 @@ namespace caDiy3D
 				err_focus = txtWidth;
 				retVal = false;
 
-			} else if (mtsInpT1GridStd.Visibility == Visibility.Visible && (!float.TryParse(txtOver.Text, out W) || W <= 0)) {
+			} else if (gridSize0_3.Visibility == Visibility.Visible && (!float.TryParse(txtOver.Text, out W) || W <= 0)) {
 				errMsg = string.Format(Properties.Resources.MainWindowStandardmsgIncorectInt, mtsnputT1ObjectStd.Content.ToString());
 				err_focus = txtOver;
 				retVal = false;
@@ -367,7 +367,7 @@ namespace caDiy3D
 				}
 			}
 
-			if (mtsInpT1GridStd.Visibility != Visibility.Visible) {
+			if (gridSize0_3.Visibility != Visibility.Visible) {
 				W = H;
 			}
 
