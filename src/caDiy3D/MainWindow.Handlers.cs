@@ -219,6 +219,17 @@ namespace caDiy3D
             cutSheetCad.ReverceTB();
         }
 
+        /// <summary>木取り図: 選択部品を 90 度回す (左右どちらも同じ向きになる)</summary>
+        private void OnRotateLeftClick(object sender, RoutedEventArgs e)
+        {
+            cutSheetCad.Rotation90();
+        }
+
+        private void OnRotateRightClick(object sender, RoutedEventArgs e)
+        {
+            cutSheetCad.Rotation90();
+        }
+
         /// <summary>
         /// モードが変わったら、そのモードのものでないモードのボタンのチェックを外す: 計測や軸を決めた回転など、編集モードのボタンのないモードに入ったあとや、
         /// コードが移動モードに戻したあとも、チェックしてあったボタン (V/R/S/C/E) でそのモードをもう一度選べる

@@ -812,11 +812,11 @@ namespace caDiy3D {
                     return;
                 case 213:
                     window.RotateLeftButton = (Fluent.Button)target;
-                    window.RotateLeftButton.Click += window.OnRotateCcwClick;
+                    window.RotateLeftButton.Click += window.OnRotateLeftClick;
                     return;
                 case 214:
                     window.RotateRightButton = (Fluent.Button)target;
-                    window.RotateRightButton.Click += window.OnRotateCwClick;
+                    window.RotateRightButton.Click += window.OnRotateRightClick;
                     return;
                 case 215:
                     window.FlipHorizontalButton = (Fluent.Button)target;
@@ -992,11 +992,11 @@ namespace caDiy3D {
                     return;
                 case 263:
                     window.ContextRotateLeftMenuItem = (MenuItem)target;
-                    window.ContextRotateLeftMenuItem.Click += window.OnRotateCcwClick;
+                    window.ContextRotateLeftMenuItem.Click += window.OnRotateLeftClick;
                     return;
                 case 264:
                     window.ContextRotateRightMenuItem = (MenuItem)target;
-                    window.ContextRotateRightMenuItem.Click += window.OnRotateCwClick;
+                    window.ContextRotateRightMenuItem.Click += window.OnRotateRightClick;
                     return;
                 case 265:
                     window.ContextHideMenuItem = (MenuItem)target;
