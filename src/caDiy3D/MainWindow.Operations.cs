@@ -266,12 +266,11 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// レイヤーリストで選ばれているレイヤーの位置 (レイヤーだけを数える)
+        /// 選択中のオブジェクトがみな載っているレイヤーのレイヤーリストでの位置 (レイヤーだけを数える。共通のレイヤーが無ければ -1)
         /// </summary>
         private int GetIndexByLayerID()
         {
-            int layer = GetCurrentLayer();
-            return LayerList_List.Items.OfType<LayerListItem>().ToList().FindIndex(l => l.LayerID == layer);
+            return GetCommonLayerID();
         }
         #endregion
 

@@ -74,7 +74,7 @@ namespace caDiy3D
         [XmlElement("Location")]
         public string LocationStr { get { return VecToStr(cds); } set { cds = StrToVec(value); } }
         [XmlIgnore]
-        public Quaternion Quaternion { get { return cdq; } set { cdq = value; SetOBB(); } }
+        public Quaternion Quaternion { get { return cdq; } set { cdq = value; SetOBB(); if (AutoCalculation) SetSurfaceArea_AABB(false, false); } }
         [XmlElement("Quaternion")]
         public string QuaternionStr { get { return cdq.X + "," + cdq.Y + "," + cdq.Z + "," + cdq.W; } set { var v = value.Split(',').Select(float.Parse).ToArray(); cdq = new Quaternion(v[0], v[1], v[2], v[3]); } }
         [XmlIgnore]
@@ -354,23 +354,22 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 表面積と境界箱を計算する。isUpdateNeed が false なら何もしない。isInputMain のときスナップ用の OBB も更新する。
+        /// 境界箱 (回転後) を計算する。isUpdateNeed のとき表面積も計算する (回転だけなら表面積は変わらない)。isInputMain のときスナップ用の OBB も更新する。
         /// </summary>
         public void SetSurfaceArea_AABB(bool isUpdateNeed, bool isInputMain)
         {
-            if (!isUpdateNeed)
+            if (isUpdateNeed)
             {
-                return;
-            }
-            float area = 0;
-            foreach (FaceInfo f in ccm)
-            {
-                for (int i = 1; i + 1 < f.nVertex; i++)
+                float area = 0;
+                foreach (FaceInfo f in ccm)
                 {
-                    area += Vector3.Cross(cbz[f.indices[i]] - cbz[f.indices[0]], cbz[f.indices[i + 1]] - cbz[f.indices[0]]).Length / 2f;
+                    for (int i = 1; i + 1 < f.nVertex; i++)
+                    {
+                        area += Vector3.Cross(cbz[f.indices[i]] - cbz[f.indices[0]], cbz[f.indices[i + 1]] - cbz[f.indices[0]]).Length / 2f;
+                    }
                 }
+                SurfaceArea = area;
             }
-            SurfaceArea = area;
             Matrix4 rot = Matrix4.CreateFromQuaternion(cdq);
             Vector3 min = new Vector3(float.MaxValue), max = new Vector3(float.MinValue);
             foreach (Vector3 v in cbz)

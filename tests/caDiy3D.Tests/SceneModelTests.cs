@@ -33,6 +33,19 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void TurningAPartTurnsItsBoundingBox()
+        {
+            LumberModel lumber = Box(0.03f, 0.04f, 0.9f);
+            lumber.Quaternion = Quaternion.FromAxisAngle(Vector3.UnitY, MathHelper.PiOver2);
+            Assert.Equal(-0.45f, lumber.GetWorldVertexMin().X, 4);
+            // A typed turn runs with recalculation off and refreshes the box once at the end.
+            lumber.AutoCalculation = false;
+            lumber.Quaternion = Quaternion.Identity;
+            lumber.SetSurfaceArea_AABB(false, true);
+            Assert.Equal(-0.45f, lumber.GetWorldVertexMin().Z, 4);
+        }
+
+        [Fact]
         public void DimensionsAndProtractorsAreTurnedOntoThePointsClicked()
         {
             // A dimension from (0,0,0) to (0.3,0,0.3) draws its line (local X) along that line.
