@@ -91,7 +91,7 @@ namespace caDiy3D
         private void MakeReserve(object sender, RoutedEventArgs e)
         {
             if (m_listSelectedObject.Count == 0) return;
-            RotateSelected(180.0, 1);
+            RotateSelected(180.0, 2);
             CommitModelState(false);
             Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
         }
