@@ -76,7 +76,7 @@ namespace caDiy3D
         [XmlIgnore]
         public Quaternion Quaternion { get { return cdq; } set { cdq = value; SetOBB(); if (AutoCalculation) SetSurfaceArea_AABB(false, false); } }
         [XmlElement("Quaternion")]
-        public string QuaternionStr { get { return cdq.X + "," + cdq.Y + "," + cdq.Z + "," + cdq.W; } set { var v = value.Split(',').Select(float.Parse).ToArray(); cdq = new Quaternion(v[0], v[1], v[2], v[3]); } }
+        public string QuaternionStr { get { return cdq.X + "," + cdq.Y + "," + cdq.Z + "," + cdq.W; } set { var v = value.Split(',').Select(float.Parse).ToArray(); Quaternion = new Quaternion(v[0], v[1], v[2], v[3]); } }
         [XmlIgnore]
         public Color4 Diffuse { get; set; } = new Color4(1f, 1f, 0.8f, 1f);
         [XmlElement("Diffuse")]

@@ -37,6 +37,7 @@ namespace caDiy3D.Tests
             lumber.Size = new Vector3(0.03f, 0.04f, 0.9f);
             lumber.Location = new Vector3(1f, 0.02f, -0.5f);
             lumber.Layer = 1;
+            lumber.Quaternion = Quaternion.FromAxisAngle(Vector3.UnitY, MathHelper.PiOver2);
             BooleanModel boolean = new BooleanModel(new LumberModel());
             int vertices = boolean.VertexCount;
 
@@ -59,6 +60,8 @@ namespace caDiy3D.Tests
                 Assert.Equal(0.9f, l.Size.Z, 5);
                 Assert.Equal(-0.5f, l.Location.Z, 5);
                 Assert.Equal(1, l.Layer);
+                // A turned part opens with its box turned (along X).
+                Assert.Equal(0.55f, l.GetWorldVertexMin().X, 4);
                 // The boolean mesh travels beside the object and is found again by its number.
                 ModelSource b = Assert.IsType<BooleanModel>(back.listObject[1]);
                 _2xBooleanMeshInfo mesh = Assert.Single(back.listBooleanMeshInfo);
