@@ -918,7 +918,7 @@ namespace caDiy3D
                 {
                     if (item.Camera.RealPrintFrameMode)
                     {
-                        item.Camera.SetRealSize(m_pvDPI, cmbPrintPaper.SelectedIndex, cmbPrintPaperDirection.SelectedIndex);
+                        item.Camera.SetRealSize(m_pvDPI, comboStackMode.SelectedIndex, comboPrintArrangement.SelectedIndex);
                     }
                 }
 
