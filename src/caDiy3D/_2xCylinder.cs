@@ -348,6 +348,7 @@ namespace caDiy3D
 			this.cdx(ModelDrawMode.eDrawFaceOnly, ref this.cbz, this.ccm);
 			this.cdx(true, ref this.cbz, this.ccm);
 			this.cdx(false, ref this.cbz, this.ccm);
+			this.SetWeightPrice();
 		}
 
 		// 全体形状をリセット

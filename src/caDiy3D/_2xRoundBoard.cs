@@ -139,7 +139,7 @@ namespace caDiy3D
 
         /// <summary>
         /// Rebuilds from Size into the stored vertex and face buffers, then redraws the three
-        /// display lists from them.
+        /// display lists from them and recomputes the weight and price.
         /// </summary>
         void SetSize()
         {
@@ -147,6 +147,7 @@ namespace caDiy3D
             this.cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
             this.cdx(true, ref cbz, ccm);
             this.cdx(false, ref cbz, ccm);
+            SetWeightPrice();
         }
         public override void ResetShapeExec()
         {

@@ -146,6 +146,22 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void RoundPartsSizedDirectlyArePricedByTheirNewLength()
+        {
+            // A snapped length drag ends by setting Size directly, not through SetLength.
+            SceneObject[] parts = { new _2xCylinder(), new _2xRoundBoard() };
+            foreach (SceneObject part in parts)
+            {
+                part.StandardSize = new Vector3(0.3f, 0.3f, 0.02f);
+                part.SpecificGravity = 0.5f;
+                part.UnitPrice = 300f;
+                part.Size = new Vector3(0.3f, 0.3f, 0.04f);
+                Assert.Equal(600f, part.Price);
+                Assert.Equal(15f * 15f * (float)Math.PI * 4f * 0.5f, part.Weight, 0);
+            }
+        }
+
+        [Fact]
         public void BooleanDifferenceOfTwoBoxesKeepsTheRemainingVolume()
         {
             LumberModel a = Box(0.1f, 0.1f, 0.1f);
