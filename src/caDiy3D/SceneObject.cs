@@ -242,7 +242,8 @@ namespace caDiy3D
 
         public virtual void SetRound(Vector3 Size)
         {
-            SetSquareVertex(Size, ref cbz);
+            // メッシュを外から受け取る部材 (ブーリアン・インポート・歯車など) のメッシュは変えない
+            if (HasOwnShape) SetSquareVertex(Size, ref cbz);
             makeShape();
         }
 

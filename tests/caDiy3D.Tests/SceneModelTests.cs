@@ -391,6 +391,9 @@ namespace caDiy3D.Tests
             // The reset (ratio 1) brings back the imported size.
             model.ModelScaleAxisChange(1f, 1);
             Assert.Equal(height, model.Size.Y, 5);
+            // Rounding a corner of a mesh model (round mode on an import) keeps its mesh.
+            model.SetRoundSize(0, 0.005f);
+            Assert.Equal(4, model.MeshVertex.Length);
         }
 
         [Fact]
