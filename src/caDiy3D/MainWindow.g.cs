@@ -1153,7 +1153,7 @@ namespace caDiy3D {
                     return;
                 case 309:
                     window.standardDeleteButton = (Button)target;
-                    window.standardDeleteButton.Click += window.OnDeleteClicked;
+                    window.standardDeleteButton.Click += window.OnMaterialDeleteClick;
                     return;
                 case 310:
                     window.standardCopyButton = (Button)target;
@@ -4461,7 +4461,7 @@ namespace caDiy3D {
                     return;
                 case 1217:
                     window.menuResize = (MenuItem)target;
-                    ((MenuItem)target).Click += window.OnFitSizeClick;
+                    ((MenuItem)target).Click += window.OnPartsSeparateClick;
                     return;
                 case 1218:
                     window.pnlCutFigure = (StackPanel)target;
@@ -4479,7 +4479,7 @@ namespace caDiy3D {
                     ((Fluent.MenuItem)target).Click += window.OnArrangeBaseClick;
                     return;
                 case 1223:
-                    ((Fluent.MenuItem)target).Click += window.OnPartsSeparateClick;
+                    ((Fluent.MenuItem)target).Click += window.OnFitSizeClick;
                     return;
                 case 1224:
                     window.ribbonTabAddObject = (TabItem)target;
@@ -4689,33 +4689,43 @@ namespace caDiy3D {
                     return;
                 case 1287:
                     window.Ribbon_Btn_A = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.ModelGrouping;
                     return;
                 case 1288:
                     window.Ribbon_Btn_Disp = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.DispButtonClicking;
                     return;
                 case 1289:
                     window.Ribbon_Btn_Invisiblity = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnHideSelectedClick;
                     return;
                 case 1290:
                     window.Ribbon_Btn_NotDisp = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.NotDispButtonClicking;
                     return;
                 case 1291:
                     window.Ribbon_Btn_RoundAll = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnSetLengthClick;
                     return;
                 case 1292:
                     window.Ribbon_Btn_ToWorkSpace = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.SelectAllObjects;
                     return;
                 case 1293:
                     window.Ribbon_Btn_Visiblity = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnShowAllClick;
                     return;
                 case 1294:
                     window.Ribbon_Btn_WorkSpaceBase = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.WorkSpaceSelect;
                     return;
                 case 1295:
                     window.Ribbon_LeftAfterButton = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnRedoClick;
                     return;
                 case 1296:
                     window.Ribbon_LeftBeforButton = (Fluent.Button)target;
+                    ((Fluent.Button)target).Click += window.OnUndoClick;
                     return;
                 case 1297:
                     window.Ribbon_License = (Fluent.ToggleButton)target;
