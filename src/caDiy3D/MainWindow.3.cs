@@ -96,6 +96,8 @@ namespace caDiy3D
                 // Middle or Space+Left pans, Space+Right or Z+Left zooms. Keep both lists in step.
                 System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Hand;
                 ResetDrawState();
+                // In camera viewing the zoom drag measures from this press (CanvasMouseMove)
+                m_mouse_screen = axMouseStart;
             }
 
             if (IsNothingDown && e.Button == System.Windows.Forms.MouseButtons.Left)

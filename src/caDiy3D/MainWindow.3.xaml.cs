@@ -558,8 +558,8 @@ namespace caDiy3D
                 foreach (SceneObject obj in lm3d)
                 {
                     // A zero SnapSize leaves the size untouched. The L and H boxes both show
-                    // Size.X, and W and Rkt show Size.Z, as in StartNumericInput. With several
-                    // snapped objects the last one fills the boxes.
+                    // Size.X (half of it for a dimension), and W and Rkt show Size.Z, as in
+                    // StartNumericInput. With several snapped objects the last one fills the boxes.
                     if (obj.SnapSize.Length != 0.0f)
                     {
                         obj.LocationMove(obj.SnapVector);
@@ -567,8 +567,8 @@ namespace caDiy3D
                         obj.SnapVector = default(Vector3);
                         obj.SnapSize = default(Vector3);
 
-                        InDim1Sz_L.Text = UnitConverter.f2mmStrFullmm(obj.Size.X);
-                        InDim1Sz_H.Text = UnitConverter.f2mmStrFullmm(obj.Size.X);
+                        InDim1Sz_L.Text = UnitConverter.f2mmStrFullmm(obj.ModelType != ModelType.eModelTypeDimension ? obj.Size.X : obj.Size.X / 2.0f);
+                        InDim1Sz_H.Text = InDim1Sz_L.Text;
                         InDim1Sz_W.Text = UnitConverter.f2mmStrFullmm(obj.Size.Z);
                         InDim1Sz_Rkt.Text = UnitConverter.f2mmStrFullmm(obj.Size.Z);
                     }

@@ -448,6 +448,10 @@ namespace caDiy3D
             Point c = m_HotButton.CenterPoint, b = m_HotButton.BasePoint;
             double before = Math.Atan2(b.Y - c.Y, b.X - c.X), now = Math.Atan2(pt.Y - c.Y, pt.X - c.X);
             double angle = (now - before) * 180.0 / Math.PI;
+            // 画面で左回りに掃いたら、見る側へ向いた軸のまわりに左回り (RotateSelected の軸: 1・4 Z、2・5 Y、3・6 X; 相対なら最初の部材の向き)
+            Vector3 axis = m_HotButton.Operation % 3 == 1 ? Vector3.UnitZ : m_HotButton.Operation % 3 == 2 ? Vector3.UnitY : Vector3.UnitX;
+            if (ManiAxisAbout.IsChecked != true) axis = Vector3.Transform(axis, m_SelectedObjects[0].Quaternion);
+            if (Vector3.Dot(axis, (Vector3)(m_Camera.vPosition - m_Camera.vCenter)) < 0f) angle = -angle;
             if (angle > 180.0) angle -= 360.0;
             if (angle < -180.0) angle += 360.0;
             if (Math.Abs(angle) < 0.5)
@@ -524,12 +528,12 @@ namespace caDiy3D
 
         #region タイマー
         /// <summary>
-        /// マウスタイマー (30 ms): while a zoom control is held, the view keeps walking or zooming
+        /// マウスタイマー (30 ms): while a zoom control (or a Z+left, Space+right zoom drag) is held, the view keeps walking or zooming
         /// by the offsets CanvasMouseMove left (m_fRuiseki_Wheel forward, m_fRuiseki_Y turning).
         /// </summary>
         private void OnMouseTimerTick(object sender, EventArgs e)
         {
-            if ((WinForms.Control.MouseButtons & WinForms.MouseButtons.Left) == 0)
+            if (WinForms.Control.MouseButtons == WinForms.MouseButtons.None)
             {
                 m_fRuiseki_Wheel = 0f;
                 m_fRuiseki_Y = 0f;

@@ -552,7 +552,8 @@ namespace caDiy3D
         {
             float value = 0f;
             addDialogMsgString = "";
-            int corner = Array.IndexOf(new TextBox[] { InDim1Rd_X, InDim1Rd_Y, InDim1Rd_Z, InDim1Rd_D }, aTextBox);
+            TextBox[] boxes = { InDim1Rd_X, InDim1Rd_Y, InDim1Rd_Z, InDim1Rd_D };
+            int corner = Array.IndexOf(boxes, aTextBox);
             if (!UnitConverter.GetText2CalcResult(GetUnitType(), aTextBox.Text, ref value) || value < 0f)
             {
                 addDialogMsgString = Properties.Resources.mainInvalidInputMsg;
@@ -560,9 +561,12 @@ namespace caDiy3D
             }
             else if (targetObjects.Count > 0 && corner >= 0)
             {
-                // 全辺の丸めのチェック中は四つの角に
+                // 全辺の丸めのチェック中は四つの角に (ほかの角の欄もその半径を示す)
                 foreach (int c in RoundAllEdgesCheckBox.IsChecked == true ? new[] { 0, 1, 2, 3 } : new[] { corner })
+                {
                     targetObjects[0].SetRoundSize(c, value / 1000f);
+                    boxes[c].Text = UnitConverter.f2mmStrFullmm(targetObjects[0].GetRoundSize(c));
+                }
                 myMani.Operation = corner + 1;
                 if (bUpdateInfoBalloon)
                 {

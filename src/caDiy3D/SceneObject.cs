@@ -220,6 +220,11 @@ namespace caDiy3D
             return ccy[position];
         }
 
+        public int GetRoundMode(int position)
+        {
+            return ccz[position];
+        }
+
         /// <summary>
         /// 角丸サイズを設定する。同じ端の2つの角の合計が幅を、片側が長さの半分を超える値は無視する。
         /// </summary>
