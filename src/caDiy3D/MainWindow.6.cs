@@ -312,6 +312,9 @@ namespace caDiy3D
         /// <param name="e">イベントのデータ</param>
         private void OnLineColorGallerySelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // A layer row's own colour list has already set its colour; it is applied like the layer galleries.
+            LayerListItem layerItem = sender as LayerListItem;
+            if (layerItem != null) { ApplyLayerColor(((SolidColorBrush)layerItem.LayerColor).Color); return; }
             Gallery g = sender as Gallery;
             if (null == g) { return; }
             if (g.SelectedIndex < 0) { return; }

@@ -198,11 +198,12 @@ namespace caDiy3D
 
         #region レイヤー
         /// <summary>
-        /// レイヤーの見出し: 並び順が変わった後、各レイヤーの並び位置を表示し直す
+        /// レイヤーの見出し: 並び順が変わった後、各レイヤーの並び位置を表示し直す (レイヤーのコンボも作り直す)
         /// </summary>
         private void Remake_LayerLabel()
         {
             LayerList_List.Items.Remove(dragInsertMarker);
+            RefreshLayerCombo();
             UpdateLayerTextColors();
         }
 
