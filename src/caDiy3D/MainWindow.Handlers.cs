@@ -931,8 +931,8 @@ namespace caDiy3D
 
         /// <summary>
         /// ネジタブの入力を選択中のネジに: 配置 (ScrewAlign)、長さ (comboBox_ScrewLength の Tag、m)、ネジ穴の位置 (nud_ScrewPosition、mm、
-        /// RefreshSelectionControls と同じく ScrewPosition の符号を変えた値。選択を映す時 (複数なら違うと -1) ではなく、操作した時だけ)、
-        /// 線の種類と太さ、距離の表示
+        /// RefreshSelectionControls と同じく ScrewPosition の符号を変えた値)、線の種類と太さ、距離の表示。
+        /// 選択を映す時 (RefreshSelectionControls) ではなく、操作した時だけ (元に戻す記録も)
         /// </summary>
         private void OnScrewPropertyChanged(object sender, RoutedEventArgs e)
         {
@@ -941,7 +941,8 @@ namespace caDiy3D
             {
                 Lb_ScrewPosition.Text = UnitConverter.f2mmStrFullmm((float)nud_ScrewPosition.Value / 1000f);
             }
-            if (screws.Count == 0)
+            FrameworkElement input = sender as FrameworkElement;
+            if (screws.Count == 0 || input == null || !(input.IsMouseCaptureWithin || input.IsKeyboardFocusWithin))
             {
                 return;
             }
