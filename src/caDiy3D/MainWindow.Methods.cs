@@ -720,6 +720,9 @@ namespace caDiy3D
 					AddStandardObjectToScene(new object(), new RoutedEventArgs());
 					return;
 				}
+				// A DIY material, polygon or import double-clicked replaces the selection here; a tree's
+				// size has already replaced it when it was selected.
+				if(treeItem == null && m_Material != null) RefreshSelectedObjects();
 				RefreshSelectedObjects(new object(), new RoutedEventArgs());
 			}
 		}

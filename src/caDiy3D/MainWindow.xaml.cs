@@ -859,7 +859,7 @@ namespace caDiy3D
 
             // Item filtering must run after the mode switch, since it reads the edit-mode toggle.
             UpdateItemVisibility(this.stackPanelDiyMaterial);
-            UpdateItemVisibility(this.stackPanelCustom);
+            UpdateItemVisibility(this.m_MaterialExpanderWrap);
 
             controlModelListCategoryTabVisible();
 
