@@ -368,7 +368,11 @@ namespace caDiy3D
             {
                 System.Drawing.Printing.PrinterSettings settings = new System.Drawing.Printing.PrinterSettings { PrinterName = printerName };
                 System.Drawing.Printing.PrinterResolution resolution = settings.DefaultPageSettings.PrinterResolution;
-                return new System.Windows.Point(resolution.X > 0 ? resolution.X : 100, resolution.Y > 0 ? resolution.Y : 100);
+                // A resolution given only as a kind (draft ... high) has no dots: the device's own dpi, as the page is drawn in its pixels
+                using (System.Drawing.Graphics device = settings.CreateMeasurementGraphics())
+                {
+                    return new System.Windows.Point(resolution.X > 0 ? resolution.X : device.DpiX, resolution.Y > 0 ? resolution.Y : device.DpiY);
+                }
             }
         }
 
