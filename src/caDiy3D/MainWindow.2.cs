@@ -1114,10 +1114,10 @@ namespace caDiy3D
             cutSheetCad = new CutListManager();
             cutSheetList = new CutListManager();
 
-            // Both managers share stackPanelCut, but only cutSheetCad gets the canvas, scroll
-            // viewer and slider.
+            // Both managers share stackPanelCut, but only cutSheetCad gets the canvas, the totals
+            // list and the layer list (whose colours the parts take).
             cutSheetList.StackPanelCutList = stackPanelCut;
-            cutSheetCad.Initialize(stackPanelCut, cutSheetCanvas, cutSheetScrollViewer, imgKamonRightSlider);
+            cutSheetCad.Initialize(stackPanelCut, cutSheetCanvas, cutSheetScrollViewer, lstFolder);
 
             m_cutSheetCanvas = new List<Canvas>();
             m_printDialog = new PrintDialog();
@@ -1181,7 +1181,7 @@ namespace caDiy3D
                 {
                     menuCuttingList.IsEnabled = true;//寸法あわせ
                     menuNewTing.IsEnabled = true;//新規作成
-                    menuDeleteNewPage.IsEnabled = true;//削除
+                    menuDeleteNewPage.IsEnabled = false;//削除 (改ページ・コメントだけ)
                 }
                 else
                 {
@@ -1199,7 +1199,7 @@ namespace caDiy3D
                 // win.
                 menuCuttingList.IsEnabled = false;
                 menuNewTing.IsEnabled = false;
-                menuDeleteNewPage.IsEnabled = false;
+                menuDeleteNewPage.IsEnabled = true;
                 menuChartComment.IsEnabled = false;
             }
             //対象が材料・コメント・改ページの時
@@ -1331,8 +1331,8 @@ namespace caDiy3D
             CutBaseControl cutBase = m_pressedCutPart as CutBaseControl;
             CutPartsControl cutParts = m_selectedCutPart as CutPartsControl;
 
-            // Both a pressed base row and a selected part are needed; otherwise nothing happens.
-            if (cutBase != null && cutParts != null)
+            // Both a pressed base row and a selected part on it are needed; otherwise nothing happens.
+            if (cutBase != null && cutParts != null && cutBase.IsChild(cutParts))
             {
                 cutSheetCad.PartsSeparate(cutParts, cutBase);
 
@@ -1369,11 +1369,13 @@ namespace caDiy3D
         /// <param name="e"></param>
         private void OnDeleteElementClick(object sender, RoutedEventArgs e)
         {
-            if (m_pressedCutPart == null)
+            // A board is not deleted here: its parts would stay on the sheet's canvas.
+            if (m_pressedCutPart == null || m_pressedCutPart is CutBaseControl)
             {
                 return;
             }
             cutSheetCad.DeleteElement(m_pressedCutPart);
+            m_pressedCutPart = null;
         }
         /// <summary>
         /// 選択した際にコメントやパーツの位置を取得

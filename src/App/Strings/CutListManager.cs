@@ -1416,7 +1416,6 @@ namespace App.Strings
 					{
 						flag = true;
 						OtherModels_CutBaseList.Remove(cutBaseControl);
-						j--;
 					}
 					if (OtherModels_CutBaseList.Count == 0)
 					{
@@ -1464,7 +1463,6 @@ namespace App.Strings
 					{
 						flag = true;
 						OtherModels_CutBaseList.Remove(cutBaseControl);
-						k--;
 					}
 					if (OtherModels_CutBaseList.Count == 0)
 					{
@@ -1664,6 +1662,7 @@ namespace App.Strings
 						size.Z = main_base.Size.Z;
 						cutBaseControl.Size = size;
 						cutBaseControl.UnitPrice = main_base.UnitPrice;
+						cutBaseControl.LayoutRemake();
 						flag = true;
 					}
 				}
