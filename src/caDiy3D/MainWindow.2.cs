@@ -1181,7 +1181,7 @@ namespace caDiy3D
                 {
                     menuCuttingList.IsEnabled = true;//寸法あわせ
                     menuNewTing.IsEnabled = true;//新規作成
-                    menuDeleteNewPage.IsEnabled = false;//削除 (改ページ・コメントだけ)
+                    menuDeleteNewPage.IsEnabled = true;//削除
                 }
                 else
                 {
@@ -1199,7 +1199,7 @@ namespace caDiy3D
                 // win.
                 menuCuttingList.IsEnabled = false;
                 menuNewTing.IsEnabled = false;
-                menuDeleteNewPage.IsEnabled = true;
+                menuDeleteNewPage.IsEnabled = false;
                 menuChartComment.IsEnabled = false;
             }
             //対象が材料・コメント・改ページの時
@@ -1369,11 +1369,12 @@ namespace caDiy3D
         /// <param name="e"></param>
         private void OnDeleteElementClick(object sender, RoutedEventArgs e)
         {
-            // A board is not deleted here: its parts would stay on the sheet's canvas.
-            if (m_pressedCutPart == null || m_pressedCutPart is CutBaseControl)
+            if (m_pressedCutPart == null)
             {
                 return;
             }
+            // A board's parts go off the sheet's canvas with it
+            (m_pressedCutPart as CutBaseControl)?.PartsList.ForEach(parts => cutSheetCanvas.Children.Remove(parts));
             cutSheetCad.DeleteElement(m_pressedCutPart);
             m_pressedCutPart = null;
         }
