@@ -45,6 +45,8 @@ namespace caDiy3D
         public Calculator()
         {
             InitializeComponent();
+            // 開いた時の値に続けて打てるように、キャレットは式の末尾（キーパッドと同じ）
+            numTxtBox.GotKeyboardFocus += (s, e) => numTxtBox.CaretIndex = numTxtBox.Text.Length;
         }
 
         /// <summary>
