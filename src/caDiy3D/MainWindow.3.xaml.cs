@@ -949,7 +949,7 @@ namespace caDiy3D
                     SelectAllObjects(sender, new RoutedEventArgs());
                 }
 
-                if (e.KeyCode == System.Windows.Forms.Keys.G && Ribbon_Btn_Disp.IsEnabled == true)
+                if (e.KeyCode == System.Windows.Forms.Keys.G && !e.Control && Ribbon_Btn_Disp.IsEnabled == true)
                 {
                     DispButtonClicking((object)e, new RoutedEventArgs());
                 }

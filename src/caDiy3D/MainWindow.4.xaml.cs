@@ -1045,13 +1045,12 @@ namespace caDiy3D
                     }
                 }
 
-                // Objects moved to a hidden layer are deselected. The undo state is stored only in
-                // this case.
+                // Objects moved to a hidden layer are deselected before the undo state is stored.
                 if (thisLayer != null && !thisLayer.IsLayerVisible)     // 非表示レイヤーの場合は選択を解除する
                 {
                     d3oTmpUi.Clear();
-                    StoreUndoState(true);
                 }
+                StoreUndoState(true);
 
             }
             finally

@@ -232,6 +232,7 @@ namespace caDiy3D
 							picture.ResetText();
 						}
 					}
+					this.CommitModelState(false);
 					this.RenderScene(RenderMode.RENDER_SCREEN, this.sceneObjects, this.camera, false);
 				}
 			}
@@ -347,7 +348,7 @@ namespace caDiy3D
 
 		private void OnGroupCriteriaToggled(object sender, RoutedEventArgs e)
 		{
-			bool flag = true;
+			bool flag = false;
 			// An indeterminate state counts as unchecked.
 			if (this.groupCriteriaCheckBox.IsChecked == null)
 			{

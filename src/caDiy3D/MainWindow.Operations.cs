@@ -910,7 +910,6 @@ namespace caDiy3D
             protractor.ResetText();
             ProtractorAngle.Angle = protractor.Angle;
             m_HotButton.Infomation = string.Format(Properties.Resources.DrawObj_Angle_f1, protractor.Angle);
-            CommitModelState(false);
             Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
 
@@ -930,7 +929,7 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// ホイール一目盛りで分度器の角度を 1 度ずつ変える
+        /// ホイール一目盛りで分度器の角度を 1 度ずつ変え、元に戻せるように記録する (バルーンの入力は OnInputConfirmed が記録する)
         /// </summary>
         private void OnProtractorAngleWheel(System.Windows.Input.MouseWheelEventArgs e)
         {
@@ -938,6 +937,7 @@ namespace caDiy3D
             if (protractor != null)
             {
                 ApplyProtractorAngle(protractor.Angle + Math.Sign(e.Delta));
+                CommitModelState(false);
             }
         }
         #endregion
