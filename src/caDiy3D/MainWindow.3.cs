@@ -39,6 +39,7 @@ namespace caDiy3D
             {// もし、ガイドビデオ再生中ならばドラッグムーブ不可能
                 ysInputKeyMessage = "";
                 axAutoPlay.ClearAutoPlay();
+                m_AutoPlayCount = 0;
                 this.tmrGuideVideo.Enabled = false;   // ガイドビデオOFF
 
                 // 有効でなかったボタンを有効化
@@ -150,6 +151,7 @@ namespace caDiy3D
                     // flag follows IsSoundEnable. All three flags change together.
                     this.axEffect.IsMute = !this.axControlIcon.IsSoundEnable;
                     this.axSceneRenderer.EffectSound = this.axControlIcon.IsSoundEnable;
+                    this.chkSoundOn.IsChecked = this.axControlIcon.IsSoundEnable;
                 }
                 // 初期化ボタン
                 else if (this.axControlIcon.HotSetting == SettingIconType.settingTypeHome)

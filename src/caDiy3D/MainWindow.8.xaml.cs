@@ -389,7 +389,7 @@ namespace caDiy3D
 
 		private void OnShadowToggled(object sender, RoutedEventArgs e)
 		{
-			// IsChecked.Value throws on an indeterminate state. The check box and its ribbon
+			// IsChecked.Value throws on an indeterminate state. The check box and its status bar
 			// toggle are kept in step by hand.
 			bool flag = this.shadowCheckBox.IsChecked.Value;
 			this.sceneSettings.SceneShadowEnabled = flag;
@@ -432,6 +432,7 @@ namespace caDiy3D
 		private void OnMuteToggled(object sender, RoutedEventArgs e)
 		{
 			this.soundPlayer.IsMute = !this.soundCheckBox.IsChecked.Value;
+			this.axControlIcon.IsSoundEnable = this.soundCheckBox.IsChecked.Value;
 		}
 
 		private void OnFovPresetChanged(object sender, SelectionChangedEventArgs e)

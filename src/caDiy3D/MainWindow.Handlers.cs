@@ -293,25 +293,25 @@ namespace caDiy3D
 
         private void OnShowGridChecked(object sender, RoutedEventArgs e)
         {
-            floorToggle.IsChecked = true;
+            floorCheckBox.IsChecked = StatusGridToggle.IsChecked = true;
             OnFloorToggled(sender, e);
         }
 
         private void OnShowGridUnchecked(object sender, RoutedEventArgs e)
         {
-            floorToggle.IsChecked = false;
+            floorCheckBox.IsChecked = StatusGridToggle.IsChecked = false;
             OnFloorToggled(sender, e);
         }
 
         private void OnStatusGridClick(object sender, RoutedEventArgs e)
         {
-            floorToggle.IsChecked = ((ToggleButton)sender).IsChecked == true;
+            floorCheckBox.IsChecked = ((ToggleButton)sender).IsChecked == true;
             OnFloorToggled(sender, e);
         }
 
         private void OnStatusShadowClick(object sender, RoutedEventArgs e)
         {
-            shadowToggle.IsChecked = ((ToggleButton)sender).IsChecked == true;
+            shadowCheckBox.IsChecked = ((ToggleButton)sender).IsChecked == true;
             OnShadowToggled(sender, e);
         }
 

@@ -597,11 +597,11 @@ namespace caDiy3D
         #endregion
 
         #region コントロールの別名 (the same element under the names other pieces use)
-        internal System.Windows.Controls.Primitives.ToggleButton floorToggle { get { return floorCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton floorToggle { get { return ShowGridToggle; } }
         internal System.Windows.Controls.Primitives.ToggleButton chkFloor { get { return floorCheckBox; } }
         internal System.Windows.Controls.Primitives.ToggleButton toggleGrid { get { return floorCheckBox; } }
         internal System.Windows.Controls.Primitives.ToggleButton rbtnSceneFloorEnabled { get { return floorCheckBox; } }
-        internal System.Windows.Controls.Primitives.ToggleButton shadowToggle { get { return shadowCheckBox; } }
+        internal System.Windows.Controls.Primitives.ToggleButton shadowToggle { get { return StatusShadowToggle; } }
         internal System.Windows.Controls.Primitives.ToggleButton chkShadow { get { return shadowCheckBox; } }
         internal System.Windows.Controls.Primitives.ToggleButton toggleShadow { get { return shadowCheckBox; } }
         internal System.Windows.Controls.Primitives.ToggleButton rbtnSceneShadowEnabled { get { return shadowCheckBox; } }
