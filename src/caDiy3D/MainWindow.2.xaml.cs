@@ -417,9 +417,12 @@ namespace caDiy3D
                 toggleShadow.IsChecked = m_Settings.SceneShadowEnabled;
                 toggleGrid.IsChecked = m_Settings.SceneFloorEnabled;
                 toggleOutline.IsChecked = m_Settings.SceneOutlineEnabled;
+                StatusShadowToggle.IsChecked = m_Settings.SceneShadowEnabled;
+                StatusGridToggle.IsChecked = ShowGridToggle.IsChecked = m_Settings.SceneFloorEnabled;
 
                 // グリットの明暗値を反映
                 sl1.Value = (double)m_Settings.FloorMainGridBrightness;
+                LightScrollBar.Value = (double)m_Settings.FloorMainGridBrightness;
                 sl2.Value = (double)m_Settings.FloorSubGridBrightness;
 
                 // シーンの描画モードを反映
@@ -478,6 +481,9 @@ namespace caDiy3D
 
                 // テキストビルボード状態を反映
                 toggleTextBillBoard.IsChecked = m_Settings.ObjectTextBillboard;
+
+                // 遠近感を反映
+                cmbPerspective.SelectedIndex = (int)m_Settings.Perspective;
 
                 // グリット間隔を反映
                 bool bItemSelected = true;

@@ -147,9 +147,10 @@ namespace caDiy3D
                     //------------------------------------
                     this.axControlIcon.IsSoundEnable = !this.axControlIcon.IsSoundEnable;
                     // Mute is always the inverse of IsSoundEnable, and the scene renderer's sound
-                    // flag follows IsSoundEnable. All three flags change together.
+                    // flag and the ribbon's sound toggle (saved at close) follow IsSoundEnable.
                     this.axEffect.IsMute = !this.axControlIcon.IsSoundEnable;
                     this.axSceneRenderer.EffectSound = this.axControlIcon.IsSoundEnable;
+                    this.chkSoundOn.IsChecked = this.axControlIcon.IsSoundEnable;
                 }
                 // 初期化ボタン
                 else if (this.axControlIcon.HotSetting == SettingIconType.settingTypeHome)

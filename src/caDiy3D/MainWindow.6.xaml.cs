@@ -480,6 +480,7 @@ namespace caDiy3D
                 this.xx = new DrawFader();
                 this.xx.SetDpiScale(this.ys);
                 this.xx.LoadTexture();
+                this.xx.IsEnabled = this.wy.StumpMenu;
                 this.baf.SelectedIndex = 0;
                 this.bae.SelectedIndex = 0;
                 this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);

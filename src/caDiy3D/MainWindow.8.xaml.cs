@@ -432,6 +432,7 @@ namespace caDiy3D
 		private void OnMuteToggled(object sender, RoutedEventArgs e)
 		{
 			this.soundPlayer.IsMute = !this.soundCheckBox.IsChecked.Value;
+			this.axControlIcon.IsSoundEnable = this.soundCheckBox.IsChecked.Value;
 		}
 
 		private void OnFovPresetChanged(object sender, SelectionChangedEventArgs e)

@@ -791,7 +791,8 @@ namespace caDiy3D
 		private void SaveSettingsOnClose(object sender, EventArgs e)
 		{
 			// splitter
-			if (sidePanel.IsExpanded && objPnlLayout.IsSelected is false && objPnlFldr.IsSelected is false)
+			// While the side panel is folded (cth), the width its fold kept stays.
+			if (sidePanel.IsExpanded && cth.IsExpanded == false && objPnlLayout.IsSelected is false && objPnlFldr.IsSelected is false)
 			{
 				settings.SidePanelWidth = grdMAIN.ColumnDefinitions[6].Width.Value;
 			}
@@ -823,6 +824,7 @@ namespace caDiy3D
 			settings.LightFollow = (bool)chkLightEyes.IsChecked;
 			settings.Balloon = (bool)chkBaloon.IsChecked;
 			settings.StumpMenu = (bool)chkSoundDlg.IsChecked;
+			settings.ObjectTextBillboard = (bool)toggleTextBillBoard.IsChecked;
 			int index = cmbPerspective.SelectedIndex;
 			// Any other index leaves the previous perspective setting unchanged.
 			switch (index)
