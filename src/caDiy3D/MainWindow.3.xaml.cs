@@ -475,6 +475,14 @@ namespace caDiy3D
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
+                // The left drag turned automatic recalculation off for the selection (CanvasMouseMove);
+                // it comes back with the release, so a later turn moves the box with the part.
+                foreach (SceneObject obj in lm3d)
+                {
+                    obj.AutoCalculation = true;
+                    obj.SetSurfaceArea_AABB(false, true);
+                }
+
                 // A click while the notice is still fading dismisses it instead of applying a
                 // selection.
                 if (noticeBox.DrawOpacity < 100)

@@ -37,14 +37,12 @@ namespace caDiy3D
         /// <param name="e">イベントのデータ</param>
         private void OnLayObjectsFlatClick(object sender, RoutedEventArgs e)
         {
-            // Loc and Offset live outside the loop, so their values carry from one selected object
-            // into the next.
             Matrix4d M = new Matrix4d();
-            Vector3d Loc = new Vector3d();
-            Vector3d Offset = new Vector3d();
 
             foreach (SceneObject o in m_SelectedObjects)
             {
+                Vector3d Loc = new Vector3d();
+                Vector3d Offset = new Vector3d();
                 ModelType TargetModelType;
                 ModelSource ob = o as ModelSource;
                 if (ob == null)

@@ -177,6 +177,7 @@ namespace caDiy3D
                 SceneObject objClone = null;
                 model.Clone(ref objClone);
                 objClone.UniqueID = GenerateUniqueID();
+                objClone.Layer = GetCurrentLayer();
                 objClone.LocationMove(new Vector3(0.01f, 0f, 0.01f));
                 objClone.Selected = true;
                 this.objects.Add(objClone);

@@ -326,8 +326,12 @@ namespace caDiy3D
             return min;
         }
 
-        /// <summary>オブジェクトの箱の一番小さい角 (ワールド座標)</summary>
-        internal Vector3 GetWorldVertex(SceneObject model) { return model.GetWorldVertexMin(); }
+        /// <summary>グループ全体の箱の中心 (ワールド座標、グループでなければその部材の箱の中心): グループの部材はみな同じ点になり、一つの塊として動く</summary>
+        internal Vector3 GetWorldVertex(SceneObject model)
+        {
+            List<SceneObject> group = m_Objects.Where(o => model.GroupID > 0 && o.GroupID == model.GroupID).DefaultIfEmpty(model).ToList();
+            return (group.Select(o => o.GetWorldVertexMin()).Aggregate(Vector3.ComponentMin) + group.Select(o => o.GetWorldVertexMax()).Aggregate(Vector3.ComponentMax)) / 2f;
+        }
         #endregion
 
         #region 型合わせ
