@@ -455,9 +455,10 @@ namespace caDiy3D
             bool hit = false;
             float best = 12f * (float)Math.Max(1.0, dpiScale.X);
             int w = glControl.Width, h = glControl.Height;
+            Dictionary<int, LayerListItem> layers = LayerStates();
             foreach (SceneObject obj in m_Objects)
             {
-                if (obj.Hide || obj.ModelType == ModelType.eModelTypeDimension || obj.ModelType == ModelType.eModelTypeProtractor || obj.ModelType == ModelType.eModelTypeComment)
+                if (!IsObjectShown(obj, layers) || obj.ModelType == ModelType.eModelTypeDimension || obj.ModelType == ModelType.eModelTypeProtractor || obj.ModelType == ModelType.eModelTypeComment)
                 {
                     continue;
                 }

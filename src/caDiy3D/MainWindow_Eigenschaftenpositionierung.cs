@@ -911,6 +911,9 @@ namespace caDiy3D
                     TextLineEnd.SelectedIndex = l_width;
                 }
 
+                // The line colour swatch shows the selected annotation's colour, which Apply Properties writes back.
+                if (hasComment) imgDimLineColor.Fill = new SolidColorBrush(m_LineColorGallary.SelectedColor);
+
                 if (Obj is ScrewObject)
                 {
                     hasScrew = true;
