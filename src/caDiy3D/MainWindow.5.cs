@@ -1216,6 +1216,8 @@ namespace caDiy3D
             {
                 m_cl.Load(fileR,Aggregate);
                 m_cl.RefreshAggregateList(m_listOperationObject);
+                // 注記のレイヤーのコンボも読み込んだレイヤー一覧から (履歴・起動引数・一覧から開く時も)
+                RefreshLayerCombo();
             }
 
             cmbMode.SelectedIndex = 0;
@@ -1265,7 +1267,8 @@ namespace caDiy3D
                 }
 
                 // An unknown draw mode falls back to face-and-edge. An unknown perspective above
-                // falls back to weak.
+                // falls back to weak. Only the loaded mode's toggle stays checked.
+                btnViewEdge.IsChecked = btnViewFace.IsChecked = btnViewFaceEdge.IsChecked = btnViewFaceEdgeAll.IsChecked = false;
                 switch (pds_Model.SceneDrawMode)
                 {
                     case ModelDrawMode.eDrawEdgeOnly:

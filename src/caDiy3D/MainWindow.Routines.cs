@@ -45,6 +45,7 @@ namespace caDiy3D
                 m_UndoManager.Edited = true;
             }
             SetUndoRedoButtons(edited);
+            UpdateWindowTitle(sFileName);
         }
 
         /// <summary>
