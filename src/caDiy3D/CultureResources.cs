@@ -14,7 +14,7 @@ namespace caDiy3D
         public static readonly CultureInfo JapanCulture = new CultureInfo("ja-JP");
 
         /// <summary>
-        /// 設定ファイルに保存されたカルチャを取得（無い、または不正ならOSのUIカルチャ）
+        /// 設定ファイルに保存されたカルチャを取得（無い、または不正ならOSの言語: 日本語か英語）
         /// </summary>
         public static CultureInfo getCultureInfo()
         {
@@ -32,7 +32,8 @@ namespace caDiy3D
                 {
                 }
             }
-            return CultureInfo.CurrentUICulture;
+            // 言語の一覧にあるのは日本語と英語 (en-US) だけ: OS の言語が日本語でなければ英語
+            return CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == JapanCulture.TwoLetterISOLanguageName ? JapanCulture : CultureInfo.GetCultureInfo("en-US");
         }
 
         /// <summary>
