@@ -452,6 +452,7 @@ namespace caDiy3D
               diyMatInfo.Weight *= (h * hole_e * 10000 + w * hole_e * 10000 - hole_e * hole_e * 10000) * pitch * 100;
               break;
             case DiyMaterialType.diyMatTypeAlumiMaterial2:
+              diyMatInfo.Weight = 2.7f;
               diyMatInfo.Weight *= w * hole_e * 10000 * pitch * 100;
               break;
             case DiyMaterialType.diyMatTypeAlumiMaterial3:

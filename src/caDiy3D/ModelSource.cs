@@ -42,7 +42,7 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 属性とメッシュを引き継ぐ
+        /// 属性とメッシュを引き継ぎ、重量と価格を求める
         /// </summary>
         public ModelSource(SceneObject model) : base(model)
         {
@@ -53,6 +53,7 @@ namespace caDiy3D
                 MeshInfoID = source.MeshInfoID;
                 SnapVertex = source.SnapVertex == null ? null : (Vector3[])source.SnapVertex.Clone();
             }
+            SetWeightPrice();
         }
 
         protected override void CopyOwnData(SceneObject source)

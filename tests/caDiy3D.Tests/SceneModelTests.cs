@@ -397,6 +397,20 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void ImportedModelAddedFromTheLibraryHasItsWeightAndPrice()
+        {
+            // The library item holds the import with its gravity and price set after the mesh;
+            // the preview and the part placed are copies of it.
+            BooleanModel item = new BooleanModel();
+            item.CreateModel_Inport_STL(WriteTetrahedronStl(0));
+            item.SpecificGravity = 0.6f;
+            item.UnitPrice = 2000f;
+            ModelSource placed = new ModelSource(new ModelSource(item));
+            Assert.Equal(2000f, placed.Price);
+            Assert.Equal(0.1f * 0.05f * 0.02f / 6f * 1000000f * 0.6f, placed.Weight, 3);
+        }
+
+        [Fact]
         public void PlacedPolygonIsItsLoadedMeshStretchedToItsSize()
         {
             // The triangular prism of Mesh/Polygon/triangle as MeshStore keeps it (file units x 0.01).
