@@ -98,11 +98,21 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
-        public void ABrokenSettingsFileFallsBackToTheSystemCulture()
+        public void ABrokenSettingsFileFallsBackToTheSystemLanguageInTheLanguageList()
         {
-            File.WriteAllText(_2xSettings.FilePath, "<_2xSettings><Culture>");
-            Assert.Equal(CultureInfo.CurrentUICulture, CultureResources.getCultureInfo());
-            Assert.Equal("", _2xSettings.Instance.Culture);
+            CultureInfo before = CultureInfo.CurrentUICulture;
+            try
+            {
+                File.WriteAllText(_2xSettings.FilePath, "<_2xSettings><Culture>");
+                // A system language the list lacks starts in English.
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+                Assert.Equal("en-US", CultureResources.getCultureInfo().Name);
+                Assert.Equal("", _2xSettings.Instance.Culture);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = before;
+            }
         }
 
         [Fact]
