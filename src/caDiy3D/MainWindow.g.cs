@@ -1853,7 +1853,7 @@ namespace caDiy3D {
                     return;
                 case 483:
                     window.BoardItemATextBox = (TextBox)target;
-                    window.BoardItemATextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.BoardItemATextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.BoardItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.BoardItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -1876,7 +1876,7 @@ namespace caDiy3D {
                     return;
                 case 488:
                     window.BoardItemBTextBox = (TextBox)target;
-                    window.BoardItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.BoardItemBTextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.BoardItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.BoardItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -1899,7 +1899,7 @@ namespace caDiy3D {
                     return;
                 case 493:
                     window.BoardItemCTextBox = (TextBox)target;
-                    window.BoardItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.BoardItemCTextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.BoardItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.BoardItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.BoardItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -1925,7 +1925,7 @@ namespace caDiy3D {
                     return;
                 case 499:
                     window.LumberItemATextBox = (TextBox)target;
-                    window.LumberItemATextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.LumberItemATextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemATextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.LumberItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.LumberItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -1948,7 +1948,7 @@ namespace caDiy3D {
                     return;
                 case 504:
                     window.LumberItemBTextBox = (TextBox)target;
-                    window.LumberItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.LumberItemBTextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemBTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.LumberItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.LumberItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -1971,7 +1971,7 @@ namespace caDiy3D {
                     return;
                 case 509:
                     window.LumberItemCTextBox = (TextBox)target;
-                    window.LumberItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.LumberItemCTextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.LumberItemCTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.LumberItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.LumberItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2001,7 +2001,7 @@ namespace caDiy3D {
                     return;
                 case 516:
                     window.PanelItemATextBox = (TextBox)target;
-                    window.PanelItemATextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.PanelItemATextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemATextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.PanelItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.PanelItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2024,7 +2024,7 @@ namespace caDiy3D {
                     return;
                 case 521:
                     window.PanelItemBTextBox = (TextBox)target;
-                    window.PanelItemBTextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.PanelItemBTextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemBTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.PanelItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.PanelItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2047,7 +2047,7 @@ namespace caDiy3D {
                     return;
                 case 526:
                     window.PanelItemCTextBox = (TextBox)target;
-                    window.PanelItemCTextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.PanelItemCTextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemCTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.PanelItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.PanelItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2070,7 +2070,7 @@ namespace caDiy3D {
                     return;
                 case 531:
                     window.PanelItemDTextBox = (TextBox)target;
-                    window.PanelItemDTextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.PanelItemDTextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.PanelItemDTextBox.PreviewKeyDown += window.NumericTextBox_PreviewKeyDown;
                     window.PanelItemDTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.PanelItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2096,7 +2096,7 @@ namespace caDiy3D {
                     return;
                 case 537:
                     window.RoundBarItemATextBox = (TextBox)target;
-                    window.RoundBarItemATextBox.KeyDown += window.OnRotationStepKeyDown;
+                    window.RoundBarItemATextBox.PreviewKeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemATextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.RoundBarItemATextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.RoundBarItemATextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2119,7 +2119,7 @@ namespace caDiy3D {
                     return;
                 case 542:
                     window.RoundBarItemBTextBox = (TextBox)target;
-                    window.RoundBarItemBTextBox.KeyDown += window.OnRotationStepKeyDown;
+                    window.RoundBarItemBTextBox.PreviewKeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemBTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.RoundBarItemBTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.RoundBarItemBTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2142,7 +2142,7 @@ namespace caDiy3D {
                     return;
                 case 547:
                     window.RoundBarItemCTextBox = (TextBox)target;
-                    window.RoundBarItemCTextBox.KeyDown += window.OnRotationStepKeyDown;
+                    window.RoundBarItemCTextBox.PreviewKeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemCTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.RoundBarItemCTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.RoundBarItemCTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2165,7 +2165,7 @@ namespace caDiy3D {
                     return;
                 case 552:
                     window.RoundBarItemDTextBox = (TextBox)target;
-                    window.RoundBarItemDTextBox.KeyDown += window.OnRotationStepKeyDown;
+                    window.RoundBarItemDTextBox.PreviewKeyDown += window.OnRotationStepKeyDown;
                     window.RoundBarItemDTextBox.PreviewKeyDown += window.DecimalTextBox_PreviewKeyDown;
                     window.RoundBarItemDTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.RoundBarItemDTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -2507,7 +2507,7 @@ namespace caDiy3D {
                     return;
                 case 637:
                     window.PolygonThicknessTextBox = (TextBox)target;
-                    window.PolygonThicknessTextBox.KeyDown += window.OnLengthTextKeyDown;
+                    window.PolygonThicknessTextBox.PreviewKeyDown += window.OnLengthTextKeyDown;
                     window.PolygonThicknessTextBox.PreviewKeyDown += window.ThicknessTextBox_PreviewKeyDown;
                     window.PolygonThicknessTextBox.MouseEnter += window.OnTextBoxMouseEnter;
                     window.PolygonThicknessTextBox.MouseLeave += window.OnValueBoxMouseLeave;
@@ -4049,27 +4049,27 @@ namespace caDiy3D {
                     return;
                 case 1093:
                     window.ntbManipulationMove = (TextBox)target;
-                    window.ntbManipulationMove.KeyDown += window.OnNudgeBoxKeyDown;
+                    window.ntbManipulationMove.PreviewKeyDown += window.OnNudgeBoxKeyDown;
                     return;
                 case 1094:
                     window.ntbManipulationMoveX = (TextBox)target;
-                    window.ntbManipulationMoveX.KeyDown += window.OnNudgeBoxKeyDown;
+                    window.ntbManipulationMoveX.PreviewKeyDown += window.OnNudgeBoxKeyDown;
                     return;
                 case 1095:
                     window.ntbManipulationMoveY = (TextBox)target;
-                    window.ntbManipulationMoveY.KeyDown += window.OnNudgeBoxKeyDown;
+                    window.ntbManipulationMoveY.PreviewKeyDown += window.OnNudgeBoxKeyDown;
                     return;
                 case 1096:
                     window.ntbManipulationRotSpin = (TextBox)target;
-                    window.ntbManipulationRotSpin.KeyDown += window.OnNudgeBoxKeyDown;
+                    window.ntbManipulationRotSpin.PreviewKeyDown += window.OnNudgeBoxKeyDown;
                     return;
                 case 1097:
                     window.ntbManipulationRotX = (TextBox)target;
-                    window.ntbManipulationRotX.KeyDown += window.OnNudgeBoxKeyDown;
+                    window.ntbManipulationRotX.PreviewKeyDown += window.OnNudgeBoxKeyDown;
                     return;
                 case 1098:
                     window.ntbManipulationRotY = (TextBox)target;
-                    window.ntbManipulationRotY.KeyDown += window.OnNudgeBoxKeyDown;
+                    window.ntbManipulationRotY.PreviewKeyDown += window.OnNudgeBoxKeyDown;
                     return;
                 case 1099:
                     window.ROUND_H1_CIR = (ToggleButton)target;
