@@ -995,8 +995,8 @@ namespace caDiy3D
 
             LayersCollection.SelectedIndex = 0;
             LayersCollection.ScrollIntoView(LayersCollection.SelectedItem);
-            // Layer 0 is selected after loading. Down stays disabled in both branches, and up and
-            // delete need at least two layers.
+            // Layer 0 is selected after loading, so up stays disabled; down and delete need at
+            // least two layers, and delete an unlocked layer.
             if (LayersCollection.Items.Count < 2)
             {
                 btnUpLayer.IsEnabled = false;
@@ -1005,9 +1005,9 @@ namespace caDiy3D
             }
             else
             {
-                btnUpLayer.IsEnabled = true;
-                btnDwonLayer.IsEnabled = false;
-                btnDeleteLayer.IsEnabled = true;
+                btnUpLayer.IsEnabled = false;
+                btnDwonLayer.IsEnabled = true;
+                btnDeleteLayer.IsEnabled = ((LayerListItem)LayersCollection.SelectedItem).IsLocked is false;
             }
 
             // The rotate buttons are enabled only when at least one layer has a camera.

@@ -182,6 +182,10 @@ namespace caDiy3D
         internal ListBox lstFolder { get { return LayerList_List; } set { LayerList_List = value; } }
         internal ListBox lstLayers { get { return LayerList_List; } set { LayerList_List = value; } }
         internal ListBox lb_layers { get { return LayerList_List; } set { LayerList_List = value; } }
+        // レイヤーの並べ替え・削除ボタン: the layer panel's copies follow these in the connector.
+        internal Control btnFolderUp { get { return btnUpLayer; } }
+        internal Control btnFolderDwn { get { return btnDwonLayer; } }
+        internal Control btnFolderDelete { get { return btnDeleteLayer; } }
         /// <summary>レイヤー番号で: the layer item of the list with that ID.</summary>
         internal bool CanSelectLayer(int layerId) { return CanSelectLayer(LayerList_List.Items.OfType<LayerListItem>().FirstOrDefault(l => l.LayerID == layerId)); }
         #endregion

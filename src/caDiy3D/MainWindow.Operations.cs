@@ -198,13 +198,14 @@ namespace caDiy3D
 
         #region レイヤー
         /// <summary>
-        /// レイヤーの見出し: 並び順が変わった後、各レイヤーの並び位置を表示し直す (レイヤーのコンボも作り直す)
+        /// レイヤーの見出し: 並び順が変わった後、各レイヤーの並び位置を表示し直す (レイヤーのコンボと並べ替え・削除ボタンも作り直す)
         /// </summary>
         private void Remake_LayerLabel()
         {
             LayerList_List.Items.Remove(dragInsertMarker);
             RefreshLayerCombo();
             UpdateLayerTextColors();
+            RefreshLayerSelection();
         }
 
         /// <summary>

@@ -394,9 +394,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton btnEnvironmentInformation;
         internal Control btnFitPrintArea;
         internal Fluent.Button btnFolderCameraAdd;
-        internal Control btnFolderDelete;
-        internal Control btnFolderDwn;
-        internal Control btnFolderUp;
         internal Control btnGuideLocked1;
         internal Control btnGuideLocked2;
         internal Fluent.Button btnLayerColor;

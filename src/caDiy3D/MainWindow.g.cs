@@ -2755,15 +2755,15 @@ namespace caDiy3D {
                     window.btnFolderCameraAdd.Click += window.OnCameraButtonClick;
                     return;
                 case 703:
-                    window.btnFolderDelete = (Fluent.Button)target;
+                    ((Fluent.Button)target).SetBinding(System.Windows.UIElement.IsEnabledProperty, new System.Windows.Data.Binding("IsEnabled") { Source = window.btnDeleteLayer });
                     ((Fluent.Button)target).Click += window.RelayLayerCommand;
                     return;
                 case 704:
-                    window.btnFolderDwn = (Fluent.Button)target;
+                    ((Fluent.Button)target).SetBinding(System.Windows.UIElement.IsEnabledProperty, new System.Windows.Data.Binding("IsEnabled") { Source = window.btnDwonLayer });
                     ((Fluent.Button)target).Click += window.MoveLayerDown;
                     return;
                 case 705:
-                    window.btnFolderUp = (Fluent.Button)target;
+                    ((Fluent.Button)target).SetBinding(System.Windows.UIElement.IsEnabledProperty, new System.Windows.Data.Binding("IsEnabled") { Source = window.btnUpLayer });
                     ((Fluent.Button)target).Click += window.MoveLayerUp;
                     return;
                 case 706:

@@ -476,6 +476,7 @@ namespace caDiy3D
 			{
 				btnFolderDwn.IsEnabled = true;
 			}
+			btnFolderDelete.IsEnabled = lstFolder.Items.Count > 1 && nowitem.IsLocked is false;
 			if (nowitem.Camera == null)
 			{
 				SetCameraButtonState(true);
@@ -586,6 +587,7 @@ namespace caDiy3D
 			LayerListItem sNow2 = lstFolder.SelectedItem as LayerListItem;
 			if (sNow == sNow2)
 			{
+				btnFolderDelete.IsEnabled = lstFolder.Items.Count > 1 && sNow.IsLocked is false;
 				if (sNow.IsLocked is true || sNow.IsLayerVisible is false)
 				{
 					shdShapeOperationMenu.IsEnabled = false;
