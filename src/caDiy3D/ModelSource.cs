@@ -65,6 +65,27 @@ namespace caDiy3D
         }
 
         /// <summary>
+        /// メッシュの部材 (ブーリアン・インポート・歯車など) は、大きさ (寸法の変更) に合わせてメッシュを各軸で伸縮し、重量も求め直す
+        /// </summary>
+        public override void makeShape()
+        {
+            if (!HasOwnShape && cbz.Length > 0)
+            {
+                Vector3 extent = cbz.Aggregate(Vector3.ComponentMax) - cbz.Aggregate(Vector3.ComponentMin);
+                Vector3 scale = new Vector3(extent.X > 0 ? cdg.X / extent.X : 1f, extent.Y > 0 ? cdg.Y / extent.Y : 1f, extent.Z > 0 ? cdg.Z / extent.Z : 1f);
+                if (scale != Vector3.One)
+                {
+                    cbz = cbz.Select(v => Vector3.Multiply(v, scale)).ToArray();
+                    List<Vector3> vertex = cbz.ToList();
+                    ccm = ccm.Select(f => new FaceInfo(f) { FaceNormalize = MakeFace(vertex, f.indices, true).FaceNormalize }).ToList();
+                    CreateBooleanDisplayList();
+                    SetWeightPrice();
+                }
+            }
+            base.makeShape();
+        }
+
+        /// <summary>
         /// メッシュから表示リストを作る (読み込み・ブーリアンの後)
         /// </summary>
         public void CreateBooleanDisplayList()

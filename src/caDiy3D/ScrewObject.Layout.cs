@@ -162,9 +162,11 @@ namespace caDiy3D
         #region 描画
         public override void Draw(ModelDrawMode DrawMode, ModelDrawOperation eDrawOperation, ViewCamera camera, bool OmitMode, Color4 LayerColor = new Color4())
         {
+            // 複製 (コピー・元に戻す) は表示リストを持たないので、箱も距離の文字も作り直す
             if (ccw <= 0 && HasGLContext)
             {
                 SetScrewVertex(TypeData.Length == 0f ? cdg : TypeData, ref cbz, true);
+                ResetText();
             }
             ScrewAccessors.Draw(this, DrawMode, eDrawOperation, camera, OmitMode, LayerColor);
         }

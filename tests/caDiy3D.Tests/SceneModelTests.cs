@@ -521,5 +521,17 @@ namespace caDiy3D.Tests
             // A hexagon 17 across the flats, less a twelve-sided hole of radius 5, 8 thick.
             Assert.Equal((Math.Sqrt(3) / 2 * 0.017 * 0.017 - 3 * 0.005 * 0.005) * 0.008, nut.GetVolume(), 9);
         }
+
+        [Fact]
+        public void GearResizedByItsHandleStretchesItsMeshAndWeight()
+        {
+            ModelSource gear = ModelSource.MakeGear(12, 0.005f, 0.01f);
+            float width = gear.Size.X, volume = gear.GetVolume(), weight = gear.Weight;
+            gear.SetLength(2 * width, 0);
+            // Twice as wide along X: the mesh, its volume and its weight follow the size.
+            Assert.Equal(2 * width, gear.AABB_Max.X - gear.AABB_Min.X, 5);
+            Assert.Equal(2 * volume, gear.GetVolume(), 9);
+            Assert.Equal(2 * weight, gear.Weight, 2);
+        }
     }
 }
