@@ -71,11 +71,12 @@ namespace caDiy3D
         {
             if (!HasOwnShape && cbz.Length > 0)
             {
-                Vector3 extent = cbz.Aggregate(Vector3.ComponentMax) - cbz.Aggregate(Vector3.ComponentMin);
+                Vector3 min = cbz.Aggregate(Vector3.ComponentMin), max = cbz.Aggregate(Vector3.ComponentMax), extent = max - min, center = (min + max) / 2f;
                 Vector3 scale = new Vector3(extent.X > 0 ? cdg.X / extent.X : 1f, extent.Y > 0 ? cdg.Y / extent.Y : 1f, extent.Z > 0 ? cdg.Z / extent.Z : 1f);
                 if (scale != Vector3.One)
                 {
-                    cbz = cbz.Select(v => Vector3.Multiply(v, scale)).ToArray();
+                    // 箱の中心のまわりに (ブーリアン結果のメッシュは原点が中心とは限らない)
+                    cbz = cbz.Select(v => center + Vector3.Multiply(v - center, scale)).ToArray();
                     List<Vector3> vertex = cbz.ToList();
                     ccm = ccm.Select(f => new FaceInfo(f) { FaceNormalize = MakeFace(vertex, f.indices, true).FaceNormalize }).ToList();
                     CreateBooleanDisplayList();
