@@ -1030,6 +1030,14 @@ namespace caDiy3D
             SideTabControl.SelectedIndex = Math.Max(0, SearchCategoryComboBox.SelectedIndex);
         }
 
+        /// <summary>規格材のタブを選んだ: そのツリーを追加・編集の対象に (種類ボタン OnModelTypeButtonClick と同じ)。金物のツリーは規格材ではない</summary>
+        private void SideTabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            TreeView tree = (SideTabControl.SelectedItem as TabItem)?.Content as TreeView;
+            if (e.OriginalSource == sender && tree != HardwareTreeView)
+                UpdatePropertyPanel(tree);
+        }
+
         private void SearchSortComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             RefreshCurrentView();

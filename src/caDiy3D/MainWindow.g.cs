@@ -1042,6 +1042,7 @@ namespace caDiy3D {
                     return;
                 case 277:
                     window.SideTabControl = (TabControl)target;
+                    window.SideTabControl.SelectionChanged += window.SideTabControl_SelectionChanged;
                     return;
                 case 278:
                     window.treeViewPineBoardMaterial = (TreeView)target;
