@@ -95,7 +95,7 @@ namespace caDiy3D
             Import(path, f =>
             {
                 string text = File.ReadAllText(path, Encoding.Default);
-                Match col = Regex.Match(text, @"col\(([^)]*)\)");
+                Match col = Regex.Match(text, @"\bcol\(([^)]*)\)");
                 if (col.Success)
                 {
                     float[] c = Words(col.Groups[1].Value).Select(Num).ToArray();

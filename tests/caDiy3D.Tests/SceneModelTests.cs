@@ -379,6 +379,18 @@ namespace caDiy3D.Tests
         }
 
         [Fact]
+        public void MqoMaterialWithVertexColourKeepsItsColour()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, "Metasequoia Document\nMaterial 1 {\n\t\"m\" shader(3) vcol(1) col(0.8 0.6 0.4 1.0) spc(0.25)\n}\nObject \"o\" {\n"
+                + "\tvertex 3 {\n\t\t0 0 0\n\t\t100 0 0\n\t\t0 50 0\n\t}\n\tface 1 {\n\t\t3 V(0 1 2)\n\t}\n}\n");
+            ModelSource model = new BooleanModel();
+            model.CreateModel_Inport_MQO(path);
+            Assert.Single(model.MeshFaceInfo);
+            Assert.Equal(0.6f, model.Diffuse.G, 5);
+        }
+
+        [Fact]
         public void ImportedModelScaleIsARatioOfItsImportedSize()
         {
             BooleanModel model = new BooleanModel();
