@@ -134,6 +134,7 @@ namespace caDiy3D
                             // camera slides along the wall instead of entering it. Example: step
                             // (0.05, 0, 0.05) against normal (1, 0, 0) becomes (0, 0, 0.05).
                             vDir = vDir - Vector3d.Dot(vDir, normal) * normal;
+                            attention = cdy3dview.vPosition;
                             attention.X += vDir.X / 2;
                             attention.Z += vDir.Z / 2;
 
@@ -142,7 +143,7 @@ namespace caDiy3D
                     }
                     else
                     {
-                        // Height of the camera above the ground found by GetGroundY.
+                        // Height of the ground: the camera's height less the drop to it that GetGroundY found.
                         // attentionOffset holds the height last applied, so only a change moves
                         // the camera.
                         float distanceToGround = (float)vPosition.Y - obbGroundY;

@@ -302,8 +302,8 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 床の高さ: obb1 (足もと) にぶつかるオブジェクトを target に集め、obb2 の柱の中で
-        /// y より下にある一番高いオブジェクトの上面を返す (なければ床 0)
+        /// 床までの高さ: obb1 (足もと) にぶつかるオブジェクトを target に集め、obb2 の柱の中で
+        /// y より下にある一番高いオブジェクトの上面 (なければ床 0) から y までの高さを返す
         /// </summary>
         private float GetGroundY(OBB obb2, float y, OBB obb1, List<SceneObject> target)
         {
@@ -325,7 +325,7 @@ namespace caDiy3D
                     ground = max.Y;
                 }
             }
-            return ground;
+            return y - ground;
         }
 
         private LayerListItem LayerOf(SceneObject obj)
