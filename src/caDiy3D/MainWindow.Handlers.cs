@@ -1030,7 +1030,7 @@ namespace caDiy3D
             SideTabControl.SelectedIndex = Math.Max(0, SearchCategoryComboBox.SelectedIndex);
         }
 
-        /// <summary>規格材のタブを選んだ: そのツリーを追加・編集の対象に (種類ボタン OnModelTypeButtonClick と同じ)。金物のツリーは規格材ではない。最初の表示で先頭のタブが選ばれるのは選んだのではない (起動時の種類のまま)</summary>
+        /// <summary>規格材のタブを選んだ: そのツリーを追加・編集の対象に (種類ボタン OnModelTypeButtonClick と同じ)。金物のツリーは規格材ではない。最初の表示で選ばれるタブ (起動時の種類の材木) は選んだのではない</summary>
         private void SideTabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             TreeView tree = (SideTabControl.SelectedItem as TabItem)?.Content as TreeView;
