@@ -31,16 +31,9 @@ namespace caDiy3D
             {
                 return;
             }
-            Vector3 scale = Vector3.One;
-            scale[axis] = length / old;
-            for (int i = 0; i < cbz.Length; i++)
-            {
-                cbz[i] *= scale;
-            }
+            // makeShape stretches the mesh to the new size
             cdg[axis] = length;
-            CreateBooleanDisplayList();
-            SetWeightPrice();
-            SetSurfaceArea_AABB(true, true);
+            makeShape();
         }
     }
 }
