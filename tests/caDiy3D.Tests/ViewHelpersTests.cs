@@ -160,6 +160,9 @@ namespace caDiy3D.Tests
             store.GenNormals(v.GetRange(0, 4), square);
             Assert.All(square, f => Assert.Equal(new[] { 0, 0, 0, 0 }, f.lines));
 
+            // A face of five corners has no corner normals and is drawn with its face normal alone.
+            store.GenNormals(v, new List<FaceInfo> { Face(0, 1, 3, 7, 6), Face(0, 1, 5, 4) });
+
             // A name without the mesh extension, or a mesh that is not there, loads nothing.
             Assert.Equal(-1, store.GenerateModel(""));
             Assert.Equal(-1, store.GenerateModel("triangle.obj"));

@@ -115,6 +115,7 @@ namespace App.Strings
                     // the next line, or on several lines up to the end marker for list sections.
                     while ((str = sr.ReadLine()) != null)
                     {
+                        bSuccess = true;
                         // The line after the weight header carries the weight and the price,
                         // separated by a space.
                         if (str == PARAM_WEIGHT)
@@ -180,6 +181,7 @@ namespace App.Strings
                                 bSuccess &= (float.TryParse(splits[1], out v.Y));
                                 bSuccess &= (float.TryParse(splits[2], out v.Z));
                                 if (bSuccess == true) Vertexs.Add(v);
+                                bSuccess = true;
                             }
                         }
                         else if (str == PARAM_FACEINFO)
@@ -197,6 +199,7 @@ namespace App.Strings
                                     bSuccess &= (int.TryParse(splits[i], out a.indices[i]));
                                 }
                                 if (bSuccess == true) FaceInfos.Add(a);
+                                bSuccess = true;
                             }
                             // Normals are generated when the face section ends, so the vertex
                             // section must appear before it in the file.
@@ -214,6 +217,7 @@ namespace App.Strings
                                 bSuccess &= (float.TryParse(splits[1], out v.Y));
                                 bSuccess &= (float.TryParse(splits[2], out v.Z));
                                 if (bSuccess == true) SnapVertexs.Add(v);
+                                bSuccess = true;
                             }
                         }
                         else if (str == PARAM_AABBVertex)
@@ -228,6 +232,7 @@ namespace App.Strings
                                 bSuccess &= (float.TryParse(splits[1], out v.Y));
                                 bSuccess &= (float.TryParse(splits[2], out v.Z));
                                 if (bSuccess == true) AABBVertexs.Add(v);
+                                bSuccess = true;
                             }
                         }
                     }
@@ -487,7 +492,7 @@ namespace App.Strings
 
             for (int i = 0; i < FaceInfo.Count(); i++)
             {
-                if (FaceInfo[i].nVertex >= 3)
+                if (FaceInfo[i].nVertex >= 3 && FaceInfo[i].VertexNormalize != null)
                 {
                     var f = FaceInfo[i];
 
