@@ -489,10 +489,10 @@ namespace caDiy3D
                 bool bItemSelected = true;
                 foreach (System.Windows.Controls.ComboBoxItem item1 in cbGridSpace.Items)
                 {
-                    // Tags are parsed with the current culture and compared exactly with the
+                    // Tags are parsed with the invariant culture and compared exactly with the
                     // stored float. A pitch that is not exactly equal to a tag value falls back to
                     // index 5.
-                    if (float.Parse(item1.Tag.ToString()) == m_Settings.FloorGridPitch)
+                    if (float.Parse(item1.Tag.ToString(), CultureInfo.InvariantCulture) == m_Settings.FloorGridPitch)
                     {
                         cbGridSpace.SelectedItem = item1;
                         bItemSelected = false;
@@ -511,7 +511,7 @@ namespace caDiy3D
                 foreach (System.Windows.Controls.ComboBoxItem item2 in cbGridSpaceDetail.Items)
                 {
                     // There is no fallback here; with no match, the XAML selection is kept.
-                    if (float.Parse(item2.Tag.ToString()) == m_Settings.FloorGridDiv)
+                    if (float.Parse(item2.Tag.ToString(), CultureInfo.InvariantCulture) == m_Settings.FloorGridDiv)
                     {
                         cbGridSpaceDetail.SelectedItem = item2;
                         break;
