@@ -229,14 +229,14 @@ namespace caDiy3D
                 sb.Append((string)StringTable.czq());
                 sb.Append((string)StringTable.czr());
                 //colordef
-                sb.Append((string)StringTable.czs() + o.Color.R.ToString() + (string)StringTable.czt() + o.Color.G.ToString() + (string)StringTable.czt() + o.Color.B.ToString() + (string)StringTable.czt() + o.Color.A.ToString());
+                sb.Append((string)StringTable.czs() + o.Color.R.ToString(CultureInfo.InvariantCulture) + (string)StringTable.czt() + o.Color.G.ToString(CultureInfo.InvariantCulture) + (string)StringTable.czt() + o.Color.B.ToString(CultureInfo.InvariantCulture) + (string)StringTable.czt() + o.Color.A.ToString(CultureInfo.InvariantCulture));
                 sb.Append((string)StringTable.czu());
                 sb.Append((string)StringTable.czv());
                 foreach (Vector3 p in o.Vertices)
                 {
                     // Multiplying by 1d widens the value to double, so the format string applies
                     // to a double.
-                    sb.Append((string)StringTable.czs() + ((p.X - cx) * 1d).ToString((string)StringTable.czw()) + (string)StringTable.czt() + (p.Y * 1d).ToString((string)StringTable.czw()) + (string)StringTable.czt() + ((p.Z - cz) * 1d).ToString((string)StringTable.czw()));
+                    sb.Append((string)StringTable.czs() + ((p.X - cx) * 1d).ToString((string)StringTable.czw(), CultureInfo.InvariantCulture) + (string)StringTable.czt() + (p.Y * 1d).ToString((string)StringTable.czw(), CultureInfo.InvariantCulture) + (string)StringTable.czt() + ((p.Z - cz) * 1d).ToString((string)StringTable.czw(), CultureInfo.InvariantCulture));
                 }
                 sb.Append((string)StringTable.czu());
                 sb.Append((string)StringTable.czx());
