@@ -512,11 +512,14 @@ namespace caDiy3D
                     ScrewLineWidth.SelectedIndex = multiScrewWidth;
                     ScrewAlign.SelectedIndex = ScrewPictureLayout;
                     comboBox_ScrewLength.SelectedIndex = multiScrewLength;
-                    if (multiScrewPosition < 0)
+                    if (multiScrewPosition == -1)
                     {
                         nud_ScrewPosition.Value = 0;
                     }
-                    nud_ScrewPosition.Value = multiScrewPosition;
+                    else
+                    {
+                        nud_ScrewPosition.Value = multiScrewPosition;
+                    }
                     Lb_ScrewPosition.Text = string.Format(StringTable.deb(), nud_ScrewPosition.Value);
                 }
                 if (hasPicture == true)
