@@ -241,7 +241,16 @@ namespace caDiy3D
 				case 4:
 				case 5:
 					selected_value = this.cdg.Y;
+					if (length < ccy[0] * 2 + dx)
+					{
+						length = ccy[0] * 2 + dx;
+					}
+					if (length < ccy[2] * 2 + dx)
+					{
+						length = ccy[2] * 2 + dx;
+					}
 					this.cdg.Y = length;
+					this.cdg.X = this.cdg.Y;
 					break;
 			}
 			switch (mode)
@@ -309,6 +318,7 @@ namespace caDiy3D
 				case 5:
 					selected_value = this.cdg.Y;
 					this.cdw.Y = length;
+					this.cdw.X = length;
 					break;
 			}
 			switch (mode)
