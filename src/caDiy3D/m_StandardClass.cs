@@ -3,6 +3,7 @@ using OpenTK;
 using OpenTK.Graphics;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
 
@@ -47,14 +48,14 @@ namespace caDiy3D
         [XmlElement("Diffuse")]
         public string StrDiffuse
         {
-            get { return diffuseColor.R.ToString() + "," + diffuseColor.G.ToString() + "," + diffuseColor.B.ToString() + "," + diffuseColor.A.ToString(); }
+            get { return diffuseColor.R.ToString( CultureInfo.InvariantCulture ) + "," + diffuseColor.G.ToString( CultureInfo.InvariantCulture ) + "," + diffuseColor.B.ToString( CultureInfo.InvariantCulture ) + "," + diffuseColor.A.ToString( CultureInfo.InvariantCulture ); }
             set
             {
                 string[] vn = value.Split( ',' );
-                diffuseColor.R = float.Parse( vn[0] );
-                diffuseColor.G = float.Parse( vn[1] );
-                diffuseColor.B = float.Parse( vn[2] );
-                diffuseColor.A = float.Parse( vn[3] );
+                diffuseColor.R = float.Parse( vn[0], CultureInfo.InvariantCulture );
+                diffuseColor.G = float.Parse( vn[1], CultureInfo.InvariantCulture );
+                diffuseColor.B = float.Parse( vn[2], CultureInfo.InvariantCulture );
+                diffuseColor.A = float.Parse( vn[3], CultureInfo.InvariantCulture );
             }
         }
 
@@ -150,9 +151,9 @@ namespace caDiy3D
         public _2xStandard( ModelType modelType, StandardType standardType, string text, Vector3 size )
         {
             Type = modelType;
+            StandardType = standardType;
             Text = text;
             Size = size;
-            StandardType = standardType;
         }
     }
 
@@ -187,7 +188,7 @@ namespace caDiy3D
                     string[] vn = new string[mMeshVertex.Length];
                     for( int i = 0; i < mMeshVertex.Count(); i++ )
                     {
-                        vn[i] = mMeshVertex[i].X.ToString() + "," + mMeshVertex[i].Y.ToString() + "," + mMeshVertex[i].Z.ToString();
+                        vn[i] = mMeshVertex[i].X.ToString( CultureInfo.InvariantCulture ) + "," + mMeshVertex[i].Y.ToString( CultureInfo.InvariantCulture ) + "," + mMeshVertex[i].Z.ToString( CultureInfo.InvariantCulture );
                     }
                     str = string.Join( "/", vn );
                 }
@@ -205,9 +206,9 @@ namespace caDiy3D
                 {
                     string[] normal = vn[i].Split( ',' );
                     // float.Parse throws on any bad component, unlike the FaceInfo reader.
-                    mMeshVertex[i].X = float.Parse( normal[0] );
-                    mMeshVertex[i].Y = float.Parse( normal[1] );
-                    mMeshVertex[i].Z = float.Parse( normal[2] );
+                    mMeshVertex[i].X = float.Parse( normal[0], CultureInfo.InvariantCulture );
+                    mMeshVertex[i].Y = float.Parse( normal[1], CultureInfo.InvariantCulture );
+                    mMeshVertex[i].Z = float.Parse( normal[2], CultureInfo.InvariantCulture );
                 }
             }
         }
@@ -226,7 +227,7 @@ namespace caDiy3D
                     string[] vn = new string[mSnapVertex.Length];
                     for( int i = 0; i < mSnapVertex.Count(); i++ )
                     {
-                        vn[i] = mSnapVertex[i].X.ToString() + "," + mSnapVertex[i].Y.ToString() + "," + mSnapVertex[i].Z.ToString();
+                        vn[i] = mSnapVertex[i].X.ToString( CultureInfo.InvariantCulture ) + "," + mSnapVertex[i].Y.ToString( CultureInfo.InvariantCulture ) + "," + mSnapVertex[i].Z.ToString( CultureInfo.InvariantCulture );
                     }
                     str = string.Join( "/", vn );
                 }
@@ -242,9 +243,9 @@ namespace caDiy3D
                 for( int i = 0; i < mSnapVertex.Count(); i++ )
                 {
                     string[] normal = vn[i].Split( ',' );
-                    mSnapVertex[i].X = float.Parse( normal[0] );
-                    mSnapVertex[i].Y = float.Parse( normal[1] );
-                    mSnapVertex[i].Z = float.Parse( normal[2] );
+                    mSnapVertex[i].X = float.Parse( normal[0], CultureInfo.InvariantCulture );
+                    mSnapVertex[i].Y = float.Parse( normal[1], CultureInfo.InvariantCulture );
+                    mSnapVertex[i].Z = float.Parse( normal[2], CultureInfo.InvariantCulture );
                 }
             }
         }
