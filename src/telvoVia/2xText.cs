@@ -142,7 +142,8 @@ namespace telvoVia
 
             listBase = (uint)GL.GenLists(text.Length);
 
-            IntPtr hOldFont = SelectObject(hdc, font.ToHfont());
+            IntPtr hFont = font.ToHfont();
+            IntPtr hOldFont = SelectObject(hdc, hFont);
 
             try
             {
@@ -180,8 +181,8 @@ namespace telvoVia
             }
             finally
             {
-                SelectObject(hdc, GetStockObject(StockObjects.WHITE_BRUSH));
-                DeleteObject(hOldFont);
+                SelectObject(hdc, hOldFont);
+                DeleteObject(hFont);
             }
         }
 
@@ -215,7 +216,8 @@ namespace telvoVia
 
             listBase = (uint)GL.GenLists(text.Length);
 
-            IntPtr hOldFont = SelectObject(hdc, font.ToHfont());
+            IntPtr hFont = font.ToHfont();
+            IntPtr hOldFont = SelectObject(hdc, hFont);
 
             try
             {
@@ -339,8 +341,8 @@ namespace telvoVia
             }
             finally
             {
-                SelectObject(hdc, GetStockObject(StockObjects.WHITE_BRUSH));
-                DeleteObject(hOldFont);
+                SelectObject(hdc, hOldFont);
+                DeleteObject(hFont);
             }
         }
 
@@ -359,10 +361,10 @@ namespace telvoVia
             bmp.MakeTransparent();
             System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp);
             System.Drawing.Pen edge = new System.Drawing.Pen(EdgeColor);            
+            g.Clear(BackColor);
             g.DrawRectangle(edge, new System.Drawing.Rectangle(0, 0, width + margin * 2 - 1, height + margin * 2 - 1));
 
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-            g.Clear(BackColor);
 
             System.Drawing.SolidBrush fillBrush = new System.Drawing.SolidBrush(ForeColor);
             // Drawing is scaled down by the DPI scale. The origin is multiplied by the same scale
@@ -637,7 +639,7 @@ namespace telvoVia
 
             byte[] textInBytes = Encoding.GetEncoding("Euc-kr").GetBytes(textstring);
 
-            int count = textstring.Length;
+            int count = textInBytes.Length;
             GL.ListBase(list_base);
             GL.CallLists(count, ListNameType.UnsignedByte, textInBytes);
         }
