@@ -161,6 +161,7 @@ namespace caDiy3D
                 case 5:
                     current = cdg.Y;
                     cdw.Y = length;
+                    cdw.X = length;
                 break;
             }
             switch (mode)
@@ -272,9 +273,17 @@ namespace caDiy3D
                 break;
                 case 4:
                 case 5:
-                    // Unlike modes 0 and 1, this path sets Y alone, so the cross-section can stop
-                    // being round.
-                    current = cdg.Y;cdg.Y = length;   
+                    current = cdg.Y;
+                    if (length < ccy[0] * 2f + min)
+                    {
+                        length = ccy[0] * 2f + min;
+                    }
+                    if (length < ccy[2] * 2f + min)
+                    {
+                        length = ccy[2] * 2f + min;
+                    }
+                    cdg.Y = length;
+                    cdg.X = cdg.Y;
                 break;
             }
             switch (mode)
