@@ -3,6 +3,7 @@ using caDiy3D.Properties;
 using OpenTK;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -22,7 +23,7 @@ namespace caDiy3D
 			// text box instead.
 			if (comboBoxItem != null && this.floorPitch.SelectedIndex < 5)
 			{
-				this.m_sSetting.FloorGridPitch = float.Parse(comboBoxItem.Tag.ToString());
+				this.m_sSetting.FloorGridPitch = float.Parse(comboBoxItem.Tag.ToString(), CultureInfo.InvariantCulture);
 				// The pitch is shown in thousandths and truncated by the int cast.
 				this.floorPitchUserValue.Text = string.Format((string)StringTable.csu(), (int)(this.m_sSetting.FloorGridPitch * 1000f));
 				this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
@@ -46,7 +47,7 @@ namespace caDiy3D
 			foreach (object obj in this.floorPitch.Items)
 			{
 				ComboBoxItem comboBoxItem = (ComboBoxItem)obj;
-				if (float.Parse(comboBoxItem.Tag.ToString()) == this.m_sSetting.FloorGridPitch)
+				if (float.Parse(comboBoxItem.Tag.ToString(), CultureInfo.InvariantCulture) == this.m_sSetting.FloorGridPitch)
 				{
 					this.floorPitch.SelectedItem = comboBoxItem;
 					break;
@@ -73,7 +74,7 @@ namespace caDiy3D
 			foreach (object obj in this.floorPitch.Items)
 			{
 				ComboBoxItem comboBoxItem = (ComboBoxItem)obj;
-				if (float.Parse(comboBoxItem.Tag.ToString()) == this.m_sSetting.FloorGridPitch)
+				if (float.Parse(comboBoxItem.Tag.ToString(), CultureInfo.InvariantCulture) == this.m_sSetting.FloorGridPitch)
 				{
 					this.floorPitch.SelectedItem = comboBoxItem;
 					break;
