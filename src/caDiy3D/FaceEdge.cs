@@ -2,6 +2,7 @@ using App.Strings;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
 
@@ -37,13 +38,13 @@ namespace caDiy3D
                     string[] vn = new string[VertexNormalize.Count()];
                     for( int i = 0; i < VertexNormalize.Count(); i++ )
                     {
-                        vn[i] = VertexNormalize[i].X.ToString() + "," + VertexNormalize[i].Y.ToString() + "," + VertexNormalize[i].Z.ToString();
+                        vn[i] = VertexNormalize[i].X.ToString( CultureInfo.InvariantCulture ) + "," + VertexNormalize[i].Y.ToString( CultureInfo.InvariantCulture ) + "," + VertexNormalize[i].Z.ToString( CultureInfo.InvariantCulture );
                     }
                     // Normals are separated by '/' and their components by ',', so an array of two
                     // normals gives "x,y,z/x,y,z".
                     str += string.Join( "/", vn ) + ";";
                 }
-                str += FaceNormalize.X.ToString() + "," + FaceNormalize.Y.ToString() + "," + FaceNormalize.Z.ToString();
+                str += FaceNormalize.X.ToString( CultureInfo.InvariantCulture ) + "," + FaceNormalize.Y.ToString( CultureInfo.InvariantCulture ) + "," + FaceNormalize.Z.ToString( CultureInfo.InvariantCulture );
                 return ( str );
             }
 
@@ -87,16 +88,16 @@ namespace caDiy3D
                         string[] normal = vn[i].Split( ',' );
                         // A missing component throws IndexOutOfRangeException. An unparsable
                         // component becomes 0.
-                        float.TryParse( normal[0], out VertexNormalize[i].X ); 
-                        float.TryParse( normal[1], out VertexNormalize[i].Y ); 
-                        float.TryParse( normal[2], out VertexNormalize[i].Z ); 
+                        float.TryParse( normal[0], NumberStyles.Float, CultureInfo.InvariantCulture, out VertexNormalize[i].X ); 
+                        float.TryParse( normal[1], NumberStyles.Float, CultureInfo.InvariantCulture, out VertexNormalize[i].Y ); 
+                        float.TryParse( normal[2], NumberStyles.Float, CultureInfo.InvariantCulture, out VertexNormalize[i].Z ); 
                     }
                 }
 
                 string[] fn = items[6].Split( ',' );
-                float.TryParse( fn[0], out FaceNormalize.X ); 
-                float.TryParse( fn[1], out FaceNormalize.Y ); 
-                float.TryParse( fn[2], out FaceNormalize.Z ); 
+                float.TryParse( fn[0], NumberStyles.Float, CultureInfo.InvariantCulture, out FaceNormalize.X ); 
+                float.TryParse( fn[1], NumberStyles.Float, CultureInfo.InvariantCulture, out FaceNormalize.Y ); 
+                float.TryParse( fn[2], NumberStyles.Float, CultureInfo.InvariantCulture, out FaceNormalize.Z ); 
             }
         }
 

@@ -678,7 +678,7 @@ namespace caDiy3D
             dlg.Filter = "CSV (*.csv)|*.csv";
             if (dlg.ShowDialog(this) != true) return;
             var lines = this.objects.Where(o => o.ModelType <= ModelType.eModelTypeBoolean && !o.NoAggregated && !o.Dummy)
-                .Select(o => string.Join(",", o.ModelType, o.SizeStr.Replace(",", " "), o.Weight, o.Price));
+                .Select(o => string.Join(",", o.ModelType, o.SizeStr.Replace(",", " "), o.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture), o.Price.ToString(System.Globalization.CultureInfo.InvariantCulture)));
             File.WriteAllLines(dlg.FileName, lines, System.Text.Encoding.UTF8);
         }
 

@@ -1,6 +1,7 @@
 #region using ...
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
 
@@ -20,7 +21,7 @@ namespace caDiy3D
         [XmlIgnore] public Vector3 SnapVector { get; set; }
         [XmlIgnore] public Color4 LineColor { get; set; } = new Color4(0f, 0f, 0f, 1f);
         [XmlElement("LineColor")]
-        public string LineColorStr { get { var c = LineColor; return c.R + "," + c.G + "," + c.B + "," + c.A; } set { var v = value.Split(','); LineColor = new Color4(float.Parse(v[0]), float.Parse(v[1]), float.Parse(v[2]), float.Parse(v[3])); } }
+        public string LineColorStr { get { var c = LineColor; return FormattableString.Invariant($"{c.R},{c.G},{c.B},{c.A}"); } set { var v = value.Split(','); LineColor = new Color4(float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture), float.Parse(v[2], CultureInfo.InvariantCulture), float.Parse(v[3], CultureInfo.InvariantCulture)); } }
         public int LinePattern1 { get; set; }
         public int LinePattern2 { get; set; }
         public float LineWidth { get; set; } = 1f;

@@ -1,6 +1,7 @@
 #region using ...
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
 
@@ -60,9 +61,9 @@ namespace caDiy3D
         [XmlElement("Size")]
         public virtual string SizeStr { get { return VecToStr(cdg); } set { cdg = StrToVec(value); makeShape(); } }
         [XmlElement("CutValue")]
-        public virtual string CutValueStr { get { return string.Join(",", cda); } set { ParseInto(value, cda); makeShape(); } }
+        public virtual string CutValueStr { get { return string.Join(",", cda.Select(f => f.ToString(CultureInfo.InvariantCulture))); } set { ParseInto(value, cda); makeShape(); } }
         [XmlElement("RoundValue")]
-        public virtual string RoundValueStr { get { return string.Join(",", ccy); } set { ParseInto(value, ccy); makeShape(); } }
+        public virtual string RoundValueStr { get { return string.Join(",", ccy.Select(f => f.ToString(CultureInfo.InvariantCulture))); } set { ParseInto(value, ccy); makeShape(); } }
         [XmlElement("RoundModes")]
         public virtual string RoundModeStr { get { return string.Join(",", ccz); } set { var v = value.Split(','); for (int i = 0; i < v.Length && i < ccz.Length; i++) ccz[i] = int.Parse(v[i]); makeShape(); } }
         [XmlIgnore]
@@ -76,11 +77,11 @@ namespace caDiy3D
         [XmlIgnore]
         public Quaternion Quaternion { get { return cdq; } set { cdq = value; SetOBB(); if (AutoCalculation) SetSurfaceArea_AABB(false, false); } }
         [XmlElement("Quaternion")]
-        public string QuaternionStr { get { return cdq.X + "," + cdq.Y + "," + cdq.Z + "," + cdq.W; } set { var v = value.Split(',').Select(float.Parse).ToArray(); Quaternion = new Quaternion(v[0], v[1], v[2], v[3]); } }
+        public string QuaternionStr { get { return FormattableString.Invariant($"{cdq.X},{cdq.Y},{cdq.Z},{cdq.W}"); } set { var v = value.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray(); Quaternion = new Quaternion(v[0], v[1], v[2], v[3]); } }
         [XmlIgnore]
         public Color4 Diffuse { get; set; } = new Color4(1f, 1f, 0.8f, 1f);
         [XmlElement("Diffuse")]
-        public string DiffuseStr { get { var c = Diffuse; return c.R + "," + c.G + "," + c.B + "," + c.A; } set { var v = value.Split(',').Select(float.Parse).ToArray(); Diffuse = new Color4(v[0], v[1], v[2], v[3]); } }
+        public string DiffuseStr { get { var c = Diffuse; return FormattableString.Invariant($"{c.R},{c.G},{c.B},{c.A}"); } set { var v = value.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray(); Diffuse = new Color4(v[0], v[1], v[2], v[3]); } }
         public float Specular { get; set; }
         public int TextureID { get; set; }
         public string CommentText { get; set; } = "";
@@ -474,13 +475,13 @@ namespace caDiy3D
         #region 文字列変換
         protected static string VecToStr(Vector3 v)
         {
-            return v.X + "," + v.Y + "," + v.Z;
+            return FormattableString.Invariant($"{v.X},{v.Y},{v.Z}");
         }
 
         protected static Vector3 StrToVec(string s)
         {
             var v = s.Split(',');
-            return new Vector3(float.Parse(v[0]), float.Parse(v[1]), float.Parse(v[2]));
+            return new Vector3(float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture), float.Parse(v[2], CultureInfo.InvariantCulture));
         }
 
         static void ParseInto(string s, float[] dest)
@@ -488,7 +489,7 @@ namespace caDiy3D
             var v = s.Split(',');
             for (int i = 0; i < v.Length && i < dest.Length; i++)
             {
-                dest[i] = float.Parse(v[i]);
+                dest[i] = float.Parse(v[i], CultureInfo.InvariantCulture);
             }
         }
         #endregion

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using caDiy3D;
 using OpenTK;
+using OpenTK.Graphics;
 using Xunit;
 
 namespace caDiy3D.Tests
@@ -104,6 +106,33 @@ namespace caDiy3D.Tests
             }
             finally
             {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ACommaDecimalSystemReadsBackTheNumbersItWrites()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            string path = TempFile();
+            try
+            {
+                LumberModel lumber = new LumberModel { Size = new Vector3(0.03f, 0.04f, 0.9f), Location = new Vector3(1.5f, 0.02f, -0.5f) };
+                new ProjectFile(new List<SceneObject> { lumber }, new ViewCamera()).Save(path);
+                SceneObject back = Read(path).listObject[0];
+                Assert.Equal(new Vector3(1.5f, 0.02f, -0.5f), back.Location);
+                Assert.Equal(0.9f, back.Size.Z, 5);
+
+                // The standard material catalogue and a face record keep their colour and normal.
+                _2xStandard standard = new _2xStandard { StrDiffuse = new _2xStandard { Diffuse = new Color4(0.5f, 0.25f, 1f, 1f) }.StrDiffuse };
+                Assert.Equal(new Color4(0.5f, 0.25f, 1f, 1f), standard.Diffuse);
+                FaceInfo face = new FaceInfo(3, new[] { 0, 1, 2 }, false, 0, new[] { 1, 1, 1 }) { FaceNormalize = new Vector3(0.6f, 0.8f, 0f) };
+                Assert.Equal(face.FaceNormalize, new FaceInfo { FacesStr = face.FacesStr }.FaceNormalize);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
                 File.Delete(path);
             }
         }

@@ -2,6 +2,7 @@ using caDiy3D;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -123,17 +124,17 @@ namespace App.Strings
                             str = sr.ReadLine().Trim();
                             string[] splits = str.Split(' ');
 
-                            float.TryParse(splits[0], out newWeight);
-                            float.TryParse(splits[1], out newPrice);
+                            float.TryParse(splits[0], NumberStyles.Float, CultureInfo.InvariantCulture, out newWeight);
+                            float.TryParse(splits[1], NumberStyles.Float, CultureInfo.InvariantCulture, out newPrice);
                         }
                         else if (str == PARAM_POS)
                         {
                             str = sr.ReadLine().Trim();
                             string[] splits = str.Split(' ');
 
-                            bSuccess &= (float.TryParse(splits[0], out newAABB.X));
-                            bSuccess &= (float.TryParse(splits[1], out newAABB.Y));
-                            bSuccess &= (float.TryParse(splits[2], out newAABB.Z));
+                            bSuccess &= (float.TryParse(splits[0], NumberStyles.Float, CultureInfo.InvariantCulture, out newAABB.X));
+                            bSuccess &= (float.TryParse(splits[1], NumberStyles.Float, CultureInfo.InvariantCulture, out newAABB.Y));
+                            bSuccess &= (float.TryParse(splits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out newAABB.Z));
                             if (bSuccess == false) continue;
 
                             isAABB = true;
@@ -143,9 +144,9 @@ namespace App.Strings
                             str = sr.ReadLine().Trim();
                             string[] splits = str.Split(' ');
 
-                            bSuccess &= (float.TryParse(splits[0], out newDiv.X));
-                            bSuccess &= (float.TryParse(splits[1], out newDiv.Y));
-                            bSuccess &= (float.TryParse(splits[2], out newDiv.Z));
+                            bSuccess &= (float.TryParse(splits[0], NumberStyles.Float, CultureInfo.InvariantCulture, out newDiv.X));
+                            bSuccess &= (float.TryParse(splits[1], NumberStyles.Float, CultureInfo.InvariantCulture, out newDiv.Y));
+                            bSuccess &= (float.TryParse(splits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out newDiv.Z));
                             if (bSuccess == false) continue;
 
                             isDiv = true;
@@ -159,15 +160,15 @@ namespace App.Strings
                             if (splits.Length != 4)
                                 continue;
 
-                            float.TryParse(splits[0], out newColor.R);
-                            float.TryParse(splits[1], out newColor.G);
-                            float.TryParse(splits[2], out newColor.B);
-                            float.TryParse(splits[3], out newColor.A);
+                            float.TryParse(splits[0], NumberStyles.Float, CultureInfo.InvariantCulture, out newColor.R);
+                            float.TryParse(splits[1], NumberStyles.Float, CultureInfo.InvariantCulture, out newColor.G);
+                            float.TryParse(splits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out newColor.B);
+                            float.TryParse(splits[3], NumberStyles.Float, CultureInfo.InvariantCulture, out newColor.A);
                         }
                         else if (str == PARAM_MATERIAL)
                         {
                             str = sr.ReadLine().Trim();
-                            float.TryParse(str, out MeshSpecular);
+                            float.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out MeshSpecular);
                         }
                         else if (str == PARAM_VERTEX)
                         {
@@ -177,9 +178,9 @@ namespace App.Strings
                                 if (str == PARAM_END) break;
                                 string[] splits = str.Split(' ');
                                 Vector3 v = new Vector3();
-                                bSuccess &= (float.TryParse(splits[0], out v.X));
-                                bSuccess &= (float.TryParse(splits[1], out v.Y));
-                                bSuccess &= (float.TryParse(splits[2], out v.Z));
+                                bSuccess &= (float.TryParse(splits[0], NumberStyles.Float, CultureInfo.InvariantCulture, out v.X));
+                                bSuccess &= (float.TryParse(splits[1], NumberStyles.Float, CultureInfo.InvariantCulture, out v.Y));
+                                bSuccess &= (float.TryParse(splits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out v.Z));
                                 if (bSuccess == true) Vertexs.Add(v);
                                 bSuccess = true;
                             }
@@ -213,9 +214,9 @@ namespace App.Strings
                                 if (str == PARAM_END) break;
                                 string[] splits = str.Split(' ');
                                 Vector3 v = new Vector3();
-                                bSuccess &= (float.TryParse(splits[0], out v.X));
-                                bSuccess &= (float.TryParse(splits[1], out v.Y));
-                                bSuccess &= (float.TryParse(splits[2], out v.Z));
+                                bSuccess &= (float.TryParse(splits[0], NumberStyles.Float, CultureInfo.InvariantCulture, out v.X));
+                                bSuccess &= (float.TryParse(splits[1], NumberStyles.Float, CultureInfo.InvariantCulture, out v.Y));
+                                bSuccess &= (float.TryParse(splits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out v.Z));
                                 if (bSuccess == true) SnapVertexs.Add(v);
                                 bSuccess = true;
                             }
@@ -228,9 +229,9 @@ namespace App.Strings
                                 if (str == PARAM_END) break;
                                 string[] splits = str.Split(' ');
                                 Vector3 v = new Vector3();
-                                bSuccess &= (float.TryParse(splits[0], out v.X));
-                                bSuccess &= (float.TryParse(splits[1], out v.Y));
-                                bSuccess &= (float.TryParse(splits[2], out v.Z));
+                                bSuccess &= (float.TryParse(splits[0], NumberStyles.Float, CultureInfo.InvariantCulture, out v.X));
+                                bSuccess &= (float.TryParse(splits[1], NumberStyles.Float, CultureInfo.InvariantCulture, out v.Y));
+                                bSuccess &= (float.TryParse(splits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out v.Z));
                                 if (bSuccess == true) AABBVertexs.Add(v);
                                 bSuccess = true;
                             }
