@@ -359,7 +359,7 @@ namespace caDiy3D
                                     }
                                     else if(this.axDrawObjectSelection[0].ModelType != ModelType.eModelTypeComment)
                                     {
-                                        this.axPickMove.Infomation = string.Format((string)global::App.Strings.StringTable.csr(),
+                                        this.axPickMove.Infomation = string.Format(global::App.Strings.StringTable.csr(),
                                                  UnitConverter.f2mm(0.0f));
                                     }
                                     else
@@ -428,11 +428,11 @@ namespace caDiy3D
                             // animation. The rest set ManiLocate.
                             if (this.axPickMove.Operation < 7)
                             {
-                                this.axPickMove.Infomation = (string)global::App.Strings.StringTable.dds();
+                                this.axPickMove.Infomation = global::App.Strings.StringTable.dds();
                                 this.ysManipulateRot_Move = 0.0f;
-                                this.ntbManipulationRotSpin.Text = (string)global::App.Strings.StringTable.dds();
-                                this.ntbManipulationRotX.Text = (string)global::App.Strings.StringTable.dds();
-                                this.ntbManipulationRotY.Text = (string)global::App.Strings.StringTable.dds();
+                                this.ntbManipulationRotSpin.Text = global::App.Strings.StringTable.dds();
+                                this.ntbManipulationRotX.Text = global::App.Strings.StringTable.dds();
+                                this.ntbManipulationRotY.Text = global::App.Strings.StringTable.dds();
                                 this.btnManipulationRotSpin.IsEnabled = true;
                                 this.btnManipulationRotX.IsEnabled = true;
                                 this.btnManipulationRotY.IsEnabled = true;
@@ -463,7 +463,7 @@ namespace caDiy3D
                                 this.pendingCommit = true;
                                 // キャプション表示
                                 this.PlayBalloonAnimation(BalloonType.typeEmpty, new OpenTK.Vector3(),
-                                                (string)global::App.Strings.StringTable.dgj());
+                                                global::App.Strings.StringTable.dgj());
                                 // モデルのアニメーション有効
                                 foreach (SceneObject drawObj in this.axDrawObjectSelection)
                                 {
@@ -502,25 +502,25 @@ namespace caDiy3D
                                 case 2:
                                     if(this.axDrawObjectSelection[0].ModelType != ModelType.eModelTypeDimension)
                                     {
-                                        this.axPickMove.Infomation = string.Format((string)global::App.Strings.StringTable.csr(),
+                                        this.axPickMove.Infomation = string.Format(global::App.Strings.StringTable.csr(),
                                         UnitConverter.f2mm(this.axDrawObjectSelection[0].Size.X));
                                     }
                                     else
                                     {
                                         // Dimension objects show half of Size.X. An X size of 2.0
                                         // is shown as the f2mm value of 1.0.
-                                        this.axPickMove.Infomation = string.Format((string)global::App.Strings.StringTable.csr(),
+                                        this.axPickMove.Infomation = string.Format(global::App.Strings.StringTable.csr(),
                                         UnitConverter.f2mm(this.axDrawObjectSelection[0].Size.X / 2.0f));
                                     }
                                     break;
                                 case 3:
                                 case 4:
-                                    this.axPickMove.Infomation = string.Format((string)global::App.Strings.StringTable.csr(),
+                                    this.axPickMove.Infomation = string.Format(global::App.Strings.StringTable.csr(),
                                     UnitConverter.f2mm(this.axDrawObjectSelection[0].Size.Z));
                                     break;
                                 case 5:
                                 case 6:
-                                    this.axPickMove.Infomation = string.Format((string)global::App.Strings.StringTable.csr(),
+                                    this.axPickMove.Infomation = string.Format(global::App.Strings.StringTable.csr(),
                                     UnitConverter.f2mm(this.axDrawObjectSelection[0].Size.Y));
                                     break;
                                 case 7:  // 角度寸法
@@ -529,7 +529,7 @@ namespace caDiy3D
                                         _2xProtractor Pro = this.axDrawObjectSelection[0] as _2xProtractor;
                                         // If the object is not a _2xProtractor, the as-cast gives
                                         // null and the info text is left unchanged.
-                                        if (Pro != null) this.axPickMove.Infomation = string.Format((string)global::App.Strings.StringTable.cyq(), Pro.Angle);
+                                        if (Pro != null) this.axPickMove.Infomation = string.Format(global::App.Strings.StringTable.cyq(), Pro.Angle);
                                     }
                                     break;
                             }
@@ -592,7 +592,7 @@ namespace caDiy3D
                             {
                                 // Round size handles 1 to 4 read round sizes 0 to 3.
                                 float fvalue = this.axDrawObjectSelection[0].GetRoundSize(this.axPickMove.Operation - 1);
-                                axPickMove.Infomation = string.Format((string)global::App.Strings.StringTable.csr(),
+                                axPickMove.Infomation = string.Format(global::App.Strings.StringTable.csr(),
                                     UnitConverter.f2mm(fvalue));
                             }
                             //ヒットしたのがロックボタンだったとき

@@ -298,15 +298,15 @@ namespace caDiy3D
             }
             else
             {
-                textAABB_X1.Text = (string)StringTable.DefaultSizeText();
-                textAABB_X0.Text = (string)StringTable.DefaultSizeText();
-                textAABB_Y1.Text = (string)StringTable.DefaultSizeText();
-                textAABB_Y0.Text = (string)StringTable.DefaultSizeText();
+                textAABB_X1.Text = StringTable.DefaultSizeText();
+                textAABB_X0.Text = StringTable.DefaultSizeText();
+                textAABB_Y1.Text = StringTable.DefaultSizeText();
+                textAABB_Y0.Text = StringTable.DefaultSizeText();
 
-                textRotate_Y.Text = (string)StringTable.DefaultAngleText();
-                textRotate_X.Text = (string)StringTable.DefaultAngleText();
-                textRotate_Z.Text = (string)StringTable.DefaultAngleText();
-                textRotate_A.Text = (string)StringTable.DefaultAngleText();
+                textRotate_Y.Text = StringTable.DefaultAngleText();
+                textRotate_X.Text = StringTable.DefaultAngleText();
+                textRotate_Z.Text = StringTable.DefaultAngleText();
+                textRotate_A.Text = StringTable.DefaultAngleText();
 
                 this.textAABB_Dx.IsEnabled = false;
             }
@@ -319,8 +319,8 @@ namespace caDiy3D
             // The comma becomes a dot before the filter runs, so a decimal comma is kept as a
             // decimal point. The filter then removes whatever the pattern matches. On failure
             // aValue is 0.
-            Regex regex = new Regex((string)StringTable.NumberFilterPattern());
-            string tempAABB_str = aStr.Replace((string)StringTable.Comma(), (string)StringTable.Dot());
+            Regex regex = new Regex(StringTable.NumberFilterPattern());
+            string tempAABB_str = aStr.Replace(StringTable.Comma(), StringTable.Dot());
             tempAABB_str = regex.Replace(tempAABB_str, "");
             return float.TryParse(tempAABB_str, out aValue);
         }
@@ -438,13 +438,13 @@ namespace caDiy3D
                 // When only one component is nonzero, the balloon shows that value minus the snap.
                 // Otherwise it shows the length of the rotated vector, so 0.3 and 0.4 give 0.5.
                 if (originZ != 0.0F && originX == 0.0F && originY == 0.0F)
-                    strInfomation = string.Format((string)StringTable.LengthFormat(), UnitConverter.f2mm(originZ - snapValue));
+                    strInfomation = string.Format(StringTable.LengthFormat(), UnitConverter.f2mm(originZ - snapValue));
                 else if (originY != 0.0F && originX == 0.0F && originZ == 0.0F)
-                    strInfomation = string.Format((string)StringTable.LengthFormat(), UnitConverter.f2mm(originY - snapValue));
+                    strInfomation = string.Format(StringTable.LengthFormat(), UnitConverter.f2mm(originY - snapValue));
                 else if (originX != 0.0F && originY == 0.0F && originZ == 0.0F)
-                    strInfomation = string.Format((string)StringTable.LengthFormat(), UnitConverter.f2mm(originX - snapValue));
+                    strInfomation = string.Format(StringTable.LengthFormat(), UnitConverter.f2mm(originX - snapValue));
                 else
-                    strInfomation = string.Format((string)StringTable.LengthFormat(), UnitConverter.f2mm(ChangeSize.Length));
+                    strInfomation = string.Format(StringTable.LengthFormat(), UnitConverter.f2mm(ChangeSize.Length));
 
                 // The loop makes six steps of 1/2, 1/4, 1/8, 1/16, 1/32 and again 1/32 of the
                 // offset, because the last pass (i == 0) skips the halving. These add up to
@@ -597,13 +597,13 @@ namespace caDiy3D
 
             // The box name picks the plane: X0 is 0, X1 is 1, Y0 is 2 and Y1 is 3. An unmatched
             // name stays 0.
-            if (aTextBox.Name == (string)StringTable.LengthBoxX0Name())
+            if (aTextBox.Name == StringTable.LengthBoxX0Name())
                 nDrawPlane = 0;
-            if (aTextBox.Name == (string)StringTable.LengthBoxX1Name())
+            if (aTextBox.Name == StringTable.LengthBoxX1Name())
                 nDrawPlane = 1;
-            if (aTextBox.Name == (string)StringTable.LengthBoxY0Name())
+            if (aTextBox.Name == StringTable.LengthBoxY0Name())
                 nDrawPlane = 2;
-            if (aTextBox.Name == (string)StringTable.LengthBoxY1Name())
+            if (aTextBox.Name == StringTable.LengthBoxY1Name())
                 nDrawPlane = 3;
 
             // Only targetObjects[0] is resized, even with several objects selected.
@@ -640,7 +640,7 @@ namespace caDiy3D
                 textDimension.Text = targetObjects[0].CommentText;
 
             UnitConverter.GetText2CalcResult(GetUnitType(), aTextBox.Text, ref originValue);
-            string strInfomation = string.Format((string)StringTable.LengthFormat(), UnitConverter.f2mm(originValue / 1000.0F));
+            string strInfomation = string.Format(StringTable.LengthFormat(), UnitConverter.f2mm(originValue / 1000.0F));
 
             // For the manipulator, a dimension's X1 edit is shown as X0 and a protractor's Y1 edit
             // as Y0, so Operation ends up between 1 and 4.
@@ -720,15 +720,15 @@ namespace caDiy3D
                 return;
             }
 
-            string strInfomation = string.Format((string)StringTable.ValueFormat(), originValue);
+            string strInfomation = string.Format(StringTable.ValueFormat(), originValue);
 
             // The box name picks the axis: Dx is 3, Dy is 2 and Dz is 1; any other name rotates
             // with plane 0. The value is used as typed, without the 1/1000 scale.
-            if (aTextBox.Name == (string)StringTable.AabbBoxDxName())
+            if (aTextBox.Name == StringTable.AabbBoxDxName())
                 nDrawPlane = 3;
-            if (aTextBox.Name == (string)StringTable.AabbBoxDyName())
+            if (aTextBox.Name == StringTable.AabbBoxDyName())
                 nDrawPlane = 2;
-            if (aTextBox.Name == (string)StringTable.AabbBoxDzName())
+            if (aTextBox.Name == StringTable.AabbBoxDzName())
                 nDrawPlane = 1;
 
             if (bUpdateInfoBalloon)
@@ -757,9 +757,9 @@ namespace caDiy3D
                 DrawScene(RenderMode.RENDER_SCREEN, myObjects, curCamera, true);
             }
 
-            textCutAngle_0_Y.Text = (string)StringTable.Hyphen();
-            textCutAngle_0_Z.Text = (string)StringTable.Hyphen();
-            textCutAngle_0_XZ.Text = (string)StringTable.Hyphen();
+            textCutAngle_0_Y.Text = StringTable.Hyphen();
+            textCutAngle_0_Z.Text = StringTable.Hyphen();
+            textCutAngle_0_XZ.Text = StringTable.Hyphen();
         }
         private void OnRotationStepKeyDown(object sender, KeyEventArgs e)
         {
@@ -775,7 +775,7 @@ namespace caDiy3D
                 if (e.Key == Key.Up) fValue++;
                 if (e.Key == Key.Down) fValue--;
                 if (e.Key == Key.Up || e.Key == Key.Down)
-                    aTextBox.Text = string.Format((string)StringTable.ValueFormat(), fValue);
+                    aTextBox.Text = string.Format(StringTable.ValueFormat(), fValue);
             }
         }
 
@@ -814,20 +814,20 @@ namespace caDiy3D
             if (originValue < 0) originValue = 0.0F;
             else if (originValue > 89) originValue = 89;
 
-            string strInfomation = string.Format((string)StringTable.ValueFormat(), originValue);
-            myMani.Infomation = string.Format((string)StringTable.ValueFormat(), originValue);
+            string strInfomation = string.Format(StringTable.ValueFormat(), originValue);
+            myMani.Infomation = string.Format(StringTable.ValueFormat(), originValue);
             balloonInfo.DrawType = BalloonType.typeEmpty;
             balloonInfo.DrawRate = 100;
 
             // An unmatched box name leaves myMani.Operation at its previous value, and the
             // switches below then act on that value. Values outside 1 to 4 set no angle.
-            if (aTextBox.Name == (string)StringTable.CutAngleYName())
+            if (aTextBox.Name == StringTable.CutAngleYName())
                 myMani.Operation = 1;
-            if (aTextBox.Name == (string)StringTable.CutAngleZName())
+            if (aTextBox.Name == StringTable.CutAngleZName())
                 myMani.Operation = 2;
-            if (aTextBox.Name == (string)StringTable.CutAngleXZName())
+            if (aTextBox.Name == StringTable.CutAngleXZName())
                 myMani.Operation = 3;
-            if (aTextBox.Name == (string)StringTable.CutAngleXZMinusName())
+            if (aTextBox.Name == StringTable.CutAngleXZMinusName())
                 myMani.Operation = 4;
 
             SceneObject targetObject = targetObjects[0];

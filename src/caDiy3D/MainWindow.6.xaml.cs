@@ -65,7 +65,7 @@ namespace caDiy3D
             {
                 // The bitmap goes through a file in the temp folder so the encoded bytes can be
                 // read back. The same file name is overwritten on every export.
-                string bfpath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), (string)StringTable.czj());
+                string bfpath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), StringTable.czj());
                 bf.Save(bfpath);
                 FileStream bfi = new FileStream(bfpath, FileMode.Open, FileAccess.Read);
                 byte[] bfb = new byte[bfi.Length];
@@ -216,48 +216,48 @@ namespace caDiy3D
             float cz = (maxZ + minZ) / 2;
 
             StringBuilder sb = new StringBuilder();
-            sb.Append((string)StringTable.czk());
-            sb.Append((string)StringTable.czl());
-            sb.Append((string)StringTable.czm());
-            sb.Append((string)StringTable.czn());
-            sb.Append((string)StringTable.czo());
-            sb.Append((string)StringTable.czp() + backgroundImage64Text);
-            sb.Append((string)StringTable.czn());
+            sb.Append(StringTable.czk());
+            sb.Append(StringTable.czl());
+            sb.Append(StringTable.czm());
+            sb.Append(StringTable.czn());
+            sb.Append(StringTable.czo());
+            sb.Append(StringTable.czp() + backgroundImage64Text);
+            sb.Append(StringTable.czn());
 
             foreach (MeshBatch o in objects)
             {
-                sb.Append((string)StringTable.czq());
-                sb.Append((string)StringTable.czr());
+                sb.Append(StringTable.czq());
+                sb.Append(StringTable.czr());
                 //colordef
-                sb.Append((string)StringTable.czs() + o.Color.R.ToString(CultureInfo.InvariantCulture) + (string)StringTable.czt() + o.Color.G.ToString(CultureInfo.InvariantCulture) + (string)StringTable.czt() + o.Color.B.ToString(CultureInfo.InvariantCulture) + (string)StringTable.czt() + o.Color.A.ToString(CultureInfo.InvariantCulture));
-                sb.Append((string)StringTable.czu());
-                sb.Append((string)StringTable.czv());
+                sb.Append(StringTable.czs() + o.Color.R.ToString(CultureInfo.InvariantCulture) + StringTable.czt() + o.Color.G.ToString(CultureInfo.InvariantCulture) + StringTable.czt() + o.Color.B.ToString(CultureInfo.InvariantCulture) + StringTable.czt() + o.Color.A.ToString(CultureInfo.InvariantCulture));
+                sb.Append(StringTable.czu());
+                sb.Append(StringTable.czv());
                 foreach (Vector3 p in o.Vertices)
                 {
                     // Multiplying by 1d widens the value to double, so the format string applies
                     // to a double.
-                    sb.Append((string)StringTable.czs() + ((p.X - cx) * 1d).ToString((string)StringTable.czw(), CultureInfo.InvariantCulture) + (string)StringTable.czt() + (p.Y * 1d).ToString((string)StringTable.czw(), CultureInfo.InvariantCulture) + (string)StringTable.czt() + ((p.Z - cz) * 1d).ToString((string)StringTable.czw(), CultureInfo.InvariantCulture));
+                    sb.Append(StringTable.czs() + ((p.X - cx) * 1d).ToString(StringTable.czw(), CultureInfo.InvariantCulture) + StringTable.czt() + (p.Y * 1d).ToString(StringTable.czw(), CultureInfo.InvariantCulture) + StringTable.czt() + ((p.Z - cz) * 1d).ToString(StringTable.czw(), CultureInfo.InvariantCulture));
                 }
-                sb.Append((string)StringTable.czu());
-                sb.Append((string)StringTable.czx());
+                sb.Append(StringTable.czu());
+                sb.Append(StringTable.czx());
                 // Polygons is a flat list of index triples, and each pass writes one complete
                 // triple. A count of 6 gives i = 2 and 5, and any incomplete tail is never
                 // written.
                 for (int i = 2; i < o.Polygons.Count; i += 3)
                 {
-                    sb.Append((string)StringTable.czs() + o.Polygons[i - 2].ToString() + (string)StringTable.czt() + o.Polygons[i - 1].ToString() + (string)StringTable.czt() + o.Polygons[i].ToString());
+                    sb.Append(StringTable.czs() + o.Polygons[i - 2].ToString() + StringTable.czt() + o.Polygons[i - 1].ToString() + StringTable.czt() + o.Polygons[i].ToString());
                 }
 
-                sb.Append((string)StringTable.czu());
-                sb.Append((string)StringTable.czy());
+                sb.Append(StringTable.czu());
+                sb.Append(StringTable.czy());
                 // Lines holds index pairs. A count of 4 gives i = 1 and 3.
                 for (int i = 1; i < o.Lines.Count; i += 2)
                 {
-                    sb.Append((string)StringTable.czs() + o.Lines[i - 1].ToString() + (string)StringTable.czt() + o.Lines[i].ToString());
+                    sb.Append(StringTable.czs() + o.Lines[i - 1].ToString() + StringTable.czt() + o.Lines[i].ToString());
                 }
 
-                sb.Append((string)StringTable.czu());
-                sb.Append((string)StringTable.czn());
+                sb.Append(StringTable.czu());
+                sb.Append(StringTable.czn());
             }
 
 
@@ -359,8 +359,8 @@ namespace caDiy3D
         }
         private void ToggleLayerColorMode(object a, System.Windows.RoutedEventArgs b)
         {
-            string str = (string)StringTable.czh();
-            string str2 = (string)StringTable.czi();
+            string str = StringTable.czh();
+            string str2 = StringTable.czi();
 
             string strTitleColorOnObject = Properties.Resources.mainsPnlFldrTtipTtlColorOnObject;
             string strDescriptionColorOnObject = Properties.Resources.mainsPnlFldrTtipTxtColorOnObject;
@@ -471,7 +471,7 @@ namespace caDiy3D
                 this.afq.Text = caDiy3D.Properties.Resources.mainmenuTtipTxtPutFloor;
                 BitmapImage bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
-                bitmapImage.UriSource = new Uri((string)StringTable.czg(), UriKind.Relative);
+                bitmapImage.UriSource = new Uri(StringTable.czg(), UriKind.Relative);
                 bitmapImage.EndInit();
                 this.afq.Image = bitmapImage;
                 // A new camera resets the view to its defaults.
@@ -825,7 +825,7 @@ namespace caDiy3D
         {
             System.Windows.Controls.Expander expander;
             expander = (b.Source as System.Windows.Controls.Expander);
-            if (expander != null && expander.Name == (string)StringTable.cth())
+            if (expander != null && expander.Name == StringTable.cth())
             {
                 // The width is saved before the column shrinks to 23, so collapsing can restore
                 // it. The saved value is also what gets persisted.
@@ -844,7 +844,7 @@ namespace caDiy3D
         {
             System.Windows.Controls.Expander expander;
             expander = (b.Source as System.Windows.Controls.Expander);
-            if (expander != null && expander.Name == (string)StringTable.cth())
+            if (expander != null && expander.Name == StringTable.cth())
             {
                 // MinWidth goes back to 250. A stored width below that is raised by the layout to
                 // 250.

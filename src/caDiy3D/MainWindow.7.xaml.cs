@@ -25,7 +25,7 @@ namespace caDiy3D
 			{
 				this.m_sSetting.FloorGridPitch = float.Parse(comboBoxItem.Tag.ToString(), CultureInfo.InvariantCulture);
 				// The pitch is shown in thousandths and truncated by the int cast.
-				this.floorPitchUserValue.Text = string.Format((string)StringTable.csu(), (int)(this.m_sSetting.FloorGridPitch * 1000f));
+				this.floorPitchUserValue.Text = string.Format(StringTable.csu(), (int)(this.m_sSetting.FloorGridPitch * 1000f));
 				this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 			}
 		}
@@ -53,7 +53,7 @@ namespace caDiy3D
 					break;
 				}
 			}
-			this.floorPitchUserValue.Text = string.Format((string)StringTable.csu(), (int)(this.m_sSetting.FloorGridPitch * 1000f));
+			this.floorPitchUserValue.Text = string.Format(StringTable.csu(), (int)(this.m_sSetting.FloorGridPitch * 1000f));
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
@@ -468,7 +468,7 @@ namespace caDiy3D
 					picture.ResetText();
 				}
 			}
-			textBox.Text = num.ToString((string)StringTable.cyp());
+			textBox.Text = num.ToString(StringTable.cyp());
 			this.CommitModelState(false);
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
@@ -515,7 +515,7 @@ namespace caDiy3D
 					picture.ResetText();
 				}
 			}
-			textBox.Text = num.ToString((string)StringTable.cyp());
+			textBox.Text = num.ToString(StringTable.cyp());
 			this.CommitModelState(false);
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
@@ -1012,43 +1012,43 @@ namespace caDiy3D
 			switch (this.cmbElasticMaterial.SelectedIndex)
 			{
 			case 0:
-				this.textElasticModulus.Text = (string)StringTable.cys();
+				this.textElasticModulus.Text = StringTable.cys();
 				return;
 			case 1:
-				this.textElasticModulus.Text = (string)StringTable.cyt();
+				this.textElasticModulus.Text = StringTable.cyt();
 				return;
 			case 2:
-				this.textElasticModulus.Text = (string)StringTable.cyu();
+				this.textElasticModulus.Text = StringTable.cyu();
 				return;
 			case 3:
-				this.textElasticModulus.Text = (string)StringTable.cyv();
+				this.textElasticModulus.Text = StringTable.cyv();
 				return;
 			case 4:
-				this.textElasticModulus.Text = (string)StringTable.cyw();
+				this.textElasticModulus.Text = StringTable.cyw();
 				return;
 			case 5:
-				this.textElasticModulus.Text = (string)StringTable.cyx();
+				this.textElasticModulus.Text = StringTable.cyx();
 				return;
 			case 6:
-				this.textElasticModulus.Text = (string)StringTable.cyy();
+				this.textElasticModulus.Text = StringTable.cyy();
 				return;
 			case 7:
-				this.textElasticModulus.Text = (string)StringTable.cyz();
+				this.textElasticModulus.Text = StringTable.cyz();
 				return;
 			case 8:
-				this.textElasticModulus.Text = (string)StringTable.cza();
+				this.textElasticModulus.Text = StringTable.cza();
 				return;
 			case 9:
-				this.textElasticModulus.Text = (string)StringTable.czb();
+				this.textElasticModulus.Text = StringTable.czb();
 				return;
 			case 10:
-				this.textElasticModulus.Text = (string)StringTable.czc();
+				this.textElasticModulus.Text = StringTable.czc();
 				return;
 			case 11:
-				this.textElasticModulus.Text = (string)StringTable.czd();
+				this.textElasticModulus.Text = StringTable.czd();
 				return;
 			case 12:
-				this.textElasticModulus.Text = (string)StringTable.cze();
+				this.textElasticModulus.Text = StringTable.cze();
 				return;
 			default:
 				return;
@@ -1111,14 +1111,14 @@ namespace caDiy3D
 			// Tip deflection of a cantilever with an end load, P·L³/(3·E·I). It is always 16 times
 			// the value above; with the same inputs it gives ≈ 15.19.
 			num6 = num4 * num3 * num3 * num3 / (3f * num7 * d * 1000f) * 10f;
-			this.infoTisou.Content = string.Format((string)StringTable.cst(), num5);
-			this.infoTousou.Content = string.Format((string)StringTable.cst(), num6);
+			this.infoTisou.Content = string.Format(StringTable.cst(), num5);
+			this.infoTousou.Content = string.Format(StringTable.cst(), num6);
 		}
 
 		private void OnExpanderExpanded2(object a, RoutedEventArgs b)
 		{
 			Expander expander = b.Source as Expander;
-			if (expander != null && expander.Name == (string)StringTable.cyr())
+			if (expander != null && expander.Name == StringTable.cyr())
 			{
 				// The expanded event saves the current height of row 4, shrinks the row to a
 				// 24-pixel strip and keeps the saved height in the settings. MinHeight is cleared
@@ -1137,7 +1137,7 @@ namespace caDiy3D
 		private void OnExpanderCollapsed2(object a, RoutedEventArgs b)
 		{
 			Expander expander = b.Source as Expander;
-			if (expander != null && expander.Name == (string)StringTable.cyr())
+			if (expander != null && expander.Name == StringTable.cyr())
 			{
 				// Restores the saved height and sets the 150-pixel minimum again.
 				this.m_grid.RowDefinitions[4].Height = new GridLength(this.m_fPropertyExpanderH);

@@ -97,10 +97,10 @@ namespace caDiy3D
 					// measureValue grows by the whole new box value, not by the 0.5 step. A box
 					// holding 10 becomes 10.5 and adds 10.5 to measureValue.
 					this.measureValue += num;
-					this.operationInfo.Infomation = string.Format((string)StringTable.ValueFormat(), this.measureValue);
+					this.operationInfo.Infomation = string.Format(StringTable.ValueFormat(), this.measureValue);
 					this.balloon.DrawType = BalloonType.typeEmpty;
 					this.balloon.DrawRate = 100;
-					textBox.Text = string.Format((string)StringTable.ValueFormat(), num);
+					textBox.Text = string.Format(StringTable.ValueFormat(), num);
 					e.Handled = true;
 					this.ApplyRotationInput(false, textBox);
 				}
@@ -133,7 +133,7 @@ namespace caDiy3D
 				// above. This check keeps that step from being applied.
 				if (e.Delta != 0)
 				{
-					textBox.Text = string.Format((string)StringTable.ValueFormat(), num);
+					textBox.Text = string.Format(StringTable.ValueFormat(), num);
 					e.Handled = true;
 					this.ApplyCutAngleInput(false, textBox);
 				}
@@ -219,7 +219,7 @@ namespace caDiy3D
 				if (e.Delta != 0)
 				{
 					// This writes to fontSizeTextBox, not to the sender box.
-					this.fontSizeTextBox.Text = num.ToString((string)StringTable.IntegerFormat());
+					this.fontSizeTextBox.Text = num.ToString(StringTable.IntegerFormat());
 					e.Handled = true;
 					foreach (SceneObject obj in this.selectedObjects)
 					{
@@ -825,7 +825,7 @@ namespace caDiy3D
 					}
 				}
 			}
-			if (text != (string)StringTable.IntersectionTag())
+			if (text != StringTable.IntersectionTag())
 			{
 				// Union and difference fold each part into the running solid in selection order,
 				// so a difference is the base minus every later part in turn.
@@ -933,7 +933,7 @@ namespace caDiy3D
 						}
 						else
 						{
-							solid = this.ComputeBooleanSolid(solid, current4, (string)StringTable.UnionTag());
+							solid = this.ComputeBooleanSolid(solid, current4, StringTable.UnionTag());
 							if (global.cancel)
 							{
 								break;
@@ -1011,15 +1011,15 @@ namespace caDiy3D
 			{
 				return solid;
 			}
-			if (operation == (string)StringTable.UnionTag())
+			if (operation == StringTable.UnionTag())
 			{
 				return booleanModeller.getUnion();
 			}
-			if (operation == (string)StringTable.DifferenceTag())
+			if (operation == StringTable.DifferenceTag())
 			{
 				return booleanModeller.getDifference();
 			}
-			if (operation == (string)StringTable.IntersectionTag())
+			if (operation == StringTable.IntersectionTag())
 			{
 				return booleanModeller.getIntersection();
 			}

@@ -327,7 +327,7 @@ namespace caDiy3D
             SnapMove(comment != null && m_HotButton.ManiLocate == 2 ? comment : null, snap || rbtnAutoSnap.IsChecked == true);
             m_HotButton.Location += move;
             ysManipulateMove_Move += move.Length;
-            m_HotButton.Infomation = string.Format((string)StringTable.csr(), UnitConverter.f2mm(ysManipulateMove_Move));
+            m_HotButton.Infomation = string.Format(StringTable.csr(), UnitConverter.f2mm(ysManipulateMove_Move));
             isModified = true;
             pendingCommit = true;
             return true;

@@ -546,7 +546,7 @@ namespace caDiy3D
             internal const string CONST_STL_FILENAME_EX = ".stl";
             internal const string CONST_OBJ_FILENAME_EX = ".obj";
             internal const string CONST_MQO_FILENAME_EX = ".mqo";
-            internal static string D3ISO { get { return (string)StringTable.dhi(); } }
+            internal static string D3ISO { get { return StringTable.dhi(); } }
         }
         #endregion
 

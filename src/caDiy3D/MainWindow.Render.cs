@@ -387,7 +387,7 @@ namespace caDiy3D
             if (m_Settings != null && m_TextFontSize != m_Settings.ObjectTextSize)
             {
                 m_TextFontSize = m_Settings.ObjectTextSize;
-                m_TextRenderer.GenarateFontAlphabet((string)StringTable.dgo(), TextFontHeights[(int)m_TextFontSize], 500);
+                m_TextRenderer.GenarateFontAlphabet(StringTable.dgo(), TextFontHeights[(int)m_TextFontSize], 500);
             }
             GL.Color4(color);
             GL.RasterPos3(p);

@@ -610,7 +610,7 @@ namespace caDiy3D
             string suffix = Properties.Resources.MainWindowStandardConstCopySuffix;
             // The number shown in the name is maxLayerID + 1. On each name clash both the ID and
             // the number advance together, so the new ID may skip values.
-            List<string> strs = new List<string> { currentLayer.LayerText, suffix, (string)StringTable.cyk(), ( maxLayerID + 1 ).ToString(), (string)StringTable.cyl() };
+            List<string> strs = new List<string> { currentLayer.LayerText, suffix, StringTable.cyk(), ( maxLayerID + 1 ).ToString(), StringTable.cyl() };
             string dummyMenuText = string.Join( "", strs );
 
             {
@@ -631,7 +631,7 @@ namespace caDiy3D
                         {
                             /// 同じメニュー名がすでに作られていた場合
                             maxLayerID++;
-                            strs = new List<string> { currentLayer.LayerText, suffix, (string)StringTable.cyk(), (maxLayerID + 1).ToString(), (string)StringTable.cyl() };
+                            strs = new List<string> { currentLayer.LayerText, suffix, StringTable.cyk(), (maxLayerID + 1).ToString(), StringTable.cyl() };
                             dummyMenuText = string.Join( "", strs );
 
                             /// 作り直しが必要
@@ -741,7 +741,7 @@ namespace caDiy3D
                 Ribbon_MoveToLayer.IsChecked = false;
                 Ribbon_CopyToLayer.IsChecked = false;
 
-                print((string)StringTable.cyj());
+                print(StringTable.cyj());
                 DrawView(RenderMode.RENDER_SCREEN, Structure3d, m_Sketch, false);
             }
             else
@@ -857,7 +857,7 @@ namespace caDiy3D
             System.Windows.Forms.SaveFileDialog fileDialog = new System.Windows.Forms.SaveFileDialog();
 
             string folder = "";
-            string folderFile = m_fileLastOpenInfo.Replace((string)StringTable.cxb(), (string)StringTable.cyg());
+            string folderFile = m_fileLastOpenInfo.Replace(StringTable.cxb(), StringTable.cyg());
             if (folderFile != "")
             {
                 folder = System.IO.Path.GetDirectoryName(folderFile);
@@ -868,7 +868,7 @@ namespace caDiy3D
             if (folder == "")
             {
                 string exeName = System.IO.Path.GetFileNameWithoutExtension(System.Windows.Forms.Application.ExecutablePath);
-                folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + (string)StringTable.ctg() + exeName + (string)StringTable.cyh();
+                folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + StringTable.ctg() + exeName + StringTable.cyh();
 
                 if (System.IO.Directory.Exists(folder) == false)
                 {
@@ -879,7 +879,7 @@ namespace caDiy3D
             fileDialog.Title = Properties.Resources.mainwindowpdfDlgTitle;
             fileDialog.FileName = System.IO.Path.GetFileName(folderFile);
             fileDialog.InitialDirectory = folder;
-            fileDialog.Filter = (string)StringTable.cyi();
+            fileDialog.Filter = StringTable.cyi();
 
             string retFileName = ShowSaveFileDialog(fileDialog, true);
             // An empty result means the dialog was cancelled.

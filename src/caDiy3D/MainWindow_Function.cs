@@ -206,21 +206,21 @@ namespace caDiy3D
 			string dataName = System.IO.Path.GetFileNameWithoutExtension(WinForms.Application.ExecutablePath);
 			if (Environment.Is64BitProcess)
 			{
-				title = dataName + (string)StringTable.dgu();
+				title = dataName + StringTable.dgu();
 			}
 			else
 			{
-				title = dataName + (string)StringTable.dgv();
+				title = dataName + StringTable.dgv();
 			}
 			if (mtitle != "")
 			{
-				title += (string)StringTable.dgw();
+				title += StringTable.dgw();
 				title += System.IO.Path.GetFileNameWithoutExtension(mtitle);
 				if (undoHistory.Edited || isModified)
 				{
-					title += (string)StringTable.cwb();
+					title += StringTable.cwb();
 				}
-				title += (string)StringTable.dgx();
+				title += StringTable.dgx();
 			}
 			// Assigning only on change avoids a redundant title update on every commit.
 			if (Title != title)
@@ -230,7 +230,7 @@ namespace caDiy3D
 		}
 		private void LoadReadmeText()
 		{
-			string message = System.IO.Path.GetDirectoryName(WinForms.Application.ExecutablePath) + (string)StringTable.dgt();
+			string message = System.IO.Path.GetDirectoryName(WinForms.Application.ExecutablePath) + StringTable.dgt();
 			if (System.IO.File.Exists(message))
 			{
 				System.IO.FileStream fs = new System.IO.FileStream(message, System.IO.FileMode.Open, System.IO.FileAccess.Read);
@@ -253,22 +253,22 @@ namespace caDiy3D
 				mailAddress = lens.MailAddress;
 				licenseKey = caDiy3D.Properties.Resources.mainSetUserInfoMsgRegistered;
 			}
-			txtUserInfo.Text = caDiy3D.Properties.Resources.mainSetUserInfoUsrName + userName + (string)StringTable.crh();
-			txtUserInfo.Text += caDiy3D.Properties.Resources.mainSetUserInfomailAdd + mailAddress + (string)StringTable.crh();
-			txtUserInfo.Text += caDiy3D.Properties.Resources.mainSetUserInfolicenseKey + licenseKey + (string)StringTable.crh();
+			txtUserInfo.Text = caDiy3D.Properties.Resources.mainSetUserInfoUsrName + userName + StringTable.crh();
+			txtUserInfo.Text += caDiy3D.Properties.Resources.mainSetUserInfomailAdd + mailAddress + StringTable.crh();
+			txtUserInfo.Text += caDiy3D.Properties.Resources.mainSetUserInfolicenseKey + licenseKey + StringTable.crh();
 		}
 		private void ShowSystemInfo()
 		{
 			System.Diagnostics.FileVersionInfo version = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
-			txtVersion.Content = (string)StringTable.ctn() + version.ProductMajorPart.ToString() + (string)StringTable.cto() + version.ProductMinorPart.ToString() + (string)StringTable.cto() + version.ProductBuildPart.ToString();
+			txtVersion.Content = StringTable.ctn() + version.ProductMajorPart.ToString() + StringTable.cto() + version.ProductMinorPart.ToString() + StringTable.cto() + version.ProductBuildPart.ToString();
 			// System Info
-			System.Management.ManagementClass mc = new System.Management.ManagementClass((string)StringTable.dgr());
+			System.Management.ManagementClass mc = new System.Management.ManagementClass(StringTable.dgr());
 			System.Management.ManagementObjectCollection moc = mc.GetInstances();
 			List<string> Info = new List<string>();
 			foreach (System.Management.ManagementObject mo in moc)
 			{
-				Info.Add(mo[(string)StringTable.dgs()].ToString());
-				Info.Add(mo[(string)StringTable.crn()].ToString());
+				Info.Add(mo[StringTable.dgs()].ToString());
+				Info.Add(mo[StringTable.crn()].ToString());
 			}
 			moc.Dispose();
 			mc.Dispose();
@@ -281,12 +281,12 @@ namespace caDiy3D
 			// Entries 0 and 1 come from that instance and entries 2 to 5 are the four OpenGL
 			// strings. GL.GetString needs a current GL context, so this runs only after the
 			// control has been made current.
-			sTemp = Info[0] + (string)StringTable.crh();
-			sTemp = sTemp + caDiy3D.Properties.Resources.mainSetSysInfoVersion + Info[1] + (string)StringTable.crh();
+			sTemp = Info[0] + StringTable.crh();
+			sTemp = sTemp + caDiy3D.Properties.Resources.mainSetSysInfoVersion + Info[1] + StringTable.crh();
 			txtOSVersion.Text = sTemp;
-			sTemp = caDiy3D.Properties.Resources.mainSetSysInfoVendor + Info[2] + (string)StringTable.crh();
-			sTemp = sTemp + caDiy3D.Properties.Resources.mainSetSysInfoVersion + Info[3] + (string)StringTable.crh();
-			sTemp = sTemp + caDiy3D.Properties.Resources.mainSetSysInfoRenderer + Info[4] + (string)StringTable.crh();
+			sTemp = caDiy3D.Properties.Resources.mainSetSysInfoVendor + Info[2] + StringTable.crh();
+			sTemp = sTemp + caDiy3D.Properties.Resources.mainSetSysInfoVersion + Info[3] + StringTable.crh();
+			sTemp = sTemp + caDiy3D.Properties.Resources.mainSetSysInfoRenderer + Info[4] + StringTable.crh();
 			sTemp = sTemp + caDiy3D.Properties.Resources.mainSetSysInfoShdLngVer + Info[5];
 			txtVersionOpenGL.Text = sTemp;
 		}
@@ -714,8 +714,8 @@ namespace caDiy3D
 		}
 		private void SetCameraButtonState(bool canAdd)
 		{
-			string icon = (string)StringTable.dgp();
-			string icon2 = (string)StringTable.dgq();
+			string icon = StringTable.dgp();
+			string icon2 = StringTable.dgq();
 			Fluent.ScreenTip sc = (Fluent.ScreenTip)btnFolderCameraAdd.ToolTip;
 			if (canAdd)
 			{
@@ -894,7 +894,7 @@ namespace caDiy3D
 				deviceContext = GetDC(glControl.Handle);
 				fontRenderer.hDC = deviceContext;
 				// font generate
-				fontRenderer.GenarateFontAlphabet((string)StringTable.dgo(), 20, 500);
+				fontRenderer.GenarateFontAlphabet(StringTable.dgo(), 20, 500);
 
 				OpenTK.Graphics.OpenGL.GL.Enable(OpenTK.Graphics.OpenGL.EnableCap.StencilTest);
 				OpenTK.Graphics.OpenGL.GL.ClearStencil(0);
@@ -911,7 +911,7 @@ namespace caDiy3D
 					textures[i] = OpenTK.Graphics.OpenGL.GL.GenTexture();
 					OpenTK.Graphics.OpenGL.GL.BindTexture(OpenTK.Graphics.OpenGL.TextureTarget.Texture2D, textures[i]);
 					// instance of bitmap file
-					System.Drawing.Bitmap btp = new System.Drawing.Bitmap(System.IO.Path.GetDirectoryName(WinForms.Application.ExecutablePath) + (string)StringTable.ctg() + TextureCatalog.texFiles[i]);
+					System.Drawing.Bitmap btp = new System.Drawing.Bitmap(System.IO.Path.GetDirectoryName(WinForms.Application.ExecutablePath) + StringTable.ctg() + TextureCatalog.texFiles[i]);
 					// Rotate180FlipX amounts to a vertical flip, which turns the bitmap's top-down
 					// rows into the bottom-up row order that OpenGL expects for texture images.
 					btp.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipX);

@@ -399,7 +399,7 @@ namespace caDiy3D
 
         string GetCutValueText()
         {
-            return (string)StringTable.cql();
+            return StringTable.cql();
         }
     }
 }

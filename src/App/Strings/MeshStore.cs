@@ -19,17 +19,17 @@ namespace App.Strings
         /// <summary>読み込んだメッシュ (面の表示リスト番号で引く): 置いた部材 (PolygonModel) の形状になる</summary>
         internal static readonly Dictionary<int, MeshInfoItem> LoadedItems = new Dictionary<int, MeshInfoItem>();
 
-        private static string EXT { get { return (string)StringTable.dhi(); } }
-        private static string PARAM_WEIGHT { get { return (string)StringTable.eaw(); } }
-        private static string PARAM_POS { get { return (string)StringTable.eax(); } }
-        private static string PARAM_DIV { get { return (string)StringTable.eay(); } }
-        private static string PARAM_COLOR { get { return (string)StringTable.eaz(); } }
-        private static string PARAM_MATERIAL { get { return (string)StringTable.eba(); } }
-        private static string PARAM_VERTEX { get { return (string)StringTable.ebb(); } }
-        private static string PARAM_FACEINFO { get { return (string)StringTable.ebc(); } }
-        private static string PARAM_SnapVertex { get { return (string)StringTable.ebd(); } }
-        private static string PARAM_AABBVertex { get { return (string)StringTable.ebe(); } }
-        private static string PARAM_END { get { return (string)StringTable.dff(); } }
+        private static string EXT { get { return StringTable.dhi(); } }
+        private static string PARAM_WEIGHT { get { return StringTable.eaw(); } }
+        private static string PARAM_POS { get { return StringTable.eax(); } }
+        private static string PARAM_DIV { get { return StringTable.eay(); } }
+        private static string PARAM_COLOR { get { return StringTable.eaz(); } }
+        private static string PARAM_MATERIAL { get { return StringTable.eba(); } }
+        private static string PARAM_VERTEX { get { return StringTable.ebb(); } }
+        private static string PARAM_FACEINFO { get { return StringTable.ebc(); } }
+        private static string PARAM_SnapVertex { get { return StringTable.ebd(); } }
+        private static string PARAM_AABBVertex { get { return StringTable.ebe(); } }
+        private static string PARAM_END { get { return StringTable.dff(); } }
 
         public MeshStore()
         {

@@ -11,16 +11,16 @@ namespace telvoVia.Properties {
                 return defaultInstance;
             }
             internal static bool GetNotifyWhatisNew(object a) {
-                return (bool)((global::System.Configuration.SettingsBase)a)[(string)global::App.Strings.StringTable.eby()];
+                return (bool)((global::System.Configuration.SettingsBase)a)[global::App.Strings.StringTable.eby()];
             }
             internal static void SetNotifyWhatisNew(object a, bool b) {
-                ((global::System.Configuration.SettingsBase)a)[(string)global::App.Strings.StringTable.eby()] = (bool)b;
+                ((global::System.Configuration.SettingsBase)a)[global::App.Strings.StringTable.eby()] = (bool)b;
             }
             internal static bool GetNotifyVersion(object a) {
-                return (bool)((global::System.Configuration.SettingsBase)a)[(string)global::App.Strings.StringTable.ebx()];
+                return (bool)((global::System.Configuration.SettingsBase)a)[global::App.Strings.StringTable.ebx()];
             }
             internal static void SetNotifyVersion(object a, bool b) {
-                ((global::System.Configuration.SettingsBase)a)[(string)global::App.Strings.StringTable.ebx()] = (bool)b;
+                ((global::System.Configuration.SettingsBase)a)[global::App.Strings.StringTable.ebx()] = (bool)b;
             }
         }
         
