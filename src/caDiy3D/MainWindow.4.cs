@@ -319,7 +319,7 @@ namespace caDiy3D
                 double angle = Math.Acos(cosine);
                 // The result is unsigned, from 0 to 180 degrees, since Acos cannot tell which side
                 // the pointer is on.
-                angle = angle * 180.0 / 3.141592653589793;
+                angle = angle * 180.0 / Math.PI;
 
                 // Shift keeps the exact angle, Alt snaps to 5 degree steps, and no modifier rounds
                 // to whole degrees. For 47.6 degrees Alt gives 50 and no modifier gives 48.
@@ -555,7 +555,7 @@ namespace caDiy3D
                 // vertical line gives 90 or -90, which avoids a division by zero.
                 if (dx != 0.0)
                 {
-                    pointerAngle = Math.Atan(dy / dx) * 180.0 / 3.141592653589793;
+                    pointerAngle = Math.Atan(dy / dx) * 180.0 / Math.PI;
                     if (dx < 0.0)
                     {
                         pointerAngle -= 180.0;

@@ -691,7 +691,7 @@ namespace caDiy3D
                     else
                     {
                         textBoxWeight.Text =
-                            Math.Round(Math.Pow(tmp_standard.Size.X/2.0f, 2)*3.1415926535897931*tmp_standard.Size.Z*
+                            Math.Round(Math.Pow(tmp_standard.Size.X/2.0f, 2)*Math.PI*tmp_standard.Size.Z*
                                        1000000.0f*tmp_standard.SpecificGravity).ToString();
                     }
                 }
