@@ -15,51 +15,51 @@ namespace App.Strings
     {
         #region Protected members
 
-        protected Vector3 bxt;              // object location (handle centre)
-        protected Vector3 bxs;              // handle scale
-        protected float bxm;                // handle specular
-        protected float bxn;                // handle emission
-        protected Vector3[] bxo;            // arrow tips of the last DrawMove, in world space
-        protected _2xPrimitive bxp;         // handle shapes
-        protected int[] bxq;                // floor button textures
-        protected int bxr;                  // hit of the selection pass, -1 for none
-        protected int bxu;                  // handle being dragged
-        protected int bxv;                  // handle under the mouse (highlighted)
-        protected ModelType bxw;            // type of the object
-        protected Vector3 bxx;              // size of the object
-        protected Quaternion bxy;           // rotation of the object
-        protected bool bxz;                 // object outline shown
-        protected bool bya;                 // body and end-point cubes shown for every type
-        protected Quaternion byb;           // rotation of the handles
-        protected List<Vector3> byc;        // corners of the outline last drawn
-        protected int byd;                  // hover growth of a floor button, 0 to bye
-        protected int bye;
+        protected Vector3 objectLocation;              // object location (handle centre)
+        protected Vector3 handleScale;              // handle scale
+        protected float handleSpecular;                // handle specular
+        protected float handleEmission;                // handle emission
+        protected Vector3[] arrowTips;            // arrow tips of the last DrawMove, in world space
+        protected _2xPrimitive handleShapes;         // handle shapes
+        protected int[] floorButtonTextures;                // floor button textures
+        protected int selectionHit;                  // hit of the selection pass, -1 for none
+        protected int dragIndex;                  // handle being dragged
+        protected int hotIndex;                  // handle under the mouse (highlighted)
+        protected ModelType modelType;            // type of the object
+        protected Vector3 objectSize;              // size of the object
+        protected Quaternion objectRotation;           // rotation of the object
+        protected bool outlineShown;                 // object outline shown
+        protected bool bodyForAllTypes;                 // body and end-point cubes shown for every type
+        protected Quaternion handleRotation;           // rotation of the handles
+        protected List<Vector3> outlineCorners;        // corners of the outline last drawn
+        protected int hotGrowth;                  // hover growth of a floor button, 0 to hotGrowthMax
+        protected int hotGrowthMax;
 
         #endregion
 
         #region Public members
 
-        public Vector3 Location { get { return bxt; } set { bxt = value; } }
-        public Vector3 Size { get { return bxx; } set { bxx = value; } }
-        public Quaternion Quaternion { get { return bxy; } set { bxy = value; } }
-        public Quaternion ManipulatorQuate { get { return byb; } set { byb = value; } }
-        public ModelType ModelType { get { return bxw; } set { bxw = value; } }
-        public int HotIndex { get { return bxv; } set { bxv = value; } }
-        public int DragIndex { get { return bxu; } set { bxu = value; } }
+        public Vector3 Location { get { return objectLocation; } set { objectLocation = value; } }
+        public Vector3 Size { get { return objectSize; } set { objectSize = value; } }
+        public Quaternion Quaternion { get { return objectRotation; } set { objectRotation = value; } }
+        public Quaternion ManipulatorQuate { get { return handleRotation; } set { handleRotation = value; } }
+        public ModelType ModelType { get { return modelType; } set { modelType = value; } }
+        public int HotIndex { get { return hotIndex; } set { hotIndex = value; } }
+        public int DragIndex { get { return dragIndex; } set { dragIndex = value; } }
         /// <summary>物体の外形線を出すか</summary>
-        public bool IsVisible_AABB { get { return bxz; } set { bxz = value; } }
+        public bool IsVisible_AABB { get { return outlineShown; } set { outlineShown = value; } }
         /// <summary>床ボタンのふくらみ (0～HotGrowthMax)</summary>
-        public int HotGrowth { get { return byd; } set { byd = value; } }
-        public int HotGrowthMax { get { return bye; } }
+        public int HotGrowth { get { return hotGrowth; } set { hotGrowth = value; } }
+        public int HotGrowthMax { get { return hotGrowthMax; } }
         /// <summary>床ボタン 13・14 のテクスチャ</summary>
-        public int[] FloorButtonTextures { get { return bxq; } }
+        public int[] FloorButtonTextures { get { return floorButtonTextures; } }
 
         /// <summary>
         /// Clears the hit before a selection pass, so JudgeHit takes its first hit.
         /// </summary>
         public void ResetHit()
         {
-            bxr = -1;
+            selectionHit = -1;
         }
 
         #endregion
@@ -67,17 +67,17 @@ namespace App.Strings
         #region Protected methods
 
         /// <summary>
-        /// Draws the outline of the object box (size bxx, rotated by bxy, at bxt) and keeps its
-        /// eight corners in byc.
+        /// Draws the outline of the object box (size objectSize, rotated by objectRotation, at objectLocation) and keeps its
+        /// eight corners in outlineCorners.
         /// </summary>
         protected void DrawModelShape()
         {
-            byc.Clear();
-            if (!bxz) return;
+            outlineCorners.Clear();
+            if (!outlineShown) return;
             for (int i = 0; i < 8; i++)
             {
-                Vector3 c = new Vector3((i & 1) == 0 ? -0.5f : 0.5f, (i & 2) == 0 ? -0.5f : 0.5f, (i & 4) == 0 ? -0.5f : 0.5f) * bxx;
-                byc.Add(Vector3.Transform(c, bxy) + bxt);
+                Vector3 c = new Vector3((i & 1) == 0 ? -0.5f : 0.5f, (i & 2) == 0 ? -0.5f : 0.5f, (i & 4) == 0 ? -0.5f : 0.5f) * objectSize;
+                outlineCorners.Add(Vector3.Transform(c, objectRotation) + objectLocation);
             }
             GL.Disable(EnableCap.Lighting);
             GL.Color4(1.0f, 0.6f, 0.0f, 1.0f);
@@ -89,8 +89,8 @@ namespace App.Strings
                 {
                     if ((i & bit) == 0)
                     {
-                        GL.Vertex3(byc[i]);
-                        GL.Vertex3(byc[i | bit]);
+                        GL.Vertex3(outlineCorners[i]);
+                        GL.Vertex3(outlineCorners[i | bit]);
                     }
                 }
             }

@@ -41,16 +41,16 @@ namespace App.Strings
                 // Values 1 to 3 return the arrow tip stored by the last DrawMove. Any other value
                 // falls back to the object location, so a stale or out-of-range value never
                 // indexes past the three-element array.
-                if (bxu < 1)
+                if (dragIndex < 1)
                 {
-                    return bxt;
+                    return objectLocation;
                 }
-                else if (bxu < 4)
+                else if (dragIndex < 4)
                 {
                     // These tips hold zero vectors until DrawMove has run at least once.
-                    return bxo[bxu - 1];
+                    return arrowTips[dragIndex - 1];
                 }
-                return bxt;
+                return objectLocation;
             }
         }
         public string Hint
@@ -60,7 +60,7 @@ namespace App.Strings
                 string hint = "";
                 // Only names 13 and 14, the floor buttons, get their own hint. Every other value,
                 // including -1 for no hit, gets the move hint.
-                switch (bxu)
+                switch (dragIndex)
                 {
                     case 13:
                         hint = caDiy3D.Properties.Resources.manipulatorPuttoFloorhint;
@@ -79,38 +79,38 @@ namespace App.Strings
         public ManipulatorShape()
         {
             // Init members
-            bxt = new Vector3();
+            objectLocation = new Vector3();
             // Each handle is scaled by this factor. With 0.4 and an axis length of 0.4, an arrow
             // tip sits 0.16 units from its origin.
-            bxs = new Vector3(0.4f, 0.4f, 0.4f);
+            handleScale = new Vector3(0.4f, 0.4f, 0.4f);
 
-            bxm = 0.4f;
-            bxn = 0.1f;
+            handleSpecular = 0.4f;
+            handleEmission = 0.1f;
 
             screenPoints = new System.Drawing.Point[2];
             screenVector = new Vector2();
 
-            bxy = new Quaternion(0.0f, 0.0f, 0.0f, 1.0f);
-            byb = new Quaternion(0.0f, 0.0f, 0.0f, 1.0f);
+            objectRotation = new Quaternion(0.0f, 0.0f, 0.0f, 1.0f);
+            handleRotation = new Quaternion(0.0f, 0.0f, 0.0f, 1.0f);
             
-            bxp = new _2xPrimitive();
+            handleShapes = new _2xPrimitive();
             
-            bxv = -1;
-            bxr = -1;
+            hotIndex = -1;
+            selectionHit = -1;
 
             positionCubesShown = false;
 
-            bxo = new Vector3[3];
-            byc = new System.Collections.Generic.List<Vector3>();
+            arrowTips = new Vector3[3];
+            outlineCorners = new System.Collections.Generic.List<Vector3>();
 
-            bxz = true;
+            outlineShown = true;
 
-            bxq = new int[2];
-            // byd / bye drives the hover enlargement of a floor button, and bye must stay non-zero
-            // for that ratio to be meaningful. For example, byd = 5 with bye = 10 scales the
+            floorButtonTextures = new int[2];
+            // hotGrowth / hotGrowthMax drives the hover enlargement of a floor button, and hotGrowthMax must stay non-zero
+            // for that ratio to be meaningful. For example, hotGrowth = 5 with hotGrowthMax = 10 scales the
             // button by 1.15.
-            byd = 0;
-            bye = 10;
+            hotGrowth = 0;
+            hotGrowthMax = 10;
         }
         #endregion
 
@@ -136,9 +136,9 @@ namespace App.Strings
         public int JudgeHit(
             int Index)
         {
-            if (bxr < 0)
+            if (selectionHit < 0)
             {
-                bxr = Index;
+                selectionHit = Index;
             }
             else
             {
@@ -146,15 +146,15 @@ namespace App.Strings
                 {
                     if (Index < 10)
                     {
-                        bxr = Index;
+                        selectionHit = Index;
                     }
                 }
                 else
                 {
-                    bxr = Index;
+                    selectionHit = Index;
                 }
             }
-            return bxr;
+            return selectionHit;
         }
 
         public void Draw(
@@ -171,18 +171,18 @@ namespace App.Strings
             // only.
             positionCubesShown = false;
 
-            // Dimension, protractor and comment models draw no body unless bya is set.
-            if (bxw != ModelType.eModelTypeDimension && bxw != ModelType.eModelTypeProtractor && bxw != ModelType.eModelTypeComment || bya)
+            // Dimension, protractor and comment models draw no body unless bodyForAllTypes is set.
+            if (modelType != ModelType.eModelTypeDimension && modelType != ModelType.eModelTypeProtractor && modelType != ModelType.eModelTypeComment || bodyForAllTypes)
             {
                 DrawModelShape();
             }
 
             // A comment gets cubes at its start, its midpoint and location2nd, then returns early.
             // Locate must be 0 to 2 here because it indexes points directly.
-            if (bxw == ModelType.eModelTypeComment)
+            if (modelType == ModelType.eModelTypeComment)
             {
-                points[0] = bxt;
-                points[1] = (bxt+location2nd)/2.0f;
+                points[0] = objectLocation;
+                points[1] = (objectLocation+location2nd)/2.0f;
                 points[2] = location2nd;
                 positionCubesShown = true;
 
@@ -205,30 +205,30 @@ namespace App.Strings
 
             for (int i = 0; i < 3; i++)
             {
-                // Point 0 sits half of bxx.Z forward and point 2 sits half of bxx.Z back, both
-                // rotated by bxy. Point 1 stays at the object location. For example, bxx.Z = 2
+                // Point 0 sits half of objectSize.Z forward and point 2 sits half of objectSize.Z back, both
+                // rotated by objectRotation. Point 1 stays at the object location. For example, objectSize.Z = 2
                 // gives offsets of +1, 0 and -1 along the rotated Z axis.
                 Vector3 distance = new Vector3();
 
                 if (i == ((int)ManipuratorMoveMode.eManiMove1st))
                 {
-                    distance.Z = bxx.Z / 2.0f;
+                    distance.Z = objectSize.Z / 2.0f;
                 }
 
                 if (i == ((int)ManipuratorMoveMode.eManiMoveFront))
                 {
-                    distance.Z = -bxx.Z / 2.0f;
+                    distance.Z = -objectSize.Z / 2.0f;
                 }
 
-                wMatrixTmp = Matrix4.CreateFromQuaternion(bxy);
+                wMatrixTmp = Matrix4.CreateFromQuaternion(objectRotation);
                 
                 points[i] = Vector3.TransformPosition(distance, wMatrixTmp);
 
-                points[i] += bxt;
+                points[i] += objectLocation;
             }
 
-            if (bxw != ModelType.eModelTypeDimension && bxw != ModelType.eModelTypePolygon
-                && bxw !=ModelType.eModelTypeProtractor && bxw != ModelType.eModelTypeScrew && !bya)
+            if (modelType != ModelType.eModelTypeDimension && modelType != ModelType.eModelTypePolygon
+                && modelType !=ModelType.eModelTypeProtractor && modelType != ModelType.eModelTypeScrew && !bodyForAllTypes)
             {
                 positionCubesShown = true;
 
@@ -271,13 +271,13 @@ namespace App.Strings
             float[] modelM = new float[16];
 
             int[] viewM = new int[4];
-            int ManiNo = bxv;
+            int ManiNo = hotIndex;
             // Length of axis(**in world coordinate**)
             float velocity = 0.4f;
 
             // 材质颜色
-            Color4 CoordSpecular = new Color4(bxm, bxm, bxm, 1.0f);
-            Color4 CoordEmission = new Color4(bxn, bxn, bxn, 1.0f);
+            Color4 CoordSpecular = new Color4(handleSpecular, handleSpecular, handleSpecular, 1.0f);
+            Color4 CoordEmission = new Color4(handleEmission, handleEmission, handleEmission, 1.0f);
 
             Matrix4 wMatrixTmp;
             
@@ -289,7 +289,7 @@ namespace App.Strings
             GL.PushMatrix();
             GL.Translate(pos.X, pos.Y, pos.Z);
             #endregion
-            GL.Scale(bxs.X, bxs.Y, bxs.Z);
+            GL.Scale(handleScale.X, handleScale.Y, handleScale.Z);
 
             // Floor buttons are hidden while shift is held. They are rotated by the camera angles
             // so they face the viewer and are dropped one unit below the handle.
@@ -308,12 +308,12 @@ namespace App.Strings
                     GL.PushMatrix();
                     // With velocity 0.4 this places button 0 at x = -0.2 and button 1 at x = +0.2.
                     GL.Translate(velocity * Math.Pow(-1, (i + 1)) * 0.5, 0, 0f);
-                    if (bxv == (13 +i))
+                    if (hotIndex == (13 +i))
                     {
-                        // When byd is 0 no enlargement is applied, only the higher alpha.
-                        if (byd != 0)
+                        // When hotGrowth is 0 no enlargement is applied, only the higher alpha.
+                        if (hotGrowth != 0)
                         {
-                            float bmp = 1.0f + 0.3f * byd / bye;
+                            float bmp = 1.0f + 0.3f * hotGrowth / hotGrowthMax;
                             GL.Scale(bmp, bmp, bmp);
                         }
                         clrFront.A = Itpsty;
@@ -323,7 +323,7 @@ namespace App.Strings
                     {
                         GL.PushName(13+i);
                     }
-                    bxp.DrawModelTextureBoard(0.25f, 0.25f, bxq[i], clrFront, clrBack);
+                    handleShapes.DrawModelTextureBoard(0.25f, 0.25f, floorButtonTextures[i], clrFront, clrBack);
                     if (Operation == ModelDrawOperation.eOperationSelect)
                     {
                         GL.PopName();
@@ -334,9 +334,9 @@ namespace App.Strings
                 #endregion
             }
 
-            // The centre is projected after the byb rotation is applied, so screenPoints[0] uses
+            // The centre is projected after the handleRotation rotation is applied, so screenPoints[0] uses
             // the same frame as the arrow tips projected later.
-            wMatrixTmp = Matrix4.CreateFromQuaternion(byb);
+            wMatrixTmp = Matrix4.CreateFromQuaternion(handleRotation);
             GL.MultMatrix(ref wMatrixTmp);
 
             GL.GetFloat(GetPName.ModelviewMatrix, modelM);
@@ -388,28 +388,28 @@ namespace App.Strings
 
                 if (i == ((int)ManipuratorMoveMode.eManiMove1st))
                 {
-                    // bxo stores each tip in world space (scaled, rotated by byb, offset by pos),
+                    // arrowTips stores each tip in world space (scaled, rotated by handleRotation, offset by pos),
                     // while the GL drawing below uses unscaled local units.
-                    distance.Z = velocity * bxs.Z;
+                    distance.Z = velocity * handleScale.Z;
                 }
 
                 if (i == ((int)ManipuratorMoveMode.eManiMove2nd))
                 {
-                    distance.Y = velocity * bxs.Y;
+                    distance.Y = velocity * handleScale.Y;
                 }
 
                 if (i == ((int)ManipuratorMoveMode.eManiMoveFront))
                 {
-                    distance.X = velocity * bxs.X;
+                    distance.X = velocity * handleScale.X;
                 }
 
 
-                wMatrixTmp = Matrix4.CreateFromQuaternion(byb);
+                wMatrixTmp = Matrix4.CreateFromQuaternion(handleRotation);
                 distance = Vector3.TransformPosition(distance, wMatrixTmp);
 
                 distance += pos;
 
-                bxo[i] = distance;
+                arrowTips[i] = distance;
                 GL.PushMatrix();
 
                 distMove = false;
@@ -489,11 +489,11 @@ namespace App.Strings
 
                 if (distMove)
                 {
-                    bxp.DrawModelCube();
+                    handleShapes.DrawModelCube();
                 }
                 else
                 {
-                    bxp.DrawModelConeMani(0.07f, 0.2f);
+                    handleShapes.DrawModelConeMani(0.07f, 0.2f);
                 }
 
                 if (Operation == ModelDrawOperation.eOperationSelect)
@@ -515,7 +515,7 @@ namespace App.Strings
                     Vector3 endWinPos;
                     if (UnitConverter.Project(ref world[0], ref modelM, ref projectM, ref viewM, out endWinPos))
                     {
-                        if (bxv <= (int)ManipuratorMoveMode.eManiMoveBack)
+                        if (hotIndex <= (int)ManipuratorMoveMode.eManiMoveBack)
                         {
                             screenVector.X = (int)endWinPos.X - screenPoints[0].X;
                             // GL window Y grows upward, so the difference is flipped to give a
@@ -541,7 +541,7 @@ namespace App.Strings
             GL.PopMatrix();
         }
         /// <summary>
-        /// The numeric values 0 to 2 double as array indices for points and bxo. Arrow names are
+        /// The numeric values 0 to 2 double as array indices for points and arrowTips. Arrow names are
         /// these values plus one.
         /// </summary>
         public enum ManipuratorMoveMode
@@ -561,13 +561,13 @@ namespace App.Strings
             float[] clrMove = new float[] { 0.8f, 0.8f, 1.0f, 0.5f };
             float[] clrMoveSolid = new float[] { 0.8f, 0.8f, 0.8f, 1.0f };
 
-            float[] specular = new float[] { bxm, bxm, bxm, 1.0f };
+            float[] specular = new float[] { handleSpecular, handleSpecular, handleSpecular, 1.0f };
             // There are six planes, named 4 to 9, two on each axis at distance 0.7 and facing
             // opposite ways. Both planes of an axis sit at the same spot, and only the one whose
             // normal faces the camera (dot <= 0) is drawn and pickable.
             for (int i = 0; i < 6; i++)
             {
-                if (bxv == i + 4)
+                if (hotIndex == i + 4)
                 {
                     GL.Material(MaterialFace.Front, MaterialParameter.Diffuse, clrMove);
                     GL.Material(MaterialFace.Front, MaterialParameter.Ambient, clrMoveSolid);
@@ -696,10 +696,10 @@ namespace App.Strings
             Color4 clrMoveSolid = new Color4(0.8f, 0.8f, 1.0f, 0.6f);
             Color4 clrMoveLine = new Color4(0.8f, 0.8f, 0.8f, 1.0f);
 
-            int ManiNo = bxv;
+            int ManiNo = hotIndex;
 
             // 材质颜色
-            Color4 CoordSpecular = new Color4(bxm, bxm, bxm, 1.0f);
+            Color4 CoordSpecular = new Color4(handleSpecular, handleSpecular, handleSpecular, 1.0f);
 
             Matrix4 wMatrixTmp;
             
@@ -708,14 +708,14 @@ namespace App.Strings
             #region 操纵器坐标系的设置
             GL.PushMatrix();
             GL.Translate(pos.X, pos.Y, pos.Z);
-            wMatrixTmp = Matrix4.CreateFromQuaternion(byb);
+            wMatrixTmp = Matrix4.CreateFromQuaternion(handleRotation);
             GL.MultMatrix(ref wMatrixTmp);
             #endregion
 
 
             #region 缩放操作
-            // Cubes are a quarter of the handle scale. With bxs at 0.4 they are 0.1 in size.
-            GL.Scale(bxs.X * 0.25, bxs.Y * 0.25, bxs.Z * 0.25);
+            // Cubes are a quarter of the handle scale. With handleScale at 0.4 they are 0.1 in size.
+            GL.Scale(handleScale.X * 0.25, handleScale.Y * 0.25, handleScale.Z * 0.25);
             #endregion
 
             #region variable Color Control
@@ -739,7 +739,7 @@ namespace App.Strings
             {
                 GL.PushName(index+10);
             }
-            bxp.DrawModelCube();
+            handleShapes.DrawModelCube();
             if (Operation == ModelDrawOperation.eOperationSelect)
             {
                 GL.PopName();
