@@ -29,7 +29,7 @@ namespace App.Strings
         protected Vector3 objectSize;              // size of the object
         protected Quaternion objectRotation;           // rotation of the object
         protected bool outlineShown;                 // object outline shown
-        protected bool bodyForAllTypes;                 // body and end-point cubes shown for every type
+        protected bool bodyForAllTypes;                 // body shown for every type, end-point cubes for none
         protected Quaternion handleRotation;           // rotation of the handles
         protected List<Vector3> outlineCorners;        // corners of the outline last drawn
         protected int hotGrowth;                  // hover growth of a floor button, 0 to hotGrowthMax
