@@ -11,12 +11,12 @@ namespace caDiy3D
     {
         public BooleanModel()
         {
-            cdd = ModelType.eModelTypeBoolean;
+            m_ModelType = ModelType.eModelTypeBoolean;
         }
 
         public BooleanModel(SceneObject model) : base(model)
         {
-            cdd = ModelType.eModelTypeBoolean;
+            m_ModelType = ModelType.eModelTypeBoolean;
             SetWeightPrice();
         }
 
@@ -25,14 +25,14 @@ namespace caDiy3D
         /// </summary>
         public void ModelScaleAxisChange(float ratio, int axis)
         {
-            float old = cdg[axis];
-            float length = cdh[axis] * ratio;
+            float old = m_Size[axis];
+            float length = m_StandardSize[axis] * ratio;
             if (old <= 0 || length <= 0)
             {
                 return;
             }
             // makeShape stretches the mesh to the new size
-            cdg[axis] = length;
+            m_Size[axis] = length;
             makeShape();
         }
     }

@@ -26,7 +26,7 @@ namespace caDiy3D
     {
         public LumberModel()
         {
-            cdd = ModelType.eModelTypeLumber;
+            m_ModelType = ModelType.eModelTypeLumber;
             makeShape();
         }
 
@@ -35,7 +35,7 @@ namespace caDiy3D
         /// </summary>
         public LumberModel(SceneObject model) : base(model)
         {
-            cdd = ModelType.eModelTypeLumber;
+            m_ModelType = ModelType.eModelTypeLumber;
             makeShape();
         }
     }
@@ -47,16 +47,16 @@ namespace caDiy3D
     {
         public BoardModel()
         {
-            cdd = ModelType.eModelTypePineBoard;
-            cdg = cdh = new OpenTK.Vector3(0.3f, 0.012f, 0.9f);
+            m_ModelType = ModelType.eModelTypePineBoard;
+            m_Size = m_StandardSize = new OpenTK.Vector3(0.3f, 0.012f, 0.9f);
             makeShape();
         }
 
         public BoardModel(SceneObject model) : base(model)
         {
-            if (cdd != ModelType.eModelTypePlyWood)
+            if (m_ModelType != ModelType.eModelTypePlyWood)
             {
-                cdd = ModelType.eModelTypePineBoard;
+                m_ModelType = ModelType.eModelTypePineBoard;
             }
             makeShape();
         }

@@ -134,8 +134,8 @@ namespace caDiy3D
             {
                 f.Clear();
             }
-            cbz = new Vector3[0];
-            ccm = new List<FaceInfo>();
+            m_Vertices = new Vector3[0];
+            m_Faces = new List<FaceInfo>();
             if (f.Count == 0)
             {
                 return;
@@ -155,9 +155,9 @@ namespace caDiy3D
             }).ToArray()).ToList();
             Vector3 min = v.Aggregate(Vector3.ComponentMin), max = v.Aggregate(Vector3.ComponentMax);
             List<Vector3> local = v.Select(p => (p - (min + max) / 2f) * ImportScale).ToList();
-            cbz = local.ToArray();
-            ccm = faces.Select(i => MakeFace(local, i, true)).ToList();
-            cdg = cdh = (max - min) * ImportScale;
+            m_Vertices = local.ToArray();
+            m_Faces = faces.Select(i => MakeFace(local, i, true)).ToList();
+            m_Size = m_StandardSize = (max - min) * ImportScale;
             CreateBooleanDisplayList();
             SetWeightPrice();
             SetSurfaceArea_AABB(true, true);

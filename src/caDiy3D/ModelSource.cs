@@ -15,16 +15,16 @@ namespace caDiy3D
     {
         private ModelType m_OriginalModelType = ModelType.eModelTypePolygon;
         /// <summary>元の部材の種類 (ブーリアン結果・インポートモデルの集計用)。形が種類で決まる部材では自分の種類。</summary>
-        public ModelType OriginalModelType { get { return HasOwnShape ? cdd : m_OriginalModelType; } set { m_OriginalModelType = value; } }
+        public ModelType OriginalModelType { get { return HasOwnShape ? m_ModelType : m_OriginalModelType; } set { m_OriginalModelType = value; } }
         /// <summary>図面ファイルでメッシュを別に保存するときの番号</summary>
         public int MeshInfoID { get; set; }
         /// <summary>スナップ点 (ローカル)</summary>
         [XmlIgnore] public Vector3[] SnapVertex { get; set; }
 
         [XmlIgnore]
-        public virtual Vector3[] MeshVertex { get { return cbz; } set { cbz = value ?? new Vector3[0]; } }
+        public virtual Vector3[] MeshVertex { get { return m_Vertices; } set { m_Vertices = value ?? new Vector3[0]; } }
         [XmlIgnore]
-        public virtual List<FaceInfo> MeshFaceInfo { get { return ccm; } set { ccm = value ?? new List<FaceInfo>(); } }
+        public virtual List<FaceInfo> MeshFaceInfo { get { return m_Faces; } set { m_Faces = value ?? new List<FaceInfo>(); } }
 
         /// <summary>
         /// 頂点の文字列形式 "x,y,z/x,y,z/..."
@@ -32,13 +32,13 @@ namespace caDiy3D
         [XmlIgnore]
         public string MeshVertexStr
         {
-            get { return string.Join("/", cbz.Select(VecToStr)); }
-            set { cbz = string.IsNullOrEmpty(value) ? new Vector3[0] : value.Split('/').Select(StrToVec).ToArray(); }
+            get { return string.Join("/", m_Vertices.Select(VecToStr)); }
+            set { m_Vertices = string.IsNullOrEmpty(value) ? new Vector3[0] : value.Split('/').Select(StrToVec).ToArray(); }
         }
 
         public ModelSource()
         {
-            cdd = ModelType.eModelTypePolygon;
+            m_ModelType = ModelType.eModelTypePolygon;
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace caDiy3D
         public ModelSource(SceneObject model) : base(model)
         {
             ModelSource source = model as ModelSource;
-            OriginalModelType = source != null ? source.OriginalModelType : model == null ? cdd : model.ModelType;
+            OriginalModelType = source != null ? source.OriginalModelType : model == null ? m_ModelType : model.ModelType;
             if (source != null)
             {
                 MeshInfoID = source.MeshInfoID;
@@ -69,16 +69,16 @@ namespace caDiy3D
         /// </summary>
         public override void makeShape()
         {
-            if (!HasOwnShape && cbz.Length > 0)
+            if (!HasOwnShape && m_Vertices.Length > 0)
             {
-                Vector3 min = cbz.Aggregate(Vector3.ComponentMin), max = cbz.Aggregate(Vector3.ComponentMax), extent = max - min, center = (min + max) / 2f;
-                Vector3 scale = new Vector3(extent.X > 0 ? cdg.X / extent.X : 1f, extent.Y > 0 ? cdg.Y / extent.Y : 1f, extent.Z > 0 ? cdg.Z / extent.Z : 1f);
+                Vector3 min = m_Vertices.Aggregate(Vector3.ComponentMin), max = m_Vertices.Aggregate(Vector3.ComponentMax), extent = max - min, center = (min + max) / 2f;
+                Vector3 scale = new Vector3(extent.X > 0 ? m_Size.X / extent.X : 1f, extent.Y > 0 ? m_Size.Y / extent.Y : 1f, extent.Z > 0 ? m_Size.Z / extent.Z : 1f);
                 if (scale != Vector3.One)
                 {
                     // 箱の中心のまわりに (ブーリアン結果のメッシュは原点が中心とは限らない)
-                    cbz = cbz.Select(v => center + Vector3.Multiply(v - center, scale)).ToArray();
-                    List<Vector3> vertex = cbz.ToList();
-                    ccm = ccm.Select(f => new FaceInfo(f) { FaceNormalize = MakeFace(vertex, f.indices, true).FaceNormalize }).ToList();
+                    m_Vertices = m_Vertices.Select(v => center + Vector3.Multiply(v - center, scale)).ToArray();
+                    List<Vector3> vertex = m_Vertices.ToList();
+                    m_Faces = m_Faces.Select(f => new FaceInfo(f) { FaceNormalize = MakeFace(vertex, f.indices, true).FaceNormalize }).ToList();
                     CreateBooleanDisplayList();
                     SetWeightPrice();
                 }
@@ -91,9 +91,9 @@ namespace caDiy3D
         /// </summary>
         public void CreateBooleanDisplayList()
         {
-            cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
-            cdx(true, ref cbz, ccm);
-            cdx(false, ref cbz, ccm);
+            BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref m_Vertices, m_Faces);
+            BuildLineList(true, ref m_Vertices, m_Faces);
+            BuildLineList(false, ref m_Vertices, m_Faces);
         }
     }
 }

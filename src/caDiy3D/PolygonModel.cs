@@ -29,12 +29,12 @@ namespace caDiy3D
 
         public PolygonModel()
         {
-            cdd = ModelType.eModelTypePolygon;
+            m_ModelType = ModelType.eModelTypePolygon;
         }
 
         public PolygonModel(SceneObject model) : base(model)
         {
-            cdd = ModelType.eModelTypePolygon;
+            m_ModelType = ModelType.eModelTypePolygon;
             PolygonModel p = model as PolygonModel;
             if (p != null)
             {
@@ -65,7 +65,7 @@ namespace caDiy3D
             if (aabb != null && aabb.Count > 0)
             {
                 Vector3 min = aabb.Aggregate(Vector3.ComponentMin), max = aabb.Aggregate(Vector3.ComponentMax);
-                cdg = cdh = max - min;
+                m_Size = m_StandardSize = max - min;
             }
             makeShape();
         }
@@ -88,23 +88,23 @@ namespace caDiy3D
             if (MeshStore.LoadedItems.TryGetValue(m_ListPolygon, out mesh) && mesh.MeshVertex != null && mesh.MeshVertex.Count > 0)
             {
                 Vector3 extent = mesh.MeshVertex.Aggregate(Vector3.ComponentMax) - mesh.MeshVertex.Aggregate(Vector3.ComponentMin);
-                Vector3 scale = new Vector3(extent.X > 0 ? cdg.X / extent.X : 1f, extent.Y > 0 ? cdg.Y / extent.Y : 1f, extent.Z > 0 ? cdg.Z / extent.Z : 1f);
+                Vector3 scale = new Vector3(extent.X > 0 ? m_Size.X / extent.X : 1f, extent.Y > 0 ? m_Size.Y / extent.Y : 1f, extent.Z > 0 ? m_Size.Z / extent.Z : 1f);
                 List<Vector3> vertex = mesh.MeshVertex.Select(v => Vector3.Multiply(v, scale)).ToList();
-                cbz = vertex.ToArray();
-                ccm = mesh.MeshFaceInfo.Select(f => new FaceInfo(f) { FaceNormalize = MakeFace(vertex, f.indices, true).FaceNormalize }).ToList();
+                m_Vertices = vertex.ToArray();
+                m_Faces = mesh.MeshFaceInfo.Select(f => new FaceInfo(f) { FaceNormalize = MakeFace(vertex, f.indices, true).FaceNormalize }).ToList();
             }
             else
             {
-                ModelType type = cdd;
-                cdd = ModelType.eModelTypeBox;
+                ModelType type = m_ModelType;
+                m_ModelType = ModelType.eModelTypeBox;
                 List<Vector3> vertex = new List<Vector3>();
                 List<FaceInfo> faces = new List<FaceInfo>();
-                cdx(cdg, ref vertex, ref faces);
-                cdd = type;
+                BuildShape(m_Size, ref vertex, ref faces);
+                m_ModelType = type;
             }
-            cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
-            cdx(true, ref cbz, ccm);
-            cdx(false, ref cbz, ccm);
+            BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref m_Vertices, m_Faces);
+            BuildLineList(true, ref m_Vertices, m_Faces);
+            BuildLineList(false, ref m_Vertices, m_Faces);
             SetWeightPrice();
             SetSurfaceArea_AABB(true, true);
         }
@@ -114,10 +114,10 @@ namespace caDiy3D
         /// </summary>
         public override void SetWeightPrice()
         {
-            float std = cdh.X * cdh.Y * cdh.Z;
-            float ratio = std > 0 ? cdg.X * cdg.Y * cdg.Z / std : 1f;
-            ccs = cdi * ratio;
-            cct = (int)(UnitPrice * ratio / 10) * 10;
+            float std = m_StandardSize.X * m_StandardSize.Y * m_StandardSize.Z;
+            float ratio = std > 0 ? m_Size.X * m_Size.Y * m_Size.Z / std : 1f;
+            m_Weight = m_SpecificGravity * ratio;
+            m_Price = (int)(UnitPrice * ratio / 10) * 10;
         }
     }
 }

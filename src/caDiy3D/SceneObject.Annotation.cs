@@ -76,16 +76,16 @@ namespace caDiy3D
             }
             List<Vector3> list = v.ToList();
             SetPolygonFaceInfo(v, BoxFaces.Select(f => MakeFace(list, f, true)).ToList());
-            cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
-            cdx(true, ref cbz, ccm);
-            cdx(false, ref cbz, ccm);
+            BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref m_Vertices, m_Faces);
+            BuildLineList(true, ref m_Vertices, m_Faces);
+            BuildLineList(false, ref m_Vertices, m_Faces);
             ResetText();
         }
 
         /// <summary>線と文字だけの注記 (寸法・分度器・コメント): 箱は選択判定にだけ使う</summary>
         protected bool IsLineAnnotation
         {
-            get { return cdd >= ModelType.eModelTypeDimension && cdd <= ModelType.eModelTypeComment; }
+            get { return m_ModelType >= ModelType.eModelTypeDimension && m_ModelType <= ModelType.eModelTypeComment; }
         }
     }
 
@@ -98,19 +98,19 @@ namespace caDiy3D
 
         public _2xDimension()
         {
-            cdd = ModelType.eModelTypeDimension;
-            cdg = new Vector3(0.1f, 0f, 0f);
+            m_ModelType = ModelType.eModelTypeDimension;
+            m_Size = new Vector3(0.1f, 0f, 0f);
         }
 
         protected override string MakeText()
         {
-            return string.IsNullOrEmpty(CommentText) ? UnitConverter.f2mmStr(cdg.X) : CommentText;
+            return string.IsNullOrEmpty(CommentText) ? UnitConverter.f2mmStr(m_Size.X) : CommentText;
         }
 
         /// <summary>線に沿った細い箱 (長さが変わると文字も作り直す)</summary>
         public override void makeShape()
         {
-            SetAnnotationBox(new Vector3(-cdg.X / 2f, -0.01f, -0.01f), new Vector3(cdg.X / 2f, 0.01f, 0.01f));
+            SetAnnotationBox(new Vector3(-m_Size.X / 2f, -0.01f, -0.01f), new Vector3(m_Size.X / 2f, 0.01f, 0.01f));
         }
     }
 
@@ -125,8 +125,8 @@ namespace caDiy3D
 
         public _2xProtractor()
         {
-            cdd = ModelType.eModelTypeProtractor;
-            cdg = new Vector3(0.1f, 0.1f, 0f);
+            m_ModelType = ModelType.eModelTypeProtractor;
+            m_Size = new Vector3(0.1f, 0.1f, 0f);
         }
 
         protected override string MakeText()
@@ -137,7 +137,7 @@ namespace caDiy3D
         /// <summary>頂点 (原点) から開いた2本の線を囲む箱 (角度が変わると文字も作り直す)</summary>
         public override void makeShape()
         {
-            float r = Math.Max(cdg.X, 0.05f), ang = MathHelper.DegreesToRadians(Angle);
+            float r = Math.Max(m_Size.X, 0.05f), ang = MathHelper.DegreesToRadians(Angle);
             SetAnnotationBox(new Vector3(Math.Min(0f, r * (float)Math.Cos(ang)), 0f, -0.01f), new Vector3(r, Math.Max(r * (float)Math.Sin(ang), 0.01f), 0.01f));
         }
     }
@@ -158,7 +158,7 @@ namespace caDiy3D
 
         public ArrowComment()
         {
-            cdd = ModelType.eModelTypeComment;
+            m_ModelType = ModelType.eModelTypeComment;
             ArrowPoint = new Vector3(-0.05f, -0.05f, 0f);
             makeShape();
         }

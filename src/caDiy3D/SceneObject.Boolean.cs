@@ -19,19 +19,19 @@ namespace caDiy3D
         /// </summary>
         public Solid ConvertCadiyToNet3dBoolSolid(SceneObject baseObject)
         {
-            Quaternion toBase = baseObject == null ? Quaternion.Identity : Quaternion.Invert(baseObject.cdq);
-            Point3d[] points = new Point3d[cbz.Length];
-            for (int i = 0; i < cbz.Length; i++)
+            Quaternion toBase = baseObject == null ? Quaternion.Identity : Quaternion.Invert(baseObject.m_Quaternion);
+            Point3d[] points = new Point3d[m_Vertices.Length];
+            for (int i = 0; i < m_Vertices.Length; i++)
             {
-                Vector3 p = cbz[i];
+                Vector3 p = m_Vertices[i];
                 if (baseObject != null)
                 {
-                    p = Vector3.Transform(Vector3.Transform(p, cdq) + cds - baseObject.cds, toBase);
+                    p = Vector3.Transform(Vector3.Transform(p, m_Quaternion) + m_Location - baseObject.m_Location, toBase);
                 }
                 points[i] = new Point3d(p.X, p.Y, p.Z);
             }
             List<int> indices = new List<int>();
-            foreach (FaceInfo f in ccm)
+            foreach (FaceInfo f in m_Faces)
             {
                 for (int i = 1; i + 1 < f.nVertex; i++)
                 {
@@ -51,18 +51,18 @@ namespace caDiy3D
         /// </summary>
         public void ConvertNet3dBoolSolidToCadiy(Solid solid)
         {
-            cbz = solid.getVertices().Select(p => new Vector3((float)p.x, (float)p.y, (float)p.z)).ToArray();
+            m_Vertices = solid.getVertices().Select(p => new Vector3((float)p.x, (float)p.y, (float)p.z)).ToArray();
             int[] index = solid.getIndices();
-            List<Vector3> vertex = cbz.ToList();
-            ccm = new List<FaceInfo>();
+            List<Vector3> vertex = m_Vertices.ToList();
+            m_Faces = new List<FaceInfo>();
             for (int i = 0; i + 2 < index.Length; i += 3)
             {
-                ccm.Add(MakeFace(vertex, new[] { index[i], index[i + 1], index[i + 2] }, true));
+                m_Faces.Add(MakeFace(vertex, new[] { index[i], index[i + 1], index[i + 2] }, true));
             }
-            cdd = ModelType.eModelTypeBoolean;
-            if (cbz.Length > 0)
+            m_ModelType = ModelType.eModelTypeBoolean;
+            if (m_Vertices.Length > 0)
             {
-                cdg = cbz.Aggregate(Vector3.ComponentMax) - cbz.Aggregate(Vector3.ComponentMin);
+                m_Size = m_Vertices.Aggregate(Vector3.ComponentMax) - m_Vertices.Aggregate(Vector3.ComponentMin);
             }
             CreateBooleanDisplayList();
             SetWeightPrice();
@@ -79,8 +79,8 @@ namespace caDiy3D
                 base.SetWeightPrice();
                 return;
             }
-            ccs = GetVolume() * 1000000f * cdi;
-            cct = (int)(UnitPrice / 10) * 10;
+            m_Weight = GetVolume() * 1000000f * m_SpecificGravity;
+            m_Price = (int)(UnitPrice / 10) * 10;
         }
     }
 }

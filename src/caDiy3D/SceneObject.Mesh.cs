@@ -32,10 +32,10 @@ namespace caDiy3D
             }
             List<Vector3> vertex = new List<Vector3>();
             List<FaceInfo> faces = new List<FaceInfo>();
-            cdx(cdg, ref vertex, ref faces);
-            cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
-            cdx(true, ref cbz, ccm);
-            cdx(false, ref cbz, ccm);
+            BuildShape(m_Size, ref vertex, ref faces);
+            BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref m_Vertices, m_Faces);
+            BuildLineList(true, ref m_Vertices, m_Faces);
+            BuildLineList(false, ref m_Vertices, m_Faces);
             SetWeightPrice();
             SetSurfaceArea_AABB(true, true);
         }
@@ -45,7 +45,7 @@ namespace caDiy3D
         /// </summary>
         protected bool HasOwnShape
         {
-            get { return cdd <= ModelType.eModelTypeDiyMaterial; }
+            get { return m_ModelType <= ModelType.eModelTypeDiyMaterial; }
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace caDiy3D
         {
             List<Vector3> vertex = new List<Vector3>();
             List<FaceInfo> faces = new List<FaceInfo>();
-            cdx(cdg, ref vertex, ref faces);
+            BuildShape(m_Size, ref vertex, ref faces);
         }
 
         /// <summary>
@@ -63,8 +63,8 @@ namespace caDiy3D
         /// </summary>
         public void SetPolygonFaceInfo(IEnumerable<Vector3> vertex, List<FaceInfo> faces)
         {
-            cbz = vertex.ToArray();
-            ccm = faces.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
+            m_Vertices = vertex.ToArray();
+            m_Faces = faces.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
             SetSurfaceArea_AABB(true, false);
         }
 
@@ -87,13 +87,13 @@ namespace caDiy3D
         /// </summary>
         Vector3 CutShift(Vector3 p)
         {
-            if (cdd > ModelType.eModelTypePlyWood || p.Z == 0)
+            if (m_ModelType > ModelType.eModelTypePlyWood || p.Z == 0)
             {
                 return p;
             }
             int side = p.Z > 0 ? 0 : 2;
             float sign = p.Z > 0 ? 1f : -1f;
-            p.Z += sign * (p.Y * (float)Math.Tan(MathHelper.DegreesToRadians(cda[side])) + p.X * (float)Math.Tan(MathHelper.DegreesToRadians(cda[side + 1])));
+            p.Z += sign * (p.Y * (float)Math.Tan(MathHelper.DegreesToRadians(m_CutAngles[side])) + p.X * (float)Math.Tan(MathHelper.DegreesToRadians(m_CutAngles[side + 1])));
             return p;
         }
 
@@ -101,11 +101,11 @@ namespace caDiy3D
         /// 種類とサイズから形状を作り、頂点と面を返すと同時にこのオブジェクトの形状にする。
         /// 角材・板は上から見た角を角丸した柱、丸棒・丸板は両端の縁を角丸した円柱。
         /// </summary>
-        protected void cdx(Vector3 size, ref List<Vector3> vertex, ref List<FaceInfo> faces)
+        protected void BuildShape(Vector3 size, ref List<Vector3> vertex, ref List<FaceInfo> faces)
         {
             vertex.Clear();
             faces.Clear();
-            if (cdd == ModelType.eModelTypeCylinder || cdd == ModelType.eModelTypeRoundBoard)
+            if (m_ModelType == ModelType.eModelTypeCylinder || m_ModelType == ModelType.eModelTypeRoundBoard)
             {
                 BuildRoundBar(size, vertex, faces);
             }
@@ -113,8 +113,8 @@ namespace caDiy3D
             {
                 BuildPrism(size, vertex, faces);
             }
-            cbz = vertex.ToArray();
-            ccm = new List<FaceInfo>(faces);
+            m_Vertices = vertex.ToArray();
+            m_Faces = new List<FaceInfo>(faces);
         }
 
         /// <summary>
@@ -131,18 +131,18 @@ namespace caDiy3D
             {
                 Vector2 p = corner[c];
                 Vector2 prev = corner[(c + 3) % 4], next = corner[(c + 1) % 4];
-                float r = Math.Min(ccy[c], Math.Min((prev - p).Length, (next - p).Length));
+                float r = Math.Min(m_RoundSizes[c], Math.Min((prev - p).Length, (next - p).Length));
                 if (r <= 0)
                 {
                     outline.Add(p);
                     continue;
                 }
                 Vector2 a = p + (prev - p).Normalized() * r, b = p + (next - p).Normalized() * r;
-                int div = ccz[c] == 0 ? RoundDivision : 1;
+                int div = m_RoundModes[c] == 0 ? RoundDivision : 1;
                 Vector2 centre = a + b - p;
                 for (int i = 0; i <= div; i++)
                 {
-                    if (ccz[c] == 0)
+                    if (m_RoundModes[c] == 0)
                     {
                         // 中心から a,b への方向を球面補間して四分円を作る
                         double t = Math.PI / 2 * i / div;
@@ -179,8 +179,8 @@ namespace caDiy3D
         {
             float R = size.X / 2f, hz = size.Z / 2f;
             List<Vector2> profile = new List<Vector2>();
-            AddEdgeProfile(profile, new Vector2(R, -hz), Math.Min(ccy[0], R), ccz[0], -1);
-            AddEdgeProfile(profile, new Vector2(R, hz), Math.Min(ccy[2], R), ccz[2], 1);
+            AddEdgeProfile(profile, new Vector2(R, -hz), Math.Min(m_RoundSizes[0], R), m_RoundModes[0], -1);
+            AddEdgeProfile(profile, new Vector2(R, hz), Math.Min(m_RoundSizes[2], R), m_RoundModes[2], 1);
             int n = CircleDivision;
             foreach (Vector2 p in profile)
             {
@@ -267,25 +267,25 @@ namespace caDiy3D
         }
 
         /// <summary>
-        /// 面の表示リスト (ccw) を作り直す
+        /// 面の表示リスト (m_FaceList) を作り直す
         /// </summary>
-        protected void cdx(ModelDrawMode mode, ref Vector3[] vertex, List<FaceInfo> faces)
+        protected void BuildFaceList(ModelDrawMode mode, ref Vector3[] vertex, List<FaceInfo> faces)
         {
-            ReplaceList(ref ccw, vertex, faces, 0);
+            ReplaceList(ref m_FaceList, vertex, faces, 0);
         }
 
         /// <summary>
-        /// edge が true なら稜線 (ccu)、false なら影 (ccv) の表示リストを作り直す
+        /// edge が true なら稜線 (m_EdgeList)、false なら影 (m_ShadowList) の表示リストを作り直す
         /// </summary>
-        protected void cdx(bool edge, ref Vector3[] vertex, List<FaceInfo> faces)
+        protected void BuildLineList(bool edge, ref Vector3[] vertex, List<FaceInfo> faces)
         {
             if (edge)
             {
-                ReplaceList(ref ccu, vertex, faces, 1);
+                ReplaceList(ref m_EdgeList, vertex, faces, 1);
             }
             else
             {
-                ReplaceList(ref ccv, vertex, faces, 2);
+                ReplaceList(ref m_ShadowList, vertex, faces, 2);
             }
         }
 
@@ -348,25 +348,25 @@ namespace caDiy3D
             {
                 return;
             }
-            if (ccw <= 0)
+            if (m_FaceList <= 0)
             {
-                cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
-                cdx(true, ref cbz, ccm);
-                cdx(false, ref cbz, ccm);
+                BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref m_Vertices, m_Faces);
+                BuildLineList(true, ref m_Vertices, m_Faces);
+                BuildLineList(false, ref m_Vertices, m_Faces);
             }
             GL.PushMatrix();
             GL.Translate(VirtualLocation);
-            Matrix4 m = Matrix4.CreateFromQuaternion(cdq);
+            Matrix4 m = Matrix4.CreateFromQuaternion(m_Quaternion);
             GL.MultMatrix(ref m);
             if (eDrawOperation == ModelDrawOperation.eOperationSelect)
             {
                 GL.PushName(UniqueID);
-                GL.CallList(ccw);
+                GL.CallList(m_FaceList);
                 GL.PopName();
             }
             else if (DrawMode == ModelDrawMode.eDrawShadow)
             {
-                GL.CallList(ccv);
+                GL.CallList(m_ShadowList);
             }
             else
             {
@@ -388,7 +388,7 @@ namespace caDiy3D
                         GL.Enable(EnableCap.TextureGenS);
                         GL.Enable(EnableCap.TextureGenT);
                     }
-                    GL.CallList(ccw);
+                    GL.CallList(m_FaceList);
                     if (TextureID > 0)
                     {
                         GL.Disable(EnableCap.TextureGenS);
@@ -401,7 +401,7 @@ namespace caDiy3D
                     GL.Disable(EnableCap.Lighting);
                     GL.LineWidth(Selected ? 2f : 1f);
                     GL.Color4(Selected ? new Color4(0.1f, 0.1f, 1f, 1f) : Hot ? new Color4(1f, 0.5f, 0f, 1f) : new Color4(0f, 0f, 0f, 1f));
-                    GL.CallList(ccu);
+                    GL.CallList(m_EdgeList);
                     GL.Enable(EnableCap.Lighting);
                 }
             }
@@ -413,14 +413,14 @@ namespace caDiy3D
         /// </summary>
         public virtual void FinalizeGL()
         {
-            foreach (int list in new[] { ccw, ccu, ccv })
+            foreach (int list in new[] { m_FaceList, m_EdgeList, m_ShadowList })
             {
                 if (list > 0 && HasGLContext)
                 {
                     GL.DeleteLists(list, 1);
                 }
             }
-            ccw = ccu = ccv = -1;
+            m_FaceList = m_EdgeList = m_ShadowList = -1;
         }
         #endregion
     }

@@ -31,53 +31,53 @@ namespace caDiy3D
     public partial class SceneObject
     {
         #region フィールド
-        protected ModelType cdd = ModelType.eModelTypeLumber;        // 種類
-        protected Vector3 cdg = new Vector3(0.03f, 0.04f, 0.9f);      // サイズ
-        protected Vector3 cdh = new Vector3(0.03f, 0.04f, 0.9f);      // 規格サイズ (価格の基準)
-        protected float cdi = 0.5f;                                   // 比重
-        protected float ccs;                                          // 重量
-        protected float cct;                                          // 価格
-        protected Vector3 cds;                                        // 位置 (中心)
-        protected Quaternion cdq = Quaternion.Identity;               // 回転
-        protected float[] ccy = new float[4];                         // 角丸サイズ
-        protected int[] ccz = new int[4];                             // 角丸モード (0:丸 1:面取り)
-        protected float[] cda = new float[4];                         // 切断角 (度) [端0 Y, 端0 XZ, 端1 Y, 端1 XZ]
-        protected Vector3[] cbz = new Vector3[0];                     // ローカル頂点
-        protected List<FaceInfo> ccm = new List<FaceInfo>();          // 面
-        protected int ccw = -1;                                       // 面の表示リスト
-        protected int ccu = -1;                                       // 稜線の表示リスト
-        protected int ccv = -1;                                       // 影の表示リスト
-        protected OBB ccx = new OBB();                                // スナップ判定用の有向境界箱
-        protected Vector3 cdw;                                        // 仮サイズ (寸法変更のプレビュー)
-        protected Vector3 cdv;                                        // 仮サイズによる位置のずれ
-        protected Vector3[] cdk = new Vector3[0];                     // ワールド頂点
+        protected ModelType m_ModelType = ModelType.eModelTypeLumber;        // 種類
+        protected Vector3 m_Size = new Vector3(0.03f, 0.04f, 0.9f);      // サイズ
+        protected Vector3 m_StandardSize = new Vector3(0.03f, 0.04f, 0.9f);      // 規格サイズ (価格の基準)
+        protected float m_SpecificGravity = 0.5f;                                   // 比重
+        protected float m_Weight;                                          // 重量
+        protected float m_Price;                                          // 価格
+        protected Vector3 m_Location;                                        // 位置 (中心)
+        protected Quaternion m_Quaternion = Quaternion.Identity;               // 回転
+        protected float[] m_RoundSizes = new float[4];                         // 角丸サイズ
+        protected int[] m_RoundModes = new int[4];                             // 角丸モード (0:丸 1:面取り)
+        protected float[] m_CutAngles = new float[4];                         // 切断角 (度) [端0 Y, 端0 XZ, 端1 Y, 端1 XZ]
+        protected Vector3[] m_Vertices = new Vector3[0];                     // ローカル頂点
+        protected List<FaceInfo> m_Faces = new List<FaceInfo>();          // 面
+        protected int m_FaceList = -1;                                       // 面の表示リスト
+        protected int m_EdgeList = -1;                                       // 稜線の表示リスト
+        protected int m_ShadowList = -1;                                       // 影の表示リスト
+        protected OBB m_OBB = new OBB();                                // スナップ判定用の有向境界箱
+        protected Vector3 m_VirtualSize;                                        // 仮サイズ (寸法変更のプレビュー)
+        protected Vector3 m_VirtualShift;                                        // 仮サイズによる位置のずれ
+        protected Vector3[] m_WorldVertices = new Vector3[0];                     // ワールド頂点
         private static int s_NextUniqueID = 1;
         #endregion
 
         #region プロパティー
-        public ModelType ModelType { get { return cdd; } set { cdd = value; } }
+        public ModelType ModelType { get { return m_ModelType; } set { m_ModelType = value; } }
         [XmlIgnore]
-        public virtual Vector3 Size { get { return cdg; } set { cdg = value; makeShape(); } }
+        public virtual Vector3 Size { get { return m_Size; } set { m_Size = value; makeShape(); } }
         [XmlElement("Size")]
-        public virtual string SizeStr { get { return VecToStr(cdg); } set { cdg = StrToVec(value); makeShape(); } }
+        public virtual string SizeStr { get { return VecToStr(m_Size); } set { m_Size = StrToVec(value); makeShape(); } }
         [XmlElement("CutValue")]
-        public virtual string CutValueStr { get { return string.Join(",", cda.Select(f => f.ToString(CultureInfo.InvariantCulture))); } set { ParseInto(value, cda); makeShape(); } }
+        public virtual string CutValueStr { get { return string.Join(",", m_CutAngles.Select(f => f.ToString(CultureInfo.InvariantCulture))); } set { ParseInto(value, m_CutAngles); makeShape(); } }
         [XmlElement("RoundValue")]
-        public virtual string RoundValueStr { get { return string.Join(",", ccy.Select(f => f.ToString(CultureInfo.InvariantCulture))); } set { ParseInto(value, ccy); makeShape(); } }
+        public virtual string RoundValueStr { get { return string.Join(",", m_RoundSizes.Select(f => f.ToString(CultureInfo.InvariantCulture))); } set { ParseInto(value, m_RoundSizes); makeShape(); } }
         [XmlElement("RoundModes")]
-        public virtual string RoundModeStr { get { return string.Join(",", ccz); } set { var v = value.Split(','); for (int i = 0; i < v.Length && i < ccz.Length; i++) ccz[i] = int.Parse(v[i]); makeShape(); } }
+        public virtual string RoundModeStr { get { return string.Join(",", m_RoundModes); } set { var v = value.Split(','); for (int i = 0; i < v.Length && i < m_RoundModes.Length; i++) m_RoundModes[i] = int.Parse(v[i]); makeShape(); } }
         [XmlIgnore]
-        public Vector3 StandardSize { get { return cdh; } set { cdh = value; } }
+        public Vector3 StandardSize { get { return m_StandardSize; } set { m_StandardSize = value; } }
         [XmlElement("StandardSize")]
-        public string StandardSizeStr { get { return VecToStr(cdh); } set { cdh = StrToVec(value); } }
+        public string StandardSizeStr { get { return VecToStr(m_StandardSize); } set { m_StandardSize = StrToVec(value); } }
         [XmlIgnore]
-        public Vector3 Location { get { return cds; } set { cds = value; SetOBB(); } }
+        public Vector3 Location { get { return m_Location; } set { m_Location = value; SetOBB(); } }
         [XmlElement("Location")]
-        public string LocationStr { get { return VecToStr(cds); } set { cds = StrToVec(value); } }
+        public string LocationStr { get { return VecToStr(m_Location); } set { m_Location = StrToVec(value); } }
         [XmlIgnore]
-        public Quaternion Quaternion { get { return cdq; } set { cdq = value; SetOBB(); if (AutoCalculation) SetSurfaceArea_AABB(false, false); } }
+        public Quaternion Quaternion { get { return m_Quaternion; } set { m_Quaternion = value; SetOBB(); if (AutoCalculation) SetSurfaceArea_AABB(false, false); } }
         [XmlElement("Quaternion")]
-        public string QuaternionStr { get { return FormattableString.Invariant($"{cdq.X},{cdq.Y},{cdq.Z},{cdq.W}"); } set { var v = value.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray(); Quaternion = new Quaternion(v[0], v[1], v[2], v[3]); } }
+        public string QuaternionStr { get { return FormattableString.Invariant($"{m_Quaternion.X},{m_Quaternion.Y},{m_Quaternion.Z},{m_Quaternion.W}"); } set { var v = value.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray(); Quaternion = new Quaternion(v[0], v[1], v[2], v[3]); } }
         [XmlIgnore]
         public Color4 Diffuse { get; set; } = new Color4(1f, 1f, 0.8f, 1f);
         [XmlElement("Diffuse")]
@@ -85,17 +85,17 @@ namespace caDiy3D
         public float Specular { get; set; }
         public int TextureID { get; set; }
         public string CommentText { get; set; } = "";
-        public float SpecificGravity { get { return cdi; } set { cdi = value; } }
+        public float SpecificGravity { get { return m_SpecificGravity; } set { m_SpecificGravity = value; } }
         public float UnitPrice { get; set; }
         /// <summary>価格 (SetWeightPrice で更新)</summary>
-        public float Price { get { return cct; } set { cct = value; } }
+        public float Price { get { return m_Price; } set { m_Price = value; } }
         /// <summary>重量 g (SetWeightPrice で更新)</summary>
-        public float Weight { get { return ccs; } set { ccs = value; } }
+        public float Weight { get { return m_Weight; } set { m_Weight = value; } }
         public int Layer { get; set; }
         public int GroupID { get; set; }
         public bool GroupCriteria { get; set; }
         /// <summary>グループの基準 (ブーリアンの土台) にできる部材か: 形のある部材 (注記・ネジ・写真・作業用の箱は除く)</summary>
-        public bool Criteria { get { return cdd <= ModelType.eModelTypeBoolean; } }
+        public bool Criteria { get { return m_ModelType <= ModelType.eModelTypeBoolean; } }
         public ModelDrawStyle Style { get; set; }
         public int UniqueID { get; set; }
         [XmlIgnore] public bool Selected { get; set; }
@@ -105,20 +105,20 @@ namespace caDiy3D
         public bool NoAggregated { get; set; }
         public bool AutoCalculation { get; set; } = true;
         [XmlIgnore] public Vector3 SnapSize { get; set; }
-        [XmlIgnore] public float[] RoundSizes { get { return ccy; } }
-        [XmlIgnore] public int[] RoundModes { get { return ccz; } }
-        [XmlIgnore] public float[] CutAngles { get { return cda; } }
+        [XmlIgnore] public float[] RoundSizes { get { return m_RoundSizes; } }
+        [XmlIgnore] public int[] RoundModes { get { return m_RoundModes; } }
+        [XmlIgnore] public float[] CutAngles { get { return m_CutAngles; } }
         /// <summary>表面積 m^2 (SetSurfaceArea_AABB で更新)</summary>
         [XmlIgnore] public float SurfaceArea { get; protected set; }
         /// <summary>回転後の境界箱 (位置を含まない)</summary>
         [XmlIgnore] public Vector3 AABB_Min { get; protected set; }
         [XmlIgnore] public Vector3 AABB_Max { get; protected set; }
         /// <summary>形状のローカルの大きさ (回転前の境界箱、形状が無ければ 0)</summary>
-        [XmlIgnore] public Vector3 SurfaceArea_AABB { get { return cbz.Length == 0 ? Vector3.Zero : cbz.Aggregate(Vector3.ComponentMax) - cbz.Aggregate(Vector3.ComponentMin); } }
-        [XmlIgnore] public OBB SelectHelper { get { return ccx; } }
-        [XmlIgnore] public Vector3 VirtualLocation { get { return cds + cdv; } }
-        [XmlIgnore] public int FaceCount { get { return ccm.Count; } }
-        [XmlIgnore] public int VertexCount { get { return cbz.Length; } }
+        [XmlIgnore] public Vector3 SurfaceArea_AABB { get { return m_Vertices.Length == 0 ? Vector3.Zero : m_Vertices.Aggregate(Vector3.ComponentMax) - m_Vertices.Aggregate(Vector3.ComponentMin); } }
+        [XmlIgnore] public OBB SelectHelper { get { return m_OBB; } }
+        [XmlIgnore] public Vector3 VirtualLocation { get { return m_Location + m_VirtualShift; } }
+        [XmlIgnore] public int FaceCount { get { return m_Faces.Count; } }
+        [XmlIgnore] public int VertexCount { get { return m_Vertices.Length; } }
         #endregion
 
         public SceneObject()
@@ -136,17 +136,17 @@ namespace caDiy3D
                 makeShape();
                 return;
             }
-            cdd = model.cdd;
-            cdg = model.cdg;
-            cdh = model.cdh;
-            cdi = model.cdi;
-            cds = model.cds;
-            cdq = model.cdq;
-            model.cda.CopyTo(cda, 0);
-            model.ccy.CopyTo(ccy, 0);
-            model.ccz.CopyTo(ccz, 0);
-            cbz = (Vector3[])model.cbz.Clone();
-            ccm = model.ccm.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
+            m_ModelType = model.m_ModelType;
+            m_Size = model.m_Size;
+            m_StandardSize = model.m_StandardSize;
+            m_SpecificGravity = model.m_SpecificGravity;
+            m_Location = model.m_Location;
+            m_Quaternion = model.m_Quaternion;
+            model.m_CutAngles.CopyTo(m_CutAngles, 0);
+            model.m_RoundSizes.CopyTo(m_RoundSizes, 0);
+            model.m_RoundModes.CopyTo(m_RoundModes, 0);
+            m_Vertices = (Vector3[])model.m_Vertices.Clone();
+            m_Faces = model.m_Faces.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
             Diffuse = model.Diffuse;
             Specular = model.Specular;
             TextureID = model.TextureID;
@@ -169,14 +169,14 @@ namespace caDiy3D
         public virtual void Clone(ref SceneObject obj)
         {
             SceneObject c = (SceneObject)MemberwiseClone();
-            c.ccy = (float[])ccy.Clone();
-            c.ccz = (int[])ccz.Clone();
-            c.cda = (float[])cda.Clone();
-            c.cbz = (Vector3[])cbz.Clone();
-            c.cdk = (Vector3[])cdk.Clone();
-            c.ccm = ccm.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
-            c.ccx = new OBB(ccx);
-            c.ccw = c.ccu = c.ccv = -1;
+            c.m_RoundSizes = (float[])m_RoundSizes.Clone();
+            c.m_RoundModes = (int[])m_RoundModes.Clone();
+            c.m_CutAngles = (float[])m_CutAngles.Clone();
+            c.m_Vertices = (Vector3[])m_Vertices.Clone();
+            c.m_WorldVertices = (Vector3[])m_WorldVertices.Clone();
+            c.m_Faces = m_Faces.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
+            c.m_OBB = new OBB(m_OBB);
+            c.m_FaceList = c.m_EdgeList = c.m_ShadowList = -1;
             c.m_TextTexture = -1;
             c.CopyOwnData(this);
             c.UniqueID = s_NextUniqueID++;
@@ -202,7 +202,7 @@ namespace caDiy3D
         /// </summary>
         public float GetCutAngle(int side, CutType type)
         {
-            float a = cda[CutIndex(side, type)];
+            float a = m_CutAngles[CutIndex(side, type)];
             return type == CutType.eCutMinusXZ ? -a : a;
         }
 
@@ -212,18 +212,18 @@ namespace caDiy3D
         public virtual void SetCutAngle(int side, CutType type, float angle)
         {
             angle = Math.Max(-89f, Math.Min(89f, angle));
-            cda[CutIndex(side, type)] = type == CutType.eCutMinusXZ ? -angle : angle;
+            m_CutAngles[CutIndex(side, type)] = type == CutType.eCutMinusXZ ? -angle : angle;
             makeShape();
         }
 
         public float GetRoundSize(int position)
         {
-            return ccy[position];
+            return m_RoundSizes[position];
         }
 
         public int GetRoundMode(int position)
         {
-            return ccz[position];
+            return m_RoundModes[position];
         }
 
         /// <summary>
@@ -232,24 +232,24 @@ namespace caDiy3D
         public virtual void SetRoundSize(int position, float size)
         {
             int pair = position ^ 1;
-            if (size < 0 || size + ccy[pair] > cdg.X || size > cdg.Z / 2f)
+            if (size < 0 || size + m_RoundSizes[pair] > m_Size.X || size > m_Size.Z / 2f)
             {
                 return;
             }
-            ccy[position] = size;
-            SetRound(cdg);
+            m_RoundSizes[position] = size;
+            SetRound(m_Size);
         }
 
         public virtual void SetRoundMode(int position, int type)
         {
-            ccz[position] = type;
-            SetRound(cdg);
+            m_RoundModes[position] = type;
+            SetRound(m_Size);
         }
 
         public virtual void SetRound(Vector3 Size)
         {
             // メッシュを外から受け取る部材 (ブーリアン・インポート・歯車など) のメッシュは変えない
-            if (HasOwnShape) SetSquareVertex(Size, ref cbz);
+            if (HasOwnShape) SetSquareVertex(Size, ref m_Vertices);
             makeShape();
         }
 
@@ -263,19 +263,19 @@ namespace caDiy3D
 
         public virtual void SetLengthExec(float length, int mode)
         {
-            Vector3 shift = LengthChange(ref cdg, length, mode);
-            cds += Vector3.Transform(shift, cdq);
+            Vector3 shift = LengthChange(ref m_Size, length, mode);
+            m_Location += Vector3.Transform(shift, m_Quaternion);
             makeShape();
         }
 
         /// <summary>
-        /// 寸法変更のプレビュー: 仮サイズ cdw と位置のずれ cdv だけを変え、実サイズと位置は変えない。
+        /// 寸法変更のプレビュー: 仮サイズ m_VirtualSize と位置のずれ m_VirtualShift だけを変え、実サイズと位置は変えない。
         /// </summary>
         public virtual void SetVirtualLengthExec(float length, int mode)
         {
-            cdw = cdg;
-            cdv = Vector3.Transform(LengthChange(ref cdw, length, mode), cdq);
-            ccx.Set(cds + cdv, cdq, cdw, true);
+            m_VirtualSize = m_Size;
+            m_VirtualShift = Vector3.Transform(LengthChange(ref m_VirtualSize, length, mode), m_Quaternion);
+            m_OBB.Set(m_Location + m_VirtualShift, m_Quaternion, m_VirtualSize, true);
         }
 
         Vector3 LengthChange(ref Vector3 size, float length, int mode)
@@ -311,7 +311,7 @@ namespace caDiy3D
         /// </summary>
         public virtual void ResetShapeExec()
         {
-            cdv = Vector3.Zero;
+            m_VirtualShift = Vector3.Zero;
             makeShape();
         }
 
@@ -320,7 +320,7 @@ namespace caDiy3D
         /// </summary>
         public void LocationMove(Vector3 move)
         {
-            Location = cds + move;
+            Location = m_Location + move;
         }
         #endregion
 
@@ -330,17 +330,17 @@ namespace caDiy3D
         /// </summary>
         public virtual void SetWeightPrice()
         {
-            ccs = GetVolume() * 1000000f * cdi;
+            m_Weight = GetVolume() * 1000000f * m_SpecificGravity;
             float ratio;
-            if (cdd == ModelType.eModelTypePineBoard || cdd == ModelType.eModelTypePlyWood)
+            if (m_ModelType == ModelType.eModelTypePineBoard || m_ModelType == ModelType.eModelTypePlyWood)
             {
-                ratio = cdh.X * cdh.Z > 0 ? cdg.X * cdg.Z / (cdh.X * cdh.Z) : 1f;
+                ratio = m_StandardSize.X * m_StandardSize.Z > 0 ? m_Size.X * m_Size.Z / (m_StandardSize.X * m_StandardSize.Z) : 1f;
             }
             else
             {
-                ratio = cdh.Z > 0 ? cdg.Z / cdh.Z : 1f;
+                ratio = m_StandardSize.Z > 0 ? m_Size.Z / m_StandardSize.Z : 1f;
             }
-            cct = (int)(UnitPrice * ratio / 10) * 10;
+            m_Price = (int)(UnitPrice * ratio / 10) * 10;
         }
 
         /// <summary>
@@ -349,11 +349,11 @@ namespace caDiy3D
         public float GetVolume()
         {
             double v = 0;
-            foreach (FaceInfo f in ccm)
+            foreach (FaceInfo f in m_Faces)
             {
                 for (int i = 1; i + 1 < f.nVertex; i++)
                 {
-                    Vector3 a = cbz[f.indices[0]], b = cbz[f.indices[i]], c = cbz[f.indices[i + 1]];
+                    Vector3 a = m_Vertices[f.indices[0]], b = m_Vertices[f.indices[i]], c = m_Vertices[f.indices[i + 1]];
                     v += Vector3.Dot(a, Vector3.Cross(b, c));
                 }
             }
@@ -368,24 +368,24 @@ namespace caDiy3D
             if (isUpdateNeed)
             {
                 float area = 0;
-                foreach (FaceInfo f in ccm)
+                foreach (FaceInfo f in m_Faces)
                 {
                     for (int i = 1; i + 1 < f.nVertex; i++)
                     {
-                        area += Vector3.Cross(cbz[f.indices[i]] - cbz[f.indices[0]], cbz[f.indices[i + 1]] - cbz[f.indices[0]]).Length / 2f;
+                        area += Vector3.Cross(m_Vertices[f.indices[i]] - m_Vertices[f.indices[0]], m_Vertices[f.indices[i + 1]] - m_Vertices[f.indices[0]]).Length / 2f;
                     }
                 }
                 SurfaceArea = area;
             }
-            Matrix4 rot = Matrix4.CreateFromQuaternion(cdq);
+            Matrix4 rot = Matrix4.CreateFromQuaternion(m_Quaternion);
             Vector3 min = new Vector3(float.MaxValue), max = new Vector3(float.MinValue);
-            foreach (Vector3 v in cbz)
+            foreach (Vector3 v in m_Vertices)
             {
                 Vector3 w = Vector3.TransformPosition(v, rot);
                 min = Vector3.ComponentMin(min, w);
                 max = Vector3.ComponentMax(max, w);
             }
-            if (cbz.Length == 0)
+            if (m_Vertices.Length == 0)
             {
                 min = max = Vector3.Zero;
             }
@@ -402,41 +402,41 @@ namespace caDiy3D
         /// </summary>
         public void SetOBB()
         {
-            ccx.Set(cds, cdq, cdg, true);
+            m_OBB.Set(m_Location, m_Quaternion, m_Size, true);
         }
         #endregion
 
         #region ワールド座標
         public Vector3 WorldVertex(int index)
         {
-            return Vector3.Transform(cbz[index], cdq) + cds;
+            return Vector3.Transform(m_Vertices[index], m_Quaternion) + m_Location;
         }
 
         /// <summary>
-        /// ワールド頂点を cdk に作る
+        /// ワールド頂点を m_WorldVertices に作る
         /// </summary>
         public void SetWorldVertex()
         {
-            cdk = new Vector3[cbz.Length];
-            for (int i = 0; i < cbz.Length; i++)
+            m_WorldVertices = new Vector3[m_Vertices.Length];
+            for (int i = 0; i < m_Vertices.Length; i++)
             {
-                cdk[i] = WorldVertex(i);
+                m_WorldVertices[i] = WorldVertex(i);
             }
         }
 
         public Vector3 GetWorldVertexMin(object unused = null)
         {
-            return cds + AABB_Min;
+            return m_Location + AABB_Min;
         }
 
         public Vector3 GetWorldVertexMax(object unused = null)
         {
-            return cds + AABB_Max;
+            return m_Location + AABB_Max;
         }
 
         public FaceInfo GetFace(int index)
         {
-            return ccm[index];
+            return m_Faces[index];
         }
 
         /// <summary>
@@ -444,7 +444,7 @@ namespace caDiy3D
         /// </summary>
         public Polygon3 GetWorldFacePolygon(int face, int no)
         {
-            FaceInfo f = ccm[face];
+            FaceInfo f = m_Faces[face];
             Polygon3 p = new Polygon3();
             p.vertex[0] = WorldVertex(f.indices[0]);
             p.vertex[1] = WorldVertex(f.indices[no + 1]);
@@ -458,7 +458,7 @@ namespace caDiy3D
         public virtual Vector3 GetWorldSizeChangeVertex(int mode, int no, int roop, out bool result)
         {
             result = true;
-            Vector3 h = cdg / 2f;
+            Vector3 h = m_Size / 2f;
             Vector3 sp = new Vector3((no % 4 == 0 || no % 4 == 3) ? -h.X : h.X, (no % 4) < 2 ? -h.Y : h.Y, 0);
             if (mode <= 2)
             {
@@ -468,7 +468,7 @@ namespace caDiy3D
             {
                 sp.Z = mode == 3 ? h.Z : -h.Z;
             }
-            return Vector3.Transform(sp, cdq) + cds;
+            return Vector3.Transform(sp, m_Quaternion) + m_Location;
         }
         #endregion
 

@@ -38,19 +38,19 @@ namespace caDiy3D
         #endregion
 
         #region 基底の名前
-        private Vector3 kptLocation { get { return cds; } set { cds = value; } }
-        private Quaternion rotationXYZ { get { return cdq; } }
-        private ref Vector3[] kptTopVertex => ref cbz;
+        private Vector3 kptLocation { get { return m_Location; } set { m_Location = value; } }
+        private Quaternion rotationXYZ { get { return m_Quaternion; } }
+        private ref Vector3[] kptTopVertex => ref m_Vertices;
         /// <summary>寸法変更のプレビューのサイズ (長さ 0: プレビューなし)</summary>
-        private ref Vector3 TypeData => ref cdw;
-        private Vector3 DragOffset { get { return cdv; } set { cdv = value; } }
+        private ref Vector3 TypeData => ref m_VirtualSize;
+        private Vector3 DragOffset { get { return m_VirtualShift; } set { m_VirtualShift = value; } }
         private bool bIsSelected { get { return Selected; } }
         private bool bMouseIsHover { get { return Hot; } }
         private int uiAddr { get { return UniqueID; } }
-        private int uiSolidList { get { return ccw; } set { ccw = value; } }
-        private int uiEdgeList { get { return ccu; } set { ccu = value; } }
-        private int uiOutLineList { get { return ccu; } }
-        private int uiShadowList { get { return ccv; } set { ccv = value; } }
+        private int uiSolidList { get { return m_FaceList; } set { m_FaceList = value; } }
+        private int uiEdgeList { get { return m_EdgeList; } set { m_EdgeList = value; } }
+        private int uiOutLineList { get { return m_EdgeList; } }
+        private int uiShadowList { get { return m_ShadowList; } set { m_ShadowList = value; } }
         private Color4 kcScrewFont_Color { get { return LineColor; } set { LineColor = value; } }
         private GlTextRenderer cdTextCache { get { m_TextCache.DeviceContext = HDC; return m_TextCache; } }
         #endregion
@@ -67,8 +67,8 @@ namespace caDiy3D
 
         public ScrewObject()
         {
-            cdd = ModelType.eModelTypeScrew;
-            cdg = cdh = new Vector3(0.04f, 0.001f, 0.04f);
+            m_ModelType = ModelType.eModelTypeScrew;
+            m_Size = m_StandardSize = new Vector3(0.04f, 0.001f, 0.04f);
             makeShape();
         }
 
@@ -87,9 +87,9 @@ namespace caDiy3D
         /// </summary>
         public override void makeShape()
         {
-            SetScrewVertex(cdg, ref cbz, true);
+            SetScrewVertex(m_Size, ref m_Vertices, true);
             SetSurfaceArea_AABB(true, false);
-            SelectHelper.Set(cds, cdq, cdg + new Vector3(0.1f, 0.1f, 0.1f), false);
+            SelectHelper.Set(m_Location, m_Quaternion, m_Size + new Vector3(0.1f, 0.1f, 0.1f), false);
             ResetText();
         }
 
@@ -100,12 +100,12 @@ namespace caDiy3D
         {
             SetSquareVertex(size, ref vertex);
             List<Vector3> v = vertex.ToList();
-            ccm = new[] { new[] { 3, 2, 1, 0 }, new[] { 4, 5, 6, 7 }, new[] { 0, 1, 5, 4 }, new[] { 3, 7, 6, 2 }, new[] { 1, 2, 6, 5 }, new[] { 0, 4, 7, 3 } }
+            m_Faces = new[] { new[] { 3, 2, 1, 0 }, new[] { 4, 5, 6, 7 }, new[] { 0, 1, 5, 4 }, new[] { 3, 7, 6, 2 }, new[] { 1, 2, 6, 5 }, new[] { 0, 4, 7, 3 } }
                 .Select(f => MakeFace(v, f, true)).ToList();
             if (bMakeList)
             {
-                cdx(ModelDrawMode.eDrawFaceOnly, ref vertex, ccm);
-                cdx(true, ref vertex, ccm);
+                BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref vertex, m_Faces);
+                BuildLineList(true, ref vertex, m_Faces);
             }
         }
 
@@ -114,9 +114,9 @@ namespace caDiy3D
         /// </summary>
         public void PlaceOn(SceneObject part)
         {
-            cdq = part.Quaternion;
-            cdg = new Vector3(part.Size.X, cdg.Y, Math.Min(part.Size.X, part.Size.Z));
-            cds = part.Location + Vector3.Transform(new Vector3(0f, (part.Size.Y + cdg.Y) / 2f, 0f), part.Quaternion);
+            m_Quaternion = part.Quaternion;
+            m_Size = new Vector3(part.Size.X, m_Size.Y, Math.Min(part.Size.X, part.Size.Z));
+            m_Location = part.Location + Vector3.Transform(new Vector3(0f, (part.Size.Y + m_Size.Y) / 2f, 0f), part.Quaternion);
             makeShape();
         }
 
@@ -163,9 +163,9 @@ namespace caDiy3D
         public override void Draw(ModelDrawMode DrawMode, ModelDrawOperation eDrawOperation, ViewCamera camera, bool OmitMode, Color4 LayerColor = new Color4())
         {
             // 複製 (コピー・元に戻す) は表示リストを持たないので、箱も距離の文字も作り直す
-            if (ccw <= 0 && HasGLContext)
+            if (m_FaceList <= 0 && HasGLContext)
             {
-                SetScrewVertex(TypeData.Length == 0f ? cdg : TypeData, ref cbz, true);
+                SetScrewVertex(TypeData.Length == 0f ? m_Size : TypeData, ref m_Vertices, true);
                 ResetText();
             }
             ScrewAccessors.Draw(this, DrawMode, eDrawOperation, camera, OmitMode, LayerColor);
@@ -208,7 +208,7 @@ namespace caDiy3D
             return Math.Max(length / 6f, 0.01f);
         }
 
-        Vector3 LabelSize { get { return TypeData.Length == 0f ? cdg : TypeData; } }
+        Vector3 LabelSize { get { return TypeData.Length == 0f ? m_Size : TypeData; } }
 
         void DrawScrewLayout1(ViewCamera cam)
         {

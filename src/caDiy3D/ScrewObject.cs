@@ -119,12 +119,12 @@ namespace caDiy3D
 					case 0:
 					case 1:
 						oldWidth = screw.Size.X;
-						screw.cdg.X = widthBox;
+						screw.m_Size.X = widthBox;
 						break;
 					case 2:
 					case 3:
 						oldWidth = screw.Size.Z;
-						screw.cdg.Z = widthBox;
+						screw.m_Size.Z = widthBox;
 						break;
 				}
 

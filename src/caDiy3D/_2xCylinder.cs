@@ -12,11 +12,11 @@ namespace caDiy3D
 		{
 			get
 			{
-				return base.cdg;
+				return base.m_Size;
 			}
 			set
 			{
-				base.cdg = value;
+				base.m_Size = value;
 				this.RebuildShape();
 			}
 		}
@@ -27,14 +27,14 @@ namespace caDiy3D
 		{
 			get
 			{
-				return base.cdg.X.ToString() + global::App.Strings.StringTable.я() + base.cdg.Y.ToString() + global::App.Strings.StringTable.я() + base.cdg.Z.ToString();
+				return base.m_Size.X.ToString() + global::App.Strings.StringTable.я() + base.m_Size.Y.ToString() + global::App.Strings.StringTable.я() + base.m_Size.Z.ToString();
 			}
 			set
 			{
 				var sel = value.Split(new string[] { global::App.Strings.StringTable.я() }, System.StringSplitOptions.None);
-				base.cdg.X = float.Parse(sel[0]);
-				base.cdg.Y = float.Parse(sel[1]);
-				base.cdg.Z = float.Parse(sel[2]);
+				base.m_Size.X = float.Parse(sel[0]);
+				base.m_Size.Y = float.Parse(sel[1]);
+				base.m_Size.Z = float.Parse(sel[2]);
 				this.RebuildShape();
 			}
 		}
@@ -59,10 +59,10 @@ namespace caDiy3D
 			get
 			{
 				string buff = "";
-				for (int i = 0; i < base.ccy.Length; i++)
+				for (int i = 0; i < base.m_RoundSizes.Length; i++)
 				{
-					buff += base.ccy[i].ToString();
-					if (i < base.ccy.Length - 1)
+					buff += base.m_RoundSizes[i].ToString();
+					if (i < base.m_RoundSizes.Length - 1)
 					{
 						buff += global::App.Strings.StringTable.я();
 					}
@@ -76,7 +76,7 @@ namespace caDiy3D
 				{
 					// Extra values beyond the array length throw; fewer values leave the remaining
 					// entries unchanged.
-					base.ccy[i] = float.Parse(sel[i]);
+					base.m_RoundSizes[i] = float.Parse(sel[i]);
 				}
 				this.RebuildShape();
 			}
@@ -88,17 +88,17 @@ namespace caDiy3D
 		{
 			get
 			{
-				return base.ccz[0].ToString() + global::App.Strings.StringTable.я()
-					+ base.ccz[1].ToString() + global::App.Strings.StringTable.я()
-					+ base.ccz[2].ToString() + global::App.Strings.StringTable.я()
-					+ base.ccz[3].ToString();
+				return base.m_RoundModes[0].ToString() + global::App.Strings.StringTable.я()
+					+ base.m_RoundModes[1].ToString() + global::App.Strings.StringTable.я()
+					+ base.m_RoundModes[2].ToString() + global::App.Strings.StringTable.я()
+					+ base.m_RoundModes[3].ToString();
 			}
 			set
 			{
 				var sel = value.Split(new string[] { global::App.Strings.StringTable.я() }, System.StringSplitOptions.None);
 				for (int i = 0; i < sel.Length; i++)
 				{
-					base.ccz[i] = int.Parse(sel[i]);
+					base.m_RoundModes[i] = int.Parse(sel[i]);
 				}
 				this.RebuildShape();
 			}
@@ -106,7 +106,7 @@ namespace caDiy3D
 
 		public _2xCylinder()
 		{
-			base.cdd = caDiy3D.ModelType.eModelTypeCylinder;
+			base.m_ModelType = caDiy3D.ModelType.eModelTypeCylinder;
 			this.RebuildShape();
 		}
 
@@ -118,10 +118,10 @@ namespace caDiy3D
 		{
 			for (int i = 0; i < 4; i++)
 			{
-				base.ccy[i] = model.RoundSizes[i];
-				base.ccz[i] = model.RoundModes[i];
+				base.m_RoundSizes[i] = model.RoundSizes[i];
+				base.m_RoundModes[i] = model.RoundModes[i];
 			}
-			this.SetRound(base.cdg);
+			this.SetRound(base.m_Size);
 		}
 
 		// カット角度を設定(プロパティ)
@@ -132,7 +132,7 @@ namespace caDiy3D
 		public override void SetRoundSize(int position, float size)
 		{
 			// Rounding larger than the radius is ignored silently.
-			if (base.cdg.X / 2f < size)
+			if (base.m_Size.X / 2f < size)
 			{
 				return;
 			}
@@ -141,26 +141,26 @@ namespace caDiy3D
 			// pair always stay equal.
 			if (position < 2)
 			{
-				base.ccy[0] = size;
-				base.ccy[1] = size;
+				base.m_RoundSizes[0] = size;
+				base.m_RoundSizes[1] = size;
 			}
 			else
 			{
-				base.ccy[2] = size;
-				base.ccy[3] = size;
+				base.m_RoundSizes[2] = size;
+				base.m_RoundSizes[3] = size;
 			}
-			this.SetRound(base.cdg);
+			this.SetRound(base.m_Size);
 		}
 
 		public override void SetRoundMode(int position, int type)
 		{
-			base.ccz[position] = type;
-			this.SetRound(base.cdg);
+			base.m_RoundModes[position] = type;
+			this.SetRound(base.m_Size);
 		}
 
 		public override void SetRound(OpenTK.Vector3 Size)
 		{
-			SetSquareVertex(Size, ref this.cbz);
+			SetSquareVertex(Size, ref this.m_Vertices);
 			this.CreateMesh(Size, true);
 		}
 
@@ -168,7 +168,7 @@ namespace caDiy3D
 		{
 			var vertexList = new System.Collections.Generic.List<OpenTK.Vector3>();
 			var faceList = new System.Collections.Generic.List<FaceInfo>();
-			this.cdx(size, ref vertexList, ref faceList);
+			this.BuildShape(size, ref vertexList, ref faceList);
 			OpenTK.Vector3[] vertices = new OpenTK.Vector3[vertexList.Count];
 			for (int i = 0; i < vertexList.Count; i++)
 			{
@@ -178,24 +178,24 @@ namespace caDiy3D
 			// leak a GL list.
 			if (rebuildLists)
 			{
-				if (ccw > 0)
+				if (m_FaceList > 0)
 				{
-					OpenTK.Graphics.OpenGL.GL.DeleteLists(ccw, 1);
-					ccw = -1;
+					OpenTK.Graphics.OpenGL.GL.DeleteLists(m_FaceList, 1);
+					m_FaceList = -1;
 				}
-				if (ccu > 0)
+				if (m_EdgeList > 0)
 				{
-					OpenTK.Graphics.OpenGL.GL.DeleteLists(ccu, 1);
-					ccu = -1;
+					OpenTK.Graphics.OpenGL.GL.DeleteLists(m_EdgeList, 1);
+					m_EdgeList = -1;
 				}
-				if (ccv > 0)
+				if (m_ShadowList > 0)
 				{
-					OpenTK.Graphics.OpenGL.GL.DeleteLists(ccv, 1);
-					ccv = -1;
+					OpenTK.Graphics.OpenGL.GL.DeleteLists(m_ShadowList, 1);
+					m_ShadowList = -1;
 				}
-				this.cdx(caDiy3D.ModelDrawMode.eDrawFaceOnly, ref vertices, faceList);
-				this.cdx(true, ref vertices, faceList);
-				this.cdx(false, ref vertices, faceList);
+				this.BuildFaceList(caDiy3D.ModelDrawMode.eDrawFaceOnly, ref vertices, faceList);
+				this.BuildLineList(true, ref vertices, faceList);
+				this.BuildLineList(false, ref vertices, faceList);
 			}
 		}
 
@@ -212,45 +212,45 @@ namespace caDiy3D
 			{
 				case 0:
 				case 1:
-					selected_value = this.cdg.X;
+					selected_value = this.m_Size.X;
 					// Length along the diameter may not drop below twice either end's rounding
 					// plus dx, so the rounded corners keep a gap of at least dx.
-					if (length < ccy[0] * 2 + dx)
+					if (length < m_RoundSizes[0] * 2 + dx)
 					{
-						length = ccy[0] * 2 + dx;
+						length = m_RoundSizes[0] * 2 + dx;
 					}
-					if (length < ccy[2] * 2 + dx)
+					if (length < m_RoundSizes[2] * 2 + dx)
 					{
-						length = ccy[2] * 2 + dx;
+						length = m_RoundSizes[2] * 2 + dx;
 					}
-					cdg.X = length;
+					m_Size.X = length;
 					// Diameter change keeps the section round by copying X into Y.
-					cdg.Y = cdg.X;
+					m_Size.Y = m_Size.X;
 					break;
 				case 2:
 				case 3:
-					selected_value = this.cdg.Z;
+					selected_value = this.m_Size.Z;
 					// Length along Z must exceed the sum of both ends' rounding plus dx, so the
 					// rounding at the two ends never meets or overlaps.
-					if (length < ccy[0] + ccy[2] + dx)
+					if (length < m_RoundSizes[0] + m_RoundSizes[2] + dx)
 					{
-						length = ccy[0] + ccy[2] + dx;
+						length = m_RoundSizes[0] + m_RoundSizes[2] + dx;
 					}
-					cdg.Z = length;
+					m_Size.Z = length;
 					break;
 				case 4:
 				case 5:
-					selected_value = this.cdg.Y;
-					if (length < ccy[0] * 2 + dx)
+					selected_value = this.m_Size.Y;
+					if (length < m_RoundSizes[0] * 2 + dx)
 					{
-						length = ccy[0] * 2 + dx;
+						length = m_RoundSizes[0] * 2 + dx;
 					}
-					if (length < ccy[2] * 2 + dx)
+					if (length < m_RoundSizes[2] * 2 + dx)
 					{
-						length = ccy[2] * 2 + dx;
+						length = m_RoundSizes[2] * 2 + dx;
 					}
-					this.cdg.Y = length;
-					this.cdg.X = this.cdg.Y;
+					this.m_Size.Y = length;
+					this.m_Size.X = this.m_Size.Y;
 					break;
 			}
 			switch (mode)
@@ -282,21 +282,21 @@ namespace caDiy3D
 			}
 			// The shift is worked out in local axes and rotated into world space before it moves
 			// the location.
-			var rotM = OpenTK.Matrix4.CreateFromQuaternion(this.cdq);
+			var rotM = OpenTK.Matrix4.CreateFromQuaternion(this.m_Quaternion);
 			var v2 = OpenTK.Vector3.TransformPosition(v, rotM);
-			this.cds += v2;
-			this.UpdateShape(this.cdg, ref this.cbz, ref this.ccm, true);
+			this.m_Location += v2;
+			this.UpdateShape(this.m_Size, ref this.m_Vertices, ref this.m_Faces, true);
 			this.SetWeightPrice();
-			ccx.Set(base.cds, base.cdq, base.cdg, true);
+			m_OBB.Set(base.m_Location, base.m_Quaternion, base.m_Size, true);
 		}
 
 		public override void SetVirtualLengthExec(float length, int mode)
 		{
 			float selected_value = 0;
 			OpenTK.Vector3 v = new OpenTK.Vector3(0, 0, 0);
-			// Preview works on the copy in cdw and stores its shift in cdv, leaving the real size
+			// Preview works on the copy in m_VirtualSize and stores its shift in m_VirtualShift, leaving the real size
 			// and location unchanged.
-			this.cdw = this.cdg;
+			this.m_VirtualSize = this.m_Size;
 			if (length < 0)
 			{
 				length = 0.001f;
@@ -305,20 +305,20 @@ namespace caDiy3D
 			{
 				case 0:
 				case 1:
-					selected_value = this.cdg.X;
-					this.cdw.X = length;
-					this.cdw.Y = length;
+					selected_value = this.m_Size.X;
+					this.m_VirtualSize.X = length;
+					this.m_VirtualSize.Y = length;
 					break;
 				case 2:
 				case 3:
-					selected_value = this.cdg.Z;
-					this.cdw.Z = length;
+					selected_value = this.m_Size.Z;
+					this.m_VirtualSize.Z = length;
 					break;
 				case 4:
 				case 5:
-					selected_value = this.cdg.Y;
-					this.cdw.Y = length;
-					this.cdw.X = length;
+					selected_value = this.m_Size.Y;
+					this.m_VirtualSize.Y = length;
+					this.m_VirtualSize.X = length;
 					break;
 			}
 			switch (mode)
@@ -336,13 +336,13 @@ namespace caDiy3D
 					v = new OpenTK.Vector3(0, (selected_value - length) / 2, 0);
 					break;
 			}
-			var rotM = OpenTK.Matrix4.CreateFromQuaternion(this.cdq);
-			this.cdv = OpenTK.Vector3.TransformPosition(v, rotM);
+			var rotM = OpenTK.Matrix4.CreateFromQuaternion(this.m_Quaternion);
+			this.m_VirtualShift = OpenTK.Vector3.TransformPosition(v, rotM);
 			OpenTK.Vector3[] vertices = null;
 			var faces = new System.Collections.Generic.List<FaceInfo>();
-			this.UpdateShape(this.cdw, ref vertices, ref faces, true);
+			this.UpdateShape(this.m_VirtualSize, ref vertices, ref faces, true);
 			this.SetWeightPrice();
-			ccx.Set(base.Location, base.cdq, this.cdw, true);
+			m_OBB.Set(base.Location, base.m_Quaternion, this.m_VirtualSize, true);
 		}
 
 		private void UpdateShape(OpenTK.Vector3 size, ref OpenTK.Vector3[] vertices, ref System.Collections.Generic.List<FaceInfo> faces, bool rebuildLists)
@@ -354,10 +354,10 @@ namespace caDiy3D
 
 		private void RebuildShape()
 		{
-			this.UpdateShape(cdg, ref this.cbz, ref this.ccm, true);
-			this.cdx(ModelDrawMode.eDrawFaceOnly, ref this.cbz, this.ccm);
-			this.cdx(true, ref this.cbz, this.ccm);
-			this.cdx(false, ref this.cbz, this.ccm);
+			this.UpdateShape(m_Size, ref this.m_Vertices, ref this.m_Faces, true);
+			this.BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref this.m_Vertices, this.m_Faces);
+			this.BuildLineList(true, ref this.m_Vertices, this.m_Faces);
+			this.BuildLineList(false, ref this.m_Vertices, this.m_Faces);
 			this.SetWeightPrice();
 		}
 
@@ -365,7 +365,7 @@ namespace caDiy3D
 		public override void ResetShapeExec()
 		{
 			this.RebuildShape();
-			ccx.Set(cds, cdq, base.cdg, true);
+			m_OBB.Set(m_Location, m_Quaternion, base.m_Size, true);
 		}
 
 		// 重量・金額の設定
@@ -373,17 +373,17 @@ namespace caDiy3D
 		{
 			// Radius taken from the diameter and multiplied by 100 before squaring; Z is also
 			// multiplied by 100, so a diameter of 2 and length 3 give 100 * 100 * pi * 300.
-			float v = base.cdg.X / 2f * 100f;
+			float v = base.m_Size.X / 2f * 100f;
 			float v2 = v * v;
-			float charcoalVol = v2 * 3.1415927f * base.cdg.Z * 100f;	// 体積
+			float charcoalVol = v2 * 3.1415927f * base.m_Size.Z * 100f;	// 体積
 
-			var volume = charcoalVol * base.cdi;		// 重量を計算
-			base.ccs = volume;
-			// Price scales the unit price by length over the reference length in cdh.Z; a bar
+			var volume = charcoalVol * base.m_SpecificGravity;		// 重量を計算
+			base.m_Weight = volume;
+			// Price scales the unit price by length over the reference length in m_StandardSize.Z; a bar
 			// twice the reference length costs twice UnitPrice.
-			base.cct = UnitPrice * (float)(cdg.Z / cdh.Z);
+			base.m_Price = UnitPrice * (float)(m_Size.Z / m_StandardSize.Z);
 			// Truncates toward zero to a multiple of 10, so 1234.7 becomes 1230.
-			base.cct = (int)(cct / 10) * 10;	// 端数切捨て
+			base.m_Price = (int)(m_Price / 10) * 10;	// 端数切捨て
 		}
 
 		public override OpenTK.Vector3 GetWorldSizeChangeVertex(int mode, int no, int roop, out bool result)
@@ -391,8 +391,8 @@ namespace caDiy3D
 			result = true;
 			// 指定寸法移動時の移動ベクトル
 			OpenTK.Vector3 sp = new OpenTK.Vector3();
-			OpenTK.Matrix4 rotM = OpenTK.Matrix4.CreateFromQuaternion(this.cdq);
-			float x = this.cdg.X / 2f;
+			OpenTK.Matrix4 rotM = OpenTK.Matrix4.CreateFromQuaternion(this.m_Quaternion);
+			float x = this.m_Size.X / 2f;
 			// Modes 0 to 2 take eight handles, 0 to 3 on the -Z end and 4 to 7 on the +Z end,
 			// placed at +X, +Y, -X, -Y on the rim; modes 3 and 4 take four rim handles on a single
 			// end.
@@ -400,11 +400,11 @@ namespace caDiy3D
 			{
 				if (no < 4)
 				{
-					sp.Z = -(float)this.cdg.Z / 2f;
+					sp.Z = -(float)this.m_Size.Z / 2f;
 				}
 				else
 				{
-					sp.Z = (float)this.cdg.Z / 2f;
+					sp.Z = (float)this.m_Size.Z / 2f;
 				}
 				switch (no)
 				{
@@ -438,11 +438,11 @@ namespace caDiy3D
 			{
 				if (mode == 3)
 				{
-					sp.Z = (float)this.cdg.Z / 2f;
+					sp.Z = (float)this.m_Size.Z / 2f;
 				}
 				else
 				{
-					sp.Z = -(float)this.cdg.Z / 2f;
+					sp.Z = -(float)this.m_Size.Z / 2f;
 				}
 				switch (no)
 				{
@@ -462,7 +462,7 @@ namespace caDiy3D
 			}
 			sp = OpenTK.Vector3.TransformPosition(sp, rotM);
 			// The handle is rotated into world space, then offset by the location.
-			sp = sp + this.cds;
+			sp = sp + this.m_Location;
 			return sp;
 		}
 	}

@@ -43,22 +43,22 @@ namespace caDiy3D
         protected float shininess = 32f;
         protected float diffuse { get { return Specular; } }
         protected Color4 color { get { return Diffuse; } }
-        protected Quaternion rotationQuaternion { get { return cdq; } }
+        protected Quaternion rotationQuaternion { get { return m_Quaternion; } }
         protected int indexInArray { get { return UniqueID; } }
         protected bool IsSelected { get { return Selected; } }
         /// <summary>配置中 (マウスの下) の強調</summary>
         protected bool IsLocationForGrid { get { return Hot; } }
         /// <summary>メッシュが作れなかった (寸法に対して網目が大きすぎる等)</summary>
         protected bool IsVertexError { get { return MeshFaceInfo == null || MeshFaceInfo.Count == 0; } }
-        protected ref Vector3[] vertex => ref cbz;
-        protected List<FaceInfo> faceinfo { get { return ccm; } }
-        protected int displayListId { get { return ccw; } set { ccw = value; } }
+        protected ref Vector3[] vertex => ref m_Vertices;
+        protected List<FaceInfo> faceinfo { get { return m_Faces; } }
+        protected int displayListId { get { return m_FaceList; } set { m_FaceList = value; } }
         protected float CurrentSurfaceArea { set { SurfaceArea = value; } }
         #endregion
 
         public _2xDiyMaterial()
         {
-            cdd = ModelType.eModelTypeDiyMaterial;
+            m_ModelType = ModelType.eModelTypeDiyMaterial;
         }
 
         public _2xDiyMaterial(DiyMaterialInfo info) : this(null, info)
@@ -76,7 +76,7 @@ namespace caDiy3D
                 MakerName = diy.MakerName;
                 MakerURL = diy.MakerURL;
             }
-            cdd = ModelType.eModelTypeDiyMaterial;
+            m_ModelType = ModelType.eModelTypeDiyMaterial;
             makeShape();
         }
 
@@ -85,10 +85,10 @@ namespace caDiy3D
         /// </summary>
         public _2xDiyMaterial(SceneObject model, DiyMaterialInfo info) : base(model)
         {
-            cdd = ModelType.eModelTypeDiyMaterial;
+            m_ModelType = ModelType.eModelTypeDiyMaterial;
             m_MaterialType = info.Type;
             m_MinimumThickness = info.Thickness;
-            cdg = cdh = info.Size;
+            m_Size = m_StandardSize = info.Size;
             Diffuse = info.Color;
             Specular = info.Speculer;
             StandardWeight = info.Weight;
@@ -105,8 +105,8 @@ namespace caDiy3D
         /// </summary>
         public override void makeShape()
         {
-            cbz = new Vector3[0];
-            ccm = new List<FaceInfo>();
+            m_Vertices = new Vector3[0];
+            m_Faces = new List<FaceInfo>();
             SetDiyMaterialVertex();
             SetWeightPrice();
             SetSurfaceArea_AABB(true, true);
@@ -119,7 +119,7 @@ namespace caDiy3D
         {
             List<Vector3> v = new List<Vector3>();
             List<FaceInfo> faces = new List<FaceInfo>();
-            float hz = cdg.Z / 2f;
+            float hz = m_Size.Z / 2f;
             foreach (Vector4 r in Section())
             {
                 int b = v.Count;
@@ -132,11 +132,11 @@ namespace caDiy3D
                     faces.Add(MakeFace(v, f.Select(i => i + b).ToArray(), true));
                 }
             }
-            cbz = v.ToArray();
-            ccm = faces;
-            cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
-            cdx(true, ref cbz, ccm);
-            cdx(false, ref cbz, ccm);
+            m_Vertices = v.ToArray();
+            m_Faces = faces;
+            BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref m_Vertices, m_Faces);
+            BuildLineList(true, ref m_Vertices, m_Faces);
+            BuildLineList(false, ref m_Vertices, m_Faces);
         }
 
         /// <summary>
@@ -144,9 +144,9 @@ namespace caDiy3D
         /// </summary>
         IEnumerable<Vector4> Section()
         {
-            float w = cdg.X / 2f, h = cdg.Y / 2f, e = m_MinimumThickness;
+            float w = m_Size.X / 2f, h = m_Size.Y / 2f, e = m_MinimumThickness;
             Vector4 bottom = new Vector4(-w, -h, w, -h + e), top = new Vector4(-w, h - e, w, h);
-            if (e <= 0 || e * 2 >= Math.Min(cdg.X, cdg.Y) || IsSheet)
+            if (e <= 0 || e * 2 >= Math.Min(m_Size.X, m_Size.Y) || IsSheet)
             {
                 return new[] { new Vector4(-w, -h, w, h) };
             }
@@ -175,9 +175,9 @@ namespace caDiy3D
         /// </summary>
         public override void SetWeightPrice()
         {
-            float ratio = IsSheet ? (cdh.X * cdh.Z > 0 ? cdg.X * cdg.Z / (cdh.X * cdh.Z) : 1f) : (cdh.Z > 0 ? cdg.Z / cdh.Z : 1f);
-            ccs = StandardWeight * ratio;
-            cct = (int)(UnitPrice * ratio / 10) * 10;
+            float ratio = IsSheet ? (m_StandardSize.X * m_StandardSize.Z > 0 ? m_Size.X * m_Size.Z / (m_StandardSize.X * m_StandardSize.Z) : 1f) : (m_StandardSize.Z > 0 ? m_Size.Z / m_StandardSize.Z : 1f);
+            m_Weight = StandardWeight * ratio;
+            m_Price = (int)(UnitPrice * ratio / 10) * 10;
         }
         #endregion
 
@@ -203,7 +203,7 @@ namespace caDiy3D
         /// </summary>
         protected void DrawObjectBound()
         {
-            DrawFace(true, ref cbz, ccm);
+            DrawFace(true, ref m_Vertices, m_Faces);
         }
         #endregion
     }

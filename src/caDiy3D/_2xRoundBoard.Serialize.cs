@@ -23,7 +23,7 @@ namespace caDiy3D
         /// </summary>
         string GetSizeText()
         {
-            return cdg.X.ToString() + StringTable.я() + cdg.Y.ToString() + StringTable.я() + cdg.Z.ToString();
+            return m_Size.X.ToString() + StringTable.я() + m_Size.Y.ToString() + StringTable.я() + m_Size.Z.ToString();
         }
 
         /// <summary>
@@ -33,15 +33,15 @@ namespace caDiy3D
         void SetSizeText(string la_str)
         {
             string[] strs = la_str.Split(new string[] { StringTable.я() }, StringSplitOptions.None);
-            cdg.X = float.Parse(strs[0]);
-            cdg.Y = float.Parse(strs[1]);
-            cdg.Z = float.Parse(strs[2]);
+            m_Size.X = float.Parse(strs[0]);
+            m_Size.Y = float.Parse(strs[1]);
+            m_Size.Z = float.Parse(strs[2]);
             SetSize();
         }
 
         string GetRoundModeText()
         {
-            return ccz[0].ToString() + StringTable.я() + ccz[1].ToString() + StringTable.я() + ccz[2].ToString() + StringTable.я() + ccz[3].ToString();
+            return m_RoundModes[0].ToString() + StringTable.я() + m_RoundModes[1].ToString() + StringTable.я() + m_RoundModes[2].ToString() + StringTable.я() + m_RoundModes[3].ToString();
         }
 
         /// <summary>
@@ -51,10 +51,10 @@ namespace caDiy3D
         {
             string val = "";
 
-            for (int i = 0; i < ccy.Length; i++)
+            for (int i = 0; i < m_RoundSizes.Length; i++)
             {
-                val = val + ccy[i].ToString();
-                if (i != ccy.Length - 1)
+                val = val + m_RoundSizes[i].ToString();
+                if (i != m_RoundSizes.Length - 1)
                 {
                     val = val + StringTable.я();
                 }
@@ -71,18 +71,18 @@ namespace caDiy3D
         OpenTK.Vector3 GetSizeChangeVertex(int mode, int vertex, int roop, out bool result)
         {
             OpenTK.Vector3 pos = new OpenTK.Vector3();
-            OpenTK.Matrix4 mtx  = OpenTK.Matrix4.CreateFromQuaternion(cdq);
+            OpenTK.Matrix4 mtx  = OpenTK.Matrix4.CreateFromQuaternion(m_Quaternion);
             result = true;
-            float fWidth = cdg.X / 2;
+            float fWidth = m_Size.X / 2;
             if (mode <= 2)
             {
                 if (vertex < 4)
                 {
-                    pos.Z = -cdg.Z / 2;
+                    pos.Z = -m_Size.Z / 2;
                 }
                 else
                 {
-                    pos.Z = cdg.Z / 2;
+                    pos.Z = m_Size.Z / 2;
                 }
                 switch (vertex)
                 {
@@ -101,11 +101,11 @@ namespace caDiy3D
             {
                 if (mode == 3)
                 {
-                    pos.Z = cdg.Z / 2;
+                    pos.Z = m_Size.Z / 2;
                 }
                 else
                 {
-                    pos.Z = -cdg.Z / 2;
+                    pos.Z = -m_Size.Z / 2;
                 }
 
                 switch (vertex)
@@ -118,7 +118,7 @@ namespace caDiy3D
             }
             // The local point is rotated by the orientation and then moved to the position.
             pos = OpenTK.Vector3.TransformPosition(pos, mtx);
-            pos = pos + cds;
+            pos = pos + m_Location;
             return pos;
         }
 
@@ -137,7 +137,7 @@ namespace caDiy3D
             float current = 0.0f;
             OpenTK.Vector3 move = new OpenTK.Vector3();
 
-            cdw = cdg;
+            m_VirtualSize = m_Size;
             if (length < 0)
             {
                 length = 0.001f;
@@ -148,20 +148,20 @@ namespace caDiy3D
                 // kept.
                 case 0:
                 case 1:
-                    current = cdg.X;
-                    cdw.X = length;
-                    cdw.Y = length;
+                    current = m_Size.X;
+                    m_VirtualSize.X = length;
+                    m_VirtualSize.Y = length;
                 break;
                 case 2:
                 case 3:
-                    current = cdg.Z;
-                    cdw.Z = length;
+                    current = m_Size.Z;
+                    m_VirtualSize.Z = length;
                 break;
                 case 4:
                 case 5:
-                    current = cdg.Y;
-                    cdw.Y = length;
-                    cdw.X = length;
+                    current = m_Size.Y;
+                    m_VirtualSize.Y = length;
+                    m_VirtualSize.X = length;
                 break;
             }
             switch (mode)
@@ -187,15 +187,15 @@ namespace caDiy3D
                     move = new OpenTK.Vector3(0, -((length - current) / 2), 0);
                     break;
             }
-            OpenTK.Matrix4 mtx = OpenTK.Matrix4.CreateFromQuaternion(cdq);
+            OpenTK.Matrix4 mtx = OpenTK.Matrix4.CreateFromQuaternion(m_Quaternion);
             OpenTK.Vector3 answer = OpenTK.Vector3.TransformPosition(move, mtx);
 
-            cdv = answer;
+            m_VirtualShift = answer;
             OpenTK.Vector3[] buffer = null;
             List<FaceInfo> fi = new List<FaceInfo>();
-            SetRoundBoard(cdw, ref buffer, ref fi, true);
+            SetRoundBoard(m_VirtualSize, ref buffer, ref fi, true);
             SetWeightPrice();
-            ccx.Set(Location, cdq, cdw, true);
+            m_OBB.Set(Location, m_Quaternion, m_VirtualSize, true);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace caDiy3D
         void ResetShape()
         {
             SetSize();
-            ccx.Set(cds, cdq, cdg, true);
+            m_OBB.Set(m_Location, m_Quaternion, m_Size, true);
 
         }
 
@@ -218,14 +218,14 @@ namespace caDiy3D
             string[] strs = la_str.Split(new string[] { StringTable.я() }, StringSplitOptions.None);
             for(int i = 0; i < strs.Length; i++)
             {
-                ccz[i] = int.Parse(strs[i]);
+                m_RoundModes[i] = int.Parse(strs[i]);
             }
             SetSize();
         }
 
         void ApplyRound(Vector3 la_desSize)
         {
-            SetSquareVertex(la_desSize, ref this.cbz);
+            SetSquareVertex(la_desSize, ref this.m_Vertices);
             SetRoundDrawMode(la_desSize, true);
         }
 
@@ -246,44 +246,44 @@ namespace caDiy3D
             {
                 case 0:
                 case 1:
-                    current = cdg.X;
+                    current = m_Size.X;
                     // The diameter must be bigger than twice each edge radius. For example, with
                     // radii of 5 and 3 the minimum is 10.001.
-                    if(length < ccy[0]*2f + min)
+                    if(length < m_RoundSizes[0]*2f + min)
                     {
-                        length = ccy[0] * 2f + min;
+                        length = m_RoundSizes[0] * 2f + min;
                     }
-                    if (length < ccy[2] * 2f + min)
+                    if (length < m_RoundSizes[2] * 2f + min)
                     {
-                        length = ccy[2] * 2f + min;
+                        length = m_RoundSizes[2] * 2f + min;
                     }
-                    cdg.X = length;
-                    cdg.Y = cdg.X;
+                    m_Size.X = length;
+                    m_Size.Y = m_Size.X;
                 break;
                 case 2:
                 case 3:
-                    current = cdg.Z;
+                    current = m_Size.Z;
                     // The thickness must be bigger than the two edge radii together, so the top
                     // and bottom rounds never overlap.
-                    if (length < ccy[0]  + ccy[2] + min)
+                    if (length < m_RoundSizes[0]  + m_RoundSizes[2] + min)
                     {
-                        length = ccy[0] + ccy[2] + min;
+                        length = m_RoundSizes[0] + m_RoundSizes[2] + min;
                     }
-                    cdg.Z = length;
+                    m_Size.Z = length;
                 break;
                 case 4:
                 case 5:
-                    current = cdg.Y;
-                    if (length < ccy[0] * 2f + min)
+                    current = m_Size.Y;
+                    if (length < m_RoundSizes[0] * 2f + min)
                     {
-                        length = ccy[0] * 2f + min;
+                        length = m_RoundSizes[0] * 2f + min;
                     }
-                    if (length < ccy[2] * 2f + min)
+                    if (length < m_RoundSizes[2] * 2f + min)
                     {
-                        length = ccy[2] * 2f + min;
+                        length = m_RoundSizes[2] * 2f + min;
                     }
-                    cdg.Y = length;
-                    cdg.X = cdg.Y;
+                    m_Size.Y = length;
+                    m_Size.X = m_Size.Y;
                 break;
             }
             switch (mode)
@@ -307,19 +307,19 @@ namespace caDiy3D
                     vec = new OpenTK.Vector3(0, -((length - current) / 2), 0);
                     break;
             }
-            OpenTK.Matrix4 mtx = OpenTK.Matrix4.CreateFromQuaternion(cdq);
+            OpenTK.Matrix4 mtx = OpenTK.Matrix4.CreateFromQuaternion(m_Quaternion);
             OpenTK.Vector3 answer = OpenTK.Vector3.TransformPosition(vec, mtx);
-            cds = cds + answer;
+            m_Location = m_Location + answer;
 
-            SetRoundBoard(cdg, ref cbz, ref ccm, true);
+            SetRoundBoard(m_Size, ref m_Vertices, ref m_Faces, true);
             SetWeightPrice();
-            ccx.Set(cds, cdq, cdg, true);
+            m_OBB.Set(m_Location, m_Quaternion, m_Size, true);
         }
 
         void ApplyRoundMode(int position, int type)
         {
-            ccz[position] = type;
-            SetRound(cdg);
+            m_RoundModes[position] = type;
+            SetRound(m_Size);
         }
 
         /// <summary>
@@ -328,23 +328,23 @@ namespace caDiy3D
         /// </summary>
         void ApplyRoundSize(int position, float size)
         {
-            if (cdg.X/2 < size)
+            if (m_Size.X/2 < size)
             {
                 return;
             }
             if(position < 2)
             {
-                ccy[0] = size;
-                ccy[1] = size;
+                m_RoundSizes[0] = size;
+                m_RoundSizes[1] = size;
             }
             else
             {
-                ccy[2] = size;
-                ccy[3] = size;
+                m_RoundSizes[2] = size;
+                m_RoundSizes[3] = size;
             }
-            ccy[position] = size;
+            m_RoundSizes[position] = size;
 
-            SetRound(cdg);
+            SetRound(m_Size);
 
         }
 
@@ -353,29 +353,29 @@ namespace caDiy3D
         void UpdateWeightPrice()
         {
             //断面積×長さ×比重
-            float radius = cdg.X / 2f;
+            float radius = m_Size.X / 2f;
             // Every dimension is multiplied by 100 before the volume is taken. For example, a
             // radius of 0.1 and a length of 1 give 10 × 10 × π × 100, about 31416.
-            float volume = radius * 100f * radius * 100f * 3.1415927f * cdg.Z * 100f;
-            ccs = volume * cdi;
+            float volume = radius * 100f * radius * 100f * 3.1415927f * m_Size.Z * 100f;
+            m_Weight = volume * m_SpecificGravity;
 
             // The price scales with length against the reference length, then is cut down to a
             // whole multiple of 10. For example, 1234.5 becomes 1230.
-            cct = UnitPrice * (cdg.Z / cdh.Z);
-            cct = (int)(cct / 10f)*10;
+            m_Price = UnitPrice * (m_Size.Z / m_StandardSize.Z);
+            m_Price = (int)(m_Price / 10f)*10;
 
         }
         #endregion
 
         void SetSizeAndRebuild(OpenTK.Vector3 la_desSize)
         {
-            cdg = la_desSize;
+            m_Size = la_desSize;
             SetSize();
         }
 
         OpenTK.Vector3 GetSize()
         {
-            return cdg;
+            return m_Size;
         }
 
         /// <summary>
@@ -387,7 +387,7 @@ namespace caDiy3D
             string[] strs = la_str.Split(new string[] { StringTable.я() }, StringSplitOptions.None);
             for(int i = 0;i < strs.Length;i++)
             {
-                ccy[i] = float.Parse(strs[i]);
+                m_RoundSizes[i] = float.Parse(strs[i]);
             }
             SetSize();
         }

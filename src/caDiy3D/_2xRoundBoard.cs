@@ -41,7 +41,7 @@ namespace caDiy3D
         /// </summary>
         public _2xRoundBoard() : base() 
         { 
-            cdd = caDiy3D.ModelType.eModelTypeRoundBoard;
+            m_ModelType = caDiy3D.ModelType.eModelTypeRoundBoard;
             SetSize();
         }
         /// <summary>
@@ -52,8 +52,8 @@ namespace caDiy3D
         {
             for(int i = 0; i < 4; i++)
             {
-                ccy[i] = model.RoundSizes[i];
-                ccz[i] = model.RoundModes[i];
+                m_RoundSizes[i] = model.RoundSizes[i];
+                m_RoundModes[i] = model.RoundModes[i];
             }
             SetRound(Size);
 
@@ -86,7 +86,7 @@ namespace caDiy3D
         {
             List<Vector3> vertex = new List<Vector3>();
             List<FaceInfo> fi = new List<FaceInfo>();
-            this.cdx(desSize, ref vertex, ref fi);
+            this.BuildShape(desSize, ref vertex, ref fi);
             Vector3[] buffer = new Vector3[vertex.Count()];
             for (int i = 0; i < vertex.Count; i++)
             {
@@ -94,24 +94,24 @@ namespace caDiy3D
             }
             if (isDrawFace)
             {
-                if (ccw > 0)
+                if (m_FaceList > 0)
                 {
-                    GL.DeleteLists(ccw, 1);
-                    ccw = -1;
+                    GL.DeleteLists(m_FaceList, 1);
+                    m_FaceList = -1;
                 }
-                if (ccu > 0)
+                if (m_EdgeList > 0)
                 {
-                    GL.DeleteLists(ccu, 1);
-                    ccu = -1;
+                    GL.DeleteLists(m_EdgeList, 1);
+                    m_EdgeList = -1;
                 }
-                if (ccv > 0)
+                if (m_ShadowList > 0)
                 {
-                    GL.DeleteLists(ccv, 1);
-                    ccv = -1;
+                    GL.DeleteLists(m_ShadowList, 1);
+                    m_ShadowList = -1;
                 }
-                this.cdx(ModelDrawMode.eDrawFaceOnly, ref buffer, fi);
-                this.cdx(true, ref buffer, fi);
-                this.cdx(false, ref buffer, fi);
+                this.BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref buffer, fi);
+                this.BuildLineList(true, ref buffer, fi);
+                this.BuildLineList(false, ref buffer, fi);
             }
             SetSurfaceArea_AABB(isUpdateNeed: true, isInputMain: true);
         }
@@ -143,10 +143,10 @@ namespace caDiy3D
         /// </summary>
         void SetSize()
         {
-            SetRoundBoard(Size, ref cbz, ref ccm, true);
-            this.cdx(ModelDrawMode.eDrawFaceOnly, ref cbz, ccm);
-            this.cdx(true, ref cbz, ccm);
-            this.cdx(false, ref cbz, ccm);
+            SetRoundBoard(Size, ref m_Vertices, ref m_Faces, true);
+            this.BuildFaceList(ModelDrawMode.eDrawFaceOnly, ref m_Vertices, m_Faces);
+            this.BuildLineList(true, ref m_Vertices, m_Faces);
+            this.BuildLineList(false, ref m_Vertices, m_Faces);
             SetWeightPrice();
         }
         public override void ResetShapeExec()
