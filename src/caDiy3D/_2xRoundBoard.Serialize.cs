@@ -356,7 +356,7 @@ namespace caDiy3D
             float radius = m_Size.X / 2f;
             // Every dimension is multiplied by 100 before the volume is taken. For example, a
             // radius of 0.1 and a length of 1 give 10 × 10 × π × 100, about 31416.
-            float volume = radius * 100f * radius * 100f * 3.1415927f * m_Size.Z * 100f;
+            float volume = radius * 100f * radius * 100f * (float)System.Math.PI * m_Size.Z * 100f;
             m_Weight = volume * m_SpecificGravity;
 
             // The price scales with length against the reference length, then is cut down to a
