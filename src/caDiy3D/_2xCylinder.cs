@@ -375,10 +375,10 @@ namespace caDiy3D
 			// multiplied by 100, so a diameter of 2 and length 3 give 100 * 100 * pi * 300.
 			float v = base.m_Size.X / 2f * 100f;
 			float v2 = v * v;
-			float charcoalVol = v2 * (float)System.Math.PI * base.m_Size.Z * 100f;	// 体積
+			float volume = v2 * (float)System.Math.PI * base.m_Size.Z * 100f;	// 体積
 
-			var volume = charcoalVol * base.m_SpecificGravity;		// 重量を計算
-			base.m_Weight = volume;
+			var weight = volume * base.m_SpecificGravity;		// 重量を計算
+			base.m_Weight = weight;
 			// Price scales the unit price by length over the reference length in m_StandardSize.Z; a bar
 			// twice the reference length costs twice UnitPrice.
 			base.m_Price = UnitPrice * (float)(m_Size.Z / m_StandardSize.Z);
