@@ -264,7 +264,7 @@ namespace caDiy3D
                 m_Shape.Size = first.Size;
                 m_Shape.Quaternion = first.Quaternion;
                 m_Shape.ManipulatorQuate = first.Quaternion;
-                // 丸めのロックはこの部材の角丸モード (丸棒・丸板は角 0・2 の組で持つ: MainWindow.3.cs のロックのボタン)
+                // 丸めのロックはこの部材の角丸モード (丸棒・丸板は角 0・2 の組で持つ: MainWindow.CanvasMouseDownMove.cs のロックのボタン)
                 bool pair = first.ModelType == ModelType.eModelTypeCylinder || first.ModelType == ModelType.eModelTypeRoundBoard;
                 for (int i = 0; i < m_RoundType.Length; i++) m_RoundType[i] = first.GetRoundMode(pair ? i & 2 : i);
                 return;

@@ -13,8 +13,8 @@ namespace caDiy3D
 {
     /// <summary>
     /// GL ビューの入力: the view's key and mouse handlers that no piece declares, picking and
-    /// selection, the manipulator drags the mouse handlers (MainWindow.3.cs) hand over, and the
-    /// timers' handlers.
+    /// selection, the manipulator drags the mouse handlers (MainWindow.CanvasMouseDownMove.cs)
+    /// hand over, and the timers' handlers.
     /// </summary>
     public partial class MainWindow : RibbonWindow
     {
