@@ -31,14 +31,14 @@ namespace caDiy3D.Properties {
 
         internal static CultureInfo ckg => resourceCulture;
 
-        // Resources.3 の ResourceLookup は LocalizedText と Ѓ.ResourceText の別名
+        // Resources.RibbonTipsAndMessages.Designer.cs の ResourceLookup は LocalizedText と Ѓ.ResourceText の別名
         internal partial class LocalizedText : Ѓ {
         }
 
         internal class ResourceLookup : LocalizedText {
         }
 
-        // Resources.4 のアクセサ: キーは各メンバー自身の名前
+        // Resources.SidePanelAndWindows.Designer.cs のアクセサ: キーは各メンバー自身の名前
         internal class StringTable : global::App.Strings.StringTable {
             internal static string GetString095() => ResourceManager.GetString(nameof(GetString095), resourceCulture);
             internal static string GetString096() => ResourceManager.GetString(nameof(GetString096), resourceCulture);
@@ -321,7 +321,7 @@ namespace caDiy3D.Properties {
             internal static string GetString373() => ResourceManager.GetString(nameof(GetString373), resourceCulture);
         }
 
-        // Resources.2 のアクセサ: キーはプロパティ名 (ResourceText001-075 は Ѓ のもの)
+        // Resources.RibbonGroups.Designer.cs のアクセサ: キーはプロパティ名 (ResourceText001-075 は Ѓ のもの)
         internal class TextProvider : Ѓ {
             internal static string MainmenuComboTtipTtlGridWidthText() => ResourceManager.GetString("mainmenuComboTtipTtlGridWidth", resourceCulture);
             internal static string MainmenuComboTtipTtlLangageText() => ResourceManager.GetString("mainmenuComboTtipTtlLangage", resourceCulture);
