@@ -421,9 +421,9 @@ namespace caDiy3D
                 StatusGridToggle.IsChecked = ShowGridToggle.IsChecked = m_Settings.SceneFloorEnabled;
 
                 // グリットの明暗値を反映
-                sl1.Value = (double)m_Settings.FloorMainGridBrightness;
+                floorBright.Value = (double)m_Settings.FloorMainGridBrightness;
                 LightScrollBar.Value = (double)m_Settings.FloorMainGridBrightness;
-                sl2.Value = (double)m_Settings.FloorSubGridBrightness;
+                floorTreshold.Value = (double)m_Settings.FloorSubGridBrightness;
 
                 // シーンの描画モードを反映
                 switch (m_Camera.SceneDrawMode)

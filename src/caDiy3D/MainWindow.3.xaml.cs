@@ -24,7 +24,7 @@ namespace caDiy3D
 
         /// <summary>
         /// Clears every operation highlight, then marks the box, label and border for the current
-        /// mode and operation and updates pv3.
+        /// mode and operation and updates m_OperationDrawLocation.
         /// </summary>
         private void HighlightOperationButton()
         {
@@ -107,14 +107,14 @@ namespace caDiy3D
                 comBorder.BorderBrush = new SolidColorBrush(System.Windows.Media.Color.FromRgb(157, 180, 192)); //#FF9DB4C0                    
             }
 
-            // pv3 carries the draw location only for size and round; every other mode zeroes it.
+            // m_OperationDrawLocation carries the draw location only for size and round; every other mode zeroes it.
             if (modelingState.Mode == ModelingMode.eModelingSize || modelingState.Mode == ModelingMode.eModelingRound)
             {
                 Vector3 vRes2 = modelingState.DrawLocation();
-                pv3 = vRes2;
+                m_OperationDrawLocation = vRes2;
             }
             else
-                pv3 = Vector3.Zero;
+                m_OperationDrawLocation = Vector3.Zero;
         }
 
         #endregion
@@ -128,7 +128,7 @@ namespace caDiy3D
         private void StartNumericInput()
         {
             // While the lock is set by a wheel step or a typed key, the balloon is not reopened.
-            if (vm.InputModeLock)
+            if (m_Balloon.InputModeLock)
                 return;
 
             switch (modelingState.Mode)
@@ -170,9 +170,9 @@ namespace caDiy3D
                         modelingState.Infomation = StringTable.cmmQuote;
 
                         // DrawRate 100 shows the balloon fully; ResetDrawState sets it back to 0.
-                        vm.DrawRate = 100;
-                        vm.InputTextBox.Text = UnitConverter.f2mmStrFullmm(0);
-                        vm.InputMode = true;
+                        m_Balloon.DrawRate = 100;
+                        m_Balloon.InputTextBox.Text = UnitConverter.f2mmStrFullmm(0);
+                        m_Balloon.InputMode = true;
 
                         return;
                     }
@@ -192,15 +192,15 @@ namespace caDiy3D
 
                         modelingState.Infomation = StringTable.cmmQuote;
 
-                        vm.DrawRate = 100;
-                        vm.InputTextBox.Text = StringTable.ratZero;
-                        vm.InputMode = true;
+                        m_Balloon.DrawRate = 100;
+                        m_Balloon.InputTextBox.Text = StringTable.ratZero;
+                        m_Balloon.InputMode = true;
 
                         return;
                     }
                 case ModelingMode.eModelingSize:
                     {
-                        if (lm3d == null || lm3d.Count == 0)
+                        if (m_SelectedObjects == null || m_SelectedObjects.Count == 0)
                             return;
 
                         float a = 0.0f;
@@ -213,16 +213,16 @@ namespace caDiy3D
                                 {
                                     // Operations 1 and 2 show Size.X, halved for dimension models;
                                     // 3 and 4 show Size.Z. Only the first selected object is read.
-                                    if (lm3d[0].ModelType != ModelType.eModelTypeDimension)
-                                        a = lm3d[0].Size.X;
+                                    if (m_SelectedObjects[0].ModelType != ModelType.eModelTypeDimension)
+                                        a = m_SelectedObjects[0].Size.X;
                                     else
-                                        a = lm3d[0].Size.X / 2.0f;
+                                        a = m_SelectedObjects[0].Size.X / 2.0f;
                                 }
                                 break;
                             case 3:
                             case 4:
                                 {
-                                    a = lm3d[0].Size.Z;
+                                    a = m_SelectedObjects[0].Size.Z;
                                 }
                                 break;
                             case 7:
@@ -230,9 +230,9 @@ namespace caDiy3D
                                     // For a protractor the balloon shows the angle, and b switches
                                     // the format from millimetres to ratD. Operation 7 on any
                                     // other model leaves a at 0 and shows it as millimetres.
-                                    if (lm3d[0].ModelType == ModelType.eModelTypeProtractor)
+                                    if (m_SelectedObjects[0].ModelType == ModelType.eModelTypeProtractor)
                                     {
-                                        var prt_Temp = lm3d[0] as _2xProtractor;
+                                        var prt_Temp = m_SelectedObjects[0] as _2xProtractor;
                                         if (prt_Temp != null)
                                         {
                                             a = prt_Temp.Angle;
@@ -250,17 +250,17 @@ namespace caDiy3D
 
                         modelingState.Infomation = StringTable.czmLength;
                         if (!b)
-                            vm.InputTextBox.Text = UnitConverter.f2mmStrFullmm(a);
+                            m_Balloon.InputTextBox.Text = UnitConverter.f2mmStrFullmm(a);
                         else
-                            vm.InputTextBox.Text = string.Format(StringTable.ratD, a);
-                        vm.DrawRate = 100;
-                        vm.InputMode = true;
+                            m_Balloon.InputTextBox.Text = string.Format(StringTable.ratD, a);
+                        m_Balloon.DrawRate = 100;
+                        m_Balloon.InputMode = true;
 
                         return;
                     }
                 case ModelingMode.eModelingCut:
                     {
-                        if (lm3d == null || lm3d.Count == 0)
+                        if (m_SelectedObjects == null || m_SelectedObjects.Count == 0)
                             return;
 
                         if (modelingState.Operation < 1 || modelingState.Operation > 4)
@@ -269,34 +269,34 @@ namespace caDiy3D
                         var pd = new float[4];
                         // LoadCutAngles fills four values, one per cut operation; the range check
                         // above keeps Operation - 1 within 0 to 3.
-                        LoadCutAngles(lm3d[0], ref pd);
+                        LoadCutAngles(m_SelectedObjects[0], ref pd);
 
                         float pd_1 = pd[modelingState.Operation - 1];
 
                         modelingState.Infomation = StringTable.czmLength;
-                        vm.InputTextBox.Text = string.Format(StringTable.ratD, pd_1);
+                        m_Balloon.InputTextBox.Text = string.Format(StringTable.ratD, pd_1);
 
-                        vm.DrawRate = 100;
-                        vm.InputMode = true;
+                        m_Balloon.DrawRate = 100;
+                        m_Balloon.InputMode = true;
 
                         return;
                     }
                 case ModelingMode.eModelingRound:
                     {
-                        if (lm3d == null || lm3d.Count == 0)
+                        if (m_SelectedObjects == null || m_SelectedObjects.Count == 0)
                             return;
 
                         if (modelingState.Operation < 1 || modelingState.Operation > 4)
                             return;
 
                         // Round operations 1 to 4 read round sizes 0 to 3.
-                        float ra = lm3d[0].GetRoundSize(modelingState.Operation - 1);
+                        float ra = m_SelectedObjects[0].GetRoundSize(modelingState.Operation - 1);
 
                         modelingState.Infomation = StringTable.czmLength;
-                        vm.InputTextBox.Text = UnitConverter.f2mmStrFullmm(ra);
+                        m_Balloon.InputTextBox.Text = UnitConverter.f2mmStrFullmm(ra);
 
-                        vm.DrawRate = 100;
-                        vm.InputMode = true;
+                        m_Balloon.DrawRate = 100;
+                        m_Balloon.InputMode = true;
 
                         return;
                     }
@@ -311,8 +311,8 @@ namespace caDiy3D
         private void ResetDrawState()
         {
             modelingState.Infomation = "";
-            vm.DrawType = BalloonType.typeNone;
-            vm.DrawRate = 0;
+            m_Balloon.DrawType = BalloonType.typeNone;
+            m_Balloon.DrawRate = 0;
         }
 
         #endregion
@@ -327,7 +327,7 @@ namespace caDiy3D
             cmn_Operation_Err = "";
 
             // TextBoxに入力された値を取得する
-            if (!(UnitConverter.GetText2CalcResult(GetCommaStatus(), vm.InputTextBox.Text, ref ra)))
+            if (!(UnitConverter.GetText2CalcResult(GetCommaStatus(), m_Balloon.InputTextBox.Text, ref ra)))
             {
                 // 式に不正なデータを含んでる場合
 
@@ -341,7 +341,7 @@ namespace caDiy3D
             }
 
             // Hides the balloon before the edit is applied.
-            vm.DrawRate = 0;
+            m_Balloon.DrawRate = 0;
 
             switch (modelingState.Mode)
             {
@@ -477,7 +477,7 @@ namespace caDiy3D
             {
                 // The left drag turned automatic recalculation off for the selection (CanvasMouseMove);
                 // it comes back with the release, so a later turn moves the box with the part.
-                foreach (SceneObject obj in lm3d)
+                foreach (SceneObject obj in m_SelectedObjects)
                 {
                     obj.AutoCalculation = true;
                     obj.SetSurfaceArea_AABB(false, true);
@@ -503,7 +503,7 @@ namespace caDiy3D
             // before 0, so DrawRate is left at 1.
             for (int rate = 100; rate >= 0; rate -= 33)
             {
-                vm.DrawRate = rate;
+                m_Balloon.DrawRate = rate;
                 ViewRender(RenderMode.RENDER_SCREEN, MacWorkspace, ViewTr, false);
             }
 
@@ -539,9 +539,9 @@ namespace caDiy3D
                 // by SnapVector2, which is then cleared. Otherwise the whole comment moves by
                 // SnapVector, and every other object moves by its own SnapVector; SnapVector is
                 // then cleared, so a later click without a drag moves nothing.
-                foreach (SceneObject obj in lm3d)
+                foreach (SceneObject obj in m_SelectedObjects)
                 {
-                    if (lm3d.Count == 1 && obj.ModelType == ModelType.eModelTypeComment)
+                    if (m_SelectedObjects.Count == 1 && obj.ModelType == ModelType.eModelTypeComment)
                     {
                         var comment = obj as ArrowComment;
                         if (comment != null)
@@ -563,7 +563,7 @@ namespace caDiy3D
 
             if (modelingState.Mode == ModelingMode.eModelingSize)
             {
-                foreach (SceneObject obj in lm3d)
+                foreach (SceneObject obj in m_SelectedObjects)
                 {
                     // A zero SnapSize leaves the size untouched. The L and H boxes both show
                     // Size.X (half of it for a dimension), and W and Rkt show Size.Z, as in
@@ -590,7 +590,7 @@ namespace caDiy3D
             }
             else if (modelingState.Mode == ModelingMode.eModelingRotFree || modelingState.Mode == ModelingMode.eModelingCut || modelingState.Mode == ModelingMode.eModelingRound)
             {
-                foreach (SceneObject obj in lm3d)
+                foreach (SceneObject obj in m_SelectedObjects)
                 {
                     obj.AutoCalculation = true;
                     obj.SetSurfaceArea_AABB(true, true);
@@ -641,8 +641,8 @@ namespace caDiy3D
             {
                 // While an object is hot the wheel steps the value instead of zooming. It also
                 // closes the balloon and locks it so StartNumericInput does not reopen it.
-                vm.InputMode = false;
-                vm.InputModeLock = true;
+                m_Balloon.InputMode = false;
+                m_Balloon.InputModeLock = true;
 
                 // The WinForms wheel delta is wrapped in a WPF event so the dimension boxes' wheel
                 // handlers can be reused. The constructor leaves RoutedEvent unset, so it is set
@@ -680,7 +680,7 @@ namespace caDiy3D
                         {
                             // A protractor's angle has its own wheel handler; the other size
                             // operations use the length boxes.
-                            if (modelingState.Operation == 7 && lm3d[0].ModelType == ModelType.eModelTypeProtractor)
+                            if (modelingState.Operation == 7 && m_SelectedObjects[0].ModelType == ModelType.eModelTypeProtractor)
                             {
                                 OnProtractorAngleWheel(eTemp);
                                 return;
@@ -758,12 +758,12 @@ namespace caDiy3D
                  e.KeyCode == System.Windows.Forms.Keys.OemQuestion || e.KeyCode == System.Windows.Forms.Keys.Divide)
                )
             {
-                if (vm.InputMode)
+                if (m_Balloon.InputMode)
                 {
-                    vm.InputTextBox.Text = "";
-                    vm.InputTextBox.Focus();
-                    vm.InputTextBox.CaretIndex = 1;
-                    vm.InputModeLock = true;
+                    m_Balloon.InputTextBox.Text = "";
+                    m_Balloon.InputTextBox.Focus();
+                    m_Balloon.InputTextBox.CaretIndex = 1;
+                    m_Balloon.InputModeLock = true;
                 }
                 return;
             }

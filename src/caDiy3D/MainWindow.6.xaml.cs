@@ -39,10 +39,10 @@ namespace caDiy3D
         /// </summary>
         private System.Windows.Media.Brush NextBrush()
         {
-            this.aac++;
-            if (this.aac >= this.aav.Count())
-                this.aac = 0;
-            return this.aav[this.aac];
+            this.layerColorIndex++;
+            if (this.layerColorIndex >= this.layerColors.Count())
+                this.layerColorIndex = 0;
+            return this.layerColors[this.layerColorIndex];
         }
 
 
@@ -75,7 +75,7 @@ namespace caDiy3D
             }
 
 
-            foreach (SceneObject m in yc)
+            foreach (SceneObject m in m_Objects)
                 { 
                 // Every branch below replaces this instance, so it only serves as a placeholder.
                 SceneObject MeshObject = new SceneObject();
@@ -93,11 +93,11 @@ namespace caDiy3D
                     if (m.ModelType == ModelType.eModelTypePolygon)
                     {
                         PolygonModel CurrentObject = (m as PolygonModel);
-                        CurrentObject.ListPolygon = xg.GenerateModel(CurrentObject.ModelName);
+                        CurrentObject.ListPolygon = m_MeshStore.GenerateModel(CurrentObject.ModelName);
                         // A negative handle means the model could not be generated. The object is
                         // skipped entirely and adds nothing to the bounds.
                         if (CurrentObject.ListPolygon < 0) continue;
-                        MeshInfoItem item = xg.GetItem(CurrentObject.ListPolygon);
+                        MeshInfoItem item = m_MeshStore.GetItem(CurrentObject.ListPolygon);
                         MeshObject = new SceneObject(m);
                         MeshObject.SetPolygonFaceInfo(item.MeshVertex, item.MeshFaceInfo);
                     }
@@ -272,31 +272,31 @@ namespace caDiy3D
         #region "ビットマップ取得"
         private void CaptureThumbnail()
         {
-            yn.Width = ((System.Windows.Forms.Control)wt).Width;
-            yn.Height = ((System.Windows.Forms.Control)wt).Height;
+            m_CaptureSize.Width = ((System.Windows.Forms.Control)glControl).Width;
+            m_CaptureSize.Height = ((System.Windows.Forms.Control)glControl).Height;
             // The capture size becomes a square of the shorter side. 800x600 becomes 600x600.
             // ReadPixels starts at the GL origin, so that square is taken from the lower left.
-            if (yn.Width > yn.Height)
+            if (m_CaptureSize.Width > m_CaptureSize.Height)
             {
-                yn.Width = yn.Height;
+                m_CaptureSize.Width = m_CaptureSize.Height;
             }
             else
             {
-                yn.Height = yn.Width;
+                m_CaptureSize.Height = m_CaptureSize.Width;
             }
             //
             Bitmap bitmap;
             // A 32bpp ARGB bitmap is laid out in memory as B,G,R,A bytes, which matches the
             // Bgra/UnsignedByte readback.
-            bitmap = new Bitmap((int)yn.Width, (int)yn.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            bitmap = new Bitmap((int)m_CaptureSize.Width, (int)m_CaptureSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             // This renders in capture mode first, so the frame buffer holds that image when the
             // pixels are read.
-            this.baq(MainWindow.RenderMode.RENDER_CAPTURE, yc, ww, false);
+            this.Render(MainWindow.RenderMode.RENDER_CAPTURE, m_Objects, m_Camera, false);
             System.Drawing.Rectangle bitmapArea;
-            bitmapArea = new System.Drawing.Rectangle(0, 0, (int)yn.Width, (int)yn.Height);
+            bitmapArea = new System.Drawing.Rectangle(0, 0, (int)m_CaptureSize.Width, (int)m_CaptureSize.Height);
             System.Drawing.Imaging.BitmapData bitmapData;
             bitmapData = bitmap.LockBits(bitmapArea, System.Drawing.Imaging.ImageLockMode.ReadWrite, bitmap.PixelFormat);
-            GL.ReadPixels(0, 0, (int)yn.Width, (int)yn.Height, OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, bitmapData.Scan0);
+            GL.ReadPixels(0, 0, (int)m_CaptureSize.Width, (int)m_CaptureSize.Height, OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, bitmapData.Scan0);
             bitmap.UnlockBits(bitmapData);
             // GL returns rows bottom-up. Rotating 180 degrees and flipping X amounts to a vertical
             // flip.
@@ -340,22 +340,22 @@ namespace caDiy3D
 
         private void SetTextSizeLarge(object a, System.Windows.RoutedEventArgs b)
         {
-            wy.ObjectTextSize = TextSize.e_TextSizeLarge;
+            m_Settings.ObjectTextSize = TextSize.e_TextSizeLarge;
             // Redraws so the new text size shows at once.
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
 
         private void SetTextSizeMedium(object a, System.Windows.RoutedEventArgs b)
         {
-            wy.ObjectTextSize = TextSize.e_TextSizeMedium;
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            m_Settings.ObjectTextSize = TextSize.e_TextSizeMedium;
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
 
 
         private void SetTextSizeSmall(object a, System.Windows.RoutedEventArgs b)
         {
-            wy.ObjectTextSize = TextSize.e_TextSizeSmall;
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            m_Settings.ObjectTextSize = TextSize.e_TextSizeSmall;
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
         private void ToggleLayerColorMode(object a, System.Windows.RoutedEventArgs b)
         {
@@ -370,26 +370,26 @@ namespace caDiy3D
             var features = (Fluent.ScreenTip)azn.ToolTip;
             // The tooltip describes the next action. When colour mode is switched off, it shows
             // the "color on" texts.
-            if (ww.LayerColorMode)
+            if (m_Camera.LayerColorMode)
             {
                 azn.Icon = str2;
                 features.Title = strTitleColorOnObject;
                 features.Text = strDescriptionColorOnObject;
-                ww.LayerColorMode = false;
+                m_Camera.LayerColorMode = false;
             }
             else
             {
                 azn.Icon = str;
                 features.Title = strTitleColorOffObject;
                 features.Text = strDescriptionColorOffObject;
-                ww.LayerColorMode = true;
+                m_Camera.LayerColorMode = true;
             }
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
 
         private void SetLayerColorMode(bool a)
         {
-            if (ww.LayerColorMode != a)
+            if (m_Camera.LayerColorMode != a)
             {
                 // Toggles only when the state differs, so calling it twice with the same value
                 // does nothing. The handler ignores its arguments.
@@ -418,7 +418,7 @@ namespace caDiy3D
                 comboBox.SelectedItem = app.curCulture;
                 return;
             }
-            if (!cox())
+            if (!CanChangeLanguage())
             {
                 comboBox.SelectedItem = app.curCulture;
                 return;
@@ -436,21 +436,21 @@ namespace caDiy3D
                 app.curCulture = new CultureInfo(cultureInfo.Name);
                 Fluent.Ribbon.Localization.Culture = new CultureInfo(app.curCulture.Name);
                 CultureResources.ChangeCulture(app.curCulture);
-                wy.Culture = app.curCulture.Name;
-                wy.SaveToXmlFile();
+                m_Settings.Culture = app.curCulture.Name;
+                m_Settings.SaveToXmlFile();
                 ShowSystemInfo();
                 ShowUserInfo();
-                bdp();
+                LoadReadmeText();
                 LoadPrinterList();
-                xn = new _2xStandardManager();
-                xn.LoadFile();
+                m_StandardManager = new _2xStandardManager();
+                m_StandardManager.LoadFile();
                 InitializeControls();
                 // The current model, selection and history are cleared, which is why unsaved
                 // changes are confirmed first.
-                yi = "";
-                yc.Clear();
-                yd.Clear();
-                yq = "";
+                sFileName = "";
+                m_Objects.Clear();
+                m_SelectedObjects.Clear();
+                m_LanguageResetText = "";
                 if (((System.Windows.Controls.Primitives.ToggleButton)this.aev).IsChecked == true)
                 {
                     ((System.Windows.Controls.Primitives.ToggleButton)this.aev).IsChecked = new bool?(false);
@@ -462,42 +462,42 @@ namespace caDiy3D
                 InitializeLayerList();
                 UpdateDisableReasons();
                 ((DropDownButton)this.afm).Header = caDiy3D.Properties.Resources.mainmenuspBtnObjPut;
-                // The click handler is switched from bdp to bdo.
-                this.afm.Click -= new RoutedEventHandler(bdp);
-                this.afm.Click += new RoutedEventHandler(bdo);
+                // The click handler is switched from DropSelectionOnObjectBelow to PutSelectionOnFloor.
+                this.afm.Click -= new RoutedEventHandler(DropSelectionOnObjectBelow);
+                this.afm.Click += new RoutedEventHandler(PutSelectionOnFloor);
                 ((DropDownButton)this.afm).LargeIcon = StringTable.czf();
                 ((DropDownButton)this.afm).Icon = StringTable.czf();
-                this.afq.Title = caDiy3D.Properties.Resources.mainmenuTtipTtlPutFloor;
-                this.afq.Text = caDiy3D.Properties.Resources.mainmenuTtipTxtPutFloor;
+                this.PutButtonScreenTip.Title = caDiy3D.Properties.Resources.mainmenuTtipTtlPutFloor;
+                this.PutButtonScreenTip.Text = caDiy3D.Properties.Resources.mainmenuTtipTxtPutFloor;
                 BitmapImage bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
                 bitmapImage.UriSource = new Uri(StringTable.czg(), UriKind.Relative);
                 bitmapImage.EndInit();
-                this.afq.Image = bitmapImage;
+                this.PutButtonScreenTip.Image = bitmapImage;
                 // A new camera resets the view to its defaults.
-                this.ww = null;
-                this.ww = new ViewCamera();
-                this.xx = new DrawFader();
-                this.xx.SetDpiScale(this.ys);
-                this.xx.LoadTexture();
-                this.xx.IsEnabled = this.wy.StumpMenu;
+                this.m_Camera = null;
+                this.m_Camera = new ViewCamera();
+                this.m_DrawFader = new DrawFader();
+                this.m_DrawFader.SetDpiScale(this.dpiScale);
+                this.m_DrawFader.LoadTexture();
+                this.m_DrawFader.IsEnabled = this.m_Settings.StumpMenu;
                 this.baf.SelectedIndex = 0;
                 this.bae.SelectedIndex = 0;
-                this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
-                this.UpdateWindowTitle(this.yi);
-                this.xh.Clear();
+                this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+                this.UpdateWindowTitle(this.sFileName);
+                this.m_UndoManager.Clear();
                 this.CommitModelState(true);
                 this.ResetViewControls(true);
-                if (xr != null) 
+                if (m_TutorialWindow != null) 
                 {
-                    xr.Close();
+                    m_TutorialWindow.Close();
                 }
-                xr = new TutorialWindow();
-                if (aao != null)
+                m_TutorialWindow = new TutorialWindow();
+                if (m_TutorialPlayer != null)
                 {
-                    aao.closeWindow();
+                    m_TutorialPlayer.closeWindow();
                 }
-                bdr();
+                ResetTutorialPlayer();
             }
             finally
             {
@@ -518,9 +518,9 @@ namespace caDiy3D
             var featuresSix = (Fluent.ScreenTip)agi.ToolTip;
             var featuresSeven = (Fluent.ScreenTip)agj.ToolTip;
             var featuresEight = (Fluent.ScreenTip)agk.ToolTip;
-            // When zm is false, the reasons describe adding objects or needing two or more.
+            // When m_LicenseLimited is false, the reasons describe adding objects or needing two or more.
             // Otherwise all eight show the license reason.
-            if (zm == false) 
+            if (m_LicenseLimited == false) 
             {
                 featuresOne.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
                 featuresTwo.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
@@ -559,18 +559,18 @@ namespace caDiy3D
                 return;
             }
             App app = Application.Current as App;            
-            CultureInfo cultureInfo = this.adk.SelectedItem as CultureInfo;
+            CultureInfo cultureInfo = this.cbLanguage.SelectedItem as CultureInfo;
             app.curCulture = new CultureInfo(cultureInfo.Name);
             Fluent.Ribbon.Localization.Culture = new CultureInfo(app.curCulture.Name);
             CultureResources.ChangeCulture(app.curCulture);
-            wy.Culture = app.curCulture.Name;
-            wy.SaveToXmlFile();
+            m_Settings.Culture = app.curCulture.Name;
+            m_Settings.SaveToXmlFile();
             ShowSystemInfo();
             ShowUserInfo();
-            yi = "";
-            yc.Clear();
-            yd.Clear();
-            yq = "";
+            sFileName = "";
+            m_Objects.Clear();
+            m_SelectedObjects.Clear();
+            m_LanguageResetText = "";
             if (((System.Windows.Controls.Primitives.ToggleButton)this.aev).IsChecked == true)
             {
                 ((System.Windows.Controls.Primitives.ToggleButton)this.aev).IsChecked = new bool?(false);
@@ -580,11 +580,11 @@ namespace caDiy3D
                 ((System.Windows.Controls.Primitives.ToggleButton)this.aew).IsChecked = new bool?(false);
             }
             InitializeLayerList();
-            this.ww = null;
-            this.ww = new ViewCamera();
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
-            this.UpdateWindowTitle(this.yi);
-            this.xh.Clear();
+            this.m_Camera = null;
+            this.m_Camera = new ViewCamera();
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
+            this.UpdateWindowTitle(this.sFileName);
+            this.m_UndoManager.Clear();
             this.CommitModelState(true);
             this.ResetViewControls(true);
         }
@@ -593,8 +593,8 @@ namespace caDiy3D
         {
             System.Drawing.Point point;
             point = default(System.Drawing.Point);
-            this.xo.DrawType = a;
-            this.wz.Infomation = c;
+            this.m_Balloon.DrawType = a;
+            this.m_HotButton.Infomation = c;
             // These three balloons are placed at the selection centre. The other types use b or
             // the window centre.
             if (a == BalloonType.typeCopy || a == BalloonType.typeGrouping || a == BalloonType.typeGoodby)
@@ -608,57 +608,57 @@ namespace caDiy3D
                 switch (a)
                 {
                     case BalloonType.typeSnap:
-                        this.xp.Play(SoundType.SoundTypeSnap);
+                        this.m_Sound.Play(SoundType.SoundTypeSnap);
                         point = this.ProjectToScreen(b);
                         // Projected Y counts up from the bottom of the GL viewport, while the
-                        // drawing point counts down from the top of wt. With height 600, a
+                        // drawing point counts down from the top of glControl. With height 600, a
                         // projected Y of 100 becomes 500.
-                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
+                        this.m_Balloon.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.glControl).Height - point.Y);
                         break;
                     case BalloonType.typeCopy:
-                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
-                        this.xp.Play(SoundType.SoundTypeCopy);
+                        this.m_Balloon.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.glControl).Height - point.Y);
+                        this.m_Sound.Play(SoundType.SoundTypeCopy);
                         break;
                     case BalloonType.typeDelete:
                         point = this.ProjectToScreen(b);
-                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
-                        this.xp.Play(SoundType.SoundTypeDelete);
+                        this.m_Balloon.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.glControl).Height - point.Y);
+                        this.m_Sound.Play(SoundType.SoundTypeDelete);
                         break;
                     case BalloonType.typeSave:
-                        // Save and Hi balloons are drawn at the centre of wt.
-                        this.xo.DrawPoint = new System.Drawing.Point(((System.Windows.Forms.Control)this.wt).Width / 2, ((System.Windows.Forms.Control)this.wt).Height / 2);
-                        this.xp.Play(SoundType.SoundTypeSave);
+                        // Save and Hi balloons are drawn at the centre of glControl.
+                        this.m_Balloon.DrawPoint = new System.Drawing.Point(((System.Windows.Forms.Control)this.glControl).Width / 2, ((System.Windows.Forms.Control)this.glControl).Height / 2);
+                        this.m_Sound.Play(SoundType.SoundTypeSave);
                         break;
                     case BalloonType.typeGrouping:
-                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
-                        this.xp.Play(SoundType.SoundTypeGrouping);
+                        this.m_Balloon.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.glControl).Height - point.Y);
+                        this.m_Sound.Play(SoundType.SoundTypeGrouping);
                         break;
                     case BalloonType.typeGoodby:
-                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
-                        this.xp.Play(SoundType.SoundTypeGoodby);
+                        this.m_Balloon.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.glControl).Height - point.Y);
+                        this.m_Sound.Play(SoundType.SoundTypeGoodby);
                         break;
                     case BalloonType.typeHide:
                         point = this.ProjectToScreen(b);
-                        this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
-                        this.xp.Play(SoundType.SoundTypeGoodby);
+                        this.m_Balloon.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.glControl).Height - point.Y);
+                        this.m_Sound.Play(SoundType.SoundTypeGoodby);
                         break;
                     case BalloonType.typeHi:
-                        this.xo.DrawPoint = new System.Drawing.Point(((System.Windows.Forms.Control)this.wt).Width / 2, ((System.Windows.Forms.Control)this.wt).Height / 2);
-                        this.xp.Play(SoundType.SoundTypeGrouping);
+                        this.m_Balloon.DrawPoint = new System.Drawing.Point(((System.Windows.Forms.Control)this.glControl).Width / 2, ((System.Windows.Forms.Control)this.glControl).Height / 2);
+                        this.m_Sound.Play(SoundType.SoundTypeGrouping);
                         break;
                 }
                 // The fade-in draws at rates 34, 67 and 100. The fade-out below draws at 100, 67,
                 // 34 and 1, so the last animated frame is not at 0.
                 for (int i = 34; i <= 100; i += 33)
                 {
-                    this.xo.DrawRate = i;
-                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                    this.m_Balloon.DrawRate = i;
+                    this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, true);
                 }
                 this.bbz(500);
                 for (int j = 100; j >= 0; j -= 33)
                 {
-                    this.xo.DrawRate = j;
-                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                    this.m_Balloon.DrawRate = j;
+                    this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, true);
                 }
             }
             else
@@ -667,14 +667,14 @@ namespace caDiy3D
                 point.X += 50;
                 // Offsets the bump balloon 50 to the right and 50 down in top-down coordinates.
                 // With height 600 and projected Y 200, Y becomes 450.
-                point.Y = ((System.Windows.Forms.Control)this.wt).Height - (point.Y - 50);
-                this.xo.DrawPoint = point;
+                point.Y = ((System.Windows.Forms.Control)this.glControl).Height - (point.Y - 50);
+                this.m_Balloon.DrawPoint = point;
                 for (int k = 34; k <= 100; k += 33)
                 {
-                    this.xo.DrawRate = k;
-                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                    this.m_Balloon.DrawRate = k;
+                    this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, true);
                 }
-                this.xp.Play(SoundType.SoundTypeDrop);
+                this.m_Sound.Play(SoundType.SoundTypeDrop);
                 // This shakes the view: +0.3, -0.3, +0.1, -0.1. The net change to both angles is
                 // zero, up to floating-point rounding, so the camera ends where it started.
                 for (int l = 0; l < 4; l++)
@@ -682,37 +682,37 @@ namespace caDiy3D
                     switch (l)
                     {
                         case 0:
-                            this.ww.phai += 0.3;
-                            this.ww.theta += 0.3;
+                            this.m_Camera.phai += 0.3;
+                            this.m_Camera.theta += 0.3;
                             break;
                         case 1:
-                            this.ww.phai -= 0.3;
-                            this.ww.theta -= 0.3;
+                            this.m_Camera.phai -= 0.3;
+                            this.m_Camera.theta -= 0.3;
                             break;
                         case 2:
-                            this.ww.phai += 0.1;
-                            this.ww.theta += 0.1;
+                            this.m_Camera.phai += 0.1;
+                            this.m_Camera.theta += 0.1;
                             break;
                         case 3:
-                            this.ww.phai -= 0.1;
-                            this.ww.theta -= 0.1;
+                            this.m_Camera.phai -= 0.1;
+                            this.m_Camera.theta -= 0.1;
                             break;
                     }
                     this.bbz(50);
-                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                    this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, true);
                 }
                 this.bbz(300);
                 for (int m = 100; m >= 0; m -= 33)
                 {
-                    this.xo.DrawRate = m;
-                    this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, true);
+                    this.m_Balloon.DrawRate = m;
+                    this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, true);
                 }
             }
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
             // Cleared so later renders draw no balloon. The render above uses false, so it is
             // drawn without the balloon flag.
-            this.xo.DrawType = BalloonType.typeNone;
-            this.wz.Infomation = "";
+            this.m_Balloon.DrawType = BalloonType.typeNone;
+            this.m_HotButton.Infomation = "";
         }
 
         private System.Drawing.Point ProjectToScreen(OpenTK.Vector3 a)
@@ -720,7 +720,7 @@ namespace caDiy3D
             System.Drawing.Point point;
             point = default(System.Drawing.Point);
             // Rendering first sets the matrices and viewport that are read below.
-            baq(RenderMode.RENDER_SCREEN, ((System.Windows.Forms.Control)this.wt).Width, ((System.Windows.Forms.Control)this.wt).Height, this.ww);
+            Render(RenderMode.RENDER_SCREEN, ((System.Windows.Forms.Control)this.glControl).Width, ((System.Windows.Forms.Control)this.glControl).Height, this.m_Camera);
             GL.PushMatrix();
             float[] array;
             array = new float[16];
@@ -746,7 +746,7 @@ namespace caDiy3D
         private void StartAutoPlay(object a, System.Windows.RoutedEventArgs b)
         {
             // Returns early when auto play is already running, so a second click changes nothing.
-            if (this.ze.Enabled)
+            if (this.m_AutoPlayTimer.Enabled)
             {
                 return;
             }
@@ -754,69 +754,69 @@ namespace caDiy3D
             this.abp.IsEnabled = false;
             this.asi.IsEnabled = false;
             int timeSpan;
-            // The default interval is 10. When both toggles are checked, ahh wins and the interval
+            // The default interval is 10. When both toggles are checked, rbtnAutoSpeed02 wins and the interval
             // is 2.
             timeSpan = 10;
-            if (((System.Windows.Controls.Primitives.ToggleButton)this.ahg).IsChecked.Value)
+            if (((System.Windows.Controls.Primitives.ToggleButton)this.rbtnAutoSpeed01).IsChecked.Value)
             {
                 timeSpan = 5;
             }
-            if (((System.Windows.Controls.Primitives.ToggleButton)this.ahh).IsChecked.Value)
+            if (((System.Windows.Controls.Primitives.ToggleButton)this.rbtnAutoSpeed02).IsChecked.Value)
             {
                 timeSpan = 2;
             }
-            this.ze.Enabled = true;
-            this.xt.SetAutoPlay(timeSpan);
+            this.m_AutoPlayTimer.Enabled = true;
+            this.m_TutorialPlayer.SetAutoPlay(timeSpan);
             LayerListItem layerListItem;
-            layerListItem = (LayerListItem)this.azo.SelectedItem;
+            layerListItem = (LayerListItem)this.LayerList_List.SelectedItem;
             ViewCamera sourceCamera;
             // The saved view is applied only when the selected layer item has a camera. Otherwise
             // auto play starts from the current view.
             if (layerListItem != null && layerListItem.Camera != null)
             {
-                layerListItem.ResetVisibleLayer(this.azo);
+                layerListItem.ResetVisibleLayer(this.LayerList_List);
                 this.SetLayerColorMode(layerListItem.LayerColorMode);
-                this.xp.Play(SoundType.SoundTypeJump);
+                this.m_Sound.Play(SoundType.SoundTypeJump);
                 sourceCamera = new ViewCamera(layerListItem.Camera);
                 SyncDrawModeSelector(ref sourceCamera, false);
-                this.bbh(sourceCamera);
-                // Outside figure mode, the selection is cleared on the objects and in yd.
-                if (sourceCamera.ViewingMode == ViewingMode.eViewingEye || this.zm)
+                this.InitCusorByMode(sourceCamera);
+                // Outside figure mode, the selection is cleared on the objects and in m_SelectedObjects.
+                if (sourceCamera.ViewingMode == ViewingMode.eViewingEye || this.m_LicenseLimited)
                 {
-                    this.xd.IsFigureMode = true;
+                    this.m_FigureState.IsFigureMode = true;
                 }
                 else
                 {
-                    this.xd.IsFigureMode = false;
-                    foreach (SceneObject obj3 in this.yc)
+                    this.m_FigureState.IsFigureMode = false;
+                    foreach (SceneObject obj3 in this.m_Objects)
                     {
                         obj3.Selected = false;
                     }
-                    this.yd.Clear();
+                    this.m_SelectedObjects.Clear();
                 }
             }
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
 
         private void StartFullRotation(object a, System.Windows.RoutedEventArgs b)
         {
             // The starting angle is saved before the rotation timer starts.
-            this.zl = this.ww.theta;
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            this.m_RotationStartTheta = this.m_Camera.theta;
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
             float timeSpan;
-            // The step is set from wu's elapsed milliseconds, read right after a fresh render, so
+            // The step is set from m_PlayStopwatch's elapsed milliseconds, read right after a fresh render, so
             // one turn takes about 2000 of those units whatever the render speed. At 40 it gives
             // 2000/40 = 50 steps, and 360/50 = 7.2 is truncated to 7.
-            timeSpan = 2000f / this.wu.ElapsedMilliseconds;
-            this.zj = (int)(360.0 / timeSpan);
+            timeSpan = 2000f / this.m_PlayStopwatch.ElapsedMilliseconds;
+            this.m_RotationStep = (int)(360.0 / timeSpan);
             // When rendering is fast the division truncates to 0. At 4, 360/500 = 0.72 becomes 0,
             // so it is held at 1 to keep the rotation moving.
-            if (this.zj == 0)
+            if (this.m_RotationStep == 0)
             {
-                this.zj = 1;
+                this.m_RotationStep = 1;
             }
-            this.zk = 0;
-            this.zf.Enabled = true;
+            this.m_RotatedAngle = 0;
+            this.m_RotationTimer.Enabled = true;
             // The whole window is disabled while the rotation runs.
             base.IsEnabled = false;
         }
@@ -829,14 +829,14 @@ namespace caDiy3D
             {
                 // The width is saved before the column shrinks to 23, so collapsing can restore
                 // it. The saved value is also what gets persisted.
-                this.aad = this.ako.ColumnDefinitions[6].Width.Value;
-                this.ako.ColumnDefinitions[6].Width = new GridLength(23.0);
-                this.ako.ColumnDefinitions[6].MinWidth = 23.0;
+                this.m_SidePanelWidthBeforeFold = this.grdMAIN.ColumnDefinitions[6].Width.Value;
+                this.grdMAIN.ColumnDefinitions[6].Width = new GridLength(23.0);
+                this.grdMAIN.ColumnDefinitions[6].MinWidth = 23.0;
                 if (this.asg != null)
                 {
                     this.asg.Width = 0.0;
                 }
-                this.wy.SidePanelWidth = this.aad;
+                this.m_Settings.SidePanelWidth = this.m_SidePanelWidthBeforeFold;
             }
         }
 
@@ -848,8 +848,8 @@ namespace caDiy3D
             {
                 // MinWidth goes back to 250. A stored width below that is raised by the layout to
                 // 250.
-                this.ako.ColumnDefinitions[6].Width = new GridLength(this.aad);
-                this.ako.ColumnDefinitions[6].MinWidth = 250.0;
+                this.grdMAIN.ColumnDefinitions[6].Width = new GridLength(this.m_SidePanelWidthBeforeFold);
+                this.grdMAIN.ColumnDefinitions[6].MinWidth = 250.0;
                 if (this.asg != null)
                 {
                     this.asg.Width = 5.0;
@@ -859,21 +859,21 @@ namespace caDiy3D
 
         private void SelectAllObjects(object a, System.Windows.RoutedEventArgs b)
         {
-            foreach (SceneObject obj2 in this.yc)
+            foreach (SceneObject obj2 in this.m_Objects)
             {
-                // Objects that are already selected are skipped, so yd gets no duplicates.
+                // Objects that are already selected are skipped, so m_SelectedObjects gets no duplicates.
                 if (!this.bbj(obj2.Layer) && this.CanSelectLayer(obj2.Layer) && !obj2.Hide && !obj2.Selected)
                 {
                     obj2.Selected = true;
-                    this.yd.Add(obj2);
+                    this.m_SelectedObjects.Add(obj2);
                 }
             }
             // The count includes objects selected earlier, so the message appears only when
             // nothing at all is selected.
-            if (this.yd.Count > 0)
+            if (this.m_SelectedObjects.Count > 0)
             {
-                this.bcj(true);
-                this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+                this.UpdateSelectionState(true);
+                this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
                 this.CommitModelState(false);
                 return;
             }
@@ -905,8 +905,8 @@ namespace caDiy3D
                 }
             }
             // The slider value is truncated to int for the setting.
-            this.wy.FloorMainGridBrightness = (int)this.ahv.Value;
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            this.m_Settings.FloorMainGridBrightness = (int)this.floorBright.Value;
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
 
         private void OnFloorSubBrightnessChanged(object a, System.Windows.RoutedPropertyChangedEventArgs<double> b)
@@ -920,8 +920,8 @@ namespace caDiy3D
                     slider.Value = num;
                 }
             }
-            this.wy.FloorSubGridBrightness = (int)this.ahw.Value;
-            this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
+            this.m_Settings.FloorSubGridBrightness = (int)this.floorTreshold.Value;
+            this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false);
         }
 
         #endregion

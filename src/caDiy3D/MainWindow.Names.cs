@@ -32,7 +32,6 @@ namespace caDiy3D
         internal List<SceneObject> sceneObjects { get { return m_Objects; } set { m_Objects = value; } }
         internal List<SceneObject> Structure3d { get { return m_Objects; } set { m_Objects = value; } }
         internal List<SceneObject> viewTdScene { get { return m_Objects; } set { m_Objects = value; } }
-        internal List<SceneObject> yc { get { return m_Objects; } set { m_Objects = value; } }
         #endregion
 
         #region カメラ (m_Camera)
@@ -51,7 +50,6 @@ namespace caDiy3D
         internal ViewCamera Scene { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera viewCamera { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera ViewTr { get { return m_Camera; } set { m_Camera = value; } }
-        internal ViewCamera ww { get { return m_Camera; } set { m_Camera = value; } }
         internal ViewCamera ClsMatHit2 { get { return m_Camera; } set { m_Camera = value; } }
         #endregion
 
@@ -60,7 +58,6 @@ namespace caDiy3D
         internal UndoManager m_UndoRedo { get { return m_UndoManager; } set { m_UndoManager = value; } }
         internal UndoManager undoBuffer { get { return m_UndoManager; } set { m_UndoManager = value; } }
         internal UndoManager undoHistory { get { return m_UndoManager; } set { m_UndoManager = value; } }
-        internal UndoManager xh { get { return m_UndoManager; } set { m_UndoManager = value; } }
         #endregion
 
         #region バルーン (m_Balloon)
@@ -68,8 +65,6 @@ namespace caDiy3D
         internal BalloonHelper balloon { get { return m_Balloon; } set { m_Balloon = value; } }
         internal BalloonHelper balloonInfo { get { return m_Balloon; } set { m_Balloon = value; } }
         internal BalloonHelper m_ArrBalloon { get { return m_Balloon; } set { m_Balloon = value; } }
-        internal BalloonHelper vm { get { return m_Balloon; } set { m_Balloon = value; } }
-        internal BalloonHelper xo { get { return m_Balloon; } set { m_Balloon = value; } }
         #endregion
 
         #region 効果音 (m_Sound)
@@ -79,7 +74,6 @@ namespace caDiy3D
         internal SoundPlayer m_SoundPlayer { get { return m_Sound; } set { m_Sound = value; } }
         internal SoundPlayer mySound { get { return m_Sound; } set { m_Sound = value; } }
         internal SoundPlayer soundPlayer { get { return m_Sound; } set { m_Sound = value; } }
-        internal SoundPlayer xp { get { return m_Sound; } set { m_Sound = value; } }
         #endregion
 
         #region メッシュ (m_MeshStore)
@@ -89,7 +83,6 @@ namespace caDiy3D
         internal MeshStore m_xMeshEF { get { return m_MeshStore; } set { m_MeshStore = value; } }
         internal MeshStore polygonLibrary { get { return m_MeshStore; } set { m_MeshStore = value; } }
         internal MeshStore Polyhedron_Collection { get { return m_MeshStore; } set { m_MeshStore = value; } }
-        internal MeshStore xg { get { return m_MeshStore; } set { m_MeshStore = value; } }
         #endregion
 
         #region マニピュレーターの操作状態 (m_HotButton)
@@ -99,7 +92,6 @@ namespace caDiy3D
         internal HotButtonState m_modelingState { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState modelingState { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState operationInfo { get { return m_HotButton; } set { m_HotButton = value; } }
-        internal HotButtonState wz { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState m_rm { get { return m_HotButton; } set { m_HotButton = value; } }
         internal HotButtonState modeler { get { return m_HotButton; } set { m_HotButton = value; } }
         #endregion
@@ -121,7 +113,6 @@ namespace caDiy3D
         internal _2xSettings myOption { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings sceneSettings { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings settings { get { return m_Settings; } set { m_Settings = value; } }
-        internal _2xSettings wy { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings ProductSetting { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings SceneSetting { get { return m_Settings; } set { m_Settings = value; } }
         internal _2xSettings axSceneRenderer { get { return m_Settings; } set { m_Settings = value; } }
@@ -133,7 +124,6 @@ namespace caDiy3D
         internal FigureState List3D { get { return m_FigureState; } set { m_FigureState = value; } }
         internal FigureState sceneRenderer { get { return m_FigureState; } set { m_FigureState = value; } }
         internal FigureState viewState { get { return m_FigureState; } set { m_FigureState = value; } }
-        internal FigureState xd { get { return m_FigureState; } set { m_FigureState = value; } }
         #endregion
 
         #region 用紙の大きさ (m_PaperRect, 1/100 インチ)
@@ -154,14 +144,12 @@ namespace caDiy3D
         internal GLControl OpenGLControl_Graphic { get { return glControl; } set { glControl = value; } }
         internal GLControl vp3dRender { get { return glControl; } set { glControl = value; } }
         internal GLControl wf2dControl { get { return glControl; } set { glControl = value; } }
-        internal GLControl wt { get { return glControl; } set { glControl = value; } }
         #endregion
 
         #region 選択 (m_SelectedObjects)
         internal List<SceneObject> _2xObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> axDrawObjectSelection { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> d3oTmpUi { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
-        internal List<SceneObject> lm3d { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_ArrSelectObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_listSelectedObject { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> m_PictureObjs { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
@@ -170,7 +158,6 @@ namespace caDiy3D
         internal List<SceneObject> Mani3DObjct { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> selectedObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         internal List<SceneObject> targetObjects { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
-        internal List<SceneObject> yd { get { return m_SelectedObjects; } set { m_SelectedObjects = value; } }
         #endregion
 
         #region レイヤーリスト (LayerList_List)
@@ -213,7 +200,6 @@ namespace caDiy3D
 
         #region スタンプメニュー (m_DrawFader)
         internal DrawFader axXSelection { get { return m_DrawFader; } set { m_DrawFader = value; } }
-        internal DrawFader xx { get { return m_DrawFader; } set { m_DrawFader = value; } }
         #endregion
 
         #region マウスタイマー (m_MouseTimer: zooms while a view control is held; started by the press on it, stopped by the release)
@@ -225,13 +211,7 @@ namespace caDiy3D
 
         #region 自動再生 (m_TutorialPlayer の残り表示, m_AutoPlayTimer, 速さの rbtnAutoSpeed01/02, 一周回転の描画時間 m_PlayStopwatch)
         internal TutorialPlayer axAutoPlay { get { return m_TutorialPlayer; } }
-        internal TutorialPlayer xt { get { return m_TutorialPlayer; } }
-        internal System.Windows.Forms.Timer ze { get { return m_AutoPlayTimer; } }
         internal System.Windows.Forms.Timer tmrGuideVideo { get { return m_AutoPlayTimer; } }
-        internal System.Windows.Controls.Primitives.ToggleButton ahg { get { return rbtnAutoSpeed01; } }
-        internal System.Windows.Controls.Primitives.ToggleButton ahh { get { return rbtnAutoSpeed02; } }
-        internal ListBox azo { get { return LayerList_List; } }
-        internal System.Diagnostics.Stopwatch wu { get { return m_PlayStopwatch; } }
         #endregion
 
         #region ホットキー (hotKeyMonitoring)
@@ -241,14 +221,12 @@ namespace caDiy3D
 
         #region 標準材料 (m_StandardManager)
         internal _2xStandardManager _2xStandard { get { return m_StandardManager; } set { m_StandardManager = value; } }
-        internal _2xStandardManager xn { get { return m_StandardManager; } set { m_StandardManager = value; } }
         #endregion
 
         #region 再描画 (Render)
         internal void RenderScene(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
         internal void DrawScene(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
         internal void Redraw(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
-        internal void baq(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
         internal void ViewRender(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
         internal void DrawView(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
         internal void ReloadProject(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
@@ -256,16 +234,11 @@ namespace caDiy3D
         internal void UpdateGLView(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
         internal void RenderModelView(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
         internal void ActivateGLControl(RenderMode mode, List<SceneObject> objects, ViewCamera camera, bool dragging = false) { Render(mode, objects, camera, dragging); }
-        internal void baq(RenderMode mode, int width, int height, ViewCamera camera) { Render(mode, width, height, camera); }
         internal void RenderModelView(RenderMode mode, int width, int height, ViewCamera camera) { Render(mode, width, height, camera); }
         internal void ReloadProject() { Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false); }
         #endregion
 
         #region 一周回転 (m_RotationTimer, m_RotatedAngle, m_RotationStep, m_RotationStartTheta)
-        internal System.Windows.Forms.Timer zf { get { return m_RotationTimer; } set { m_RotationTimer = value; } }
-        internal int zk { get { return m_RotatedAngle; } set { m_RotatedAngle = value; } }
-        internal int zj { get { return m_RotationStep; } set { m_RotationStep = value; } }
-        internal double zl { get { return m_RotationStartTheta; } set { m_RotationStartTheta = value; } }
         #endregion
 
         #region スタンプメニュー・通知 (m_DrawFader)
@@ -274,12 +247,9 @@ namespace caDiy3D
         #endregion
 
         #region レイヤーの色 (layerColors, layerColorIndex)
-        internal System.Windows.Media.Brush[] aav { get { return layerColors; } set { layerColors = value; } }
-        internal int aac { get { return layerColorIndex; } set { layerColorIndex = value; } }
         #endregion
 
         #region 画面の倍率 (dpiScale)
-        internal System.Windows.Point ys { get { return dpiScale; } set { dpiScale = value; } }
         internal System.Windows.Point hsXY { get { return dpiScale; } set { dpiScale = value; } }
         internal System.Windows.Point m_tDpi { get { return dpiScale; } set { dpiScale = value; } }
         #endregion
@@ -313,7 +283,6 @@ namespace caDiy3D
 
         #region 開いているファイル (sFileName)
         internal string m_fileLastOpenInfo { get { return sFileName; } set { sFileName = value; } }
-        internal string yi { get { return sFileName; } set { sFileName = value; } }
         #endregion
 
         #region 印刷画像 (printBmp)
@@ -421,7 +390,6 @@ namespace caDiy3D
         #endregion
 
         #region チュートリアル (m_TutorialWindow)
-        internal TutorialWindow xr { get { return m_TutorialWindow; } set { m_TutorialWindow = value; } }
         /// <summary>F10 で出すサブウィンドウ (起動時に作られ、言語の切り替えで作り直される説明ウィンドウ)</summary>
         internal TutorialWindow subWindow { get { return m_TutorialWindow; } }
         /// <summary>ガイドビデオ (チュートリアル) の窓: while it shows, the view does no hot tracking</summary>
@@ -461,9 +429,7 @@ namespace caDiy3D
         #endregion
 
         #region 置くボタン (afm) の説明, readme, チュートリアルの再生 (m_TutorialPlayer)
-        internal ScreenTip afq { get { return afm.ToolTip as ScreenTip ?? (ScreenTip)(afm.ToolTip = new ScreenTip()); } }
-        internal void bdp() { LoadReadmeText(); }
-        internal TutorialPlayer aao { get { return m_TutorialPlayer; } set { m_TutorialPlayer = value; } }
+        internal ScreenTip PutButtonScreenTip { get { return afm.ToolTip as ScreenTip ?? (ScreenTip)(afm.ToolTip = new ScreenTip()); } }
         #endregion
 
 
@@ -489,13 +455,11 @@ namespace caDiy3D
         internal void RefreshSelection(bool refreshControls) { UpdateSelectionState(refreshControls); }
         internal void UpdateSelection(bool refreshControls) { UpdateSelectionState(refreshControls); }
         internal void SelectAll(bool refreshControls) { UpdateSelectionState(refreshControls); }
-        internal void bcj(bool refreshControls) { UpdateSelectionState(refreshControls); }
         #endregion
 
         #region カメラを載せる (InitCusorByMode)
         internal void ApplyCamera(ViewCamera camera) { InitCusorByMode(camera); }
         internal void SetCamera(ViewCamera camera) { InitCusorByMode(camera); }
-        internal void bbh(ViewCamera camera) { InitCusorByMode(camera); }
         #endregion
 
         #region 変更の記録 (CommitModelState)
@@ -682,16 +646,12 @@ namespace caDiy3D
         internal TextBox TextEditRound_LD { get { return InDim1Rd_D; } }
         internal Control Ribbon_HideSelected { get { return toolHiddenItem; } }
         internal Grid gridMain { get { return grdMAIN; } }
-        internal Grid ako { get { return grdMAIN; } }
         internal Grid grdFolder { get { return m_grid; } }
         internal TabItem tabLabelHome { get { return tabHome; } }
         internal ComboBox cbGridSpace { get { return floorPitch; } }
         internal ComboBox StatusGridComboBox { get { return floorPitch; } }
         internal ComboBox cbGridSpaceDetail { get { return floorDiv; } }
         internal TextBox txtGridSpace { get { return floorPitchUserValue; } }
-        internal System.Windows.Controls.Slider sl1 { get { return floorBright; } }
-        internal System.Windows.Controls.Slider sl2 { get { return floorTreshold; } }
-        internal ComboBox adk { get { return cbLanguage; } }
         internal ComboBox cmbPageOrientation { get { return comboStackMode; } }
         internal System.Windows.Controls.Primitives.ToggleButton groupCriteriaCheckBox { get { return checkBox_GroupCriteria; } }
         internal ComboBox comboBox_Style { get { return drawStyleComboBox; } }
@@ -706,8 +666,6 @@ namespace caDiy3D
         internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType01 { get { return btgBackgroundColor1; } }
         internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType02 { get { return btgBackgroundColor2; } }
         internal System.Windows.Controls.Primitives.ToggleButton toggleBackGroundType03 { get { return btgBackgroundColor3; } }
-        internal System.Windows.Controls.Slider ahv { get { return floorBright; } }
-        internal System.Windows.Controls.Slider ahw { get { return floorTreshold; } }
         internal ComboBox TextLinePattern { get { return cmbLnStyle; } }
         internal ComboBox TextLinePattern2 { get { return cmbLnStyle2; } }
         internal ComboBox TextLineWidth { get { return cmbLnWeight; } }

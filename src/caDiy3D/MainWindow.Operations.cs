@@ -646,7 +646,7 @@ namespace caDiy3D
         /// <summary>
         /// 選択中のオブジェクトを床 (Y = 0) に置く
         /// </summary>
-        private void bdo(object sender, RoutedEventArgs e)
+        private void PutSelectionOnFloor(object sender, RoutedEventArgs e)
         {
             if (!CanEdit() || m_SelectedObjects.Count == 0)
             {
@@ -665,7 +665,7 @@ namespace caDiy3D
         /// <summary>
         /// 選択中のオブジェクトを真下のオブジェクトの上 (無ければ床) へ落とす
         /// </summary>
-        private void bdp(object sender, RoutedEventArgs e)
+        private void DropSelectionOnObjectBelow(object sender, RoutedEventArgs e)
         {
             if (!CanEdit() || m_SelectedObjects.Count == 0)
             {
@@ -698,7 +698,7 @@ namespace caDiy3D
         /// <summary>
         /// 言語を切り替えてよいか: 処理中 (待ちウィンドウが出ている) は切り替えない
         /// </summary>
-        private bool cox()
+        private bool CanChangeLanguage()
         {
             return m_WaitWindow == null;
         }
@@ -706,7 +706,7 @@ namespace caDiy3D
         /// <summary>
         /// チュートリアルの再生を起動時と同じに作り直す
         /// </summary>
-        private void bdr()
+        private void ResetTutorialPlayer()
         {
             m_TutorialPlayer = new TutorialPlayer();
             m_TutorialPlayer.MessageRenderingInfoUpdated += OnMessageRenderingInfoUpdated;
@@ -1167,8 +1167,8 @@ namespace caDiy3D
         /// </summary>
         private void ResetZoom()
         {
-            vm.InputMode = false;
-            vm.DrawRate = 0;
+            m_Balloon.InputMode = false;
+            m_Balloon.DrawRate = 0;
         }
         #endregion
 

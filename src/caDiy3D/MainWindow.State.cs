@@ -127,7 +127,7 @@ namespace caDiy3D
         internal System.Windows.Forms.Timer _diyMaterialTimer;
         internal bool _isPageShow;
         internal ModelType _tmpModelType;
-        internal double aad;
+        internal double m_SidePanelWidthBeforeFold;
         internal string addDialogMsgString;
         internal float addLength;
         internal int aExportFileID;
@@ -297,7 +297,7 @@ namespace caDiy3D
         internal System.Drawing.Size OutputSize;
         internal bool pendingCommit;
         internal System.Drawing.Bitmap printBmp;
-        internal Vector3 pv3;
+        internal Vector3 m_OperationDrawLocation;
         internal bool reDrawRestriction;
         internal bool remoteOpenRequested;
         internal float rot_Angle;
@@ -316,13 +316,13 @@ namespace caDiy3D
         internal Window toolWindow3;
         internal Window toolWindow4;
         internal Window toolWindow5;
-        internal System.Drawing.Size yn;
-        internal string yq;
+        internal System.Drawing.Size m_CaptureSize;
+        internal string m_LanguageResetText;
         internal string ysInputKeyMessage;
         internal bool ysInputKeyPushed;
         internal float ysManipulateMove_Move;
         internal float ysManipulateRot_Move;
-        internal bool zm;
+        internal bool m_LicenseLimited;
         #endregion
 
         #region コントロール (code-behind reads them; set by the connector's cases 672 and on: the Tools expander of MainWindow.xaml)
