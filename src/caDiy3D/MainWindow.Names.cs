@@ -238,15 +238,9 @@ namespace caDiy3D
         internal void ReloadProject() { Render(RenderMode.RENDER_SCREEN, m_Objects, m_Camera, false); }
         #endregion
 
-        #region 一周回転 (m_RotationTimer, m_RotatedAngle, m_RotationStep, m_RotationStartTheta)
-        #endregion
-
         #region スタンプメニュー・通知 (m_DrawFader)
         internal DrawFader infomation { get { return m_DrawFader; } set { m_DrawFader = value; } }
         internal DrawFader noticeBox { get { return m_DrawFader; } set { m_DrawFader = value; } }
-        #endregion
-
-        #region レイヤーの色 (layerColors, layerColorIndex)
         #endregion
 
         #region 画面の倍率 (dpiScale)
@@ -428,7 +422,7 @@ namespace caDiy3D
         internal bool m_bIsPartsListChanged { get { return stageChange; } set { stageChange = value; } }
         #endregion
 
-        #region 置くボタン (afm) の説明, readme, チュートリアルの再生 (m_TutorialPlayer)
+        #region 置くボタン (afm) の説明
         internal ScreenTip PutButtonScreenTip { get { return afm.ToolTip as ScreenTip ?? (ScreenTip)(afm.ToolTip = new ScreenTip()); } }
         #endregion
 
