@@ -60,18 +60,18 @@ namespace caDiy3D
             string backgroundImage64Text = "";                                                  //背景画像
             // The Tag holds the Bitmap stored by CaptureThumbnail, so the background is the last
             // 256x256 thumbnail.
-            Bitmap bf = this.acj.Tag as System.Drawing.Bitmap;
-            if (bf != null)                                                                     //最後にレンダリングされたBitmapが有れば背景画像をbase64テキストに添付
+            Bitmap thumbnail = this.acj.Tag as System.Drawing.Bitmap;
+            if (thumbnail != null)                                                                     //最後にレンダリングされたBitmapが有れば背景画像をbase64テキストに添付
             {
                 // The bitmap goes through a file in the temp folder so the encoded bytes can be
                 // read back. The same file name is overwritten on every export.
-                string bfpath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), StringTable.czj());
-                bf.Save(bfpath);
-                FileStream bfi = new FileStream(bfpath, FileMode.Open, FileAccess.Read);
-                byte[] bfb = new byte[bfi.Length];
-                bfi.Read(bfb, 0, (int)bfi.Length);
-                bfi.Close();  
-                backgroundImage64Text = Convert.ToBase64String(bfb);  //base64テキストへ格納
+                string thumbnailPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), StringTable.czj());
+                thumbnail.Save(thumbnailPath);
+                FileStream thumbnailStream = new FileStream(thumbnailPath, FileMode.Open, FileAccess.Read);
+                byte[] thumbnailBytes = new byte[thumbnailStream.Length];
+                thumbnailStream.Read(thumbnailBytes, 0, (int)thumbnailStream.Length);
+                thumbnailStream.Close();  
+                backgroundImage64Text = Convert.ToBase64String(thumbnailBytes);  //base64テキストへ格納
             }
 
 
@@ -103,29 +103,29 @@ namespace caDiy3D
                     }
                     else if (m.ModelType == ModelType.eModelTypeBoolean)
                     {
-                        ModelSource bl = (ModelSource)m;
-                        List<Vector3> pv = new List<Vector3>();
+                        ModelSource booleanModel = (ModelSource)m;
+                        List<Vector3> copiedVertices = new List<Vector3>();
                         // The vertices are copied into a new list, so the new object never shares
                         // the list instance of the source.
-                        foreach (var tv in bl.MeshVertex) 
+                        foreach (var vertex in booleanModel.MeshVertex) 
                         {
-                            pv.Add(tv);
+                            copiedVertices.Add(vertex);
                         }
                         MeshObject = new SceneObject(m);
-                        MeshObject.SetPolygonFaceInfo(pv, bl.MeshFaceInfo);
+                        MeshObject.SetPolygonFaceInfo(copiedVertices, booleanModel.MeshFaceInfo);
                     }                    
                     else
                     {
                         if (m as _2xWireMesh != null)
                         {
-                            List<Vector3> pv = new List<Vector3>();
-                            _2xWireMesh wf = m as _2xWireMesh;
-                            foreach (var ov in wf.MeshVertex)
+                            List<Vector3> copiedVertices = new List<Vector3>();
+                            _2xWireMesh wireMesh = m as _2xWireMesh;
+                            foreach (var vertex in wireMesh.MeshVertex)
                             {
-                                pv.Add(ov);
+                                copiedVertices.Add(vertex);
                             }
                             MeshObject = new SceneObject(m);
-                            MeshObject.SetPolygonFaceInfo(pv, wf.MeshFaceInfo);
+                            MeshObject.SetPolygonFaceInfo(copiedVertices, wireMesh.MeshFaceInfo);
                         }
                         else
                         {
@@ -338,29 +338,29 @@ namespace caDiy3D
         }
         #endregion
 
-        private void SetTextSizeLarge(object a, System.Windows.RoutedEventArgs b)
+        private void SetTextSizeLarge(object sender, System.Windows.RoutedEventArgs e)
         {
             wy.ObjectTextSize = TextSize.e_TextSizeLarge;
             // Redraws so the new text size shows at once.
             this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
         }
 
-        private void SetTextSizeMedium(object a, System.Windows.RoutedEventArgs b)
+        private void SetTextSizeMedium(object sender, System.Windows.RoutedEventArgs e)
         {
             wy.ObjectTextSize = TextSize.e_TextSizeMedium;
             this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
         }
 
 
-        private void SetTextSizeSmall(object a, System.Windows.RoutedEventArgs b)
+        private void SetTextSizeSmall(object sender, System.Windows.RoutedEventArgs e)
         {
             wy.ObjectTextSize = TextSize.e_TextSizeSmall;
             this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
         }
-        private void ToggleLayerColorMode(object a, System.Windows.RoutedEventArgs b)
+        private void ToggleLayerColorMode(object sender, System.Windows.RoutedEventArgs e)
         {
-            string str = StringTable.czh();
-            string str2 = StringTable.czi();
+            string colorOnIcon = StringTable.czh();
+            string colorOffIcon = StringTable.czi();
 
             string strTitleColorOnObject = Properties.Resources.mainsPnlFldrTtipTtlColorOnObject;
             string strDescriptionColorOnObject = Properties.Resources.mainsPnlFldrTtipTxtColorOnObject;
@@ -372,14 +372,14 @@ namespace caDiy3D
             // the "color on" texts.
             if (ww.LayerColorMode)
             {
-                azn.Icon = str2;
+                azn.Icon = colorOffIcon;
                 features.Title = strTitleColorOnObject;
                 features.Text = strDescriptionColorOnObject;
                 ww.LayerColorMode = false;
             }
             else
             {
-                azn.Icon = str;
+                azn.Icon = colorOnIcon;
                 features.Title = strTitleColorOffObject;
                 features.Text = strDescriptionColorOffObject;
                 ww.LayerColorMode = true;
@@ -387,9 +387,9 @@ namespace caDiy3D
             this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
         }
 
-        private void SetLayerColorMode(bool a)
+        private void SetLayerColorMode(bool enabled)
         {
-            if (ww.LayerColorMode != a)
+            if (ww.LayerColorMode != enabled)
             {
                 // Toggles only when the state differs, so calling it twice with the same value
                 // does nothing. The handler ignores its arguments.
@@ -397,9 +397,9 @@ namespace caDiy3D
             }
         }
       
-        private void OnLanguageChanged(object a, System.Windows.Controls.SelectionChangedEventArgs b)
+        private void OnLanguageChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            System.Windows.Controls.ComboBox comboBox = a as System.Windows.Controls.ComboBox;
+            System.Windows.Controls.ComboBox comboBox = sender as System.Windows.Controls.ComboBox;
             if (comboBox.SelectedItem == null)
             {
                 return;
@@ -552,7 +552,7 @@ namespace caDiy3D
         /// This shorter path asks only about unsaved changes. It reloads neither printers nor
         /// standards, and it does not reset the put button.
         /// </summary>
-        private void OnCultureSelectionChanged(object a, System.Windows.RoutedEventArgs b)
+        private void OnCultureSelectionChanged(object sender, System.Windows.RoutedEventArgs e)
         {
             if (!this.ConfirmDiscardChanges())
             {
@@ -589,27 +589,27 @@ namespace caDiy3D
             this.ResetViewControls(true);
         }
 
-        private void PlayBalloonAnimation(BalloonType a, Vector3 b, string c = "")
+        private void PlayBalloonAnimation(BalloonType balloonType, Vector3 position, string information = "")
         {
             System.Drawing.Point point;
             point = default(System.Drawing.Point);
-            this.xo.DrawType = a;
-            this.wz.Infomation = c;
-            // These three balloons are placed at the selection centre. The other types use b or
+            this.xo.DrawType = balloonType;
+            this.wz.Infomation = information;
+            // These three balloons are placed at the selection centre. The other types use position or
             // the window centre.
-            if (a == BalloonType.typeCopy || a == BalloonType.typeGrouping || a == BalloonType.typeGoodby)
+            if (balloonType == BalloonType.typeCopy || balloonType == BalloonType.typeGrouping || balloonType == BalloonType.typeGoodby)
             {
                 Vector3 vector;
                 vector = this.GetSelectionCenter(false);
                 point = this.ProjectToScreen(vector);
             }
-            if (a != BalloonType.typeBump)
+            if (balloonType != BalloonType.typeBump)
             {
-                switch (a)
+                switch (balloonType)
                 {
                     case BalloonType.typeSnap:
                         this.xp.Play(SoundType.SoundTypeSnap);
-                        point = this.ProjectToScreen(b);
+                        point = this.ProjectToScreen(position);
                         // Projected Y counts up from the bottom of the GL viewport, while the
                         // drawing point counts down from the top of wt. With height 600, a
                         // projected Y of 100 becomes 500.
@@ -620,7 +620,7 @@ namespace caDiy3D
                         this.xp.Play(SoundType.SoundTypeCopy);
                         break;
                     case BalloonType.typeDelete:
-                        point = this.ProjectToScreen(b);
+                        point = this.ProjectToScreen(position);
                         this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
                         this.xp.Play(SoundType.SoundTypeDelete);
                         break;
@@ -638,7 +638,7 @@ namespace caDiy3D
                         this.xp.Play(SoundType.SoundTypeGoodby);
                         break;
                     case BalloonType.typeHide:
-                        point = this.ProjectToScreen(b);
+                        point = this.ProjectToScreen(position);
                         this.xo.DrawPoint = new System.Drawing.Point(point.X, ((System.Windows.Forms.Control)this.wt).Height - point.Y);
                         this.xp.Play(SoundType.SoundTypeGoodby);
                         break;
@@ -663,7 +663,7 @@ namespace caDiy3D
             }
             else
             {
-                point = this.ProjectToScreen(b);
+                point = this.ProjectToScreen(position);
                 point.X += 50;
                 // Offsets the bump balloon 50 to the right and 50 down in top-down coordinates.
                 // With height 600 and projected Y 200, Y becomes 450.
@@ -715,7 +715,7 @@ namespace caDiy3D
             this.wz.Infomation = "";
         }
 
-        private System.Drawing.Point ProjectToScreen(OpenTK.Vector3 a)
+        private System.Drawing.Point ProjectToScreen(OpenTK.Vector3 worldPoint)
         {
             System.Drawing.Point point;
             point = default(System.Drawing.Point);
@@ -734,7 +734,7 @@ namespace caDiy3D
             Vector3 vector;
             // When projection fails the point stays (0,0). The Y value is bottom-up, so callers
             // flip it.
-            if (UnitConverter.Project(ref a, ref array, ref array2, ref array3, out vector))
+            if (UnitConverter.Project(ref worldPoint, ref array, ref array2, ref array3, out vector))
             {
                 point.X = (int)vector.X;
                 point.Y = (int)vector.Y;
@@ -743,7 +743,7 @@ namespace caDiy3D
             return point;
         }
             
-        private void StartAutoPlay(object a, System.Windows.RoutedEventArgs b)
+        private void StartAutoPlay(object sender, System.Windows.RoutedEventArgs e)
         {
             // Returns early when auto play is already running, so a second click changes nothing.
             if (this.ze.Enabled)
@@ -798,7 +798,7 @@ namespace caDiy3D
             this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
         }
 
-        private void StartFullRotation(object a, System.Windows.RoutedEventArgs b)
+        private void StartFullRotation(object sender, System.Windows.RoutedEventArgs e)
         {
             // The starting angle is saved before the rotation timer starts.
             this.zl = this.ww.theta;
@@ -821,10 +821,10 @@ namespace caDiy3D
             base.IsEnabled = false;
         }
 
-        private void OnExpanderExpanded(object a, System.Windows.RoutedEventArgs b)
+        private void OnExpanderExpanded(object sender, System.Windows.RoutedEventArgs e)
         {
             System.Windows.Controls.Expander expander;
-            expander = (b.Source as System.Windows.Controls.Expander);
+            expander = (e.Source as System.Windows.Controls.Expander);
             if (expander != null && expander.Name == StringTable.cth())
             {
                 // The width is saved before the column shrinks to 23, so collapsing can restore
@@ -840,10 +840,10 @@ namespace caDiy3D
             }
         }
 
-        private void OnExpanderCollapsed(object a, System.Windows.RoutedEventArgs b)
+        private void OnExpanderCollapsed(object sender, System.Windows.RoutedEventArgs e)
         {
             System.Windows.Controls.Expander expander;
-            expander = (b.Source as System.Windows.Controls.Expander);
+            expander = (e.Source as System.Windows.Controls.Expander);
             if (expander != null && expander.Name == StringTable.cth())
             {
                 // MinWidth goes back to 250. A stored width below that is raised by the layout to
@@ -857,7 +857,7 @@ namespace caDiy3D
             }
         }
 
-        private void SelectAllObjects(object a, System.Windows.RoutedEventArgs b)
+        private void SelectAllObjects(object sender, System.Windows.RoutedEventArgs e)
         {
             foreach (SceneObject obj2 in this.yc)
             {
@@ -889,9 +889,9 @@ namespace caDiy3D
 
         #region "照明スライド"      
       
-        private void OnFloorMainBrightnessChanged(object a, System.Windows.RoutedPropertyChangedEventArgs<double> b)
+        private void OnFloorMainBrightnessChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e)
         {
-            System.Windows.Controls.Slider slider = a as System.Windows.Controls.Slider;
+            System.Windows.Controls.Slider slider = sender as System.Windows.Controls.Slider;
             if (slider != null)
                 
             {
@@ -909,9 +909,9 @@ namespace caDiy3D
             this.baq(MainWindow.RenderMode.RENDER_SCREEN, yc, ww, false);
         }
 
-        private void OnFloorSubBrightnessChanged(object a, System.Windows.RoutedPropertyChangedEventArgs<double> b)
+        private void OnFloorSubBrightnessChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e)
         {
-            System.Windows.Controls.Slider slider = a as System.Windows.Controls.Slider;
+            System.Windows.Controls.Slider slider = sender as System.Windows.Controls.Slider;
             if (slider != null)
             {
                 double num = Math.Round((slider.Value - slider.Minimum) / slider.SmallChange) * slider.SmallChange;
