@@ -203,8 +203,8 @@ namespace caDiy3D
                         if (lm3d == null || lm3d.Count == 0)
                             return;
 
-                        float a = 0.0f;
-                        bool b = false;
+                        float shownValue = 0.0f;
+                        bool showAsAngle = false;
 
                         switch (modelingState.Operation)
                         {
@@ -214,29 +214,29 @@ namespace caDiy3D
                                     // Operations 1 and 2 show Size.X, halved for dimension models;
                                     // 3 and 4 show Size.Z. Only the first selected object is read.
                                     if (lm3d[0].ModelType != ModelType.eModelTypeDimension)
-                                        a = lm3d[0].Size.X;
+                                        shownValue = lm3d[0].Size.X;
                                     else
-                                        a = lm3d[0].Size.X / 2.0f;
+                                        shownValue = lm3d[0].Size.X / 2.0f;
                                 }
                                 break;
                             case 3:
                             case 4:
                                 {
-                                    a = lm3d[0].Size.Z;
+                                    shownValue = lm3d[0].Size.Z;
                                 }
                                 break;
                             case 7:
                                 {
-                                    // For a protractor the balloon shows the angle, and b switches
+                                    // For a protractor the balloon shows the angle, and showAsAngle switches
                                     // the format from millimetres to ratD. Operation 7 on any
-                                    // other model leaves a at 0 and shows it as millimetres.
+                                    // other model leaves shownValue at 0 and shows it as millimetres.
                                     if (lm3d[0].ModelType == ModelType.eModelTypeProtractor)
                                     {
-                                        var prt_Temp = lm3d[0] as _2xProtractor;
-                                        if (prt_Temp != null)
+                                        var protractor = lm3d[0] as _2xProtractor;
+                                        if (protractor != null)
                                         {
-                                            a = prt_Temp.Angle;
-                                            b = true;
+                                            shownValue = protractor.Angle;
+                                            showAsAngle = true;
                                         }
                                     }
                                 }
@@ -249,10 +249,10 @@ namespace caDiy3D
                         }
 
                         modelingState.Infomation = StringTable.czmLength;
-                        if (!b)
-                            vm.InputTextBox.Text = UnitConverter.f2mmStrFullmm(a);
+                        if (!showAsAngle)
+                            vm.InputTextBox.Text = UnitConverter.f2mmStrFullmm(shownValue);
                         else
-                            vm.InputTextBox.Text = string.Format(StringTable.ratD, a);
+                            vm.InputTextBox.Text = string.Format(StringTable.ratD, shownValue);
                         vm.DrawRate = 100;
                         vm.InputMode = true;
 
@@ -266,15 +266,15 @@ namespace caDiy3D
                         if (modelingState.Operation < 1 || modelingState.Operation > 4)
                             return;
 
-                        var pd = new float[4];
+                        var cutAngles = new float[4];
                         // LoadCutAngles fills four values, one per cut operation; the range check
                         // above keeps Operation - 1 within 0 to 3.
-                        LoadCutAngles(lm3d[0], ref pd);
+                        LoadCutAngles(lm3d[0], ref cutAngles);
 
-                        float pd_1 = pd[modelingState.Operation - 1];
+                        float cutAngle = cutAngles[modelingState.Operation - 1];
 
                         modelingState.Infomation = StringTable.czmLength;
-                        vm.InputTextBox.Text = string.Format(StringTable.ratD, pd_1);
+                        vm.InputTextBox.Text = string.Format(StringTable.ratD, cutAngle);
 
                         vm.DrawRate = 100;
                         vm.InputMode = true;
@@ -290,10 +290,10 @@ namespace caDiy3D
                             return;
 
                         // Round operations 1 to 4 read round sizes 0 to 3.
-                        float ra = lm3d[0].GetRoundSize(modelingState.Operation - 1);
+                        float roundSize = lm3d[0].GetRoundSize(modelingState.Operation - 1);
 
                         modelingState.Infomation = StringTable.czmLength;
-                        vm.InputTextBox.Text = UnitConverter.f2mmStrFullmm(ra);
+                        vm.InputTextBox.Text = UnitConverter.f2mmStrFullmm(roundSize);
 
                         vm.DrawRate = 100;
                         vm.InputMode = true;
@@ -322,12 +322,12 @@ namespace caDiy3D
         /// </summary>
         private void OnInputConfirmed(object sender, EventArgs e)
         {
-            float ra = 0;
+            float inputValue = 0;
 
             cmn_Operation_Err = "";
 
             // TextBoxに入力された値を取得する
-            if (!(UnitConverter.GetText2CalcResult(GetCommaStatus(), vm.InputTextBox.Text, ref ra)))
+            if (!(UnitConverter.GetText2CalcResult(GetCommaStatus(), vm.InputTextBox.Text, ref inputValue)))
             {
                 // 式に不正なデータを含んでる場合
 
@@ -349,9 +349,9 @@ namespace caDiy3D
                     {
                         // Typed values below 10000 are divided by 1000, so 250 becomes 0.25 and
                         // -50 becomes -0.05.
-                        if (ra < 10000.0f)
+                        if (inputValue < 10000.0f)
                         {
-                            ra = ra / 1000.0f;
+                            inputValue = inputValue / 1000.0f;
                         }
 
 
@@ -359,9 +359,9 @@ namespace caDiy3D
                         {
                             // Operation 3 moves along X, 2 along Y and 1 along Z, matching the
                             // move row of the highlight grids and StartNumericInput.
-                            case 3: MoveSelectedObjects(true, ra, 0, 0); break;
-                            case 2: MoveSelectedObjects(true, 0, ra, 0); break;
-                            case 1: MoveSelectedObjects(true, 0, 0, ra); break;
+                            case 3: MoveSelectedObjects(true, inputValue, 0, 0); break;
+                            case 2: MoveSelectedObjects(true, 0, inputValue, 0); break;
+                            case 1: MoveSelectedObjects(true, 0, 0, inputValue); break;
                             // An operation outside a table returns before CommitModelState, so
                             // nothing is committed. A mode not listed in the outer switch still
                             // falls through to the commit.
@@ -390,7 +390,7 @@ namespace caDiy3D
                         // handed to the apply routine, so balloon input and box input share one
                         // path. The TextBox created above is always replaced, or the method
                         // returns first.
-                        tb.Text = ra.ToString(StringTable.ratF);
+                        tb.Text = inputValue.ToString(StringTable.ratF);
 
                         ApplyRotationInput(true, tb);
 
@@ -412,7 +412,7 @@ namespace caDiy3D
                             default: return;
                         }
 
-                        tb.Text = ra.ToString(StringTable.ratF);
+                        tb.Text = inputValue.ToString(StringTable.ratF);
 
                         // Operation 7 is the angle and goes through the gear size routine instead
                         // of the length routine.
@@ -438,7 +438,7 @@ namespace caDiy3D
                             default: return;
                         }
 
-                        tb.Text = ra.ToString(StringTable.ratF);
+                        tb.Text = inputValue.ToString(StringTable.ratF);
 
                         ApplyCutAngleInput(true, tb);
 
@@ -456,7 +456,7 @@ namespace caDiy3D
                             default: return;
                         }
 
-                        tb.Text = ra.ToString(StringTable.ratF);
+                        tb.Text = inputValue.ToString(StringTable.ratF);
 
                         ApplyRoundInput(true, tb);
 
@@ -647,33 +647,33 @@ namespace caDiy3D
                 // The WinForms wheel delta is wrapped in a WPF event so the dimension boxes' wheel
                 // handlers can be reused. The constructor leaves RoutedEvent unset, so it is set
                 // by hand.
-                System.Windows.Input.MouseWheelEventArgs eTemp = new System.Windows.Input.MouseWheelEventArgs(InputManager.Current.PrimaryMouseDevice, 0, e.Delta);
+                System.Windows.Input.MouseWheelEventArgs wheelArgs = new System.Windows.Input.MouseWheelEventArgs(InputManager.Current.PrimaryMouseDevice, 0, e.Delta);
 
-                eTemp.RoutedEvent = System.Windows.Input.Mouse.MouseWheelEvent;
+                wheelArgs.RoutedEvent = System.Windows.Input.Mouse.MouseWheelEvent;
 
                 switch (modelingState.Mode)
                 {
                     case ModelingMode.eModelingMove:
                         {
-                            object astm = null;
-                            if (modelingState.Operation == 3) { astm = InDim1Mv_X; }
-                            else if (modelingState.Operation == 1) { astm = InDim1Mv_Z; }
-                            else if (modelingState.Operation == 2) { astm = InDim1Mv_Y; }
+                            object moveBox = null;
+                            if (modelingState.Operation == 3) { moveBox = InDim1Mv_X; }
+                            else if (modelingState.Operation == 1) { moveBox = InDim1Mv_Z; }
+                            else if (modelingState.Operation == 2) { moveBox = InDim1Mv_Y; }
                             else { return; }
-                            OnValueBoxMouseWheel(astm, eTemp);
+                            OnValueBoxMouseWheel(moveBox, wheelArgs);
                             return;
                         }
                     case ModelingMode.eModelingRotFree:
                         {
-                            object asero = null;
-                            if (modelingState.Operation == 3) { asero = InDim1Rf_Z; }
-                            if (modelingState.Operation == 1) { asero = InDim1Rf_X; }
-                            if (modelingState.Operation == 2) { asero = InDim1Rf_Y; }
-                            if (modelingState.Operation == 6) { asero = InDim1Rf_Z; }
-                            if (modelingState.Operation == 4) { asero = InDim1Rf_X; }
-                            if (modelingState.Operation == 5) { asero = InDim1Rf_Y; }
+                            object rotationBox = null;
+                            if (modelingState.Operation == 3) { rotationBox = InDim1Rf_Z; }
+                            if (modelingState.Operation == 1) { rotationBox = InDim1Rf_X; }
+                            if (modelingState.Operation == 2) { rotationBox = InDim1Rf_Y; }
+                            if (modelingState.Operation == 6) { rotationBox = InDim1Rf_Z; }
+                            if (modelingState.Operation == 4) { rotationBox = InDim1Rf_X; }
+                            if (modelingState.Operation == 5) { rotationBox = InDim1Rf_Y; }
 
-                            OnOffsetTextWheel(asero, eTemp);
+                            OnOffsetTextWheel(rotationBox, wheelArgs);
                             return;
                         }
                     case ModelingMode.eModelingSize:
@@ -682,36 +682,36 @@ namespace caDiy3D
                             // operations use the length boxes.
                             if (modelingState.Operation == 7 && lm3d[0].ModelType == ModelType.eModelTypeProtractor)
                             {
-                                OnProtractorAngleWheel(eTemp);
+                                OnProtractorAngleWheel(wheelArgs);
                                 return;
                             }
 
-                            object asero = null;
-                            if (modelingState.Operation == 1) { asero = InDim1Sz_L; }
-                            if (modelingState.Operation == 2) { asero = InDim1Sz_H; }
-                            if (modelingState.Operation == 3) { asero = InDim1Sz_W; }
-                            if (modelingState.Operation == 4) { asero = InDim1Sz_Rkt; }
-                            OnMmFineTextWheel(asero, eTemp);
+                            object sizeBox = null;
+                            if (modelingState.Operation == 1) { sizeBox = InDim1Sz_L; }
+                            if (modelingState.Operation == 2) { sizeBox = InDim1Sz_H; }
+                            if (modelingState.Operation == 3) { sizeBox = InDim1Sz_W; }
+                            if (modelingState.Operation == 4) { sizeBox = InDim1Sz_Rkt; }
+                            OnMmFineTextWheel(sizeBox, wheelArgs);
                             return;
                         }
                     case ModelingMode.eModelingCut:
                         {
-                            object astc = null;
-                            if (modelingState.Operation == 1) { astc = InDim1Ct_X; }
-                            if (modelingState.Operation == 2) { astc = InDim1Ct_Y; }
-                            if (modelingState.Operation == 3) { astc = InDim1Ct_Z; }
-                            if (modelingState.Operation == 4) { astc = InDim1Ct_D; }
-                            OnTenthTextWheel(astc, eTemp);
+                            object cutBox = null;
+                            if (modelingState.Operation == 1) { cutBox = InDim1Ct_X; }
+                            if (modelingState.Operation == 2) { cutBox = InDim1Ct_Y; }
+                            if (modelingState.Operation == 3) { cutBox = InDim1Ct_Z; }
+                            if (modelingState.Operation == 4) { cutBox = InDim1Ct_D; }
+                            OnTenthTextWheel(cutBox, wheelArgs);
                             return;
                         }
                     case ModelingMode.eModelingRound:
                         {
-                            object astr = null;
-                            if (modelingState.Operation == 1) { astr = InDim1Rd_X; }
-                            if (modelingState.Operation == 2) { astr = InDim1Rd_Y; }
-                            if (modelingState.Operation == 3) { astr = InDim1Rd_Z; }
-                            if (modelingState.Operation == 4) { astr = InDim1Rd_D; }
-                            OnMmTextWheelClamped(astr, eTemp);
+                            object roundBox = null;
+                            if (modelingState.Operation == 1) { roundBox = InDim1Rd_X; }
+                            if (modelingState.Operation == 2) { roundBox = InDim1Rd_Y; }
+                            if (modelingState.Operation == 3) { roundBox = InDim1Rd_Z; }
+                            if (modelingState.Operation == 4) { roundBox = InDim1Rd_D; }
+                            OnMmTextWheelClamped(roundBox, wheelArgs);
                             return;
                         }
                 }
@@ -831,15 +831,15 @@ namespace caDiy3D
 
                 if (e.KeyCode == System.Windows.Forms.Keys.D && Ribbon_Tgl_Debug.IsEnabled == true)
                 {
-                    var rb = Ribbon_Tgl_Debug;
+                    var toggle = Ribbon_Tgl_Debug;
                     // A toggle in the indeterminate state stays null; otherwise it is flipped.
-                    rb.IsChecked = rb.IsChecked == null ? (bool?)null : !rb.IsChecked.GetValueOrDefault();
+                    toggle.IsChecked = toggle.IsChecked == null ? (bool?)null : !toggle.IsChecked.GetValueOrDefault();
                 }
 
                 if (e.KeyCode == System.Windows.Forms.Keys.P && Ribbon_Tgl_Projectionmode.IsEnabled == true)
                 {
-                    var rb = Ribbon_Tgl_Projectionmode;
-                    rb.IsChecked = rb.IsChecked == null ? (bool?)null : !rb.IsChecked.GetValueOrDefault();
+                    var toggle = Ribbon_Tgl_Projectionmode;
+                    toggle.IsChecked = toggle.IsChecked == null ? (bool?)null : !toggle.IsChecked.GetValueOrDefault();
                 }
 
                 if (e.KeyCode == System.Windows.Forms.Keys.T && Ribbon_Btn_Texture.IsEnabled == true)
