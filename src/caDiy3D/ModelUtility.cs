@@ -117,8 +117,8 @@ namespace caDiy3D
         public static string getSoftRootFolder()
         {
             //インストール先を探す
-            string insp = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-            return insp;
+            string installFolder = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+            return installFolder;
         }
 
         /// <summary>
