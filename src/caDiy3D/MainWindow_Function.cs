@@ -28,11 +28,11 @@ namespace caDiy3D
 			}
 			// The top, bottom and reverse view commands are enabled only in the top or bottom
 			// view.
-			bool b = viewCamera.viewMode == ViewMode.eViewTop || viewCamera.viewMode == ViewMode.eViewBottom;
-			viewMenuViewTop.IsEnabled = b;
-			viewMenuViewBottom.IsEnabled = b;
-			viewMenuViewReverse.IsEnabled = b;
-			viewMenuViewingReverse.IsEnabled = b;
+			bool isTopOrBottomView = viewCamera.viewMode == ViewMode.eViewTop || viewCamera.viewMode == ViewMode.eViewBottom;
+			viewMenuViewTop.IsEnabled = isTopOrBottomView;
+			viewMenuViewBottom.IsEnabled = isTopOrBottomView;
+			viewMenuViewReverse.IsEnabled = isTopOrBottomView;
+			viewMenuViewingReverse.IsEnabled = isTopOrBottomView;
 			UpdateSelectionState(true);
 			btnSelectMode.IsChecked = true;
 			if (viewCamera.ViewingMode == ViewingMode.eViewingEye)
@@ -262,16 +262,16 @@ namespace caDiy3D
 			System.Diagnostics.FileVersionInfo version = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			txtVersion.Content = StringTable.ctn() + version.ProductMajorPart.ToString() + StringTable.cto() + version.ProductMinorPart.ToString() + StringTable.cto() + version.ProductBuildPart.ToString();
 			// System Info
-			System.Management.ManagementClass mc = new System.Management.ManagementClass(StringTable.dgr());
-			System.Management.ManagementObjectCollection moc = mc.GetInstances();
+			System.Management.ManagementClass managementClass = new System.Management.ManagementClass(StringTable.dgr());
+			System.Management.ManagementObjectCollection managementObjects = managementClass.GetInstances();
 			List<string> Info = new List<string>();
-			foreach (System.Management.ManagementObject mo in moc)
+			foreach (System.Management.ManagementObject managementObject in managementObjects)
 			{
-				Info.Add(mo[StringTable.dgs()].ToString());
-				Info.Add(mo[StringTable.crn()].ToString());
+				Info.Add(managementObject[StringTable.dgs()].ToString());
+				Info.Add(managementObject[StringTable.crn()].ToString());
 			}
-			moc.Dispose();
-			mc.Dispose();
+			managementObjects.Dispose();
+			managementClass.Dispose();
 			Info.Add(OpenTK.Graphics.OpenGL.GL.GetString(OpenTK.Graphics.OpenGL.StringName.Vendor));
 			Info.Add(OpenTK.Graphics.OpenGL.GL.GetString(OpenTK.Graphics.OpenGL.StringName.Version));
 			Info.Add(OpenTK.Graphics.OpenGL.GL.GetString(OpenTK.Graphics.OpenGL.StringName.Renderer));
@@ -714,20 +714,20 @@ namespace caDiy3D
 		}
 		private void SetCameraButtonState(bool canAdd)
 		{
-			string icon = StringTable.dgp();
-			string icon2 = StringTable.dgq();
-			Fluent.ScreenTip sc = (Fluent.ScreenTip)btnFolderCameraAdd.ToolTip;
+			string addIcon = StringTable.dgp();
+			string deleteIcon = StringTable.dgq();
+			Fluent.ScreenTip screenTip = (Fluent.ScreenTip)btnFolderCameraAdd.ToolTip;
 			if (canAdd)
 			{
-				btnFolderCameraAdd.Icon = icon;
-				sc.Title = caDiy3D.Properties.Resources.mainsPnlFldrTtipTtlCameraAdd;
-				sc.Text = caDiy3D.Properties.Resources.mainsPnlFldrTtipTxtCameraAdd;
+				btnFolderCameraAdd.Icon = addIcon;
+				screenTip.Title = caDiy3D.Properties.Resources.mainsPnlFldrTtipTtlCameraAdd;
+				screenTip.Text = caDiy3D.Properties.Resources.mainsPnlFldrTtipTxtCameraAdd;
 			}
 			else
 			{
-				btnFolderCameraAdd.Icon = icon2;
-				sc.Title = caDiy3D.Properties.Resources.mainsPnlFldrTtipTtlCameraDel;
-				sc.Text = caDiy3D.Properties.Resources.mainsPnlFldrTtipTxtCameraDel;
+				btnFolderCameraAdd.Icon = deleteIcon;
+				screenTip.Title = caDiy3D.Properties.Resources.mainsPnlFldrTtipTtlCameraDel;
+				screenTip.Text = caDiy3D.Properties.Resources.mainsPnlFldrTtipTxtCameraDel;
 			}
 		}
 		private void OnLayerViewClick(object sender, EventArgs e) {
@@ -911,18 +911,18 @@ namespace caDiy3D
 					textures[i] = OpenTK.Graphics.OpenGL.GL.GenTexture();
 					OpenTK.Graphics.OpenGL.GL.BindTexture(OpenTK.Graphics.OpenGL.TextureTarget.Texture2D, textures[i]);
 					// instance of bitmap file
-					System.Drawing.Bitmap btp = new System.Drawing.Bitmap(System.IO.Path.GetDirectoryName(WinForms.Application.ExecutablePath) + StringTable.ctg() + TextureCatalog.texFiles[i]);
+					System.Drawing.Bitmap textureBitmap = new System.Drawing.Bitmap(System.IO.Path.GetDirectoryName(WinForms.Application.ExecutablePath) + StringTable.ctg() + TextureCatalog.texFiles[i]);
 					// Rotate180FlipX amounts to a vertical flip, which turns the bitmap's top-down
 					// rows into the bottom-up row order that OpenGL expects for texture images.
-					btp.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipX);
+					textureBitmap.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipX);
 					// texture information generate
-					System.Drawing.Imaging.BitmapData data = btp.LockBits(new System.Drawing.Rectangle(0, 0, btp.Width, btp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+					System.Drawing.Imaging.BitmapData data = textureBitmap.LockBits(new System.Drawing.Rectangle(0, 0, textureBitmap.Width, textureBitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
 					// Locking as Format32bppArgb puts the bytes in memory in B, G, R, A order on
 					// little-endian Windows, so the upload declares Bgra while storing Rgba
 					// internally.
 					OpenTK.Graphics.OpenGL.GL.TexImage2D(OpenTK.Graphics.OpenGL.TextureTarget.Texture2D, 0, OpenTK.Graphics.OpenGL.PixelInternalFormat.Rgba, data.Width, data.Height, 0, OpenTK.Graphics.OpenGL.PixelFormat.Bgra, OpenTK.Graphics.OpenGL.PixelType.UnsignedByte, data.Scan0);
-					btp.Dispose();
+					textureBitmap.Dispose();
 				}
 				modeler.LoadTexture();
 				sceneRenderer.SetHDC(deviceContext);
