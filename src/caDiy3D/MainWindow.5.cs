@@ -46,10 +46,10 @@ namespace caDiy3D
 
                     if (model.ModelType == ModelType.eModelTypeBoolean)
                     {
-                        ModelSource bb = model as ModelSource;
+                        ModelSource booleanModel = model as ModelSource;
                         // A boolean result whose OriginalModelType is at or past eModelTypeBox is
                         // skipped, so only the earlier boolean kinds are copied.
-                        if (bb != null && bb.OriginalModelType >= ModelType.eModelTypeBox)
+                        if (booleanModel != null && booleanModel.OriginalModelType >= ModelType.eModelTypeBox)
                         {
                             continue;
                         }
@@ -308,13 +308,13 @@ namespace caDiy3D
             // In other views it is done in one move.
             if (pds_Model.viewMode == ViewMode.eViewPerspective)
             {
-                int iP = 4;
-                for (int i = 0; i < iP; i++)
+                int dropSteps = 4;
+                for (int i = 0; i < dropSteps; i++)
                 {
                     int iWorldMaxYCount = 0;
                     foreach (SceneObject model in m_listSelectedObject)
                     {
-                        location.Y = -(lWorldMaxY[iWorldMaxYCount] / iP);
+                        location.Y = -(lWorldMaxY[iWorldMaxYCount] / dropSteps);
                         model.LocationMove(location);
 
                         iWorldMaxYCount++;
@@ -360,17 +360,17 @@ namespace caDiy3D
             {
                 for (int i = 0; i < m_listSelectedObject.Count; i++)
                 {
-                    SceneObject of = m_listSelectedObject[i];
+                    SceneObject piece = m_listSelectedObject[i];
 
                     Vector3 vSelectionCenter;
 
-                    if (of.GroupID > 0)
+                    if (piece.GroupID > 0)
                     {
-                        vSelectionCenter = GetWorldVertex(of);
+                        vSelectionCenter = GetWorldVertex(piece);
                     }
                     else
                     {
-                        vSelectionCenter = of.Location;
+                        vSelectionCenter = piece.Location;
                     }
 
                     float fMoveZ = lMoveAmount[i] + fPosZ;
@@ -385,11 +385,11 @@ namespace caDiy3D
 
                 }
 
-                int ic = 0;
+                int pieceIndex = 0;
                 location = new Vector3();
                 foreach (SceneObject o in m_listSelectedObject)
                 {
-                    location.Z = lMovingZ[ic++];
+                    location.Z = lMovingZ[pieceIndex++];
                     o.LocationMove(location);
                 }
 
@@ -936,27 +936,27 @@ namespace caDiy3D
                     item.IsLayerVisible = true;
                     item.IsLocked = false;
 
-                    int aisu = 1;
+                    int layerNumber = 1;
                     string name = item.LayerText;
 
                     // A layer name may end in mainWBStr1, a number, then mainWBStr2. That number
                     // is the starting counter and the rest of the name is the base. If no number
                     // can be parsed, the counter starts at 1.
-                    int at = name.LastIndexOf(Caption.Resources.mainWBStr1);
-                    int ac = 0;
+                    int numberStart = name.LastIndexOf(Caption.Resources.mainWBStr1);
+                    int numberEnd = 0;
 
-                    if (at >= 0)
+                    if (numberStart >= 0)
                     {
-                        ac = name.LastIndexOf(Caption.Resources.mainWBStr2);
-                        if (ac == name.Length - 1)
+                        numberEnd = name.LastIndexOf(Caption.Resources.mainWBStr2);
+                        if (numberEnd == name.Length - 1)
                         {
-                            if (int.TryParse(name.Substring(at + 1, ac - at - 1), out aisu) == true)
+                            if (int.TryParse(name.Substring(numberStart + 1, numberEnd - numberStart - 1), out layerNumber) == true)
                             {
-                                name = name.Substring(0, at);
+                                name = name.Substring(0, numberStart);
                             }
                             else
                             {
-                                aisu = 1;
+                                layerNumber = 1;
                             }
                         }
                     }
@@ -964,10 +964,10 @@ namespace caDiy3D
                     // While the name clashes with an existing layer, the counter goes up by one
                     // and the name is rebuilt, then the whole list is checked again. So the loop
                     // ends only on a unique name.
-                    bool bfind;
+                    bool nameIsUnique;
                     do
                     {
-                        bfind = true;
+                        nameIsUnique = true;
                         foreach (object o in LayersCollection.Items)
                         {
                             LayerListItem l = o as LayerListItem;
@@ -975,14 +975,14 @@ namespace caDiy3D
                             {
                                 if (l.LayerText == item.LayerText)
                                 {
-                                    aisu++;
-                                    item.LayerText = name + Caption.Resources.mainWBStr1 + aisu + Caption.Resources.mainWBStr2;
-                                    bfind = false;
+                                    layerNumber++;
+                                    item.LayerText = name + Caption.Resources.mainWBStr1 + layerNumber + Caption.Resources.mainWBStr2;
+                                    nameIsUnique = false;
                                     break;
                                 }
                             }
                         }
-                    } while (bfind == false);
+                    } while (nameIsUnique == false);
 
 
                     fileR.camera.ViewingMode = this.pds_Model.ViewingMode;
@@ -1049,52 +1049,52 @@ namespace caDiy3D
 
                 if (model.ModelType == ModelType.eModelTypeDiyMaterial)
                 {
-                    _2xDiyMaterial md = model as _2xDiyMaterial;
-                    md.SetWeightPrice();
-                    _2xWireMesh mw = md as _2xWireMesh;
-                    if (mw != null)
+                    _2xDiyMaterial diyMaterial = model as _2xDiyMaterial;
+                    diyMaterial.SetWeightPrice();
+                    _2xWireMesh wireMesh = diyMaterial as _2xWireMesh;
+                    if (wireMesh != null)
                     {
-                        mw.SetDiyMaterialVertex();
+                        wireMesh.SetDiyMaterialVertex();
                     }
                 }
 
                 if (model.ModelType == ModelType.eModelTypePolygon)
                 {
-                    PolygonModel mp = model as PolygonModel;
+                    PolygonModel polygonModel = model as PolygonModel;
 
                     // A polygon whose mesh cannot be built (a negative ListPolygon) is skipped and
                     // not added to the scene.
-                    mp.ListPolygon = m_meshdb.GenerateModel(mp.ModelName);
-                    if (mp.ListPolygon < 0)
+                    polygonModel.ListPolygon = m_meshdb.GenerateModel(polygonModel.ModelName);
+                    if (polygonModel.ListPolygon < 0)
                     {
                         continue;
                     }
 
-                    MeshInfoItem ii = m_meshdb.GetItem(mp.ListPolygon);
-                    mp.DivEdge = ii.MeshDiv;
-                    mp.ListLine = ii.EdgeListID;
+                    MeshInfoItem meshInfo = m_meshdb.GetItem(polygonModel.ListPolygon);
+                    polygonModel.DivEdge = meshInfo.MeshDiv;
+                    polygonModel.ListLine = meshInfo.EdgeListID;
 
-                    if (ii.SnapVertex != null)
+                    if (meshInfo.SnapVertex != null)
                     {
-                        mp.AddSnapVertex(ii.SnapVertex);
+                        polygonModel.AddSnapVertex(meshInfo.SnapVertex);
                     }
                 }
 
                 if (model.ModelType == ModelType.eModelTypeBoolean)
                 {
-                    ModelSource mr = model as ModelSource;
+                    ModelSource booleanModel = model as ModelSource;
                     bool bFind = false;
 
                     // A boolean object or picture whose mesh data or image is not found in the
                     // file by ID is skipped and not added to the scene.
                     if (fileR.listBooleanMeshInfo.Count > 0)
                     {
-                        foreach (_2xBooleanMeshInfo bi in fileR.listBooleanMeshInfo)
+                        foreach (_2xBooleanMeshInfo booleanMeshInfo in fileR.listBooleanMeshInfo)
                         {
-                            if (bi.MeshInfoID == mr.MeshInfoID)
+                            if (booleanMeshInfo.MeshInfoID == booleanModel.MeshInfoID)
                             {
-                                mr.MeshFaceInfo = bi.MeshFaceInfo;
-                                mr.MeshVertexStr = bi.MeshVertexStr;
+                                booleanModel.MeshFaceInfo = booleanMeshInfo.MeshFaceInfo;
+                                booleanModel.MeshVertexStr = booleanMeshInfo.MeshVertexStr;
                                 bFind = true;
                                 break;
                             }
@@ -1106,8 +1106,8 @@ namespace caDiy3D
                         continue;
                     }
 
-                    mr.CreateBooleanDisplayList();
-                    mr.SetSurfaceArea_AABB(true, true);
+                    booleanModel.CreateBooleanDisplayList();
+                    booleanModel.SetSurfaceArea_AABB(true, true);
                 }
                 else if (model.ModelType == ModelType.eModelTypeDimension)
                 {
@@ -1135,12 +1135,12 @@ namespace caDiy3D
                     bool bFind = false;
                     if (fileR.listPictureImageInfo.Count > 0)
                     {
-                        PictureModel mg = model as PictureModel;
-                        foreach (_2xPictureImageInfo pi in fileR.listPictureImageInfo)
+                        PictureModel picture = model as PictureModel;
+                        foreach (_2xPictureImageInfo pictureInfo in fileR.listPictureImageInfo)
                         {
-                            if (pi.ImageBase64ID == mg.ImageBase64ID)
+                            if (pictureInfo.ImageBase64ID == picture.ImageBase64ID)
                             {
-                                mg.ImageBase64 = pi.ImageBase64;
+                                picture.ImageBase64 = pictureInfo.ImageBase64;
                                 bFind = true;
                                 break;
                             }
