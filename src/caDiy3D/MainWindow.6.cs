@@ -44,14 +44,14 @@ namespace caDiy3D
                 Vector3d Loc = new Vector3d();
                 Vector3d Offset = new Vector3d();
                 ModelType TargetModelType;
-                ModelSource ob = o as ModelSource;
-                if (ob == null)
+                ModelSource modelSource = o as ModelSource;
+                if (modelSource == null)
                 {
                     TargetModelType = o.ModelType;
                 }
                 else
                 {
-                    TargetModelType = ob.OriginalModelType;
+                    TargetModelType = modelSource.OriginalModelType;
                 }
 
                 // ManiLocate 1 only resets rotation and leaves Location alone. 0 pins the
@@ -197,8 +197,8 @@ namespace caDiy3D
             if (null == r) { return; }
             // The cast throws InvalidCastException if a swatch is filled with anything but a
             // SolidColorBrush. FromRgb drops alpha.
-            SolidColorBrush scb = (SolidColorBrush)r.Fill;
-            m_ObjectColorGallary.ObjectColor = Color.FromRgb(scb.Color.R, scb.Color.G, scb.Color.B);
+            SolidColorBrush swatchBrush = (SolidColorBrush)r.Fill;
+            m_ObjectColorGallary.ObjectColor = Color.FromRgb(swatchBrush.Color.R, swatchBrush.Color.G, swatchBrush.Color.B);
             ApplyObjectColor();
 
 
@@ -318,7 +318,7 @@ namespace caDiy3D
             if (g.SelectedIndex < 0) { return; }
             Rectangle r = g.SelectedItem as Rectangle;
             if (null == r) { return; }
-            SolidColorBrush scb = (SolidColorBrush)r.Fill;
+            SolidColorBrush swatchBrush = (SolidColorBrush)r.Fill;
             // Each colour kind has three galleries that share this handler. A name outside these
             // lists changes nothing.
             if (
@@ -327,7 +327,7 @@ namespace caDiy3D
                 (g.Name == StringTable.LineColorGalleryName3()))
             {
                 // LineColor
-                m_LineColorGallary.ObjectColor = Color.FromRgb(scb.Color.R, scb.Color.G, scb.Color.B);
+                m_LineColorGallary.ObjectColor = Color.FromRgb(swatchBrush.Color.R, swatchBrush.Color.G, swatchBrush.Color.B);
                 ApplyLineColor(m_LineColorGallary.ObjectColor);
             }
             else
@@ -336,7 +336,7 @@ namespace caDiy3D
                 (g.Name == StringTable.ScrewColorGalleryName2()) ||
                 (g.Name == StringTable.ScrewColorGalleryName3()))
             {
-                m_ScrewColorGallary.ObjectColor = Color.FromRgb(scb.Color.R, scb.Color.G, scb.Color.B);
+                m_ScrewColorGallary.ObjectColor = Color.FromRgb(swatchBrush.Color.R, swatchBrush.Color.G, swatchBrush.Color.B);
                 ApplyLineColor(m_ScrewColorGallary.ObjectColor);
             }
             else
@@ -345,7 +345,7 @@ namespace caDiy3D
                 (g.Name == StringTable.LayerColorGalleryName2()) ||
                 (g.Name == StringTable.LayerColorGalleryName3()))
             {
-                ApplyLayerColor(Color.FromRgb(scb.Color.R, scb.Color.G, scb.Color.B));
+                ApplyLayerColor(Color.FromRgb(swatchBrush.Color.R, swatchBrush.Color.G, swatchBrush.Color.B));
             }
             else
                 if (
@@ -353,7 +353,7 @@ namespace caDiy3D
                 (g.Name == StringTable.ForeColorGalleryName2()) ||
                 (g.Name == StringTable.ForeColorGalleryName3()))
             {
-                m_PictureForeColorGallary.ObjectColor = Color.FromRgb(scb.Color.R, scb.Color.G, scb.Color.B);
+                m_PictureForeColorGallary.ObjectColor = Color.FromRgb(swatchBrush.Color.R, swatchBrush.Color.G, swatchBrush.Color.B);
                 ApplyPictureForeColor(m_PictureForeColorGallary.ObjectColor);
             }
         }
@@ -579,9 +579,9 @@ namespace caDiy3D
             LayerListItem l = lbLayer.SelectedItem as LayerListItem;
             if (null != l)
             {
-                SolidColorBrush scb = new SolidColorBrush(Color.FromRgb(i_SelectedColor.R, i_SelectedColor.G, i_SelectedColor.B));
+                SolidColorBrush layerBrush = new SolidColorBrush(Color.FromRgb(i_SelectedColor.R, i_SelectedColor.G, i_SelectedColor.B));
 
-                l.LayerColor = scb;
+                l.LayerColor = layerBrush;
 
                 SceneEditor.LayerColorChange();
 
@@ -805,7 +805,7 @@ namespace caDiy3D
             var ObjectAggregateWindow = new ObjectAggregateWindow();
             List<SceneObject> m_CopiedObjects = new List<SceneObject>();
             List<SceneObject> m_CopiedObjects2 = new List<SceneObject>();
-            ObservableCollection<AggregateItem> acs = new ObservableCollection<AggregateItem>();
+            ObservableCollection<AggregateItem> aggregateItems = new ObservableCollection<AggregateItem>();
 
             List<AggregateItem> aggregatelist = new List<AggregateItem>();
 
@@ -824,7 +824,7 @@ namespace caDiy3D
             }
 
             int num = 0;
-            float pri = 0;
+            float groupPrice = 0;
             int summaryPrice = 0;
             float Qty = 0;
             float subVol = 0;
@@ -837,14 +837,14 @@ namespace caDiy3D
                 SceneObject SelectedOBJ = m_CopiedObjects[0];
                 m_CopiedObjects.Remove(SelectedOBJ);
 
-                pri = SelectedOBJ.Price;
+                groupPrice = SelectedOBJ.Price;
                 num = 1;
                 Qty += SelectedOBJ.Size.Z;
                 subVol += SelectedOBJ.Size.X * SelectedOBJ.Size.Z;
 
                 m_CopiedObjects2.Clear();
 
-                AggregateItem ai;
+                AggregateItem aggregateItem;
 
                 //リストをコピーして、アイテムを候補から削除し、リストが無くなるまでループさせる
                 foreach (SceneObject o in m_CopiedObjects)
@@ -864,7 +864,7 @@ namespace caDiy3D
                             o.Dummy == SelectedOBJ.Dummy)
                         {
                             m_CopiedObjects2.Remove(o);
-                            pri += o.Price;
+                            groupPrice += o.Price;
                             Qty += o.Size.Z;
                             subVol += o.Size.X * SelectedOBJ.Size.Z;
                             num += 1;
@@ -873,34 +873,34 @@ namespace caDiy3D
                 }
 
                 //リストを作成して集約テーブルのリストに追加
-                ai = new AggregateItem();
+                aggregateItem = new AggregateItem();
 
-                ai.Aggregated = true;
+                aggregateItem.Aggregated = true;
                 // Thickness comes from StandardSize.Y, width from X and length from Z, not from
                 // the placed Size.
-                ai.Text = SelectedOBJ.CommentText;
-                ai.Tickness = UnitConverter.f2mmStrFull(SelectedOBJ.StandardSize.Y);
-                ai.Width = UnitConverter.f2mmStrFull(SelectedOBJ.StandardSize.X);
-                ai.Length = UnitConverter.f2mmStrFull(SelectedOBJ.StandardSize.Z);
-                ai.Num = num;
+                aggregateItem.Text = SelectedOBJ.CommentText;
+                aggregateItem.Tickness = UnitConverter.f2mmStrFull(SelectedOBJ.StandardSize.Y);
+                aggregateItem.Width = UnitConverter.f2mmStrFull(SelectedOBJ.StandardSize.X);
+                aggregateItem.Length = UnitConverter.f2mmStrFull(SelectedOBJ.StandardSize.Z);
+                aggregateItem.Num = num;
                 // The divide and multiply cancel out, so this only truncates. 1234.7 shows as 1234
                 // and is not floored to tens like the group price.
-                ai.UnitPrice = string.Format(StringTable.PriceFormat(), (int)(SelectedOBJ.UnitPrice / 10.0f * 10.0f));
+                aggregateItem.UnitPrice = string.Format(StringTable.PriceFormat(), (int)(SelectedOBJ.UnitPrice / 10.0f * 10.0f));
 
                 // The group total is truncated to an int and floored to tens: 1234.7 gives 1234
                 // and then 1230.
-                ai.PriceText = string.Format(StringTable.PriceFormat(), (int)pri / 10 * 10);
+                aggregateItem.PriceText = string.Format(StringTable.PriceFormat(), (int)groupPrice / 10 * 10);
 
-                ai.Price = (int)pri / 10 * 10;
+                aggregateItem.Price = (int)groupPrice / 10 * 10;
                 if (SelectedOBJ.Dummy == true)
                 {
-                    ai.Comment = caDiy3D.Properties.Resources.mainWndDummy;
+                    aggregateItem.Comment = caDiy3D.Properties.Resources.mainWndDummy;
                 }
                 // The grand total adds the floored group prices, so it matches the rows. 1234.7
                 // and 98.9 give 1230 + 90 = 1320, not 1330.
-                summaryPrice = summaryPrice + (int)pri / 10 * 10;
-                acs.Add(ai);
-                aggregatelist.Add(ai);
+                summaryPrice = summaryPrice + (int)groupPrice / 10 * 10;
+                aggregateItems.Add(aggregateItem);
+                aggregatelist.Add(aggregateItem);
                 m_CopiedObjects.Clear();
                 foreach (SceneObject o in m_CopiedObjects2)
                 {
