@@ -518,9 +518,9 @@ namespace caDiy3D
             var featuresSix = (Fluent.ScreenTip)agi.ToolTip;
             var featuresSeven = (Fluent.ScreenTip)agj.ToolTip;
             var featuresEight = (Fluent.ScreenTip)agk.ToolTip;
-            // When m_LicenseLimited is false, the reasons describe adding objects or needing two or more.
+            // When zm is false, the reasons describe adding objects or needing two or more.
             // Otherwise all eight show the license reason.
-            if (m_LicenseLimited == false) 
+            if (zm == false) 
             {
                 featuresOne.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
                 featuresTwo.DisableReason = caDiy3D.Properties.Resources.mainmenuTtipDisableAddObj;
@@ -781,7 +781,7 @@ namespace caDiy3D
                 SyncDrawModeSelector(ref sourceCamera, false);
                 this.InitCusorByMode(sourceCamera);
                 // Outside figure mode, the selection is cleared on the objects and in m_SelectedObjects.
-                if (sourceCamera.ViewingMode == ViewingMode.eViewingEye || this.m_LicenseLimited)
+                if (sourceCamera.ViewingMode == ViewingMode.eViewingEye || this.zm)
                 {
                     this.m_FigureState.IsFigureMode = true;
                 }

@@ -322,7 +322,7 @@ namespace caDiy3D
         internal bool ysInputKeyPushed;
         internal float ysManipulateMove_Move;
         internal float ysManipulateRot_Move;
-        internal bool m_LicenseLimited;
+        internal bool zm;
         #endregion
 
         #region コントロール (code-behind reads them; set by the connector's cases 672 and on: the Tools expander of MainWindow.xaml)

@@ -320,31 +320,31 @@ namespace caDiy3D
                 }
                 else if (check2 == OK_VAL_PLUS)
                 {
-                    strApprovalVersionW = StringTable.due();
+                    strApprovalVersionW = (string)StringTable.due();
                 }
                 else if (check3 == OK_VAL_CROSS)
                 {
-                    strApprovalVersionW = StringTable.duf();
+                    strApprovalVersionW = (string)StringTable.duf();
                 }
                 else if (check6 == OK_VAL_V1_TO_PLUS)
                 {
-                    strInstallVersionW = StringTable.cxl();
-                    strApprovalVersionW = StringTable.due();
+                    strInstallVersionW = (string)StringTable.cxl();
+                    strApprovalVersionW = (string)StringTable.due();
                 }
                 else if (check7 == OK_VAL_PLUS_TO_CROSS)
                 {
-                    strInstallVersionW = StringTable.due();
-                    strApprovalVersionW = StringTable.duf();
+                    strInstallVersionW = (string)StringTable.due();
+                    strApprovalVersionW = (string)StringTable.duf();
                 }
                 else if(check4 == OK_VAL_PLUS_CP)
                 {
-                    strApprovalVersion = StringTable.due();
-                    strApprovalVersionW = StringTable.due();
+                    strApprovalVersion = (string)StringTable.due();
+                    strApprovalVersionW = (string)StringTable.due();
                 }
                 else if (check5 == OK_VAL_CROSS_CP)
                 {
-                    strApprovalVersion = StringTable.duf();
-                    strApprovalVersionW = StringTable.duf();
+                    strApprovalVersion = (string)StringTable.duf();
+                    strApprovalVersionW = (string)StringTable.duf();
                 }
                 else
                 {
@@ -365,21 +365,21 @@ namespace caDiy3D
                 }
                 else if (check1 == OK_VAL_V1)
                 {
-                    strApprovalVersionW = StringTable.cxl();
+                    strApprovalVersionW = (string)StringTable.cxl();
                 }
                 else if (check3 == OK_VAL_CROSS)
                 {
-                    strApprovalVersionW = StringTable.duf();
+                    strApprovalVersionW = (string)StringTable.duf();
                 }
                 else if (check7 == OK_VAL_PLUS_TO_CROSS)
                 {
-                    strInstallVersionW = StringTable.due();
-                    strApprovalVersionW = StringTable.duf();
+                    strInstallVersionW = (string)StringTable.due();
+                    strApprovalVersionW = (string)StringTable.duf();
                 }
                 else if (check5 == OK_VAL_CROSS_CP)
                 {
-                    strApprovalVersion = StringTable.duf();
-                    strApprovalVersionW = StringTable.duf();
+                    strApprovalVersion = (string)StringTable.duf();
+                    strApprovalVersionW = (string)StringTable.duf();
                 }
                 else
                 {
@@ -406,21 +406,21 @@ namespace caDiy3D
                 }
                 else if (check1 == OK_VAL_V1)
                 {
-                    strApprovalVersionW = StringTable.cxl();
+                    strApprovalVersionW = (string)StringTable.cxl();
                 }
                 else if (check2 == OK_VAL_PLUS)
                 {
-                    strApprovalVersionW = StringTable.due();
+                    strApprovalVersionW = (string)StringTable.due();
                 }
                 else if (check4 == OK_VAL_PLUS_CP)
                 {
-                    strApprovalVersion = StringTable.due();
-                    strApprovalVersionW = StringTable.due();
+                    strApprovalVersion = (string)StringTable.due();
+                    strApprovalVersionW = (string)StringTable.due();
                 }
                 else if (check6 == OK_VAL_V1_TO_PLUS)
                 {
-                    strApprovalVersionW = StringTable.due();
-                    strInstallVersionW = StringTable.cxl();
+                    strApprovalVersionW = (string)StringTable.due();
+                    strInstallVersionW = (string)StringTable.cxl();
                 }
                 else
                 {
@@ -494,31 +494,31 @@ namespace caDiy3D
             {
                 if (check2 == OK_VAL_PLUS)
                 {
-                    strApprovalVersionW = StringTable.due();
+                    strApprovalVersionW = (string)StringTable.due();
                 }
                 else if (check3 == OK_VAL_CROSS)
                 {
-                    strApprovalVersionW = StringTable.duf();
+                    strApprovalVersionW = (string)StringTable.duf();
                 }
                 else if (check6 == OK_VAL_V1_TO_PLUS)
                 {
-                    strInstallVersionW = StringTable.cxl();
-                    strApprovalVersionW = StringTable.due();
+                    strInstallVersionW = (string)StringTable.cxl();
+                    strApprovalVersionW = (string)StringTable.due();
                 }
                 else if (check7 == OK_VAL_PLUS_TO_CROSS)
                 {
-                    strApprovalVersionW = StringTable.duf();
-                    strInstallVersionW = StringTable.due();
+                    strApprovalVersionW = (string)StringTable.duf();
+                    strInstallVersionW = (string)StringTable.due();
                 }
                 else if (check4 == OK_VAL_PLUS_CP)
                 {
-                    strApprovalVersionW = StringTable.due();
-                    strApprovalVersionCP = StringTable.due();
+                    strApprovalVersionW = (string)StringTable.due();
+                    strApprovalVersionCP = (string)StringTable.due();
                 }
                 else if (check5 == OK_VAL_CROSS_CP)
                 {
-                    strApprovalVersionW = StringTable.duf();
-                    strApprovalVersionCP = StringTable.duf();
+                    strApprovalVersionW = (string)StringTable.duf();
+                    strApprovalVersionCP = (string)StringTable.duf();
                 }
 
                 _strAppCheckError = BuildUpdateMessage(strInstallVer, strUpdateVer, strInstallVersionW, strApprovalVersionW, strApprovalVersionCP);
@@ -616,15 +616,15 @@ namespace caDiy3D
         /// </summary>
         public static bool CheckLicenseExpiryDate(string strID, FileVersionInfo app_ver)
         {
-            string vd = StringTable.cwa();
+            string vd = (string)StringTable.cwa();
 
             // Products with major version 3 use a different prefix in the ID before the date.
             if (app_ver.ProductMajorPart == 3)
             {
-                vd = StringTable.dud();
+                vd = (string)StringTable.dud();
             }
 
-            string id = strID.Replace(vd, "").Replace(StringTable.cwb(), "").Replace(StringTable.cwc(), "");
+            string id = strID.Replace(vd, "").Replace((string)StringTable.cwb(), "").Replace((string)StringTable.cwc(), "");
 
             DateTime now = DateTime.Now;
             DateTime forUpdatingDate;
