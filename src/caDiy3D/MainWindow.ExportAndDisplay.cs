@@ -862,7 +862,7 @@ namespace caDiy3D
             foreach (SceneObject obj2 in this.m_Objects)
             {
                 // Objects that are already selected are skipped, so m_SelectedObjects gets no duplicates.
-                if (!this.bbj(obj2.Layer) && this.CanSelectLayer(obj2.Layer) && !obj2.Hide && !obj2.Selected)
+                if (!this.IsLayerLocked(obj2.Layer) && this.CanSelectLayer(obj2.Layer) && !obj2.Hide && !obj2.Selected)
                 {
                     obj2.Selected = true;
                     this.m_SelectedObjects.Add(obj2);

@@ -715,7 +715,7 @@ namespace caDiy3D
         /// <summary>
         /// レイヤーがロックされているか (一覧に無いレイヤーはロックなし)
         /// </summary>
-        private bool bbj(int layerId)
+        private bool IsLayerLocked(int layerId)
         {
             LayerListItem layer = LayerList_List.Items.OfType<LayerListItem>().FirstOrDefault(l => l.LayerID == layerId);
             return layer != null && layer.IsLocked;
