@@ -284,7 +284,7 @@ namespace caDiy3D
 			List<Vector2> locations = new List<Vector2>();
 			List<Vector2> sizes = new List<Vector2>();
 			Placed(parts, locations, sizes);
-			if (!IsSameGroup(model, separator.td.Text, separator.ModelType, separator.Size)
+			if (!IsSameGroup(model, separator.NameText.Text, separator.ModelType, separator.Size)
 				|| (m_PartsList.Count > 1 && !CutLayout.CanPlace(BoardExtent, locations, sizes, PartExtent(parts), parts.Location, CutOffset)))
 			{
 				m_PartsList.Remove(parts);

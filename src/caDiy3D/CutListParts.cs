@@ -105,8 +105,8 @@ namespace caDiy3D
 			CutBaseSeparator separator = (CutBaseSeparator)element;
 			Size = separator.Size;
 			ModleType = separator.ModelType;
-			Title = separator.td.Text;
-			Info = separator.te.Text;
+			Title = separator.NameText.Text;
+			Info = separator.SizeText.Text;
 		}
 	}
 

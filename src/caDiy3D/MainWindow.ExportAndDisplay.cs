@@ -654,7 +654,7 @@ namespace caDiy3D
                     this.m_Balloon.DrawRate = i;
                     this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, true);
                 }
-                this.bbz(500);
+                this.DoEvents(500);
                 for (int j = 100; j >= 0; j -= 33)
                 {
                     this.m_Balloon.DrawRate = j;
@@ -698,10 +698,10 @@ namespace caDiy3D
                             this.m_Camera.theta -= 0.1;
                             break;
                     }
-                    this.bbz(50);
+                    this.DoEvents(50);
                     this.Render(MainWindow.RenderMode.RENDER_SCREEN, m_Objects, m_Camera, true);
                 }
-                this.bbz(300);
+                this.DoEvents(300);
                 for (int m = 100; m >= 0; m -= 33)
                 {
                     this.m_Balloon.DrawRate = m;

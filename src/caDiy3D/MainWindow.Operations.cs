@@ -142,7 +142,6 @@ namespace caDiy3D
             while (watch.ElapsedMilliseconds < milliseconds);
         }
 
-        private void bbz(int milliseconds) { DoEvents(milliseconds); }
         #endregion
 
         #region ファイル

@@ -14,12 +14,12 @@ namespace App.Strings
 		/// <summary>
 		/// 品名
 		/// </summary>
-		public TextBlock td = new TextBlock();
+		public TextBlock NameText = new TextBlock();
 
 		/// <summary>
 		/// 寸法
 		/// </summary>
-		public TextBlock te = new TextBlock();
+		public TextBlock SizeText = new TextBlock();
 
 		public Vector3 Size { get; set; }
 
@@ -30,13 +30,13 @@ namespace App.Strings
 			StackPanel panel = new StackPanel();
 			panel.Orientation = Orientation.Horizontal;
 			panel.VerticalAlignment = VerticalAlignment.Bottom;
-			td.FontWeight = FontWeights.Bold;
-			td.FontSize = 14;
-			te.FontSize = 12;
-			te.Margin = new Thickness(16, 0, 0, 1);
-			te.VerticalAlignment = VerticalAlignment.Bottom;
-			panel.Children.Add(td);
-			panel.Children.Add(te);
+			NameText.FontWeight = FontWeights.Bold;
+			NameText.FontSize = 14;
+			SizeText.FontSize = 12;
+			SizeText.Margin = new Thickness(16, 0, 0, 1);
+			SizeText.VerticalAlignment = VerticalAlignment.Bottom;
+			panel.Children.Add(NameText);
+			panel.Children.Add(SizeText);
 			BorderBrush = Brushes.Gray;
 			BorderThickness = new Thickness(0, 0, 0, 1);
 			Padding = new Thickness(4, 0, 4, 2);
@@ -49,8 +49,8 @@ namespace App.Strings
 			Size = separator.Size;
 			ModelType = separator.ModelType;
 			Height = separator.Height;
-			td.Text = separator.td.Text;
-			te.Text = separator.te.Text;
+			NameText.Text = separator.NameText.Text;
+			SizeText.Text = separator.SizeText.Text;
 		}
 	}
 }

@@ -258,8 +258,8 @@ namespace App.Strings
 					cutBaseSeparator.Size = cutListPartsSeparator.Size;
 					cutBaseSeparator.ModelType = cutListPartsSeparator.ModleType;
 					cutBaseSeparator.Height = 40.0;
-					cutBaseSeparator.td.Text = cutListPartsSeparator.Title;
-					cutBaseSeparator.te.Text = cutListPartsSeparator.Info;
+					cutBaseSeparator.NameText.Text = cutListPartsSeparator.Title;
+					cutBaseSeparator.SizeText.Text = cutListPartsSeparator.Info;
 					StackPanel_CutBase.Children.Add(cutBaseSeparator);
 					CutBaseList.Add(cutBaseSeparator);
 				}
@@ -397,18 +397,18 @@ namespace App.Strings
 				cutBaseSeparator.Size = size;
 				cutBaseSeparator.ModelType = GetModelType(parts.Object);
 				cutBaseSeparator.Height = 40.0;
-				cutBaseSeparator.td.Text = parts.Object.CommentText;
+				cutBaseSeparator.NameText.Text = parts.Object.CommentText;
 				if (GetModelType(parts.Object) == ModelType.eModelTypeCylinder)
 				{
-					cutBaseSeparator.te.Text = _2xLanguage.DiameterThickness + UnitConverter.f2mmStrFullmm(size.X);
+					cutBaseSeparator.SizeText.Text = _2xLanguage.DiameterThickness + UnitConverter.f2mmStrFullmm(size.X);
 				}
 				else if (GetModelType(parts.Object) == ModelType.eModelTypeRoundBoard)
 				{
-					cutBaseSeparator.te.Text = _2xLanguage.DiameterThickness + UnitConverter.f2mmStrFullmm(size.X) + "×" + UnitConverter.f2mmStrFullmm(size.Z);
+					cutBaseSeparator.SizeText.Text = _2xLanguage.DiameterThickness + UnitConverter.f2mmStrFullmm(size.X) + "×" + UnitConverter.f2mmStrFullmm(size.Z);
 				}
 				else
 				{
-					cutBaseSeparator.te.Text = UnitConverter.f2mmStrFullmm(size.X) + "×" + UnitConverter.f2mmStrFullmm(size.Y);
+					cutBaseSeparator.SizeText.Text = UnitConverter.f2mmStrFullmm(size.X) + "×" + UnitConverter.f2mmStrFullmm(size.Y);
 				}
 				StackPanel_CutBase.Children.Add(cutBaseSeparator);
 				if (StackPanel_CutBase.Children.Count > 0)
@@ -441,7 +441,7 @@ namespace App.Strings
 					{
 						size2 = cutBaseSeparator2.Size;
 						modelType = cutBaseSeparator2.ModelType;
-						text = cutBaseSeparator2.td.Text;
+						text = cutBaseSeparator2.NameText.Text;
 					}
 					if (!flag2)
 					{
@@ -536,18 +536,18 @@ namespace App.Strings
 				cutBaseSeparator.Size = new_base.Size;
 				cutBaseSeparator.ModelType = new_base.ModelType;
 				cutBaseSeparator.Height = 40.0;
-				cutBaseSeparator.td.Text = new_base.PartsName;
+				cutBaseSeparator.NameText.Text = new_base.PartsName;
 				if (new_base.ModelType == ModelType.eModelTypeCylinder)
 				{
-					cutBaseSeparator.te.Text = _2xLanguage.DiameterThickness + UnitConverter.f2mmStrFullmm(new_base.Size.X);
+					cutBaseSeparator.SizeText.Text = _2xLanguage.DiameterThickness + UnitConverter.f2mmStrFullmm(new_base.Size.X);
 				}
 				else if (new_base.ModelType == ModelType.eModelTypeRoundBoard)
 				{
-					cutBaseSeparator.te.Text = _2xLanguage.DiameterThickness + UnitConverter.f2mmStrFullmm(new_base.Size.X) + "×" + UnitConverter.f2mmStrFullmm(new_base.Size.Z);
+					cutBaseSeparator.SizeText.Text = _2xLanguage.DiameterThickness + UnitConverter.f2mmStrFullmm(new_base.Size.X) + "×" + UnitConverter.f2mmStrFullmm(new_base.Size.Z);
 				}
 				else
 				{
-					cutBaseSeparator.te.Text = UnitConverter.f2mmStrFullmm(new_base.Size.X) + "×" + UnitConverter.f2mmStrFullmm(new_base.Size.Y);
+					cutBaseSeparator.SizeText.Text = UnitConverter.f2mmStrFullmm(new_base.Size.X) + "×" + UnitConverter.f2mmStrFullmm(new_base.Size.Y);
 				}
 				StackPanel_CutBase.Children.Add(cutBaseSeparator);
 				if (StackPanel_CutBase.Children.Count > 0)
@@ -577,7 +577,7 @@ namespace App.Strings
 					{
 						size = cutBaseSeparator2.Size;
 						modelType = cutBaseSeparator2.ModelType;
-						text = cutBaseSeparator2.td.Text;
+						text = cutBaseSeparator2.NameText.Text;
 					}
 					if (!flag2)
 					{
@@ -1204,7 +1204,7 @@ namespace App.Strings
 					{
 						a = cutBaseSeparator.Size;
 						modelType = cutBaseSeparator.ModelType;
-						text = cutBaseSeparator.td.Text;
+						text = cutBaseSeparator.NameText.Text;
 					}
 					if (!flag)
 					{
@@ -1871,7 +1871,7 @@ namespace App.Strings
 						list.Add(cutBase);
 					}
 				}
-				string cutName = separator.td.Text;
+				string cutName = separator.NameText.Text;
 				string sizeText = UnitConverter.f2mmStr(size.X) + _2xSystem.LumberModeKeySymbol + UnitConverter.f2mmStr(size.Y) + _2xSystem.LumberModeKeySymbol + UnitConverter.f2mmStr(size.Z);
 				// Round boards list diameter, thickness and Y in that order.
 				if (separator.ModelType == ModelType.eModelTypeRoundBoard)
