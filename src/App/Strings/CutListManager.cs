@@ -50,15 +50,15 @@ namespace App.Strings
 		private ListBox ListPageList;
 
 		
-		private float CutOffset2;
+		private float m_CutOffset;
 
 		/// <summary>
 		/// Pushes the new offset to every board already in the list; boards created later read
-		/// CutOffset2 when they are built.
+		/// m_CutOffset when they are built.
 		/// </summary>
-		public float CutOffset { set { CutOffset2 = value; foreach (UIElement element in CutBaseList) { CutBaseControl cutBaseControl = element as CutBaseControl; if (cutBaseControl != null) { cutBaseControl.CutOffset = this.CutOffset2; } } } }
+		public float CutOffset { set { m_CutOffset = value; foreach (UIElement element in CutBaseList) { CutBaseControl cutBaseControl = element as CutBaseControl; if (cutBaseControl != null) { cutBaseControl.CutOffset = this.m_CutOffset; } } } }
 		
-		private float Zoom2 = 1f;
+		private float m_Zoom = 1f;
 
 		
 		private int CutPartsIndex;
@@ -190,8 +190,8 @@ namespace App.Strings
 					cutBaseControl.Size = cutListPartsBase.Size;
 					cutBaseControl.UnitPrice = cutListPartsBase.UnitPrice;
 					cutBaseControl.HorizontalAlignment = HorizontalAlignment.Left;
-					cutBaseControl.CutOffset = CutOffset2;
-					cutBaseControl.Zoom = Zoom2;
+					cutBaseControl.CutOffset = m_CutOffset;
+					cutBaseControl.Zoom = m_Zoom;
 					// DIY-material and polygon boards go to the other-models list and canvas,
 					// everything else to the main cut list.
 					if (cutBaseControl.ModelType != ModelType.eModelTypeDiyMaterial && cutBaseControl.ModelType != ModelType.eModelTypePolygon)
@@ -387,8 +387,8 @@ namespace App.Strings
 			cutBaseControl2.Size = size;
 			cutBaseControl2.UnitPrice = GetUnitPrice(parts.Object);
 			cutBaseControl2.HorizontalAlignment = HorizontalAlignment.Left;
-			cutBaseControl2.CutOffset = CutOffset2;
-			cutBaseControl2.Zoom = Zoom2;
+			cutBaseControl2.CutOffset = m_CutOffset;
+			cutBaseControl2.Zoom = m_Zoom;
 			if (flag)
 			{
 				// A new group always goes at the end: heading first, then the board that the else
@@ -670,8 +670,8 @@ namespace App.Strings
 			cutBaseControl2.Size = standardSize;
 			cutBaseControl2.UnitPrice = GetUnitPrice(parts.Object);
 			cutBaseControl2.HorizontalAlignment = HorizontalAlignment.Left;
-			cutBaseControl2.CutOffset = CutOffset2;
-			cutBaseControl2.Zoom = Zoom2;
+			cutBaseControl2.CutOffset = m_CutOffset;
+			cutBaseControl2.Zoom = m_Zoom;
 
 			bool flag2 = false;
 			Vector3 size = Vector3.Zero;
@@ -1175,7 +1175,7 @@ namespace App.Strings
 				cutBaseControl.Size = parts.Object.StandardSize;
 				cutBaseControl.UnitPrice = parts.Object.UnitPrice;
 				cutBaseControl.HorizontalAlignment = HorizontalAlignment.Left;
-				cutBaseControl.Zoom = Zoom2;
+				cutBaseControl.Zoom = m_Zoom;
 				if (cutBaseControl.ModelType == ModelType.eModelTypeCylinder)
 				{
 					Vector3 size = cutBaseControl.Size;
@@ -1595,17 +1595,17 @@ namespace App.Strings
 			CutBaseControl cutBaseControl = null;
 			// Zoom values are whole numbers stored as float; setting the same value again does
 			// nothing.
-			if (Zoom2 == (float)value)
+			if (m_Zoom == (float)value)
 			{
 				return;
 			}
-			Zoom2 = (float)value;
+			m_Zoom = (float)value;
 			foreach (UIElement element in CutBaseList)
 			{
 				cutBaseControl = (element as CutBaseControl);
 				if (cutBaseControl != null)
 				{
-					cutBaseControl.Zoom = Zoom2;
+					cutBaseControl.Zoom = m_Zoom;
 				}
 			}
 			// Two measure and layout rounds are run because board positions depend on the sizes
