@@ -16,7 +16,7 @@ namespace caDiy3D
 {
 	public partial class MainWindow
 	{
-		private void OnFloorGridPitchChanged(object a, SelectionChangedEventArgs b)
+		private void OnFloorGridPitchChanged(object sender, SelectionChangedEventArgs e)
 		{
 			ComboBoxItem comboBoxItem = (ComboBoxItem)this.floorPitch.SelectedItem;
 			// Presets sit below index 5; the free-entry item at index 5 takes its value from the
@@ -30,7 +30,7 @@ namespace caDiy3D
 			}
 		}
 
-		private void OnFloorGridPitchTextChanged(object a, TextChangedEventArgs b)
+		private void OnFloorGridPitchTextChanged(object sender, TextChangedEventArgs e)
 		{
 			float newValue;
 			float.TryParse(this.floorPitchUserValue.Text, out newValue);
@@ -57,14 +57,14 @@ namespace caDiy3D
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnFloorGridDivChanged(object a, SelectionChangedEventArgs b)
+		private void OnFloorGridDivChanged(object sender, SelectionChangedEventArgs e)
 		{
 			ComboBoxItem comboBoxItem = (ComboBoxItem)this.floorDiv.SelectedItem;
 			this.m_sSetting.FloorGridDiv = int.Parse(comboBoxItem.Tag.ToString());
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnResetFloorGridClick(object a, RoutedEventArgs b)
+		private void OnResetFloorGridClick(object sender, RoutedEventArgs e)
 		{
 			this.m_sSetting.ResetFloorGrid();
 			this.floorBright.Value = (double)this.m_sSetting.FloorMainGridBrightness;
@@ -80,21 +80,21 @@ namespace caDiy3D
 					break;
 				}
 			}
-			foreach (object obj2 in this.floorDiv.Items)
+			foreach (object divEntry in this.floorDiv.Items)
 			{
-				ComboBoxItem comboBoxItem2 = (ComboBoxItem)obj2;
+				ComboBoxItem divItem = (ComboBoxItem)divEntry;
 				// The float Tag is compared with the integer setting after conversion, so only
 				// whole-number tags can match.
-				if (float.Parse(comboBoxItem2.Tag.ToString()) == this.m_sSetting.FloorGridDiv)
+				if (float.Parse(divItem.Tag.ToString()) == this.m_sSetting.FloorGridDiv)
 				{
-					this.floorDiv.SelectedItem = comboBoxItem2;
+					this.floorDiv.SelectedItem = divItem;
 					break;
 				}
 			}
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnAddPictureClick(object a, RoutedEventArgs b)
+		private void OnAddPictureClick(object sender, RoutedEventArgs e)
 		{
 			this.cog2d.IsChecked = new bool?(false);
 			this.cog3d.IsChecked = new bool?(false);
@@ -102,14 +102,14 @@ namespace caDiy3D
 			{
 				return;
 			}
-			Vector3 vect = default(Vector3);
+			Vector3 floorPoint = default(Vector3);
 			// The new picture is placed on the floor plane (Y = 0) below the camera's centre
 			// point.
-			vect = new Vector3((float)this.m_Camera.vCenter.X, 0f, (float)this.m_Camera.vCenter.Z);
+			floorPoint = new Vector3((float)this.m_Camera.vCenter.X, 0f, (float)this.m_Camera.vCenter.Z);
 			PictureModel picture = new PictureModel();
 			picture.SetHDC(this.m_hDC);
 			picture.ResetText();
-			picture.Location = vect;
+			picture.Location = floorPoint;
 			picture.Layer = this.GetMaxLayer();
 			picture.UniqueID = this.NextSequenceNumber();
 			Vector3 axis = new Vector3(0f, -1f, 0f);
@@ -125,14 +125,14 @@ namespace caDiy3D
 			PictureModel frameVisibled = picture;
 			isChecked = this.pnlPicture_cb_Frame.IsChecked;
 			frameVisibled.FrameVisibled = isChecked.Value;
-			bool? isChecked2 = this.pnlPicture_cb_AspectRatioFixed.IsChecked;
-			if (isChecked2 == null)
+			bool? aspectRatioChecked = this.pnlPicture_cb_AspectRatioFixed.IsChecked;
+			if (aspectRatioChecked == null)
 			{
 				this.pnlPicture_cb_AspectRatioFixed.IsChecked = new bool?(false);
 			}
-			PictureModel picture2 = picture;
-			isChecked2 = this.pnlPicture_cb_AspectRatioFixed.IsChecked;
-			picture2.AspectRatioFixed = isChecked2.Value;
+			PictureModel aspectRatioPicture = picture;
+			aspectRatioChecked = this.pnlPicture_cb_AspectRatioFixed.IsChecked;
+			aspectRatioPicture.AspectRatioFixed = aspectRatioChecked.Value;
 			if (this.pnlPicture_cmbType.SelectedIndex <= 0)
 			{
 				picture.ImageMode = true;
@@ -159,10 +159,10 @@ namespace caDiy3D
 					fontStyle |= System.Drawing.FontStyle.Italic;
 				}
 				picture.FontStyle = fontStyle;
-				PictureModel picture3 = picture;
+				PictureModel backColorPicture = picture;
 				isChecked = this.pnlPicture_cb_BackColorMode.IsChecked;
 				value = true;
-				picture3.BackColorMode = (isChecked.GetValueOrDefault() == value && isChecked != null);
+				backColorPicture.BackColorMode = (isChecked.GetValueOrDefault() == value && isChecked != null);
 				if (this.pnlPicture_graphFont.SelectedIndex >= 0)
 				{
 					ComboBoxItem comboBoxItem = this.pnlPicture_graphFont.SelectedItem as ComboBoxItem;
@@ -196,9 +196,9 @@ namespace caDiy3D
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnPictureFontFamilyChanged(object a, SelectionChangedEventArgs b)
+		private void OnPictureFontFamilyChanged(object sender, SelectionChangedEventArgs e)
 		{
-			bool flag = false;
+			bool changed = false;
 			if (this.m_PictureObjs == null)
 			{
 				return;
@@ -217,18 +217,18 @@ namespace caDiy3D
 					{
 						picture.FontFamily = comboBoxItem.Content.ToString();
 						picture.ResetText();
-						flag = true;
+						changed = true;
 					}
 				}
 			}
-			if (flag)
+			if (changed)
 			{
 				this.CommitModelState(false);
 			}
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnOpenImageClick(object a, RoutedEventArgs b)
+		private void OnOpenImageClick(object sender, RoutedEventArgs e)
 		{
 			if (this.m_PictureObjs == null)
 			{
@@ -267,9 +267,9 @@ namespace caDiy3D
 			this.CommitModelState(false);
 		}
 
-		private void OnImageModeChanged(object a, RoutedEventArgs b)
+		private void OnImageModeChanged(object sender, RoutedEventArgs e)
 		{
-			bool flag = false;
+			bool changed = false;
 			if (this.m_PictureObjs == null)
 			{
 				return;
@@ -291,55 +291,55 @@ namespace caDiy3D
 							// Infinity or NaN rather than an exception.
 							picture.AspectRatio = picture.Size.Z / picture.Size.X;
 						}
-						flag = true;
+						changed = true;
 					}
 					else if (this.pnlPicture_cmbType.SelectedIndex == 1 && picture.ImageMode)
 					{
 						picture.ImageMode = false;
 						picture.TextureChange = true;
-						flag = true;
+						changed = true;
 					}
 				}
 			}
 			this.RefreshSelectionControls();
-			if (flag)
+			if (changed)
 			{
 				this.CommitModelState(false);
 			}
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnLockedButtonsStateChanged(object a, DependencyPropertyChangedEventArgs b)
+		private void OnLockedButtonsStateChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
 			// While reDrawRestriction is set, any change of enabled state is pushed back to
 			// disabled. The type check is exact, so derived button types are not caught.
 			if (this.reDrawRestriction)
 			{
-				Type type = a.GetType();
+				Type type = sender.GetType();
 				if (type == typeof(Fluent.Button))
 				{
-					((Fluent.Button)a).IsEnabled = false;
+					((Fluent.Button)sender).IsEnabled = false;
 					return;
 				}
 				if (type == typeof(Fluent.ToggleButton))
 				{
-					((Fluent.ToggleButton)a).IsEnabled = false;
+					((Fluent.ToggleButton)sender).IsEnabled = false;
 				}
 			}
 		}
 
-		private void OnButtonEnabledStateChanged(object a, DependencyPropertyChangedEventArgs b)
+		private void OnButtonEnabledStateChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
-			if (this.isSelectedBalloonsSetRestriction && a.GetType() == typeof(Fluent.Button))
+			if (this.isSelectedBalloonsSetRestriction && sender.GetType() == typeof(Fluent.Button))
 			{
-				((Fluent.Button)a).IsEnabled = false;
+				((Fluent.Button)sender).IsEnabled = false;
 			}
 		}
 
-		private void OnBoldCheckBoxClick(object a, RoutedEventArgs b)
+		private void OnBoldCheckBoxClick(object sender, RoutedEventArgs e)
 		{
-			bool flag = false;
-			CheckBox checkBox = (CheckBox)a;
+			bool changed = false;
+			CheckBox checkBox = (CheckBox)sender;
 			bool? isChecked = checkBox.IsChecked;
 			if (isChecked == null)
 			{
@@ -372,21 +372,21 @@ namespace caDiy3D
 					{
 						picture.FontStyle = fontStyle;
 						picture.ResetText();
-						flag = true;
+						changed = true;
 					}
 				}
 			}
-			if (flag)
+			if (changed)
 			{
 				this.CommitModelState(false);
 			}
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnItalicCheckBoxClick(object a, RoutedEventArgs b)
+		private void OnItalicCheckBoxClick(object sender, RoutedEventArgs e)
 		{
-			bool flag = false;
-			CheckBox checkBox = (CheckBox)a;
+			bool changed = false;
+			CheckBox checkBox = (CheckBox)sender;
 			bool? isChecked = checkBox.IsChecked;
 			if (isChecked == null)
 			{
@@ -418,20 +418,20 @@ namespace caDiy3D
 					{
 						picture.FontStyle = fontStyle;
 						picture.ResetText();
-						flag = true;
+						changed = true;
 					}
 				}
 			}
-			if (flag)
+			if (changed)
 			{
 				this.CommitModelState(false);
 			}
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnFontSizeEnterKeyDown(object a, KeyEventArgs b)
+		private void OnFontSizeEnterKeyDown(object sender, KeyEventArgs e)
 		{
-			if (b.Key != Key.Return)
+			if (e.Key != Key.Return)
 			{
 				return;
 			}
@@ -439,43 +439,43 @@ namespace caDiy3D
 			{
 				return;
 			}
-			TextBox textBox = a as TextBox;
+			TextBox textBox = sender as TextBox;
 			if (textBox == null)
 			{
 				return;
 			}
-			int num = 0;
-			if (!int.TryParse(textBox.Text, out num))
+			int sizeEntry = 0;
+			if (!int.TryParse(textBox.Text, out sizeEntry))
 			{
 				return;
 			}
 			// The entry is clamped to −10..100. FontSize = 60 + 5·entry, which gives 10 at −10, 60
 			// at 0 and 560 at 100.
-			if (num < -10)
+			if (sizeEntry < -10)
 			{
-				num = -10;
+				sizeEntry = -10;
 			}
-			if (num > 100)
+			if (sizeEntry > 100)
 			{
-				num = 100;
+				sizeEntry = 100;
 			}
 			foreach (SceneObject sceneObject in this.m_PictureObjs)
 			{
 				if (sceneObject.ModelType == ModelType.eModelTypePicture)
 				{
 					PictureModel picture = (PictureModel)sceneObject;
-					picture.FontSize = 60 + 5 * num;
+					picture.FontSize = 60 + 5 * sizeEntry;
 					picture.ResetText();
 				}
 			}
-			textBox.Text = num.ToString(StringTable.cyp());
+			textBox.Text = sizeEntry.ToString(StringTable.cyp());
 			this.CommitModelState(false);
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnFontSizeArrowKeyDown(object a, KeyEventArgs b)
+		private void OnFontSizeArrowKeyDown(object sender, KeyEventArgs e)
 		{
-			if (b.Key != Key.Up && b.Key != Key.Down)
+			if (e.Key != Key.Up && e.Key != Key.Down)
 			{
 				return;
 			}
@@ -483,46 +483,46 @@ namespace caDiy3D
 			{
 				return;
 			}
-			TextBox textBox = a as TextBox;
+			TextBox textBox = sender as TextBox;
 			if (textBox == null)
 			{
 				return;
 			}
-			int num = 0;
-			if (!int.TryParse(textBox.Text, out num))
+			int sizeEntry = 0;
+			if (!int.TryParse(textBox.Text, out sizeEntry))
 			{
 				return;
 			}
 			// Each arrow press moves the entry by one within −10..100; at either bound the value
 			// stays put.
-			if (b.Key == Key.Up)
+			if (e.Key == Key.Up)
 			{
-				if (num < 100)
+				if (sizeEntry < 100)
 				{
-					num++;
+					sizeEntry++;
 				}
 			}
-			else if (b.Key == Key.Down && num > -10)
+			else if (e.Key == Key.Down && sizeEntry > -10)
 			{
-				num--;
+				sizeEntry--;
 			}
 			foreach (SceneObject sceneObject in this.m_PictureObjs)
 			{
 				if (sceneObject.ModelType == ModelType.eModelTypePicture)
 				{
 					PictureModel picture = (PictureModel)sceneObject;
-					picture.FontSize = 60 + 5 * num;
+					picture.FontSize = 60 + 5 * sizeEntry;
 					picture.ResetText();
 				}
 			}
-			textBox.Text = num.ToString(StringTable.cyp());
+			textBox.Text = sizeEntry.ToString(StringTable.cyp());
 			this.CommitModelState(false);
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnFrameVisibleClick(object a, RoutedEventArgs b)
+		private void OnFrameVisibleClick(object sender, RoutedEventArgs e)
 		{
-			bool flag = false;
+			bool changed = false;
 			// An indeterminate checkbox is set to false first so that Value can be read safely in
 			// the loop.
 			if (!this.pnlPicture_cb_Frame.IsChecked.HasValue)
@@ -537,20 +537,20 @@ namespace caDiy3D
 					if (picture.FrameVisibled != this.pnlPicture_cb_Frame.IsChecked.Value)
 					{
 						picture.FrameVisibled = this.pnlPicture_cb_Frame.IsChecked.Value;
-						flag = true;
+						changed = true;
 					}
 				}
 			}
-			if (flag)
+			if (changed)
 			{
 				this.CommitModelState(false);
 			}
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnAspectRatioFixedClick(object a, RoutedEventArgs b)
+		private void OnAspectRatioFixedClick(object sender, RoutedEventArgs e)
 		{
-			bool flag = false;
+			bool changed = false;
 			if (!this.pnlPicture_cb_AspectRatioFixed.IsChecked.HasValue)
 			{
 				this.pnlPicture_cb_AspectRatioFixed.IsChecked = new bool?(false);
@@ -567,21 +567,21 @@ namespace caDiy3D
 						{
 							picture.AspectRatio = picture.Size.Z / picture.Size.X;
 						}
-						flag = true;
+						changed = true;
 					}
 				}
 			}
 			// The aspect lock changes nothing visible, so only a commit follows and there is no
 			// render.
-			if (flag)
+			if (changed)
 			{
 				this.CommitModelState(false);
 			}
 		}
 
-		private void OnBackColorModeClick(object a, RoutedEventArgs b)
+		private void OnBackColorModeClick(object sender, RoutedEventArgs e)
 		{
-			bool flag = false;
+			bool changed = false;
 			if (!this.pnlPicture_cb_BackColorMode.IsChecked.HasValue)
 			{
 				this.pnlPicture_cb_BackColorMode.IsChecked = new bool?(false);
@@ -594,18 +594,18 @@ namespace caDiy3D
 					if (picture.BackColorMode != this.pnlPicture_cb_BackColorMode.IsChecked.Value)
 					{
 						picture.BackColorMode = this.pnlPicture_cb_BackColorMode.IsChecked.Value;
-						flag = true;
+						changed = true;
 					}
 				}
 			}
-			if (flag)
+			if (changed)
 			{
 				this.CommitModelState(false);
 			}
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnHideSelectedClick(object a, RoutedEventArgs b)
+		private void OnHideSelectedClick(object sender, RoutedEventArgs e)
 		{
 			Vector3 p = default(Vector3);
 			foreach (SceneObject sceneObject in this.m_PictureObjs)
@@ -616,9 +616,9 @@ namespace caDiy3D
 				p += sceneObject.Location;
 			}
 			p = this.GetSelectionCenter(false);
-			foreach (SceneObject sceneObject2 in this.objects)
+			foreach (SceneObject sceneObject in this.objects)
 			{
-				sceneObject2.Selected = false;
+				sceneObject.Selected = false;
 			}
 			// Enables Show All only after something has been hidden.
 			this.toolHiItemAll.IsEnabled = true;
@@ -631,7 +631,7 @@ namespace caDiy3D
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnShowAllClick(object a, RoutedEventArgs b)
+		private void OnShowAllClick(object sender, RoutedEventArgs e)
 		{
 			foreach (SceneObject sceneObject in this.objects)
 			{
@@ -643,57 +643,57 @@ namespace caDiy3D
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnSetLengthClick(object a, RoutedEventArgs b)
+		private void OnSetLengthClick(object sender, RoutedEventArgs e)
 		{
 			LengthWindow lengthWindow = new LengthWindow();
 			lengthWindow.Owner = this;
-			float num = 0f;
+			float maxLength = 0f;
 			// 999999 is a sentinel for the minimum. If no selected object qualifies, the dialog
 			// shows 0 as the maximum, 999999 as the minimum and their midpoint as the default.
-			float num2 = 999999f;
+			float minLength = 999999f;
 			foreach (SceneObject sceneObject in this.m_PictureObjs)
 			{
 				// Only ungrouped plain parts are measured. Comments, dimensions, protractors,
 				// screws, pictures, polygons and boolean objects keep their length.
 				if (sceneObject.GroupID <= 0 && sceneObject.ModelType != ModelType.eModelTypeComment && sceneObject.ModelType != ModelType.eModelTypeDimension && sceneObject.ModelType != ModelType.eModelTypeProtractor && sceneObject.ModelType != ModelType.eModelTypeScrew && sceneObject.ModelType != ModelType.eModelTypePicture && sceneObject.ModelType != ModelType.eModelTypePolygon && sceneObject.ModelType != ModelType.eModelTypeBoolean && sceneObject.GroupID <= 0)
 				{
-					if (num < sceneObject.Size.Z)
+					if (maxLength < sceneObject.Size.Z)
 					{
-						num = sceneObject.Size.Z;
+						maxLength = sceneObject.Size.Z;
 					}
-					if (num2 > sceneObject.Size.Z)
+					if (minLength > sceneObject.Size.Z)
 					{
-						num2 = sceneObject.Size.Z;
+						minLength = sceneObject.Size.Z;
 					}
 				}
 			}
-			lengthWindow.maxZ.Content = UnitConverter.f2mmStrFullmm(num);
-			lengthWindow.minZ.Content = UnitConverter.f2mmStrFullmm(num2);
-			lengthWindow.zLength.Text = UnitConverter.f2mmStrFullmm((num + num2) / 2f);
+			lengthWindow.maxZ.Content = UnitConverter.f2mmStrFullmm(maxLength);
+			lengthWindow.minZ.Content = UnitConverter.f2mmStrFullmm(minLength);
+			lengthWindow.zLength.Text = UnitConverter.f2mmStrFullmm((maxLength + minLength) / 2f);
 			if (lengthWindow.ShowDialog() == true)
 			{
-				float num3 = 0f;
-				if (UnitConverter.GetText2Float(lengthWindow.zLength.Text, ref num3))
+				float newLength = 0f;
+				if (UnitConverter.GetText2Float(lengthWindow.zLength.Text, ref newLength))
 				{
 					// The dialog works in thousandths of the model unit, the same ×1000 scale the
 					// floor pitch uses.
-					num3 /= 1000f;
+					newLength /= 1000f;
 					List<float> list = new List<float>();
-					float num4 = 0f;
+					float lengthDiff = 0f;
 					this.m_Sound.Play(SoundType.SoundTypeWind);
-					foreach (SceneObject sceneObject2 in this.m_PictureObjs)
+					foreach (SceneObject sceneObject in this.m_PictureObjs)
 					{
-						if (sceneObject2.GroupID > 0 || sceneObject2.ModelType == ModelType.eModelTypeComment || sceneObject2.ModelType == ModelType.eModelTypeDimension || sceneObject2.ModelType == ModelType.eModelTypeProtractor || sceneObject2.ModelType == ModelType.eModelTypeScrew || sceneObject2.ModelType == ModelType.eModelTypePicture || sceneObject2.ModelType == ModelType.eModelTypePolygon || sceneObject2.ModelType == ModelType.eModelTypeBoolean)
+						if (sceneObject.GroupID > 0 || sceneObject.ModelType == ModelType.eModelTypeComment || sceneObject.ModelType == ModelType.eModelTypeDimension || sceneObject.ModelType == ModelType.eModelTypeProtractor || sceneObject.ModelType == ModelType.eModelTypeScrew || sceneObject.ModelType == ModelType.eModelTypePicture || sceneObject.ModelType == ModelType.eModelTypePolygon || sceneObject.ModelType == ModelType.eModelTypeBoolean)
 						{
-							num4 = 0f;
+							lengthDiff = 0f;
 						}
 						else
 						{
-							num4 = sceneObject2.Size.Z - num3;
+							lengthDiff = sceneObject.Size.Z - newLength;
 						}
 						// The list is indexed in parallel with m_PictureObjs, so every object gets
 						// an entry. Excluded objects get 0 and do not move during the animation.
-						list.Add(num4);
+						list.Add(lengthDiff);
 					}
 					// Animates in three steps. Each step takes off a quarter of the original
 					// difference, so a part going from 0.6 to 0.4 shows 0.55, 0.5 and 0.45. The
@@ -702,20 +702,20 @@ namespace caDiy3D
 					{
 						for (int j = 0; j < this.m_PictureObjs.Count; j++)
 						{
-							SceneObject sceneObject3 = this.m_PictureObjs[j];
-							num4 = list[j];
-							sceneObject3.SetLength(sceneObject3.Size.Z - num4 * 0.25f, 2);
+							SceneObject sceneObject = this.m_PictureObjs[j];
+							lengthDiff = list[j];
+							sceneObject.SetLength(sceneObject.Size.Z - lengthDiff * 0.25f, 2);
 						}
 						this.Wait(30);
 						this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 					}
-					foreach (SceneObject sceneObject4 in this.m_PictureObjs)
+					foreach (SceneObject sceneObject in this.m_PictureObjs)
 					{
-						if (sceneObject4.GroupID <= 0 && sceneObject4.ModelType != ModelType.eModelTypeComment && sceneObject4.ModelType != ModelType.eModelTypeDimension && sceneObject4.ModelType != ModelType.eModelTypeProtractor && sceneObject4.ModelType != ModelType.eModelTypeScrew && sceneObject4.ModelType != ModelType.eModelTypePicture && sceneObject4.ModelType != ModelType.eModelTypePolygon && sceneObject4.ModelType != ModelType.eModelTypeBoolean)
+						if (sceneObject.GroupID <= 0 && sceneObject.ModelType != ModelType.eModelTypeComment && sceneObject.ModelType != ModelType.eModelTypeDimension && sceneObject.ModelType != ModelType.eModelTypeProtractor && sceneObject.ModelType != ModelType.eModelTypeScrew && sceneObject.ModelType != ModelType.eModelTypePicture && sceneObject.ModelType != ModelType.eModelTypePolygon && sceneObject.ModelType != ModelType.eModelTypeBoolean)
 						{
-							sceneObject4.SetLength(num3, 2);
-							sceneObject4.AutoCalculation = true;
-							sceneObject4.SetSurfaceArea_AABB(false, true);
+							sceneObject.SetLength(newLength, 2);
+							sceneObject.AutoCalculation = true;
+							sceneObject.SetSurfaceArea_AABB(false, true);
 						}
 					}
 				}
@@ -724,37 +724,37 @@ namespace caDiy3D
 			}
 		}
 
-		private void OnLengthTextKeyDown(object a, KeyEventArgs b)
+		private void OnLengthTextKeyDown(object sender, KeyEventArgs e)
 		{
-			TextBox textBox = a as TextBox;
+			TextBox textBox = sender as TextBox;
 			if (textBox != null)
 			{
-				float num = 0f;
-				if (!UnitConverter.GetText2Float(textBox.Text, ref num))
+				float length = 0f;
+				if (!UnitConverter.GetText2Float(textBox.Text, ref length))
 				{
 					return;
 				}
-				num /= 1000f;
-				if (b.Key == Key.Up)
+				length /= 1000f;
+				if (e.Key == Key.Up)
 				{
-					num += 0.01f;
+					length += 0.01f;
 				}
 				// Down stops applying once the value is zero or less. Each step is 0.01, which is
 				// 10 in box units.
-				if (b.Key == Key.Down && num > 0f)
+				if (e.Key == Key.Down && length > 0f)
 				{
-					num -= 0.01f;
+					length -= 0.01f;
 				}
-				if (b.Key == Key.Up || b.Key == Key.Down)
+				if (e.Key == Key.Up || e.Key == Key.Down)
 				{
-					textBox.Text = UnitConverter.f2mmStrFullmm(num);
+					textBox.Text = UnitConverter.f2mmStrFullmm(length);
 				}
 			}
 		}
 
-		private void OnMouseWheelAdjust(object a, MouseEventArgs b)
+		private void OnMouseWheelAdjust(object sender, MouseEventArgs e)
 		{
-			TextBox textBox = a as TextBox;
+			TextBox textBox = sender as TextBox;
 			if (textBox != null)
 			{
 				// 999999 marks the accumulated values as idle. The first interaction after a mouse
@@ -769,7 +769,7 @@ namespace caDiy3D
 				}
 				textBox.SelectAll();
 				textBox.Focus();
-				TextBox[] array = new TextBox[]
+				TextBox[] valueBoxes = new TextBox[]
 				{
 					this.set_x1,
 					this.set_y1,
@@ -792,7 +792,7 @@ namespace caDiy3D
 				};
 				// Parallel to the box array above: box i sets Operation to the code at index i.
 				// Both arrays must keep the same length and order.
-				int[] array2 = new int[]
+				int[] operationCodes = new int[]
 				{
 					3,
 					2,
@@ -815,11 +815,11 @@ namespace caDiy3D
 				};
 				// Focusing a box from the wheel selects its operation. Boxes not in the list leave
 				// Operation unchanged.
-				for (int i = 0; i < array.Count<TextBox>(); i++)
+				for (int i = 0; i < valueBoxes.Count<TextBox>(); i++)
 				{
-					if (textBox == array[i])
+					if (textBox == valueBoxes[i])
 					{
-						this.m_3DCommon.Operation = array2[i];
+						this.m_3DCommon.Operation = operationCodes[i];
 						this.HighlightOperationButton();
 						return;
 					}
@@ -827,7 +827,7 @@ namespace caDiy3D
 			}
 		}
 
-		private void OnValueBoxMouseLeave(object a, MouseEventArgs b)
+		private void OnValueBoxMouseLeave(object sender, MouseEventArgs e)
 		{
 			// Returns both accumulators to the idle sentinel so the next wheel or focus starts
 			// fresh, and clears the on-screen info balloon.
@@ -839,9 +839,9 @@ namespace caDiy3D
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnOperationButtonMouseDown(object a, MouseEventArgs b)
+		private void OnOperationButtonMouseDown(object sender, MouseEventArgs e)
 		{
-			Button button = a as Button;
+			Button button = sender as Button;
 			if (button != null)
 			{
 				if (this.keyValue == 999999f)
@@ -852,7 +852,7 @@ namespace caDiy3D
 				{
 					this.addLength = 0f;
 				}
-				Button[] array = new Button[]
+				Button[] operationButtons = new Button[]
 				{
 					this.set_x1_Up,
 					this.set_y1_Up,
@@ -875,7 +875,7 @@ namespace caDiy3D
 				};
 				// The three arrays are parallel. Button i focuses box i and sets the code at index
 				// i, so an entry added to one must be added to all three at the same position.
-				TextBox[] array2 = new TextBox[]
+				TextBox[] valueBoxes = new TextBox[]
 				{
 					this.set_x1,
 					this.set_y1,
@@ -896,7 +896,7 @@ namespace caDiy3D
 					this.set_y2_Operation,
 					this.set_z2_Operation
 				};
-				int[] array3 = new int[]
+				int[] operationCodes = new int[]
 				{
 					3,
 					2,
@@ -917,12 +917,12 @@ namespace caDiy3D
 					3,
 					4
 				};
-				for (int i = 0; i < array.Count<Button>(); i++)
+				for (int i = 0; i < operationButtons.Count<Button>(); i++)
 				{
-					if (button == array[i])
+					if (button == operationButtons[i])
 					{
-						this.m_3DCommon.Operation = array3[i];
-						array2[i].Focus();
+						this.m_3DCommon.Operation = operationCodes[i];
+						valueBoxes[i].Focus();
 						this.HighlightOperationButton();
 						return;
 					}
@@ -930,7 +930,7 @@ namespace caDiy3D
 			}
 		}
 
-		private void OnBalloonReset(object a, MouseEventArgs b)
+		private void OnBalloonReset(object sender, MouseEventArgs e)
 		{
 			this.addLength = 999999f;
 			this.keyValue = 999999f;
@@ -940,9 +940,9 @@ namespace caDiy3D
 			this.Render(MainWindow.RenderMode.RENDER_SCREEN, this.objects, this.m_Camera, false);
 		}
 
-		private void OnValueBoxGotFocus(object a, RoutedEventArgs b)
+		private void OnValueBoxGotFocus(object sender, RoutedEventArgs e)
 		{
-			TextBox textBox = a as TextBox;
+			TextBox textBox = sender as TextBox;
 			if (textBox != null)
 			{
 				if (this.keyValue == 999999f)
@@ -954,7 +954,7 @@ namespace caDiy3D
 					this.addLength = 0f;
 				}
 				textBox.SelectAll();
-				TextBox[] array = new TextBox[]
+				TextBox[] valueBoxes = new TextBox[]
 				{
 					this.set_x1,
 					this.set_y1,
@@ -971,7 +971,7 @@ namespace caDiy3D
 					this.set_x1_Operation,
 					this.set_y1_Operation
 				};
-				int[] array2 = new int[]
+				int[] operationCodes = new int[]
 				{
 					3,
 					2,
@@ -988,18 +988,18 @@ namespace caDiy3D
 					3,
 					4
 				};
-				for (int i = 0; i < array.Count<TextBox>(); i++)
+				for (int i = 0; i < valueBoxes.Count<TextBox>(); i++)
 				{
-					if (textBox == array[i])
+					if (textBox == valueBoxes[i])
 					{
-						this.m_3DCommon.Operation = array2[i];
+						this.m_3DCommon.Operation = operationCodes[i];
 						return;
 					}
 				}
 			}
 		}
 
-		private void OnSampleTextChanged(object a, SelectionChangedEventArgs b)
+		private void OnSampleTextChanged(object sender, SelectionChangedEventArgs e)
 		{
 			// Selection events can fire while the window is still loading, before the modulus box
 			// exists.
@@ -1055,43 +1055,43 @@ namespace caDiy3D
 			}
 		}
 
-		private void OnCalculateDeflection(object a, RoutedEventArgs b)
+		private void OnCalculateDeflection(object sender, RoutedEventArgs e)
 		{
-			float num = 0f;
-			float num2 = 0f;
-			float num3 = 0f;
-			float num4 = 0f;
-			float num5 = 0f;
-			float num6 = 0f;
-			float num7 = 0f;
-			float d = 0f;
-			UnitConverter.GetText2Float(this.textHeight.Text, ref num);
-			UnitConverter.GetText2Float(this.textWidth.Text, ref num2);
-			UnitConverter.GetText2Float(this.textLength.Text, ref num3);
-			UnitConverter.GetText2Float(this.textTonnage.Text, ref num4);
-			UnitConverter.GetText2Float(this.textElasticModulus.Text, ref d);
+			float beamHeight = 0f;
+			float beamWidth = 0f;
+			float beamLength = 0f;
+			float load = 0f;
+			float centreDeflection = 0f;
+			float cantileverDeflection = 0f;
+			float inertia = 0f;
+			float modulus = 0f;
+			UnitConverter.GetText2Float(this.textHeight.Text, ref beamHeight);
+			UnitConverter.GetText2Float(this.textWidth.Text, ref beamWidth);
+			UnitConverter.GetText2Float(this.textLength.Text, ref beamLength);
+			UnitConverter.GetText2Float(this.textTonnage.Text, ref load);
+			UnitConverter.GetText2Float(this.textElasticModulus.Text, ref modulus);
 			// GetText2Float leaves 0 when a field is empty or unparsable, so these checks also
 			// catch bad text. The modulus is not checked, and 0 there gives an infinite float
 			// result rather than an exception.
-			if (num3 == 0f)
+			if (beamLength == 0f)
 			{
 				MessageBox.Show(Properties.Resources.mainmsgDeflactionLengthEmpty, Properties.Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.textLength.Focus();
 				return;
 			}
-			if (num4 == 0f)
+			if (load == 0f)
 			{
 				MessageBox.Show(Properties.Resources.mainmsgDeflactionWeightEmpty, Properties.Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.textTonnage.Focus();
 				return;
 			}
-			if (num == 0f)
+			if (beamHeight == 0f)
 			{
 				MessageBox.Show(Properties.Resources.mainmsgDeflactionWidthEmpty, Properties.Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.textHeight.Focus();
 				return;
 			}
-			if (num2 == 0f)
+			if (beamWidth == 0f)
 			{
 				MessageBox.Show(Properties.Resources.mainmsgDeflactionHeightEmpty, Properties.Resources.mainmsgTtlDeflaction, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				this.textWidth.Focus();
@@ -1099,25 +1099,25 @@ namespace caDiy3D
 			}
 			// Length, height and width are each divided by 10 before use. The load and the modulus
 			// are used as read.
-			num3 /= 10f;
-			num /= 10f;
-			num2 /= 10f;
-			num7 = num * num2 * num2 * num2 / 12f;
+			beamLength /= 10f;
+			beamHeight /= 10f;
+			beamWidth /= 10f;
+			inertia = beamHeight * beamWidth * beamWidth * beamWidth / 12f;
 			// Midspan deflection of a simply supported beam under a centre load, P·L³/(48·E·I).
 			// For example, height 30, width 40, length 900, load 10 and modulus 100 become 3, 4
 			// and 90 after the division by 10. Then I = 16, and the result is
 			// 10·729000/(48·16·100·1000)·10 ≈ 0.95.
-			num5 = num4 * num3 * num3 * num3 / (48f * num7 * d * 1000f) * 10f;
+			centreDeflection = load * beamLength * beamLength * beamLength / (48f * inertia * modulus * 1000f) * 10f;
 			// Tip deflection of a cantilever with an end load, P·L³/(3·E·I). It is always 16 times
 			// the value above; with the same inputs it gives ≈ 15.19.
-			num6 = num4 * num3 * num3 * num3 / (3f * num7 * d * 1000f) * 10f;
-			this.infoTisou.Content = string.Format(StringTable.cst(), num5);
-			this.infoTousou.Content = string.Format(StringTable.cst(), num6);
+			cantileverDeflection = load * beamLength * beamLength * beamLength / (3f * inertia * modulus * 1000f) * 10f;
+			this.infoTisou.Content = string.Format(StringTable.cst(), centreDeflection);
+			this.infoTousou.Content = string.Format(StringTable.cst(), cantileverDeflection);
 		}
 
-		private void OnExpanderExpanded2(object a, RoutedEventArgs b)
+		private void OnExpanderExpanded2(object sender, RoutedEventArgs e)
 		{
-			Expander expander = b.Source as Expander;
+			Expander expander = e.Source as Expander;
 			if (expander != null && expander.Name == StringTable.cyr())
 			{
 				// The expanded event saves the current height of row 4, shrinks the row to a
@@ -1134,9 +1134,9 @@ namespace caDiy3D
 			}
 		}
 
-		private void OnExpanderCollapsed2(object a, RoutedEventArgs b)
+		private void OnExpanderCollapsed2(object sender, RoutedEventArgs e)
 		{
-			Expander expander = b.Source as Expander;
+			Expander expander = e.Source as Expander;
 			if (expander != null && expander.Name == StringTable.cyr())
 			{
 				// Restores the saved height and sets the 150-pixel minimum again.
@@ -1149,65 +1149,65 @@ namespace caDiy3D
 			}
 		}
 
-		private void OnValueBoxMouseWheel(object a, MouseWheelEventArgs b)
+		private void OnValueBoxMouseWheel(object sender, MouseWheelEventArgs e)
 		{
-			TextBox textBox = a as TextBox;
+			TextBox textBox = sender as TextBox;
 			if (this.m_PictureObjs.Count == 0)
 			{
 				return;
 			}
-			if (b.Delta == 0)
+			if (e.Delta == 0)
 			{
 				return;
 			}
 			if (textBox != null)
 			{
-				float num = 0f;
-				if (!UnitConverter.GetText2Float(textBox.Text, ref num))
+				float boxValue = 0f;
+				if (!UnitConverter.GetText2Float(textBox.Text, ref boxValue))
 				{
 					return;
 				}
-				num /= 1000f;
+				boxValue /= 1000f;
 				// One notch always moves by 0.0005 (0.5 in box units), whatever the size of Delta.
-				if (0 < b.Delta)
+				if (0 < e.Delta)
 				{
-					num += 0.0005f;
+					boxValue += 0.0005f;
 				}
 				else
 				{
-					num -= 0.0005f;
+					boxValue -= 0.0005f;
 				}
-				if (b.Delta != 0)
+				if (e.Delta != 0)
 				{
-					this.addLength += num;
+					this.addLength += boxValue;
 					this.m_3DCommon.Infomation = UnitConverter.f2mmStrFull(this.addLength);
 					this.m_Balloon.DrawType = BalloonType.typeEmpty;
 					this.m_Balloon.DrawRate = 100;
-					textBox.Text = UnitConverter.f2mmStrFullmm(num);
+					textBox.Text = UnitConverter.f2mmStrFullmm(boxValue);
 					// Marks the wheel event handled so the scroll is not also passed on to the
 					// containing panel.
-					b.Handled = true;
-					float num2 = 0f;
-					float num3 = 0f;
-					float num4 = 0f;
+					e.Handled = true;
+					float x = 0f;
+					float y = 0f;
+					float z = 0f;
 					// The box text is already updated at this point. An unparsable x1, y1 or z1
 					// stops only the move.
-					if (!UnitConverter.GetText2Float(this.set_x1.Text, ref num2))
+					if (!UnitConverter.GetText2Float(this.set_x1.Text, ref x))
 					{
 						return;
 					}
-					if (!UnitConverter.GetText2Float(this.set_y1.Text, ref num3))
+					if (!UnitConverter.GetText2Float(this.set_y1.Text, ref y))
 					{
 						return;
 					}
-					if (!UnitConverter.GetText2Float(this.set_z1.Text, ref num4))
+					if (!UnitConverter.GetText2Float(this.set_z1.Text, ref z))
 					{
 						return;
 					}
-					num2 /= 1000f;
-					num3 /= 1000f;
-					num4 /= 1000f;
-					this.MoveSelectedObjects(false, num2, num3, num4);
+					x /= 1000f;
+					y /= 1000f;
+					z /= 1000f;
+					this.MoveSelectedObjects(false, x, y, z);
 				}
 			}
 		}
