@@ -227,19 +227,19 @@ namespace App.Strings
 					}
 					else
 					{
-						foreach (CutParts cutParts2 in cutListPartsBase.m_PartsList)
+						foreach (CutParts otherParts in cutListPartsBase.m_PartsList)
 						{
-							CutPartsControl cutPartsControl2 = new CutPartsControl();
-							if (FindModel(File.listObject, cutParts2.CutID, cutPartsControl2))
+							CutPartsControl otherPartsControl = new CutPartsControl();
+							if (FindModel(File.listObject, otherParts.CutID, otherPartsControl))
 							{
-								cutPartsControl2.ArrangeTB = cutParts2.ArrangeTB;
-								cutPartsControl2.ArrangeLR = cutParts2.ArrangeLR;
-								cutPartsControl2.Rotated = cutParts2.Rotated;
-								cutPartsControl2.PartsText = cutParts2.PartsText;
-								cutPartsControl2.LayerColor = GetLayerModelColor(cutPartsControl2.Object.Layer);
-								cutBaseControl.Add(cutPartsControl2, false);
-								cutPartsControl2.Location = cutParts2.Location;
-								OtherModels_Canvas.Children.Add(cutPartsControl2);
+								otherPartsControl.ArrangeTB = otherParts.ArrangeTB;
+								otherPartsControl.ArrangeLR = otherParts.ArrangeLR;
+								otherPartsControl.Rotated = otherParts.Rotated;
+								otherPartsControl.PartsText = otherParts.PartsText;
+								otherPartsControl.LayerColor = GetLayerModelColor(otherPartsControl.Object.Layer);
+								cutBaseControl.Add(otherPartsControl, false);
+								otherPartsControl.Location = otherParts.Location;
+								OtherModels_Canvas.Children.Add(otherPartsControl);
 							}
 						}
 						if (!Merge)
@@ -282,12 +282,12 @@ namespace App.Strings
 			// depends on the elements above it.
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = null;
-				CutBaseControl cutBaseControl3 = element as CutBaseControl;
-				cutBaseControl2 = cutBaseControl3;
-				if (cutBaseControl3 != null)
+				CutBaseControl board = null;
+				CutBaseControl elementBoard = element as CutBaseControl;
+				board = elementBoard;
+				if (elementBoard != null)
 				{
-					cutBaseControl2.LayoutRemake();
+					board.LayoutRemake();
 				}
 			}
 		}
@@ -323,7 +323,7 @@ namespace App.Strings
 		public bool AddParts(CutPartsControl parts)
 		{
 			CutBaseControl cutBaseControl = null;
-			CutBaseControl cutBaseControl2 = null;
+			CutBaseControl newBoard = null;
 			// Size used for grouping: the standard size by default, the full size for round
 			// boards, and for cylinders the modelled X and Y with the standard Z.
 			Vector3 size = parts.Object.StandardSize;
@@ -341,25 +341,25 @@ namespace App.Strings
 			{
 				foreach (UIElement element in CutBaseList)
 				{
-					CutBaseControl cutBaseControl3 = element as CutBaseControl;
-					cutBaseControl = cutBaseControl3;
-					if (cutBaseControl3 != null && cutBaseControl.Add(parts, true))
+					CutBaseControl elementBoard = element as CutBaseControl;
+					cutBaseControl = elementBoard;
+					if (elementBoard != null && cutBaseControl.Add(parts, true))
 					{
 						return result;
 					}
 				}
 			}
-			// flag stays true when no board with the same name, type and size exists yet; in that
+			// needsHeading stays true when no board with the same name, type and size exists yet; in that
 			// case a new heading separator is added first.
-			bool flag = true;
-			int num2 = -1;
-			foreach (UIElement element2 in CutBaseList)
+			bool needsHeading = true;
+			int insertIndex = -1;
+			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl4 = element2 as CutBaseControl;
-				cutBaseControl = cutBaseControl4;
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
 				// Non-round boards match on X and Y only. Round boards must also match on Z, the
 				// thickness.
-				if (cutBaseControl4 != null && cutBaseControl.PartsName == parts.Object.CommentText && cutBaseControl.ModelType == GetModelType(parts.Object))
+				if (elementBoard != null && cutBaseControl.PartsName == parts.Object.CommentText && cutBaseControl.ModelType == GetModelType(parts.Object))
 				{
 					if (GetModelType(parts.Object) != ModelType.eModelTypeRoundBoard)
 					{
@@ -367,7 +367,7 @@ namespace App.Strings
 						{
 							continue;
 						}
-						flag = false;
+						needsHeading = false;
 					}
 					else
 					{
@@ -375,21 +375,21 @@ namespace App.Strings
 						{
 							continue;
 						}
-						flag = false;
+						needsHeading = false;
 					}
 					break;
 				}
 			}
-			bool flag2 = false;
-			cutBaseControl2 = new CutBaseControl();
-			cutBaseControl2.ModelType = GetModelType(parts.Object);
-			cutBaseControl2.PartsName = parts.Object.CommentText;
-			cutBaseControl2.Size = size;
-			cutBaseControl2.UnitPrice = GetUnitPrice(parts.Object);
-			cutBaseControl2.HorizontalAlignment = HorizontalAlignment.Left;
-			cutBaseControl2.CutOffset = m_CutOffset;
-			cutBaseControl2.Zoom = m_Zoom;
-			if (flag)
+			bool inGroup = false;
+			newBoard = new CutBaseControl();
+			newBoard.ModelType = GetModelType(parts.Object);
+			newBoard.PartsName = parts.Object.CommentText;
+			newBoard.Size = size;
+			newBoard.UnitPrice = GetUnitPrice(parts.Object);
+			newBoard.HorizontalAlignment = HorizontalAlignment.Left;
+			newBoard.CutOffset = m_CutOffset;
+			newBoard.Zoom = m_Zoom;
+			if (needsHeading)
 			{
 				// A new group always goes at the end: heading first, then the board that the else
 				// branch below adds.
@@ -419,44 +419,44 @@ namespace App.Strings
 			}
 			else
 			{
-				// Walks the list to find the run of elements belonging to the matching group. num2
+				// Walks the list to find the run of elements belonging to the matching group. insertIndex
 				// becomes the index of the first element after that run, so the new board is
 				// inserted as the last member of its group.
-				Vector3 size2 = Vector3.Zero;
+				Vector3 elementSize = Vector3.Zero;
 				ModelType modelType = ModelType.eModelTypeLumber;
 				string text = "";
-				int num3 = 0;
-				foreach (UIElement element3 in CutBaseList)
+				int elementIndex = 0;
+				foreach (UIElement element in CutBaseList)
 				{
-					CutBaseControl cutBaseControl5 = element3 as CutBaseControl;
-					cutBaseControl = cutBaseControl5;
-					if (cutBaseControl5 != null)
+					CutBaseControl elementBoard = element as CutBaseControl;
+					cutBaseControl = elementBoard;
+					if (elementBoard != null)
 					{
-						size2 = cutBaseControl.Size;
+						elementSize = cutBaseControl.Size;
 						modelType = cutBaseControl.ModelType;
 						text = cutBaseControl.PartsName;
 					}
-					CutBaseSeparator cutBaseSeparator2 = element3 as CutBaseSeparator;
-					if (cutBaseSeparator2 != null)
+					CutBaseSeparator elementSeparator = element as CutBaseSeparator;
+					if (elementSeparator != null)
 					{
-						size2 = cutBaseSeparator2.Size;
-						modelType = cutBaseSeparator2.ModelType;
-						text = cutBaseSeparator2.NameText.Text;
+						elementSize = elementSeparator.Size;
+						modelType = elementSeparator.ModelType;
+						text = elementSeparator.NameText.Text;
 					}
-					if (!flag2)
+					if (!inGroup)
 					{
 						if (modelType == GetModelType(parts.Object) && text == parts.Object.CommentText)
 						{
 							if (GetModelType(parts.Object) != ModelType.eModelTypeRoundBoard)
 							{
-								if (size2.X == cutBaseControl2.Size.X && size2.Y == cutBaseControl2.Size.Y)
+								if (elementSize.X == newBoard.Size.X && elementSize.Y == newBoard.Size.Y)
 								{
-									flag2 = true;
+									inGroup = true;
 								}
 							}
-							else if (size2.X == cutBaseControl2.Size.X && size2.Z == cutBaseControl2.Size.Z)
+							else if (elementSize.X == newBoard.Size.X && elementSize.Z == newBoard.Size.Z)
 							{
-								flag2 = true;
+								inGroup = true;
 							}
 						}
 					}
@@ -464,47 +464,47 @@ namespace App.Strings
 					{
 						if (modelType != GetModelType(parts.Object) || text != parts.Object.CommentText)
 						{
-							num2 = num3;
+							insertIndex = elementIndex;
 							break;
 						}
 						if (GetModelType(parts.Object) != ModelType.eModelTypeRoundBoard)
 						{
-							if (size2.X != cutBaseControl2.Size.X || size2.Y != cutBaseControl2.Size.Y)
+							if (elementSize.X != newBoard.Size.X || elementSize.Y != newBoard.Size.Y)
 							{
-								num2 = num3;
+								insertIndex = elementIndex;
 								break;
 							}
 						}
-						else if (size2.X != cutBaseControl2.Size.X || size2.Z != cutBaseControl2.Size.Z)
+						else if (elementSize.X != newBoard.Size.X || elementSize.Z != newBoard.Size.Z)
 						{
-							num2 = num3;
+							insertIndex = elementIndex;
 							break;
 						}
 					}
-					num3++;
+					elementIndex++;
 				}
 			}
-			// num2 stays -1 when the group runs to the end of the list, and then the board is
+			// insertIndex stays -1 when the group runs to the end of the list, and then the board is
 			// appended instead.
-			if (flag2 && num2 > 0)
+			if (inGroup && insertIndex > 0)
 			{
-				StackPanel_CutBase.Children.Insert(num2, cutBaseControl2);
+				StackPanel_CutBase.Children.Insert(insertIndex, newBoard);
 				if (StackPanel_CutBase.Children.Count > 0)
 				{
 					StackPanel_CutBase.UpdateLayout();
 				}
-				cutBaseControl2.Add(parts, false);
-				CutBaseList.Insert(num2, cutBaseControl2);
+				newBoard.Add(parts, false);
+				CutBaseList.Insert(insertIndex, newBoard);
 			}
 			else
 			{
-				StackPanel_CutBase.Children.Add(cutBaseControl2);
+				StackPanel_CutBase.Children.Add(newBoard);
 				if (StackPanel_CutBase.Children.Count > 0)
 				{
 					StackPanel_CutBase.UpdateLayout();
 				}
-				cutBaseControl2.Add(parts, false);
-				CutBaseList.Add(cutBaseControl2);
+				newBoard.Add(parts, false);
+				CutBaseList.Add(newBoard);
 			}
 			result = true;
 			return result;
@@ -517,20 +517,20 @@ namespace App.Strings
 		public void AddBase(CutBaseControl new_base)
 		{
 			CutBaseControl cutBaseControl = null;
-			bool flag = true;
-			int num2 = -1;
+			bool needsHeading = true;
+			int insertIndex = -1;
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null && cutBaseControl.PartsName == new_base.PartsName && cutBaseControl.ModelType == new_base.ModelType)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null && cutBaseControl.PartsName == new_base.PartsName && cutBaseControl.ModelType == new_base.ModelType)
 				{
-					flag = false;
+					needsHeading = false;
 					break;
 				}
 			}
-			bool flag2 = false;
-			if (flag)
+			bool inGroup = false;
+			if (needsHeading)
 			{
 				CutBaseSeparator cutBaseSeparator = new CutBaseSeparator();
 				cutBaseSeparator.Size = new_base.Size;
@@ -561,25 +561,25 @@ namespace App.Strings
 				Vector3 size = Vector3.Zero;
 				ModelType modelType = ModelType.eModelTypeLumber;
 				string text = "";
-				int num3 = 0;
+				int elementIndex = 0;
 				foreach (UIElement element in CutBaseList)
 				{
-					CutBaseControl cutBaseControl3 = element as CutBaseControl;
-					cutBaseControl = cutBaseControl3;
-					if (cutBaseControl3 != null)
+					CutBaseControl elementBoard = element as CutBaseControl;
+					cutBaseControl = elementBoard;
+					if (elementBoard != null)
 					{
 						size = cutBaseControl.Size;
 						modelType = cutBaseControl.ModelType;
 						text = cutBaseControl.PartsName;
 					}
-					CutBaseSeparator cutBaseSeparator2 = element as CutBaseSeparator;
-					if (cutBaseSeparator2 != null)
+					CutBaseSeparator elementSeparator = element as CutBaseSeparator;
+					if (elementSeparator != null)
 					{
-						size = cutBaseSeparator2.Size;
-						modelType = cutBaseSeparator2.ModelType;
-						text = cutBaseSeparator2.NameText.Text;
+						size = elementSeparator.Size;
+						modelType = elementSeparator.ModelType;
+						text = elementSeparator.NameText.Text;
 					}
-					if (!flag2)
+					if (!inGroup)
 					{
 						if (modelType == new_base.ModelType && text == new_base.PartsName)
 						{
@@ -587,12 +587,12 @@ namespace App.Strings
 							{
 								if (size.X == new_base.Size.X && size.Y == new_base.Size.Y)
 								{
-									flag2 = true;
+									inGroup = true;
 								}
 							}
 							else if (size.X == new_base.Size.X && size.Z == new_base.Size.Z)
 							{
-								flag2 = true;
+								inGroup = true;
 							}
 						}
 					}
@@ -600,34 +600,34 @@ namespace App.Strings
 					{
 						if (modelType != new_base.ModelType || text != new_base.PartsName)
 						{
-							num2 = num3;
+							insertIndex = elementIndex;
 							break;
 						}
 						if (new_base.ModelType != ModelType.eModelTypeRoundBoard)
 						{
 							if (size.X != new_base.Size.X || size.Y != new_base.Size.Y)
 							{
-								num2 = num3;
+								insertIndex = elementIndex;
 								break;
 							}
 						}
 						else if (size.X != new_base.Size.X || size.Z != new_base.Size.Z)
 						{
-							num2 = num3;
+							insertIndex = elementIndex;
 							break;
 						}
 					}
-					num3++;
+					elementIndex++;
 				}
 			}
-			if (flag2 && num2 > 0)
+			if (inGroup && insertIndex > 0)
 			{
-				StackPanel_CutBase.Children.Insert(num2, new_base);
+				StackPanel_CutBase.Children.Insert(insertIndex, new_base);
 				if (StackPanel_CutBase.Children.Count > 0)
 				{
 					StackPanel_CutBase.UpdateLayout();
 				}
-				CutBaseList.Insert(num2, new_base);
+				CutBaseList.Insert(insertIndex, new_base);
 			}
 			else
 			{
@@ -648,51 +648,51 @@ namespace App.Strings
 		public bool AddOtherParts(CutPartsControl parts)
 		{
 			CutBaseControl cutBaseControl = null;
-			CutBaseControl cutBaseControl2 = null;
+			CutBaseControl newBoard = null;
 			Vector3 standardSize = parts.Object.StandardSize;
 			bool result = false;
 			foreach (UIElement element in OtherModels_CutBaseList)
 			{
-				CutBaseControl cutBaseControl3 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl3;
-				if (cutBaseControl3 != null && cutBaseControl.Add(parts, true))
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null && cutBaseControl.Add(parts, true))
 				{
 					return result;
 				}
 			}
-			int num = 0;
-			int num2 = -1;
+			int elementIndex = 0;
+			int insertIndex = -1;
 			
 
-			cutBaseControl2 = new CutBaseControl();
-			cutBaseControl2.ModelType = GetModelType(parts.Object);
-			cutBaseControl2.PartsName = parts.Object.CommentText;
-			cutBaseControl2.Size = standardSize;
-			cutBaseControl2.UnitPrice = GetUnitPrice(parts.Object);
-			cutBaseControl2.HorizontalAlignment = HorizontalAlignment.Left;
-			cutBaseControl2.CutOffset = m_CutOffset;
-			cutBaseControl2.Zoom = m_Zoom;
+			newBoard = new CutBaseControl();
+			newBoard.ModelType = GetModelType(parts.Object);
+			newBoard.PartsName = parts.Object.CommentText;
+			newBoard.Size = standardSize;
+			newBoard.UnitPrice = GetUnitPrice(parts.Object);
+			newBoard.HorizontalAlignment = HorizontalAlignment.Left;
+			newBoard.CutOffset = m_CutOffset;
+			newBoard.Zoom = m_Zoom;
 
-			bool flag2 = false;
+			bool inGroup = false;
 			Vector3 size = Vector3.Zero;
 			ModelType modelType = ModelType.eModelTypeLumber;
 			string text = "";
-			foreach (UIElement element2 in OtherModels_CutBaseList)
+			foreach (UIElement element in OtherModels_CutBaseList)
 			{
-				CutBaseControl cutBaseControl4 = element2 as CutBaseControl;
-				cutBaseControl = cutBaseControl4;
-				if (cutBaseControl4 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					size = cutBaseControl.Size;
 					modelType = cutBaseControl.ModelType;
 					text = cutBaseControl.PartsName;
 				}
 				
-				if (!flag2)
+				if (!inGroup)
 				{
-					if (modelType == GetModelType(parts.Object) && text == parts.Object.CommentText && size.X == cutBaseControl2.Size.X && size.Y == cutBaseControl2.Size.Y)
+					if (modelType == GetModelType(parts.Object) && text == parts.Object.CommentText && size.X == newBoard.Size.X && size.Y == newBoard.Size.Y)
 					{
-						flag2 = true;
+						inGroup = true;
 					}
 				}
 				else
@@ -700,26 +700,26 @@ namespace App.Strings
 					
 					if (modelType != GetModelType(parts.Object) || text != parts.Object.CommentText)
 					{
-						num2 = num;
+						insertIndex = elementIndex;
 						break;
 					}
-					if (size.X != cutBaseControl2.Size.X || size.Y != cutBaseControl2.Size.Y)
+					if (size.X != newBoard.Size.X || size.Y != newBoard.Size.Y)
 					{
-						num2 = num;
+						insertIndex = elementIndex;
 						break;
 					}
 				}
-				num++;
+				elementIndex++;
 			}
-			if (flag2 && num2 > 0)
+			if (inGroup && insertIndex > 0)
 			{
-				cutBaseControl2.Add(parts, false);
-				OtherModels_CutBaseList.Insert(num2, cutBaseControl2);
+				newBoard.Add(parts, false);
+				OtherModels_CutBaseList.Insert(insertIndex, newBoard);
 			}
 			else
 			{
-				cutBaseControl2.Add(parts, false);
-				OtherModels_CutBaseList.Add(cutBaseControl2);
+				newBoard.Add(parts, false);
+				OtherModels_CutBaseList.Add(newBoard);
 			}
 			result = true;
 			return result;
@@ -733,47 +733,47 @@ namespace App.Strings
 		{
 			CutBaseControl cutBaseControl = null;
 			
-			int num = 0;
-			int num2 = -1;
-			bool flag = false;
+			int elementIndex = 0;
+			int insertIndex = -1;
+			bool inGroup = false;
 			Vector3 size = Vector3.Zero;
 			ModelType modelType = ModelType.eModelTypeLumber;
 			string text = "";
 			foreach (UIElement element in OtherModels_CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					size = cutBaseControl.Size;
 					modelType = cutBaseControl.ModelType;
 					text = cutBaseControl.PartsName;
 				}
-				if (!flag)
+				if (!inGroup)
 				{
 					if (modelType == new_base.ModelType && text == new_base.PartsName && size.X == new_base.Size.X && size.Y == new_base.Size.Y)
 					{
-						flag = true;
+						inGroup = true;
 					}
 				}
 				else
 				{
 					if (modelType != new_base.ModelType || text != new_base.PartsName)
 					{
-						num2 = num;
+						insertIndex = elementIndex;
 						break;
 					}
 					if (size.X != new_base.Size.X || size.Y != new_base.Size.Y)
 					{
-						num2 = num;
+						insertIndex = elementIndex;
 						break;
 					}
 				}
-				num++;
+				elementIndex++;
 			}
-			if (flag && num2 > 0)
+			if (inGroup && insertIndex > 0)
 			{
-				OtherModels_CutBaseList.Insert(num2, new_base);
+				OtherModels_CutBaseList.Insert(insertIndex, new_base);
 				return;
 			}
 			OtherModels_CutBaseList.Add(new_base);
@@ -781,31 +781,31 @@ namespace App.Strings
 
 		
 		/// <summary>
-		/// num is incremented before the test, so the comment goes just below the first heading
+		/// insertIndex is incremented before the test, so the comment goes just below the first heading
 		/// with the same size and type. If no heading matches, nothing is inserted.
 		/// </summary>
 		public void AddComment(CutBaseComment new_comment, CutBaseSeparator base_separator)
 		{
-			int num = 0;
+			int insertIndex = 0;
 			foreach (UIElement element in CutBaseList)
 			{
-				num++;
+				insertIndex++;
 				CutBaseSeparator cutBaseSeparator = element as CutBaseSeparator;
 				if (cutBaseSeparator != null && cutBaseSeparator.Size == base_separator.Size && cutBaseSeparator.ModelType == base_separator.ModelType)
 				{
-					StackPanel_CutBase.Children.Insert(num, new_comment);
+					StackPanel_CutBase.Children.Insert(insertIndex, new_comment);
 					if (StackPanel_CutBase.Children.Count > 0)
 					{
 						StackPanel_CutBase.UpdateLayout();
 					}
-					CutBaseList.Insert(num, new_comment);
+					CutBaseList.Insert(insertIndex, new_comment);
 					break;
 				}
 			}
-			foreach (UIElement element2 in CutBaseList)
+			foreach (UIElement element in CutBaseList)
 			{
 				CutBaseControl cutBaseControl = null;
-				cutBaseControl = element2 as CutBaseControl;
+				cutBaseControl = element as CutBaseControl;
 
 				if (cutBaseControl != null)
 				{
@@ -822,35 +822,35 @@ namespace App.Strings
 		public void AddComment()
 		{
 			CutBaseControl cutBaseControl = null;
-			int num = -1;
+			int selectedIndex = -1;
 			for (int i = 0; i < CutBaseList.Count; i++)
 			{
-				CutBaseControl cutBaseControl2 = CutBaseList[i] as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null && cutBaseControl.IsSelected)
+				CutBaseControl elementBoard = CutBaseList[i] as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null && cutBaseControl.IsSelected)
 				{
 					cutBaseControl.IsSelected = false;
-					num = i;
+					selectedIndex = i;
 					break;
 				}
 			}
-			if (num < 0)
+			if (selectedIndex < 0)
 			{
 				return;
 			}
 			CutBaseComment cutBaseComment = new CutBaseComment();
 			cutBaseComment.SizeChanged += Comment_SizeChanged;
-			StackPanel_CutBase.Children.Insert(num, cutBaseComment);
+			StackPanel_CutBase.Children.Insert(selectedIndex, cutBaseComment);
 			if (StackPanel_CutBase.Children.Count > 0)
 			{
 				StackPanel_CutBase.UpdateLayout();
 			}
-			CutBaseList.Insert(num, cutBaseComment);
+			CutBaseList.Insert(selectedIndex, cutBaseComment);
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl3 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl3;
-				if (cutBaseControl3 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					cutBaseControl.LayoutRemake();
 				}
@@ -871,34 +871,34 @@ namespace App.Strings
 		public void AddNewPage()
 		{
 			CutBaseControl cutBaseControl = null;
-			int num = -1;
+			int selectedIndex = -1;
 			for (int i = 0; i < CutBaseList.Count; i++)
 			{
-				CutBaseControl cutBaseControl2 = CutBaseList[i] as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null && cutBaseControl.IsSelected)
+				CutBaseControl elementBoard = CutBaseList[i] as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null && cutBaseControl.IsSelected)
 				{
 					cutBaseControl.IsSelected = false;
-					num = i;
+					selectedIndex = i;
 					break;
 				}
 			}
-			if (num < 0)
+			if (selectedIndex < 0)
 			{
 				return;
 			}
 			CutBaseNewPage cutBaseNewPage = new CutBaseNewPage();
-			StackPanel_CutBase.Children.Insert(num, cutBaseNewPage);
+			StackPanel_CutBase.Children.Insert(selectedIndex, cutBaseNewPage);
 			if (StackPanel_CutBase.Children.Count > 0)
 			{
 				StackPanel_CutBase.UpdateLayout();
 			}
-			CutBaseList.Insert(num, cutBaseNewPage);
+			CutBaseList.Insert(selectedIndex, cutBaseNewPage);
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl3 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl3;
-				if (cutBaseControl3 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					cutBaseControl.LayoutRemake();
 				}
@@ -915,9 +915,9 @@ namespace App.Strings
 			CutBaseControl cutBaseControl = null;
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					cutBaseControl.Select(parts);
 				}
@@ -957,8 +957,8 @@ namespace App.Strings
 					{
 						// Converts the mouse point to board-local coordinates before the child
 						// lookup.
-						Point mouse2 = new Point(mouse.X - location.X, mouse.Y - location.Y);
-						result = cutBaseControl.SearchChild(mouse2);
+						Point localMouse = new Point(mouse.X - location.X, mouse.Y - location.Y);
+						result = cutBaseControl.SearchChild(localMouse);
 						if (result != null)
 						{
 							cutBaseControl.IsSelected = true;
@@ -982,8 +982,8 @@ namespace App.Strings
 			CutBaseComment cutBaseComment = null;
 			CutBaseNewPage cutBaseNewPage = null;
 			Point point = default(Point);
-			double num = 0.0;
-			double num2 = 0.0;
+			double width = 0.0;
+			double height = 0.0;
 			foreach (UIElement element in CutBaseList)
 			{
 				cutBaseControl = (element as CutBaseControl);
@@ -993,24 +993,24 @@ namespace App.Strings
 				{
 					cutBaseControl.IsSelected = false;
 					point = cutBaseControl.GetLocation();
-					num = cutBaseControl.Width;
-					num2 = cutBaseControl.Height;
+					width = cutBaseControl.Width;
+					height = cutBaseControl.Height;
 				}
 				if (cutBaseComment != null)
 				{
 					cutBaseComment.IsSelected = false;
 					point = cutBaseComment.GetLocation();
-					num = cutBaseComment.ActualWidth;
-					num2 = cutBaseComment.ActualHeight;
+					width = cutBaseComment.ActualWidth;
+					height = cutBaseComment.ActualHeight;
 				}
 				if (cutBaseNewPage != null)
 				{
 					cutBaseNewPage.IsSelected = false;
 					point = cutBaseNewPage.GetLocation();
-					num = cutBaseNewPage.ActualWidth;
-					num2 = cutBaseNewPage.ActualHeight;
+					width = cutBaseNewPage.ActualWidth;
+					height = cutBaseNewPage.ActualHeight;
 				}
-				if ((cutBaseControl != null || cutBaseComment != null || cutBaseNewPage != null) && mouse.X > point.X && mouse.X < point.X + num && mouse.Y > point.Y && mouse.Y < point.Y + num2)
+				if ((cutBaseControl != null || cutBaseComment != null || cutBaseNewPage != null) && mouse.X > point.X && mouse.X < point.X + width && mouse.Y > point.Y && mouse.Y < point.Y + height)
 				{
 					result = element;
 					if (cutBaseControl != null)
@@ -1059,63 +1059,63 @@ namespace App.Strings
 		/// </summary>
 		public void Move(CutPartsControl parts, Point mouse, Point location)
 		{
-			CutBaseControl cutBaseControl = null;
-			CutBaseControl cutBaseControl2 = null;
-			CutBaseControl cutBaseControl3 = null;
+			CutBaseControl targetBoard = null;
+			CutBaseControl sourceBoard = null;
+			CutBaseControl board = null;
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl4 = element as CutBaseControl;
-				cutBaseControl3 = cutBaseControl4;
-				if (cutBaseControl4 != null && cutBaseControl3.IsChild(parts))
+				CutBaseControl elementBoard = element as CutBaseControl;
+				board = elementBoard;
+				if (elementBoard != null && board.IsChild(parts))
 				{
-					cutBaseControl2 = cutBaseControl3;
+					sourceBoard = board;
 					break;
 				}
 			}
 			// Parts on round boards are never moved.
-			if (cutBaseControl2.ModelType == ModelType.eModelTypeRoundBoard)
+			if (sourceBoard.ModelType == ModelType.eModelTypeRoundBoard)
 			{
 				return;
 			}
-			foreach (UIElement element2 in CutBaseList)
+			foreach (UIElement element in CutBaseList)
 			{
-				cutBaseControl3 = (element2 as CutBaseControl);
-				if (cutBaseControl3 != null)
+				board = (element as CutBaseControl);
+				if (board != null)
 				{
-					Point location2 = cutBaseControl3.GetLocation();
-					double width = cutBaseControl3.Width;
-					double height = cutBaseControl3.Height;
-					if (mouse.X > location2.X && mouse.X < location2.X + width && mouse.Y > location2.Y && mouse.Y < location2.Y + height)
+					Point boardLocation = board.GetLocation();
+					double width = board.Width;
+					double height = board.Height;
+					if (mouse.X > boardLocation.X && mouse.X < boardLocation.X + width && mouse.Y > boardLocation.Y && mouse.Y < boardLocation.Y + height)
 					{
-						if (!cutBaseControl3.IsChild(parts))
+						if (!board.IsChild(parts))
 						{
-							if (!cutBaseControl3.SnapSearch(parts, mouse, location))
+							if (!board.SnapSearch(parts, mouse, location))
 							{
 								continue;
 							}
-							cutBaseControl = cutBaseControl3;
+							targetBoard = board;
 							break;
 						}
-						cutBaseControl3.SnapSearch(parts, mouse, location);
+						board.SnapSearch(parts, mouse, location);
 						return;
 					}
 				}
 			}
-			double a;
-			if (cutBaseControl != null)
+			double shift;
+			if (targetBoard != null)
 			{
 				
-				Point location3 = cutBaseControl.GetLocation();
-				foreach (UIElement element4 in CutBaseList)
+				Point oldTargetLocation = targetBoard.GetLocation();
+				foreach (UIElement element in CutBaseList)
 				{
-					CutBaseControl cutBaseControl6 = element4 as CutBaseControl;
-					cutBaseControl3 = cutBaseControl6;
-					if (cutBaseControl6 != null && cutBaseControl3.Remove(parts))
+					CutBaseControl elementBoard = element as CutBaseControl;
+					board = elementBoard;
+					if (elementBoard != null && board.Remove(parts))
 					{
-						if (cutBaseControl3.ChildCount == 0)
+						if (board.ChildCount == 0)
 						{
-							CutBaseList.Remove(cutBaseControl3);
-							StackPanel_CutBase.Children.Remove(cutBaseControl3);
+							CutBaseList.Remove(board);
+							StackPanel_CutBase.Children.Remove(board);
 							if (StackPanel_CutBase.Children.Count > 0)
 							{
 								StackPanel_CutBase.UpdateLayout();
@@ -1126,34 +1126,34 @@ namespace App.Strings
 				}
 				// Removing an emptied board can shift the target board upward. The drop point is
 				// corrected by that shift before the part is snapped.
-				a = location3.Y - cutBaseControl.GetLocation().Y;
-				location.Y -= a;
-				cutBaseControl.Add(parts, false);
-				cutBaseControl.SnapSearch(parts, mouse, location);
-				foreach (UIElement element5 in CutBaseList)
+				shift = oldTargetLocation.Y - targetBoard.GetLocation().Y;
+				location.Y -= shift;
+				targetBoard.Add(parts, false);
+				targetBoard.SnapSearch(parts, mouse, location);
+				foreach (UIElement element in CutBaseList)
 				{
-					CutBaseControl cutBaseControl7 = element5 as CutBaseControl;
-					cutBaseControl3 = cutBaseControl7;
-					if (cutBaseControl7 != null)
+					CutBaseControl elementBoard = element as CutBaseControl;
+					board = elementBoard;
+					if (elementBoard != null)
 					{
-						cutBaseControl3.LayoutRemake();
+						board.LayoutRemake();
 					}
 				}
 			}
 			else
 			{
-				if (cutBaseControl2 != null)
+				if (sourceBoard != null)
 				{
-					PartsSeparate(parts, cutBaseControl2);
+					PartsSeparate(parts, sourceBoard);
 				}
 			}
-			foreach (UIElement element6 in CutBaseList)
+			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl8 = element6 as CutBaseControl;
-				cutBaseControl3 = cutBaseControl8;
-				if (cutBaseControl8 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				board = elementBoard;
+				if (elementBoard != null)
 				{
-					cutBaseControl3.LayoutRemake();
+					board.LayoutRemake();
 				}
 			}
 		}
@@ -1164,94 +1164,94 @@ namespace App.Strings
 		/// </summary>
 		public void PartsSeparate(CutPartsControl parts, CutBaseControl from_base)
 		{
-			CutBaseControl cutBaseControl = null;
-			CutBaseControl cutBaseControl2 = null;
+			CutBaseControl newBoard = null;
+			CutBaseControl board = null;
 			if (from_base.ChildCount > 1 && MessageBox.Show(caDiy3D.Properties.Resources.CutListManagerMoveMsg, caDiy3D.Properties.Resources.CutListManagerMoveMsgTtl, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
 			{
 				from_base.Remove(parts);
-				cutBaseControl = new CutBaseControl();
-				cutBaseControl.ModelType = from_base.ModelType;
-				cutBaseControl.PartsName = from_base.PartsName;
-				cutBaseControl.Size = parts.Object.StandardSize;
-				cutBaseControl.UnitPrice = parts.Object.UnitPrice;
-				cutBaseControl.HorizontalAlignment = HorizontalAlignment.Left;
-				cutBaseControl.Zoom = m_Zoom;
-				if (cutBaseControl.ModelType == ModelType.eModelTypeCylinder)
+				newBoard = new CutBaseControl();
+				newBoard.ModelType = from_base.ModelType;
+				newBoard.PartsName = from_base.PartsName;
+				newBoard.Size = parts.Object.StandardSize;
+				newBoard.UnitPrice = parts.Object.UnitPrice;
+				newBoard.HorizontalAlignment = HorizontalAlignment.Left;
+				newBoard.Zoom = m_Zoom;
+				if (newBoard.ModelType == ModelType.eModelTypeCylinder)
 				{
-					Vector3 size = cutBaseControl.Size;
+					Vector3 size = newBoard.Size;
 					size.X = parts.Object.Size.X;
 					size.Y = parts.Object.Size.Y;
-					cutBaseControl.Size = size;
+					newBoard.Size = size;
 				}
-				bool flag = false;
-				int num = 0;
-				int num2 = -1;
-				Vector3 a = Vector3.Zero;
+				bool inGroup = false;
+				int elementIndex = 0;
+				int insertIndex = -1;
+				Vector3 elementSize = Vector3.Zero;
 				ModelType modelType = ModelType.eModelTypeLumber;
 				string text = "";
 				foreach (UIElement element in CutBaseList)
 				{
-					CutBaseControl cutBaseControl3 = element as CutBaseControl;
-					cutBaseControl2 = cutBaseControl3;
-					if (cutBaseControl3 != null)
+					CutBaseControl elementBoard = element as CutBaseControl;
+					board = elementBoard;
+					if (elementBoard != null)
 					{
-						a = cutBaseControl2.Size;
-						modelType = cutBaseControl2.ModelType;
-						text = cutBaseControl2.PartsName;
+						elementSize = board.Size;
+						modelType = board.ModelType;
+						text = board.PartsName;
 					}
 					CutBaseSeparator cutBaseSeparator = element as CutBaseSeparator;
 					if (cutBaseSeparator != null)
 					{
-						a = cutBaseSeparator.Size;
+						elementSize = cutBaseSeparator.Size;
 						modelType = cutBaseSeparator.ModelType;
 						text = cutBaseSeparator.NameText.Text;
 					}
-					if (!flag)
+					if (!inGroup)
 					{
-						if (a == cutBaseControl.Size && modelType == cutBaseControl.ModelType && text == cutBaseControl.PartsName)
+						if (elementSize == newBoard.Size && modelType == newBoard.ModelType && text == newBoard.PartsName)
 						{
-							flag = true;
+							inGroup = true;
 						}
 					}
 					else
 					{
 						
-						if (a != cutBaseControl.Size || modelType != cutBaseControl.ModelType || text != cutBaseControl.PartsName)
+						if (elementSize != newBoard.Size || modelType != newBoard.ModelType || text != newBoard.PartsName)
 						{
-							num2 = num;
+							insertIndex = elementIndex;
 							break;
 						}
 					}
-					num++;
+					elementIndex++;
 				}
-				if (flag && num2 > 0)
+				if (inGroup && insertIndex > 0)
 				{
-					StackPanel_CutBase.Children.Insert(num2, cutBaseControl);
+					StackPanel_CutBase.Children.Insert(insertIndex, newBoard);
 					if (StackPanel_CutBase.Children.Count > 0)
 					{
 						StackPanel_CutBase.UpdateLayout();
 					}
-					cutBaseControl.Add(parts, false);
-					CutBaseList.Insert(num2, cutBaseControl);
+					newBoard.Add(parts, false);
+					CutBaseList.Insert(insertIndex, newBoard);
 				}
 				else
 				{
-					StackPanel_CutBase.Children.Add(cutBaseControl);
+					StackPanel_CutBase.Children.Add(newBoard);
 					if (StackPanel_CutBase.Children.Count > 0)
 					{
 						StackPanel_CutBase.UpdateLayout();
 					}
-					cutBaseControl.Add(parts, false);
-					CutBaseList.Add(cutBaseControl);
+					newBoard.Add(parts, false);
+					CutBaseList.Add(newBoard);
 				}
 			}
-			foreach (UIElement element2 in CutBaseList)
+			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl4 = element2 as CutBaseControl;
-				cutBaseControl2 = cutBaseControl4;
-				if (cutBaseControl4 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				board = elementBoard;
+				if (elementBoard != null)
 				{
-					cutBaseControl2.LayoutRemake();
+					board.LayoutRemake();
 				}
 			}
 		}
@@ -1266,29 +1266,29 @@ namespace App.Strings
 			CutBaseControl cutBaseControl = null;
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null && cutBaseControl.Delete(model, CutList_Canvas) && cutBaseControl.ChildCount == 0)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null && cutBaseControl.Delete(model, CutList_Canvas) && cutBaseControl.ChildCount == 0)
 				{
 					RemoveBase(cutBaseControl);
 					break;
 				}
 			}
-			foreach (UIElement element2 in OtherModels_CutBaseList)
+			foreach (UIElement element in OtherModels_CutBaseList)
 			{
-				CutBaseControl cutBaseControl3 = element2 as CutBaseControl;
-				cutBaseControl = cutBaseControl3;
-				if (cutBaseControl3 != null && cutBaseControl.Delete(model, OtherModels_Canvas) && cutBaseControl.ChildCount == 0)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null && cutBaseControl.Delete(model, OtherModels_Canvas) && cutBaseControl.ChildCount == 0)
 				{
 					OtherModels_CutBaseList.Remove(cutBaseControl);
 					break;
 				}
 			}
-			foreach (UIElement element3 in CutBaseList)
+			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl4 = element3 as CutBaseControl;
-				cutBaseControl = cutBaseControl4;
-				if (cutBaseControl4 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					cutBaseControl.LayoutRemake();
 				}
@@ -1302,7 +1302,7 @@ namespace App.Strings
 		public void MatchCheck(List<SceneObject> SceneModels, ProgressBar progress_bar)
 		{
 			CutBaseControl cutBaseControl = null;
-			bool flag = false;
+			bool changed = false;
 			foreach (UIElement element in CutBaseList)
 			{
 				cutBaseControl = (element as CutBaseControl);
@@ -1311,22 +1311,22 @@ namespace App.Strings
 					cutBaseControl.Alive = false;
 				}
 			}
-			foreach (UIElement element2 in OtherModels_CutBaseList)
+			foreach (UIElement element in OtherModels_CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element2 as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					cutBaseControl.Alive = false;
 				}
 			}
 		
-			bool flag2 = false;
+			bool listed = false;
 			if (CutBaseList.Count > 0)
 			{
 				foreach (SceneObject model in SceneModels)
 				{
-					flag2 = false;
+					listed = false;
 					if (ModelUtility.IsMaterialModel(model) && !model.Dummy && !model.NoAggregated)
 					{
 						CutPartsControl cutPartsControl = new CutPartsControl();
@@ -1336,51 +1336,51 @@ namespace App.Strings
 						if (GetModelType(model) != ModelType.eModelTypeDiyMaterial && GetModelType(model) != ModelType.eModelTypePolygon && ModelUtility.IsCutListBoolean(model))
 						{
 							CutBaseSeparator cutBaseSeparator = null;
-							foreach (UIElement element3 in CutBaseList)
+							foreach (UIElement element in CutBaseList)
 							{
 								// Tracks the nearest heading above each board, because IsObject is
 								// checked against that board's group heading.
-								if (element3 is CutBaseSeparator)
+								if (element is CutBaseSeparator)
 								{
-									cutBaseSeparator = (element3 as CutBaseSeparator);
+									cutBaseSeparator = (element as CutBaseSeparator);
 								}
-								CutBaseControl cutBaseControl3 = element3 as CutBaseControl;
-								cutBaseControl = cutBaseControl3;
-								if (cutBaseControl3 != null && cutBaseSeparator != null && cutBaseControl.IsObject(model, CutList_Canvas, cutBaseSeparator))
+								CutBaseControl elementBoard = element as CutBaseControl;
+								cutBaseControl = elementBoard;
+								if (elementBoard != null && cutBaseSeparator != null && cutBaseControl.IsObject(model, CutList_Canvas, cutBaseSeparator))
 								{
-									flag2 = true;
+									listed = true;
 									break;
 								}
 								// Keeps the UI responsive and the progress bar drawn during long
 								// scans.
 								ModelUtility.DoEvents();
 							}
-							if (!flag2)
+							if (!listed)
 							{
 								Add(cutPartsControl);
 								CutList_Canvas.Children.Add(cutPartsControl);
-								flag = true;
+								changed = true;
 							}
 							ModelUtility.DoEvents();
 						}
 						else
 						{
-							foreach (UIElement element4 in OtherModels_CutBaseList)
+							foreach (UIElement element in OtherModels_CutBaseList)
 							{
-								CutBaseControl cutBaseControl4 = element4 as CutBaseControl;
-								cutBaseControl = cutBaseControl4;
-								if (cutBaseControl4 != null && cutBaseControl.IsOtherModelsObject(model, cutBaseControl))
+								CutBaseControl elementBoard = element as CutBaseControl;
+								cutBaseControl = elementBoard;
+								if (elementBoard != null && cutBaseControl.IsOtherModelsObject(model, cutBaseControl))
 								{
-									flag2 = true;
+									listed = true;
 									break;
 								}
 								ModelUtility.DoEvents();
 							}
-							if (!flag2)
+							if (!listed)
 							{
 								AddOtherParts(cutPartsControl);
 								OtherModels_Canvas.Children.Add(cutPartsControl);
-								flag = true;
+								changed = true;
 							}
 							ModelUtility.DoEvents();
 						}
@@ -1394,7 +1394,7 @@ namespace App.Strings
 					{
 						if (!cutBaseControl.DeleteDieParts(CutList_Canvas))
 						{
-							flag = true;
+							changed = true;
 							// When RemoveBase returns false an extra index is skipped.
 							if (!RemoveBase(cutBaseControl))
 							{
@@ -1410,11 +1410,11 @@ namespace App.Strings
 				}
 				for (int j = OtherModels_CutBaseList.Count - 1; j >= 0; j--)
 				{
-					CutBaseControl cutBaseControl5 = OtherModels_CutBaseList[j] as CutBaseControl;
-					cutBaseControl = cutBaseControl5;
-					if (cutBaseControl5 != null && !cutBaseControl.DeleteDieParts(OtherModels_Canvas))
+					CutBaseControl elementBoard = OtherModels_CutBaseList[j] as CutBaseControl;
+					cutBaseControl = elementBoard;
+					if (elementBoard != null && !cutBaseControl.DeleteDieParts(OtherModels_Canvas))
 					{
-						flag = true;
+						changed = true;
 						OtherModels_CutBaseList.Remove(cutBaseControl);
 					}
 					if (OtherModels_CutBaseList.Count == 0)
@@ -1428,40 +1428,40 @@ namespace App.Strings
 			{
 				foreach (SceneObject model in SceneModels)
 				{
-					flag2 = false;
+					listed = false;
 					if (ModelUtility.IsMaterialModel(model) && !model.Dummy && !model.NoAggregated)
 					{
-						CutPartsControl cutPartsControl2 = new CutPartsControl();
-						cutPartsControl2.CutID = model.UniqueID;
-						cutPartsControl2.Object = model;
-						cutPartsControl2.LayerColor = GetLayerModelColor(model.Layer);
-						foreach (UIElement element4 in OtherModels_CutBaseList)
+						CutPartsControl cutPartsControl = new CutPartsControl();
+						cutPartsControl.CutID = model.UniqueID;
+						cutPartsControl.Object = model;
+						cutPartsControl.LayerColor = GetLayerModelColor(model.Layer);
+						foreach (UIElement element in OtherModels_CutBaseList)
 						{
-							CutBaseControl cutBaseControl6 = element4 as CutBaseControl;
-							cutBaseControl = cutBaseControl6;
-							if (cutBaseControl6 != null && cutBaseControl.IsOtherModelsObject(model, cutBaseControl))
+							CutBaseControl elementBoard = element as CutBaseControl;
+							cutBaseControl = elementBoard;
+							if (elementBoard != null && cutBaseControl.IsOtherModelsObject(model, cutBaseControl))
 							{
-								flag2 = true;
+								listed = true;
 								break;
 							}
 							ModelUtility.DoEvents();
 						}
-						if (!flag2)
+						if (!listed)
 						{
-							AddOtherParts(cutPartsControl2);
-							OtherModels_Canvas.Children.Add(cutPartsControl2);
-							flag = true;
+							AddOtherParts(cutPartsControl);
+							OtherModels_Canvas.Children.Add(cutPartsControl);
+							changed = true;
 						}
 						ModelUtility.DoEvents();
 					}
 				}
 				for (int k = OtherModels_CutBaseList.Count - 1; k >= 0; k--)
 				{
-					CutBaseControl cutBaseControl8 = OtherModels_CutBaseList[k] as CutBaseControl;
-					cutBaseControl = cutBaseControl8;
-					if (cutBaseControl8 != null && !cutBaseControl.DeleteDieParts(OtherModels_Canvas))
+					CutBaseControl elementBoard = OtherModels_CutBaseList[k] as CutBaseControl;
+					cutBaseControl = elementBoard;
+					if (elementBoard != null && !cutBaseControl.DeleteDieParts(OtherModels_Canvas))
 					{
-						flag = true;
+						changed = true;
 						OtherModels_CutBaseList.Remove(cutBaseControl);
 					}
 					if (OtherModels_CutBaseList.Count == 0)
@@ -1477,34 +1477,34 @@ namespace App.Strings
 				// duplicate check.
 				foreach (SceneObject model in SceneModels)
 				{
-					CutPartsControl cutPartsControl3 = new CutPartsControl();
-					cutPartsControl3.CutID = model.UniqueID;
-					cutPartsControl3.Object = model;
-					cutPartsControl3.LayerColor = GetLayerModelColor(model.Layer);
+					CutPartsControl cutPartsControl = new CutPartsControl();
+					cutPartsControl.CutID = model.UniqueID;
+					cutPartsControl.Object = model;
+					cutPartsControl.LayerColor = GetLayerModelColor(model.Layer);
 					if (ModelUtility.IsMaterialModel(model) && !model.Dummy && !model.NoAggregated)
 					{
 						if (model.ModelType != ModelType.eModelTypeDiyMaterial && model.ModelType != ModelType.eModelTypePolygon && ModelUtility.IsCutListBoolean(model))
 						{
-							AddParts(cutPartsControl3);
-							CutList_Canvas.Children.Add(cutPartsControl3);
+							AddParts(cutPartsControl);
+							CutList_Canvas.Children.Add(cutPartsControl);
 						}
 						else
 						{
-							AddOtherParts(cutPartsControl3);
-							OtherModels_Canvas.Children.Add(cutPartsControl3);
+							AddOtherParts(cutPartsControl);
+							OtherModels_Canvas.Children.Add(cutPartsControl);
 						}
-						flag = true;
+						changed = true;
 					}
 					ModelUtility.DoEvents();
 				}
 			}
-			if (flag)
+			if (changed)
 			{
-				foreach (UIElement element5 in CutBaseList)
+				foreach (UIElement element in CutBaseList)
 				{
-					CutBaseControl cutBaseControl7 = element5 as CutBaseControl;
-					cutBaseControl = cutBaseControl7;
-					if (cutBaseControl7 != null)
+					CutBaseControl elementBoard = element as CutBaseControl;
+					cutBaseControl = elementBoard;
+					if (elementBoard != null)
 					{
 						cutBaseControl.LayoutRemake();
 					}
@@ -1548,9 +1548,9 @@ namespace App.Strings
 			CutBaseControl cutBaseControl = null;
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null && cutBaseControl.ReverceTB())
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null && cutBaseControl.ReverceTB())
 				{
 					return;
 				}
@@ -1562,9 +1562,9 @@ namespace App.Strings
 			CutBaseControl cutBaseControl = null;
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null && cutBaseControl.ReverceLR())
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null && cutBaseControl.ReverceLR())
 				{
 					return;
 				}
@@ -1576,9 +1576,9 @@ namespace App.Strings
 			CutBaseControl cutBaseControl = null;
 			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					
 					if (cutBaseControl.Rotation90())
@@ -1614,9 +1614,9 @@ namespace App.Strings
 			{
 				StackPanel_CutBase.UpdateLayout();
 			}
-			foreach (UIElement element2 in CutBaseList)
+			foreach (UIElement element in CutBaseList)
 			{
-				cutBaseControl = (element2 as CutBaseControl);
+				cutBaseControl = (element as CutBaseControl);
 				if (cutBaseControl != null)
 				{
 					cutBaseControl.LayoutRemake();
@@ -1626,11 +1626,11 @@ namespace App.Strings
 			{
 				StackPanel_CutBase.UpdateLayout();
 			}
-			foreach (UIElement element3 in CutBaseList)
+			foreach (UIElement element in CutBaseList)
 			{
-				CutBaseControl cutBaseControl2 = element3 as CutBaseControl;
-				cutBaseControl = cutBaseControl2;
-				if (cutBaseControl2 != null)
+				CutBaseControl elementBoard = element as CutBaseControl;
+				cutBaseControl = elementBoard;
+				if (elementBoard != null)
 				{
 					cutBaseControl.LayoutRemake();
 				}
@@ -1646,12 +1646,12 @@ namespace App.Strings
 			foreach (UIElement element in CutBaseList)
 			{
 				CutBaseControl cutBaseControl = null;
-				bool flag = false;
+				bool adjusted = false;
 				if ((cutBaseControl = (element as CutBaseControl)) != null)
 				{
 					if (cutBaseControl.Size.X != main_base.Size.X || cutBaseControl.Size.Y != main_base.Size.Y)
 					{
-						if (flag)
+						if (adjusted)
 						{
 							return;
 						}
@@ -1663,7 +1663,7 @@ namespace App.Strings
 						cutBaseControl.Size = size;
 						cutBaseControl.UnitPrice = main_base.UnitPrice;
 						cutBaseControl.LayoutRemake();
-						flag = true;
+						adjusted = true;
 					}
 				}
 			}
@@ -1684,8 +1684,8 @@ namespace App.Strings
 			}
 			UIElement element = CutBaseList[index - 1];
 			CutBaseSeparator cutBaseSeparator = element as CutBaseSeparator;
-			CutBaseControl cutBaseControl = element as CutBaseControl;
-			CutBaseControl cutBaseControl2 = own_element as CutBaseControl;
+			CutBaseControl neighbourBoard = element as CutBaseControl;
+			CutBaseControl ownBoard = own_element as CutBaseControl;
 			if (cutBaseSeparator == null)
 			{
 				if (!precheck)
@@ -1698,13 +1698,13 @@ namespace App.Strings
 					{
 						StackPanel_CutBase.UpdateLayout();
 					}
-					if (cutBaseControl != null)
+					if (neighbourBoard != null)
 					{
-						cutBaseControl.LayoutRemake();
+						neighbourBoard.LayoutRemake();
 					}
-					if (cutBaseControl2 != null)
+					if (ownBoard != null)
 					{
-						cutBaseControl2.LayoutRemake();
+						ownBoard.LayoutRemake();
 					}
 				}
 				return true;
@@ -1725,8 +1725,8 @@ namespace App.Strings
 			}
 			UIElement element = CutBaseList[index + 1];
 			CutBaseSeparator cutBaseSeparator = element as CutBaseSeparator;
-			CutBaseControl cutBaseControl = element as CutBaseControl;
-			CutBaseControl cutBaseControl2 = own_element as CutBaseControl;
+			CutBaseControl neighbourBoard = element as CutBaseControl;
+			CutBaseControl ownBoard = own_element as CutBaseControl;
 			if (cutBaseSeparator == null)
 			{
 				if (!precheck)
@@ -1739,13 +1739,13 @@ namespace App.Strings
 					{
 						StackPanel_CutBase.UpdateLayout();
 					}
-					if (cutBaseControl != null)
+					if (neighbourBoard != null)
 					{
-						cutBaseControl.LayoutRemake();
+						neighbourBoard.LayoutRemake();
 					}
-					if (cutBaseControl2 != null)
+					if (ownBoard != null)
 					{
-						cutBaseControl2.LayoutRemake();
+						ownBoard.LayoutRemake();
 					}
 				}
 				return true;
@@ -1789,24 +1789,24 @@ namespace App.Strings
 				return;
 			}
 			CutBaseControl cutBaseControl = null;
-			CutBaseSeparator cutBaseSeparator = null;
-			CutBaseSeparator cutBaseSeparator2 = null;
-			float num = 0f;
+			CutBaseSeparator groupHeading = null;
+			CutBaseSeparator elementHeading = null;
+			float totalCost = 0f;
 			List<CutBaseControl> list = new List<CutBaseControl>();
 			CutList.Clear();
 			foreach (UIElement element in CutBaseList)
 			{
-				if ((cutBaseSeparator2 = (element as CutBaseSeparator)) != null)
+				if ((elementHeading = (element as CutBaseSeparator)) != null)
 				{
 					if (list.Count > 0)
 					{
-						num += CreateAggregateListItem(list, cutBaseSeparator);
-						cutBaseSeparator = cutBaseSeparator2;
+						totalCost += CreateAggregateListItem(list, groupHeading);
+						groupHeading = elementHeading;
 						list.Clear();
 					}
 					else
 					{
-						cutBaseSeparator = cutBaseSeparator2;
+						groupHeading = elementHeading;
 					}
 				}
 				if ((cutBaseControl = (element as CutBaseControl)) != null)
@@ -1815,28 +1815,28 @@ namespace App.Strings
 				}
 			}
 			// Flushes the last group, which no following heading closes.
-			num += CreateAggregateListItem(list, cutBaseSeparator);
-			List<CutBaseControl> list2 = new List<CutBaseControl>();
+			totalCost += CreateAggregateListItem(list, groupHeading);
+			List<CutBaseControl> otherBoards = new List<CutBaseControl>();
 			cutBaseControl = null;
-			foreach (UIElement element2 in OtherModels_CutBaseList)
+			foreach (UIElement element in OtherModels_CutBaseList)
 			{
-				cutBaseControl = (element2 as CutBaseControl);
+				cutBaseControl = (element as CutBaseControl);
 				if (cutBaseControl != null)
 				{
-					list2.Add(cutBaseControl);
+					otherBoards.Add(cutBaseControl);
 				}
 			}
-			num += CreateAggregateListItem(list2);
-			List<SceneObject> list3 = new List<SceneObject>();
+			totalCost += CreateAggregateListItem(otherBoards);
+			List<SceneObject> screws = new List<SceneObject>();
 			foreach (SceneObject item in SceneModels)
 			{
 				if (item.ModelType == ModelType.eModelTypeScrew)
 				{
-					list3.Add(item);
+					screws.Add(item);
 				}
 			}
-			num += ScrewModelAggregate(list3);
-			CutList.Cost = num;
+			totalCost += ScrewModelAggregate(screws);
+			CutList.Cost = totalCost;
 		}
 
 	
@@ -1858,7 +1858,7 @@ namespace App.Strings
 				Vector3 size = base_list[0].Size;
 				float unitPrice = base_list[0].UnitPrice;
 				string itemType = GetItemType(base_list[0]);
-				int num = 0;
+				int boardCount = 0;
 				List<CutBaseControl> list = new List<CutBaseControl>();
 				foreach (CutBaseControl cutBase in base_list)
 				{
@@ -1867,7 +1867,7 @@ namespace App.Strings
 					bool item = size == cutBase.Size && unitPrice == cutBase.UnitPrice && itemType == GetItemType(cutBase);
 					if (item)
 					{
-						num++;
+						boardCount++;
 						list.Add(cutBase);
 					}
 				}
@@ -1878,7 +1878,7 @@ namespace App.Strings
 				{
 					sizeText = UnitConverter.f2mmStr(size.X) + _2xSystem.LumberModeKeySymbol + UnitConverter.f2mmStr(size.Z) + _2xSystem.LumberModeKeySymbol + UnitConverter.f2mmStr(size.Y);
 				}
-				result += CutList.Add(cutName, sizeText, unitPrice, num, list);
+				result += CutList.Add(cutName, sizeText, unitPrice, boardCount, list);
 				for (int i = base_list.Count; i > 0; i--)
 				{
 					string item = GetItemType(base_list[i - 1]);
@@ -1898,15 +1898,15 @@ namespace App.Strings
 		/// </summary>
 		public float ScrewModelAggregate(List<SceneObject> OtherModels)
 		{
-			int num = 0;
-			int num2 = 0;
+			int matchCount = 0;
+			int screwCount = 0;
 			float result = 0f;
 			List<SceneObject> list = new List<SceneObject>();
 			while (OtherModels.Count != 0)
 			{
 				SceneObject model = OtherModels[0];
 				ScrewObject screw = model as ScrewObject;
-				num2 = 0;
+				screwCount = 0;
 				foreach (SceneObject item in OtherModels)
 				{
 					if (screw == null)
@@ -1915,32 +1915,32 @@ namespace App.Strings
 					}
 					if (item.ModelType == ModelType.eModelTypeScrew)
 					{
-						ScrewObject screw2 = item as ScrewObject;
+						ScrewObject itemScrew = item as ScrewObject;
 						// This loop counts every screw of the same length, whatever its name, size
 						// or price.
-						if (screw.ScrewLength == screw2.ScrewLength)
+						if (screw.ScrewLength == itemScrew.ScrewLength)
 						{
-							switch(screw2.ScrewLayout)
+							switch(itemScrew.ScrewLayout)
 							{
 								case ScrewLayout.eScrewLayout1:
-									num2++;
+									screwCount++;
 								
 								break;
 								case ScrewLayout.eScrewLayout2:
-									num2 += 2;
+									screwCount += 2;
 								
 								break;
 								case ScrewLayout.eScrewLayout3A:
 								case ScrewLayout.eScrewLayout3B:
-									num2 += 3;
+									screwCount += 3;
 								
 								break;
 								case ScrewLayout.eScrewLayout4:
-									num2 += 4;
+									screwCount += 4;
 								
 								break;
 								case ScrewLayout.eScrewLayout5:
-									num2 += 5;
+									screwCount += 5;
 								break;
 							}
 							
@@ -1949,24 +1949,24 @@ namespace App.Strings
 					}
 				}
 				OtherModels.Remove(model);
-				num = 1;
+				matchCount = 1;
 				list.Clear();
-				foreach (SceneObject item2 in OtherModels)
+				foreach (SceneObject item in OtherModels)
 				{
-					list.Add(item2);
+					list.Add(item);
 				}
-				foreach (SceneObject item3 in OtherModels)
+				foreach (SceneObject item in OtherModels)
 				{
 					// Only models matching name, type, size, price and length are removed from the
 					// remaining list. Screws of the same length that differ in other ways come up
 					// again as their own line.
-					if (GetModelType(item3) == GetModelType(model) && item3.CommentText == model.CommentText && item3.StandardSize.Equals(model.StandardSize) && item3.Price == model.Price)
+					if (GetModelType(item) == GetModelType(model) && item.CommentText == model.CommentText && item.StandardSize.Equals(model.StandardSize) && item.Price == model.Price)
 					{
-						ScrewObject screw3 = item3 as ScrewObject;
-						if (screw.ScrewLength == screw3.ScrewLength)
+						ScrewObject itemScrew = item as ScrewObject;
+						if (screw.ScrewLength == itemScrew.ScrewLength)
 						{
-							list.Remove(item3);
-							num++;
+							list.Remove(item);
+							matchCount++;
 						}
 					}
 				}
@@ -1978,11 +1978,11 @@ namespace App.Strings
 					cutName = cutName + CommonLanguage.TitleSymbolScrewLength + (screw.ScrewLength * 1000f).ToString() + CommonLanguage.Millimeters;
 				}
 				sizeText = "";
-				result += CutList.Add_Screw(cutName, sizeText, num2);
+				result += CutList.Add_Screw(cutName, sizeText, screwCount);
 				OtherModels.Clear();
-				foreach (SceneObject item4 in list)
+				foreach (SceneObject item in list)
 				{
-					OtherModels.Add(item4);
+					OtherModels.Add(item);
 				}
 			}
 			return result;
