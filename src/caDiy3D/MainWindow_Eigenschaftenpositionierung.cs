@@ -32,8 +32,8 @@ namespace caDiy3D
             bool hasHole = false;
             // These two stay true unless a single selected DIY material has a zero edit axis. They
             // gate the position and rotation sliders.
-            bool ctw = true;
-            bool dws = true;
+            bool xySlidersUsable = true;
+            bool zSlidersUsable = true;
             // Nothing selected: reset the editable fields to neutral values. The screw label is
             // formatted with 0 so it does not show a stale position.
             if (_2xObjects.Count <= 0)
@@ -90,7 +90,7 @@ namespace caDiy3D
                 int multiScrewPosition = -2;
                 int multiPictureType = -1;
                 int multiPictureLink = -1;
-                bool refline = true;
+                bool firstPicture = true;
                 // Starts true and is cleared only by a dimension or protractor. It stays true only
                 // when every selected comment object is an arrow comment, or when there are none.
                 hasRoundComment = true;
@@ -259,14 +259,14 @@ namespace caDiy3D
                         // metres, then compared with exact float equality. If no entry matches,
                         // ScrewLength stays -1 and the length combo shows nothing. float.Parse
                         // uses the current culture and throws if a label is not a number.
-                        foreach (ComboBoxItem cbi in comboBox_ScrewLength.Items)
+                        foreach (ComboBoxItem lengthItem in comboBox_ScrewLength.Items)
                         {
                             // Example: a label reading 30 plus the stripped text parses to 30,
                             // giving 0.03 m.
-                            float val = float.Parse(((Label)cbi.Content).Content.ToString().Replace(StringTable.dcj(), "")) / 1000f;
-                            if (oScrew.ScrewLength == val)
+                            float itemLength = float.Parse(((Label)lengthItem.Content).Content.ToString().Replace(StringTable.dcj(), "")) / 1000f;
+                            if (oScrew.ScrewLength == itemLength)
                             {
-                                ScrewLength = comboBox_ScrewLength.Items.IndexOf(cbi);
+                                ScrewLength = comboBox_ScrewLength.Items.IndexOf(lengthItem);
                                 break;
                             }
                         }
@@ -303,7 +303,7 @@ namespace caDiy3D
                         // compares against what is shown and blanks the control or sets it to null
                         // when it differs. A control that is already null never equals a bool
                         // again, so it stays undetermined.
-                        if (refline == true)
+                        if (firstPicture == true)
                         {
                             hasPicture = true;
                             multiPictureType = oPicture.ImageMode ? 0 : 1;
@@ -326,12 +326,12 @@ namespace caDiy3D
                             // Font size maps to the displayed number as (FontSize − 60) / 5 with
                             // integer division. For example 80 → 4 and 62 → 0. Values below 60
                             // truncate toward zero, so 58 → 0 as well.
-                            int w = (oPicture.FontSize - 60) / 5;
-                            PictureRotationNumericUpDown.Text = w.ToString(StringTable.cyp());
+                            int sizeEntry = (oPicture.FontSize - 60) / 5;
+                            PictureRotationNumericUpDown.Text = sizeEntry.ToString(StringTable.cyp());
                             PicturePathLabel.Text = System.IO.Path.GetFileName(oPicture.ImagePath);
                             checkBox_PictureAsBack.IsChecked = (oPicture.BackColorMode);
 
-                            refline = false;
+                            firstPicture = false;
                         }
                         else
                         {
@@ -370,8 +370,8 @@ namespace caDiy3D
                                 checkBox_AdditionalSide.IsChecked = null;
                             }
 
-                            int w = (oPicture.FontSize - 60) / 5;
-                            if (PictureRotationNumericUpDown.Text != (w).ToString(StringTable.cyp()))
+                            int sizeEntry = (oPicture.FontSize - 60) / 5;
+                            if (PictureRotationNumericUpDown.Text != (sizeEntry).ToString(StringTable.cyp()))
                             {
                                 PictureRotationNumericUpDown.Text = "";
                             }
@@ -547,22 +547,22 @@ namespace caDiy3D
                 checkBox_GroupCriteria.IsChecked = Obj.GroupCriteria;
                 hasCommentText = true;
 
-                int li = 0;
+                int layerIndex = 0;
                 // The object's layer ID is matched in the layer list first. The layer combo is
                 // then matched by the list item's display text, not by ID.
                 foreach (object item in lb_layers.Items)
                 {
-                    LayerListItem s = item as LayerListItem;
+                    LayerListItem layerItem = item as LayerListItem;
 
-                    if (s != null)
+                    if (layerItem != null)
                     {
-                        if (Obj.Layer == s.LayerID)
+                        if (Obj.Layer == layerItem.LayerID)
                         {
-                            foreach (ComboBoxItem cbi in comboBox_Layer.Items)
+                            foreach (ComboBoxItem layerComboItem in comboBox_Layer.Items)
                             {
-                                if (s.LayerText == cbi.Content.ToString())
+                                if (layerItem.LayerText == layerComboItem.Content.ToString())
                                 {
-                                    comboBox_Layer.SelectedItem = cbi;
+                                    comboBox_Layer.SelectedItem = layerComboItem;
                                     break;
                                 }
                             }
@@ -571,7 +571,7 @@ namespace caDiy3D
                             lb_layers.ScrollIntoView(lb_layers.SelectedItem);
                             break;
                         }
-                        li++;
+                        layerIndex++;
                     }
                 }
 
@@ -808,7 +808,7 @@ namespace caDiy3D
 
                 if (Obj is _2xDiyMaterial)
                 {
-                    _2xDiyMaterial boardType2 = (_2xDiyMaterial)Obj;
+                    _2xDiyMaterial diyMaterial = (_2xDiyMaterial)Obj;
 
                     m_ObjectColorGallary.SelectedColor = Color.FromArgb(
                         (byte)(((_2xDiyMaterial)Obj).Diffuse.A * 255.0f),
@@ -819,13 +819,13 @@ namespace caDiy3D
                     // A zero X edit value disables the X and Y sliders. A zero Z edit value
                     // disables the Z and rotation sliders. These flags change only for a single
                     // selected DIY material and stay true for multi-selections.
-                    if (boardType2.Edit.X == 0.0f)
+                    if (diyMaterial.Edit.X == 0.0f)
                     {
-                        ctw = false;
+                        xySlidersUsable = false;
                     }
-                    if (boardType2.Edit.Z == 0.0f)
+                    if (diyMaterial.Edit.Z == 0.0f)
                     {
-                        dws = false;
+                        zSlidersUsable = false;
                     }
                 }
 
@@ -900,7 +900,7 @@ namespace caDiy3D
                         (byte)(((ArrowComment)Obj).LineColor.G * 255.0f),
                         (byte)(((ArrowComment)Obj).LineColor.B * 255.0f));
 
-                    int l_width = (int)((ArrowComment)Obj).LineEndType;
+                    int lineEnd = (int)((ArrowComment)Obj).LineEndType;
 
                     if (TextLineEnd.Items.Count == 4)
                     {
@@ -911,7 +911,7 @@ namespace caDiy3D
                     TextLinePattern.SelectedIndex = ((ArrowComment)Obj).LinePattern;
                     TextLinePattern2.SelectedIndex = -1;
                     TextLineWidth.SelectedIndex = (int)(comment.LineWidth * 10 / 5) - 1;
-                    TextLineEnd.SelectedIndex = l_width;
+                    TextLineEnd.SelectedIndex = lineEnd;
                 }
 
                 // The line colour swatch shows the selected annotation's colour, which Apply Properties writes back.
@@ -932,12 +932,12 @@ namespace caDiy3D
                     ScrewLinePattern.SelectedIndex = screw.LinePattern1;
                     ScrewLinePattern2.SelectedIndex = screw.LinePattern2;
                     ScrewLineWidth.SelectedIndex = (int)(screw.LineWidth * 10 / 5) - 1;
-                    foreach (ComboBoxItem cbi in comboBox_ScrewLength.Items)
+                    foreach (ComboBoxItem lengthItem in comboBox_ScrewLength.Items)
                     {
-                        float val = float.Parse(((Label)cbi.Content).Content.ToString().Replace(StringTable.dcj(), "")) / 1000f;
-                        if (screw.ScrewLength == val)
+                        float itemLength = float.Parse(((Label)lengthItem.Content).Content.ToString().Replace(StringTable.dcj(), "")) / 1000f;
+                        if (screw.ScrewLength == itemLength)
                         {
-                            comboBox_ScrewLength.SelectedItem = cbi;
+                            comboBox_ScrewLength.SelectedItem = lengthItem;
                             break;
                         }
                     }
@@ -976,16 +976,16 @@ namespace caDiy3D
                     checkBox_AdditionalAlign.IsChecked = picture.FrameVisibled;
                     checkBox_AdditionalSide.IsChecked = picture.AspectRatioFixed;
 
-                    int w = (picture.FontSize - 60) / 5;
-                    PictureRotationNumericUpDown.Text = w.ToString(StringTable.cyp());
+                    int sizeEntry = (picture.FontSize - 60) / 5;
+                    PictureRotationNumericUpDown.Text = sizeEntry.ToString(StringTable.cyp());
                     checkBox_Italic.IsChecked = (picture.FontStyle & System.Drawing.FontStyle.Italic) != 0;
                     checkBox_Bold.IsChecked = (picture.FontStyle & System.Drawing.FontStyle.Bold) != 0;
                     checkBox_PictureAsBack.IsChecked = picture.BackColorMode;
-                    foreach (ComboBoxItem cbi in comboBox_AdditionalType.Items)
+                    foreach (ComboBoxItem fontItem in comboBox_AdditionalType.Items)
                     {
-                        if (cbi.Content.ToString() == picture.FontFamily)
+                        if (fontItem.Content.ToString() == picture.FontFamily)
                         {
-                            comboBox_AdditionalType.SelectedItem = cbi;
+                            comboBox_AdditionalType.SelectedItem = fontItem;
                             break;
                         }
                     }
@@ -1028,10 +1028,10 @@ namespace caDiy3D
             MovePositionX_Numeric.IsEnabled = notEmptyObjectList;
             MovePositionY_Numeric.IsEnabled = notEmptyObjectList;
             MovePositionZ_Numeric.IsEnabled = notEmptyObjectList;
-            MovePositionX_Slider.IsEnabled = notEmptyObjectList && ctw;
-            MovePositionY_Slider.IsEnabled = notEmptyObjectList && ctw;
-            MovePositionZ_Slider.IsEnabled = notEmptyObjectList && dws;
-            RotateAngleZ_Slider.IsEnabled = notEmptyObjectList && dws;
+            MovePositionX_Slider.IsEnabled = notEmptyObjectList && xySlidersUsable;
+            MovePositionY_Slider.IsEnabled = notEmptyObjectList && xySlidersUsable;
+            MovePositionZ_Slider.IsEnabled = notEmptyObjectList && zSlidersUsable;
+            RotateAngleZ_Slider.IsEnabled = notEmptyObjectList && zSlidersUsable;
             // Each text box mirrors the enabled state of its slider, so this must run after the
             // slider states are set.
             TextBox19.IsEnabled = MovePositionX_Slider.IsEnabled;
