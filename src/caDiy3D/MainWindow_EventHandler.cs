@@ -154,7 +154,7 @@ namespace caDiy3D
                 return;
             }
 
-            int layerDummy = -1;
+            int markerIndex = -1;
             LayerListItem layer = listBoxItem.Content as LayerListItem;
             int layerIndex = LayerList_List.Items.IndexOf(layer);
 
@@ -164,11 +164,11 @@ namespace caDiy3D
             {
                 if (LayerList_List.Items[i] as System.Windows.Shapes.Rectangle != null)
                 {
-                    layerDummy = i;
+                    markerIndex = i;
                 }
             }
 
-            if (layerDummy < 0)
+            if (markerIndex < 0)
             {
                 return;
             }
@@ -177,12 +177,12 @@ namespace caDiy3D
             // Removing a layer that sits above the marker shifts the marker up by one. Example:
             // layer at 1, marker at 4, so the layer is inserted at 3, which is where the marker
             // now is.
-            if (layerIndex < layerDummy)
+            if (layerIndex < markerIndex)
             {
-                layerDummy--;
+                markerIndex--;
             }
-            LayerList_List.Items.Insert(layerDummy, layer);
-            LayerList_List.SelectedIndex = layerDummy;
+            LayerList_List.Items.Insert(markerIndex, layer);
+            LayerList_List.SelectedIndex = markerIndex;
             Remake_LayerLabel();
             MarkFileModified();
         }
@@ -610,8 +610,8 @@ namespace caDiy3D
             string suffix = Properties.Resources.MainWindowStandardConstCopySuffix;
             // The number shown in the name is maxLayerID + 1. On each name clash both the ID and
             // the number advance together, so the new ID may skip values.
-            List<string> strs = new List<string> { currentLayer.LayerText, suffix, StringTable.cyk(), ( maxLayerID + 1 ).ToString(), StringTable.cyl() };
-            string dummyMenuText = string.Join( "", strs );
+            List<string> nameParts = new List<string> { currentLayer.LayerText, suffix, StringTable.cyk(), ( maxLayerID + 1 ).ToString(), StringTable.cyl() };
+            string dummyMenuText = string.Join( "", nameParts );
 
             {
                 // Each clash increments maxLayerID and rebuilds the name. The list is finite, so
@@ -631,8 +631,8 @@ namespace caDiy3D
                         {
                             /// 同じメニュー名がすでに作られていた場合
                             maxLayerID++;
-                            strs = new List<string> { currentLayer.LayerText, suffix, StringTable.cyk(), (maxLayerID + 1).ToString(), StringTable.cyl() };
-                            dummyMenuText = string.Join( "", strs );
+                            nameParts = new List<string> { currentLayer.LayerText, suffix, StringTable.cyk(), (maxLayerID + 1).ToString(), StringTable.cyl() };
+                            dummyMenuText = string.Join( "", nameParts );
 
                             /// 作り直しが必要
                             isOK = false;
@@ -692,8 +692,8 @@ namespace caDiy3D
         {
             foreach (var item in LayerList_List.Items)
             {
-                LayerListItem li = item as LayerListItem;
-                if (li == null)
+                LayerListItem layer = item as LayerListItem;
+                if (layer == null)
                 {
                     continue;
                 }
@@ -701,7 +701,7 @@ namespace caDiy3D
                 bool isCouldDraw = false;
                 foreach ( SceneObject obj in Structure3d)
                 {
-                    if (li.LayerID == obj.Layer)
+                    if (layer.LayerID == obj.Layer)
                     {
                         isCouldDraw = true;
                         break;
@@ -711,11 +711,11 @@ namespace caDiy3D
                 // (#888888).
                 if (isCouldDraw)
                 {
-                    li.TextBlock.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(0x33, 0x33, 0x33));
+                    layer.TextBlock.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(0x33, 0x33, 0x33));
                 }
                 else
                 {
-                    li.TextBlock.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(0x88, 0x88, 0x88));
+                    layer.TextBlock.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(0x88, 0x88, 0x88));
                 }
             }
         }
@@ -908,7 +908,7 @@ namespace caDiy3D
                 while (m_ArrPrint.Count > 0)
                 {
                     PdfSharp.Pdf.PdfPage page = document.AddPage();
-                    PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
+                    PdfSharp.Drawing.XGraphics pageGraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
 
                     System.Windows.Point ratio = new System.Windows.Point(96, 96);
                     System.Drawing.RectangleF resultRect = new System.Drawing.RectangleF();
@@ -961,17 +961,17 @@ namespace caDiy3D
                         bitmapData.Stride);
 
                     // PDFsharp's core build reads images from a stream: the bitmap goes in as PNG.
-                    PngBitmapEncoder png = new PngBitmapEncoder();
-                    png.Frames.Add(BitmapFrame.Create(bitmapSource));
+                    PngBitmapEncoder pngEncoder = new PngBitmapEncoder();
+                    pngEncoder.Frames.Add(BitmapFrame.Create(bitmapSource));
                     MemoryStream pngStream = new MemoryStream();
-                    png.Save(pngStream);
+                    pngEncoder.Save(pngStream);
                     PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromStream(new MemoryStream(pngStream.ToArray()));
 
                     double left = 20;
                     double top = 20;
                     // The image is stretched to the page with a 20-point margin on every side.
                     // Example: a 595×842 pt page gets a 555×802 pt image.
-                    gfx.DrawImage(img, left, top,
+                    pageGraphics.DrawImage(img, left, top,
                         page.Width.Point - (left*2), page.Height.Point - (top*2));
 
                 }
@@ -1002,24 +1002,24 @@ namespace caDiy3D
             {
                 if (item.ModelType == ModelType.eModelTypeDimension)
                 {
-                    _2xDimension vs = (_2xDimension)item;
+                    _2xDimension dimension = (_2xDimension)item;
                     // Parsed as (TextVisibled != IsChecked) == true. IsChecked was made non-null
                     // above, so this is a plain inequality. Only objects whose state actually
                     // changes are reset and counted.
-                    if (vs.TextVisibled != ShowValue.IsChecked == true)
+                    if (dimension.TextVisibled != ShowValue.IsChecked == true)
                     {
-                        vs.TextVisibled = ShowValue.IsChecked == true;
-                        vs.ResetText();
+                        dimension.TextVisibled = ShowValue.IsChecked == true;
+                        dimension.ResetText();
                         fFind = true;
                     }
                 }
                 else if (item.ModelType == ModelType.eModelTypeProtractor)
                 {
-                    _2xProtractor vs = (_2xProtractor)item;
-                    if (vs.TextVisibled != ShowValue.IsChecked == true)
+                    _2xProtractor protractor = (_2xProtractor)item;
+                    if (protractor.TextVisibled != ShowValue.IsChecked == true)
                     {
-                        vs.TextVisibled = ShowValue.IsChecked == true;
-                        vs.ResetText();
+                        protractor.TextVisibled = ShowValue.IsChecked == true;
+                        protractor.ResetText();
                         fFind = true;
                     }
                 }
