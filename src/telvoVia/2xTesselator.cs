@@ -157,40 +157,40 @@ namespace telvoVia
             return m_Vertex[index].Xy;
         }
 
-        private float Area(List<int> c)
+        private float Area(List<int> contour)
         {
             float a = 0;
-            for (int i = 0; i < c.Count; i++)
+            for (int i = 0; i < contour.Count; i++)
             {
-                Vector2 p = P(c[i]), q = P(c[(i + 1) % c.Count]);
+                Vector2 p = P(contour[i]), q = P(contour[(i + 1) % contour.Count]);
                 a += p.X * q.Y - q.X * p.Y;
             }
             return a / 2;
         }
 
-        private List<int> Oriented(List<int> c, bool ccw)
+        private List<int> Oriented(List<int> contour, bool ccw)
         {
-            List<int> r = new List<int>(c);
+            List<int> r = new List<int>(contour);
             if ((Area(r) > 0) != ccw) r.Reverse();
             return r;
         }
 
-        private float MaxX(List<int> c)
+        private float MaxX(List<int> contour)
         {
             float m = float.MinValue;
-            foreach (int i in c) m = Math.Max(m, P(i).X);
+            foreach (int i in contour) m = Math.Max(m, P(i).X);
             return m;
         }
 
         /// <summary>
         /// Even-odd point in polygon test.
         /// </summary>
-        private bool Contains(List<int> c, Vector2 pt)
+        private bool Contains(List<int> contour, Vector2 pt)
         {
             bool inside = false;
-            for (int i = 0, j = c.Count - 1; i < c.Count; j = i++)
+            for (int i = 0, j = contour.Count - 1; i < contour.Count; j = i++)
             {
-                Vector2 a = P(c[i]), b = P(c[j]);
+                Vector2 a = P(contour[i]), b = P(contour[j]);
                 if ((a.Y > pt.Y) != (b.Y > pt.Y) && pt.X < (b.X - a.X) * (pt.Y - a.Y) / (b.Y - a.Y) + a.X)
                     inside = !inside;
             }
@@ -211,10 +211,10 @@ namespace telvoVia
             return ((d1 > 0 && d2 < 0) || (d1 < 0 && d2 > 0)) && ((d3 > 0 && d4 < 0) || (d3 < 0 && d4 > 0));
         }
 
-        private bool CrossesAny(Vector2 a, Vector2 b, List<int> c)
+        private bool CrossesAny(Vector2 a, Vector2 b, List<int> contour)
         {
-            for (int i = 0; i < c.Count; i++)
-                if (Crosses(a, b, P(c[i]), P(c[(i + 1) % c.Count])))
+            for (int i = 0; i < contour.Count; i++)
+                if (Crosses(a, b, P(contour[i]), P(contour[(i + 1) % contour.Count])))
                     return true;
             return false;
         }
@@ -226,33 +226,33 @@ namespace telvoVia
         /// </summary>
         private List<int> Bridge(List<int> outer, List<int> hole, List<List<int>> holes)
         {
-            int hi = 0;
+            int rightmost = 0;
             for (int i = 1; i < hole.Count; i++)
-                if (P(hole[i]).X > P(hole[hi]).X) hi = i;
-            Vector2 m = P(hole[hi]);
+                if (P(hole[i]).X > P(hole[rightmost]).X) rightmost = i;
+            Vector2 holePoint = P(hole[rightmost]);
 
             int best = -1;
             float bestDist = float.MaxValue;
             for (int i = 0; i < outer.Count; i++)
             {
                 Vector2 q = P(outer[i]);
-                float d = (q - m).LengthSquared;
+                float d = (q - holePoint).LengthSquared;
                 if (d >= bestDist) continue;
-                if (CrossesAny(m, q, outer)) continue;
+                if (CrossesAny(holePoint, q, outer)) continue;
                 bool blocked = false;
                 foreach (List<int> h in holes)
-                    if (CrossesAny(m, q, h)) { blocked = true; break; }
+                    if (CrossesAny(holePoint, q, h)) { blocked = true; break; }
                 if (blocked) continue;
                 best = i;
                 bestDist = d;
             }
             if (best < 0) best = 0;
 
-            List<int> r = new List<int>();
-            for (int i = 0; i <= best; i++) r.Add(outer[i]);
-            for (int i = 0; i <= hole.Count; i++) r.Add(hole[(hi + i) % hole.Count]);
-            for (int i = best; i < outer.Count; i++) r.Add(outer[i]);
-            return r;
+            List<int> joined = new List<int>();
+            for (int i = 0; i <= best; i++) joined.Add(outer[i]);
+            for (int i = 0; i <= hole.Count; i++) joined.Add(hole[(rightmost + i) % hole.Count]);
+            for (int i = best; i < outer.Count; i++) joined.Add(outer[i]);
+            return joined;
         }
 
         private bool InTriangle(Vector2 p, Vector2 a, Vector2 b, Vector2 c)
@@ -273,8 +273,8 @@ namespace telvoVia
                 bool clipped = false;
                 for (int i = 0; i < v.Count; i++)
                 {
-                    int ia = v[(i + v.Count - 1) % v.Count], ib = v[i], ic = v[(i + 1) % v.Count];
-                    Vector2 a = P(ia), b = P(ib), c = P(ic);
+                    int prevIndex = v[(i + v.Count - 1) % v.Count], cornerIndex = v[i], nextIndex = v[(i + 1) % v.Count];
+                    Vector2 a = P(prevIndex), b = P(cornerIndex), c = P(nextIndex);
                     float turn = Cross(a, b, c);
                     if (turn == 0)
                     {
@@ -284,15 +284,15 @@ namespace telvoVia
                         break;
                     }
                     if (turn < 0) continue;
-                    bool ear = true;
+                    bool isEar = true;
                     foreach (int k in v)
                     {
                         Vector2 p = P(k);
                         if (p == a || p == b || p == c) continue;
-                        if (InTriangle(p, a, b, c)) { ear = false; break; }
+                        if (InTriangle(p, a, b, c)) { isEar = false; break; }
                     }
-                    if (!ear) continue;
-                    m_Indices.Add(ia); m_Indices.Add(ib); m_Indices.Add(ic);
+                    if (!isEar) continue;
+                    m_Indices.Add(prevIndex); m_Indices.Add(cornerIndex); m_Indices.Add(nextIndex);
                     v.RemoveAt(i);
                     clipped = true;
                     break;

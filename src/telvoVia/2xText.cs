@@ -418,8 +418,8 @@ namespace telvoVia
             var typeface = new System.Windows.Media.GlyphTypeface(new Uri(@"C:/Windows/Fonts/coming.ttf"));
             char MyChar = 'A';
 
-            ushort ttag;
-            int temp = 10;
+            ushort glyphIndex;
+            int bezierSteps = 10;
             List<List<Vector3>> pathList = new List<List<Vector3>>();
             GL.PushMatrix();
             GL.Scale(0.1, 0.1, 0.1);
@@ -428,102 +428,102 @@ namespace telvoVia
             if (needsBuild)
             {
                 needsBuild = false;
-                typeface.CharacterToGlyphMap.TryGetValue((int)MyChar, out ttag);
-                System.Windows.Media.PathGeometry gm = typeface.GetGlyphOutline(ttag, 12d, 12d).GetOutlinedPathGeometry();
-                foreach (PathFigure pg in gm.Figures)
+                typeface.CharacterToGlyphMap.TryGetValue((int)MyChar, out glyphIndex);
+                System.Windows.Media.PathGeometry outline = typeface.GetGlyphOutline(glyphIndex, 12d, 12d).GetOutlinedPathGeometry();
+                foreach (PathFigure figure in outline.Figures)
                 {
                     List<Vector3> path = new List<Vector3>();
                     // Y is negated because WPF geometry grows downward while the GL scene grows
                     // upward.
-                    path.Add(new Vector3((float)pg.StartPoint.X, (float)pg.StartPoint.Y * -1, 0));
-                    foreach (PathSegment ps in pg.Segments)
+                    path.Add(new Vector3((float)figure.StartPoint.X, (float)figure.StartPoint.Y * -1, 0));
+                    foreach (PathSegment segment in figure.Segments)
                     {
-                        if (ps is PolyBezierSegment)
+                        if (segment is PolyBezierSegment)
                         {
-                            PolyBezierSegment pbs = ((PolyBezierSegment)ps);
+                            PolyBezierSegment polyBezier = ((PolyBezierSegment)segment);
 
-                            Vector3 prestart = path[path.Count - 1];
-                            Vector3 start = new Vector3();
-                            Vector3 pret1 = new Vector3();
+                            Vector3 curveStart = path[path.Count - 1];
+                            Vector3 control1 = new Vector3();
+                            Vector3 control2 = new Vector3();
                             Vector3 end = new Vector3();
 
                             int i = 0;
                             // The points come in threes: two control points, then the end point.
                             // Each curve starts where the previous one ended, which is why
-                            // prestart moves to end.
-                            foreach (Point p in pbs.Points)
+                            // curveStart moves to end.
+                            foreach (Point p in polyBezier.Points)
                             {
                                 if (i % 3 == 0)
                                 {
-                                    start = new Vector3((float)p.X, (float)p.Y * -1, 0);
+                                    control1 = new Vector3((float)p.X, (float)p.Y * -1, 0);
                                 }
                                 if (i % 3 == 1)
                                 {
-                                    pret1 = new Vector3((float)p.X, (float)p.Y * -1, 0);
+                                    control2 = new Vector3((float)p.X, (float)p.Y * -1, 0);
                                 }
                                 if (i % 3 == 2)
                                 {
                                     end = new Vector3((float)p.X, (float)p.Y * -1, 0);
 
-                                    CreateBezierSegment(temp, prestart, end, start, pret1, path);
-                                    prestart = end;
+                                    CreateBezierSegment(bezierSteps, curveStart, end, control1, control2, path);
+                                    curveStart = end;
                                 }
                                 i++;
                             }
                         }
-                        else if (ps is BezierSegment)
+                        else if (segment is BezierSegment)
                         {
-                            BezierSegment bs = (BezierSegment)ps;
-                            Vector3 prestart = path[path.Count - 1];
-                            Vector3 start = new Vector3((float)bs.Point1.X, (float)bs.Point1.Y * -1, 0);
-                            Vector3 pret1 = new Vector3((float)bs.Point2.X, (float)bs.Point2.Y * -1, 0);
-                            Vector3 end = new Vector3((float)bs.Point3.X, (float)bs.Point3.Y * -1, 0);
-                            CreateBezierSegment(temp, prestart, end, start, pret1, path);
+                            BezierSegment bezier = (BezierSegment)segment;
+                            Vector3 curveStart = path[path.Count - 1];
+                            Vector3 control1 = new Vector3((float)bezier.Point1.X, (float)bezier.Point1.Y * -1, 0);
+                            Vector3 control2 = new Vector3((float)bezier.Point2.X, (float)bezier.Point2.Y * -1, 0);
+                            Vector3 end = new Vector3((float)bezier.Point3.X, (float)bezier.Point3.Y * -1, 0);
+                            CreateBezierSegment(bezierSteps, curveStart, end, control1, control2, path);
                         }
-                        else if (ps is PolyLineSegment)
+                        else if (segment is PolyLineSegment)
                         {
-                            PolyLineSegment pls = ((PolyLineSegment)ps);
-                            foreach (Point p in pls.Points)
+                            PolyLineSegment polyLine = ((PolyLineSegment)segment);
+                            foreach (Point p in polyLine.Points)
                             {
                                 path.Add(new Vector3((float)p.X, (float)p.Y * -1, 0));
                             }
                         }
-                        else if (ps is LineSegment)
+                        else if (segment is LineSegment)
                         {
-                            LineSegment ls = ((LineSegment)ps);
-                            path.Add(new Vector3((float)ls.Point.X, (float)ls.Point.Y * -1, 0));
+                            LineSegment line = ((LineSegment)segment);
+                            path.Add(new Vector3((float)line.Point.X, (float)line.Point.Y * -1, 0));
                         }
                     }
                     pathList.Add(path);
                 }
 
-                _2xTesselator tobj = new _2xTesselator();
-                tobj.BeginPolygon();
+                _2xTesselator tesselator = new _2xTesselator();
+                tesselator.BeginPolygon();
 
-                foreach (List<Vector3> dot in pathList)
+                foreach (List<Vector3> contour in pathList)
                 {
-                    tobj.BeginContour();
-                    foreach (Vector3 dote in dot)
+                    tesselator.BeginContour();
+                    foreach (Vector3 contourPoint in contour)
                     {
                         // Any point equal to the contour's first point, including that point
                         // itself, is not passed to the tesselator.
-                        if (dote != dot[0])
+                        if (contourPoint != contour[0])
                         {
-                            tobj.AddVertex(dote);
+                            tesselator.AddVertex(contourPoint);
                         }
                     }
-                    tobj.EndContour();
+                    tesselator.EndContour();
                 }
 
-                tobj.EndPolygon();
+                tesselator.EndPolygon();
 
-                tobj.PrintVertices();
-                tobj.PrintIndicies();
+                tesselator.PrintVertices();
+                tesselator.PrintIndicies();
 
                 vertex = new List<Vector4>();
                 indices = new List<int>();
-                vertex = tobj.Vertex;
-                indices = tobj.Indices;
+                vertex = tesselator.Vertex;
+                indices = tesselator.Indices;
             }
             if (vertex != null || indices != null)
             {
@@ -592,8 +592,8 @@ namespace telvoVia
                 GL.DeleteLists((int)list_base, 256);
             }
             list_base = 0;
-            int h_font = GL.GenLists(256);
-            if (h_font == 0)
+            int firstList = GL.GenLists(256);
+            if (firstList == 0)
             {
                 return;
             }
@@ -620,13 +620,13 @@ namespace telvoVia
             SelectObject(hdc, hNewFont);
 
             // On failure the 256 lists are freed again, so nothing is left allocated.
-            if (!wglUseFontBitmaps(hdc, 0, 256, (uint)h_font))
+            if (!wglUseFontBitmaps(hdc, 0, 256, (uint)firstList))
             {
-                GL.DeleteLists(h_font, 256);
-                h_font = 0;
+                GL.DeleteLists(firstList, 256);
+                firstList = 0;
             }
 
-            list_base = (uint)h_font;
+            list_base = (uint)firstList;
         }
 
         /// <summary>
