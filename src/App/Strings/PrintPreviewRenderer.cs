@@ -68,93 +68,93 @@ namespace App.Strings
             GL.MultMatrix(ref rotation1);
 
             //y is up.
-            float a1 = 0;
-            float a2 = 0;
+            float halfWidth = 0;
+            float halfHeight = 0;
             // Orientation 0 swaps the axes, so the page height runs along screen X.
             if (print_orient == 0)
             {
                 // Margins are in hundredths of an inch; multiplying by 25.4 and dividing by 100000
                 // gives metres, halved for the half extent. Example: a width of 827 gives 0.105.
-                a1 = print_margin.Height * 25.4f / 100000 / 2;
-                a2 = print_margin.Width * 25.4f / 100000 / 2;
+                halfWidth = print_margin.Height * 25.4f / 100000 / 2;
+                halfHeight = print_margin.Width * 25.4f / 100000 / 2;
             }
             else
             {
-                a1 = print_margin.Width * 25.4f / 100000 / 2;
-                a2 = print_margin.Height * 25.4f / 100000 / 2;
+                halfWidth = print_margin.Width * 25.4f / 100000 / 2;
+                halfHeight = print_margin.Height * 25.4f / 100000 / 2;
             }
             // Layout 1 draws the frame at half size.
             if (print_layout == 1)
             {
-                a1 = a1 * 0.5f;
-                a2 = a2 * 0.5f;
+                halfWidth = halfWidth * 0.5f;
+                halfHeight = halfHeight * 0.5f;
             }
-            float dtp = 0;
+            float topDrop = 0;
 
-            // The top edge is lowered by dtp only when both margin offsets are positive. The
+            // The top edge is lowered by topDrop only when both margin offsets are positive. The
             // amount depends on GL version, orientation and layout.
             if ((print_margin.X > 0) && (print_margin.Y > 0))
             {
                 if (gl_version >= 3)
                 {
-                    dtp = 7.0f / 1000;
-                    if (print_layout == 1) { dtp = dtp * 0.6f; }
+                    topDrop = 7.0f / 1000;
+                    if (print_layout == 1) { topDrop = topDrop * 0.6f; }
                 }
                 else
                 {
-                    if (print_orient == 0) { dtp = 8f / 1000; } else { dtp = 12f / 1000; }
-                    if (print_layout == 1) { dtp = dtp * 0.75f; }
+                    if (print_orient == 0) { topDrop = 8f / 1000; } else { topDrop = 12f / 1000; }
+                    if (print_layout == 1) { topDrop = topDrop * 0.75f; }
                 }
             }
 
             GL.Begin(PrimitiveType.LineLoop);
-            GL.Vertex2(-a1, a2 - dtp);
-            GL.Vertex2(a1, a2 - dtp);
-            GL.Vertex2(a1, -a2);
-            GL.Vertex2(-a1, -a2);
+            GL.Vertex2(-halfWidth, halfHeight - topDrop);
+            GL.Vertex2(halfWidth, halfHeight - topDrop);
+            GL.Vertex2(halfWidth, -halfHeight);
+            GL.Vertex2(-halfWidth, -halfHeight);
             GL.End();
 
             GL.Begin(PrimitiveType.Lines);
             float i;
             uint j;
-            float ti = a1 * 2;
-            float theH = 0;
+            float rulerLength = halfWidth * 2;
+            float tickLength = 0;
             j = 1;
             // Ticks are drawn every 0.01 along the bottom edge; every fifth tick is 0.01 long and
             // the others are 0.005.
-            for (i = 0.01f; i < ti; i = i + 0.01f)
+            for (i = 0.01f; i < rulerLength; i = i + 0.01f)
             {
                 if (j != 5)
                 {
-                    theH = 0.005f;
+                    tickLength = 0.005f;
                     j = j + 1;
                 }
                 else
                 {
-                    theH = 0.01f;
+                    tickLength = 0.01f;
                     j = 1;
                 }
-                GL.Vertex2(-a1 + i, -a2);
-                GL.Vertex2(-a1 + i, -a2 + theH);
+                GL.Vertex2(-halfWidth + i, -halfHeight);
+                GL.Vertex2(-halfWidth + i, -halfHeight + tickLength);
             }
 
             // The left ruler stops short of the lowered top edge.
-            ti = a2 * 2 - dtp;
+            rulerLength = halfHeight * 2 - topDrop;
             j = 1;
-            for (i = 0.01f; i < ti; i = i + 0.01f)
+            for (i = 0.01f; i < rulerLength; i = i + 0.01f)
             {
                 if (j != 5)
                 {
-                    theH = 0.005f;
+                    tickLength = 0.005f;
                     j = j + 1;
                 }
                 else
                 {
-                    theH = 0.01f;
+                    tickLength = 0.01f;
                     j = 1;
                 }
-                GL.Vertex2(-a1, -a2 + i);
-                GL.Vertex2(-a1 + theH, -a2 + i);
+                GL.Vertex2(-halfWidth, -halfHeight + i);
+                GL.Vertex2(-halfWidth + tickLength, -halfHeight + i);
             }
             GL.End();
             GL.Enable(EnableCap.Lighting);
@@ -189,19 +189,19 @@ namespace App.Strings
             GL.TexParameter(TextureTarget.Texture2D, TextureParameterName.TextureMinFilter, (int)TextureMinFilter.Nearest);
             // A 96x96 pixel picture is centred in the viewport. Example: in an 800x600 view it
             // starts at (352, 252).
-            int sx = 96;
-            int sy = 96;
-            int ex = width / 2 - sx / 2;
-            int ey = height / 2 - sy / 2;
+            int pictureWidth = 96;
+            int pictureHeight = 96;
+            int pictureLeft = width / 2 - pictureWidth / 2;
+            int pictureTop = height / 2 - pictureHeight / 2;
             GL.Begin(PrimitiveType.Quads);
             GL.TexCoord2(Vector2.Zero);
-            GL.Vertex2(ex, ey);
+            GL.Vertex2(pictureLeft, pictureTop);
             GL.TexCoord2(Vector2.UnitY);
-            GL.Vertex2(ex, ey + sy);
+            GL.Vertex2(pictureLeft, pictureTop + pictureHeight);
             GL.TexCoord2(Vector2.UnitX + Vector2.UnitY);
-            GL.Vertex2(ex + sx, ey + sy);
+            GL.Vertex2(pictureLeft + pictureWidth, pictureTop + pictureHeight);
             GL.TexCoord2(Vector2.UnitX);
-            GL.Vertex2(ex + sx, ey);
+            GL.Vertex2(pictureLeft + pictureWidth, pictureTop);
             GL.End();
 
             // Blending must be turned off again before the 3D scene draws.
