@@ -35,31 +35,31 @@ namespace caDiy3D
 			}
 			if (textBox != null)
 			{
-				float num = 0f;
-				if (!UnitConverter.GetText2Float(textBox.Text, ref num))
+				float length = 0f;
+				if (!UnitConverter.GetText2Float(textBox.Text, ref length))
 				{
 					return;
 				}
 				// The text is divided by 1000 before the ±0.0005 step, so each notch moves the
 				// shown value by 0.5. For example, 12 becomes 0.012, then 0.0125, and is shown
 				// again as 12.5.
-				num = num / 1000f;
+				length = length / 1000f;
 				if (0 < e.Delta)
 				{
-					num += 0.0005f;
+					length += 0.0005f;
 				}
 				else
 				{
-					num -= 0.0005f;
+					length -= 0.0005f;
 				}
 				if (e.Delta != 0)
 				{
-					this.operationInfo.Infomation = UnitConverter.f2mmStrFull(num);
+					this.operationInfo.Infomation = UnitConverter.f2mmStrFull(length);
 					this.balloon.DrawType = BalloonType.typeEmpty;
 					this.balloon.DrawRate = 100;
 					// The text is rewritten before the box is handed to ApplyLengthInput, so the
 					// box it receives holds the stepped value.
-					textBox.Text = UnitConverter.f2mmStrFullmm(num);
+					textBox.Text = UnitConverter.f2mmStrFullmm(length);
 					e.Handled = true;
 					this.ApplyLengthInput(false, textBox);
 				}
@@ -79,28 +79,28 @@ namespace caDiy3D
 			}
 			if (textBox != null)
 			{
-				float num = 0f;
-				if (!UnitConverter.GetText2Float(textBox.Text, ref num))
+				float boxValue = 0f;
+				if (!UnitConverter.GetText2Float(textBox.Text, ref boxValue))
 				{
 					return;
 				}
 				if (0 < e.Delta)
 				{
-					num += 0.5f;
+					boxValue += 0.5f;
 				}
 				else
 				{
-					num -= 0.5f;
+					boxValue -= 0.5f;
 				}
 				if (e.Delta != 0)
 				{
 					// measureValue grows by the whole new box value, not by the 0.5 step. A box
 					// holding 10 becomes 10.5 and adds 10.5 to measureValue.
-					this.measureValue += num;
+					this.measureValue += boxValue;
 					this.operationInfo.Infomation = string.Format(StringTable.ValueFormat(), this.measureValue);
 					this.balloon.DrawType = BalloonType.typeEmpty;
 					this.balloon.DrawRate = 100;
-					textBox.Text = string.Format(StringTable.ValueFormat(), num);
+					textBox.Text = string.Format(StringTable.ValueFormat(), boxValue);
 					e.Handled = true;
 					this.ApplyRotationInput(false, textBox);
 				}
@@ -116,24 +116,24 @@ namespace caDiy3D
 			}
 			if (textBox != null)
 			{
-				float num = 0f;
-				if (!UnitConverter.GetText2Float(textBox.Text, ref num))
+				float angle = 0f;
+				if (!UnitConverter.GetText2Float(textBox.Text, ref angle))
 				{
 					return;
 				}
 				if (0 < e.Delta)
 				{
-					num += 0.1f;
+					angle += 0.1f;
 				}
 				else
 				{
-					num -= 0.1f;
+					angle -= 0.1f;
 				}
 				// There is no early return for a zero delta, so that case took the minus branch
 				// above. This check keeps that step from being applied.
 				if (e.Delta != 0)
 				{
-					textBox.Text = string.Format(StringTable.ValueFormat(), num);
+					textBox.Text = string.Format(StringTable.ValueFormat(), angle);
 					e.Handled = true;
 					this.ApplyCutAngleInput(false, textBox);
 				}
@@ -153,32 +153,32 @@ namespace caDiy3D
 			}
 			if (textBox != null)
 			{
-				float num = 0f;
-				if (!UnitConverter.GetText2Float(textBox.Text, ref num))
+				float length = 0f;
+				if (!UnitConverter.GetText2Float(textBox.Text, ref length))
 				{
 					return;
 				}
-				num = num / 1000f;
+				length = length / 1000f;
 				if (0 < e.Delta)
 				{
-					num += 0.0005f;
+					length += 0.0005f;
 				}
 				else
 				{
-					num -= 0.0005f;
+					length -= 0.0005f;
 				}
 				if (e.Delta != 0)
 				{
 					// The clamp comes after the step, so scrolling down from 0.3 gives 0.0003 -
 					// 0.0005 < 0 and stops at 0.
-					if (num < 0f)
+					if (length < 0f)
 					{
-						num = 0f;
+						length = 0f;
 					}
-					this.operationInfo.Infomation = UnitConverter.f2mmStrFull(num);
+					this.operationInfo.Infomation = UnitConverter.f2mmStrFull(length);
 					this.balloon.DrawType = BalloonType.typeEmpty;
 					this.balloon.DrawRate = 100;
-					textBox.Text = UnitConverter.f2mmStrFullmm(num);
+					textBox.Text = UnitConverter.f2mmStrFullmm(length);
 					e.Handled = true;
 					this.ApplyNonNegativeLengthInput(false, textBox);
 				}
@@ -194,8 +194,8 @@ namespace caDiy3D
 			}
 			if (textBox != null)
 			{
-				int num;
-				if (!int.TryParse(textBox.Text, out num))
+				int sizeStep;
+				if (!int.TryParse(textBox.Text, out sizeStep))
 				{
 					return;
 				}
@@ -203,23 +203,23 @@ namespace caDiy3D
 				// and only moves back toward it.
 				if (0 < e.Delta)
 				{
-					if (num < 100)
+					if (sizeStep < 100)
 					{
-						num++;
+						sizeStep++;
 					}
 				}
 				else
 				{
-					if (num > -10)
+					if (sizeStep > -10)
 					{
-						num--;
+						sizeStep--;
 					}
 				}
 				// A zero delta also took the decrement above; this check discards it.
 				if (e.Delta != 0)
 				{
 					// This writes to fontSizeTextBox, not to the sender box.
-					this.fontSizeTextBox.Text = num.ToString(StringTable.IntegerFormat());
+					this.fontSizeTextBox.Text = sizeStep.ToString(StringTable.IntegerFormat());
 					e.Handled = true;
 					foreach (SceneObject obj in this.selectedObjects)
 					{
@@ -228,7 +228,7 @@ namespace caDiy3D
 							PictureModel picture = (PictureModel)obj;
 							// Each step changes the size by 5 around a base of 60. -10 gives 10, 0
 							// gives 60 and 100 gives 560. Only picture models are affected.
-							picture.FontSize = 60 + 5 * num;
+							picture.FontSize = 60 + 5 * sizeStep;
 							picture.ResetText();
 						}
 					}
@@ -240,26 +240,26 @@ namespace caDiy3D
 
 		private void OnFovPresetChecked(object sender, RoutedEventArgs e)
 		{
-			int num = 0;
+			int presetIndex = 0;
 			// If several buttons read as checked, the later check wins: wide over middle over
 			// narrow.
 			if (this.fovNarrowButton.IsChecked == true)
 			{
-				num = 0;
+				presetIndex = 0;
 			}
 			if (this.fovMiddleButton.IsChecked == true)
 			{
-				num = 1;
+				presetIndex = 1;
 			}
 			if (this.fovWideButton.IsChecked == true)
 			{
-				num = 2;
+				presetIndex = 2;
 			}
 			// Presets hidden for the current mode are never selected, so the limits set in
 			// ApplyDrawingMode hold. The combo box needs at least three ComboBoxItem entries.
-			if (((ComboBoxItem)this.fovComboBox.Items[num]).Visibility == System.Windows.Visibility.Visible)
+			if (((ComboBoxItem)this.fovComboBox.Items[presetIndex]).Visibility == System.Windows.Visibility.Visible)
 			{
-				this.fovComboBox.SelectedIndex = num;
+				this.fovComboBox.SelectedIndex = presetIndex;
 			}
 		}
 
@@ -317,7 +317,7 @@ namespace caDiy3D
 
 		private void OnDrawStyleChanged(object sender, SelectionChangedEventArgs e)
 		{
-			bool flag = false;
+			bool styleChanged = false;
 			if (this.selectedObjects == null)
 			{
 				return;
@@ -329,17 +329,17 @@ namespace caDiy3D
 				if ((obj.ModelType == ModelType.eModelTypeLumber || obj.ModelType == ModelType.eModelTypePineBoard || obj.ModelType == ModelType.eModelTypePlyWood || obj.ModelType == ModelType.eModelTypeCylinder || obj.ModelType == ModelType.eModelTypeRoundBoard || obj.ModelType == ModelType.eModelTypeDiyMaterial || obj.ModelType == ModelType.eModelTypePolygon || obj.ModelType == ModelType.eModelTypeBoolean) && this.drawStyleComboBox.SelectedIndex == 0 && obj.Style != ModelDrawStyle.eStyleNormal)
 				{
 					obj.Style = ModelDrawStyle.eStyleNormal;
-					flag = true;
+					styleChanged = true;
 				}
 				else if ((obj.ModelType == ModelType.eModelTypeLumber || obj.ModelType == ModelType.eModelTypePineBoard || obj.ModelType == ModelType.eModelTypePlyWood || obj.ModelType == ModelType.eModelTypeCylinder || obj.ModelType == ModelType.eModelTypeRoundBoard || obj.ModelType == ModelType.eModelTypeDiyMaterial || obj.ModelType == ModelType.eModelTypePolygon || obj.ModelType == ModelType.eModelTypeBoolean) && this.drawStyleComboBox.SelectedIndex == 1 && obj.Style != ModelDrawStyle.eStyleEdge)
 				{
 					obj.Style = ModelDrawStyle.eStyleEdge;
-					flag = true;
+					styleChanged = true;
 				}
 			}
 			// State is committed only if some style actually changed, but the scene is redrawn
 			// either way.
-			if (flag)
+			if (styleChanged)
 			{
 				this.CommitModelState(false);
 			}
@@ -348,7 +348,7 @@ namespace caDiy3D
 
 		private void OnGroupCriteriaToggled(object sender, RoutedEventArgs e)
 		{
-			bool flag = false;
+			bool criteriaChanged = false;
 			// An indeterminate state counts as unchecked.
 			if (this.groupCriteriaCheckBox.IsChecked == null)
 			{
@@ -369,17 +369,17 @@ namespace caDiy3D
 						if (obj.Criteria)
 						{
 							obj.GroupCriteria = true;
-							flag = true;
+							criteriaChanged = true;
 						}
 					}
 					else
 					{
 						obj.GroupCriteria = false;
-						flag = true;
+						criteriaChanged = true;
 					}
 				}
 			}
-			if (flag)
+			if (criteriaChanged)
 			{
 				this.UpdateSelectionState(true);
 				this.RenderScene(RenderMode.RENDER_SCREEN, this.sceneObjects, this.camera, false);
@@ -391,25 +391,25 @@ namespace caDiy3D
 		{
 			// IsChecked.Value throws on an indeterminate state. The check box and its status bar
 			// toggle are kept in step by hand.
-			bool flag = this.shadowCheckBox.IsChecked.Value;
-			this.sceneSettings.SceneShadowEnabled = flag;
-			this.shadowToggle.IsChecked = new bool?(flag);
+			bool shadowOn = this.shadowCheckBox.IsChecked.Value;
+			this.sceneSettings.SceneShadowEnabled = shadowOn;
+			this.shadowToggle.IsChecked = new bool?(shadowOn);
 			this.RenderScene(RenderMode.RENDER_SCREEN, this.sceneObjects, this.camera, false);
 		}
 
 		private void OnFloorToggled(object sender, RoutedEventArgs e)
 		{
-			bool flag = this.floorCheckBox.IsChecked.Value;
-			this.sceneSettings.SceneFloorEnabled = flag;
-			this.floorToggle.IsChecked = new bool?(flag);
+			bool floorOn = this.floorCheckBox.IsChecked.Value;
+			this.sceneSettings.SceneFloorEnabled = floorOn;
+			this.floorToggle.IsChecked = new bool?(floorOn);
 			this.RenderScene(RenderMode.RENDER_SCREEN, this.sceneObjects, this.camera, false);
 		}
 
 		private void OnOutlineToggled(object sender, RoutedEventArgs e)
 		{
-			bool flag = this.outlineCheckBox.IsChecked.Value;
-			this.sceneSettings.SceneOutlineEnabled = flag;
-			this.outlineToggle.IsChecked = new bool?(flag);
+			bool outlineOn = this.outlineCheckBox.IsChecked.Value;
+			this.sceneSettings.SceneOutlineEnabled = outlineOn;
+			this.outlineToggle.IsChecked = new bool?(outlineOn);
 			this.RenderScene(RenderMode.RENDER_SCREEN, this.sceneObjects, this.camera, false);
 		}
 
@@ -481,8 +481,8 @@ namespace caDiy3D
 
 		private void UpdateLayerButtons(DrawingOperationMode mode)
 		{
-			bool flag = false;
-			bool flag2 = false;
+			bool canMoveLayers = false;
+			bool canSelect = false;
 			// Walkthrough disables all layer buttons. Moving and reordering need at least two
 			// layers, and selecting needs a selected layer that CanSelectLayer accepts.
 			if (mode != DrawingOperationMode.WalkthroughMode)
@@ -491,18 +491,18 @@ namespace caDiy3D
 				{
 					if (this.layerListBox.Items.Count >= 2)
 					{
-						flag = true;
+						canMoveLayers = true;
 					}
 					if (this.layerListBox.Items.Count > 0 && this.layerListBox.SelectedItem != null)
 					{
 						LayerListItem layerItem = this.layerListBox.SelectedItem as LayerListItem;
-						flag2 = this.CanSelectLayer(layerItem);
+						canSelect = this.CanSelectLayer(layerItem);
 					}
 				}
 			}
-			this.layerMoveButton.IsEnabled = flag;
-			this.layerOrderButton.IsEnabled = flag;
-			this.layerSelectButton.IsEnabled = flag2;
+			this.layerMoveButton.IsEnabled = canMoveLayers;
+			this.layerOrderButton.IsEnabled = canMoveLayers;
+			this.layerSelectButton.IsEnabled = canSelect;
 		}
 
 		private void UpdateFigureModeVisibility()
@@ -608,16 +608,16 @@ namespace caDiy3D
 			}
 			this.UpdateFigureModeVisibility();
 			this.UpdateLayerButtons(mode);
-			ComboBoxItem comboBoxItem = (ComboBoxItem)this.fovComboBox.Items[0];
-			ComboBoxItem comboBoxItem2 = (ComboBoxItem)this.fovComboBox.Items[1];
-			ComboBoxItem comboBoxItem3 = (ComboBoxItem)this.fovComboBox.Items[2];
+			ComboBoxItem narrowItem = (ComboBoxItem)this.fovComboBox.Items[0];
+			ComboBoxItem middleItem = (ComboBoxItem)this.fovComboBox.Items[1];
+			ComboBoxItem wideItem = (ComboBoxItem)this.fovComboBox.Items[2];
 			// Allowed presets per mode: walkthrough has wide only, print frame has narrow only,
 			// and draw mode has all three.
 			if (mode == DrawingOperationMode.WalkthroughMode)
 			{
-				comboBoxItem.Visibility = System.Windows.Visibility.Collapsed;
-				comboBoxItem2.Visibility = System.Windows.Visibility.Collapsed;
-				comboBoxItem3.Visibility = System.Windows.Visibility.Visible;
+				narrowItem.Visibility = System.Windows.Visibility.Collapsed;
+				middleItem.Visibility = System.Windows.Visibility.Collapsed;
+				wideItem.Visibility = System.Windows.Visibility.Visible;
 				this.fovNarrowButton.IsEnabled = false;
 				this.fovMiddleButton.IsEnabled = false;
 				this.fovWideButton.IsEnabled = true;
@@ -626,18 +626,18 @@ namespace caDiy3D
 			{
 				if (mode == DrawingOperationMode.RealPrintMode)
 				{
-					comboBoxItem.Visibility = System.Windows.Visibility.Visible;
-					comboBoxItem2.Visibility = System.Windows.Visibility.Collapsed;
-					comboBoxItem3.Visibility = System.Windows.Visibility.Collapsed;
+					narrowItem.Visibility = System.Windows.Visibility.Visible;
+					middleItem.Visibility = System.Windows.Visibility.Collapsed;
+					wideItem.Visibility = System.Windows.Visibility.Collapsed;
 					this.fovNarrowButton.IsEnabled = true;
 					this.fovMiddleButton.IsEnabled = false;
 					this.fovWideButton.IsEnabled = false;
 				}
 				else
 				{
-					comboBoxItem.Visibility = System.Windows.Visibility.Visible;
-					comboBoxItem2.Visibility = System.Windows.Visibility.Visible;
-					comboBoxItem3.Visibility = System.Windows.Visibility.Visible;
+					narrowItem.Visibility = System.Windows.Visibility.Visible;
+					middleItem.Visibility = System.Windows.Visibility.Visible;
+					wideItem.Visibility = System.Windows.Visibility.Visible;
 					this.fovNarrowButton.IsEnabled = true;
 					this.fovMiddleButton.IsEnabled = true;
 					this.fovWideButton.IsEnabled = true;
@@ -791,15 +791,15 @@ namespace caDiy3D
 			SceneObject baseObject = null;
 			SceneObject otherObject = null;
 			Solid solid = new Solid();
-			string text = button.Tag.ToString();
-			string text2 = button.Header.ToString();
-			bool flag = false;
+			string operationTag = button.Tag.ToString();
+			string operationTitle = button.Header.ToString();
+			bool criteriaIsBase = false;
 			// The window stays disabled from here until the end of the method, so the selection
 			// cannot change while solids are being combined.
 			base.IsEnabled = false;
 			ProgressWindow progressWindow = new ProgressWindow();
 			progressWindow.Owner = this;
-			progressWindow.Title = text2;
+			progressWindow.Title = operationTitle;
 			progressWindow.Show();
 			// A part marked GroupCriteria that converts to a solid becomes the base ahead of
 			// selection order. Boolean results report the type they were first built from, not
@@ -813,7 +813,7 @@ namespace caDiy3D
 					{
 						baseObject = new SceneObject(criteriaCopy);
 						solid = baseObject.ConvertCadiyToNet3dBoolSolid(null);
-						flag = true;
+						criteriaIsBase = true;
 						ModelSource booleanModel = current as ModelSource;
 						if (booleanModel != null)
 						{
@@ -825,35 +825,35 @@ namespace caDiy3D
 					}
 				}
 			}
-			if (text != StringTable.IntersectionTag())
+			if (operationTag != StringTable.IntersectionTag())
 			{
 				// Union and difference fold each part into the running solid in selection order,
 				// so a difference is the base minus every later part in turn.
-				foreach (SceneObject current2 in this.selectedObjects)
+				foreach (SceneObject part in this.selectedObjects)
 				{
 					// The group-criteria part already became the base in the loop above. The flag
 					// skips one GroupCriteria object so the base is not combined with itself.
-					if (flag && current2.GroupCriteria)
+					if (criteriaIsBase && part.GroupCriteria)
 					{
-						flag = false;
+						criteriaIsBase = false;
 					}
 					else
 					{
-						SceneObject copy = this.ToSolidCopy(current2);
+						SceneObject copy = this.ToSolidCopy(part);
 						if (copy != null)
 						{
 							if (baseObject == null)
 							{
 								baseObject = new SceneObject(copy);
 								solid = baseObject.ConvertCadiyToNet3dBoolSolid(null);
-								ModelSource booleanModel2 = current2 as ModelSource;
+								ModelSource booleanModel2 = part as ModelSource;
 								if (booleanModel2 != null)
 								{
 									modelType = booleanModel2.OriginalModelType;
 								}
 								else
 								{
-									modelType = current2.ModelType;
+									modelType = part.ModelType;
 								}
 							}
 							else
@@ -862,7 +862,7 @@ namespace caDiy3D
 								if (otherObject != null)
 								{
 									Solid rightSolid = otherObject.ConvertCadiyToNet3dBoolSolid(baseObject);
-									solid = this.ComputeBooleanSolid(solid, rightSolid, text);
+									solid = this.ComputeBooleanSolid(solid, rightSolid, operationTag);
 									if (global.cancel)
 									{
 										break;
@@ -878,39 +878,39 @@ namespace caDiy3D
 				// Intersection is not folded like union and difference. Each other part is
 				// intersected with the base on its own, and the pieces are unioned below. With
 				// base B and parts A1, A2 the result is (B ∩ A1) ∪ (B ∩ A2), not B ∩ A1 ∩ A2.
-				List<Solid> list = new List<Solid>();
-				foreach (SceneObject current3 in this.selectedObjects)
+				List<Solid> intersections = new List<Solid>();
+				foreach (SceneObject part in this.selectedObjects)
 				{
-					if (flag && current3.GroupCriteria)
+					if (criteriaIsBase && part.GroupCriteria)
 					{
-						flag = false;
+						criteriaIsBase = false;
 					}
 					else
 					{
-						SceneObject copy2 = this.ToSolidCopy(current3);
-						if (copy2 != null)
+						SceneObject copy = this.ToSolidCopy(part);
+						if (copy != null)
 						{
 							if (baseObject == null)
 							{
-								baseObject = new SceneObject(copy2);
+								baseObject = new SceneObject(copy);
 								solid = baseObject.ConvertCadiyToNet3dBoolSolid(null);
-								ModelSource booleanModel3 = current3 as ModelSource;
+								ModelSource booleanModel3 = part as ModelSource;
 								if (booleanModel3 != null)
 								{
 									modelType = booleanModel3.OriginalModelType;
 								}
 								else
 								{
-									modelType = current3.ModelType;
+									modelType = part.ModelType;
 								}
 							}
 							else
 							{
-								otherObject = new SceneObject(copy2);
+								otherObject = new SceneObject(copy);
 								if (otherObject != null)
 								{
-									Solid rightSolid2 = otherObject.ConvertCadiyToNet3dBoolSolid(baseObject);
-									list.Add(this.ComputeBooleanSolid(solid, rightSolid2, text));
+									Solid rightSolid = otherObject.ConvertCadiyToNet3dBoolSolid(baseObject);
+									intersections.Add(this.ComputeBooleanSolid(solid, rightSolid, operationTag));
 									if (global.cancel)
 									{
 										break;
@@ -923,17 +923,17 @@ namespace caDiy3D
 				solid = null;
 				// Intersections that came out empty are skipped. If every piece is empty, solid
 				// stays null and the result is converted from an empty solid.
-				foreach (Solid current4 in list)
+				foreach (Solid piece in intersections)
 				{
-					if (current4.getIndices().Count<int>() != 0 && current4.getVertices().Count<Point3d>() != 0)
+					if (piece.getIndices().Count<int>() != 0 && piece.getVertices().Count<Point3d>() != 0)
 					{
 						if (solid == null)
 						{
-							solid = current4;
+							solid = piece;
 						}
 						else
 						{
-							solid = this.ComputeBooleanSolid(solid, current4, StringTable.UnionTag());
+							solid = this.ComputeBooleanSolid(solid, piece, StringTable.UnionTag());
 							if (global.cancel)
 							{
 								break;
@@ -947,9 +947,9 @@ namespace caDiy3D
 			// is dropped.
 			if (otherObject == null || global.cancel)
 			{
-				foreach (SceneObject current5 in this.sceneObjects)
+				foreach (SceneObject obj in this.sceneObjects)
 				{
-					current5.Selected = false;
+					obj.Selected = false;
 				}
 				this.selectedObjects.Clear();
 				this.UpdateSelectionState(true);
@@ -963,9 +963,9 @@ namespace caDiy3D
 				// touch. Such a result is not added to the scene.
 				if (result.MeshFaceInfo == null || result.MeshFaceInfo.Count<FaceInfo>() == 0)
 				{
-					foreach (SceneObject current6 in this.sceneObjects)
+					foreach (SceneObject obj in this.sceneObjects)
 					{
-						current6.Selected = false;
+						obj.Selected = false;
 					}
 					this.selectedObjects.Clear();
 					this.UpdateSelectionState(true);
@@ -978,9 +978,9 @@ namespace caDiy3D
 					result.OriginalModelType = modelType;
 					result.GroupID = 0;
 					result.UniqueID = this.NextSequenceNumber();
-					foreach (SceneObject current7 in this.sceneObjects)
+					foreach (SceneObject obj in this.sceneObjects)
 					{
-						current7.Selected = false;
+						obj.Selected = false;
 					}
 					this.sceneObjects.Add(result);
 					result.Selected = true;
@@ -1042,12 +1042,12 @@ namespace caDiy3D
 				ModelSource booleanModel = source as ModelSource;
 				// The vertices go into a new list, so the copy gets its own list rather than the
 				// source's.
-				List<Vector3> list = new List<Vector3>();
+				List<Vector3> vertices = new List<Vector3>();
 				foreach (Vector3 item in booleanModel.MeshVertex)
 				{
-					list.Add(item);
+					vertices.Add(item);
 				}
-				copy.SetPolygonFaceInfo(list, booleanModel.MeshFaceInfo);
+				copy.SetPolygonFaceInfo(vertices, booleanModel.MeshFaceInfo);
 			}
 			else if (source.ModelType == ModelType.eModelTypeDiyMaterial)
 			{
@@ -1055,12 +1055,12 @@ namespace caDiy3D
 				// A DIY material that is not a _2xWireMesh is returned with no face info set.
 				if (wireMesh != null)
 				{
-					List<Vector3> list2 = new List<Vector3>();
-					foreach (Vector3 item2 in wireMesh.MeshVertex)
+					List<Vector3> vertices = new List<Vector3>();
+					foreach (Vector3 item in wireMesh.MeshVertex)
 					{
-						list2.Add(item2);
+						vertices.Add(item);
 					}
-					copy.SetPolygonFaceInfo(list2, wireMesh.MeshFaceInfo);
+					copy.SetPolygonFaceInfo(vertices, wireMesh.MeshFaceInfo);
 				}
 			}
 			else if (source.ModelType == ModelType.eModelTypePolygon)
@@ -1073,8 +1073,8 @@ namespace caDiy3D
 				{
 					return null;
 				}
-				MeshInfoItem item3 = this.polygonLibrary.GetItem(polygon.ListPolygon);
-				copy.SetPolygonFaceInfo(item3.MeshVertex, item3.MeshFaceInfo);
+				MeshInfoItem meshItem = this.polygonLibrary.GetItem(polygon.ListPolygon);
+				copy.SetPolygonFaceInfo(meshItem.MeshVertex, meshItem.MeshFaceInfo);
 			}
 			else
 			{
