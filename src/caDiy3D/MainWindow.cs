@@ -67,13 +67,13 @@ namespace caDiy3D
             }
 
             //変数宣言
-            BooleanModel therePines = new BooleanModel(m_oProductObject as ModelObject);
+            BooleanModel newPart = new BooleanModel(m_oProductObject as ModelObject);
 
-            therePines.CommentText = name;  // 名前
-            therePines.SpecificGravity = specificGravity; // 比重
-            therePines.UnitPrice = unitPrice;     // 単価   
-            therePines.SetWeightPrice();
-            therePines.SetSurfaceArea_AABB(true, true);         // 表面積, AABB算出
+            newPart.CommentText = name;  // 名前
+            newPart.SpecificGravity = specificGravity; // 比重
+            newPart.UnitPrice = unitPrice;     // 単価   
+            newPart.SetWeightPrice();
+            newPart.SetSurfaceArea_AABB(true, true);         // 表面積, AABB算出
 
             if (m_oProductObject != null)
             {
@@ -103,18 +103,18 @@ namespace caDiy3D
                 imagePath = copyFilePath;
             }
 
-            _2xStandardInportModel object1 = new _2xStandardInportModel(therePines);
-            object1.ImagePath = imagePath;
+            _2xStandardInportModel standardEntry = new _2xStandardInportModel(newPart);
+            standardEntry.ImagePath = imagePath;
 
-            var item = CreatePolygonItem(object1);                  // 材料ツリー追加(Polygon)
+            var item = CreatePolygonItem(standardEntry);                  // 材料ツリー追加(Polygon)
 
             // The first group whose title equals the material name receives the new item, and that
             // group is expanded.
-            string strGstr = materialName.Text;
+            string groupTitle = materialName.Text;
             WrapPanel panel = null;
             foreach (Expander expander in m_MaterialExpanderWrap.Children)
             {
-                if (((EditableTitleGrid)expander.Header).Title == strGstr)
+                if (((EditableTitleGrid)expander.Header).Title == groupTitle)
                 {
                     expander.IsExpanded = true;
                     panel = (WrapPanel)expander.Content;
@@ -126,7 +126,7 @@ namespace caDiy3D
             if (panel == null)
             {
                 panel = new WrapPanel();
-                Expander newExpander = CreateMaterialGroupExpander(strGstr, ref panel);
+                Expander newExpander = CreateMaterialGroupExpander(groupTitle, ref panel);
                 EditableTitleGrid expanderHeader = (EditableTitleGrid)newExpander.Header;
                 AddMaterialGarally(ModelType.eModelTypePolygon, expanderHeader, null);
                 m_MaterialExpanderWrap.Children.Add(newExpander);
@@ -178,7 +178,7 @@ namespace caDiy3D
             }
 
             // ラジオボタン取得
-            float raio = 1.0f;
+            float scaleRatio = 1.0f;
             int axis = 1;
 
             // The cast in foreach requires every child of the grid to be a RadioButton. Any other
@@ -189,7 +189,7 @@ namespace caDiy3D
                 {
                     // If a checked button's Tag does not parse, TryParse writes 0, not the
                     // default. The defaults of 1.0 and 1 apply only when no button is checked.
-                    float.TryParse(btn.Tag.ToString(), out raio);
+                    float.TryParse(btn.Tag.ToString(), out scaleRatio);
                     break;
                 }
             }
@@ -203,7 +203,7 @@ namespace caDiy3D
             }
 
             // スケール調整
-            (m_oProductObject as BooleanModel).ModelScaleAxisChange(raio, axis);
+            (m_oProductObject as BooleanModel).ModelScaleAxisChange(scaleRatio, axis);
 
             // 中央に移動
             m_oProductObject.Location = new Vector3((float)m_pPerspectiveWindow.vCenter.X, m_oProductObject.Size.Y / 2.0f + 0.1f, (float)m_pPerspectiveWindow.vCenter.Z);
@@ -389,8 +389,8 @@ namespace caDiy3D
                 {
                     // 初期状態
                     m_oProductObject.Location = new Vector3((float)m_pPerspectiveWindow.vCenter.X, m_oProductObject.Size.Z / 2.0f + 0.1f, (float)m_pPerspectiveWindow.vCenter.Z);
-                    Vector3 vSet = new Vector3(1.0f, 0.0f, 0.0f);
-                    m_oProductObject.Quaternion = Quaternion.FromAxisAngle(vSet, (float)(Math.PI / 2.0f));
+                    Vector3 xAxis = new Vector3(1.0f, 0.0f, 0.0f);
+                    m_oProductObject.Quaternion = Quaternion.FromAxisAngle(xAxis, (float)(Math.PI / 2.0f));
                 }
                 else
                 {
@@ -684,13 +684,13 @@ namespace caDiy3D
                 {
                     ((EditableTitleGrid)expander.Header).AllowDrop = false;
 
-                    WrapPanel wp = (WrapPanel)expander.Content;
-                    foreach (UIElement element in wp.Children)
+                    WrapPanel panel = (WrapPanel)expander.Content;
+                    foreach (UIElement element in panel.Children)
                     {
                         element.AllowDrop = false;
                         if (element == dummyMatItem) // ダミー材料があったら削除
                         {
-                            wp.Children.Remove(element);
+                            panel.Children.Remove(element);
                         }
                     }
                 }
@@ -707,9 +707,9 @@ namespace caDiy3D
             // カーソル位置をスクリーン座標系(DPI=96)に変換し、
             // ドラッグアドーナー用の座標も求める
             System.Drawing.Point point = System.Windows.Forms.Cursor.Position;
-            System.Windows.Point windowTmp = new Point(point.X, point.Y);
-            System.Windows.Point window = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice.Transform(windowTmp);
-            Point adddonWindow = this.PointFromScreen(m_MaterialListGrid.PointToScreen(new Point(0, 0)));
+            System.Windows.Point cursorPixels = new Point(point.X, point.Y);
+            System.Windows.Point cursorPoint = PresentationSource.FromVisual(this).CompositionTarget.TransformFromDevice.Transform(cursorPixels);
+            Point gridOrigin = this.PointFromScreen(m_MaterialListGrid.PointToScreen(new Point(0, 0)));
 
             double overTopOffset = 0.0;
             double overBottomOffset = 0.0;
@@ -718,8 +718,8 @@ namespace caDiy3D
             // A maximized window instead adds the screen bounds scaled by m_tDpi.
             if (this.WindowState != System.Windows.WindowState.Maximized)
             {
-                adddonWindow.X += this.Left;
-                adddonWindow.Y += this.Top;
+                gridOrigin.X += this.Left;
+                gridOrigin.Y += this.Top;
             }
             else
             {
@@ -727,13 +727,13 @@ namespace caDiy3D
                 System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromHandle(helper.Handle);
 
                 // フルスクリーンの時はapplicationWindow.X,Y に位置が来るので下記で調整する
-                adddonWindow.X += screen.Bounds.X / m_tDpi.X;
-                adddonWindow.Y += screen.Bounds.Y / m_tDpi.Y;
+                gridOrigin.X += screen.Bounds.X / m_tDpi.X;
+                gridOrigin.Y += screen.Bounds.Y / m_tDpi.Y;
             }
 
             // These offsets position the adorner relative to the material list grid.
-            draggingAdornment.LeftOffset = window.X - adddonWindow.X;
-            draggingAdornment.TopOffset = window.Y - adddonWindow.Y;
+            draggingAdornment.LeftOffset = cursorPoint.X - gridOrigin.X;
+            draggingAdornment.TopOffset = cursorPoint.Y - gridOrigin.Y;
 
             ScrollViewer viewer = m_MaterialExpanderWrap.Parent as ScrollViewer;
             // overTopOffset is the edge margin (10) and overBottomOffset is the scroll step (20).
@@ -771,13 +771,13 @@ namespace caDiy3D
                 bool isEnd = false;
                 foreach (Expander extItem in m_MaterialExpanderWrap.Children)
                 {
-                    WrapPanel temp = (WrapPanel)extItem.Content;
-                    foreach (UIElement materialItem in temp.Children)
+                    WrapPanel panel = (WrapPanel)extItem.Content;
+                    foreach (UIElement materialItem in panel.Children)
                     {
                         if (materialItem == moveMatItem)
                         {
                             isEnd = true;
-                            temp.Children.Remove(materialItem);
+                            panel.Children.Remove(materialItem);
                             break;
                         }
                     }
@@ -792,9 +792,9 @@ namespace caDiy3D
                 bool isEnd = false;
                 foreach (Expander drExtItem in this.m_MaterialExpanderWrap.Children)
                 {
-                    WrapPanel dropTemp = (WrapPanel)drExtItem.Content;
+                    WrapPanel dropPanel = (WrapPanel)drExtItem.Content;
                     String genreName = ((EditableTitleGrid)drExtItem.Header).Title;
-                    foreach (UIElement dummyMatItem in dropTemp.Children)
+                    foreach (UIElement dummyMatItem in dropPanel.Children)
                     {
                         if (dummyMatItem == this.dummyMatItem) // ダミー材料が見つかった位置に挿入する
                         {
@@ -808,11 +808,11 @@ namespace caDiy3D
                                 ModelListItem_Polygon newListItemPolygon = (ModelListItem_Polygon)moveMatItem;
                                 HistoryMatListItem_Polygon tmpHistoryList = new HistoryMatListItem_Polygon(newListItemPolygon, false);
                                 HistoryMatListItems orgHistoryList = null;
-                                foreach (HistoryMatListItems tmp in this.m_aryDeleteObj)
+                                foreach (HistoryMatListItems historyItem in this.m_aryDeleteObj)
                                 {
-                                    if (tmp.ObjectID == tmpHistoryList.ObjectID)
+                                    if (historyItem.ObjectID == tmpHistoryList.ObjectID)
                                     {
-                                        orgHistoryList = tmp;
+                                        orgHistoryList = historyItem;
                                         break;
                                     }
                                 }
@@ -827,8 +827,8 @@ namespace caDiy3D
                             }
                             // Inserting at the placeholder's index and then removing the
                             // placeholder leaves the item exactly where the placeholder was.
-                            dropTemp.Children.Insert(dropTemp.Children.IndexOf(dummyMatItem), moveMatItem);
-                            dropTemp.Children.Remove(dummyMatItem);
+                            dropPanel.Children.Insert(dropPanel.Children.IndexOf(dummyMatItem), moveMatItem);
+                            dropPanel.Children.Remove(dummyMatItem);
                             drExtItem.BringIntoView();
 
                             ModelUtility.DoEvents();
@@ -861,12 +861,12 @@ namespace caDiy3D
             // Any existing placeholder is removed first, so at most one exists.
             foreach (Expander extItem in this.m_MaterialExpanderWrap.Children)
             {
-                WrapPanel temp = (WrapPanel)extItem.Content;
-                foreach (UIElement element in temp.Children)
+                WrapPanel panel = (WrapPanel)extItem.Content;
+                foreach (UIElement element in panel.Children)
                 {
                     if (element == dummyMatItem)            // ダミー材料を削除
                     {
-                        temp.Children.Remove(element);
+                        panel.Children.Remove(element);
                         isEnd = true;
                         break;
                     }
@@ -1210,8 +1210,8 @@ namespace caDiy3D
                 {
                     foreach (Expander expander in this.m_MaterialExpanderWrap.Children)
                     {
-                        WrapPanel pl = (WrapPanel)expander.Content;
-                        if (pl.Children.Contains(PolygonItem))
+                        WrapPanel panel = (WrapPanel)expander.Content;
+                        if (panel.Children.Contains(PolygonItem))
                         {
                             EditableTitleGrid expanderHeader = expander.Header as EditableTitleGrid;
                             PolygonItem.Property.GenreName = expanderHeader.Title;     // ジャンル情報変更
@@ -1320,8 +1320,8 @@ namespace caDiy3D
             {
                 if (idList.ContainsKey(count))
                 {
-                    HistoryMatListItems stMem = idList[count];
-                    HistoryMatListItem_STD std = new HistoryMatListItem_STD(matpanel.Property, stMem.IsPinned);
+                    HistoryMatListItems oldEntry = idList[count];
+                    HistoryMatListItem_STD std = new HistoryMatListItem_STD(matpanel.Property, oldEntry.IsPinned);
                     pastIdList.Add(count, std);
                 }
                 count++;
