@@ -103,7 +103,7 @@ namespace caDiy3D
 
             foreach (var standard in standard_list)
             {
-                var bFind = false;
+                var kind_found = false;
 
                 // Sizes are grouped by Text against every kind made so far, so the same kind need
                 // not be adjacent in the list. Each check scans all kinds, which costs kinds ×
@@ -117,13 +117,13 @@ namespace caDiy3D
 
                         mat_item.Items.Add(size_item);
 
-                        bFind = true;
+                        kind_found = true;
 
                         break;
                     }
                 }
 
-                if (bFind == false)
+                if (kind_found == false)
                 {
                     // The kind node holds its own copy of the first size it meets. Its child size
                     // node holds the original, so renaming the kind cannot alter the size's data.
@@ -201,55 +201,55 @@ namespace caDiy3D
             ref List<DiyMaterialInfo> diy_material_list)
         {
             //ユーザカスタムDIY材料セット
-            foreach (var temp in standard_diy_list)
+            foreach (var diy_material in standard_diy_list)
             {
-                diy_material_list.Add(temp);
+                diy_material_list.Add(diy_material);
 
                 //ボタン作成
-                var diy_button = CreateDiyMaterialItem(temp, diy_material_list.Count - 1, true);
+                var diy_button = CreateDiyMaterialItem(diy_material, diy_material_list.Count - 1, true);
 
-                var index = "";
+                var group_name = "";
 
-                switch (temp.Type)
+                switch (diy_material.Type)
                 {
                     case DiyMaterialType.diyMatTypeWireMesh1:
                     case DiyMaterialType.diyMatTypeWireMesh2:
                     case DiyMaterialType.diyMatTypeWireMesh3:
-                        index = Properties.Resources.grpDiyMatMetalNet;
+                        group_name = Properties.Resources.grpDiyMatMetalNet;
                         break;
                     case DiyMaterialType.diyMatTypeWaveBoard1:
                     case DiyMaterialType.diyMatTypeWaveBoard2:
-                        index = Properties.Resources.grpdiyMatWaveBoard;
+                        group_name = Properties.Resources.grpdiyMatWaveBoard;
                         break;
                     case DiyMaterialType.diyMatTypeSteelMaterial1:
-                        index = Properties.Resources.grpdiyMatSteelAngle;
+                        group_name = Properties.Resources.grpdiyMatSteelAngle;
                         break;
                     case DiyMaterialType.diyMatTypeSteelMaterial2:
-                        index = Properties.Resources.grpdiyMatSteelFlatbar;
+                        group_name = Properties.Resources.grpdiyMatSteelFlatbar;
                         break;
                     case DiyMaterialType.diyMatTypeSteelMaterial3:
-                        index = Properties.Resources.grpdiyMatSteelPipe;
+                        group_name = Properties.Resources.grpdiyMatSteelPipe;
                         break;
                     case DiyMaterialType.diyMatTypeSteelMaterial5:
-                        index = Properties.Resources.grpdiyMatSteel_h;
+                        group_name = Properties.Resources.grpdiyMatSteel_h;
                         break;
                     case DiyMaterialType.diyMatTypeSteelMaterial6:
-                        index = Properties.Resources.grpdiyMatSteel_c;
+                        group_name = Properties.Resources.grpdiyMatSteel_c;
                         break;
                     case DiyMaterialType.diyMatTypeSteelMaterial7:
-                        index = Properties.Resources.grpdiyMatSteel_t;
+                        group_name = Properties.Resources.grpdiyMatSteel_t;
                         break;
                     case DiyMaterialType.diyMatTypeAlumiMaterial1:
-                        index = Properties.Resources.grpdiyMatAlumiAngle;
+                        group_name = Properties.Resources.grpdiyMatAlumiAngle;
                         break;
                     case DiyMaterialType.diyMatTypeAlumiMaterial2:
-                        index = Properties.Resources.grpdiyMatAlumiFlatbar;
+                        group_name = Properties.Resources.grpdiyMatAlumiFlatbar;
                         break;
                     case DiyMaterialType.diyMatTypeAlumiMaterial3:
-                        index = Properties.Resources.grpdiyMatAlumiPipe;
+                        group_name = Properties.Resources.grpdiyMatAlumiPipe;
                         break;
                     case DiyMaterialType.diyMatTypeAlumiMaterial4:
-                        index = Properties.Resources.grpdiyMatAlumiChannel;
+                        group_name = Properties.Resources.grpdiyMatAlumiChannel;
                         break;
                 }
 
@@ -258,7 +258,7 @@ namespace caDiy3D
                     // A custom item goes under the expander whose trimmed header equals its group
                     // resource. If its type is not in the switch, or no header matches, it stays
                     // in the list but gets no button.
-                    if (((TextBlock)expander.Header).Text.Trim() == index)
+                    if (((TextBlock)expander.Header).Text.Trim() == group_name)
                     {
                         var diy_item = expander.Content;
 
@@ -347,38 +347,38 @@ namespace caDiy3D
             {
                 polygon = new ModelListItem_Polygon(ModelListItemType.eTypePolygonInport);
 
-                var temp = new BooleanModel();
+                var part_model = new BooleanModel();
 
-                temp.CommentText = standard.Text;
-                temp.TextureID = standard.TextureNo;
-                temp.SpecificGravity = standard.SpecificGravity;
-                temp.Size = standard.Size;
-                temp.UnitPrice = standard.UnitPrice;
-                temp.Diffuse = standard.Diffuse;
-                temp.OriginalModelType = ModelType.eModelTypePolygon;
+                part_model.CommentText = standard.Text;
+                part_model.TextureID = standard.TextureNo;
+                part_model.SpecificGravity = standard.SpecificGravity;
+                part_model.Size = standard.Size;
+                part_model.UnitPrice = standard.UnitPrice;
+                part_model.Diffuse = standard.Diffuse;
+                part_model.OriginalModelType = ModelType.eModelTypePolygon;
 
-                temp.SnapVertex = standard.SnapVertex;
+                part_model.SnapVertex = standard.SnapVertex;
 
                 // Vertices and faces are copied so the display object does not share arrays or
                 // face objects with the standard.
-                temp.MeshVertex = new Vector3[standard.MeshVertex.Length];
-                standard.MeshVertex.CopyTo(temp.MeshVertex, 0);
+                part_model.MeshVertex = new Vector3[standard.MeshVertex.Length];
+                standard.MeshVertex.CopyTo(part_model.MeshVertex, 0);
 
-                temp.MeshFaceInfo = new List<FaceInfo>();
+                part_model.MeshFaceInfo = new List<FaceInfo>();
                 foreach (var faceInfo in standard.MeshFaceInfo)
                 {
-                    temp.MeshFaceInfo.Add(new FaceInfo(faceInfo));
+                    part_model.MeshFaceInfo.Add(new FaceInfo(faceInfo));
                 }
 
 
                 
                 // Both calls need the mesh and faces set above, so they must stay after the
                 // copies.
-                temp.CreateBooleanDisplayList();
-                temp.SetSurfaceArea_AABB(true, true);
+                part_model.CreateBooleanDisplayList();
+                part_model.SetSurfaceArea_AABB(true, true);
                 
                
-                polygon.InportPartObject = temp;
+                polygon.InportPartObject = part_model;
             }
 
             // The item keeps a copy of the standard, not the caller's instance.
@@ -594,10 +594,10 @@ namespace caDiy3D
             gn_count.IsEnabled = true;
             btnAppendLine.IsEnabled = true;
 
-            var flg = false;
+            var found = false;
             foreach (StandardTreeViewItem mat_item in tree_view.Items)
             {
-                if (flg)
+                if (found)
                 {
                     break;
                 }
@@ -606,7 +606,7 @@ namespace caDiy3D
                 {
                     if (size_item == standard_item)
                     {
-                        flg = true;
+                        found = true;
 
                         mat_item.BringIntoView();
                         size_item.BringIntoView();
