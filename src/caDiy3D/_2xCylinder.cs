@@ -212,7 +212,9 @@ namespace caDiy3D
 			{
 				case 0:
 				case 1:
-					selected_value = this.m_Size.X;
+				case 4:
+				case 5:
+					selected_value = mode < 2 ? this.m_Size.X : this.m_Size.Y;
 					// Length along the diameter may not drop below twice either end's rounding
 					// plus dx, so the rounded corners keep a gap of at least dx.
 					if (length < m_RoundSizes[0] * 2 + dx)
@@ -237,20 +239,6 @@ namespace caDiy3D
 						length = m_RoundSizes[0] + m_RoundSizes[2] + dx;
 					}
 					m_Size.Z = length;
-					break;
-				case 4:
-				case 5:
-					selected_value = this.m_Size.Y;
-					if (length < m_RoundSizes[0] * 2 + dx)
-					{
-						length = m_RoundSizes[0] * 2 + dx;
-					}
-					if (length < m_RoundSizes[2] * 2 + dx)
-					{
-						length = m_RoundSizes[2] * 2 + dx;
-					}
-					this.m_Size.Y = length;
-					this.m_Size.X = this.m_Size.Y;
 					break;
 			}
 			switch (mode)

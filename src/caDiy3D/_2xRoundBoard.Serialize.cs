@@ -246,7 +246,9 @@ namespace caDiy3D
             {
                 case 0:
                 case 1:
-                    current = m_Size.X;
+                case 4:
+                case 5:
+                    current = mode < 2 ? m_Size.X : m_Size.Y;
                     // The diameter must be bigger than twice each edge radius. For example, with
                     // radii of 5 and 3 the minimum is 10.001.
                     if(length < m_RoundSizes[0]*2f + min)
@@ -270,20 +272,6 @@ namespace caDiy3D
                         length = m_RoundSizes[0] + m_RoundSizes[2] + min;
                     }
                     m_Size.Z = length;
-                break;
-                case 4:
-                case 5:
-                    current = m_Size.Y;
-                    if (length < m_RoundSizes[0] * 2f + min)
-                    {
-                        length = m_RoundSizes[0] * 2f + min;
-                    }
-                    if (length < m_RoundSizes[2] * 2f + min)
-                    {
-                        length = m_RoundSizes[2] * 2f + min;
-                    }
-                    m_Size.Y = length;
-                    m_Size.X = m_Size.Y;
                 break;
             }
             switch (mode)
