@@ -142,6 +142,7 @@ namespace caDiy3D
             nVertex = info.nVertex;
             texture = info.texture;
             texture_dir = info.texture_dir;
+            FaceNormalize = info.FaceNormalize;
             lines = new int[info.lines.Count()];
             for( int i = 0; i < info.indices.Count(); i++ )
             {

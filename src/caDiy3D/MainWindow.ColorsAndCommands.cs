@@ -20,6 +20,7 @@ using System.Windows.Markup;
 using System.Windows.Media.Effects;
 using System.ServiceModel;
 using System.Collections.ObjectModel;
+using System.Linq;
 using App.Strings;
 
 namespace caDiy3D
@@ -1109,7 +1110,16 @@ namespace caDiy3D
         /// <param name="e">イベントのデータ</param>
         private void OnResetLayerColorClick(object sender, RoutedEventArgs e)
         {
-            SaveDocument();
+            // Every layer takes its colour from the layer colour sequence again, in list order
+            // from the first colour.
+            layerColorIndex = -1;
+            foreach (LayerListItem layer in lbLayer.Items.OfType<LayerListItem>())
+            {
+                layer.LayerColor = NextBrush();
+            }
+            SceneEditor.LayerColorChange();
+            Render(RenderMode.RENDER_SCREEN, m_Objects, Scene);
+            MarkFileModified();
         }
 
 

@@ -61,7 +61,6 @@ namespace caDiy3D
 
             BitmapData srcData = printBmp.LockBits(src, ImageLockMode.ReadOnly, printBmp.PixelFormat);
             Bitmap myBitmap = new Bitmap(printBmp.Width, printBmp.Height, srcData.Stride, printBmp.PixelFormat, srcData.Scan0);
-            printBmp.UnlockBits(srcData);
 
             e.Graphics.PageUnit = GraphicsUnit.Pixel;
             e.Graphics.DrawImage(
@@ -69,6 +68,7 @@ namespace caDiy3D
                 dest,
                 new Rectangle(0, 0, printBmp.Width, printBmp.Height),
                 GraphicsUnit.Pixel);
+            printBmp.UnlockBits(srcData);
             if (printList.Count == 0)
                 e.HasMorePages = false;
             else
@@ -399,9 +399,9 @@ namespace caDiy3D
                     DrawScene(RenderMode.RENDER_SCREEN, myObjects, curCamera, false);
                     return;
                 }
-                originX = originX / 1000.0F;
-                originY = originY / 1000.0F;
-                originZ = originZ / 1000.0F;
+                if (originX >= 10000.0F) originX = originX / 1000.0F;
+                if (originY >= 10000.0F) originY = originY / 1000.0F;
+                if (originZ >= 10000.0F) originZ = originZ / 1000.0F;
             }
 
             Vector3 ChangeSize = new Vector3();

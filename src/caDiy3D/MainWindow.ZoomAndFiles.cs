@@ -148,7 +148,7 @@ namespace caDiy3D
                         // the camera.
                         float distanceToGround = (float)vPosition.Y - obbGroundY;
                         float targetDistance = distanceToGround - attentionOffset;
-                        if (Math.Abs(targetDistance) > 0.0001f || Math.Abs(targetDistance) < groundY / 3.0f)
+                        if (Math.Abs(targetDistance) > 0.0001f && Math.Abs(targetDistance) < groundY / 3.0f)
                         {
                             // 地面との高さが、カメラの高さの1/3より小さい場合は、カメラを上げ下げする
                             if (Math.Abs(targetDistance) > 0.1f)

@@ -346,7 +346,7 @@ namespace caDiy3D
 
             // The editing buttons follow the lock state of the selected layer once all layers are
             // visible.
-            bool unlocked = !((LayerListItem)LayerList_List.SelectedItem).IsLocked;
+            bool unlocked = !((LayerList_List.SelectedItem as LayerListItem)?.IsLocked ?? false);
             LayerListContextMenu_Lock.IsEnabled = unlocked;
             Button_LayerMinus.IsEnabled = unlocked;
             Button_LayerPlus.IsEnabled = unlocked;
@@ -950,8 +950,6 @@ namespace caDiy3D
                         m_ImgPrintOutAll.Width, m_ImgPrintOutAll.Height,
                         bitmapData.Stride, m_ImgPrintOutAll.PixelFormat, bitmapData.Scan0);
 
-                    m_ImgPrintOutAll.UnlockBits(bitmapData);
-
                     int total = m_ImgPrintOutAll.Width * m_ImgPrintOutAll.Height * 4;
 
                     BitmapSource bitmapSource = BitmapSource.Create(
@@ -959,6 +957,8 @@ namespace caDiy3D
                         System.Windows.Media.PixelFormats.Bgra32, null, bitmapData.Scan0,
                         total,
                         bitmapData.Stride);
+
+                    m_ImgPrintOutAll.UnlockBits(bitmapData);
 
                     // PDFsharp's core build reads images from a stream: the bitmap goes in as PNG.
                     PngBitmapEncoder pngEncoder = new PngBitmapEncoder();

@@ -224,6 +224,11 @@ namespace caDiy3D.Tests
             Assert.Equal(second.UniqueID, Assert.Single(select).UniqueID);
             Assert.Same(scene[1], select[0]);
             Assert.Equal(0.3f, scene[1].Size.Z);
+
+            // With nothing left to redo, a redo keeps the scene and its selection.
+            call("Redo", scene, select);
+            Assert.Equal(2, scene.Count);
+            Assert.Single(select);
         }
 
         [Fact]
@@ -420,6 +425,10 @@ namespace caDiy3D.Tests
             ModelSource placed = new ModelSource(new ModelSource(item));
             Assert.Equal(2000f, placed.Price);
             Assert.Equal(0.1f * 0.05f * 0.02f / 6f * 1000000f * 0.6f, placed.Weight, 3);
+            // Registering the import as a standard material keeps its faces' normals.
+            _2xStandardInportModel entry = new _2xStandardInportModel(item);
+            Assert.NotEqual(Vector3.Zero, entry.MeshFaceInfo[0].FaceNormalize);
+            Assert.Equal(item.MeshFaceInfo[0].FaceNormalize, entry.MeshFaceInfo[0].FaceNormalize);
         }
 
         [Fact]

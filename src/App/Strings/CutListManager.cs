@@ -1175,6 +1175,7 @@ namespace App.Strings
 				newBoard.Size = parts.Object.StandardSize;
 				newBoard.UnitPrice = parts.Object.UnitPrice;
 				newBoard.HorizontalAlignment = HorizontalAlignment.Left;
+				newBoard.CutOffset = m_CutOffset;
 				newBoard.Zoom = m_Zoom;
 				if (newBoard.ModelType == ModelType.eModelTypeCylinder)
 				{
@@ -1446,7 +1447,13 @@ namespace App.Strings
 							}
 							ModelUtility.DoEvents();
 						}
-						if (!listed)
+						if (!listed && model.ModelType != ModelType.eModelTypeDiyMaterial && model.ModelType != ModelType.eModelTypePolygon && ModelUtility.IsCutListBoolean(model))
+						{
+							Add(cutPartsControl);
+							CutList_Canvas.Children.Add(cutPartsControl);
+							changed = true;
+						}
+						else if (!listed)
 						{
 							AddOtherParts(cutPartsControl);
 							OtherModels_Canvas.Children.Add(cutPartsControl);
@@ -1892,9 +1899,9 @@ namespace App.Strings
 		}
 
 		/// <summary>
-		/// Counts screws by length, weighting each model by its layout. For example, one 2-screw
-		/// layout plus one 4-screw layout of the same length gives 6. It empties the list it is
-		/// given.
+		/// Counts screws by name, size, price and length, weighting each model by its layout. For
+		/// example, one 2-screw layout plus one 4-screw layout of the same screw gives 6. It empties
+		/// the list it is given.
 		/// </summary>
 		public float ScrewModelAggregate(List<SceneObject> OtherModels)
 		{
@@ -1916,9 +1923,9 @@ namespace App.Strings
 					if (item.ModelType == ModelType.eModelTypeScrew)
 					{
 						ScrewObject itemScrew = item as ScrewObject;
-						// This loop counts every screw of the same length, whatever its name, size
-						// or price.
-						if (screw.ScrewLength == itemScrew.ScrewLength)
+						// This loop counts the screws that this line lists: same name, size, price
+						// and length.
+						if (screw.ScrewLength == itemScrew.ScrewLength && item.CommentText == model.CommentText && item.StandardSize.Equals(model.StandardSize) && item.Price == model.Price)
 						{
 							switch(itemScrew.ScrewLayout)
 							{

@@ -154,6 +154,9 @@ namespace App.Strings
         }
         public void Redo(List<caDiy3D.SceneObject> Scene, List<caDiy3D.SceneObject> Select)
         {
+            if (redoStack.Count < 1)
+                return;
+
             foreach (caDiy3D.SceneObject obj in Scene)
                 obj.FinalizeGL();
             foreach (caDiy3D.SceneObject obj in Select)
@@ -162,8 +165,6 @@ namespace App.Strings
             Scene.Clear();
             Select.Clear();
 
-            if (redoStack.Count < 1)
-                return;
             SceneSnapshot item = null;
             item = redoStack[redoStack.Count - 1];
             item.Pop(Scene, Select);
