@@ -64,7 +64,7 @@ namespace caDiy3D
         public void SetPolygonFaceInfo(IEnumerable<Vector3> vertex, List<FaceInfo> faces)
         {
             m_Vertices = vertex.ToArray();
-            m_Faces = faces.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
+            m_Faces = faces.Select(f => new FaceInfo(f)).ToList();
             SetSurfaceArea_AABB(true, false);
         }
 

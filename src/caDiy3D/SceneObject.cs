@@ -146,7 +146,7 @@ namespace caDiy3D
             model.m_RoundSizes.CopyTo(m_RoundSizes, 0);
             model.m_RoundModes.CopyTo(m_RoundModes, 0);
             m_Vertices = (Vector3[])model.m_Vertices.Clone();
-            m_Faces = model.m_Faces.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
+            m_Faces = model.m_Faces.Select(f => new FaceInfo(f)).ToList();
             Diffuse = model.Diffuse;
             Specular = model.Specular;
             TextureID = model.TextureID;
@@ -174,7 +174,7 @@ namespace caDiy3D
             c.m_CutAngles = (float[])m_CutAngles.Clone();
             c.m_Vertices = (Vector3[])m_Vertices.Clone();
             c.m_WorldVertices = (Vector3[])m_WorldVertices.Clone();
-            c.m_Faces = m_Faces.Select(f => new FaceInfo(f) { FaceNormalize = f.FaceNormalize }).ToList();
+            c.m_Faces = m_Faces.Select(f => new FaceInfo(f)).ToList();
             c.m_OBB = new OBB(m_OBB);
             c.m_FaceList = c.m_EdgeList = c.m_ShadowList = -1;
             c.m_TextTexture = -1;
